@@ -1,0 +1,187 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace RALVEREL
+{
+	/// <summary>
+	/// This is the older variant of the auto top-up popup. It uses ToggleEffect, the centred popup
+	/// base class, the _v2 label keys and "info_auto_top_up_2". It also plays the show sound in
+	/// ShowPopup.
+	/// </summary>
+	public class AutoTopUpPopupOld : CenterPopupMonoBehaviour
+	{
+		[SerializeField]
+		private ToggleEffect	_use_toggle		= null;
+
+		[SerializeField]
+		private Slider			_set_a_slider	= null;
+
+		[SerializeField]
+		private Slider			_set_b_slider	= null;
+
+
+		[SerializeField]
+		private Text			_set_a_text		= null;
+
+		[SerializeField]
+		private Text			_set_b_text		= null;
+
+		[SerializeField]
+		private Text			_msg_text		= null;
+
+		private bool						_setting_changed;
+
+		public AutoTopUpPopupOld() : base(PopupController.PopupType.AutoTopUp)
+		{
+		}
+
+		protected override void Start()
+		{
+			base.Start();
+
+			_use_toggle.OnClick.AddListener(OnClickUse);
+			// The slider value argument is ignored because the handlers read both sliders
+			// directly.
+			_set_a_slider.onValueChanged.AddListener((float _) => OnValueChangedSetASlider());
+			_set_b_slider.onValueChanged.AddListener((float _) => OnValueChangedSetBSlider());
+		}
+
+		public override long onGetGCKey()
+		{
+			return 0;
+		}
+
+		public override bool ShowPopup()
+		{
+			base.ShowPopup();
+			LazySingleton<SystemManager>.Instance.Sound.PlayOneShot(SoundService._e_effect.show_popup);
+
+			if (_vParam == null)
+			{
+				HSDebug.ErrLog("BuyInPopup", "ShowPopup - _vParam is null");
+				return false;
+			}
+
+			RefreshDisp();
+			RefreshInfo();
+
+			// This is reset after RefreshDisp, so the slider events raised by that refresh do not
+			// count as user edits.
+			_setting_changed = false;
+			LazySingleton<SocketManager>.Instance.Sender.lcs_P_Setting_Get_REQ();
+
+			return true;
+		}
+
+		public override void ResDataInfo(hs_network.pk_encoder pk)
+		{
+			base.ResDataInfo(pk);
+
+			var res = pk as lcs_sys.P_Setting_Get_RES;
+			if (res == null)
+				return;
+
+			ResSettingGet(res);
+		}
+
+		void ResSettingGet(lcs_sys.P_Setting_Get_RES res)
+		{
+			// Unsaved local edits take priority over a server reply that arrives later.
+			if (_setting_changed)
+				return;
+
+			var json = LitJson.JsonMapper.ToObject(res.setting_json);
+
+			// Missing keys keep the current cached value.
+			if (GlobalFunction.JsonDataContainsKey(json, "atu_set1"))
+				FSMonoSingleton<DataManager>.Instance._popup_auto_topup.FallUnder = (int)json["atu_set1"];
+
+			if (GlobalFunction.JsonDataContainsKey(json, "atu_set2"))
+				FSMonoSingleton<DataManager>.Instance._popup_auto_topup.AutoAdd = (int)json["atu_set2"];
+
+			if (GlobalFunction.JsonDataContainsKey(json, "atu_use"))
+				FSMonoSingleton<DataManager>.Instance._popup_auto_topup.Use = (int)json["atu_use"];
+
+			RefreshDisp();
+		}
+
+		void RefreshInfo()
+		{
+			_set_a_text.text = string.Format(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("label_fall_under_v2"), (int)_set_a_slider.value);
+			_set_b_text.text = string.Format(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("label_auto_add_v2"), (int)_set_b_slider.value);
+			// The last two format arguments are fixed at 36.
+			_msg_text.text = string.Format(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("info_auto_top_up_2").ParceNewLine(), (int)_set_a_slider.value, (int)_set_b_slider.value, 36, 36);
+		}
+
+		void SetSliderInteractable()
+		{
+			_set_a_slider.interactable = _use_toggle.IsSelected();
+			_set_b_slider.interactable = _use_toggle.IsSelected();
+		}
+
+		void RefreshDisp()
+		{
+			_set_a_slider.value = FSMonoSingleton<DataManager>.Instance._popup_auto_topup.FallUnder;
+			_set_b_slider.value = FSMonoSingleton<DataManager>.Instance._popup_auto_topup.AutoAdd;
+			_use_toggle.SetSelect(1 == FSMonoSingleton<DataManager>.Instance._popup_auto_topup.Use);
+			SetSliderInteractable();
+		}
+
+		public void OnClickUse()
+		{
+			_setting_changed = true;
+			SetSliderInteractable();
+		}
+
+		public void OnValueChangedSetASlider()
+		{
+			_setting_changed = true;
+
+			// This keeps B ≥ A by raising B.
+			if (_set_a_slider.value > _set_b_slider.value)
+			{
+				_set_b_slider.value = _set_a_slider.value;
+			}
+
+			RefreshInfo();
+		}
+
+		public void OnValueChangedSetBSlider()
+		{
+			_setting_changed = true;
+			
+			// B is clamped to at least 20 and then separately to at least A. These are sequential
+			// checks, so both apply in the same call. For example, A = 30 with B = 10 ends with B
+			// = 30.
+			if ((int)_set_b_slider.value < 20)
+			{
+				_set_b_slider.value = 20;
+			}
+			if (_set_a_slider.value > (int)_set_b_slider.value)
+			{
+				_set_b_slider.value = _set_a_slider.value;
+			}
+
+			RefreshInfo();
+		}
+
+		protected override void OnClickConfirm()
+		{
+			base.OnClickConfirm();
+
+			int use = _use_toggle.IsSelected() ? 1 : 0;
+			// The change request is sent only when at least one value differs from the cache, and
+			// the cache is updated before the request goes out.
+			if (FSMonoSingleton<DataManager>.Instance._popup_auto_topup.FallUnder != (int)_set_a_slider.value
+				|| FSMonoSingleton<DataManager>.Instance._popup_auto_topup.AutoAdd != (int)_set_b_slider.value
+				|| FSMonoSingleton<DataManager>.Instance._popup_auto_topup.Use != use)
+			{
+				FSMonoSingleton<DataManager>.Instance._popup_auto_topup.FallUnder = (int)_set_a_slider.value;
+				FSMonoSingleton<DataManager>.Instance._popup_auto_topup.AutoAdd = (int)_set_b_slider.value;
+				FSMonoSingleton<DataManager>.Instance._popup_auto_topup.Use = use;
+
+				LazySingleton<SocketManager>.Instance.Sender.lcs_P_Setting_Change_REQ();
+			}
+		}
+	}
+}

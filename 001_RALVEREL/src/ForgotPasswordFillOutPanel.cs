@@ -1,0 +1,6 @@
+namespace RALVEREL
+{
+    public class ForgotPasswordFillOutPanel : AccountFillOutPanel
+	{
+    }
+}

@@ -1,0 +1,10 @@
+using Firebase.Analytics;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace RALVEREL
+{
+    public class ForgotPasswordFillPasswordPanel : AccountFillPasswordPanel
+	{
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using DG.Tweening;
+using RALVEREL.dealer;
+using UtilsBridge;
+using LitJson;
+
+namespace RALVEREL
+{
+	/// <summary>
+	/// Has no members in this file.
+	/// </summary>
+	public class GameTableController : MonoBehaviour
+	{
+	}
+
+}

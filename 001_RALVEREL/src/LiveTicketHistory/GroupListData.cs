@@ -1,0 +1,16 @@
+using lcs;
+
+namespace RALVEREL.LiveTicketHistory
+{
+	/// <summary>
+	/// The base class for a hierarchy-based model
+	/// </summary>
+    public class GroupListData
+    {
+        /// <summary>
+        /// Tells a main row apart from a row under it.
+        /// </summary>
+        public bool is_main;
+        public P_Live_Ticket_History list;
+    }
+}

@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using Com.TheFallenGames.OSA.Core;
+using Com.TheFallenGames.OSA.CustomParams;
+using Com.TheFallenGames.OSA.DataHelpers;
+using lcs;
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace RALVEREL
+{
+    public class LobbyClubCounterTradeScroll : OSA<BaseParamsWithPrefab, LobbyClubCounterTradeScroll.ViewHolder>
+    {
+        [SerializeField] private GameObject _noDataGo;
+
+        public SimpleDataHelper<Model> Data { get; private set; }
+
+        public UnityAction<int> onChangeLastIndex;
+        private int _viewLastIndex;
+        public int ViewLastIndex
+        {
+            get => _viewLastIndex;
+            set
+            {
+                _viewLastIndex = value;
+                onChangeLastIndex?.Invoke(_viewLastIndex);
+            }
+        }
+
+        protected override void Awake()
+        {
+            Data = new SimpleDataHelper<Model>(this);
+
+            base.Awake();
+        }
+
+        public void SetDisp(int totalCount, int startIdx, IList<ModelData> models)
+        {
+            _viewLastIndex = startIdx;
+            if (0 == totalCount)
+            {
+                Data.RemoveItems(0, Data.Count);
+            }
+            else
+            {
+                int count = Data.Count;
+                if (count < totalCount)
+                {
+                    List<Model> addList = new List<Model>();
+                    for (int i = count; i < totalCount; i++)
+                    {
+                        Model newModel = new Model();
+                        addList.Add(newModel);
+                    }
+                    Data.InsertItemsAtEnd(addList);
+                }
+                else if (count > totalCount)
+                {
+                    Data.RemoveItemsFromEnd(count - totalCount);
+                }
+
+                for (int i = 0; i < models.Count; i++)
+                {
+                    Data[i + startIdx].data = models[i];
+                    ForceUpdateViewsHolderIfVisible(i + startIdx);
+                }
+            }
+
+            if (startIdx == 0 && totalCount > 0)
+                ScrollTo(0, 0f);
+
+            _noDataGo.SetActive(totalCount == 0);
+        }
+
+        public int GetPageCount()
+        {
+            return GlobalFunction.CalcPageCount(_Params.ItemPrefab.gameObject);
+        }
+
+        protected override ViewHolder CreateViewsHolder(int itemIndex)
+        {
+            var instance = new ViewHolder();
+            instance.Init(_Params.ItemPrefab, _Params.Content, itemIndex);
+
+            return instance;
+        }
+
+        protected override void UpdateViewsHolder(ViewHolder newOrRecycled)
+        {
+            var model = Data[newOrRecycled.ItemIndex];
+            newOrRecycled.SetModel(model);
+            if (ViewLastIndex < newOrRecycled.ItemIndex)
+                ViewLastIndex = newOrRecycled.ItemIndex;
+        }
+
+        public class ModelData
+        {
+            public int clubNo;
+            public _s_club_member data;
+            public int itemIdx;
+            public bool isSelect;
+            public UnityAction<long, bool> onChangeSelect;
+        }
+
+        public class Model
+        {
+            public ModelData data;
+        }
+
+        public class ViewHolder : BaseItemViewsHolder
+        {
+            public void SetModel(Model model)
+            {
+                if (null == model)
+                    return;
+
+                var item = root.GetComponent<LobbyClubCounterTradeItem>();
+                item.SetDisp(model.data);
+            }
+        }
+    }
+}

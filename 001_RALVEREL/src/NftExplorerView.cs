@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+using static RALVEREL.NftView;
+
+namespace RALVEREL
+{
+    public class NftExplorerView : UIMonoBehaviour
+    {
+    }
+}

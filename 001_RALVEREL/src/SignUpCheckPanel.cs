@@ -1,0 +1,9 @@
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+
+namespace RALVEREL
+{
+    public class SignUpCheckPanel : AccountCheckPanel
+	{
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Collections;
+using hs_network;
+
+namespace RALVEREL
+{
+    public partial class lcs
+    {
+        /// <summary>
+        /// History row for the reward currency; field order is the wire layout and matches
+        /// P_Ticket_History.
+        /// </summary>
+        public class P_TDollar_History : pk_encoder                                 // tag_322_P_TDollar_History
+        {
+            public Int64 log_time;
+            /// <summary>
+            /// The title is sent as a language code in a narrow string, while content is wide
+            /// display text.
+            /// </summary>
+            public string title_multi_lang_code;
+            public string content;
+            public Int64 tdollar_amount;
+
+            public P_TDollar_History() { _pk_type = _e_packet_type.multi_cast_data; title_multi_lang_code = ""; content = ""; }
+
+            #region override
+            public override bool ReadContent( byte[] buf_, ref int idx_ )
+            {
+                if ( !read_time( ref log_time, buf_, ref idx_ ) )
+                    return false;
+                if ( !read_string( ref title_multi_lang_code, buf_, ref idx_ ) )
+                    return false;
+                if ( !read_wstring( ref content, buf_, ref idx_ ) )
+                    return false;
+                if ( !read_long( ref tdollar_amount, buf_, ref idx_ ) )
+                    return false;
+
+                // Rejects the record if the cursor ended past the buffer end.
+                if ( buf_.Length < idx_ )
+                    return false;
+                return true;
+            }
+            public override bool WriteContent( ArrayList buffer )
+            {
+                if ( !write_time( buffer, log_time ) )
+                    return false;
+                if ( !write_string( buffer, title_multi_lang_code ) )
+                    return false;
+                if ( !write_wstring( buffer, content ) )
+                    return false;
+                if ( !write_long( buffer, tdollar_amount ) )
+                    return false;
+                return true;
+            }
+            #endregion
+
+            /// <summary>
+            /// Equality over all four fields; a null argument returns false.
+            /// </summary>
+            public bool is_same( ref P_TDollar_History rh_, bool eable_list_ = false )
+            {
+                if ( rh_ == null )
+                    return false;
+                if ( this.log_time != rh_.log_time )
+                    return false;
+                if ( this.title_multi_lang_code != rh_.title_multi_lang_code )
+                    return false;
+                if ( this.content != rh_.content )
+                    return false;
+                if ( this.tdollar_amount != rh_.tdollar_amount )
+                    return false;
+                return true;
+            }
+        }
+    }
+}

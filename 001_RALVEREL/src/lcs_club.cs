@@ -1,0 +1,16 @@
+using System.IO.Compression;
+using DataType;
+using DG.Tweening;
+using FreeStyle.ColorFunction;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace RALVEREL {
+	public partial class lcs_club {
+		/// <summary>
+		/// Only parameterless constructor allowed; other partial parts cannot declare another.
+		/// </summary>
+		public lcs_club() {
+		}
+	}
+}
