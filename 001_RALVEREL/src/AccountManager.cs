@@ -5,12 +5,9 @@ namespace RALVEREL
 	using System.Collections;
 	using System.Collections.Generic;
 	using UnityEngine;
-	using helper;
-	using local_sys;
+	using static local_sys;
 	using hs_network;
-	using lcs;
 	using Localization;
-	using ModuleClub;
 	using curr_value_t = System.Int64;
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Theme;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -408,7 +407,7 @@ namespace RALVEREL
                     // When a check is available, this fold button sends the Fold action with the
                     // CHECK flag, as check-fold. It sends the FOLD flag only when no check is
                     // offered.
-                    if (SendActionSelect(_e_bet_action.Fold, (false == _check_fold_yn) ? _e_select_flag.CO_BTN_FOLD : _e_select_flag.CO_BTN_CHECK))
+                    if (SendActionSelect(_e_bet_action.Normal, (false == _check_fold_yn) ? _e_select_flag.CO_BTN_FOLD : _e_select_flag.CO_BTN_CHECK))
                         stopClicking_ = false;
                     break;
                 case _e_select_flag.CO_BTN_ALLIN:

@@ -1,4 +1,3 @@
-using Loxodon.Log;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+using RALVEREL;
 public class AlraNoEventManager : FSMonoSingleton<AlraNoEventManager>
 {
     public class BRAVONOR_Offline_Lucky_Draw_Event

@@ -1,6 +1,6 @@
 using System;
 using RALVEREL.Rum;
-using RALVEREL.Rum.Http;
+using static RALVEREL.Rum.Http;
 using Newtonsoft.Json.Linq;
 
 namespace RALVEREL

@@ -116,7 +116,7 @@ namespace RALVEREL
             if (!apiResultJson.IsDone)
             {
                 var siteType = App.CurrentSiteType;
-                return (siteType == SiteType.QA || siteType == SiteType.Partner || siteType == SiteType.Development)
+                return (siteType == SiteType.QA || siteType == SiteType.Local || siteType == SiteType.DEV)
                        && callCount < 2;
             }
 

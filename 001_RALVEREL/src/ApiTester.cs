@@ -1,6 +1,6 @@
 using Cysharp.Threading.Tasks;
 using RALVEREL.Rum;
-using RALVEREL.Rum.Http;
+using static RALVEREL.Rum.Http;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 

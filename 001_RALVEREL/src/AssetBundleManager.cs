@@ -7,6 +7,7 @@ using UnityEngine.Networking;
 using System;
 using System.Linq;
 using Cysharp.Threading.Tasks;
+using RALVEREL;
 
 public class AssetBundleManager : FSMonoSingleton<AssetBundleManager>
 {

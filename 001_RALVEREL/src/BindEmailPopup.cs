@@ -1,5 +1,5 @@
 using Cysharp.Threading.Tasks;
-using lcs_sys;
+using static RALVEREL.lcs_sys;
 using UnityEngine;
 
 namespace RALVEREL

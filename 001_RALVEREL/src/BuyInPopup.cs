@@ -1,7 +1,6 @@
 using System;
 using DG.Tweening;
 using MPUIKIT;
-using MultiProcess;
 using UnityEngine;
 using UnityEngine.UI;
 

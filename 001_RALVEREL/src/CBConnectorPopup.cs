@@ -1,10 +1,8 @@
-using lcs;
 using System;
 using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using Newtonsoft.Json;
-using Lobby.AssetBundle;
 using Util;
 
 namespace RALVEREL

@@ -1,6 +1,7 @@
 using System;
 using AltaLor;
 using UnityEngine;
+using RALVEREL;
 
 public class CardSqueezeTool : MonoBehaviour
 {

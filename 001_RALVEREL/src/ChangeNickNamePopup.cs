@@ -1,4 +1,3 @@
-using hs;
 using UnityEngine;
 using UnityEngine.UI;
 

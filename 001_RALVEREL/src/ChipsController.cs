@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using gcs;
-using gcs_co;
+using static RALVEREL.gcs_co;
 
 namespace RALVEREL
 {

@@ -1,14 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Api;
 using Cysharp.Threading.Tasks;
-using HSNetworkLegacyLibrary.Http;
 using Lean.Gui;
 using Util;
-using lcs;
 using Newtonsoft.Json;
-using RTLTMPro;
 
 namespace RALVEREL
 {

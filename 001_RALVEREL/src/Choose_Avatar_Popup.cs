@@ -1,15 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Api;
+using static RALVEREL.Api;
 using Cysharp.Threading.Tasks;
-using HSNetworkLegacyLibrary.Http;
 using Lean.Gui;
 using Util;
-using lcs;
 using System;
 using Newtonsoft.Json;
-using RTLTMPro;
 using System.Collections;
 using System.Collections.Generic;
 using Localization;
@@ -478,7 +475,7 @@ namespace RALVEREL
 				LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel"),
 				onCloseMessageBox: delegate (E_BUTTON_TYPE code, object data)
 				{
-					if (E_BUTTON_TYPE.OK == code)
+					if (E_BUTTON_TYPE.Yes == code)
 					{
 						_nftView.DisconnectWallet();
 					}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using lcs;
 using System.Collections.Generic;
 
 namespace RALVEREL

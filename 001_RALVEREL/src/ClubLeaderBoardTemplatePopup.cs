@@ -1,20 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.Util;
 using Util;
-using ConnetGame.Managers;
-using HS.Framework;
-using HSNet;
-using HSPools;
-using lcs;
-using MaterialUI;
+using static RALVEREL.lcs;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using hs_network;
-using hs_network_forlocal;
-using HS;
 
 namespace RALVEREL
 {

@@ -1,5 +1,3 @@
-using ClubUtil;
-using ConnectionGame;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,12 +6,7 @@ using UnityEngine.UI;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 
-using ClubUtil;
-using ConnectionGame;
-using ConnectionGame.Util;
-using lcs;
 using Com.TheFallenGames.OSA.DataHelpers;
-using ClubUtil.GameList;
 
 namespace RALVEREL 
 {

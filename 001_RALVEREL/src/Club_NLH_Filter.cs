@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using System.Collections.Generic;
-using lcs;
+using static RALVEREL.lcs;
 using RALVEREL.ClubGameList;
 
 namespace RALVEREL

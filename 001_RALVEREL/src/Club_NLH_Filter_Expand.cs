@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

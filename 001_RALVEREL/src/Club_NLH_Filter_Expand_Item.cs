@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -5,7 +5,7 @@ using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
 using Com.TheFallenGames.OSA.Util;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using lcs;
+using static RALVEREL.lcs;
 using RALVEREL.ClubGameList;
 
 namespace RALVEREL

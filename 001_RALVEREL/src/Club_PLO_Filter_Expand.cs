@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using lcs;
-using RALVEREL.Common.Enums;
+using static RALVEREL.lcs;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using UnityEngine;

@@ -2,7 +2,7 @@ using UnityEngine;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using System.Collections.Generic;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

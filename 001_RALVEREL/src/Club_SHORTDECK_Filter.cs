@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using lcs;
+using static RALVEREL.lcs;
 using Localization;
 using UnityEngine;
 using RALVEREL.ClubGameList;

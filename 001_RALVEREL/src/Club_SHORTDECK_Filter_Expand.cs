@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 
 namespace RALVEREL

@@ -1,5 +1,5 @@
 using UnityEngine;
-using lcs;
+using static RALVEREL.lcs;
 using System.Collections.Generic;
 
 namespace RALVEREL

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

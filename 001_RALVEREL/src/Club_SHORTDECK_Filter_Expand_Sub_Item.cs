@@ -1,6 +1,5 @@
 using UnityEngine;
-using lcs;
-using RALVEREL.Common.Enums;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -1,8 +1,7 @@
-using Valvalia.AI;
 using Lofelt.NiceVibrations;
 using UnityEngine;
 using UnityEngine.UI;
-using static RALVEREL.ClubGameList;
+using RALVEREL.ClubGameList;
 
 namespace RALVEREL
 {

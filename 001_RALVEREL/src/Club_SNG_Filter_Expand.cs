@@ -1,4 +1,3 @@
-using Valvalia.AI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,11 +1,10 @@
 using UnityEngine;
 using RALVEREL;
-using RALVEREL.gcs;
-using RALVEREL.gcs_co;
+using static RALVEREL.gcs;
+using static RALVEREL.gcs_co;
 using System.Collections.Generic;
 using System.Reflection;
 
-using RALVEREL.Command;
 
 namespace RALVEREL
 {
@@ -270,7 +269,7 @@ namespace RALVEREL
 
 				// On any other error, the return value of HandleLocalize decides the result. The
 				// method returns false only when HandleLocalize returns false.
-				if ( _pk.err_cd == gs._e_err_t.common_success ||
+				if ( _pk.err_cd == gs._e_err_t.no_error ||
 						ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, -1, _gcKey))
 				{
 					return true;
@@ -645,7 +644,7 @@ namespace RALVEREL
 			/// </summary>
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == gs._e_err_t.common_success ||
+				if (_pk.err_cd == gs._e_err_t.no_error ||
 						ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, -1, _gcKey))
 				{
 					return true;
@@ -715,7 +714,7 @@ namespace RALVEREL
 				{
 					return true;
 				}
-				if(_pk.err_cd != gs._e_err_t.common_success)
+				if(_pk.err_cd != gs._e_err_t.no_error)
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, -1, _gcKey);
 
 				GameTable gameTable = tableInfo.GetGameTable();
@@ -817,7 +816,7 @@ namespace RALVEREL
 					return true;
 				}
 				//-------------- end ----------
-				if ( _pk.err_cd == gs._e_err_t.common_success ||
+				if ( _pk.err_cd == gs._e_err_t.no_error ||
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, -1, _gcKey) )
 				{
 					return true;
@@ -1111,7 +1110,7 @@ namespace RALVEREL
 				}
 				//-------------- end ----------
 
-				if ( _pk.err_cd == gs._e_err_t.common_success ||
+				if ( _pk.err_cd == gs._e_err_t.no_error ||
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, -1, _gcKey) )
 				{
 					return true;
@@ -1758,7 +1757,7 @@ namespace RALVEREL
 				}
 				//-------------- end ----------
 
-				if ( _pk.err_cd == gs._e_err_t.common_success ||
+				if ( _pk.err_cd == gs._e_err_t.no_error ||
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, -1, _gcKey) )
 				{
 					return true;

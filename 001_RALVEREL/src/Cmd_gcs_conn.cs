@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using RALVEREL;
 using UnityEngine;
-using Facebook.Unity;
 using Localization;
 
 namespace RALVEREL
@@ -52,7 +51,7 @@ namespace RALVEREL
 			public void OnConfirmCloseTableMessageBox(E_BUTTON_TYPE returnCode, System.Object callback_data_)
 			{
 				// Only the OK button removes the table; any other return code leaves it in place.
-				if (returnCode == E_BUTTON_TYPE.OK)
+				if (returnCode == E_BUTTON_TYPE.Yes)
 				{
 					FSMonoSingleton<GameUIManager>.Instance.GetPageUI().RemoveTableByGCKey(this._gcKey);
 				}
@@ -197,7 +196,7 @@ namespace RALVEREL
 
 			public void OnConfirmCloseTableMessageBox(E_BUTTON_TYPE returnCode, System.Object callback_data_)
 			{
-				if (returnCode == E_BUTTON_TYPE.OK)
+				if (returnCode == E_BUTTON_TYPE.Yes)
 				{
 					FSMonoSingleton<GameUIManager>.Instance.GetPageUI().RemoveTableByGCKey(this._gcKey);
 				}

@@ -4,7 +4,6 @@ using Util;
 using Localization;
 using RALVEREL.tour;
 using RALVEREL.club;
-using RALVEREL.step;
 
 namespace RALVEREL
 {
@@ -58,16 +57,16 @@ namespace RALVEREL
         {
           return true;
         }
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           // A top-up refused for chip overflow shows a cancel toast in place of the error text,
           // and cancel responses end quietly; any other error uses the standard localized handler.
-          if (_pk.buyinTy == gcd._e_buyin_t.top_up_res && _pk.err_cd == gs._e_err_t.buyin_overflow_chip)
+          if (_pk.buyinTy == _e_buyin_t.top_up_res && _pk.err_cd == gs._e_err_t.buyin_overflow_chip)
           {
             PopupManager.Instance.ShowToastMessage(LocalizationService.Instance.GetTextByKey("msg_topup_cancel"), true);
             return true;
           }
-          else if (_pk.buyinTy == gcd._e_buyin_t.cancel)
+          else if (_pk.buyinTy == _e_buyin_t.cancel)
           {
             return true;
           }
@@ -99,7 +98,7 @@ namespace RALVEREL
         {
           return true;
         }
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
         }
@@ -116,7 +115,7 @@ namespace RALVEREL
         }
 
         // This is always true here, since errors returned above.
-        if (_pk.err_cd == gs._e_err_t.err_none)
+        if (_pk.err_cd == gs._e_err_t.no_error)
         {
           GameTable table = tableInfo.GetGameTable();
           HSDebug.IsTrue(null != table, "GetGameTable", System.Reflection.MethodInfo.GetCurrentMethod().Name);
@@ -254,7 +253,7 @@ namespace RALVEREL
         }
         
         // The kick-out popup is closed before any error is shown, so the popup closes either way.
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
         }
@@ -567,7 +566,7 @@ namespace RALVEREL
         // error, but popups and the button refresh only on success.
         tableInfo._buyin_authorization_exist = (0 < _pk.user_list.Count);
 
-        if(_pk.err_cd == gs._e_err_t.err_none)
+        if(_pk.err_cd == gs._e_err_t.no_error)
         {
           PopupManager.Instance.EnumeratePopupsByGCKey<InGameBuyInAuthorizationPopup>(PopupController.PopupType.AuthoBuyIn_Popup, (popup) =>
           {
@@ -633,7 +632,7 @@ namespace RALVEREL
           return true;
         }
 
-        if (_pk.err_cd == gs._e_err_t.err_none)
+        if (_pk.err_cd == gs._e_err_t.no_error)
         {
           // On success, whether applicants remain decides if the buy-in authorization indicator
           // stays on.
@@ -661,7 +660,7 @@ namespace RALVEREL
       {
         // An error is shown but does not stop the handler. Only the "p9" menu result is forwarded
         // to the profile popup.
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
         }
@@ -774,7 +773,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         // The error is shown before the table lookup, so it appears even for a missing table.
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
         }
@@ -826,7 +825,7 @@ namespace RALVEREL
         }
 
 
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
         }
@@ -1007,7 +1006,7 @@ namespace RALVEREL
         // On a kick-out the session is marked unused and the relay dropped first, so nothing more
         // for this table arrives while the notice is shown. The splash effects are then terminated
         // before the table is closed.
-        if (_pk.noticeTy == gcd._e_notice.notice_kick_out)
+        if (_pk.noticeTy == _e_notice.notice_kick_out)
         {
           tableInfo.GetSession()?.SetNoUse(true);
 
@@ -1075,7 +1074,7 @@ namespace RALVEREL
             , OnConfirmCloseTableMessageBox);
           }
         }
-        else if(_pk.noticeTy == gcd._e_notice.stand_up)
+        else if(_pk.noticeTy == _e_notice.stand_up)
         {
           // Only param1 == 2 is acted on. It sets not_sitdown_by_vpip and shows the auto stand-up
           // toast; other stand_up values do nothing here.
@@ -1085,7 +1084,7 @@ namespace RALVEREL
             tableInfo.AddToastMessage(LocalizationService.Instance.GetTextByKey("msg_vpip_auto_stand_up").ParceNewLine(), true);
           }
         }
-        else if(_pk.noticeTy == gcd._e_notice.sitout_timeout)
+        else if(_pk.noticeTy == _e_notice.sitout_timeout)
         {
           tableInfo.AddMessageBox(E_MESSAGEBOX_TYPE.OK
             , LocalizationService.Instance.GetTextByKey("title_notice_popup")
@@ -1094,7 +1093,7 @@ namespace RALVEREL
             , ""
             , null);
         }
-        else if(_pk.noticeTy == gcd._e_notice.enter_all_allin)
+        else if(_pk.noticeTy == _e_notice.enter_all_allin)
         {
           tableInfo.all_allin = true;
         }
@@ -1108,7 +1107,7 @@ namespace RALVEREL
           // A hello notice carries the sender's real seat in param1. The code builds two local
           // chat packets for that seat, first emoji "4" and then the localized hello bubble, and
           // draws them in that order; nothing is added to the chat log.
-          if (_pk.noticeTy == gcd._e_notice.hello)
+          if (_pk.noticeTy == _e_notice.hello)
           {
             int displaySeat = tableInfo.ToDisplaySeatIndex((int)_pk.param1);
             Game.PlayerSeatController psc = table.GetPlayerSeatController();
@@ -1163,7 +1162,7 @@ namespace RALVEREL
       /// </summary>
       public void OnConfirmCloseTableMessageBox(E_BUTTON_TYPE returnCode, object callback_data_)
       {
-        if (returnCode == E_BUTTON_TYPE.OK)
+        if (returnCode == E_BUTTON_TYPE.Yes)
         {
           TableInfoManager.Instance.CloseTable(_gcKey);
         }
@@ -1377,7 +1376,7 @@ namespace RALVEREL
       }
       public void OnConfirmCloseTableMessageBox(E_BUTTON_TYPE returnCode, object callback_data_)
       {
-        if (returnCode == E_BUTTON_TYPE.OK)
+        if (returnCode == E_BUTTON_TYPE.Yes)
         {
           TableInfoManager.Instance.CloseTable(_gcKey);
         }
@@ -1546,7 +1545,7 @@ namespace RALVEREL
             return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
           case gs._e_err_t.ls_gs_already_exist_wait_list:
             break;
-          case gs._e_err_t.err_none:
+          case gs._e_err_t.no_error:
             break;
         }
 
@@ -1567,7 +1566,7 @@ namespace RALVEREL
         {
           
         }
-        else if(_pk.err_cd != gs._e_err_t.err_none)
+        else if(_pk.err_cd != gs._e_err_t.no_error)
         {
           return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
         }
@@ -1710,13 +1709,13 @@ namespace RALVEREL
         int arrangeSeatIndex = -1;
         bool isMySeat = false;
 
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           // A failed stand-up (isAdd false with SD_SITDOWN) must still clear the pending stand-up
           // request, or the client would keep waiting for it. This happens only when the player
           // still has a seat.
           if (_pk.isAdd == false
-            && (uint)gcd._e_seat_state_t.SD_SITDOWN == _pk.actSeatState)
+            && (uint)_e_seat_state_t.SD_SITDOWN == _pk.actSeatState)
           {
             SeatInfo myseatInfo = tableInfo.GetMySeatInfo();
             if (myseatInfo != null)
@@ -1733,14 +1732,14 @@ namespace RALVEREL
           // rearrange seats.
           if (_pk.isAdd)
           {
-            if ((uint)gcd._e_seat_state_t.SD_SITDOWN == _pk.actSeatState)
+            if ((uint)_e_seat_state_t.SD_SITDOWN == _pk.actSeatState)
             {
               tableInfo._join_hand_cnt = _pk.join_hand_cnt;
             }
           }
           else
           {
-            if ((uint)gcd._e_seat_state_t.SD_SITDOWN == _pk.actSeatState)
+            if ((uint)_e_seat_state_t.SD_SITDOWN == _pk.actSeatState)
             {
               SeatInfo seatInfo = tableInfo.GetMySeatInfo();
 
@@ -1784,14 +1783,14 @@ namespace RALVEREL
         // type gets true and no change.
         switch (tableInfo.GetGame())
         {
-          case gcd._e_game.Holdem:
-          case gcd._e_game.Omaha4:
-          case gcd._e_game.Omaha5:
-          case gcd._e_game.Omaha6:
-          case gcd._e_game.Omaha4HL:
-          case gcd._e_game.Omaha5HL:
-          case gcd._e_game.Omaha6HL:
-          case gcd._e_game.SixPlusHo:
+          case _e_game.Holdem:
+          case _e_game.Omaha4:
+          case _e_game.Omaha5:
+          case _e_game.Omaha6:
+          case _e_game.Omaha4HL:
+          case _e_game.Omaha5HL:
+          case _e_game.Omaha6HL:
+          case _e_game.SixPlusHo:
           	if (!RunHoldemOmahaCommand(tableInfo)) return false;
             break;
         }
@@ -1809,9 +1808,9 @@ namespace RALVEREL
 
         if (_pk.is_add)
         {
-          switch ((gcd._e_seat_state_t)_pk.actSeatState)
+          switch ((_e_seat_state_t)_pk.actSeatState)
           {
-            case gcd._e_seat_state_t.SD_SITDOWN:
+            case _e_seat_state_t.SD_SITDOWN:
               // A first sit-down builds the seat and user from the packet. A repeat for the same
               // seat refreshes the fields in place, but a different user number on an occupied
               // seat is logged as an error and the packet is dropped.
@@ -1865,7 +1864,7 @@ namespace RALVEREL
               seatInfo.SetDisplaySeatIndex(tableInfo_.ToDisplaySeatIndex(_pk.seatIdx));
               
               break;
-            case gcd._e_seat_state_t.SD_SITOUT:
+            case _e_seat_state_t.SD_SITOUT:
               {
                 if (seatInfo == null)
                 {
@@ -1905,9 +1904,9 @@ namespace RALVEREL
             isPrevMySeat = seatInfo.IsMySeat();
           }
 
-          switch ((gcd._e_seat_state_t)_pk.actSeatState)
+          switch ((_e_seat_state_t)_pk.actSeatState)
           {
-            case gcd._e_seat_state_t.SD_SITDOWN:
+            case _e_seat_state_t.SD_SITDOWN:
               {
                 if (seatInfo != null)
                 {
@@ -1921,7 +1920,7 @@ namespace RALVEREL
                 }
               }
               break;
-            case gcd._e_seat_state_t.SD_SITOUT:
+            case _e_seat_state_t.SD_SITOUT:
               {
                 if (seatInfo == null)
                 {
@@ -2073,7 +2072,7 @@ namespace RALVEREL
 
         // A failed entry marks the session as unused and drops the relay before showing the
         // message, so no further packets for this table are handled while the box is open.
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           tableInfo.GetSession()?.SetNoUse(true);
 
@@ -2104,7 +2103,7 @@ namespace RALVEREL
       /// </summary>
       public void OnConfirmOK(E_BUTTON_TYPE returnCode, object callback_data_)
       {
-        if (returnCode == E_BUTTON_TYPE.OK)
+        if (returnCode == E_BUTTON_TYPE.Yes)
         {
         	GameUIManager.Instance.GetPageUI().RemoveTableByGCKey(_gcKey);
         }
@@ -2156,8 +2155,8 @@ namespace RALVEREL
         tableInfo.ResetData();
         tableInfo.SetSINo(_pk.si_no);
         tableInfo.SetTourType((tour._e_tour_type)_pk.tour_type);
-        tableInfo.SetGameType((gcd._e_game_limit_t)_pk.gameLimitTy);
-        tableInfo.SetGameOptionType((gcd._e_game_option_t)_pk.gameOptionTy);
+        tableInfo.SetGameType((_e_game_limit)_pk.gameLimitTy);
+        tableInfo.SetGameOptionType((_e_game_option)_pk.gameOptionTy);
         tableInfo.SetBlindOptionNo(_pk.blind_option_no);
         tableInfo.SetName(_pk.table_name);
         tableInfo.Public_game_yn = !_pk.is_club_game;
@@ -2232,10 +2231,10 @@ namespace RALVEREL
         // returns true here and is ignored completely.
         switch (_pk.rTTD.timeTy)
         {
-          case gcd._e_time.turnWaitTime:
-          case gcd._e_time.turnBuyInWaitTime:
-          case gcd._e_time.turnBettingWaitTime:
-          case gcd._e_time.turnLockWaitTime:
+          case _e_time.turnWaitTime:
+          case _e_time.turnBuyInWaitTime:
+          case _e_time.turnBettingWaitTime:
+          case _e_time.turnLockWaitTime:
             break;
           default:
             return true;
@@ -2252,7 +2251,7 @@ namespace RALVEREL
 
             if (null != seatinfo)
             {
-              seatinfo.SetLastAction(gcd._e_select_flag.CO_BTN_NONE);
+              seatinfo.SetLastAction(_e_select_flag.CO_BTN_NONE);
               seatinfo.SetTimer(_pk.rTTD.timeTy, _pk.rTTD.timer);
 
               if (seatinfo.IsMySeat())
@@ -2268,7 +2267,7 @@ namespace RALVEREL
 
           if (null != seatInfo)
           {
-            seatInfo.SetLastAction(gcd._e_select_flag.CO_BTN_NONE);
+            seatInfo.SetLastAction(_e_select_flag.CO_BTN_NONE);
             seatInfo.SetTimer(_pk.rTTD.timeTy, _pk.rTTD.timer);
 
             if (seatInfo.IsMySeat())
@@ -2311,10 +2310,10 @@ namespace RALVEREL
 
         switch (_pk.timeTy)
         {
-          case gcd._e_time.turnWaitTime:
-          case gcd._e_time.turnBuyInWaitTime:
-          case gcd._e_time.turnBettingWaitTime:
-          case gcd._e_time.turnLockWaitTime:
+          case _e_time.turnWaitTime:
+          case _e_time.turnBuyInWaitTime:
+          case _e_time.turnBettingWaitTime:
+          case _e_time.turnLockWaitTime:
             {
               foreach (gcs.P_Turn_Time_Data2 data in _pk.datas)
               {
@@ -2322,7 +2321,7 @@ namespace RALVEREL
 
                 if (null != seatInfo)
                 {
-                  seatInfo.SetLastAction(gcd._e_select_flag.CO_BTN_NONE);
+                  seatInfo.SetLastAction(_e_select_flag.CO_BTN_NONE);
                   seatInfo.SetTimer(_pk.timeTy, data.timer);
 
                   if (seatInfo.IsMySeat())
@@ -2363,7 +2362,7 @@ namespace RALVEREL
         }
 
         // Timers are cleared only for an accepted timeout.
-        if (_pk.err_cd == gs._e_err_t.err_none)
+        if (_pk.err_cd == gs._e_err_t.no_error)
         {
           tableInfo.TimerClear(_pk.seatIdx);
         }
@@ -2481,7 +2480,7 @@ namespace RALVEREL
           return true;
         }
 
-        if (_pk.err_cd != gs._e_err_t.err_none)
+        if (_pk.err_cd != gs._e_err_t.no_error)
         {
           return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
         }

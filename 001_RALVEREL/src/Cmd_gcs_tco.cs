@@ -47,7 +47,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         // An ok code succeeds at once. Any other code is passed to the localized error handler,
         // and its result becomes the command result.
-        return _pk.err_cd == tour._e_error.ok || ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
+        return _pk.err_cd == gs._e_err_t.no_error || ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
       }
     }
 
@@ -247,12 +247,12 @@ namespace RALVEREL {
         if (!_pk.process_stage_yn) {
           if (!_pk.is_cancel_by_min_regist)
             tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_cancel_before_start").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (OnCloseMessageBox)((returnCode, callback_data_) => {
-              if (returnCode == E_BUTTON_TYPE.OK)
+              if (returnCode == E_BUTTON_TYPE.Yes)
                 LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
             }), (object) null, E_MESSAGEBOX_Size.Small);
           else
             tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_min_player_cancel").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (OnCloseMessageBox)((returnCode, callback_data_) => {
-              if (returnCode == E_BUTTON_TYPE.OK)
+              if (returnCode == E_BUTTON_TYPE.Yes)
                 LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
             }), (object) null, E_MESSAGEBOX_Size.Small);
         } else {
@@ -268,7 +268,7 @@ namespace RALVEREL {
                 tableInfoByGcKey.AddPopup_TournamentStopped(GlobalFunction.DisplayCash(tableInfoByGcKey.GetClubNo(), _pk.icm_prize_pool));
             } else if (tableInfoByGcKey.Public_game_yn)
               tableInfoByGcKey.AddPopup_PublicTournamentStopped(LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_sat_stop_complete_player").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), (OnCloseMessageBox)((returnCode, callback_data_) => {
-                if (returnCode == E_BUTTON_TYPE.OK)
+                if (returnCode == E_BUTTON_TYPE.Yes)
                   LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
               }), (object) null);
           }
@@ -285,7 +285,7 @@ namespace RALVEREL {
               var tourNo = _pk.tour_no;
               long pp = _pk.prize_pool;
               long tbc = _pk.total_bounty_amount;
-              bool isBounty = tableInfoByGcKey.GetTourDataInfo().bounty_ty != tour._e_bounty_type.normal;
+              bool isBounty = tableInfoByGcKey.GetTourDataInfo().bounty_ty != tour._e_bounty.none;
               long registTime = tourDataInfo.start_time;
               // The end time is read back from the packet stored by
               // set_tg_Realtime_Result_Final_CMD above, so that call must stay before this one.
@@ -471,7 +471,7 @@ namespace RALVEREL {
 
     public class TGM_Rebuy_RES : GsCommand<gcs_tco.P_TGM_Rebuy_RES> {
       protected override bool RunCommand() {
-        return _pk.err_cd == tour._e_error.ok || ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
+        return _pk.err_cd == gs._e_err_t.no_error || ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodInfo.GetCurrentMethod().Name, -1, _gcKey);
       }
     }
 

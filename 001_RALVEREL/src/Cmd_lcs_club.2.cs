@@ -13,7 +13,7 @@ namespace RALVEREL
         // The network-wait indicator is hidden first so it does not stay over either the new popup
         // or the error message.
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           // can_create_union_game comes from the server and decides which creation options the
           // popup offers.
@@ -45,7 +45,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           // Holdem is the fallback when si_no matches neither check. Omaha is tested first, so an
           // si_no that satisfied both would open as Omaha4.
@@ -70,7 +70,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           Lobby_Create_Game_Popup popupByGckey =
               FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubCreateGame) as
@@ -94,7 +94,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           Lobby_Create_Game_Popup popupByGckey =
               FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubCreateGame) as
@@ -116,7 +116,7 @@ namespace RALVEREL
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
         // An error returns early and leaves both creation popups open so the user can correct and
         // resend.
-        if (_pk.err_cd != ls._e_err_t.success)
+        if (_pk.err_cd != ls._e_err_t.no_error)
         {
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
           return true;
@@ -143,7 +143,7 @@ namespace RALVEREL
         // The template lock popup is closed before the error check, so it goes away whether or not
         // creation succeeded.
         FSMonoSingleton<PopupManager>.Instance.CloseSystemPopup(PopupController.PopupType.ClubCreateTempleteLock);
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           Lobby_Create_Game_Popup popupByGckey =
               FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubCreateGame) as
@@ -161,7 +161,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           _e_game gameType = _e_game.Holdem;
           if (ModuleGameType.IsOmaha(_pk.si_no))
@@ -183,7 +183,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           Lobby_Create_Game_Popup popupByGckey =
               FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubCreateGame) as
@@ -208,7 +208,7 @@ namespace RALVEREL
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
         // On success only the game list popup is closed here; the new-table popup is not closed in
         // this handler.
-        if (_pk.err_cd != ls._e_err_t.success)
+        if (_pk.err_cd != ls._e_err_t.no_error)
         {
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
         }
@@ -231,7 +231,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           Lobby_Create_Game_Popup popupByGckey =
               FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubCreateGame) as
@@ -249,7 +249,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           _e_game gameType = _e_game.Holdem;
           if (ModuleGameType.IsOmaha(_pk.si_no))
@@ -270,7 +270,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           Lobby_Create_Game_Popup popupByGckey =
               FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubCreateGame) as
@@ -292,7 +292,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           // Start and update replies go only to the satellite target popup of the member detail
           // screen and only on success.
@@ -308,7 +308,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
               PopupController.PopupType.ClubMemberDetailSatelliteTarget);
@@ -333,7 +333,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           // Upcoming satellite updates go to the tournament information popup, not the member
           // detail view.
@@ -359,7 +359,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
         {
           FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
               PopupController.PopupType.Tournament_Infomation);
@@ -373,7 +373,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
           FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
               PopupController.PopupType.Tournament_Infomation);
         else
@@ -396,7 +396,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd == ls._e_err_t.success)
+        if (_pk.err_cd == ls._e_err_t.no_error)
           FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
               PopupController.PopupType.Tournament_Infomation);
         else
@@ -408,7 +408,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd != ls._e_err_t.success)
+        if (_pk.err_cd != ls._e_err_t.no_error)
         {
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
         }
@@ -451,7 +451,7 @@ namespace RALVEREL
       {
         switch (_pk.err_cd)
         {
-          case ls._e_err_t.success:
+          case ls._e_err_t.no_error:
             // The toast follows the pin_of_top value the server echoes back, not what the user
             // tapped.
             if (_pk.pin_of_top)
@@ -501,7 +501,7 @@ namespace RALVEREL
     {
       protected override bool RunCommand()
       {
-        if (_pk.err_cd != ls._e_err_t.success)
+        if (_pk.err_cd != ls._e_err_t.no_error)
         {
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
         }
@@ -526,7 +526,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         // Success needs no client action here; the error helper is called without a club number.
-        if (_pk.err_cd != ls._e_err_t.success)
+        if (_pk.err_cd != ls._e_err_t.no_error)
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
         return true;
       }

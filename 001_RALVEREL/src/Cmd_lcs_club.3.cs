@@ -1,15 +1,7 @@
 using UnityEngine;
-using hs_low_level;
-using hs_low_level.lcs;
-using hs;
 using System.Collections.Generic;
 using System.Runtime;
 using DG.Tweening;
-using Coffee.UIEffects;
-using lcs;
-using PG;
-using PG_HS_PROTOCOL;
-using PG_JS_PROTOCOL;
 
 
 namespace RALVEREL
@@ -117,7 +109,7 @@ namespace RALVEREL
 					            {
 						            // Only OK enters the game; any other button closes the prompt
 						            // without entering.
-						            if (result == E_BUTTON_TYPE.OK)
+						            if (result == E_BUTTON_TYPE.Yes)
 						            {
 							            LazySingleton<TableInfoManager>.Instance.EnterGame(_pk.club_no, _pk.si_no_, _pk.gs_no, _pk.tour_no, _pk.table_no, _pk.max_seat);
 							            // System popups are closed after EnterGame is called, so
@@ -510,7 +502,7 @@ namespace RALVEREL
 				
 				
 				// mtt멀티일 경우 없음
-				if (!global::App.IsMultiGame())
+				if (!App.IsMultiGame())
 				{
 					// In multi-game mode the lobby and the role change popup are not refreshed.
 					FSMonoSingleton<GameUIManager>.Instance.GetPageUI().UpdateMainLobby();

@@ -1,10 +1,6 @@
 using hs_network;
 using RALVEREL.ls;
-using lcs;
 using System;
-using DoozyUI;
-using NotchSolution;
-using Main;
 using DG.Tweening;
 using RALVEREL;
 using System.Reflection;
@@ -24,7 +20,7 @@ namespace RALVEREL
 				FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
 
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // On success the toast is shown, the template list popup is given the reply, and
@@ -57,7 +53,7 @@ namespace RALVEREL
 				FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
 
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // Opens the create-new editor filled from the returned template for the given
@@ -74,7 +70,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 // Unlike save and view, this reply does not hide the network wait overlay.
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // The template list popup receives the reply so it can drop the deleted template.
@@ -95,7 +91,7 @@ namespace RALVEREL
         {
 			protected override bool RunCommand()
 			{
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // The chosen-club list is drawn only while the choose-clubs popup is open;
@@ -114,7 +110,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // Start, update and end replies arrive in sequence; start is drawn here, then each
@@ -131,7 +127,7 @@ namespace RALVEREL
         {
 			protected override bool RunCommand()
 			{
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 var club_leaderboard = (club_leaderboard_main_popup)FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubLeaderBoardMain);
@@ -155,7 +151,7 @@ namespace RALVEREL
 			{
                 // The start reply only checks for an error; rows come from the update messages
                 // that follow.
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 return true;
@@ -167,7 +163,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // Detail rows are drawn only when the admin detail popup is open.
@@ -232,14 +228,14 @@ namespace RALVEREL
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
 
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 
 
                 // The local clock is first converted to server time so it can be compared with
                 // start_dt, which comes from the server; comparing raw local time would be off by
                 // the client's clock offset.
-                DateTime server_now = GlobalTimeManager.ToSVTime(DateTime.Now);
+                long server_now = GlobalTimeManager.ToSVTime(DateTime.Now);
                 // A board whose start time is still in the future is opened as not started; at
                 // exactly start_dt it counts as started because the comparison is strict.
                 bool not_started = server_now < _pk.start_dt ? true : false;
@@ -257,7 +253,7 @@ namespace RALVEREL
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
 
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     // A diamond shortage gets its own Yes/No box with a shop button instead of the
                     // generic error text, and the handler returns false straight away, so none of
@@ -312,7 +308,7 @@ namespace RALVEREL
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
 
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // After a delete, the list is refreshed and the detail popup for the removed board
@@ -338,7 +334,7 @@ namespace RALVEREL
 
                 // Player-side list; start is drawn first, then each update is drawn into the same
                 // popup.
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 var club_leaderboard = (club_leaderboard_player_main_popup)FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubLeaderBoardPlayerMain);
@@ -353,7 +349,7 @@ namespace RALVEREL
         {
 			protected override bool RunCommand()
 			{
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 var club_leaderboard_player_main = (club_leaderboard_player_main_popup)FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubLeaderBoardPlayerMain);
@@ -373,7 +369,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
                 // Only checks for an error; detail rows come from the update messages.
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 return true;
@@ -384,7 +380,7 @@ namespace RALVEREL
         {
 			protected override bool RunCommand()
 			{
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 // Drawn only when the player detail popup is open.
@@ -406,7 +402,7 @@ namespace RALVEREL
 			{
                 // Besides none, the two no_error_value codes are treated as success, so the reply
                 // is accepted instead of being reported as a localized error.
-                if(_pk.err_cd != _e_err_t.none && _pk.err_cd != _e_err_t.no_error_value_1 && _pk.err_cd != _e_err_t.no_error_value_2)
+                if(_pk.err_cd != _e_err_t.no_error && _pk.err_cd != _e_err_t.no_error_value_1 && _pk.err_cd != _e_err_t.no_error_value_2)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 return true;
@@ -421,7 +417,7 @@ namespace RALVEREL
                 // Uses the same three success codes as the ranking start reply, so a code accepted
                 // on start is also accepted on each update and the detail popup keeps drawing
                 // rows.
-                if (_pk.err_cd != _e_err_t.none && _pk.err_cd != _e_err_t.no_error_value_1 && _pk.err_cd != _e_err_t.no_error_value_2)
+                if (_pk.err_cd != _e_err_t.no_error && _pk.err_cd != _e_err_t.no_error_value_1 && _pk.err_cd != _e_err_t.no_error_value_2)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 
                 var club_leaderboard = (club_leaderboard_player_main_detail_popup)FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubLeaderBoardPlayerMainDetail);
@@ -468,7 +464,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
                 
@@ -560,7 +556,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != _e_err_t.none)
+                if (_pk.err_cd != _e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
 

@@ -1,9 +1,7 @@
-using lcs_club;
-using lcs_friend;
+using static RALVEREL.lcs_club;
 using RALVEREL.ls;
 using Lobby;
 using MPUIKit;
-using spine_personal_ticket;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -11,7 +9,6 @@ using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
 using UnityEngine.UI;
-using UnityEngine.UI.ProceduralImage;
 using Random = UnityEngine.Random;
 using System.Linq;
 
@@ -27,14 +24,14 @@ namespace RALVEREL
                 // and no popup is drawn.
                 if (App.IsMultiGame())
                 {
-                    if (_pk.err_cd == _e_err_t.no_error_value_0)
+                    if (_pk.err_cd == _e_err_t.no_error)
                     {
                         ClubManager.Instance.update_club_info(_pk.list);
                     }
                 }
                 else
                 {
-                    if (_pk.err_cd == _e_err_t.no_error_value_0)
+                    if (_pk.err_cd == _e_err_t.no_error)
                     {
                         //업데이트
                         ClubManager.Instance.update_club_info(_pk.list);
@@ -134,7 +131,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait();
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     // The error path still reads _pk.club_info.club_no, so the reply has to carry
                     // club_info even when creation fails.
@@ -162,7 +159,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd == _e_err_t.no_error_value_0)
+                if (_pk.err_cd == _e_err_t.no_error)
                 {
                     PopupManager.Instance.ShowCreateCompleteClubPopup(_pk.club_info.club_no);
                 }
@@ -192,7 +189,7 @@ namespace RALVEREL
                     return true;
                 }
 
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                     return true;
@@ -210,7 +207,7 @@ namespace RALVEREL
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait();
 
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 }
@@ -261,7 +258,7 @@ namespace RALVEREL
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                     return true;
                 }
-                PopupManager.Instance.ShowToastMessage(RALVEREL.Localization.LocalizationService.Instance.GetTextByKey("msg_change_has_been_saved"), false);
+                PopupManager.Instance.ShowToastMessage(Localization.LocalizationService.Instance.GetTextByKey("msg_change_has_been_saved"), false);
                 RALVEREL.DataManager.Instance.SetClubNotice(_pk.club_no, _pk.club_notice);
                 return true;
             }
@@ -272,11 +269,11 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait();
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 }
-                PopupManager.Instance.ShowToastMessage(RALVEREL.Localization.LocalizationService.Instance.GetTextByKey("msg_change_complete"), false);
+                PopupManager.Instance.ShowToastMessage(Localization.LocalizationService.Instance.GetTextByKey("msg_change_complete"), false);
 
                 // An empty name or image means that field did not change. Each field is applied
                 // and signalled on its own, and the signal is sent even if the club is not in the
@@ -317,11 +314,11 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 }
-                PopupManager.Instance.ShowToastMessage(RALVEREL.Localization.LocalizationService.Instance.GetTextByKey("msg_change_complete"), false);
+                PopupManager.Instance.ShowToastMessage(Localization.LocalizationService.Instance.GetTextByKey("msg_change_complete"), false);
                 var club_data = RALVEREL.ClubManager.Instance.GetClubInfoByClubNo(_pk.club_no);
                 if (null != club_data)
                 {
@@ -351,7 +348,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     // A user who is no longer a member is sent out of the club lobby first, and
                     // then the localized error is shown.
@@ -367,7 +364,7 @@ namespace RALVEREL
                 }
                 // Only a success reaches this point, because every error returned above. The
                 // alerts and the club game info are filled in before any view is drawn.
-                if (_pk.err_cd == _e_err_t.no_error_value_0)
+                if (_pk.err_cd == _e_err_t.no_error)
                 {
                     ClubManager.Instance.AddClubDetailInfo(_pk);
                     //alert
@@ -431,7 +428,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 // An error is reported, but the list is still drawn with whatever the reply holds.
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 }
@@ -453,7 +450,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 // Update errors are dropped without any message, and nothing is redrawn.
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     return true;
                 }
@@ -487,7 +484,7 @@ namespace RALVEREL
                     case _e_err_t.ls_club_password_needed:
                         PopupManager.Instance.ShowPrivateGamePassword(_pk.club_no, 0, _pk.table_no);
                         break;
-                    case _e_err_t.no_error_value_0:
+                    case _e_err_t.no_error:
                         // A private table that opened without a password prompt is recorded in
                         // PrivateGame under tour 0. Private tables are tracked this way whether
                         // they were reached here or through the password check.
@@ -525,7 +522,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != _e_err_t.no_error_value_0)
+                if (_pk.err_cd != _e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 }
@@ -546,7 +543,7 @@ namespace RALVEREL
                         //바이인 금액 부족
                         PopupManager.Instance.ShowInsufficientBalancePopup(_pk.club_no, _pk.balance, _pk.min_buyin);
                         break;
-                    case _e_err_t.no_error_value_0:
+                    case _e_err_t.no_error:
                         FSSignalService.Emit(FSSignalKeys.ClubLobbyViewUpdateINFO,new HSVariant().AppendObject("add_res",_pk));
 
                         var popup = (In_Game_Multi_Table_Popup)PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.InGameMultiTable);
@@ -569,7 +566,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait();
-                if (_pk.err_cd == _e_err_t.no_error_value_0)
+                if (_pk.err_cd == _e_err_t.no_error)
                 {
                     FSSignalService.Emit(FSSignalKeys.ClubLobbyViewUpdateINFO, new HSVariant().AppendObject("cancel_res", _pk));
 
@@ -596,7 +593,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait();
-                if (_pk.err_cd == _e_err_t.no_error_value_0)
+                if (_pk.err_cd == _e_err_t.no_error)
                 {
                     // After a successful creation, both kinds of creation popup are closed if they
                     // are open. The table list itself is not refreshed by this handler.
@@ -634,7 +631,7 @@ namespace RALVEREL
                     {
                         return true;
                     }
-                    if (_pk.err_cd != _e_err_t.no_error_value_0)
+                    if (_pk.err_cd != _e_err_t.no_error)
                     {
                         ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                         return true;
@@ -658,7 +655,7 @@ namespace RALVEREL
 
                         return true;
                     }
-                    else if (_pk.err_cd == _e_err_t.no_error_value_0)
+                    else if (_pk.err_cd == _e_err_t.no_error)
                     {
                         // Batch creation from templates runs as a chain. Each success removes the
                         // finished template from RING_CREATE_TABLE_LISTS and sends the request for
@@ -731,7 +728,7 @@ namespace RALVEREL
                 var popup = (Lobby_PrivateGame_Password_Popup)PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.PrivateGame_Password);
                 if (null != popup)
                 {
-                    if(_pk.err_cd == _e_err_t.no_error_value_0)
+                    if(_pk.err_cd == _e_err_t.no_error)
                     {
                         // A correct password records the tour and table pair as unlocked. The
                         // result is then handed to the lobby view and to the multi-table and

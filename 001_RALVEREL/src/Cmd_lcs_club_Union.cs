@@ -59,7 +59,7 @@ namespace RALVEREL
 			/// </summary>
 			public void DeleteCallback(E_BUTTON_TYPE returnCode, object callback_data_)
 			{
-				if (returnCode == E_BUTTON_TYPE.OK)
+				if (returnCode == E_BUTTON_TYPE.Yes)
 				{
 					Lobby_Club_View club_ui = GameUIManager.Instance.GetPageUI().GetClubLobbyView();
 					if (null != club_ui && club_ui.GetClubNo() == _pk.club_no)

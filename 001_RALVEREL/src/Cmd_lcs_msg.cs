@@ -4,8 +4,7 @@ using Cysharp.Threading.Tasks;
 using Util;
 
 using RALVEREL;
-using lcs_msg;
-using hs_protobuf;
+using static RALVEREL.lcs_msg;
 
 namespace RALVEREL
 {

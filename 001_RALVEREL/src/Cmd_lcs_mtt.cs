@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using lobby;
-using local;
 using RALVEREL;
 
 using System.Linq;
@@ -29,7 +27,7 @@ namespace RALVEREL
                 // On no_such_game_server with a satellite system popup for this tour open, that
                 // popup is closed and the main lobby renewed instead of showing an error. Without
                 // such a popup the error goes through the common localized handler.
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     if (RALVEREL.ls._e_err_t.no_such_game_server == _pk.err_cd)
                     {
@@ -81,7 +79,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -136,7 +134,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     // A club that needs a password gets the password prompt instead of an error
                     // message, and the handler returns true.
@@ -231,7 +229,7 @@ namespace RALVEREL
 
                 // Errors here are swallowed and return true without a message, because this is a
                 // pushed update, not a response to a user action.
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return true;
                 }
@@ -269,7 +267,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     if (RALVEREL.ls._e_err_t.no_such_game_server == _pk.err_cd)
                     {
@@ -306,7 +304,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 // Pushed player changes with an error are ignored without a message.
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return true;
                 }
@@ -356,7 +354,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     if (RALVEREL.ls._e_err_t.no_such_game_server == _pk.err_cd)
                     {
@@ -383,7 +381,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return true;
                 }
@@ -444,7 +442,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -475,7 +473,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -516,7 +514,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     if (RALVEREL.ls._e_err_t.no_such_game_server == _pk.err_cd)
                     {
@@ -570,7 +568,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 // Errors are ignored.
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return true;
                 }
@@ -676,7 +674,7 @@ namespace RALVEREL
                 // The network wait UI is hidden first, so every result path leaves it closed.
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
-                if (RALVEREL.ls._e_err_t.success == _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error == _pk.err_cd)
                 {
                     // On success the registration is stored as registered before any UI work. In
                     // the multi main process with a relay gc index other than -1, only the
@@ -691,7 +689,7 @@ namespace RALVEREL
 
                 // This second error check also applies after the success branch above falls
                 // through. Only the non-success codes are handled inside it.
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     // For this database error a brand-specific duplicate winner message is shown,
                     // but only when the open satellite system popup belongs to this tour, has a
@@ -1068,7 +1066,7 @@ namespace RALVEREL
             {
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     FSMonoSingleton<PopupManager>.Instance.CloseSystemPopup(PopupController.PopupType.Satellite_UnRegistration_Popup); 
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
@@ -1156,7 +1154,7 @@ namespace RALVEREL
                   PopupController.PopupType.TournamentRegistration
                 );
 
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
 
 					if (RALVEREL.ls._e_err_t.db_not_found_tour_info == _pk.err_cd)
@@ -1277,7 +1275,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     // This error code is answered by sending the normal registration request with
                     // 1 and false as the third and fourth arguments and the same relay gc index.
@@ -1332,7 +1330,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     // Only failure is shown, as a toast. Success has no visible effect here.
                     FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("err_create_tournament"), true);
@@ -1534,7 +1532,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return true;
                 }
@@ -1673,7 +1671,7 @@ namespace RALVEREL
                 if (App.IsMultiGame())
                     return true;
 
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1702,7 +1700,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1744,7 +1742,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1780,7 +1778,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1828,7 +1826,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1856,7 +1854,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1881,7 +1879,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1910,7 +1908,7 @@ namespace RALVEREL
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
                 // These live event handlers send only codes below success to the error handler.
                 // The loading UI is hidden first in either case.
-                if (RALVEREL.ls._e_err_t.success > _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error > _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1930,7 +1928,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
-                if (RALVEREL.ls._e_err_t.success > _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error > _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -1964,7 +1962,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     if (RALVEREL.ls._e_err_t.no_such_game_server == _pk.err_cd)
                     {
@@ -2008,7 +2006,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2049,7 +2047,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2165,7 +2163,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     if (RALVEREL.ls._e_err_t.no_such_game_server == _pk.err_cd)
                     {
@@ -2218,7 +2216,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2290,7 +2288,7 @@ namespace RALVEREL
             /// </summary>
             protected override bool RunCommand()
             {
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2459,7 +2457,7 @@ namespace RALVEREL
             {
                 // The loading UI is hidden before the result check, even on errors.
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
-                if (RALVEREL.ls._e_err_t.success > _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error > _pk.err_cd)
                 { 
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2497,7 +2495,7 @@ namespace RALVEREL
             {
                 // Same flow as the other redeem response, for this redeem type.
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
-                if (RALVEREL.ls._e_err_t.success > _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error > _pk.err_cd)
                 { 
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2533,7 +2531,7 @@ namespace RALVEREL
             {
                 // The loading UI is hidden first.
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
-                if (RALVEREL.ls._e_err_t.success > _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error > _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2573,7 +2571,7 @@ namespace RALVEREL
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
                 // Cancel and the register variant below check strictly for success, unlike the
                 // redeem handlers.
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
@@ -2608,7 +2606,7 @@ namespace RALVEREL
             {
                 // This register variant also sets the tdollar balance directly from the response.
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
-                if (RALVEREL.ls._e_err_t.success != _pk.err_cd)
+                if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }

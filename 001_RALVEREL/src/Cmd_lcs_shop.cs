@@ -1,7 +1,5 @@
 using System;
 using RALVEREL.ls;
-using RALVEREL.inapp;
-using AnalyticsJson;
 using Localization;
 
 namespace RALVEREL
@@ -25,7 +23,7 @@ namespace RALVEREL
                     return true;
                 }
 
-                if (_e_err_t.ok != this._pk.err_cd)
+                if (_e_err_t.no_error != this._pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(this._pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, -1, this._gcKey);
                 }
@@ -36,7 +34,7 @@ namespace RALVEREL
                     if (App.IsAos())
                         PopupManager.Instance.ShowMessageBox(E_MESSAGEBOX_TYPE.OK, LocalizationService.Instance.GetTextByKey("title_notice_popup"), strMsg, LocalizationService.Instance.GetTextByKey("btn_manage_subscriptions"), "", (E_BUTTON_TYPE returnCode, object data) =>
                         {
-                            if (E_BUTTON_TYPE.OK == returnCode)
+                            if (E_BUTTON_TYPE.Yes == returnCode)
                             {
                                 GlobalFunction.OpenUrlMembershipManagerPage((string)data);
                             }
@@ -77,7 +75,7 @@ namespace RALVEREL
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait(true);
 
-                if (_e_err_t.ok != this._pk.err_cd)
+                if (_e_err_t.no_error != this._pk.err_cd)
                 {
                     Rum.RumHelper.WriteError(Rum.RumLogData.Create_InApp(Rum.InApp.Minor.Subscription, Rum.InApp.Event.Iap, Rum.EventState.Failed)
                         .AddProperty("Message", $"product_id:{this._pk.product_id} buy_ty:{this._pk.buy_ty} sbsc_purchase_key:{this._pk.sbsc_purchase_key} err:{this._pk.err_cd}"));
@@ -110,7 +108,7 @@ namespace RALVEREL
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait(true);
 
-                if (_e_err_t.ok != this._pk.err_cd)
+                if (_e_err_t.no_error != this._pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(this._pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, -1, this._gcKey);
                 }
@@ -130,7 +128,7 @@ namespace RALVEREL
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait(true);
 
-                if (_e_err_t.ok != this._pk.err_cd)
+                if (_e_err_t.no_error != this._pk.err_cd)
                 {
                     return ErrorCodeHelper.HandleLocalize(this._pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, -1, this._gcKey);
                 }
@@ -161,7 +159,7 @@ namespace RALVEREL
                 bool isReceiptProcess = false;
                 switch (_pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                     case _e_err_t.db_shop_already_exist_order_id:
                         isReceiptProcess = true;
                         break;
@@ -176,7 +174,7 @@ namespace RALVEREL
 
                 switch (_pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                         {
                             // Diamonds are added only on ok. The duplicate order id path confirms
                             // the receipt but adds nothing, because the earlier reply for that
@@ -219,7 +217,7 @@ namespace RALVEREL
                 bool isReceiptProcess = false;
                 switch (_pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                     case _e_err_t.db_shop_already_exist_order_id:
                         isReceiptProcess = true;
                         break;
@@ -233,7 +231,7 @@ namespace RALVEREL
 
                 switch (_pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                         {
                             // Diamonds are credited only on ok. A duplicate order id confirms the
                             // receipt without crediting again.
@@ -278,7 +276,7 @@ namespace RALVEREL
                 {
                     switch (_pk.err_cd)
                     {
-                        case _e_err_t.ok:
+                        case _e_err_t.no_error:
                         case _e_err_t.db_shop_already_exist_order_id:
                             {
                                 IapManager.Instance.ConfirmPendingPurchaseSubscription(this._pk.product_id);
@@ -295,7 +293,7 @@ namespace RALVEREL
                 // or an already existing order id. For any other code the record stays.
                 switch (_pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                     case _e_err_t.shop_not_match_user:
                     case _e_err_t.db_shop_already_exist_order_id:
                         {
@@ -305,7 +303,7 @@ namespace RALVEREL
                 }
 
                 //다운그레이드 예약일때는 멤버쉽이 업데이트가 안되어 있일단 ok 일때만 저장할수 있도록 수정
-                if (_e_err_t.ok == this._pk.err_cd || _e_err_t.db_shop_already_exist_order_id == this._pk.err_cd)
+                if (_e_err_t.no_error == this._pk.err_cd || _e_err_t.db_shop_already_exist_order_id == this._pk.err_cd)
                 {
                     var popup = PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.GetMemberShipBuyPopup) as GetMemberShipBuyPopup;
                     if (popup != null)
@@ -320,7 +318,7 @@ namespace RALVEREL
                         if (_e_sbsc_buy.downgrade_reserve == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.DowngradeReserve;
                         else if (_e_sbsc_buy.downgrade_cancel == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.DowngradeCancel;
                         else if (_e_sbsc_buy.upgrade == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.Upgrade;
-                        else if (_e_sbsc_buy.buy == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.Normal;
+                        else if (_e_sbsc_buy.none == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.Normal;
 
                         PopupManager.Instance.OpeningPopupAddMembershipComplete(this._pk.pur_sbsc.kyc_proof_of_identity_popup,
                                                                             this._pk.pur_sbsc.final_ticket_cnt_by_membership_royalty_bonus,
@@ -330,7 +328,7 @@ namespace RALVEREL
                     // Local subscription info and the referral reward fields change only for buy
                     // and upgrade. A reserved or cancelled downgrade leaves the current membership
                     // as it is.
-                    if (_e_sbsc_buy.buy == this._pk.buy_ty || _e_sbsc_buy.upgrade == this._pk.buy_ty)
+                    if (_e_sbsc_buy.none == this._pk.buy_ty || _e_sbsc_buy.upgrade == this._pk.buy_ty)
                     {
                         AccountManager.Instance.set_subscription_info(_e_membership.subscription,
                                                                             this._pk.pur_sbsc.membership,
@@ -424,7 +422,7 @@ namespace RALVEREL
                                     LocalizationService.Instance.GetTextByKey("btn_confirm"), "",
                                     (E_BUTTON_TYPE returnCode, object data) =>
                                     {
-                                        if (E_BUTTON_TYPE.OK == returnCode)
+                                        if (E_BUTTON_TYPE.Yes == returnCode)
                                         {
                                             GlobalFunction.OpenUrlMembershipManagerPage((string)data);
                                         }
@@ -454,7 +452,7 @@ namespace RALVEREL
                 // type, on ok or an already existing order id.
                 switch (this._pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                     case _e_err_t.db_shop_already_exist_order_id:
                         {
                             IapManager.Instance.ConfirmPendingPurchaseSubscription(this._pk.product_id);
@@ -464,7 +462,7 @@ namespace RALVEREL
 
                 switch (_pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                     case _e_err_t.shop_not_match_user:
                     case _e_err_t.db_shop_already_exist_order_id:
                         {
@@ -481,7 +479,7 @@ namespace RALVEREL
 
                 // Membership info is also stored for the two mismatch codes, so local state
                 // follows the server's pur_sbsc even when the purchase list update fails.
-                if (_e_err_t.ok == this._pk.err_cd ||
+                if (_e_err_t.no_error == this._pk.err_cd ||
                     _e_err_t.purchase_list_update_fail_because_product_by_purchase_token == this._pk.err_cd ||
                     _e_err_t.shop_membership_status_different == this._pk.err_cd ||
                     _e_err_t.db_shop_already_exist_order_id == this._pk.err_cd)
@@ -493,7 +491,7 @@ namespace RALVEREL
                         this._pk.pur_sbsc.purchased_token);
 
                     // The referral reward fields are updated only on ok.
-                    if (_e_err_t.ok == this._pk.err_cd)
+                    if (_e_err_t.no_error == this._pk.err_cd)
                     {
                         DataManager.Instance.refer_gift_info.show_referee_yn = this._pk.pur_sbsc.is_enable_refer_friend_referee_reward;
                         DataManager.Instance.refer_gift_info.referee_reward_cnt = this._pk.pur_sbsc.raf_reward_ticket_cnt;
@@ -578,7 +576,7 @@ namespace RALVEREL
                 {
                     switch (_pk.err_cd)
                     {
-                        case _e_err_t.ok:
+                        case _e_err_t.no_error:
                         case _e_err_t.db_shop_already_exist_order_id:
                             {
                                 IapManager.Instance.ConfirmPendingPurchaseSubscription(this._pk.product_id);
@@ -589,7 +587,7 @@ namespace RALVEREL
 
                 switch (_pk.err_cd)
                 {
-                    case _e_err_t.ok:
+                    case _e_err_t.no_error:
                     case _e_err_t.shop_not_match_user:
                     case _e_err_t.db_shop_already_exist_order_id:
                         {
@@ -599,7 +597,7 @@ namespace RALVEREL
                 }
 
                 //다운그레이드 예약일때는 멤버쉽이 업데이트가 안되어 있일단 ok 일때만 저장할수 있도록 수정
-                if (_e_err_t.ok == this._pk.err_cd || _e_err_t.db_shop_already_exist_order_id == this._pk.err_cd)
+                if (_e_err_t.no_error == this._pk.err_cd || _e_err_t.db_shop_already_exist_order_id == this._pk.err_cd)
                 {
                     var popup = PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.GetMemberShipBuyPopup) as GetMemberShipBuyPopup;                    
                     if (popup != null)
@@ -610,14 +608,14 @@ namespace RALVEREL
                         if (_e_sbsc_buy.downgrade_reserve == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.DowngradeReserve;
                         else if (_e_sbsc_buy.downgrade_cancel == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.DowngradeCancel;
                         else if (_e_sbsc_buy.upgrade == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.Upgrade;
-                        else if (_e_sbsc_buy.buy == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.Normal;
+                        else if (_e_sbsc_buy.none == this._pk.buy_ty) _type = GetMemberShip_CompletePopup.EType.Normal;
 
                         PopupManager.Instance.OpeningPopupAddMembershipComplete(this._pk.pur_sbsc.kyc_proof_of_identity_popup,
                                                                             this._pk.pur_sbsc.final_ticket_cnt_by_membership_royalty_bonus,
                                                                             this._pk.pur_sbsc.membership, _type);
                     }
 
-                    if (_e_sbsc_buy.buy == this._pk.buy_ty || _e_sbsc_buy.upgrade == this._pk.buy_ty)
+                    if (_e_sbsc_buy.none == this._pk.buy_ty || _e_sbsc_buy.upgrade == this._pk.buy_ty)
                     {
                         AccountManager.Instance.set_subscription_info(_e_membership.subscription,
                                                                             this._pk.pur_sbsc.membership,
@@ -713,7 +711,7 @@ namespace RALVEREL
                         strMsg,
                         LocalizationService.Instance.GetTextByKey("btn_confirm"), "", 
                         (E_BUTTON_TYPE returnCode, object data) => {
-                            if (E_BUTTON_TYPE.OK == returnCode)
+                            if (E_BUTTON_TYPE.Yes == returnCode)
                             {
                                 GlobalFunction.OpenUrlMembershipManagerPage("");
                             }
@@ -778,7 +776,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 // On error, only the error is handled and no club or balance state changes.
-                if (_e_err_t.ok != _pk.err_cd)
+                if (_e_err_t.no_error != _pk.err_cd)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 }
@@ -809,7 +807,7 @@ namespace RALVEREL
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait(true);
 
-                if (_e_err_t.ok != _pk.err_cd)
+                if (_e_err_t.no_error != _pk.err_cd)
                 {
                     // On success this only passes the reply to the open membership popup. If that
                     // popup is closed, the reply is dropped.
@@ -837,7 +835,7 @@ namespace RALVEREL
             {
                 PopupManager.Instance.HideLoadingUI_NetworkWait(true);
 
-                if (_e_err_t.ok != _pk.err_cd)
+                if (_e_err_t.no_error != _pk.err_cd)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 }

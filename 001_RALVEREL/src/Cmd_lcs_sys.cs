@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using hs_network;
-using hs_network.ls;
 using Localization;
 using UnityEngine;
 using Util;
@@ -21,7 +20,7 @@ namespace RALVEREL
                 {
                     switch (updateCurrency)
                     {
-                        case _e_currency.tourney_credit:
+                        case _e_currency.club_chip:
                             LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Get_Balance_REQ(_pk.club_no);
                             break;
 
@@ -53,7 +52,7 @@ namespace RALVEREL
                     LazySingleton<SceneSystem>.Instance.Load(E_SCENE_TYPE.Start);
                     return true;
                 }
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     var is_login = true;
 
@@ -338,7 +337,7 @@ namespace RALVEREL
                 //회원가입 응답이 늦어질 수 있으니 로딩UI 올려준다. sys_skip으로 강제로 build_realse때 로딩하도록
                 FSMonoSingleton<PopupManager>.Instance.ShowLoading(false, true, "", true, 11f);
 
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
                 SignUpPopup popup = (SignUpPopup)FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.SignUp); // #회원가입실패처리-가입팝업 닫기
@@ -363,7 +362,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 }
@@ -442,7 +441,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
                 FSMonoSingleton<AccountManager>.Instance.SetBalance(ref _pk.datas);
@@ -461,7 +460,7 @@ namespace RALVEREL
                 if(table_info__ == null)
                     return HSDebug.ErrLog(GetType().Name, "no relay key. key:{0}", _pk.gc_key_relay);
 
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     if (ls._e_err_t.partition_club_out_admission_member_limit == _pk.err_cd)
                     {//파티션클럽 승급 대상이 어서 입장 제한됨
@@ -523,7 +522,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     if (_pk.err_cd == ls._e_err_t.club_must_check_pwd)
                     {
@@ -552,13 +551,13 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                 {
                     FSMonoSingleton<AccountManager>.Instance.set_subscription_info(_e_membership.none, _e_user_membership.none, 0L, "", "", 0);
                     return false;
                 }
 
-                if (ls._e_err_t.none == _pk.err_cd)
+                if (ls._e_err_t.no_error == _pk.err_cd)
                 {
                     FSMonoSingleton<AccountManager>.Instance.set_subscription_info(_pk.membership_ty, _pk.user_membership, _pk.expire_dt, _pk.membership_product_id, _pk.sbsc_purchased_token);
                     if (_e_membership.none == _pk.membership_ty)
@@ -620,7 +619,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 else
                 {
@@ -656,7 +655,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 else
                 {
@@ -678,7 +677,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -697,7 +696,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
                 else
                 {
@@ -717,7 +716,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -775,7 +774,7 @@ namespace RALVEREL
             protected override bool RunCommand()
             {
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, 0);
                     return true;
@@ -811,7 +810,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, 0);
                     return true;
@@ -862,7 +861,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     //접속 종료 처리
                     LazySingleton<SocketManager>.Instance.Disconnect();
@@ -886,7 +885,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                     return true;
@@ -921,7 +920,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
@@ -966,7 +965,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                 {
                     FSMonoSingleton<PopupManager>.Instance.Publish<lcs_sys.P_Profile_Change_Before_RES>(
                         (BasePopupMonoBehaviour popup, lcs_sys.P_Profile_Change_Before_RES pk) =>
@@ -995,7 +994,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1015,7 +1014,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1035,7 +1034,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 }
@@ -1076,7 +1075,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1101,7 +1100,7 @@ namespace RALVEREL
             {
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1129,7 +1128,7 @@ namespace RALVEREL
 
                 Choose_Avatar_Popup popup = (Choose_Avatar_Popup)
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ChooseAvatarPopup);
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     if (ls._e_err_t.no_error_value_1 == _pk.err_cd)
                     {
@@ -1170,7 +1169,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
                 return true;
@@ -1209,7 +1208,7 @@ namespace RALVEREL
 
                 Choose_Avatar_Popup popup = (Choose_Avatar_Popup)
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ChooseAvatarPopup);
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1235,7 +1234,7 @@ namespace RALVEREL
                 Choose_Avatar_Popup popup = (Choose_Avatar_Popup)
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ChooseAvatarPopup);
 
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1253,7 +1252,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1270,7 +1269,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1318,7 +1317,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1359,7 +1358,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1400,7 +1399,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
@@ -1465,7 +1464,7 @@ namespace RALVEREL
                 CouponInputPopup popup = (CouponInputPopup)
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.CouponInputPopup);
 
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     switch (_pk.err_cd)
                     {
@@ -1499,7 +1498,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
                 TDollarHistoryPopup popup = (TDollarHistoryPopup)
@@ -1519,10 +1518,10 @@ namespace RALVEREL
             {
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(false);
 
-                if (_pk.err_cd < ls._e_err_t.none)
+                if (_pk.err_cd < ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
-                if (_pk.err_cd == ls._e_err_t.none)
+                if (_pk.err_cd == ls._e_err_t.no_error)
                 {
                     LazySingleton<SocketManager>.Instance.Sender.lcs_P_Get_Balance_REQ(_e_currency_bit.tdollar);
                 }
@@ -1543,7 +1542,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != ls._e_err_t.none)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
                 TicketHistoryPopup popup = (TicketHistoryPopup)
@@ -1562,7 +1561,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none != _pk.err_cd)
+                if (ls._e_err_t.no_error != _pk.err_cd)
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 
                 LiveTicketHistoryPopup popup = (LiveTicketHistoryPopup)
@@ -1581,7 +1580,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none == _pk.err_cd)
+                if (ls._e_err_t.no_error == _pk.err_cd)
                 {
                     BasePopupMonoBehaviour popup = (BasePopupMonoBehaviour)
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Profile_Hand_History);
@@ -1650,7 +1649,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none == _pk.err_cd)
+                if (ls._e_err_t.no_error == _pk.err_cd)
                 {
                     BasePopupMonoBehaviour popup = (BasePopupMonoBehaviour)
                         FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Profile_Career);
@@ -1672,7 +1671,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (ls._e_err_t.none == _pk.err_cd)
+                if (ls._e_err_t.no_error == _pk.err_cd)
                 {
                     BasePopupMonoBehaviour popup = (BasePopupMonoBehaviour)
                         FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Profile_Career);

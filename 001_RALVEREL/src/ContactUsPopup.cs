@@ -8,7 +8,7 @@ namespace RALVEREL
     using System.Reflection;
     using UnityEngine;
     using UnityEngine.UI;
-    using Api;
+    using static Api;
     using Cysharp.Threading.Tasks;
 
     /// <summary>
@@ -70,7 +70,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator anim = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator anim = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (anim != null) yield return StartCoroutine(anim.MoveOutFullScreen());
             ClosePopup(false);
         }

@@ -1,6 +1,5 @@
 namespace RALVEREL
 {
-    using Api;
     using Localization;
     using Cysharp.Threading.Tasks;
     using System;
@@ -73,7 +72,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator anim = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator anim = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (anim != null) yield return StartCoroutine(anim.MoveOutFullScreen());
             ClosePopup(false);
         }

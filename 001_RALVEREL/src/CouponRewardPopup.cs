@@ -4,10 +4,8 @@ namespace RALVEREL
     using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.UI;
-    using Api;
 
     using Screen = UnityEngine.Screen;
-    using HSNetwork.Core;
 
     /// <summary>
     /// Picks one of six panels by the mix of membership and ticket rewards in the "info" parameter,

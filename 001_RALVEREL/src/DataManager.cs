@@ -1,9 +1,6 @@
-using benship.U3DTools;
 using RALVEREL.ClubGameList;
-using Holdem.InGameMng.Messenger;
 using Localization;
-using lcs_mtt;
-using ObjectPool;
+using static RALVEREL.lcs_mtt;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using ElteNor;
 
 namespace RALVEREL
 {
@@ -791,6 +790,7 @@ public enum _e_currency_bit : uint
 	stage_1_ticket = 1 << 5,
 	stage_2_ticket = 1 << 6,
 	stage_final_ticket = 1 << 7,
+	eALL = club_chip | tdollar | ticket | jewel | live_ticket | stage_1_ticket | stage_2_ticket | stage_final_ticket,
 }
 
 ///<summary>

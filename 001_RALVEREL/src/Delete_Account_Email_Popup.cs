@@ -2,7 +2,6 @@ using RALVEREL;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using lcs;
 using hs_network;
 
 namespace RALVEREL

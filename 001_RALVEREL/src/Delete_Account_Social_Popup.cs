@@ -2,7 +2,6 @@ using RALVEREL;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using lcs;
 using hs_network;
 
 namespace RALVEREL
@@ -71,7 +70,7 @@ namespace RALVEREL
 
         public void OnDeleteAccountConfirm(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.YES)
+            if (returnCode == E_BUTTON_TYPE.Yes)
             {
                 LazySingleton<SocketManager>.Instance.Sender.lcs_P_Delete_Account_REQ();
             }

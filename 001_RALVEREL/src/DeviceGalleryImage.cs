@@ -5,7 +5,7 @@ using System;
 using UnityEngine.Assertions;
 using Cysharp.Threading.Tasks;
 using System.IO;
-using RALVEREL.Localization;
+using Localization;
 using Object = UnityEngine.Object;
 
 namespace RALVEREL

@@ -375,7 +375,7 @@ namespace RALVEREL
 					break;
 				case _e_select_flag.CO_BTN_FOLD:
 					// With a check available, the fold is sent as check-fold.
-					if (SendActionSelect(_e_bet_action.Fold, (_check_fold_yn) ? _e_select_flag.CO_BTN_ENABLE_CHECKFOLDOPTION : _e_select_flag.CO_BTN_FOLD))
+					if (SendActionSelect(_e_bet_action.Normal, (_check_fold_yn) ? _e_select_flag.CO_BTN_CHECK : _e_select_flag.CO_BTN_FOLD))
 						lockInputControls = false;
 					break;
 				case _e_select_flag.CO_BTN_ALLIN:

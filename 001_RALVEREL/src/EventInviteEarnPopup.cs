@@ -3,6 +3,7 @@ using Localization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using RALVEREL;
 
 public class EventInviteEarnPopup : FullPopupMonoBehaviour
 {

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Cysharp.Threading.Tasks;
 
-using CALNORA.COMM;
-using RALVEREL.NET;
 using RALVEREL;
 
 namespace RALVEREL

@@ -1,4 +1,3 @@
-using Coffee.UIExtensions;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -38,7 +38,7 @@ namespace RALVEREL
 
         protected virtual IEnumerator ClosePopupRoutine()
         {
-            var animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            var animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             // Closing waits for the animation, so the popup stays open until it ends.
             if (animator != null)
                 yield return StartCoroutine(animator.MoveOutFullScreen());

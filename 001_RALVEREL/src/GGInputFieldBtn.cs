@@ -30,7 +30,7 @@ public class GGInputFieldBtn : MonoBehaviour
 
 	public static string GetPlainTextForClubChip(long money_)
 	{
-		var	text = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.Invalid, money_);
+		var	text = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, money_);
 
 		// Removes the thousands separators so the text can be parsed as a plain number.
 		return text.Replace(",", "");

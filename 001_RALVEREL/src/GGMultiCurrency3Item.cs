@@ -1,5 +1,4 @@
 using System;
-using Data;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using Cysharp.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using static GameProtocol;
-using _C2PROTO_TABLE = GameProtocol.PROTO_TABLE;
 
 
 namespace RALVEREL

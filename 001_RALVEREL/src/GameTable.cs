@@ -1,8 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using gcc_play;
-using gcs_play;
+using static RALVEREL.gcs_play;
 using hs_network;
 using UnityEngine;
 using UnityEngine.UI;

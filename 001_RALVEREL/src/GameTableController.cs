@@ -1,7 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using RALVEREL.dealer;
-using UtilsBridge;
 using LitJson;
 
 namespace RALVEREL

@@ -1,7 +1,6 @@
 namespace RALVEREL
 {
 	using DanielLochner.Assets.SimpleScrollSnap;
-	using FSCore;
 	using UnityEngine;
 
     /// <summary>

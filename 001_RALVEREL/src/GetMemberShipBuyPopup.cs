@@ -1,6 +1,6 @@
 using DG.Tweening;
 using RALVEREL.Rum;
-using RALVEREL.Rum.InApp;
+using static RALVEREL.Rum.InApp;
 using inapp;
 using Localization;
 using System;
@@ -416,7 +416,7 @@ namespace RALVEREL
 			FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(E_MESSAGEBOX_TYPE.YESNO, LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_cancel_downgrade"), message, LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_cancel"), delegate(E_BUTTON_TYPE returnCode, object callbackData)
 			{
 				// BUTTON_1 is the confirm button; any other choice does nothing.
-				if (returnCode == E_BUTTON_TYPE.BUTTON_1)
+				if (returnCode == E_BUTTON_TYPE.Yes)
 				{
 					try
 					{

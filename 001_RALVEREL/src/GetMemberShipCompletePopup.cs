@@ -49,7 +49,7 @@ namespace RALVEREL
 		private IEnumerator ClosePopupRoutine()
 		{
 			// The slide-out animation is optional; without the animator the popup closes at once.
-			FullScreenPopupOpenAnimator component = base.gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+			FullScreenPanelOpenAnimator component = base.gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 			if (component != null)
 			{
 				yield return base.StartCoroutine(component.MoveOutFullScreen());

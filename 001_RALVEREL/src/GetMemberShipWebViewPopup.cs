@@ -1,8 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using Api;
-using BuildSettings;
-using DimmedString;
+using static RALVEREL.Api;
+using Image = UnityEngine.UI.Image;
 using RALVEREL;
 using RALVEREL.Rum;
 using JoshH.UI;

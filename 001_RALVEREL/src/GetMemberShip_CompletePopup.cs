@@ -1,9 +1,7 @@
 using System;
-using DimmedString;
 using RALVEREL;
 using inapp;
 using Localization;
-using Loxodon.Framework.Localizations;
 using UnityEngine;
 using UnityEngine.UI;
 

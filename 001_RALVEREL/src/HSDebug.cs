@@ -1,4 +1,3 @@
-using AppsFlyerSDK;
 using hs_network;
 using Newtonsoft.Json;
 using System;
@@ -6,6 +5,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Text;
 using UnityEngine;
+using RALVEREL;
 
 public class log_base
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Loxodon.Framework.Localizations;
 using Vector2 = UnityEngine.Vector2;
 
 namespace RALVEREL

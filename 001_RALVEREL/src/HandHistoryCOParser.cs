@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DataManager;
+using static RALVEREL.DataManager;
 
 namespace RALVEREL
 {
@@ -74,7 +74,7 @@ namespace RALVEREL
             public long start_chips;
             public long last_chips;
             public _e_seat_type seat_type = _e_seat_type.none;
-            public _e_game_log_subcode position = _e_game_log_subcode.position_none;            
+            public _e_game_log_subcode position = _e_game_log_subcode.none;            
             public bool hi_enable;
             public _e_pkhand handResultHi;
             public ushort top_card;

@@ -1,9 +1,8 @@
 using RALVEREL.ls;
-using lcs;
+using static RALVEREL.lcs;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using static _Pd;
 
 namespace RALVEREL
 {

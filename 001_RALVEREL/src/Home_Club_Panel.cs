@@ -1,9 +1,8 @@
 using RALVEREL.ls;
 using hs_network;
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 using UnityEngine.UI;
-using static lcs_club;
 
 namespace RALVEREL
 {

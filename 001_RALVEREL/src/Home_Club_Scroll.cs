@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Michsky.UI.Dark;
 using DanielLochner.Assets.SimpleScrollSnap;
-using Coffee.UIExtensions;
 using TMPro;
 using Lofelt.NiceVibrations;
 using DG.Tweening;

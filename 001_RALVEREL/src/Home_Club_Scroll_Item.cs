@@ -1,5 +1,5 @@
 using RALVEREL.ls;
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,11 +1,11 @@
 using RALVEREL.tour;
 using Localization;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
 using RALVEREL;
-using lcs_club;
+using static RALVEREL.lcs_club;
 #if VNS_VER
 using pb;
 #elif JPN_VER
@@ -215,7 +215,7 @@ namespace RALVEREL
 
         private void CallbackCancelTournament(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.BTN_BLUE)
+            if (returnCode == E_BUTTON_TYPE.Yes)
             {
                 LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Stop_MTT_REQ(_tour_no, _club_no, _e_state.play != _tour_state);
                 FSMonoSingleton<PopupManager>.Instance.CloseSystemPopup(PopupController.PopupType.Tournament_Infomation);

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using RALVEREL;
 using RALVEREL.tour;
-using lcs_club;
+using static RALVEREL.lcs_club;
 
 #if VNS_VER
 using pb;
@@ -182,7 +182,7 @@ namespace RALVEREL
 
         private void CallbackCancelTournament(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.BTN_BLUE)
+            if (returnCode == E_BUTTON_TYPE.Yes)
             {
                 LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Stop_MTT_REQ(_tour_no, _club_no, _tour_state == tour._e_state.play == false);
                 FSMonoSingleton<PopupManager>.Instance.CloseSystemPopup(PopupController.PopupType.Tournament_Infomation);

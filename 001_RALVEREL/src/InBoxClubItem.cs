@@ -1,4 +1,3 @@
-using DataManager;
 using UnityEngine;
 using UnityEngine.UI;
 using Util;

@@ -1,5 +1,4 @@
 using hs_network;
-using DataManager;
 
 namespace RALVEREL {
     /// <summary>

@@ -1,4 +1,3 @@
-using DataManager;
 
 namespace RALVEREL {
     /// <summary>

@@ -1,10 +1,10 @@
 namespace RALVEREL
 {
     using DG.Tweening;
-    using gcs_play;
+    using static gcs_play;
     using hs_network;
-    using lcs_club;
-    using lcs_mtt;
+    using static lcs_club;
+    using static lcs_mtt;
     using Lean.Gui;
     using UnityEngine;
     using UnityEngine.Events;

@@ -1,6 +1,6 @@
 namespace RALVEREL
 {
-    using gcs_play;
+    using static gcs_play;
     using hs_network;
     using System.Collections.Generic;
     using UnityEngine;

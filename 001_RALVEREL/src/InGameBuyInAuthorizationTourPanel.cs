@@ -1,12 +1,9 @@
 using RALVEREL.gs;
-using hs_clobby;
 using hs_network;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static BasePopupMonoBehaviour;
-using static PopupManager;
 
 namespace RALVEREL
 {
@@ -87,7 +84,7 @@ namespace RALVEREL
         /// </summary>
         void ResBuyInApprove(lcs_club.P_Club_Autho_Buyin_Approve_RES res)
         {
-            if (res.err_cd != _e_err_t.none)
+            if (res.err_cd != _e_err_t.no_error)
             {
                 for (int i = 0; i < _scroll.Data.Count; i++)
                 {

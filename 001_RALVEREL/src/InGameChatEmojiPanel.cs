@@ -3,10 +3,8 @@ using Localization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using BaseData;
 using RALVEREL.gcd;
-using hs_clobby;
-using gcs_play;
+using static RALVEREL.gcs_play;
 using hs_network;
 using DG.Tweening;
 using Util;
@@ -99,7 +97,7 @@ namespace RALVEREL
             {
                 ResetScroll();
             }
-            else if (res.err_cd == _e_err_t.none)
+            else if (res.err_cd == _e_err_t.no_error)
             {
                 _blockTime = 0;
             }
@@ -113,7 +111,7 @@ namespace RALVEREL
             {
                 _blockTime = res.chat_block_expire_time;
             }
-            else if (res.err_cd == _e_err_t.none)
+            else if (res.err_cd == _e_err_t.no_error)
             {
                 _blockTime = 0;
             }
@@ -181,7 +179,7 @@ namespace RALVEREL
                 }
                 break;
 
-                case _e_err_t.none:
+                case _e_err_t.no_error:
                 _block_message_obj.SetActive(false);
                 break;
             }

@@ -1,13 +1,9 @@
-using BaseData;
 using RALVEREL.gcd;
 using RALVEREL.gs;
-using hs_clobby;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using static BasePopupMonoBehaviour;
-using static PopupManager;
 
 namespace RALVEREL
 {
@@ -93,7 +89,7 @@ namespace RALVEREL
         /// </summary>
         void ResChat(gcs_play.P_Chat_RES res)
         {
-            if (res.err_cd != _e_err_t.none)
+            if (res.err_cd != _e_err_t.no_error)
                 return;
 
             if (res.type == _e_chat.emoji)

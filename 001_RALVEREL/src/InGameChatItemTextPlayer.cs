@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UIButton = UIButtonColor;
 using Util;
 
 namespace RALVEREL

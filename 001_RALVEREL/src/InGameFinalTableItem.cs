@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using gcs_tco;
 using Util;
 
 namespace RALVEREL

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using gcs_tco;
+using static RALVEREL.gcs_tco;
 
 namespace RALVEREL
 {

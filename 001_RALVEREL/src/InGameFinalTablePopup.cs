@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using gcs_tco;
+using static RALVEREL.gcs_tco;
 using UnityEngine.Serialization;
 
 namespace RALVEREL

@@ -4,7 +4,7 @@ using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
 using UnityEngine;
-using gcs;
+using static RALVEREL.gcs;
 using UnityEngine.Events;
 
 namespace RALVEREL

@@ -25,13 +25,13 @@ namespace RALVEREL
             {
                 var board = _boards[i];
                 board.SetActive(true);
-                board.Display(PokerSetting.ModuleCard.ParseHHCards(parser.BoardCards[i])
-                            , PokerSlots.CardDefine.ToCategory(PokerSetting.ModuleGameType.ToGame(setting.SiNo))
+                board.Display(ModuleCard.ParseHHCards(parser.BoardCards[i])
+                            , CardDefine.ToCategory(ModuleGameType.ToGame(setting.SiNo))
                             , parser.DuplicatedBoardCardCount
                             , (i != len - 1));
 
-                board.DisplayRabbit(PokerSetting.ModuleCard.ParseHHCards(parser.RabbitCards[i])
-                            , PokerSlots.CardDefine.ToCategory(PokerSetting.ModuleGameType.ToGame(setting.SiNo))
+                board.DisplayRabbit(ModuleCard.ParseHHCards(parser.RabbitCards[i])
+                            , CardDefine.ToCategory(ModuleGameType.ToGame(setting.SiNo))
                             , parser.CurRabbitStreet);
             }
         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PokerSlots;
 using UnityEngine;
 using UnityEngine.UI;
 

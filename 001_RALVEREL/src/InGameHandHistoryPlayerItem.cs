@@ -1,4 +1,3 @@
-using PokerSlots;
 using UnityEngine;
 
 namespace RALVEREL

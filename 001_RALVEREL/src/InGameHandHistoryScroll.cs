@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Ingame;
 using Localization;
 using UnityEngine;
 using UnityEngine.Pool;

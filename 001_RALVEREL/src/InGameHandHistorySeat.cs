@@ -168,7 +168,7 @@ namespace RALVEREL
                         // flag; when scoop_yn is null, no badge is shown.
                         if (playerStatus.IsAssigned() && user.scoop_yn.HasValue)
                         {
-                            playerStatus.DisplayWin(user.scoop_yn.Value ? _e_win_type.ScoopPot : _e_win_type.HandPot);
+                            playerStatus.DisplayWin(user.scoop_yn.Value ? _e_win_type.scoop : _e_win_type.normal);
                         }
                     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using RTLTMPro;
 using DG.Tweening;
 
 namespace RALVEREL

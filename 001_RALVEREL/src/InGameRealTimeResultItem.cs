@@ -1,4 +1,4 @@
-using gcs_base;
+using static RALVEREL.gcs_base;
 using UnityEngine;
 using UnityEngine.UI;
 

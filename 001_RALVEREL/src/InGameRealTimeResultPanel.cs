@@ -1,6 +1,5 @@
 using Com.TheFallenGames.OSA.Core;
-using gcs;
-using gcs_play;
+using static RALVEREL.gcs_play;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,5 @@
 using DG.Tweening;
-using gcs_play;
+using static RALVEREL.gcs_play;
 using hs_network;
 using System.Collections;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
-using gcs;
+using static RALVEREL.gcs;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using gcs_play;
 using hs_network;
 using Localization;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using gcs;
 using UnityEngine;
 using UnityEngine.UI;
 using Util;

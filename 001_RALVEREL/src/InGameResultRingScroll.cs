@@ -16,7 +16,7 @@ namespace RALVEREL
         public class ModelData
         {
             public int clubNo;
-            public global::lcs.P_Game_Result_Ring data;
+            public global::RALVEREL.lcs.P_Game_Result_Ring data;
             /// <summary>
             /// CE 사용여부
             /// </summary>

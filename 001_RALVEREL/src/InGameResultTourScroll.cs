@@ -17,7 +17,7 @@ namespace RALVEREL
         public class ModelData
         {
             public int clubNo;
-            public global::lcs.P_Game_Result_Tour data;
+            public global::RALVEREL.lcs.P_Game_Result_Tour data;
 
             /// <summary>
             /// CE 사용여부

@@ -1,5 +1,3 @@
-using Loxodon.Framework.Localizations;
-using Loxodon.Framework.Interactivity;
 using UnityEngine;
 using UnityEngine.UI;
 using Com.TheFallenGames.OSA.Core;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using RALVEREL;
 using RALVEREL.UI;
-using gcs_play;
+using static RALVEREL.gcs_play;
 
 namespace RALVEREL
 {
@@ -30,7 +30,7 @@ public class InGame_Chat_Emoji_Popup : BasePopupMonoBehaviour
     private System.Random _rand = new System.Random();
     string[] _emoji_lists;
     
-    gs._e_err_t _err = gs._e_err_t._none;
+    gs._e_err_t _err = gs._e_err_t.no_error;
     long _blockTime = 0L;
     #endregion
 	
@@ -112,7 +112,7 @@ public class InGame_Chat_Emoji_Popup : BasePopupMonoBehaviour
                 // had sent it, so the view scrolls to it.
                 ChangeChatCount(true, AccountManager.Instance.GetUserNo());
             }
-            else if((gs._e_err_t._none == pk_.err_cd))
+            else if((gs._e_err_t.no_error == pk_.err_cd))
             {
                 _err = pk_.err_cd;
                 _blockTime = 0L;
@@ -131,7 +131,7 @@ public class InGame_Chat_Emoji_Popup : BasePopupMonoBehaviour
                     _err = before_pk.err_cd;
                     _blockTime = before_pk.chat_block_expire_time;
                 }
-                else if ((gs._e_err_t._none == before_pk.err_cd))
+                else if ((gs._e_err_t.no_error == before_pk.err_cd))
                 {
                     _err = before_pk.err_cd;
                     _blockTime = 0L;
@@ -208,7 +208,7 @@ public class InGame_Chat_Emoji_Popup : BasePopupMonoBehaviour
 
                 }
                 break;
-            case gs._e_err_t._none:
+            case gs._e_err_t.no_error:
                 _block_message_obj.SetActive(false);
                 _body_script.GetComponent<RectTransform>().offsetMin = new Vector2(_body_script.GetComponent<RectTransform>().offsetMin.x, _origin_bottom_pos);
                 break;

@@ -1,12 +1,6 @@
 using DG.Tweening;
-using Facebook.MiniJSON;
-using HighlightingSystem;
-using LobbyStatus;
-using Loxodon.Framework.Observables;
 using MPUIKIT;
 using Newtonsoft.Json;
-using ngs.CxRecv;
-using qTip2D.Standalone;
 using System;
 using System.Linq;
 using TMPro;

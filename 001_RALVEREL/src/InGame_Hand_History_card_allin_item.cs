@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UIPlus;
 using System.Linq;
+using RALVEREL;
 
 public class InGame_Hand_History_card_allin_item : UIMonoBehaviour
 {

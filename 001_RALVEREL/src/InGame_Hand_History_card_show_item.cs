@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using RALVEREL;
 
 public class InGame_Hand_History_card_show_item : MonoBehaviour
 {

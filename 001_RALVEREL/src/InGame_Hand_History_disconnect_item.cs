@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using RALVEREL;
 
 public class InGame_Hand_History_disconnect_item : MonoBehaviour
 {

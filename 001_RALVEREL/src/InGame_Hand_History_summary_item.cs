@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using PokerSlots;
+using RALVEREL;
 
 public class InGame_Hand_History_summary_item : UIMonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using static DataManager;
+using static RALVEREL.DataManager;
 
 namespace RALVEREL
 {

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using lcs_club;
-using lcs_sys;
-using lcs_mtt;
+using static RALVEREL.lcs_club;
+using static RALVEREL.lcs_sys;
+using static RALVEREL.lcs_mtt;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -188,7 +188,7 @@ namespace RALVEREL
         /// </summary>
         private IEnumerator ClosePopupRoutine() // 팝업이 그려지는 도중 빌드되서 삭제시 에러가 발생
         {
-            FullScreenPopupOpenAnimator anim = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator anim = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (anim != null)
             {
                 yield return StartCoroutine(anim.MoveOutFullScreen());

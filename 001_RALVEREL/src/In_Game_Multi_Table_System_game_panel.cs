@@ -1,4 +1,4 @@
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -82,7 +82,7 @@ namespace RALVEREL
         public void OnClickNext()
         {
             // Email accounts cannot start verification, so a toast explains instead.
-            if (FSMonoSingleton<AccountManager>.Instance.get_membership() == _e_user_membership.email)
+            if (FSMonoSingleton<AccountManager>.Instance.get_membership() == _e_user_membership.none)
             {
                 FSMonoSingleton<PopupManager>.Instance.ShowToastMessage_W(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("msg_kyc_status"));
                 return;

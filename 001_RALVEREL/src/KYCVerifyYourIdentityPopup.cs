@@ -606,7 +606,7 @@ namespace RALVEREL
 
         public void OnConfirmAppSettings(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.btn_positive)
+            if (returnCode == E_BUTTON_TYPE.Yes)
             {
 #if !UNITY_EDITOR && UNITY_ANDROID
                 Helper.NativeUtilityExtension.OpenAppSettings();

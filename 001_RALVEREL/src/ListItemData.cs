@@ -5,8 +5,7 @@ using DanielLochner.Assets.SimpleScrollSnap;
 
 using Localization;
 
-using lcs;
-using lcs_base;
+using static RALVEREL.lcs;
 
 
 namespace RALVEREL

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using RALVEREL;
-using Api.Conf;
 using System;
 
 namespace RALVEREL

@@ -259,7 +259,7 @@ namespace RALVEREL
         /// </summary>
         private IEnumerator ClosePopupRoutine()
         {
-            var component = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            var component = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (component != null) yield return StartCoroutine(component.MoveOutFullScreen());
             ClosePopup(false);
         }
@@ -435,13 +435,13 @@ namespace RALVEREL
         /// </summary>
         public void CallbackUnRegist(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.Ok)
+            if (returnCode == E_BUTTON_TYPE.Yes)
                 LazySingleton<SocketManager>.Instance.Sender.lcs_mtt_P_Live_Tour_Cancel_REQ(Normal_info.live_tour_no);
         }
 
         public void CallbackKyc(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.Ok)
+            if (returnCode == E_BUTTON_TYPE.Yes)
                 FSMonoSingleton<PopupManager>.Instance.ShowKYCVerifyYourIdentity();
         }
 

@@ -1,5 +1,5 @@
 using hs_network;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -163,7 +163,7 @@ namespace RALVEREL
         
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator _animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator _animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 
             // If there is no animator, the popup closes without the slide-out.
             if (_animator != null)

@@ -3,7 +3,6 @@ using RALVEREL;
 using UnityEngine.UI;
 using System;
 using SpriteColorCallback = System.Action<UnityEngine.SpriteRenderer, long, UnityEngine.Color>;
-using lcs;
 
 namespace RALVEREL
 {

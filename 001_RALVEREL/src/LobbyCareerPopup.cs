@@ -1,5 +1,4 @@
 using hs_network;
-using lcs_sys;
 using UnityEngine;
 
 namespace RALVEREL

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using hs_network;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using UnityEngine;
-using Extensions = lcs.Extensions;
 
 namespace RALVEREL
 {

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Facebook.Unity;
 using hs_network;
 using UnityEngine;
 using UnityEngine.UI;

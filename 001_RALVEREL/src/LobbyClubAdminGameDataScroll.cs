@@ -2,7 +2,7 @@ using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
 using Com.TheFallenGames.OSA.Util;
-using lcs;
+using static RALVEREL.lcs;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;

@@ -4,7 +4,6 @@ namespace RALVEREL
     using Com.TheFallenGames.OSA.Core;
     using Com.TheFallenGames.OSA.CustomParams;
     using Com.TheFallenGames.OSA.DataHelpers;
-    using system;
     using UnityEngine;
     using UnityEngine.Events;
 

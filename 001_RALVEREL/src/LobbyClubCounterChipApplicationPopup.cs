@@ -1,13 +1,8 @@
 namespace RALVEREL
 {
-    using FS_Save;
     using RALVEREL.club;
-    using Lobby.Infomation;
     using Localization;
-    using LowLevel;
-    using Ticker;
     using UI;
-    using UICanvas;
     using UnityEngine;
     using UnityEngine.UI;
     using Util;

@@ -3,8 +3,6 @@ namespace RALVEREL
     using RALVEREL.club;
     using Lobby;
     using Localization;
-    using LowLevel;
-    using system;
     using UI;
     using UnityEngine;
     using UnityEngine.UI;

@@ -2,7 +2,6 @@ namespace RALVEREL
 {
     using RALVEREL.club;
     using Localization;
-    using LowLevel;
     using UI;
     using UnityEngine;
     using UnityEngine.UI;

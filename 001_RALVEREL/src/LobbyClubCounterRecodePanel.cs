@@ -2,13 +2,11 @@ namespace RALVEREL
 {
     using RALVEREL.club;
     using Localization;
-    using LowLevel;
     using Lobby;
     using UnityEngine;
     using UI;
     using UnityEngine.UI;
     using UnityEngine.Events;
-    using FS_Save;
 
     /// <summary>
     /// Paged trade history with filters and search. Paging is driven by how far the scroll list has

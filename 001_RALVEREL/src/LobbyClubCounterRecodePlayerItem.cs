@@ -1,6 +1,5 @@
 namespace RALVEREL
 {
-    using LowLevel;
     using UI;
     using RALVEREL.club;
     using UnityEngine;

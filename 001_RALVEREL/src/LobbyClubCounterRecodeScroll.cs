@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using lcs;
+using static RALVEREL.lcs;
 using Localization;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static lcs.lcs_club;
+using static RALVEREL.lcs_club;
 
 namespace RALVEREL
 {

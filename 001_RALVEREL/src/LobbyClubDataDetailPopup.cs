@@ -1,4 +1,3 @@
-using AssetBundles;
 using DG.Tweening;
 using UnityEngine;
 using Util;

@@ -100,8 +100,8 @@ namespace RALVEREL
             var adminMemberBalance = false;
             switch (_clubState)
             {
-                case EClubState.Union:
-                case EClubState.Guild:
+                case EClubState.UnionMaster:
+                case EClubState.UnionMember:
                     // Whether this is a member balance or an admin member balance depends on the
                     // club state. Other states send both as false.
                     adminMemberBalance = GetItem(DataExportType.MemberBalance).IsSelected;

@@ -1,4 +1,4 @@
-using lcs;
+using static RALVEREL.lcs;
 using Com.TheFallenGames.OSA.CustomParams;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-using lcs;
+using static RALVEREL.lcs;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;

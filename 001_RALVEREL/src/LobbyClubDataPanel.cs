@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
 using hs_network;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
 

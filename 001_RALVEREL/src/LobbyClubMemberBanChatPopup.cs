@@ -1,6 +1,5 @@
 using RALVEREL.club;
 using hs_network;
-using Loxodon.Framework.Observables;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,6 @@
 using Com.TheFallenGames.OSA.Core;
 using hs_network;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using System;
 using System.Collections.Generic;
 using System.Linq;

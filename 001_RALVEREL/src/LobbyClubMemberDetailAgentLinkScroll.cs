@@ -1,6 +1,6 @@
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.DataHelpers;
-using lcs;
+using static RALVEREL.lcs;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using hs_network;
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 

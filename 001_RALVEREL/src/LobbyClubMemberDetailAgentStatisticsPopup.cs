@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using Constants;
 using hs_network;
-using lcs;
-using lcs_base;
-using lcs_club;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_base;
+using static RALVEREL.lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
 using Util;

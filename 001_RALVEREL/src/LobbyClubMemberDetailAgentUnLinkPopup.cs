@@ -1,6 +1,5 @@
-using Constants;
 using hs_network;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using hs_network;
-using lcs_base;
-using lcs_club;
+using static RALVEREL.lcs_base;
+using static RALVEREL.lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
-using Constants.Server;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -1,6 +1,5 @@
 using System;
 using hs_network;
-using lcs_base;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,3 @@
-using lcs;
-using lcs_base;
-using lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Coffee.UGUIExtensions;
-using lcs;
-using lcs_club;
-using lcs_flags;
+using static RALVEREL.lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using lcs;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,4 @@
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 
 namespace RALVEREL

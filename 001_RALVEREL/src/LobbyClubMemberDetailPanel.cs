@@ -5,8 +5,6 @@ using Localization;
 using UnityEngine;
 using UnityEngine.Events;
 using Util;
-using static lcs.es_rule_value;
-using static lcs.ru_clubs;
 
 namespace RALVEREL
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
-using static PopupController;
+using static RALVEREL.lcs;
+using static RALVEREL.PopupController;
 
 namespace RALVEREL
 {

@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 using System.Text;
 using RALVEREL;
-using lcs;
 using UnityEngine;
 
 namespace RALVEREL

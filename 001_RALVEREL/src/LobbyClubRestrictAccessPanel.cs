@@ -1,4 +1,3 @@
-using lcs;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

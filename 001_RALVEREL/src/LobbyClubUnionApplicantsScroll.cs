@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using lcs;
-using Michsky.UI.Shift;
+using static RALVEREL.lcs;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
-using Cysharp.Text;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -191,7 +191,7 @@ namespace RALVEREL
 				LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel"),
 				(returnCode, data) =>
 				{
-					if (returnCode == E_BUTTON_TYPE.YES)
+					if (returnCode == E_BUTTON_TYPE.Yes)
 					{
 						LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Union_Auth_CreateTable_REQ(_clubNo, _targetClub, isOn);
 					}
@@ -215,7 +215,7 @@ namespace RALVEREL
 				LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel"),
 				(returnCode, data) =>
 				{
-					if (returnCode == E_BUTTON_TYPE.YES)
+					if (returnCode == E_BUTTON_TYPE.Yes)
 					{
 						LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Union_Club_Suspend_REQ(_clubNo, _targetClub, isOn);
 					}

@@ -4,7 +4,6 @@ using Localization;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static FSSignalKeys;
 
 
 namespace RALVEREL

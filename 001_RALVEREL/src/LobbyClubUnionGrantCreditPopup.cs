@@ -1,7 +1,7 @@
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;
-using static FSSignalKeys;
+using static RALVEREL.FSSignalKeys;
 
 namespace RALVEREL
 {

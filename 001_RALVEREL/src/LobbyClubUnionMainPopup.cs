@@ -1,6 +1,6 @@
 using System;
 using hs_network;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using MPUIKit;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-using RALVEREL.Localization;
+using Localization;
 using UnityEngine;
 using UnityEngine.UI;
 

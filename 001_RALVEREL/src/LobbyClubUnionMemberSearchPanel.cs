@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RALVEREL.Localization;
+using Localization;
 using hs_network;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
 

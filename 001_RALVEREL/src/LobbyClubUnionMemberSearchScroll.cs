@@ -4,7 +4,7 @@ using UnityEngine.Events;
 using Com.TheFallenGames.OSA.DataHelpers;
 using System.Collections.Generic;
 using Com.TheFallenGames.OSA.CustomParams;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL
 {

@@ -1,5 +1,4 @@
 using RALVEREL;
-using lcs;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;

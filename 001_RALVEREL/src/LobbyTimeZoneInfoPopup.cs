@@ -1,4 +1,3 @@
-using Cysharp.Text;
 
 namespace RALVEREL
 {

@@ -1,9 +1,7 @@
 using DG.Tweening;
-using Loxodon.Framework.ViewModels;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using static Lean.Common.LeanPage;
 using static UnityEngine.Networking.UnityWebRequest;
 using static UnityEngine.TouchScreenKeyboard;
 

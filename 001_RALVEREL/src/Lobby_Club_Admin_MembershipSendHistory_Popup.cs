@@ -59,7 +59,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            var animator = this.gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            var animator = this.gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (animator != null)
                 yield return StartCoroutine(animator.MoveOutFullScreen());
 

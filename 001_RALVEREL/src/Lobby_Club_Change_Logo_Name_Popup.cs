@@ -1,10 +1,9 @@
 using System;
 using System.IO;
 using System.Reflection;
-using Api;
+using static RALVEREL.Api;
 using Cysharp.Threading.Tasks;
 using RALVEREL;
-using lcs;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

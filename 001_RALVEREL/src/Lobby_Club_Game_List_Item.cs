@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Facebook.Unity;
-using Michsky.UI.ModernUIPack;
-using Loxodon.Framework.Localization;
-using Loxodon.Framework.Asynchronous;
-using static RALVEREL.tour;
-using Suntail.RTL;
+using RALVEREL.tour;
+using Localization;
 
 namespace RALVEREL
 {
@@ -236,10 +232,10 @@ namespace RALVEREL
             this._club_no = clubNo_;
             this._club_game_list_pk = data_;
 
-            lcs._e_si_no siNo = data_.si_no;
+            _e_si_no siNo = data_.si_no;
 
             // Loading
-            if (siNo == lcs._e_si_no.NONE)
+            if (siNo == _e_si_no.none)
             {
                 SetLoading();
                 return;
@@ -269,7 +265,7 @@ namespace RALVEREL
         #endregion
 
         #region RG
-        public void SetRingGameItem(lcs._e_si_no siNo_, lcs._s_club_game_data data_)
+        public void SetRingGameItem(_e_si_no siNo_, lcs._s_club_game_data data_)
         {
             _ringGameLabel.SetSiNo(siNo_);
             string title = _club_game_list_pk.name;
@@ -311,11 +307,11 @@ namespace RALVEREL
 
             _straddle_obj.SetActive(_club_game_list_pk.straddle_yn);
             _db_obj.SetActive(_club_game_list_pk.double_board_yn);
-            _bp_obj.SetActive(_club_game_list_pk.bomb_pot_ty == lcs._e_bomb_pot.normal);
-            _bp_db_obj.SetActive(_club_game_list_pk.bomb_pot_ty == lcs._e_bomb_pot.double_board);
+            _bp_obj.SetActive(_club_game_list_pk.bomb_pot_ty == _e_bomb_pot.normal);
+            _bp_db_obj.SetActive(_club_game_list_pk.bomb_pot_ty == _e_bomb_pot.double_board);
         }
 
-        private void DispMyPosition(lcs._e_si_no siNo_)
+        private void DispMyPosition(_e_si_no siNo_)
         {
             _game_player_img.sprite = ModuleGameType.ToSprite_CircleGauge(siNo_);
 
@@ -343,7 +339,7 @@ namespace RALVEREL
         #endregion
 
         #region Tournament
-        void SetTourGameItem(lcs._e_si_no siNo, lcs._s_club_game_data data_)
+        void SetTourGameItem(_e_si_no siNo, lcs._s_club_game_data data_)
         {
             _tourGameLabel.SetSiNo(siNo);
             _tourGameLabel.SetPin(data_.pin_of_top);
@@ -386,7 +382,7 @@ namespace RALVEREL
             _bountyObj.SetActive(_club_game_list_pk.bounty_ty != tour._e_bounty.none);
             _koBountyObj.SetActive(_club_game_list_pk.bounty_ty == tour._e_bounty.ko);
             _pkoBountyObj.SetActive(_club_game_list_pk.bounty_ty == tour._e_bounty.pko);
-            _multiDayObj.SetActive(_club_game_list_pk.mutiday_step != tour._e_mtt_muti_day_step.none);
+            _multiDayObj.SetActive(_club_game_list_pk.mutiday_step != tour._e_multiday_step.none);
             _tour_private_game_yn.GiveBackIfAssigned().SetActive(_club_game_list_pk.private_yn);
 
 

@@ -1,13 +1,9 @@
-using lcm._e_msg_id;
-using lcs;
-using lcs_club;
 using Com.TheFallenGames.OSA.Core;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
 using TMPro;
-using Coffee.UIExtensions;
 
 namespace RALVEREL
 {

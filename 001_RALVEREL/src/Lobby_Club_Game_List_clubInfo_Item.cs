@@ -1,9 +1,7 @@
-using Browser;
 
-using RALVEREL.Localization;
+using Localization;
 
 
-using UI_LoadingCircle;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Browser;
 
 
 using UnityEngine;

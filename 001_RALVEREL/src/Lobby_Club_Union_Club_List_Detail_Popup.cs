@@ -3,15 +3,9 @@ namespace RALVEREL
     using System.Collections;
     using UnityEngine.UI;
     using UnityEngine;
-    using LobbyStructData;
-    using static NetData;
-    using Framework;
     using Cysharp.Threading.Tasks;
-    using Animation;
-    using Sound;
     using Localization;
     using Util;
-    using ObjectPool;
     using UnityEngine.Assertions;
     /// <summary>
     /// 2023.07.11
@@ -220,7 +214,7 @@ namespace RALVEREL
         /// </summary>
         private IEnumerator ClosePopupRoutine()
         {
-            var full_popup_open_animator          = gameObject.GetComponent<FullScreenPopupOpenAnimator>( );
+            var full_popup_open_animator          = gameObject.GetComponent<FullScreenPanelOpenAnimator>( );
             if ( full_popup_open_animator is not null )
             {
                 yield return StartCoroutine( full_popup_open_animator.MoveOutFullScreen( ) );
@@ -250,7 +244,7 @@ namespace RALVEREL
                                                                      LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel") ,
                                                                      ( E_BUTTON_TYPE returnCode , object data ) =>
                                                                      {
-                                                                         if ( returnCode == E_BUTTON_TYPE.YES )
+                                                                         if ( returnCode == E_BUTTON_TYPE.Yes )
                                                                          {
                                                                              LazySingleton< SocketManager >.Instance.Sender.lcs_club_P_Club_Union_Auth_CreateTable_REQ( _club_no , _target_club_no , isOn );
                                                                          }
@@ -274,7 +268,7 @@ namespace RALVEREL
                                                                      LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel") ,
                                                                      ( E_BUTTON_TYPE returnCode , object data ) =>
                                                                      {
-                                                                         if ( returnCode == E_BUTTON_TYPE.YES )
+                                                                         if ( returnCode == E_BUTTON_TYPE.Yes )
                                                                          {
                                                                              LazySingleton< SocketManager >.Instance.Sender.lcs_club_P_Club_Union_Club_Suspend_REQ( _club_no , _target_club_no , isOn );
                                                                          }

@@ -3,11 +3,7 @@ namespace RALVEREL
     using System.Collections;
     using UnityEngine.UI;
     using UnityEngine;
-    using LobbyStructData;
-    using static NetData;
-    using Framework;
     using Cysharp.Threading.Tasks;
-    using Animation;
     using Localization;
     using Util;
     using System.Collections.Generic;
@@ -74,7 +70,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            var full_popup_open_animator          = gameObject.GetComponent<FullScreenPopupOpenAnimator>( );
+            var full_popup_open_animator          = gameObject.GetComponent<FullScreenPanelOpenAnimator>( );
             if ( full_popup_open_animator is not null )
             {
                 yield return StartCoroutine( full_popup_open_animator.MoveOutFullScreen( ) );

@@ -2,12 +2,7 @@ namespace RALVEREL
 {
     using UnityEngine.UI;
     using UnityEngine;
-    using LobbyStructData;
-    using static NetData;
-    using Framework;
     using Cysharp.Threading.Tasks;
-    using Animation;
-    using Sound;
     using Localization;
     using Util;
 

@@ -4,7 +4,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 using Localization;
-using lcs_club;
+using static RALVEREL.lcs_club;
 
 using Lobby;
 

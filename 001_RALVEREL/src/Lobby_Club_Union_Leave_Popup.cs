@@ -4,7 +4,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 using Localization;
-using lcm_club;
 
 using Lobby;
 

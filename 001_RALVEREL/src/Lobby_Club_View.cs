@@ -1,17 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using RALVEREL.Battle.Rpg.Data.Scriptable;
 using UnityEngine;
 using UnityEngine.UI;
 using hs_network;
-using RALVEREL.plCommon;
-using RALVEREL.plLogin;
 using RALVEREL.club;
-using RALVEREL.local.usermsg;
-using RALVEREL.local;
-using RALVEREL.lobby;
-using RALVEREL.plClub;
 using RALVEREL.tour;
 using Util;
 using UnityEngine.SceneManagement;
@@ -336,7 +329,7 @@ namespace RALVEREL
 		private IEnumerator ClosePopupRoutine()
 		{
 			// 모든 팝업 Open 연출 변경으로 인한 Close 연출 처리 추가
-			FullScreenPopupOpenAnimator openAnimator = this.gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+			FullScreenPanelOpenAnimator openAnimator = this.gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 			if (openAnimator != null)
 			{
 				yield return StartCoroutine(openAnimator.MoveOutFullScreen());

@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
-using ls;
+using RALVEREL.ls;
 using RALVEREL;
-using static _Pd;
 using RALVEREL.ls;
 
 namespace RALVEREL

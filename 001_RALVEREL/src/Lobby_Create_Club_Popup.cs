@@ -2,13 +2,9 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
-using ls;
+using RALVEREL.ls;
 using Cysharp.Threading.Tasks;
-using Api.Image.ClubLogoImageUpload;
-using Api;
 using RALVEREL;
-using static _Pd;
 using RALVEREL.ls;
 
 namespace RALVEREL

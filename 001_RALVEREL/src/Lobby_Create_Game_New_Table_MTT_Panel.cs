@@ -1,8 +1,8 @@
 using Firebase.Analytics;
 using RALVEREL.tour;
 using hs_network;
-using lcs;
-using lcs_base;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_base;
 using Localization;
 using System;
 using System.Collections.Generic;
@@ -571,12 +571,12 @@ namespace RALVEREL
             _total_buy_in_text.text = GlobalFunction.DisplayCash(_club_no,_buy_in_set_value + _fee_set_value);
             // The input field gets the amount in the KRW club-chip format with commas removed, so
             // it can be parsed back as a plain number.
-            string str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.KRW, _buy_in_set_value + _fee_set_value);
+            string str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, _buy_in_set_value + _fee_set_value);
             str = str.Replace(",", "");
             _total_buy_in_inputfield.text = str;
             _buy_in_text.text = GlobalFunction.DisplayCash(_club_no,_buy_in_set_value);
             _fee_text.text = GlobalFunction.DisplayCash(_club_no,_fee_set_value);
-            str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.KRW, _fee_set_value);
+            str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, _fee_set_value);
             str = str.Replace(",", "");
             _fee_inputfield.text = str;
             // A buy-in of 0 or less marks the tournament as a freeroll.
@@ -1943,7 +1943,7 @@ namespace RALVEREL
             else
             {
                 long current = GlobalFunction.MoneyInput(_guarantee_text.text, _e_currency.club_chip, LazySingleton<ClubManager>.Instance.get_club_currency(_club_no));
-                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.KRW, current);
+                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, current);
                 round = round.Replace(",", "");
                 _guarantee_input_field.text = round;
             }
@@ -2539,7 +2539,7 @@ namespace RALVEREL
             else
             {
                 long current = GlobalFunction.MoneyInput(_total_buy_in_text.text, _e_currency.club_chip, LazySingleton<ClubManager>.Instance.get_club_currency(_club_no));
-                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.KRW, current);
+                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, current);
                 round = round.Replace(",", "");
                 _total_buy_in_inputfield.text = round;
             }
@@ -2560,7 +2560,7 @@ namespace RALVEREL
             else
             {
                 long current = GlobalFunction.MoneyInput(_fee_text.text, _e_currency.club_chip, LazySingleton<ClubManager>.Instance.get_club_currency(_club_no));
-                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.KRW, current);
+                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, current);
                 round = round.Replace(",", "");
                 _fee_inputfield.text = round;
             }
@@ -2589,7 +2589,7 @@ namespace RALVEREL
             else
             {
                 long current = GlobalFunction.MoneyInput(text.text, _e_currency.club_chip, LazySingleton<ClubManager>.Instance.get_club_currency(_club_no));
-                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.KRW, current);
+                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, current);
                 round = round.Replace(",", "");
                 inputfield.text = round;
             }
@@ -2617,7 +2617,7 @@ namespace RALVEREL
             else
             {
                 long current = GlobalFunction.MoneyInput(text.text, _e_currency.club_chip, LazySingleton<ClubManager>.Instance.get_club_currency(_club_no));
-                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.KRW, current);
+                string round = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, current);
                 round = round.Replace(",", "");
                 inputfield.text = round;
             }

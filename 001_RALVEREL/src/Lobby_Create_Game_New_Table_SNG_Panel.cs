@@ -298,14 +298,14 @@ namespace RALVEREL
             _buy_in_set_value = _parent_popup._sng_templete_pk.temp.buyin_cost.buyin;
             _fee_set_value = _parent_popup._sng_templete_pk.temp.buyin_cost.fee;
             _total_buy_in_text.text = GlobalFunction.DisplayCash(_club_no, (_buy_in_set_value + _fee_set_value));
-            string str = GlobalFunction.DisplayCash(_e_currency.glass, _e_currency_symbol.none, _buy_in_set_value + _fee_set_value);
+            string str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, _buy_in_set_value + _fee_set_value);
             // Thousands separators are removed so the edit field holds plain digits, which is the
             // form that OnValueChanged_TotalBuyIn accepts.
             str = str.Replace(",", "");
             _total_buy_in_inputfield.text = str;
             _buy_in_text.text = GlobalFunction.DisplayCash(_club_no, _buy_in_set_value);
             _fee_text.text = GlobalFunction.DisplayCash(_club_no, _fee_set_value);
-            str = GlobalFunction.DisplayCash(_e_currency.glass, _e_currency_symbol.none, _fee_set_value);
+            str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, _fee_set_value);
             str = str.Replace(",", "");
             _fee_inputfield.text = str;
 
@@ -1055,7 +1055,7 @@ namespace RALVEREL
             else
             {
                 long lBuyIn = GlobalFunction.MoneyInput(_total_buy_in_text.text, _e_currency.club_chip, LazySingleton<ClubManager>.Instance.get_club_currency(_club_no));
-                string str = GlobalFunction.DisplayCash(_e_currency.glass, _e_currency_symbol.none, lBuyIn);
+                string str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, lBuyIn);
                 // The shown amount is converted to plain digits without separators before editing
                 // begins, in the same way as when a template is loaded.
                 str = str.Replace(",", "");
@@ -1082,7 +1082,7 @@ namespace RALVEREL
             else
             {
                 long lFee = GlobalFunction.MoneyInput(_fee_text.text, _e_currency.club_chip, LazySingleton<ClubManager>.Instance.get_club_currency(_club_no));
-                string str = GlobalFunction.DisplayCash(_e_currency.glass, _e_currency_symbol.none, lFee);
+                string str = GlobalFunction.DisplayCash(_e_currency.club_chip, _e_currency_symbol.none, lFee);
                 str = str.Replace(",", "");
                 _fee_inputfield.text = str;
             }

@@ -60,7 +60,7 @@ namespace RALVEREL
         }
         private IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (animator != null)
                 yield return StartCoroutine(animator.MoveOutFullScreen());
             ClosePopup();

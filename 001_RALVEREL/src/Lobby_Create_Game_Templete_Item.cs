@@ -338,7 +338,7 @@ namespace RALVEREL
                     {
                         _mtt_blind_text.text = string.Format(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("label_freeroll"));
                     }
-                    else if (data_.bounty_ty != _e_bounty.Unknown)
+                    else if (data_.bounty_ty != _e_bounty.none)
                     {
                         _mtt_blind_text.text = GlobalFunction.GetTourBuyinBounty(_club_no, data_.sb, data_.ante, data_.bb);
                     }
@@ -465,7 +465,7 @@ namespace RALVEREL
         /// </summary>
         public void DeleteCallback(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.OK)
+            if (returnCode == E_BUTTON_TYPE.Yes)
             {
                 LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Templ_Delete_REQ(_club_no, templ_data.si_no, templ_data.template_no);
             }

@@ -4,7 +4,7 @@ using Localization;
 using UnityEngine;
 using UnityEngine.UI;
 using Util;
-using lcs_club;
+using static RALVEREL.lcs_club;
 
 namespace RALVEREL
 {
@@ -157,7 +157,7 @@ namespace RALVEREL
         /// </summary>
         private IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             
             if (animator != null)
             {

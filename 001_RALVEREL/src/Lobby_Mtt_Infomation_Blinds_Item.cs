@@ -1,8 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using lcs;
-using lcs_base;
+using static RALVEREL.lcs;
 using Localization;
 using Util;
 using DanielLochner.Assets.SimpleScrollSnap;

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Coffee.UIExtensions;
 
-using lcs;
-using lcs_base;
+using static RALVEREL.lcs;
 using Localization;
 using Util;
 

@@ -178,7 +178,7 @@ namespace RALVEREL
                                 }
                                 _targetDescText.text = string.Format(desc, day, autoPayoutType, detailInfo.multiday_blind_end_level, day + 1);
                             }
-                            else if (detailInfo.satellite_stage != tour._e_sat_stage.none)
+                            else if (detailInfo.satellite_stage != tour._e_satellite_stage.none)
                             {
                                 _targetDescText.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_sat_info").ParceNewLine();
                             }

@@ -1,5 +1,4 @@
 using RALVEREL;
-using lcs;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -72,7 +71,7 @@ namespace RALVEREL
         #region 팝업 자체 버튼 이벤트.
         private System.Collections.IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator gameobj = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator gameobj = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 
             if (gameobj != null)
             {
@@ -91,7 +90,7 @@ namespace RALVEREL
         {
             LazySingleton<SystemManager>.Instance.Sound.PlayOneShot(SoundService._e_effect.buttun_click);
 
-            if (null != gameObject.GetComponent<FullScreenPopupOpenAnimator>())
+            if (null != gameObject.GetComponent<FullScreenPanelOpenAnimator>())
             {
                 StartCoroutine(ClosePopupRoutine());
             }

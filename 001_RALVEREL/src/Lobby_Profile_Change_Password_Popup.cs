@@ -121,7 +121,7 @@ namespace RALVEREL
 
         private System.Collections.IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator gameobj = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator gameobj = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 
             if (gameobj != null)
             {

@@ -2,16 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Doozy.Runtime.UIManager.Components;
 using Firebase.DynamicLinks;
-using GGLink;
 using hs_network;
 using Localization;
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 using Util;
-using Socket = lcs.Socket;
 
 namespace RALVEREL
 {
@@ -375,7 +371,7 @@ namespace RALVEREL
 
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (animator != null)
             {
                 yield return StartCoroutine(animator.MoveOutFullScreen());
@@ -467,7 +463,7 @@ namespace RALVEREL
             {
                 case _e_kyc_state.none:
                     // Players with NONE membership get a warning instead of the verification flow.
-                    if (FSMonoSingleton<AccountManager>.Instance.membership == _e_user_membership.NONE)
+                    if (FSMonoSingleton<AccountManager>.Instance.membership == _e_user_membership.none)
                     {
                         FSMonoSingleton<PopupManager>.Instance.ShowToastMessage_W(LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_kyc_status"), true);
                     }

@@ -3,14 +3,12 @@ using System.Text;
 using System;
 
 using Localization;
-using lcs;
 using UnityEngine;
 
 using LitJson;
 
 using TMPro;
 using UnityEngine.UI;
-using Game.NetFunnel;
 
 namespace RALVEREL
 {
@@ -66,7 +64,7 @@ namespace RALVEREL
 
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if(animator!=null)
             {
                 yield return StartCoroutine(animator.MoveOutFullScreen());

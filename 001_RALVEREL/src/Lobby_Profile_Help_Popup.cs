@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
-using FSNetwork;
-using Game.NetFunnel;
 using Localization;
-using lcs;
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -53,7 +50,7 @@ namespace RALVEREL
 
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if(animator!=null)
             {
                 yield return StartCoroutine(animator.MoveOutFullScreen());

@@ -1,10 +1,7 @@
 using System.Collections;
 using Cysharp.Threading.Tasks;
-using FS;
-using Game.ResourceLoader;
 using LitJson;
 using Localization;
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -51,7 +48,7 @@ namespace RALVEREL
 
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if(animator!=null)
             {
                 yield return StartCoroutine(animator.MoveOutFullScreen());

@@ -1,7 +1,6 @@
 using System.Collections;
 using LitJson;
 using Localization;
-using lcs;
 using TMPro;
 using UnityEngine;
 
@@ -48,7 +47,7 @@ namespace RALVEREL
 
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if(animator!=null)
             {
                 yield return StartCoroutine(animator.MoveOutFullScreen());

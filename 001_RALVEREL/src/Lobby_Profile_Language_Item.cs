@@ -1,7 +1,5 @@
-using Doozy.Runtime.UIManager.Containers;
 using Localization;
 using UnityEngine;
-using UnityEngine.EachLabs.ClearPCL.Util;
 using UnityEngine.UI;
 
 namespace RALVEREL

@@ -1,13 +1,8 @@
 using System.Linq;
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
-using Doozy.Runtime.UIManager.Components;
-using DT.Language;
-using FS;
-using Game.ResourceLoader;
 using LitJson;
 using Localization;
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 

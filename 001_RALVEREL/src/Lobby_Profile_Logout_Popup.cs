@@ -1,9 +1,6 @@
 using Cysharp.Threading.Tasks;
-using FS;
-using Game.ResourceLoader;
 using LitJson;
 using Localization;
-using lcs;
 using UnityEngine;
 
 

@@ -1,4 +1,3 @@
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 

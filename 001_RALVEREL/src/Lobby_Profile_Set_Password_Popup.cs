@@ -1,7 +1,4 @@
-using Facebook.Unity;
-using Global.App;
 using hs_network;
-using lcs;
 using Localization;
 using System;
 using UnityEngine;
@@ -92,7 +89,7 @@ namespace RALVEREL
 				isError = true;
 			}
 
-			if (GlobalFunction.CheckPassword(newPassword, newPasswordConfirm) != Global.App.LocalError.OK)
+			if (GlobalFunction.CheckPassword(newPassword, newPasswordConfirm) != _e_input_field_error.COMPLETE)
 			{
 				isError = true;
 			}

@@ -1,7 +1,7 @@
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.DataHelpers;
 using RALVEREL;
-using lcs;
+using static RALVEREL.lcs;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,7 @@
 using System.Collections;
-using GGUtil;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs_club;
 
 namespace RALVEREL
 {
@@ -194,7 +192,7 @@ namespace RALVEREL
         
         private IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             
             if (animator != null)
             {

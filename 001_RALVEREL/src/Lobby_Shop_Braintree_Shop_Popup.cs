@@ -1,4 +1,3 @@
-using hs_network.lcs;
 using RALVEREL.Rum;
 using System.Collections;
 using UnityEngine;
@@ -178,7 +177,7 @@ namespace RALVEREL
         /// </summary>
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator fullscreen = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator fullscreen = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (fullscreen != null)
             {
                 yield return StartCoroutine(fullscreen.MoveOutFullScreen());

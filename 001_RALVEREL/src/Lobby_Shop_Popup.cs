@@ -148,7 +148,7 @@ namespace RALVEREL
         /// </summary>
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator fullscreen = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator fullscreen = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (fullscreen != null)
             {
                 yield return StartCoroutine(fullscreen.MoveOutFullScreen());

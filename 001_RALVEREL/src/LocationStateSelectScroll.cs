@@ -1,6 +1,5 @@
 using Com.TheFallenGames.OSA.Core;
 using System.Collections.Generic;
-using FSNetBridge.Localization;
 using UnityEngine;
 using Com.TheFallenGames.OSA.CustomParams;
 

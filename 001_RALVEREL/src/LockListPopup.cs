@@ -74,7 +74,7 @@ public class LockListPopup : BasePopupMonoBehaviour
     //==================================================================================
     public void OnConfirmDlgCallback(E_BUTTON_TYPE returnCode)
     {
-        if (returnCode == E_BUTTON_TYPE.EBT_YES)
+        if (returnCode == E_BUTTON_TYPE.Yes)
         {
             try_connect();
             ClosePopup(false);
@@ -83,7 +83,7 @@ public class LockListPopup : BasePopupMonoBehaviour
     //==================================================================================
     public void OnCloseDlgCallback(E_BUTTON_TYPE returnCode, object callback_data_)
     {
-        if (returnCode == E_BUTTON_TYPE.EBT_YES)
+        if (returnCode == E_BUTTON_TYPE.Yes)
         {
             ClosePopup(false);
         }

@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using UnityEngine;
+using RALVEREL;
 
 public class LogWriter : LazySingleton<LogWriter>
 {

@@ -1,5 +1,4 @@
 using Cysharp.Threading.Tasks;
-using Global.App;
 using Localization;
 using System;
 using System.Collections;
@@ -128,7 +127,7 @@ namespace RALVEREL
 
 		private IEnumerator ClosePopupRoutine()
 		{
-			FullScreenPopupOpenAnimator closeAnim = this.gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+			FullScreenPanelOpenAnimator closeAnim = this.gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 			if (closeAnim != null)
 			{
 				yield return StartCoroutine(closeAnim.MoveOutFullScreen());

@@ -1,6 +1,5 @@
 using System;
 using hs_network;
-using Coffee.UIExtensions;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System;
 using hs_network;
-using lcs_mtt;
 using Localization;
 using UnityEngine;
 using Vuplex.WebView;

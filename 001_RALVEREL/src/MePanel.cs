@@ -1,6 +1,4 @@
 using Cysharp.Threading.Tasks;
-using Global.App;
-using lcs;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;

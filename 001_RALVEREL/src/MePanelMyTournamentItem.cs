@@ -1,4 +1,3 @@
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 using RALVEREL.tour;
@@ -86,7 +85,7 @@ namespace RALVEREL
 				return;
 			}
 
-			FSMonoSingleton<PopupManager>.Instance.ShowHandHistoryPopup(-1, 0, _pk.hand_cnt, _pk.si_no, _pk.max_seat, _pk.tour_no, 0, 0, 0, _pk.name, false, _pk.is_final_satellite_stage, _pk.brand, _e_bounty.None, true);
+			FSMonoSingleton<PopupManager>.Instance.ShowHandHistoryPopup(-1, 0, _pk.hand_cnt, _pk.si_no, _pk.max_seat, _pk.tour_no, 0, 0, 0, _pk.name, false, _pk.is_final_satellite_stage, _pk.brand, _e_bounty.none, true);
 		}
 	}
 }

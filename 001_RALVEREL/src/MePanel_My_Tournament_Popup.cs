@@ -1,5 +1,4 @@
 using System.Collections;
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -98,7 +97,7 @@ namespace RALVEREL
         /// </summary>
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator p_full_screen_animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator p_full_screen_animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (p_full_screen_animator != null)
             {             
                 yield return StartCoroutine(p_full_screen_animator.MoveOutFullScreen());

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 
 namespace RALVEREL

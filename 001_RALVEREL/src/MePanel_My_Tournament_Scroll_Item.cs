@@ -1,4 +1,4 @@
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -103,7 +103,7 @@ namespace RALVEREL
                 false, 
                 _pk.is_final_satellite_stage,
                 _pk.brand,
-                tour._e_bounty.NONE, 
+                tour._e_bounty.none, 
                 true);
         }
     }

@@ -17,7 +17,7 @@ namespace RALVEREL
         private readonly int _image_size = 576;
         #endregion
 
-        public MePanel_QRCode_Popup() : base(global::PopupController.PopupType.QR_Code_Popup)
+        public MePanel_QRCode_Popup() : base(PopupController.PopupType.QR_Code_Popup)
         {
         }
 
@@ -132,7 +132,7 @@ namespace RALVEREL
 
         System.Collections.IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator p_full_screen_animator = this.gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator p_full_screen_animator = this.gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (p_full_screen_animator != null)
             {             
                 yield return StartCoroutine(p_full_screen_animator.MoveOutFullScreen());
@@ -153,7 +153,7 @@ namespace RALVEREL
         public override void OnClickClose()
         {
             LazySingleton<SystemManager>.Instance.Sound.PlayOneShot(SoundService._e_effect.buttun_click);
-            if (this.gameObject.GetComponent<FullScreenPopupOpenAnimator>() != null)
+            if (this.gameObject.GetComponent<FullScreenPanelOpenAnimator>() != null)
             {
                 StartCoroutine(ClosePopupRoutine());
             }

@@ -1,4 +1,5 @@
-using Api;
+using static RALVEREL.Api;
+using Image = UnityEngine.UI.Image;
 using Cysharp.Threading.Tasks;
 using System.Globalization;
 using Localization;

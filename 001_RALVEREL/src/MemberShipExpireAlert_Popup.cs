@@ -1,4 +1,3 @@
-using lcs;
 using UnityEngine;
 using Text = UnityEngine.UI.Text;
 using Util;

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Api;
+using static RALVEREL.Api;
 using DG.Tweening;
-using FSNetBridge.Event;
 using Localization;
-using FSNetBridge.Service;
 using RALVEREL.Rum;
 using hs_network;
-using lcs;
-using lcs_shop;
-using Loxodon.Framework.Utilities;
+using static RALVEREL.lcs_shop;
 using Util;
 using Newtonsoft.Json;
 using UnityEngine;

@@ -1,14 +1,10 @@
 using DG.Tweening;
-using FSNetBridge.Localization;
 using hs_network;
-using lcs;
-using Loxodon.Framework.Utilities;
 using Util;
 using Slider = UnityEngine.UI.Slider;
 using Text = UnityEngine.UI.Text;
 using Button = UnityEngine.UI.Button;
 using UnityEngine;
-using LayoutRebuilder = Util.LayoutRebuilder;
 
 namespace RALVEREL
 {

@@ -1,6 +1,3 @@
-using FSNetBridge.Localization;
-using FSNetBridge.Service;
-using lcs;
 using Util;
 using Button = UnityEngine.UI.Button;
 using Text = UnityEngine.UI.Text;

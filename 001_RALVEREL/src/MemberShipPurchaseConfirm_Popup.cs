@@ -1,5 +1,4 @@
 using Localization;
-using lcs;
 using Util;
 using Button = UnityEngine.UI.Button;
 using Text = UnityEngine.UI.Text;

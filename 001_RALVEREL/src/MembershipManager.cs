@@ -1,6 +1,5 @@
 namespace RALVEREL
 {
-	using static _Project.Define.Server.Const;
 	using static AccountManager;
 	/// <summary>
 	/// Read-only views of the account's subscription info; every member tolerates a missing record

@@ -71,7 +71,7 @@ namespace RALVEREL
             E_MESSAGEBOX_Size size = (E_MESSAGEBOX_Size)_vParam.GetInt("size");
             // The default size gives a height of 869; every other size value gives 1249. Width is
             // kept.
-            _bg_obj.GetComponent<RectTransform>().sizeDelta = new Vector2(_bg_obj.GetComponent<RectTransform>().sizeDelta.x, size == E_MESSAGEBOX_Size.defult ? 869 : 1249);
+            _bg_obj.GetComponent<RectTransform>().sizeDelta = new Vector2(_bg_obj.GetComponent<RectTransform>().sizeDelta.x, size == E_MESSAGEBOX_Size.Small ? 869 : 1249);
             // 버튼에 문구 넣어주기
             if (E_MESSAGEBOX_TYPE.OK == _type)
             {

@@ -1,5 +1,5 @@
 using System;
-using gcs_base;
+using static RALVEREL.gcs_base;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Localization;
 using UnityEngine;
-using Api;
+using static RALVEREL.Api;
 
 using Newtonsoft.Json;
 
@@ -45,7 +45,7 @@ namespace RALVEREL
 		#region 권한 역할
 
 		 // 해당 역할이 매니져와 같거나 상위인지 반환
-		public static bool IsMasterOrManager(string role) { return IsManager(role) || IsMaster(role); }
+		public static bool IsMasterOrManager(this string role) { return IsManager(role) || IsMaster(role); }
 
         // 해당 역할이 운영자인지 반환
         public static bool IsMaster(string role) { return string.Equals(role, Role.Master); }

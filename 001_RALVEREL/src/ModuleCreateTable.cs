@@ -10,8 +10,7 @@ namespace RALVEREL
         /// </summary>
         public static int GetDefault_TableSize(_e_game game, _e_tour_type tourType)
         {
-            if (tourType == _e_tour_type.Tournament || tourType == _e_tour_type.Youtuber ||
-                tourType == _e_tour_type.Mtt)
+            if (tourType == _e_tour_type.sng_game || tourType == _e_tour_type.mtt_game)
             {
                 switch (game)
                 {

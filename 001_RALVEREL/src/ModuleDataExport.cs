@@ -55,17 +55,17 @@ namespace RALVEREL
                     // Union and UnionClub share the higher quota, 250 against 80 for a plain Club.
                     return eClubState switch
                     {
-                        EClubState.Union or EClubState.UnionClub => 250,
+                        EClubState.UnionMaster or EClubState.UnionMember => 250,
                         EClubState.Club => 80,
-                        EClubState.Player or _ => 0
+                        _ => 0
                     };
 
                 case DataExportType.MemberBalance:
                     return eClubState switch
                     {
-                        EClubState.Union or EClubState.UnionClub => 80,
+                        EClubState.UnionMaster or EClubState.UnionMember => 80,
                         EClubState.Club => 20,
-                        EClubState.Player or _ => 0
+                        _ => 0
                     };
 
                 // TradeRecord and DiamondStatement give a flat 50 whatever the club state or
@@ -100,7 +100,7 @@ namespace RALVEREL
                     // through to the empty string for it.
                     switch (eClubState)
                     {
-                        case EClubState.Union:
+                        case EClubState.UnionMaster:
                             switch (role)
                             {
                                 case "S":
@@ -116,7 +116,7 @@ namespace RALVEREL
                                     return LocalizationService.Instance.GetTextByKey("label_agent_data");
                             }
                             break;
-                        case EClubState.UnionClub:
+                        case EClubState.UnionMember:
                         case EClubState.Club:
                             switch (role)
                             {
@@ -136,7 +136,7 @@ namespace RALVEREL
                 case DataExportType.MemberBalance:
                     switch (eClubState)
                     {
-                        case EClubState.Union:
+                        case EClubState.UnionMaster:
                             switch (role)
                             {
                                 case "S":
@@ -147,7 +147,7 @@ namespace RALVEREL
                                     return LocalizationService.Instance.GetTextByKey("label_downline_member_balance");
                             }
                             break;
-                        case EClubState.UnionClub:
+                        case EClubState.UnionMember:
                         case EClubState.Club:
                             switch (role)
                             {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using MPUIKIT;
-using Theme;
+using static RALVEREL.Theme;
 using Localization;
 
 namespace RALVEREL
@@ -786,7 +786,7 @@ namespace RALVEREL
                     return LazySingleton<LocalizationService>.Instance.GetTextByKey("label_ready");
                 case _e_game_state.progress:
                     return LazySingleton<LocalizationService>.Instance.GetTextByKey("label_status_progress");
-                case _e_game_state.ended:
+                case _e_game_state.end:
                 // ended and any unknown state both show the ended label.
                 default:
                     return LazySingleton<LocalizationService>.Instance.GetTextByKey("label_status_ended");

@@ -1,6 +1,5 @@
 namespace RALVEREL
 {
-	using DataContractMsg;
 	using UnityEngine;
 	using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 namespace RALVEREL
 {
 
-	using DataContractMsg;
 	using MPUIKIT;
 	using System.Collections;
 	using UnityEngine;

@@ -2,9 +2,6 @@ using DG.Tweening;
 using RALVEREL.gcd;
 using RALVEREL.tour;
 using hs_network;
-using Loxodon.Framework.Asynchronous;
-using Loxodon.Framework.Views;
-using Lottery;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -2574,12 +2571,12 @@ namespace RALVEREL
         {
             DisplayAuthorizedBuyinButton();
 
-            if (pk_.err_cd == gs._e_err_t.success &&
+            if (pk_.err_cd == gs._e_err_t.no_error &&
                 pk_.is_approve)
             {
                 FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("msg_acceptance_complete"), false);
             }
-            else if (pk_.err_cd == gs._e_err_t.success &&
+            else if (pk_.err_cd == gs._e_err_t.no_error &&
                 !pk_.is_approve)
             {
                 FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("msg_reject_complete"), false);
@@ -2840,7 +2837,7 @@ namespace RALVEREL
         public void Draw_P_Seat_RES(gcs_play.P_Seat_RES pk_, int seatIdx_, bool isMySeat_)
         {
             #region 액션 부분 실패결과처리
-            if (pk_.err_cd != gs._e_err_t.success)
+            if (pk_.err_cd != gs._e_err_t.no_error)
             {
                 if (pk_.isAdd)
                 {

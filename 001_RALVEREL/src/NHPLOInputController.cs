@@ -1,6 +1,3 @@
-using Game;
-using Game.UI;
-using lcmc;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,4 +1,4 @@
-using RALVEREL.Rum.Socket;
+using static RALVEREL.Rum.Socket;
 
 namespace RALVEREL
 {

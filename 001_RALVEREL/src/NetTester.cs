@@ -1,7 +1,6 @@
 using System.Collections;
 using Cysharp.Threading.Tasks;
 using RALVEREL.Rum;
-using RALVEREL.Rum.Socket;
 using UnityEngine;
 
 namespace RALVEREL

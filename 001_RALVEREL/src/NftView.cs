@@ -5,18 +5,6 @@ using UnityEngine.Events;
 namespace RALVEREL
 {
     /// <summary>
-    /// The awaiting states share one panel; the values stay in order.
-    /// </summary>
-    public enum NftAvatarViewType
-    {
-        GetMembership = 0,
-        Explorer,
-        AwaitingLinkQR,
-        AwaitingLinkAppLink,
-        Linked,
-    }
-
-    /// <summary>
     /// Chooses the NFT avatar panel from membership and wallet link state, one panel at a time.
     /// </summary>
     public class NftView : UIMonoBehaviour

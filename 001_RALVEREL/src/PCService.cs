@@ -12,8 +12,7 @@ using UnityEngine.Events;
 using RALVEREL.Rum;
 using RALVEREL.tour;
 using hs_network;
-using local_sys;
-using local;
+using static RALVEREL.local_sys;
 using Util;
 using WinAPI;
 using Localization;
@@ -540,10 +539,10 @@ namespace RALVEREL
             {
                 case _e_lcs_seg.LOCAL: return process_local(rcvData.high, rcvData.low, rcvData.pko);
 
-                case _e_lcs_seg.LS:
-                case _e_lcs_seg.TS:
-                case _e_lcs_seg.MTS:
-                case _e_lcs_seg.GTS:
+                case _e_lcs_seg.SYS:
+                case _e_lcs_seg.RING:
+                case _e_lcs_seg.MTT:
+                case _e_lcs_seg.CLUB: case _e_lcs_seg.MSG: case _e_lcs_seg.SHOP:
                     {
                         // In the lobby these are requests from a table. Their request uid is
                         // swapped for a relay id, so the server's reply can be routed back to the
@@ -551,7 +550,7 @@ namespace RALVEREL
                         if (App.IsMultiGame() == false)
                         {
                             // Native
-                            if (rcvData.high == (ushort)_e_lcs_seg.MTS && rcvData.low == lcs_mtt.P_PRTCL_NUM.PRTCL_NUM_MTT_REGISTRATION_REQ)
+                            if (rcvData.high == (ushort)_e_lcs_seg.MTT && rcvData.low == (ushort)lcs_mtt.MTT_Registration_REQ)
                             {
                                 lcs_mtt.P_MTT_Registration_REQ packet = new lcs_mtt.P_MTT_Registration_REQ();
                                 if (packet.read((PacketObject)rcvData.pko) == false)
@@ -576,7 +575,7 @@ namespace RALVEREL
                             // carries the relay id instead of the table's uid.
                             rcvData.pko.ConvertBytes((byte[])buffer_.ToArray(typeof(byte)), 0, buffer_.Count);
 
-                            if (rcvData.high == (ushort)_e_lcs_seg.MTS && rcvData.low == lcs_mtt.P_PRTCL_NUM.PRTCL_NUM_MTT_REGISTRATION_REQ)
+                            if (rcvData.high == (ushort)_e_lcs_seg.MTT && rcvData.low == (ushort)lcs_mtt.MTT_Registration_REQ)
                             {
                                 lcs_mtt.P_MTT_Registration_REQ packet = new lcs_mtt.P_MTT_Registration_REQ();
                                 if (packet.read((PacketObject)rcvData.pko) == false)
@@ -925,8 +924,8 @@ namespace RALVEREL
                         _s_process _info = _model.GetProcessInfoByGcKey(pko_._gc_key);
                         if (_info != null)
                         {
-                            _info.timer_type = (gcs_base._e_time)pk.type;
-                            if (_info.timer_type == gcs_base._e_time.none)
+                            _info.timer_type = (_e_time)pk.type;
+                            if (_info.timer_type == _e_time.none)
                                 _info.timer = null;
                             else
                             {
@@ -1126,7 +1125,7 @@ namespace RALVEREL
                         if (notice_pk.read(pko_) == false)
                             return false;
 
-                        if (notice_pk.type == (byte)_e_local_gmc_notice.KYC)
+                        if (notice_pk.type == (byte)_e_local_gmc_notice.kyc_proof_of_identity_popup)
                         {
                             FSMonoSingleton<PopupManager>.Instance.OpeningPopupAddKYCVerifyYourIdentity();
                         }
@@ -1251,7 +1250,7 @@ namespace RALVEREL
         {
             switch (returnCode)
             {
-                case E_BUTTON_TYPE.YES:
+                case E_BUTTON_TYPE.Yes:
                     {
                         // Tables are terminated before the lobby window is destroyed.
                         CloseAllTables();

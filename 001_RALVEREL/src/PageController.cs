@@ -1,6 +1,5 @@
 using Cysharp.Threading.Tasks;
-using Api;
-using Api.Conf;
+using static RALVEREL.Api.Conf;
 using Crystal;
 using System;
 using System.Collections;

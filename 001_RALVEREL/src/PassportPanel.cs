@@ -1,6 +1,6 @@
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Linq;

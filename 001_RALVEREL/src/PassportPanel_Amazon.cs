@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using Object = UnityEngine.Object;
 
 namespace RALVEREL

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 
 namespace RALVEREL
 {

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using Localization;
 using Object = UnityEngine.Object;
 
@@ -44,7 +43,7 @@ namespace RALVEREL
 						string.Empty,
 						(code, _) =>
 						{
-							if (code == E_BUTTON_TYPE.OK)
+							if (code == E_BUTTON_TYPE.Yes)
 							{
 								FSMonoSingleton<PopupManager>.Instance.ShowLuxonLoginPopup();
 							}
@@ -71,7 +70,7 @@ namespace RALVEREL
 						string.Empty,
 						(code, _) =>
 						{
-							if (code == E_BUTTON_TYPE.OK)
+							if (code == E_BUTTON_TYPE.Yes)
 							{
 								FSMonoSingleton<PopupManager>.Instance.ShowLuxonLoginPopup();
 							}

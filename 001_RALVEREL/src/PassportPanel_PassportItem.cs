@@ -1,11 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DanielLochner.Assets.SimpleScrollSnap;
-using lcs;
-using Lobby.MenuUI.Item;
-using ggi2;
-using RTLTMPro;
-using SH.Tools;
+using static RALVEREL.lcs;
 using UnityEngine.EventSystems;
 using Util;
 using static UnityEngine.UI.GridLayoutGroup;

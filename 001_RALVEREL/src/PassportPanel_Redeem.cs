@@ -1,6 +1,5 @@
 using DG.Tweening;
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using UnityEngine;
 using hs_network;
 using UnityEngine.UI;
@@ -110,7 +109,7 @@ namespace RALVEREL
                        onCloseMessageBox: delegate (E_BUTTON_TYPE returnCode, object _)
                        {
                            //확인 승인시 신분증 인증 팝업 띄우기
-                           if (E_BUTTON_TYPE.OK == returnCode)
+                           if (E_BUTTON_TYPE.Yes == returnCode)
                            {
                                FSMonoSingleton<PopupManager>.Instance.ShowKYCVerifyYourIdentity();
                            }

@@ -1,20 +1,9 @@
 using System.Collections;
 using UnityEngine;
 
-using hive;
 using System;
 
-using local;
-using LCS;
-using club;
-using mtt;
-using GCS.Play;
-using lcs_sys;
-using lcs_mtt;
-using lcs_ring;
-using lcs_shop;
-using lcs_club;
-using lcs_msg;
+using RALVEREL.club;
 
 namespace RALVEREL
 {
@@ -252,7 +241,6 @@ namespace RALVEREL
                 switch ((_e_gcs_seg)hv)
                 {
                     case _e_gcs_seg.PLAY:
-                    case _e_gcs_seg.MTT_PLAY:
                     case _e_gcs_seg.CO:
                     case _e_gcs_seg.TCO:
                         {
@@ -269,7 +257,7 @@ namespace RALVEREL
                 case _e_gcs_seg.CONN:
                     {
                         // LCS Login의 GS 전송 CASE
-                        if (lv == (ushort)_e_gcs_conn_offset.Send_Hmac_Key_RES)
+                        if (lv == (ushort)_e_gcs_conn_offset.Connect_RES)
                         {
                             // gcKey is registered before Run_gcs_conn, so the command service
                             // already holds it while the response is handled.

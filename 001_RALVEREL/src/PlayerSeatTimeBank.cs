@@ -1,6 +1,5 @@
 using System;
-using RALVEREL.gcs;
-using RALVEREL.gcs_base;
+using static RALVEREL.gcs_base;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using local_sys;
+using static RALVEREL.local_sys;
 using UnityEngine.UI;
 
 namespace RALVEREL

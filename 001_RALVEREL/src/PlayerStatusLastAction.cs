@@ -5,7 +5,6 @@ using DG.Tweening;
 
 using RALVEREL;
 using gcc = RALVEREL.gcd;
-using ClientCommon;
 using Localization;
 
 namespace RALVEREL

@@ -6,7 +6,6 @@ using Localization;
 using Util;
 
 using gcc = RALVEREL.gcd;
-using hha = hs_network.hs_actor;
 
 namespace RALVEREL
 {

@@ -1,4 +1,3 @@
-using ElteNor;
 
 namespace RALVEREL
 {

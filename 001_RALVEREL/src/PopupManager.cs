@@ -518,7 +518,7 @@ namespace RALVEREL
         /// </summary>
         public void callback_MemberShipExpiration(E_BUTTON_TYPE returnCode_, object callback_data_)
         {
-            if (returnCode_ == E_BUTTON_TYPE.OK)
+            if (returnCode_ == E_BUTTON_TYPE.Yes)
             {
                 // 멤버쉽 구매
                 ShowMemberShipPopup((int)callback_data_);
@@ -530,7 +530,7 @@ namespace RALVEREL
         /// </summary>
         public void callback_MembershipUpgrade(E_BUTTON_TYPE returnCode_, object callback_data_)
         {
-            if (returnCode_ == E_BUTTON_TYPE.OK)
+            if (returnCode_ == E_BUTTON_TYPE.Yes)
             {
                 // 멤버쉽 구매
                 ShowMembershipShopPopup();
@@ -543,7 +543,7 @@ namespace RALVEREL
         /// </summary>
         public void callback_MemberShipExpiration_YesOrNo(E_BUTTON_TYPE returnCode_, object callback_data_)
         {
-            if (returnCode_ == E_BUTTON_TYPE.OK)
+            if (returnCode_ == E_BUTTON_TYPE.Yes)
             {
                 // 멤버쉽 구매
                 ShowMemberShipPopup((int)callback_data_);
@@ -561,7 +561,7 @@ namespace RALVEREL
 		/// </summary>
 		public void	callback_DiamondShop(E_BUTTON_TYPE returnCode_, object callback_data_)
         {
-			if (returnCode_ == E_BUTTON_TYPE.OK)
+			if (returnCode_ == E_BUTTON_TYPE.Yes)
             {
                 LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Purchase_Before_REQ();
             }
@@ -572,7 +572,7 @@ namespace RALVEREL
         /// </summary>
         public void callback_GameCreateMaintence(E_BUTTON_TYPE returnCode_, object callback_data_)
         {
-            if (returnCode_ == E_BUTTON_TYPE.OK)
+            if (returnCode_ == E_BUTTON_TYPE.Yes)
             {
                 Lobby_Create_Game_Popup lobby_Create_Game_Popup = (Lobby_Create_Game_Popup)GetPopupByGCKey(PopupController.PopupType.ClubCreateGame);
                 if (null != lobby_Create_Game_Popup)
@@ -1545,7 +1545,7 @@ namespace RALVEREL
 
         void CallbackMembership(E_BUTTON_TYPE returnCode, object callback_data_)
         {
-            if (returnCode == E_BUTTON_TYPE.OK)
+            if (returnCode == E_BUTTON_TYPE.Yes)
             {
                 // 멤버쉽 구매 팝업 띄우기
                 ShowMembershipShopPopup();
@@ -2915,8 +2915,7 @@ namespace RALVEREL
             string exp_dt = "";
             AccountManager.subscription_info subscription_info = AccountManager.Instance.get_subscription_info();
             _e_user_membership _membership = AccountManager.Instance.get_membership();
-            if ((_membership == _e_user_membership.user_membership_3month
-                || _membership == _e_user_membership.user_membership_1year)
+            if ((_membership != _e_user_membership.none)
                 && subscription_info != null)
             {
                 exp_dt = GlobalTimeManager.GetTimeStringMembershipExpireDate(subscription_info.expire_dt, true);
@@ -3598,7 +3597,7 @@ namespace RALVEREL
             panel.AppendString("title", LocalizationService.Instance.GetTextByKey("title_notice"));
             panel.AppendString("message", string.Format(LocalizationService.Instance.GetTextByKey("msg_api_error").ParceNewLine(), ec_));
             panel.AppendString("btn_ok", LocalizationService.Instance.GetTextByKey("btn_ok"));
-            panel.AppendInt("size", (int)E_MESSAGEBOX_Size.Normal);
+            panel.AppendInt("size", (int)E_MESSAGEBOX_Size.Small);
             // Closing this error box quits the app.
             OpenSystemPopup(panel, EPopupDepth.TopMost, () =>
             {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using RALVEREL;
-using RALVEREL.gcs;
-using RALVEREL.gcs_tco;
-using RALVEREL.gcs_base;
+using static RALVEREL.gcs;
+using static RALVEREL.gcs_tco;
+using static RALVEREL.gcs_base;
 
 using UnityEngine;
 using UnityEngine.UI;
@@ -95,7 +95,7 @@ public class PopupTest : MonoBehaviour
             tableInfo.GetGCKey(),
             tableInfo.GetGCIndex(),
             1,
-            tour._e_bounty.None,
+            tour._e_bounty.none,
             new P_TGM_Reward_NOTI()
             {
                 club_no = 3164,

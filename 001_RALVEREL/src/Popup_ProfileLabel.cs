@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using lcs;
+using static RALVEREL.lcs;
 using RALVEREL;
 using UnityEngine.UI;
 using MPUIKIT;

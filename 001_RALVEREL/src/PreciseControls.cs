@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Coffee.UIExtensions;
-using gcn;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Loxodon.Log;
 using MPUIKIT;
 using System.Reflection;
 using UnityEngine;

@@ -1,8 +1,7 @@
 using UnityEngine;
-using Api;
+using static RALVEREL.Api;
 using Newtonsoft.Json;
 using System.Collections;
-using SimpleJSON;
 using RALVEREL.Rum;
 using inapp;
 using static Localization.StringExtension;
@@ -84,7 +83,7 @@ namespace RALVEREL
 
 		private IEnumerator ClosePopupRoutine()
 		{
-			FullScreenPopupOpenAnimator container = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+			FullScreenPanelOpenAnimator container = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 			if (container != null)
 			{
 				yield return StartCoroutine(container.MoveOutFullScreen());

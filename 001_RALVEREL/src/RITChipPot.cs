@@ -2,8 +2,6 @@ using UnityEngine;
 using MPUIKit;
 using System.Linq;
 using UnityEngine.UI;
-using Logger = HS.Logger;
-using HS;
 using DG.Tweening;
 
 namespace RALVEREL

@@ -2,9 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using gcs;
-using gcs_base;
-using gcs_co;
+using static RALVEREL.gcs;
+using static RALVEREL.gcs_co;
 using UnityEngine;
 
 namespace RALVEREL

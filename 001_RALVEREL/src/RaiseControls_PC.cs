@@ -260,7 +260,7 @@ namespace RALVEREL
 
         public void SendActionSelect(_e_bet_action action_, _e_select_flag selectFlag_, long betChip_ = 0L)
         {
-            Lobby.TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_gcKey);
+            TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_gcKey);
             if (tableInfo == null || tableInfo.GetSelectCmd() == null)
             {
                 return;

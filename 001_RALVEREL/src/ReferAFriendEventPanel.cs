@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using hs_network;
-using lcs_msg;
-using lcs;
+using static RALVEREL.lcs_msg;
 using UnityEngine;
 using UnityEngine.UI;
 

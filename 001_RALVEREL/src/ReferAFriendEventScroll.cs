@@ -4,7 +4,7 @@ using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
 using UnityEngine.Events;
-using lcs;
+using static RALVEREL.lcs;
 using Util;
 
 namespace RALVEREL

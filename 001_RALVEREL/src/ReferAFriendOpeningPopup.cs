@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using lcs_msg;
-using lcs;
 
 namespace RALVEREL
 {

@@ -1,4 +1,3 @@
-using lcs_msg;
 using UnityEngine;
 using UnityEngine.UI;
 

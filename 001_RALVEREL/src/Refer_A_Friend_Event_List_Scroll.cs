@@ -3,7 +3,6 @@ using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.Util;
 using System;
 using System.Collections.Generic;
-using Unity.Collections.LowLevel.Unsafe;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,7 @@
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs_msg;
+using static RALVEREL.lcs_msg;
 namespace RALVEREL
 {
     public class Refer_A_Friend_Event_Popup : BasePopupMonoBehaviour
@@ -51,7 +51,7 @@ namespace RALVEREL
         /// </summary>
         System.Collections.IEnumerator ClosePopupRoutine()
         {
-            var ani = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            var ani = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (ani != null)
                 yield return StartCoroutine(ani.MoveOutFullScreen());
 

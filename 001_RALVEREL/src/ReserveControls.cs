@@ -14,7 +14,7 @@ namespace RALVEREL {
         //--------------------------------------------------------------------------------------------------
         public void SetButtonState(RevBtn_t type_, bool check_)
         {
-            Lobby.TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_inputController.GetGCKey());
+            TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_inputController.GetGCKey());
             if (tableInfo == null) { return; }
 
             if (type_ == RevBtn_t.FOLD)
@@ -35,7 +35,7 @@ namespace RALVEREL {
         /// </summary>
         public void SetReserve(bool show_, RevBtn_t type_ = RevBtn_t.none)
         {
-            Lobby.TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_inputController.GetGCKey());
+            TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_inputController.GetGCKey());
             if (tableInfo == null) { return; }
 
             if (show_ == false)
@@ -75,7 +75,7 @@ namespace RALVEREL {
         /// </summary>
         public void OnClick()
         {
-            Lobby.TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_inputController.GetGCKey());
+            TableInfo tableInfo = TableInfoManager.Instance.GetTableInfoByGCKey(_inputController.GetGCKey());
             if (tableInfo == null) { return; }
 
             bool reserveCheck = !(ReserveInfoManager.Instance.GetReserveCheck(tableInfo.GetGCIndex()));

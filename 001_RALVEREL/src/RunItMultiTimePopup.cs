@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Reflection;
-using Loxodon.Log;
 using UnityEngine;
 
 namespace RALVEREL

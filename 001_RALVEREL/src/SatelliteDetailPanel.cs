@@ -1,6 +1,6 @@
 using DG.Tweening;
 using RALVEREL;
-using lcs;
+using static RALVEREL.lcs;
 using Localization;
 
 

@@ -1,4 +1,3 @@
-using Coffee.UIExtensions;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,10 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using engine;
-using lcs;
-using lcs.tour;
-using lcs_base;
+using static RALVEREL.lcs;
+using RALVEREL.tour;
+using static RALVEREL.lcs_base;
 using UnityEngine;
 using UnityEngine.UI;
 using Com.TheFallenGames.OSA.Core;

@@ -1,7 +1,6 @@
 using System;
-using engine;
-using lcs;
-using lcs.tour;
+using static RALVEREL.lcs;
+using RALVEREL.tour;
 using UnityEngine;
 using UnityEngine.UI;
 using Com.TheFallenGames.OSA.Core;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.DataHelpers;
-using lcs;
+using static RALVEREL.lcs;
 using Localization;
 
 namespace RALVEREL

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs;
+using static RALVEREL.lcs;
 using Localization;
 
 namespace RALVEREL

@@ -1,5 +1,4 @@
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;

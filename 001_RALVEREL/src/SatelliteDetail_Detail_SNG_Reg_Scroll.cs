@@ -1,6 +1,5 @@
-using lcs;
+using static RALVEREL.lcs;
 using Localization;
-using Logger;
 using System;
 using Com.TheFallenGames.OSA.Core;
 using UnityEngine;

@@ -1,5 +1,4 @@
-using lcs_mtt;
-using Logger;
+using static RALVEREL.lcs_mtt;
 using UnityEngine;
 
 namespace RALVEREL

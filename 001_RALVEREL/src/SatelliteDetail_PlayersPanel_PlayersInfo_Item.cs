@@ -44,11 +44,11 @@ namespace RALVEREL
                 _item_idx = -1;
                 _rank_text.text = string.Empty;
                 _player_text.text = string.Empty;
-                _chips_text.SetNormalCurrency(_e_currency.GAME, string.Empty);
+                _chips_text.SetNormalCurrency(_e_currency.tour_chip, string.Empty);
                 
                 _active_rank_text.text = string.Empty;
                 _active_player_text.text = string.Empty;
-                _active_chips_text.SetNormalCurrency(_e_currency.GAME, string.Empty);
+                _active_chips_text.SetNormalCurrency(_e_currency.tour_chip, string.Empty);
                 return;
             }
 
@@ -85,8 +85,8 @@ namespace RALVEREL
             {
                 _rank_text.text = "-";
                 _active_rank_text.text = "-";
-                _chips_text.SetNormalCurrency(_e_currency.GAME, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
-                _active_chips_text.SetNormalCurrency(_e_currency.GAME, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
+                _chips_text.SetNormalCurrency(_e_currency.tour_chip, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
+                _active_chips_text.SetNormalCurrency(_e_currency.tour_chip, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
             }
             else
             {
@@ -105,8 +105,8 @@ namespace RALVEREL
                     // any other type shows the prize amount and name in that prize's own currency.
                     if (data_.prize_ty == _e_category_P_MTT_Tables_INFO.NORMAL)
                     {
-                        _chips_text.SetNormalCurrency(_e_currency.GAME, LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_players_finished")).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
-                        _active_chips_text.SetNormalCurrency(_e_currency.GAME, LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_players_finished")).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
+                        _chips_text.SetNormalCurrency(_e_currency.tour_chip, LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_players_finished")).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
+                        _active_chips_text.SetNormalCurrency(_e_currency.tour_chip, LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_players_finished")).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
                     }
                     else
                     {
@@ -118,8 +118,8 @@ namespace RALVEREL
                 {
                     _rank_text.text = GlobalFunction.DisplayNumerical(data_.ranking);
                     _active_rank_text.text = GlobalFunction.DisplayNumerical(data_.ranking);
-                    _chips_text.SetNormalCurrency(_e_currency.GAME, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
-                    _active_chips_text.SetNormalCurrency(_e_currency.GAME, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
+                    _chips_text.SetNormalCurrency(_e_currency.tour_chip, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
+                    _active_chips_text.SetNormalCurrency(_e_currency.tour_chip, GlobalFunction.DisplayGameChip(true, _club_no, data_.stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
                 }
             }
 
@@ -173,8 +173,8 @@ namespace RALVEREL
                         {
                             color = Theme.Color.COLOR_SATELLITE_ITEM_PLAYER_MINE;
                         }
-                        _chips_text.SetNormalCurrency(_e_currency.GAME, GlobalFunction.DisplayGameChip(true, _club_no, info_.datas[index].stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = color });
-                        _active_chips_text.SetNormalCurrency(_e_currency.GAME, GlobalFunction.DisplayGameChip(true, _club_no, info_.datas[index].stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = color });
+                        _chips_text.SetNormalCurrency(_e_currency.tour_chip, GlobalFunction.DisplayGameChip(true, _club_no, info_.datas[index].stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = color });
+                        _active_chips_text.SetNormalCurrency(_e_currency.tour_chip, GlobalFunction.DisplayGameChip(true, _club_no, info_.datas[index].stack)).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = color });
                     }
                 }
 

@@ -1,8 +1,8 @@
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.Util.Animations;
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_mtt;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 using Localization;
 using System;
 using System.Linq;

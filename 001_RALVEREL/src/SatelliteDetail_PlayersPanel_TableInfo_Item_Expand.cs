@@ -1,5 +1,5 @@
 using Com.TheFallenGames.OSA.Core;
-using lcs;
+using static RALVEREL.lcs;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

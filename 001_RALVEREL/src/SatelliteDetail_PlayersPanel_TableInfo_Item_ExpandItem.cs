@@ -1,5 +1,5 @@
 using DG.Tweening;
-using lcs;
+using static RALVEREL.lcs;
 using Lean.Gui;
 using UnityEngine;
 using UnityEngine.UI;

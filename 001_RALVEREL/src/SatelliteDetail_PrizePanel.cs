@@ -1,5 +1,5 @@
 using UnityEngine;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 
 namespace RALVEREL
 {

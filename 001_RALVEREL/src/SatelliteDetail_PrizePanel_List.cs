@@ -1,6 +1,6 @@
 using Com.TheFallenGames.OSA.Core;
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_mtt;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using lcs_mtt;
+using static RALVEREL.lcs_mtt;
 
 namespace RALVEREL
 {

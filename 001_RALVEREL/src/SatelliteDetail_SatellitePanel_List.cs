@@ -1,7 +1,7 @@
 using Com.TheFallenGames.OSA.Core;
 using DG.Tweening;
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_mtt;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,3 @@
-using FS_CasinoClientSample.lcs;
-using FS_CasinoClientSample.lcs_club;
-using FS_CasinoClientSample.lcs_mtt;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +5,9 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_club;
+using static RALVEREL.lcs_mtt;
 
 namespace RALVEREL
 {
@@ -750,7 +750,7 @@ namespace RALVEREL
         public void CallbackRegistrationCancel(E_BUTTON_TYPE code_, object callback_data_)
         {
             // Cancellation is sent only when the confirm box returns OK.
-            if (code_ == E_BUTTON_TYPE.OK)
+            if (code_ == E_BUTTON_TYPE.Yes)
             {
                 LazySingleton<SocketManager>.Instance.Sender.lcs_tgm_P_MTT_Registration_Cancel_REQ(TourNo, (int)_gc_key, _club_no);
             }
@@ -883,7 +883,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 
             if (animator != null)
             {

@@ -1,4 +1,3 @@
-using RALVEREL.Table.Common;
 using UnityEngine;
 
 namespace RALVEREL

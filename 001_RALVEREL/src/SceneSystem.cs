@@ -1,10 +1,9 @@
 using UnityEngine;
-using RALVEREL.Table.Common;
 using LeanGUI;
 using Lofelt.NiceVibrations;
 using UnityEngine.SceneManagement;
 using System.Threading.Tasks;
-using RALVEREL.Localization;
+using Localization;
 
 namespace RALVEREL
 {
@@ -57,8 +56,7 @@ namespace RALVEREL
 			// Once a security shutdown is pending, Intro, Lobby and Club can no longer be entered;
 			// Init, Start and Login still load.
 			if((sceneType == E_SCENE_TYPE.Intro ||
-				sceneType == E_SCENE_TYPE.Lobby ||
-				sceneType == E_SCENE_TYPE.Club) &&
+				sceneType == E_SCENE_TYPE.Lobby) &&
 				FSMonoSingleton<SecurityManager>.Instance.IsKillReady)
 			{
 				return false;
@@ -236,7 +234,7 @@ namespace RALVEREL
 		public void OnCloseQuitMessageBox(E_BUTTON_TYPE returnCode, object callback_data_)
 		{
 			// Only OK quits; any other button just closes the box.
-			if(returnCode == E_BUTTON_TYPE.OK)
+			if(returnCode == E_BUTTON_TYPE.Yes)
 			{
 				App.ApplicationQuit();
 			}

@@ -1,10 +1,3 @@
-using FSDefine;
-using RALVEREL.accessory;
-using RALVEREL.boot;
-using RALVEREL.broadcast;
-using RALVEREL.card;
-using RALVEREL.card_option;
-using Patterns;
 using UnityEngine;
 
 namespace RALVEREL

@@ -1,8 +1,6 @@
-using cxgcommon;
 using RALVEREL;
 using Localization;
 using System;
-using zNet;
 
 namespace RALVEREL
 {
@@ -233,7 +231,7 @@ namespace RALVEREL
 
 		public void OnConfirmCloseTableMessageBox(E_BUTTON_TYPE returnCode, object callback_data_)
 		{
-			if (returnCode == E_BUTTON_TYPE.OK)
+			if (returnCode == E_BUTTON_TYPE.Yes)
 			{
 				GameTable game_table = _tableInfo.GetGameTable();
 				HSDebug.IsTrue(null != game_table, "GetGameTable", System.Reflection.MethodBase.GetCurrentMethod().Name);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using hs_frame;
 using UnityEngine;
 using UnityEngine.UI;
 

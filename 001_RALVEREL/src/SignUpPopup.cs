@@ -97,7 +97,7 @@ namespace RALVEREL
                             LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel"),
                             (E_BUTTON_TYPE returnCode, object callbackData) =>
                             {
-                                if (returnCode != E_BUTTON_TYPE.YES)
+                                if (returnCode != E_BUTTON_TYPE.Yes)
                                     return;
 
                                 var introUI = FSMonoSingleton<GameUIManager>.Instance.GetIntroUI();

@@ -1,6 +1,4 @@
-using cxgcommon;
 using RALVEREL;
-using Loxodon.Framework.Observables;
 using UnityEngine;
 
 namespace RALVEREL

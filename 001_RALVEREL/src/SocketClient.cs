@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using Cysharp.Threading.Tasks;
-using local_sys;
 using Localization;
 using UnityEngine;
 using _E_ERROR = hs_network._e_error;
@@ -323,7 +322,7 @@ public class SocketClient : hs_network.callback_app
 			TableInfo table = LazySingleton<TableInfoManager>.Instance.GetTableInfo(i);
 			if(table != null)
 			{
-				TableSession session = table.GetSession();
+				SessionController session = table.GetSession();
 				if(session != null) session.OnLobbyDisConnected();	
 			}
 		}
@@ -390,7 +389,7 @@ public class SocketClient : hs_network.callback_app
 		TableInfo table = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(gc_key_);
 		if(table != null)
 		{
-			TableSession session = table.GetSession();
+			SessionController session = table.GetSession();
 			if(session != null) session.OnDisConnected();
 		}
 		
@@ -477,7 +476,7 @@ public class SocketClient : hs_network.callback_app
 			TableInfo table = LazySingleton<TableInfoManager>.Instance.GetTableInfo(i);
 			if(table != null)
 			{
-				TableSession session = table.GetSession();
+				SessionController session = table.GetSession();
 				if(session != null) session.OnLobbyConnected();	
 			}
 		}

@@ -1,5 +1,5 @@
 using RALVEREL.Rum;
-using RALVEREL.Rum.Socket;
+using static RALVEREL.Rum.Socket;
 using Newtonsoft.Json.Linq;
 
 namespace RALVEREL

@@ -5,13 +5,9 @@ using UnityEngine.UI;
 
 using WinAPI;
 
-using gcs;
-using gcc;
 using System.Linq;
-using Api;
-using Data;
+using static RALVEREL.Api;
 
-using Api.Conf;
 
 using RALVEREL;
 using Cysharp.Threading.Tasks;
@@ -107,7 +103,7 @@ namespace RALVEREL
         public void CallbackApplicationQuit(E_BUTTON_TYPE returnCode, object callback_data_)
         {
             // Only the first button quits the app.
-            if (E_BUTTON_TYPE.E_BUTTON_TYPE_0 == returnCode)
+            if (E_BUTTON_TYPE.Yes == returnCode)
             {
                 App.ApplicationQuit();
             }

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Newtonsoft.Json.Linq;
 using UnityEngine.Events;
-using Ookii.Dialogs;
 
 using Vuplex.WebView;
 
@@ -168,7 +167,7 @@ namespace RALVEREL
 
         IEnumerator ClosePopupRoutine()
         {
-            var ani = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            var ani = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (ani != null)
                 yield return StartCoroutine(ani.MoveOutFullScreen());
 

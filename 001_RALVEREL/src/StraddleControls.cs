@@ -1,9 +1,8 @@
 using System.Linq;
 using DG.Tweening;
-using gcs;
-using gcs_co;
-using gcs_play;
-using hs_frame;
+using static RALVEREL.gcs;
+using static RALVEREL.gcs_co;
+using static RALVEREL.gcs_play;
 using hs_network;
 using UnityEngine;
 using UnityEngine.UI;
@@ -245,19 +244,19 @@ namespace RALVEREL
         {
             // Each choice is echoed back with the round number and time bank state from the last
             // blind command.
-            LazySingleton<SocketManager>.Instance.Sender.game_P_Blind_REQ(_gcKey, _e_bet_action.dealer, _roundNo, _isTimeBank,
+            LazySingleton<SocketManager>.Instance.Sender.game_P_Blind_REQ(_gcKey, _e_bet_action.Normal, _roundNo, _isTimeBank,
                 new P_Blind(){btnFlags = BTN_FLAG_CLOSE});
             Close();
         }
         private void OnClickStraddle()
         {
-            LazySingleton<SocketManager>.Instance.Sender.game_P_Blind_REQ(_gcKey, _e_bet_action.dealer, _roundNo, _isTimeBank,
+            LazySingleton<SocketManager>.Instance.Sender.game_P_Blind_REQ(_gcKey, _e_bet_action.Normal, _roundNo, _isTimeBank,
                 new P_Blind(){btnFlags = BTN_FLAG_STRADDLE});
             Close();
         }
         private void OnClickAllin()
         {
-            LazySingleton<SocketManager>.Instance.Sender.game_P_Blind_REQ(_gcKey, _e_bet_action.dealer, _roundNo, _isTimeBank,
+            LazySingleton<SocketManager>.Instance.Sender.game_P_Blind_REQ(_gcKey, _e_bet_action.Normal, _roundNo, _isTimeBank,
                 new P_Blind(){btnFlags = BTN_FLAG_ALLIN});
             Close();
         }

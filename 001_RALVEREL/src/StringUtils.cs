@@ -1,4 +1,4 @@
-using gcs;
+using static RALVEREL.gcs;
 using System.Linq;
 using System.Text;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Linq;
 using DanielLochner.Assets.SimpleScrollSnap;
 using UnityEngine;
 using UnityEngine.UI;
+using RALVEREL;
 
 /// <summary>
 /// Scrollable set of month panels; _firstDayOfMonthes runs parallel to the panels, oldest month

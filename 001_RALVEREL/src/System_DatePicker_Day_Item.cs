@@ -2,6 +2,7 @@ using System;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
+using RALVEREL;
 
 public class System_DatePicker_Day_Item : UIMonoBehaviour
 {

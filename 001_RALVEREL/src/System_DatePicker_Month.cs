@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using RALVEREL;
 
 public class System_DatePicker_Month : UIMonoBehaviour
 {

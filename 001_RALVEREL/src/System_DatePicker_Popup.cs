@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;
+using RALVEREL;
 
 /// <summary>
 /// Range picker in two taps: the first tap sets a one-day range, the second extends it from that

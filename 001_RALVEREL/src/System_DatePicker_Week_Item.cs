@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using RALVEREL;
 
 /// <summary>
 /// One row of seven days; _range covers start through start + 6 and drives the selection line.

@@ -1,4 +1,3 @@
-using lcs_sys;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -195,7 +194,7 @@ namespace RALVEREL
         /// </summary>
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator fullscreen = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator fullscreen = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (fullscreen != null)
             {
                 yield return StartCoroutine(fullscreen.MoveOutFullScreen());

@@ -1,9 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SuperScrollView;
-using RALVEREL.Common;
+using Localization;
 
-using hs.Localization;
 
 namespace RALVEREL
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using SuperScrollView;
-using RALVEREL.Common;
 
-using hs.Localization;
 
 namespace RALVEREL
 {

@@ -1,9 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Localization;
 
-using RALVEREL.Common;
 
-using hs.Localization;
 
 namespace RALVEREL
 {
@@ -98,7 +97,7 @@ namespace RALVEREL
                null,
                delegate ( E_BUTTON_TYPE returnCode, object optionalParams )
                {
-                  if ( returnCode == E_BUTTON_TYPE.LeftButton )
+                  if ( returnCode == E_BUTTON_TYPE.Yes )
                   {
                      PopupManager.Instance.ShowKYCVerifyYourIdentity();
                   }
@@ -127,7 +126,7 @@ namespace RALVEREL
                   null,
                   delegate ( E_BUTTON_TYPE returnCode, object optionalParams )
                   {
-                     if ( returnCode == E_BUTTON_TYPE.LeftButton )
+                     if ( returnCode == E_BUTTON_TYPE.Yes )
                      {
                         PopupManager.Instance.ShowKYCVerifyYourIdentity();
                      }

@@ -1,10 +1,8 @@
-using cxgcommon;
-using ngs.CxRecv;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using static DataManager;
+using static RALVEREL.DataManager;
 
 namespace RALVEREL
 {

@@ -1,5 +1,5 @@
 using System;
-using gcs_play;
+using static RALVEREL.gcs_play;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;

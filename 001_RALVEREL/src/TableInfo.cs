@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using DataManager;
-using gcs;
-using gcs_base;
-using gcs_play;
-using gcs_co;
-using gcs_tco;
+using static RALVEREL.DataManager;
+using static RALVEREL.gcs;
+using static RALVEREL.gcs_base;
+using static RALVEREL.gcs_play;
+using static RALVEREL.gcs_co;
+using static RALVEREL.gcs_tco;
 using RALVEREL.tour;
 using RALVEREL.gcd;
 using JetBrains.Annotations;
@@ -263,10 +263,10 @@ namespace RALVEREL
 		private _e_bounty _bounty_type;
 		
 		/// <summary> 바이인 타입  </summary>
-		private _e_mtt_rebuy_type _rebuyType = _e_mtt_rebuy_type.not_use;
+		private _e_mtt_rebuy_type _rebuyType = _e_mtt_rebuy_type.none;
 		
 		/// <summary> 추가바이인 타입 </summary>
-		private _e_mtt_addon_type _addOnType = _e_mtt_addon_type.not_use;
+		private _e_mtt_addon_type _addOnType = _e_mtt_addon_type.none;
 		
 		/// <summary> 바이인(바인) </summary>
 		private int _buyin;

@@ -103,7 +103,7 @@ namespace RALVEREL
         /// </summary>
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator anim = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator anim = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if(anim != null)
             {
                 yield return StartCoroutine(anim.MoveOutFullScreen());
@@ -116,7 +116,7 @@ namespace RALVEREL
         {
             LazySingleton<SystemManager>.Instance.Sound.PlayOneShot(SoundService._e_effect.buttun_click);
 
-            if (gameObject.GetComponent<FullScreenPopupOpenAnimator>() != null)
+            if (gameObject.GetComponent<FullScreenPanelOpenAnimator>() != null)
             {
                 StartCoroutine(ClosePopupRoutine());
             }

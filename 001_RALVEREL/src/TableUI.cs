@@ -1,8 +1,4 @@
 using DG.Tweening;
-using RALVEREL.design;
-using RALVEREL.dim;
-using RALVEREL.init;
-using RALVEREL.option;
 using UnityEngine;
 using UnityEngine.UI;
 

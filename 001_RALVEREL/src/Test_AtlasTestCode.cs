@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.U2D;
 using RALVEREL;
-using RALVEREL.Poker;
-using TourData;
 using UnityEngine.UI;
 
 public class Test_AtlasTestCode : MonoBehaviour

@@ -2,10 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using RALVEREL.Common;
 
 
-using hs.Localization;
 
 namespace RALVEREL
 {
@@ -200,7 +198,7 @@ namespace RALVEREL
       /// </summary>
       private System.Collections.IEnumerator ClosePopupRoutine()
          {
-         FullScreenPopupOpenAnimator fullScreenPopupOpenAnimator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+         FullScreenPanelOpenAnimator fullScreenPopupOpenAnimator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
          if ( fullScreenPopupOpenAnimator != null )
          {
             yield return StartCoroutine( fullScreenPopupOpenAnimator.MoveOutFullScreen() );

@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SuperScrollView;
-using RALVEREL.Common;
 
-using hs.Localization;
 
 namespace RALVEREL
 {

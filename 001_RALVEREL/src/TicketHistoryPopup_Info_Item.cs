@@ -1,10 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SuperScrollView;
-using RALVEREL.Common;
+using Localization;
 
 
-using hs.Localization;
 
 namespace RALVEREL
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using SuperScrollView;
-using RALVEREL.Common;
 
 
-using hs.Localization;
 
 namespace RALVEREL
 {

@@ -1,4 +1,4 @@
-using lcs;
+using static RALVEREL.lcs;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Excel;
-using Loxodon.Framework.Asynchronous;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using local_sys;
 
 namespace RALVEREL
 {

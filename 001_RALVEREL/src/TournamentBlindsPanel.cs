@@ -1,5 +1,5 @@
-using lcs;
-using lcs_mtt;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_mtt;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,3 @@
-using lcs;
-using lcs_mtt;
 using UnityEngine;
 
 namespace RALVEREL

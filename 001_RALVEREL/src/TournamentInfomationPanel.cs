@@ -1,7 +1,6 @@
 using System.Text;
 using DG.Tweening;
 using RALVEREL;
-using Live.OutOfGame.Popups;
 using Localization;
 using UnityEngine;
 using UnityEngine.Serialization;

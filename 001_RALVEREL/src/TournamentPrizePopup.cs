@@ -5,10 +5,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Localization;
 
-using gcs = gcs_tco;
-using gcs_tco;
+using static RALVEREL.gcs_tco;
 using hs_network;
 using _e_bounty = RALVEREL.tour._e_bounty;
+using static RALVEREL.gcs;
 
 namespace RALVEREL
 {

@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Localization;
 
-using gcs = gcs_tco;
-using gcs_tco;
+using static RALVEREL.gcs_tco;
 using System;
 using _e_bounty = RALVEREL.tour._e_bounty;
 

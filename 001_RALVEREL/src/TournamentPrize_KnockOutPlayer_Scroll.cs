@@ -3,9 +3,8 @@ using Com.TheFallenGames.OSA.DataHelpers;
 using System.Collections.Generic;
 using UnityEngine;
 
-using gcs = gcs_tco;
-using gcs_tco;
 using hs_network;
+using static RALVEREL.gcs;
 
 
 namespace RALVEREL
@@ -50,8 +49,8 @@ namespace RALVEREL
 				}
 
 				int idx_ = start_idx_;
-				gcs_tco.P_TG_Knock_Out_User_Data oldData_ = null;
-				foreach( gcs_tco.P_TG_Knock_Out_User_Data data_ in lists_ )
+				gcs.P_TG_Knock_Out_User_Data oldData_ = null;
+				foreach( gcs.P_TG_Knock_Out_User_Data data_ in lists_ )
 				{
 					bool equle_ = false;
 

@@ -2,10 +2,8 @@ using Com.TheFallenGames.OSA.DataHelpers;
 using UnityEngine;
 using UnityEngine.UI;
 
-using gcs = gcs_tco;
-using gcs_tco;
 using hs_network;
-using hs_clobby;
+using static RALVEREL.gcs;
 
 namespace RALVEREL
 {

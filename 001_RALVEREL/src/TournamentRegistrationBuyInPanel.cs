@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Localization;
 
-using lcs = lcs_mtt;
-using lcs_tco;
-using hs_clobby;
 using hs_network;
 
 namespace RALVEREL
@@ -26,7 +23,7 @@ namespace RALVEREL
 		[SerializeField]
 		private GameObject[] _infoMsgsObj = null; // 0 : enterable / 1 : insufficient
 
-		private lcs.P_MTT_Registration_Before_RES _pk = null;
+		private lcs_mtt.P_MTT_Registration_Before_RES _pk = null;
 
 		public void Init( int clubId, string tourName )
 		{
@@ -42,13 +39,13 @@ namespace RALVEREL
 		{
 			base.ResDataInfo( pk );
 
-			if ( pk is lcs.P_MTT_Registration_Before_RES )
+			if ( pk is lcs_mtt.P_MTT_Registration_Before_RES )
 			{
-				ResRegistrationBefore( (lcs.P_MTT_Registration_Before_RES)pk );
+				ResRegistrationBefore( (lcs_mtt.P_MTT_Registration_Before_RES)pk );
 			}
 		}
 
-		private void ResRegistrationBefore( lcs.P_MTT_Registration_Before_RES res )
+		private void ResRegistrationBefore( lcs_mtt.P_MTT_Registration_Before_RES res )
 		{
 			this._pk = res;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using local;
-using local_sys;
+using static RALVEREL.local_sys;
 using hs_network;
-using RALVEREL.Tourni;
 using Util;
 using Localization;
 using UnityEngine;
@@ -13,10 +11,6 @@ using Firebase.Analytics;
 using Firebase.DynamicLinks;
 using RALVEREL;
 using RALVEREL.tour;
-using lcs;
-using lcs_mtt;
-using UniWebViewDefine;
-using webview;
 
 namespace RALVEREL
 {
@@ -70,7 +64,7 @@ namespace RALVEREL
         private long                   _tour_start     = 0;
         private long                   _tour_start_reg = 0;
 
-        private _e_state _state = _e_state.None;
+        private tour._e_state _state = tour._e_state.none;
 
         private bool _authorized      = false;
         private bool _auto_create_table = false;
@@ -244,7 +238,7 @@ namespace RALVEREL
 
         private void ResAuthUpdate(lcs_club.P_Club_Autho_List_Update_Icon_RES res)
         {
-            if ((byte)res.err_cd != (byte)ls._e_err_t.success)
+            if ((byte)res.err_cd != (byte)ls._e_err_t.no_error)
             {
                 return;
             }
@@ -304,7 +298,7 @@ namespace RALVEREL
 
         private void RespDetailChangeInfo(lcs_mtt.P_MTT_Detail_Change_INFO res)
         {
-            if ((byte)res.err_cd != (byte)ls._e_err_t.success)
+            if ((byte)res.err_cd != (byte)ls._e_err_t.no_error)
             {
                 // A failed detail change closes the popup rather than showing stale data.
                 ClosePopup();
@@ -354,7 +348,7 @@ namespace RALVEREL
                 return;
             }
 
-            if (pk_.err_cd != ls._e_err_t.success)
+            if (pk_.err_cd != ls._e_err_t.no_error)
             {
                 // Only a missing game server ends the view with a message. Other errors are
                 // silently ignored.
@@ -522,7 +516,7 @@ namespace RALVEREL
         // 하단 버튼
         public void DisplayBottomBtn()
         {
-            if (_state == _e_state.None)
+            if (_state == tour._e_state.none)
             {
                 return;
             }
@@ -540,7 +534,7 @@ namespace RALVEREL
 
             // Every state ordered below booked counts as pre-start registration. This relies on
             // the numeric order of _e_state, so reordering that enum changes which branch runs.
-            if ((byte)_state < (byte)_e_state.booked)
+            if ((byte)_state < (byte)tour._e_state.play)
             {
                 local.P_Tour_Reg_Info reg_info = LazySingleton<TournamentManager>.Instance.GetRegistInfo(TourNo, _e_reg_state.none);
                 
@@ -587,7 +581,7 @@ namespace RALVEREL
                 if (bIsRegistSetting == true)
                 {
                     // In view state the register button stays visible but disabled.
-                    if (_e_state.view == _state)
+                    if (tour._e_state.view == _state)
                     {
                         _bottom_btns[(int)_e_btn_type.regist].GetComponent<Button>().interactable = false;
                     }
@@ -618,7 +612,7 @@ namespace RALVEREL
                 _bottom_btns[(int)_e_btn_type.invitational].SetActive(showMultiContent);
                 return;
             }
-            else if (_state == _e_state.play)
+            else if (_state == tour._e_state.play)
             {
                 // 호스트 세팅 
                 if (is_view_host_setting == true)
@@ -794,7 +788,7 @@ namespace RALVEREL
 
             bool check2 = false;
             // Prizes are shown only for non-multi-day events or on the final day.
-            if (multidayStep == _e_multiday_step.day_none || multidayStep == _e_multiday_step.day_final)
+            if (multidayStep == _e_multiday_step.none || multidayStep == _e_multiday_step.day_final)
             {
                 check2 = true;
             }
@@ -999,7 +993,7 @@ namespace RALVEREL
         #region -- send
         public void CallbackRegistrationCancel(E_BUTTON_TYPE code_, object callback_data_)
         {
-            if (code_ == E_BUTTON_TYPE.OK_YES)
+            if (code_ == E_BUTTON_TYPE.Yes)
             {
                 LazySingleton<SocketManager>.Instance.Sender.lcs_tgm_P_MTT_Registration_Cancel_REQ(TourNo, (int)_gc_key, _club_no);
             }

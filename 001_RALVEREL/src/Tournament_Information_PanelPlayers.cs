@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using LitJson;
-using NEW.UI;
 using UnityEngine.EventSystems;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;

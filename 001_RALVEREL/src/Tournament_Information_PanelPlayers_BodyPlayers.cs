@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
-using NEW.UI;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomAdapters.GridView;
 using Com.TheFallenGames.OSA.CustomParams;

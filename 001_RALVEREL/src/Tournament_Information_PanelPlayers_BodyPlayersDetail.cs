@@ -1,6 +1,5 @@
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
-using FSLib.Network.HSPacket;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,7 +42,7 @@ namespace RALVEREL
       _state = state;
       _bb = bb;
 
-      _bountyObj.SetActive(_bountyType != tour._e_bounty.NONE);
+      _bountyObj.SetActive(_bountyType != tour._e_bounty.none);
 
       // Sorting by ranking keeps each received page in ranking order before it is written from
       // start_idx_ onward.

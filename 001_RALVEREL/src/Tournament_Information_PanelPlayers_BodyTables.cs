@@ -12,7 +12,6 @@ using Com.TheFallenGames.OSA.Util.Animations;
 using Com.TheFallenGames.OSA.DataHelpers;
 using System;
 using static UnityEngine.UI.Toggle;
-using FSLib.Network.HSPacket;
 using DG.Tweening;
 
 namespace RALVEREL

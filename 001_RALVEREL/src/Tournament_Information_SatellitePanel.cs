@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Localization;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using Util;
+using RALVEREL.tour;
 
 namespace RALVEREL
 {

@@ -93,7 +93,7 @@ namespace RALVEREL
                 return;
 
             // Recomputed from the stored image so the frame follows the current avatar kind.
-            _avatarType = GlobalFunction.IsNftAvatarImage(_imageName) ? EAvatarPanelType.avatar : EAvatarPanelType.basic;
+            _avatarType = GlobalFunction.IsNftAvatarImage(_imageName) ? EAvatarPanelType.nft : EAvatarPanelType.basic;
 
             SetFrame(MembershipManager.GetGrade());
         }
@@ -196,7 +196,7 @@ namespace RALVEREL
                 _nickNameText.text = nickName;
 
             // NFT images switch to the avatar panel; everything else uses basic.
-            _avatarType = GlobalFunction.IsNftAvatarImage(imageName) ? EAvatarPanelType.avatar : EAvatarPanelType.basic;
+            _avatarType = GlobalFunction.IsNftAvatarImage(imageName) ? EAvatarPanelType.nft : EAvatarPanelType.basic;
 
             SetFrame(membershipType);
             // Frame is set before the image because both depend on _avatarType.

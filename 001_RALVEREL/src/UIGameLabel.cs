@@ -4,7 +4,6 @@ using MPUIKIT;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static RALVEREL.ModuleTableState;
 
 public class UIGameLabel : MonoBehaviour, ISiNo
 {

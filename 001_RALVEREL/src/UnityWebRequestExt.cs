@@ -18,7 +18,7 @@ public class PassWithPublicKey : CertificateHandler
         {
             return true;
         }
-        RALVEREL.HSDebug.ErrLog(nameof(ValidateCertificate), $"pk:{pk}");
+        HSDebug.ErrLog(nameof(ValidateCertificate), $"pk:{pk}");
 
         return false;   // 想定してない公開鍵だと受信キャンセル
     }
@@ -39,7 +39,7 @@ public class PassWithPublicKeyAkamai : CertificateHandler
         {
             return true;
         }
-        RALVEREL.HSDebug.ErrLog(nameof(ValidateCertificate), $"pk:{pk}");
+        HSDebug.ErrLog(nameof(ValidateCertificate), $"pk:{pk}");
 
         return false;   // 想定してない公開鍵だと受信キャンセル
     }

@@ -1,5 +1,4 @@
 using System;
-using Client.UI;
 using Localization;
 using UnityEngine;
 

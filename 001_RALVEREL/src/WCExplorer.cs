@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RALVEREL.UnityAwaiter;
 
 namespace RALVEREL
 {

@@ -61,7 +61,7 @@ namespace RALVEREL
         /// </summary>
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator fullscreenPopupAnimator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator fullscreenPopupAnimator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (fullscreenPopupAnimator != null)
             {
                 yield return StartCoroutine(fullscreenPopupAnimator.MoveOutFullScreen());

@@ -4,15 +4,6 @@ using gcd = RALVEREL.gcd;
 
 namespace RALVEREL
 {
-    /// <summary>
-    /// Tells how a chat entry was delivered. Only NONE has an explicit value, and POPUP is 1.
-    /// </summary>
-    public enum _e_chat_send_type
-    {
-        NONE = 0,
-        POPUP
-    }
-
     public class _c_chat_info
     {
         public _e_chat_send_type send_type;

@@ -1,14 +1,12 @@
 using Com.TheFallenGames.OSA.Core;
 using Lean.Gui;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using hs_network;
 using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
-using HS;
 
 namespace RALVEREL
 {

@@ -1,13 +1,10 @@
 using Lean.Gui;
-using lcs;
-using lcs_club;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using hs_network;
-using HS;
 
 
 namespace RALVEREL

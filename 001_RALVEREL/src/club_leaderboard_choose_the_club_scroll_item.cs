@@ -1,6 +1,5 @@
 using Lean.Gui;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

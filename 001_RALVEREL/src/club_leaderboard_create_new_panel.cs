@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ResourceLoad;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using RALVEREL;
-using ResourceLoad;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -104,7 +103,7 @@ namespace RALVEREL
         #region 클로즈 버튼
         IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator anim = this.gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator anim = this.gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (anim != null)
             {
                 yield return StartCoroutine(anim.MoveOutFullScreen());

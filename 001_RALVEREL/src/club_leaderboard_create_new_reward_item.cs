@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using Localization;
-using lcs_base;
+using static RALVEREL.lcs_base;
 using System.Linq;
 using System.Text.RegularExpressions;
 

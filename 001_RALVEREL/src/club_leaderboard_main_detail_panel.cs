@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Localization;
-using lcs_base;
-using lcs_club;
+using static RALVEREL.lcs_base;
+using static RALVEREL.lcs_club;
 
 namespace RALVEREL
 {

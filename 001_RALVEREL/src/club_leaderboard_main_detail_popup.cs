@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using Localization;
-using lcs_base;
-using lcs_club;
+using static RALVEREL.lcs_base;
+using static RALVEREL.lcs_club;
 
 namespace RALVEREL
 {
@@ -129,7 +129,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            var fs_animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            var fs_animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (fs_animator != null)
             {
                 yield return StartCoroutine(fs_animator.MoveOutFullScreen());
@@ -251,7 +251,7 @@ namespace RALVEREL
 
         public void callback_Delete(E_BUTTON_TYPE returnCode_, object callback_data_)
         {
-            if (E_BUTTON_TYPE.YES == returnCode_)
+            if (E_BUTTON_TYPE.Yes == returnCode_)
             {
                 FSMonoSingleton<PopupManager>.Instance.ShowLoadingUI_NetworkWait(GetType().Name, NetworkWaitPopup.EType.None);
                 LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_TLB_Manage_Del_REQ(club_no, lb_no);

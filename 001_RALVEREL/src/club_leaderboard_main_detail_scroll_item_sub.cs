@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using RALVEREL;
-using lcs_Desc;
-using lcs_base;
 
 namespace RALVEREL
 {

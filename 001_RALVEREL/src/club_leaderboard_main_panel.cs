@@ -1,6 +1,5 @@
 using RALVEREL;
-using lcs_club;
-using lcs_Desc;
+using static RALVEREL.lcs_club;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

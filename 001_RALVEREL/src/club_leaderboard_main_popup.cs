@@ -1,11 +1,9 @@
 using RALVEREL;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using System.Collections.Generic;
-using UpdatePackageInfo;
 using UnityEngine;
 using System.Collections;
 using UnityEngine.Networking;
-using hs_json;
 
 namespace RALVEREL
 {
@@ -66,7 +64,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            FullScreenPopupOpenAnimator ani = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            FullScreenPanelOpenAnimator ani = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (ani != null)
             {
                 yield return StartCoroutine(ani.MoveOutFullScreen());

@@ -4,13 +4,8 @@ using RALVEREL;
 using UnityEngine;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
-using lcs.cti;
-using lcs_Desc;
-using lcs;
-using SimpleInfinityScroll;
 using UnityEngine.UI;
 using DG.Tweening;
-using hs_json;
 
 namespace RALVEREL
 {

@@ -1,5 +1,5 @@
 using Localization;
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using Facebook.Unity;
 using Localization;
 using UnityEngine;
 using UnityEngine.UI;
@@ -97,7 +96,7 @@ namespace RALVEREL
 
         private IEnumerator ClosePopupRoutine()
         {
-            var animator = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+            var animator = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
             if (animator != null)
             {
                 yield return StartCoroutine(animator.MoveOutFullScreen());

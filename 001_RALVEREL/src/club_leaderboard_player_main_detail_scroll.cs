@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Localization;
-using lcs;
 using Com.TheFallenGames.OSA.Core;
 using Com.TheFallenGames.OSA.CustomParams;
 using Com.TheFallenGames.OSA.DataHelpers;
 using UnityEngine;
 using UnityEngine.UI;
-using static RALVEREL.LeaderboardPlayerMainDetail;
+using RALVEREL.LeaderboardPlayerMainDetail;
 
 namespace RALVEREL
 {

@@ -1,5 +1,4 @@
 using Localization;
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using RALVEREL.LeaderboardPlayerMain;
-using lcs;
 using UnityEngine;
 
 namespace RALVEREL {

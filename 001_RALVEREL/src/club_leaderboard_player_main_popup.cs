@@ -1,5 +1,4 @@
 using System.Collections;
-using lcs;
 using UnityEngine;
 
 namespace RALVEREL
@@ -56,7 +55,7 @@ namespace RALVEREL
 
 		private IEnumerator ClosePopupRoutine()
 		{
-			FullScreenPopupOpenAnimator anim = gameObject.GetComponent<FullScreenPopupOpenAnimator>();
+			FullScreenPanelOpenAnimator anim = gameObject.GetComponent<FullScreenPanelOpenAnimator>();
 			if (anim != null)
 			{
 				yield return StartCoroutine(anim.MoveOutFullScreen());

@@ -16,18 +16,18 @@ namespace RALVEREL
         /// REQ and RES pairs use consecutive numbers (1101/1102, 1103/1104); notices and commands
         /// stand alone.
         /// </summary>
-        public static uint Connect_Version_REQ = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1101);
-        public static uint Connect_Version_RES = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1102);
-        public static uint Connect_REQ = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1103);
-        public static uint Connect_RES = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1104);
-        public static uint Login_INFO = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1111);
-        public static uint GCS_Error_INFO = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1112);
-        public static uint Close_REQ = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1121);
-        public static uint Close_RES = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1122);
-        public static uint App_Refresh_REQ = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1131);
-        public static uint App_Refresh_RES = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1132);
-        public static uint Turn_Ping_INFO = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1141);
-        public static uint Transfer_Reconnect_CMD = Macro.PTYPE_DECLARE(gs._e_packet_type.gcs_conn, 1201);
+        public static uint Connect_Version_REQ = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1101);
+        public static uint Connect_Version_RES = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1102);
+        public static uint Connect_REQ = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1103);
+        public static uint Connect_RES = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1104);
+        public static uint Login_INFO = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1111);
+        public static uint GCS_Error_INFO = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1112);
+        public static uint Close_REQ = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1121);
+        public static uint Close_RES = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1122);
+        public static uint App_Refresh_REQ = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1131);
+        public static uint App_Refresh_RES = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1132);
+        public static uint Turn_Ping_INFO = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1141);
+        public static uint Transfer_Reconnect_CMD = Macro.PTYPE_DECLARE((ushort)_e_gcs_seg.CONN, 1201);
 
         /// <summary>
         /// Join request sent with the session key. Each read or write stops at the first failure

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using hs_network;
-using lcs_base;
-using static RALVEREL.tour;
+using static RALVEREL.lcs_base;
+using RALVEREL.tour;
 
 namespace RALVEREL
 {
@@ -650,7 +650,7 @@ namespace RALVEREL
             public long time_start;
             public long time_start_reg;
             public long time_end;
-            public _e_state state;
+            public tour._e_state state;
             public int lr_minute;
             public _e_lr_state lr_state;
             public long lr_end_time;

@@ -1,5 +1,4 @@
 using hs_network;
-using Loxodon.Framework.Localizations;
 using System.Collections;
 using UnityEngine;
 

@@ -1,9 +1,9 @@
 using hs_network;
 using System.Collections;
 using System.Collections.Generic;
-using static RALVEREL.club;
+using RALVEREL.club;
 using static RALVEREL.lcs_base;
-using static RALVEREL.tour;
+using RALVEREL.tour;
 
 //***********   라이브 서버 프로토콜 코드 자동 생성기(csv2cs) 에 의해서 자동으로 만들어진 파일입니다.   *********** 
 namespace RALVEREL

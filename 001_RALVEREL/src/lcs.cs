@@ -884,7 +884,7 @@ namespace RALVEREL
             public long next_break_time_end; //( 다음 브레이크 끝 시간 ) 
             public int buyins; //( 바이인 횟수 )
             public int re_entrys; //( 재진입 횟수 )
-            public _e_state state;
+            public tour._e_state state;
             public _e_lr_state lr_state;
             public long lr_end_time; //( 현재 레이트레지스트레이션 종료 )
             public long standby_end_time; //( 현재 대기시간 종료 )

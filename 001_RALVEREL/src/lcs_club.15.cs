@@ -5,7 +5,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using MimeVel;
 using hs_network;
 
 namespace RALVEREL

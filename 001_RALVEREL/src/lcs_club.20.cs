@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using hs_network;
-using lcs;
+using static RALVEREL.lcs;
 namespace RALVEREL
 {
 	public partial class lcs_club

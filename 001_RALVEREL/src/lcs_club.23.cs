@@ -5,8 +5,8 @@ using System.Net.Sockets;
 using System.Xml.Serialization;
 
 using RALVEREL;
-using lcs;
-using lcs_base;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_base;
 
 namespace RALVEREL
 {
@@ -17,14 +17,8 @@ namespace RALVEREL
         /// Carries one leaderboard's detail (lb_data) and its reward rows to the viewer identified
         /// by view_uid.
         /// </summary>
-        public class P_Club_TLB_Manage_View_Detail_Update_INFO : pk_encoder
+        public partial class P_Club_TLB_Manage_View_Detail_Update_INFO : pk_encoder
         {
-            public ls._e_err_t  err_cd;
-
-            public int view_uid;
-            public int club_no, lb_no;
-            public P_Club_TLB_Data2 lb_data;
-            public List<P_Club_TLB_Reward> datas;
             
             public P_Club_TLB_Manage_View_Detail_Update_INFO()
             {

@@ -1,9 +1,7 @@
 using hs_network;
-using lcs_base;
 using System.Collections;
 using System.Collections.Generic;
 using static RALVEREL.lcs_club;
-using static lcs;
 
 namespace RALVEREL
 {
@@ -59,7 +57,7 @@ namespace RALVEREL
             /// <summary>
             /// 토너먼트 실행 게임 종류 : SI_NO_TEXAS, SI_NO_PLO...
             /// </summary>
-            public _e_si_no game_type = _e_si_no.SI_NO_TEXAS;
+            public _e_si_no game_type = _e_si_no.RING;
             /// <summary>
             /// 테이블 번호
             /// < -1 이면 무시

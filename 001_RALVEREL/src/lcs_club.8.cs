@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using static RALVEREL.lcs;
 using static RALVEREL.lcs_base;
-using static RALVEREL.ls;
+using RALVEREL.ls;
 
 namespace RALVEREL
 {

@@ -1,4 +1,3 @@
-using lcs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -59,7 +58,7 @@ namespace RALVEREL
                 LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel"),
                 (code, data) =>
                 {
-                    if (code == E_BUTTON_TYPE.OK)
+                    if (code == E_BUTTON_TYPE.Yes)
                     {
                         LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_TLB_Template_Del_REQ(_clubNo, _templateNo);
                     }

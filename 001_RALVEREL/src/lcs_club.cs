@@ -1,7 +1,5 @@
 using System.IO.Compression;
-using DataType;
 using DG.Tweening;
-using FreeStyle.ColorFunction;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Collections;
 using hs_network;
-using lcs;
+using static RALVEREL.lcs;
 using RALVEREL.ls;
 using RALVEREL.tour;
-using RALVEREL.enumStorage;
 
 namespace RALVEREL
 {

@@ -1,16 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
-using lcs;
+using static RALVEREL.lcs;
 using RALVEREL.ls;
-using hs_protocol;
-using RALVEREL.hs_ext;
-using RALVEREL.custom;
 using RALVEREL.tour;
-using RALVEREL.user;
-using Loxodon.Log;
 using UnityEngine;
-using RALVEREL.hs_network;
-using RalverelInterface;
+using pk_encoder = hs_network.pk_encoder;
+using _e_packet_type = hs_network._e_packet_type;
 #pragma warning disable 0162
 #pragma warning disable 0109
 #pragma warning disable 0414

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using hs_network;
 using RALVEREL;
-using lcs;
+using static RALVEREL.lcs;
 using UnityEngine;
 
 namespace RALVEREL

@@ -700,7 +700,7 @@ namespace RALVEREL
             public int addons;
             public long buyin;
             public long fee;
-            public lcs_mtt._e_si_no si_no;
+            public _e_si_no si_no;
             public lcs.P_Tour_User_Result mine;
 
             public P_Result_Rank_INFO_RES()
@@ -787,7 +787,7 @@ namespace RALVEREL
                 }
                 // The si_no enum is carried in two bytes and cast to ushort on write, so its
                 // values must fit in 16 bits.
-                if (!hs_network.pk_encoder.read_ushort<global::RALVEREL.lcs_mtt._e_si_no>(ref si_no, buf_, ref idx_))
+                if (!hs_network.pk_encoder.read_ushort<global::RALVEREL._e_si_no>(ref si_no, buf_, ref idx_))
                 {
                     return false;
                 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using hs_network;
 using RALVEREL;
 using RALVEREL.ls;
-using static Macro;
+using static RALVEREL.Macro;
 
 namespace RALVEREL
 {

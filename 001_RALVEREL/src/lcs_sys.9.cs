@@ -1,8 +1,7 @@
 namespace RALVEREL {
     using System.Collections;
     using System.Collections.Generic;
-    using static RALVEREL.tour;
-    using static RALVEREL.poker_hand;
+    using RALVEREL.tour;
 
     public partial class lcs_sys {
         #region [path sys]

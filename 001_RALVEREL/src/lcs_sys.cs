@@ -2,20 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Random = System.Random;
-using tcp_packet_bunch = hs_network.tcp_packet_bunch;
-using http_packet_bunch = hs_network.http_packet_bunch;
-using hs_http = hs_network.hs_http;
 using pk_encoder = hs_network.pk_encoder;
-using pk_http_get = hs_network.pk_http_get;
-using pk_http_file_set = hs_network.pk_http_file_set;
-using pk_http_file_get = hs_network.pk_http_file_get;
-using pk_http_post = hs_network.pk_http_post;
-using _e_pkt_level = hs_network._e_pkt_level;
-using _e_ctrl = hs_network._e_ctrl;
-using _s_client_ctrl = hs_network._s_client_ctrl;
 
 using RALVEREL.ls;
-using RALVEREL.hp;
 namespace RALVEREL
 {
     public partial class lcs_sys

@@ -1,4 +1,3 @@
-using hs_network.util;
 using System.Collections;
 using hs_network;
 using RALVEREL;

@@ -413,7 +413,8 @@ namespace hs_network
         /// </summary>
         private _e_error Send()
         {
-            if (_state.is_state(_e_state.connected) == false)
+            // The handshake packets go out while connecting, so only a closed link refuses.
+            if (_state.is_state(_e_state.closed))
             {
                 return _e_error.not_connected;
             }
@@ -967,7 +968,9 @@ namespace hs_network
 
                 return _hs_recv.recvPacketData.Count;
             }
-            return 0;
+            // 0 when no whole packet is held; a negative decoder code is passed on so OnReceive
+            // drops the link.
+            return iRecvRemain;
         }
         private void recv_AddReadSize(byte[] pMemory, UInt32 dwSize)
         {

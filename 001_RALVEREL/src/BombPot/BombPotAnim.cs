@@ -1,4 +1,3 @@
-using RALVEREL.MoreAction;
 
 namespace RALVEREL.BombPot
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_club;
 
 namespace RALVEREL.ClubGameList
 {

@@ -1,9 +1,5 @@
-using I2.Loc;
-using lcs;
 using Localization;
 using UI;
-using UI.Common;
-using UI.Common.Layout;
 using Util;
 
 namespace RALVEREL.Credit

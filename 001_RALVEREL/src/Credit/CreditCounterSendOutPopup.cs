@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs;
+using static RALVEREL.lcs_club;
 
 namespace RALVEREL.Credit
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using lcs;
 using DG.Tweening;
 using MPUIKIT;
 using Util;

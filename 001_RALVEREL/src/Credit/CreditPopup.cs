@@ -2,9 +2,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Coffee.UIEffects;
-using lcs;
-using lcs_club;
 
 namespace RALVEREL.Credit
 {

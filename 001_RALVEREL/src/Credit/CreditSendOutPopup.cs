@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
-using Coffee.UIEffects;
-using lcs;
-using lcs_club;
 
 namespace RALVEREL.Credit
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using lcs;
-using lcs_club;
+using static RALVEREL.lcs_club;
 using UnityEngine;
 using UnityEngine.UI;
 

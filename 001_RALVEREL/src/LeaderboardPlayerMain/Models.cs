@@ -1,5 +1,5 @@
 using System;
-using lcs;
+using static RALVEREL.lcs;
 
 namespace RALVEREL.LeaderboardPlayerMain
 {

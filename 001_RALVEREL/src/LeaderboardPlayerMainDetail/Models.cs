@@ -1,6 +1,5 @@
 using System;
-using lcs;
-using lcs_base;
+using static RALVEREL.lcs_base;
 
 namespace RALVEREL.LeaderboardPlayerMainDetail
 {

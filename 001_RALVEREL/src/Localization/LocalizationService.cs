@@ -1,9 +1,7 @@
 using RALVEREL;
 using System;
 using System.Linq;
-using RALVEREL.wwClient;
 using Cysharp.Threading.Tasks;
-using RALVEREL.LoginState;
 using UnityEngine;
 
 namespace Localization

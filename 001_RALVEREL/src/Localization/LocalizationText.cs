@@ -1,4 +1,3 @@
-using TbData;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System;
-using HPHelper;
 using UnityEngine;
 
 namespace RALVEREL.Splash

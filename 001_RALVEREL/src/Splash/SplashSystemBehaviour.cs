@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using RALVEREL.Splash.Internal;
 
 namespace RALVEREL.Splash
 {

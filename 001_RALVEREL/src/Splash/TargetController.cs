@@ -1,4 +1,5 @@
 using UnityEngine;
+using RALVEREL.Splash.Internal;
 
 namespace RALVEREL.Splash
 {

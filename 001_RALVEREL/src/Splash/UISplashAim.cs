@@ -1,6 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
+using RALVEREL.Splash.Internal;
 
 namespace RALVEREL.Splash
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using TMPro;
 using UI;
-using Unity.Collections;
-using Unity.Jobs;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

@@ -42,7 +42,7 @@ namespace firebase_wrapper {
 				);
 			}
 			catch (System.Exception e) {
-				RALVEREL.HSDebug.ErrLog (GetType ().Name, string.Format ("not_login_closed : {0} {1} {2} {3}", e.Message, member_name_, file_, line_));
+				HSDebug.ErrLog (GetType ().Name, string.Format ("not_login_closed : {0} {1} {2} {3}", e.Message, member_name_, file_, line_));
 			}
 		}
 	}

@@ -1,9 +1,6 @@
 using Cysharp.Threading.Tasks;
 using RALVEREL;
 using log;
-using Loxodon.Framework.Events;
-using Loxodon.Framework.Localizations;
-using Loxodon.Framework.Services;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.Purchasing;

@@ -5,7 +5,7 @@ using System.Reflection;
 
 using RALVEREL;
 using RALVEREL.Rum;
-using RALVEREL.Rum.InApp;
+using static RALVEREL.Rum.InApp;
 
 using Localization;
 
@@ -32,7 +32,7 @@ namespace inapp
         private bool _isInit = false;
         private bool _onProceeding = false;
         private _e_sbsc_buy _buyType = _e_sbsc_buy.none;
-        private _e_user_membership _selectMembership = _e_user_membership.free;
+        private _e_user_membership _selectMembership = _e_user_membership.freeroll;
         private IStoreController _storeController = null;
         private IExtensionProvider _extensionProvider = null;
         private IAppleExtensions _appleExtensions = null;
@@ -846,7 +846,7 @@ namespace inapp
                                   "",
                                   new OnCloseMessageBox(delegate (E_BUTTON_TYPE returnCode, object data)
                                   {
-                                      if (E_BUTTON_TYPE.YES == returnCode)
+                                      if (E_BUTTON_TYPE.Yes == returnCode)
                                       {
                                           GlobalFunction.OpenUrlMembershipManagerPage((string)data);
                                       }

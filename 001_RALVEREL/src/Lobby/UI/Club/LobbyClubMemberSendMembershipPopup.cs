@@ -1,15 +1,11 @@
 using RALVEREL;
-using RALVEREL.lcs_club;
-using RALVEREL.wwClient;
+using static RALVEREL.lcs_club;
 using hs_network;
 using Localization;
-using Main_Popup;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Video;
 using static RALVEREL.DataManager.DataManager_SendMembership;
-using static Main_Bridge.GgiAccountDataSetter;
 
 namespace Lobby.UI.Club
 {
