@@ -50,7 +50,7 @@ namespace RALVEREL
         }
 
         public void SetButton(bool isTour_, long gcKey_, int club_no_, gcs_co.P_Select_CMD info_, int btnIdx_, _e_select_flag[] buttonState_,
-       NHPLOInputController inputController_, bool chipChanged_, long betOrRaise_ = 0, IInGameChipDispData percent_ = null, bool max_bet_set_=false)
+       NHPLOInputController inputController_, bool chipChanged_ = false, long betOrRaise_ = 0, IInGameChipDispData percent_ = null, bool max_bet_set_=false)
         {
             // A null command returns before any field is written, so the button keeps whatever
             // state and amount the previous SetButton call left.

@@ -51,6 +51,7 @@ namespace RALVEREL
             Resp_FailedToLoadTexture,
             Resp_NullResponse,
             Resp_ExceptionOnDeserialization,
+            Resp_InvalidResult,
         }
         public enum PathType
         {
@@ -225,6 +226,14 @@ namespace RALVEREL
                     },
                     "https://image.service.example"
                 ));
+                // GAME_SERVER (e.g. http://127.0.0.1:5080) points every WebApi, WebApiV2 and Akamai
+                // address of every table at that one server; without it the addresses above stay.
+                string gameServer = Environment.GetEnvironmentVariable("GAME_SERVER");
+                if (!string.IsNullOrEmpty(gameServer))
+                {
+                    foreach (SiteType siteType in new List<SiteType>(tables.Keys))
+                        tables[siteType] = new ApiDomainGroup(new string[] { gameServer, gameServer }, new string[] { gameServer, gameServer }, gameServer);
+                }
                 // Init must run after the tables exist, because the domain getters read the flag
                 // as soon as it is created.
                 _tables = tables;

@@ -150,7 +150,7 @@ namespace RALVEREL
                 {
                     case Api.ErrorType.Resp_NullResponse:
                     case Api.ErrorType.Resp_InvalidResult:
-                    case Api.ErrorType.Resp_EmptyResponse:
+                    case Api.ErrorType.Resp_EmptyDownloadHandlerText:
                         {
                             const int errCode = 1001;
                             HSDebug.Log("ApiConf", "parse1 from_json error.");

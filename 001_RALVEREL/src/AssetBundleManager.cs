@@ -87,9 +87,9 @@ public class AssetBundleManager : FSMonoSingleton<AssetBundleManager>
         StartCoroutine(AssetBundleDownloadRoutine(background_yn_));
     }
 
-    public async UniTaskVoid GetBrandInfoListAsync(bool doBackground)
+    public async UniTaskVoid GetBrandInfoListAsync(bool doBackground = false)
 	{
-		var apiResult = await Api.Conf.BrandInfoList.PostAsync((byte)GlobalFunction.GetPlatform(), doBackground: false, retry: true);
+		var apiResult = await Api.Conf.BrandInfoList.PostAsync((byte)GlobalFunction.GetPlatform());
         // Even on failure, the result is passed on so the popup or background flag is updated.
         if (apiResult.IsDone == false || apiResult.Resp.result != 0)
         {
@@ -129,7 +129,7 @@ public class AssetBundleManager : FSMonoSingleton<AssetBundleManager>
             {
                 SetBackground_download(false);
             }
-            else if (PopupManager.Instance.TryGetPopupByGCKey<AssetBundleDownloadPopup>(PopupController.PopupType.AssetBundle_Download_Popup, out var pop, uniqueId: -1))
+            else if (PopupManager.Instance.TryGetPopupByGCKey<AssetBundleDownloadPopup>(PopupController.PopupType.AssetBundle_Download_Popup, out var pop, gc_key_: -1))
             {
                 pop.OnUpdateCheckFailed();
             }
@@ -144,7 +144,7 @@ public class AssetBundleManager : FSMonoSingleton<AssetBundleManager>
             {
                 // A foreground download starts only if the download popup is open. Without it
                 // nothing is downloaded.
-                if (PopupManager.Instance.TryGetPopupByGCKey<AssetBundleDownloadPopup>(PopupController.PopupType.AssetBundle_Download_Popup, out var pop, uniqueId: -1))
+                if (PopupManager.Instance.TryGetPopupByGCKey<AssetBundleDownloadPopup>(PopupController.PopupType.AssetBundle_Download_Popup, out var pop, gc_key_: -1))
                 {
                     pop.OnDownloadStart();
                     AssetBundleDownload(false);
@@ -156,7 +156,7 @@ public class AssetBundleManager : FSMonoSingleton<AssetBundleManager>
     IEnumerator AssetBundleDownloadRoutine(bool background_yn_)
     {
         int bundleCount = 0;
-        AssetBundleDownloadPopup assetBundlePop = (AssetBundleDownloadPopup)PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.AssetBundle_Download_Popup, uniqueId: -1);
+        AssetBundleDownloadPopup assetBundlePop = (AssetBundleDownloadPopup)PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.AssetBundle_Download_Popup, gc_key_: -1);
         while (bundleCount < Bundles.Count)
         {
             // Stops at once when a kill is pending. The scene is not loaded and the background
@@ -168,7 +168,7 @@ public class AssetBundleManager : FSMonoSingleton<AssetBundleManager>
                 yield break;
             }
             bool csvFileYn = Bundles[bundleCount].filenm == GetCsvColorFileName();
-            var pathType = csvFileYn == true ? Api.PathType.AkamaiCsvDownloadUrl : Api.PathType.AkamaiDownloadUrl;
+            var pathType = csvFileYn == true ? Api.PathType.AkamaiCsv : Api.PathType.AkamaiAssetbundle;
             var path = Api.ToUri(Api.DomainType.Akamai).Append(Api.ToPath(pathType), Bundles[bundleCount].filenm_cdn);
             using (UnityWebRequest request = UnityWebRequest.Get(path))
             {

@@ -1,6 +1,7 @@
 using Cysharp.Threading.Tasks;
 using static RALVEREL.lcs_sys;
 using UnityEngine;
+using Localization;
 
 namespace RALVEREL
 {
@@ -45,7 +46,7 @@ namespace RALVEREL
 			{
 				_model.UnlockNetworking();
 
-				if(response.err_cd != eErrCode.NONE)
+				if(response.err_cd != ls._e_err_t.no_error)
 				{
 					ErrorCodeHelper.HandleLocalize(response.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name);
 					ForceClose();

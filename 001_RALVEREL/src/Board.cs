@@ -365,7 +365,7 @@ namespace RALVEREL
         /// Puts a rabbit-hunt cover over a board card. A null onClick makes the cover
         /// non-clickable.
         /// </summary>
-        public void RabbitHuntSet(int cardIndex, int pathTo, List<Card> cards, UnityAction onClick)
+        public void RabbitHuntSet(int cardIndex, int pathTo, List<Card> cards, UnityAction onClick = null)
         {
             _cards[cardIndex].SetCard(cardIndex, cards[cardIndex].GetValue(), _cardCategory);
 

@@ -27,7 +27,7 @@ namespace RALVEREL
         /// </summary>
         private void OnEnable()
         {
-            dpInfo = FSMonoSingleton<DataManager>.Instance.GetTable(DataType_Table.DisplayInfo) as DataManager.DisplayInfo;
+            dpInfo = FSMonoSingleton<DataManager>.Instance.GetTable("DisplayInfo") as DataManager.DisplayInfo;
 
             _coroutine = StartCoroutine(MoveShowBottomScreen());
         }

@@ -20,7 +20,7 @@ namespace RALVEREL
         {
             // dpInfo is set only here, so MoveOutBottomScreen needs the component to have been
             // enabled first.
-            dpInfo = FSMonoSingleton<DataManager>.Instance.GetTable(DataType_Table.DisplayInfo) as DataManager.DisplayInfo;
+            dpInfo = FSMonoSingleton<DataManager>.Instance.GetTable("DisplayInfo") as DataManager.DisplayInfo;
             parent_padding_y = Mathf.Abs(_move_obj.transform.parent.GetComponent<RectTransform>().sizeDelta.y);
 
             StartCoroutine(MoveShowBottomScreen());

@@ -271,7 +271,7 @@ namespace RALVEREL
 			var response = await Api.PostTextureAsync(
 				new Uri(url),
 				null,
-				isShowLoading: true);
+				showLoading: true);
 
 			// 호출자 측 실패시 로직
 			if (!response.IsDone || response.Tex == null)
@@ -341,7 +341,7 @@ namespace RALVEREL
 				return;
 			}
 			// The local copy is written under the server filename only after a successful upload.
-			FileManager.WriteFile(FileManager.GetCustomAvatarPath(response.Resp.filenm), data, data.Length);	//이미지 로컬 저장
+			FileManager.WriteFile(FileManager.GetCustomAvatarPath(response.Resp.filenm, true), data, data.Length);	//이미지 로컬 저장
 			switch (type)
 			{
 				case DeviceGalleryImage._e_type.user_avatar:
@@ -401,7 +401,7 @@ namespace RALVEREL
 		public void OnClickAddImage()
         {
             // Non-members are sent to the membership popup and this popup closes.
-            if ( (byte)FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)e_membership.NoMembership )
+            if ( (byte)FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)_e_user_membership.none )
 			{
 				FSMonoSingleton<PopupManager>.Instance.ShowNoMembershipPopup(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("title_notice"));
 				OnClickClose();
@@ -473,7 +473,7 @@ namespace RALVEREL
 				LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("msg_disconnect_wallet").ParceNewLine(),
 				LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_confirm"),
 				LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_cancel"),
-				onCloseMessageBox: delegate (E_BUTTON_TYPE code, object data)
+				callback_: delegate (E_BUTTON_TYPE code, object data)
 				{
 					if (E_BUTTON_TYPE.Yes == code)
 					{

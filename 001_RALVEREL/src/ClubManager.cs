@@ -42,7 +42,7 @@ namespace RALVEREL
             _clubInfoTable.Clear();
             _filterTable.Clear();
         }
-        public void ProcessLockList(bool first_yn_)
+        public void ProcessLockList(bool first_yn_ = false)
         {
             if (null != _lock_info)
             {

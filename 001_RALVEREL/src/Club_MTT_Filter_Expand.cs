@@ -121,7 +121,7 @@ namespace RALVEREL
             _is_medium = false;
             _is_high = false;
 
-            var game_filter_data_gametype = LazySingleton<ClubManager>.Instance.Mtt_Filter_Gametype(_club_mtt_filter.Club_No);
+            var game_filter_data_gametype = LazySingleton<ClubManager>.Instance.get_Mtt_Filter_Gametype(_club_mtt_filter.Club_No);
             foreach (var filterButton in _filterButtons)
             { 
                 // Clearing IsBase makes any saved game type that is on count as a change, so the
@@ -133,28 +133,28 @@ namespace RALVEREL
             }
 
 
-            var game_filter_data = LazySingleton<ClubManager>.Instance.Mtt_Filter(_club_mtt_filter.Club_No);
-            if ((_e_filter_club_tour_buyin._2100_mtt_filter_freeroll & game_filter_data) > 0)
+            var game_filter_data = LazySingleton<ClubManager>.Instance.get_Mtt_Filter(_club_mtt_filter.Club_No);
+            if ((_e_filter_club_tour_buyin.freeroll & game_filter_data) > 0)
             {
                 _is_freeroll = true;
             }
 
-            if ((_e_filter_club_tour_buyin._2101_mtt_filter_micro & game_filter_data) > 0)
+            if ((_e_filter_club_tour_buyin.micro & game_filter_data) > 0)
             {
                 _is_micro = true;
             }
 
-            if ((_e_filter_club_tour_buyin._2102_mtt_filter_low & game_filter_data) > 0)
+            if ((_e_filter_club_tour_buyin.low & game_filter_data) > 0)
             {
                 _is_low = true;
             }
 
-            if ((_e_filter_club_tour_buyin._2103_mtt_filter_medium & game_filter_data) > 0)
+            if ((_e_filter_club_tour_buyin.medium & game_filter_data) > 0)
             {
                 _is_medium = true;
             }
 
-            if ((_e_filter_club_tour_buyin._2104_mtt_filter_high & game_filter_data) > 0)
+            if ((_e_filter_club_tour_buyin.high & game_filter_data) > 0)
             {
                 _is_high = true;
             }
@@ -181,11 +181,11 @@ namespace RALVEREL
                 }
             }
 
-            _e_filter_club_tour_buyin buyin = (_is_freeroll ? _e_filter_club_tour_buyin._2100_mtt_filter_freeroll : _e_filter_club_tour_buyin.none)
-                                        | (_is_micro ? _e_filter_club_tour_buyin._2101_mtt_filter_micro : _e_filter_club_tour_buyin.none)
-                                        | (_is_low ? _e_filter_club_tour_buyin._2102_mtt_filter_low : _e_filter_club_tour_buyin.none)
-                                        | (_is_medium ? _e_filter_club_tour_buyin._2103_mtt_filter_medium : _e_filter_club_tour_buyin.none)
-                                        | (_is_high ? _e_filter_club_tour_buyin._2104_mtt_filter_high : _e_filter_club_tour_buyin.none);
+            _e_filter_club_tour_buyin buyin = (_is_freeroll ? _e_filter_club_tour_buyin.freeroll : _e_filter_club_tour_buyin.none)
+                                        | (_is_micro ? _e_filter_club_tour_buyin.micro : _e_filter_club_tour_buyin.none)
+                                        | (_is_low ? _e_filter_club_tour_buyin.low : _e_filter_club_tour_buyin.none)
+                                        | (_is_medium ? _e_filter_club_tour_buyin.medium : _e_filter_club_tour_buyin.none)
+                                        | (_is_high ? _e_filter_club_tour_buyin.high : _e_filter_club_tour_buyin.none);
 
             LazySingleton<ClubManager>.Instance.AddGameTableFilter_Mtt_Filter_Gametype(gameType, _club_mtt_filter.Club_No);
             LazySingleton<ClubManager>.Instance.AddGameTableFilter_Mtt_Filter(buyin, _club_mtt_filter.Club_No);

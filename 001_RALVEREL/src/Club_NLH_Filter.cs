@@ -111,7 +111,7 @@ namespace RALVEREL
         {
             _parent = parent_;
 
-            var filter = LazySingleton<ClubManager>.Instance.Ring_Full_Table_Hide_nlh(_club_no);
+            var filter = LazySingleton<ClubManager>.Instance.get_Ring_Full_Table_Hide_nlh(_club_no);
 
             // Both bits are read from one saved mask; SetIsOnWithoutNotify keeps loading from
             // firing the change handlers and rewriting the mask.
@@ -153,7 +153,7 @@ namespace RALVEREL
         {
             // The current mask is read back so only the full-table bit changes and the empty-table
             // bit is kept.
-            var filter = LazySingleton<ClubManager>.Instance.Ring_Full_Table_Hide_nlh(_club_no);
+            var filter = LazySingleton<ClubManager>.Instance.get_Ring_Full_Table_Hide_nlh(_club_no);
 
             if (_full_table_toggle.isOn == true)
                 filter |= _e_filter_ring_hide.hide_full_table;
@@ -167,7 +167,7 @@ namespace RALVEREL
         public void OnChangeRunningToggle()
         {
             // Only the empty-table bit changes here; the full-table bit is kept as saved.
-            var filter = LazySingleton<ClubManager>.Instance.Ring_Full_Table_Hide_nlh(_club_no);
+            var filter = LazySingleton<ClubManager>.Instance.get_Ring_Full_Table_Hide_nlh(_club_no);
 
             if (_running_table_toggle.isOn == true)
                 filter |= _e_filter_ring_hide.hide_empty_table;

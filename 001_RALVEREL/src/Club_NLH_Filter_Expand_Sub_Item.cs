@@ -33,7 +33,7 @@ namespace RALVEREL
             _nlh_range_on_button.transform.Find("Text").GetComponent<Text>().text = string.Format("{0}/{1}", GlobalFunction.DisplayGameChip(false, club_no_, data_.sb), GlobalFunction.DisplayGameChip(false, club_no_, data_.bb));
 
             // -1 from the lookup means this bb is not in the club's selected list.
-            if (LazySingleton<ClubManager>.Instance.NLH_Game_Filter_Item(_filter_data_bb, _club_no) == -1)
+            if (LazySingleton<ClubManager>.Instance.get_NLH_Game_Filter_Item(_filter_data_bb, _club_no) == -1)
                 UpdateFilterButtonViewer(false);
             else
                 UpdateFilterButtonViewer(true);

@@ -102,7 +102,7 @@ namespace RALVEREL
         {
             _parent = parent_;
 
-            var filter = LazySingleton<ClubManager>.Instance.Plo_Full_Table_Hide(_club_no);
+            var filter = LazySingleton<ClubManager>.Instance.get_Plo_Full_Table_Hide(_club_no);
 
             // Loaded without notify so restoring the toggles does not write the mask back or reset
             // the scroll.
@@ -143,7 +143,7 @@ namespace RALVEREL
 
         public void OnChangeValueToggle()
         {
-            var filter = LazySingleton<ClubManager>.Instance.Plo_Full_Table_Hide(_club_no);
+            var filter = LazySingleton<ClubManager>.Instance.get_Plo_Full_Table_Hide(_club_no);
 
             // Only the full-table bit changes; the empty-table bit is kept as saved.
             if (_full_table_toggle.isOn == true)
@@ -158,7 +158,7 @@ namespace RALVEREL
 
         public void OnChangeRunningToggle()
         {
-            var filter = LazySingleton<ClubManager>.Instance.Plo_Full_Table_Hide(_club_no);
+            var filter = LazySingleton<ClubManager>.Instance.get_Plo_Full_Table_Hide(_club_no);
 
             // Only the empty-table bit changes; the full-table bit is kept as saved.
             if (_running_table_toggle.isOn == true)

@@ -76,7 +76,7 @@ namespace RALVEREL
             }
             var buyIn = LazySingleton<ClubManager>.Instance.get_Sng_Filter( _club_sng_filter.Club_No );
             // The micro level is stored as the "normal" buy-in flag.
-            if( (buyIn & _e_filter_club_tour_buyin.normal) > 0 )
+            if( (buyIn & _e_filter_club_tour_buyin.micro) > 0 )
                 _is_micro = true;
             if ((buyIn & _e_filter_club_tour_buyin.low) > 0)
                 _is_low = true;
@@ -107,7 +107,7 @@ namespace RALVEREL
                     gametypeResult |= filterButton.GameType;
             }
             
-            var buyInResult = ( _is_micro ? _e_filter_club_tour_buyin.normal : _e_filter_club_tour_buyin.none )
+            var buyInResult = ( _is_micro ? _e_filter_club_tour_buyin.micro : _e_filter_club_tour_buyin.none )
                 | ( _is_low ? _e_filter_club_tour_buyin.low : _e_filter_club_tour_buyin.none )
                 | ( _is_medium ? _e_filter_club_tour_buyin.medium : _e_filter_club_tour_buyin.none )
                 | ( _is_high ? _e_filter_club_tour_buyin.high : _e_filter_club_tour_buyin.none );

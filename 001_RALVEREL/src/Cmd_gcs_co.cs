@@ -1467,7 +1467,7 @@ namespace RALVEREL
 						}
 
 						// 자리비움 만료 시간
-						if((_data.seatState & (uint)_e_seat_t.SEAT_STATE_SITOUT) == (uint)_e_seat_t.SEAT_STATE_SITOUT)
+						if((_data.seatState & (uint)_e_seat_state_t.SD_SITOUT) == (uint)_e_seat_state_t.SD_SITOUT)
 						{
 							seatInfo.SetSitoutExpireTime(GlobalTimeManager.ToLocalTime(_data.sitout_expire_time, true));
 						}
@@ -1478,7 +1478,7 @@ namespace RALVEREL
 
 						// For participating seats, this condition tests that the FOLD bit is not
 						// set. It then overwrites the last action set above with fold.
-						if (_data.isParticipate == true && ((_data.seatState & (uint)_e_seat_t.SEAT_STATE_FOLD) != (uint)_e_seat_t.SEAT_STATE_FOLD))
+						if (_data.isParticipate == true && ((_data.seatState & (uint)_e_seat_state_t.SD_SITPLAY) != (uint)_e_seat_state_t.SD_SITPLAY))
 						{
 							seatInfo.SetLastAction(_e_select_flag.CO_BTN_FOLD);
 						}
@@ -1556,7 +1556,7 @@ namespace RALVEREL
 
 				tableInfo.SetState((_e_table_state_t)(int)_pk.tableState);
 
-				if (tableInfo.GetState(_e_table_state_t.CO_STATE_ACT_NOT_END)==true)
+				if (tableInfo.GetState(_e_table_state_t.CO_STATE_BET_FIRST)==true)
 				{
 					tableInfo.ResetPlayerLastAction();
 				}
@@ -1565,9 +1565,9 @@ namespace RALVEREL
 					tableInfo.ClearStageData();
 				}
 
-				// This relies on enum ordering. Any state at or after CO_STATE_HAND_FINISH clears
+				// This relies on enum ordering. Any state at or after CO_STATE_SHOW clears
 				// reserved actions for this table.
-				if ((int)_e_table_state_t.CO_STATE_HAND_FINISH <= (int)tableInfo.GetState())
+				if ((int)_e_table_state_t.CO_STATE_SHOW <= (int)tableInfo.GetState())
 				{
 					FSMonoSingleton<ReserveInfoManager>.Instance.InitData(tableInfo.GetGCIndex());
 				}

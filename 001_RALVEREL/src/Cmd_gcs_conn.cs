@@ -31,7 +31,7 @@ namespace RALVEREL
 
 					// The session is marked unused and the relay dropped at once, but the table
 					// stays open until the notice is confirmed.
-					tInfo.GetSession()?.SetNoUse(bNoUse: true);
+					tInfo.GetSession()?.SetNoUse(no_use_: true);
 					LazySingleton<SocketManager>.Instance.req_relay_disconnect(tInfo.GetGCKey());
 					
 					tInfo.AddMessageBox(
@@ -122,7 +122,7 @@ namespace RALVEREL
 				// reconnect flag; only the notice differs.
 				if (this._pk.err_cd != gs._e_err_t.no_error)
 				{
-					tInfo.GetSession()?.SetNoUse(bNoUse: true);
+					tInfo.GetSession()?.SetNoUse(no_use_: true);
 					LazySingleton<SocketManager>.Instance.req_relay_disconnect(this._gcKey);
 					if ( gs._e_err_t.table_blocked == this._pk.err_cd)
 					{

@@ -244,7 +244,7 @@ namespace RALVEREL
 
         if (null != table)
         {
-          Game.TablePopupController controller = table.GetTablePopupController();
+          TablePopupController controller = table.GetTablePopupController();
 
           if (controller != null)
           {
@@ -1110,7 +1110,7 @@ namespace RALVEREL
           if (_pk.noticeTy == _e_notice.hello)
           {
             int displaySeat = tableInfo.ToDisplaySeatIndex((int)_pk.param1);
-            Game.PlayerSeatController psc = table.GetPlayerSeatController();
+            PlayerSeatController psc = table.GetPlayerSeatController();
             if(psc != null)
             {
               PlayerSeat psController = psc.GetPlayerSeat(displaySeat);

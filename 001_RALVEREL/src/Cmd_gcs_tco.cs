@@ -290,8 +290,8 @@ namespace RALVEREL {
               // The end time is read back from the packet stored by
               // set_tg_Realtime_Result_Final_CMD above, so that call must stay before this one.
               long endTime = tableInfoByGcKey.get_tg_Realtime_Result_Final_CMD_end_time();
-              int svrTimeZone = GlobalTimeManager.GetLocalTimeZoneMinute();
-              int SINo = tableInfoByGcKey.GetSINo();
+              short svrTimeZone = (short)GlobalTimeManager.GetLocalTimeZoneMinute();
+              _e_si_no SINo = tableInfoByGcKey.GetSINo();
               string tourName = tableInfoByGcKey.GetTourDataInfo().name;
               tour._e_satellite_stage stageType = tableInfoByGcKey.GetTourDataInfo().satellite_stage;
               string firstPrizeName = _pk.first_prize_name;

@@ -13,7 +13,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					// Only the trace start passes club_no to the error handler, and the trace end
 					// does not.
@@ -44,7 +44,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 				}
@@ -58,7 +58,7 @@ namespace RALVEREL
 			{
 				// The toast text depends on is_chat_block: true means a ban was enforced, and
 				// false means it was lifted.
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					if (_pk.is_chat_block == true)
 					{
@@ -89,7 +89,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 				}
@@ -106,7 +106,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
 				}
@@ -183,7 +183,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					// Statistics replies are dropped when the ClubMemberAgentStatistics popup is
 					// not open.
@@ -206,7 +206,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					// Filter results go to the same statistics popup as the full statistics reply.
 					BasePopupMonoBehaviour popup = FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubMemberAgentStatistics);
@@ -229,7 +229,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					// Returning here means neither the downline popup nor member detail is updated
 					// by a failed reply.
@@ -257,7 +257,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					BasePopupMonoBehaviour popup = FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.ClubMemberDownline);
 					if (null != popup)
@@ -278,7 +278,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					// On success a toast is shown, and then every popup that can display the
 					// downline is refreshed, including union member search.
@@ -303,7 +303,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					// Only errors are handled here. A successful balance reply is not forwarded to
 					// any popup by this handler.
@@ -317,7 +317,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					// Grant-credit success only refreshes its own popup and does not request the
 					// balance.
@@ -340,7 +340,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}
@@ -377,7 +377,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}
@@ -412,7 +412,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					// The applicant list is shown inside the ClubMember popup, and the reply is
 					// ignored when that popup is closed.
@@ -436,7 +436,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}
@@ -457,7 +457,7 @@ namespace RALVEREL
 				// both the success and the error path.
 				FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					// 팝업이 존재해야만 응답을 처리함.
 					FSMonoSingleton<PopupManager>.Instance.Publish<lcs_club.P_Club_Set_Auto_Approve_RES>((popup, pk) => {
@@ -478,7 +478,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					FSMonoSingleton<PopupManager>.Instance.Publish<lcs_club.P_Club_Send_Out_Pretest_RES>((popup, pk) => {
 						popup.ResDataInfo(pk);
@@ -505,7 +505,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("msg_send_complete"));
 					// The balance refresh is requested before the ClubCounter popup is updated
@@ -531,7 +531,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					FSMonoSingleton<PopupManager>.Instance.Publish<lcs_club.P_Club_Claim_Back_Pretest_RES>((popup, pk) => {
 						popup.ResDataInfo(pk);
@@ -558,7 +558,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd == ERROR_CODE.SUCCESS)
+				if (_pk.err_cd == ls._e_err_t.no_error)
 				{
 					FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("msg_claim_complete"));
 					// The balance refresh is requested before the ClubCounter popup is updated
@@ -612,7 +612,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					// This early return keeps a failed trade-record reply away from the
 					// ClubCounter popup.
@@ -633,7 +633,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// 기본 에러처리
-				if (_pk.err_cd != ERROR_CODE.SUCCESS)
+				if (_pk.err_cd != ls._e_err_t.no_error)
 				{
 					// This early return skips both the popup update and the balance request on
 					// error.

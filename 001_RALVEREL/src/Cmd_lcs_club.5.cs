@@ -51,7 +51,7 @@ namespace RALVEREL
             {
                 // A req_ty of none means there is nothing to flag, so neither the alert nor the
                 // signal is raised.
-                if(_pk.req_ty != _e_club_chip_request_ty.none)
+                if(_pk.req_ty != club._e_chip_request.none)
                 {
                     // 운영자 클럽관리 Enable
                     FSMonoSingleton<DataManager>.Instance.Alert_SetChipRequest(_pk.club_no, true);
@@ -140,7 +140,7 @@ namespace RALVEREL
 
                 ///////////////// 각각 요청을 보냄
                 // 클럽 내 운영진 Notification 갱신을 위해 요청 보냄
-                LazySingleton<SocketManager>.Instance.Sender.lcs_P_Notification_REQ(_pk.club_no, groupInfoClear: false);
+                LazySingleton<SocketManager>.Instance.Sender.lcs_P_Notification_REQ(_pk.club_no);
 
                 // The notification refresh is requested for both approvals and rejections, since
                 // either one changes the pending list.
@@ -793,11 +793,10 @@ namespace RALVEREL
                     FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(E_MESSAGEBOX_TYPE.OK,
                                                                         LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("title_union_join_popup"),
                                                                         LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("info_union_join_complete"),
-                                                                        callback: null,
-                                                                        btnCloseCallback: null,
-                                                                        buttonOkString: "",
-                                                                        buttonCancelString: "",
-                                                                        size: E_MESSAGEBOX_Size.Small);
+                                                                        callback_: null,
+                                                                        btn_ok_: "",
+                                                                        btn_cancel_: "",
+                                                                        size_: E_MESSAGEBOX_Size.Small);
                 }
                 else
                 {

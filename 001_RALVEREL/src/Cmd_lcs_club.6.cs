@@ -258,7 +258,7 @@ namespace RALVEREL
                     // A diamond shortage gets its own Yes/No box with a shop button instead of the
                     // generic error text, and the handler returns false straight away, so none of
                     // the popups below are refreshed or closed.
-                    if (_pk.err_cd == _e_err_t.not_enough_diamond)
+                    if (_pk.err_cd == _e_err_t.out_of_jewel)
                     {
                         FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                           E_MESSAGEBOX_TYPE.YESNO, LocalizationService.Instance.GetTextByKey("title_notice"),

@@ -352,7 +352,7 @@ namespace RALVEREL
                 {
                     // A user who is no longer a member is sent out of the club lobby first, and
                     // then the localized error is shown.
-                    if (_e_err_t.ls_club_not_member == _pk.err_cd)
+                    if (_e_err_t.club_not_member == _pk.err_cd)
                     {
                         var page_ui = GameUIManager.Instance.GetPageUI();
                         if (page_ui != null)
@@ -481,7 +481,7 @@ namespace RALVEREL
                     // The table needs a password, so the password popup opens instead of the table
                     // details. Tournament number 0 is passed, which marks a ring table and not a
                     // tournament.
-                    case _e_err_t.ls_club_password_needed:
+                    case _e_err_t.club_must_check_pwd:
                         PopupManager.Instance.ShowPrivateGamePassword(_pk.club_no, 0, _pk.table_no);
                         break;
                     case _e_err_t.no_error:

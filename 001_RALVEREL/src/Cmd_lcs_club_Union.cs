@@ -87,7 +87,7 @@ namespace RALVEREL
 				// Every handler in this file follows one rule. A non-NONE err_cd goes to
 				// ErrorCodeHelper.HandleLocalize with the method name and club number, and that
 				// result is what the handler returns.
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					// Publish passes the packet to each open popup of the listed types through
 					// ResDataInfo. If none of them is open, the packet has no visible effect.
@@ -110,7 +110,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					PopupManager.Instance.Publish(
 						(popup, pk) => { popup.ResDataInfo(pk); }
@@ -133,7 +133,7 @@ namespace RALVEREL
 			{
 				// On error the method returns early, so neither the popup refresh nor the
 				// Union_Main request below runs.
-				if (e_club_error_code.NONE != _pk.err_cd)
+				if (ls._e_err_t.no_error != _pk.err_cd)
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}
@@ -169,7 +169,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					PopupManager.Instance.Publish((popup, pk) => { popup.ResDataInfo(pk); }, _pk, PopupController.PopupType.Union_Club_List);
 				}
@@ -188,7 +188,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					// One full club list updates four popup types: member search, club list, union
 					// data and grant credit.
@@ -210,7 +210,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					PopupManager.Instance.Publish((popup, pk) => { popup.ResDataInfo(pk); }, _pk, PopupController.PopupType.Union_Club_List_Detail);
 				}
@@ -229,7 +229,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					PopupManager.Instance.Publish((popup, pk) => { popup.ResDataInfo(pk); }, _pk, PopupController.PopupType.ClubMemberRestrictAccess);
 				}
@@ -248,7 +248,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					PopupManager.Instance.ShowToastMessage("msg_changes_saved".GetText());
 				}
@@ -269,7 +269,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE != _pk.err_cd)
+				if (ls._e_err_t.no_error != _pk.err_cd)
 				{
 					// On error the detail popup still gets the packet before the error is
 					// reported, so its controls can show the server's current state rather than
@@ -304,7 +304,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE != _pk.err_cd)
+				if (ls._e_err_t.no_error != _pk.err_cd)
 				{
 					// Same pattern as the create-table reply: on error the detail popup is
 					// resynced before the localized error is reported.
@@ -346,7 +346,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					var popup = PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.Union_Data);
 					if (popup != null) popup.ResDataInfo(_pk);
@@ -367,7 +367,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					var credit = PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.Union_Grant_Credit);
 					// This uses Unity's implicit bool on UnityEngine.Object, which is also false
@@ -390,7 +390,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					// The same credit check feeds both the send-out and claim-back popups. Each
 					// one is cast with as, so a missing popup or one of another type is skipped.
@@ -417,7 +417,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE != _pk.err_cd)
+				if (ls._e_err_t.no_error != _pk.err_cd)
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}
@@ -447,7 +447,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE != _pk.err_cd)
+				if (ls._e_err_t.no_error != _pk.err_cd)
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}
@@ -490,7 +490,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					var popup = PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.Union_Grant_Credit);
 					if (popup != null) popup.ResDataInfo(_pk);
@@ -512,7 +512,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					PopupManager.Instance.ShowToastMessage("msg_removal_club_complete".GetText());
 					// The detail and removal popups are closed before the list refresh, so the
@@ -540,7 +540,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE == _pk.err_cd)
+				if (ls._e_err_t.no_error == _pk.err_cd)
 				{
 					// Union_Main is refreshed first, then the leave dialog is closed with a hard
 					// cast to Lobby_Club_Union_Leave_Popup, and the toast is shown last.
@@ -569,7 +569,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE != _pk.err_cd)
+				if (ls._e_err_t.no_error != _pk.err_cd)
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}
@@ -596,7 +596,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if (e_club_error_code.NONE != _pk.err_cd)
+				if (ls._e_err_t.no_error != _pk.err_cd)
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
 				}

@@ -47,7 +47,7 @@ namespace RALVEREL
             {
 				// Only the first tour found is shown; an empty result or an error code shows
 				// nothing.
-				if (_pk.err_cd == _e_err_code.OK && _pk.find_tour.Count >= 1)
+				if (_pk.err_cd == ls._e_err_t.no_error && _pk.find_tour.Count >= 1)
 				{
 					FSMonoSingleton<PopupManager>.Instance.ShowMTTInformationPopup_Public(-1, _pk.find_tour[0].tour_no, _pk.find_tour[0].name, _pk.find_tour[0].time_start, _pk.find_tour[0].si_no, _pk.find_tour[0].name_color, _pk.find_tour[0].buyin_txt, _pk.find_tour[0].satellite_group, _pk.find_tour[0].satellite_stage, false);
 				}
@@ -66,7 +66,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-		        if (_pk.err_cd == _e_err_code.OK)
+		        if (_pk.err_cd == ls._e_err_t.no_error)
                 {
                     // The popup is looked up by type with key -1; if it is not open, a successful
                     // apply changes nothing on screen.
@@ -86,7 +86,7 @@ namespace RALVEREL
                 // The network wait indicator is hidden before the error check, so it closes on
                 // failure too.
                 FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait(true);
-                if (_pk.err_cd != _e_err_code.OK)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     // On error, the handler's result decides the return value, and the event popup
                     // is not opened.
@@ -104,7 +104,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-                if (_pk.err_cd != _e_err_code.OK)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     // The numeric error code is used as the localisation key for the toast.
                     FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey(((int)_pk.err_cd).ToString()), true);
@@ -122,7 +122,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-                if (_pk.err_cd != _e_err_code.OK)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey(((int)_pk.err_cd).ToString()), true);
                 }
@@ -134,7 +134,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != _e_err_code.OK)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     ErrorCodeHelper.HandleLocalize((int)_pk.err_cd, MethodBase.GetCurrentMethod().Name, 0, -1);
                     return true;
@@ -293,7 +293,7 @@ namespace RALVEREL
         {
             protected override bool RunCommand()
             {
-                if (_pk.err_cd != _e_err_code.OK)
+                if (_pk.err_cd != ls._e_err_t.no_error)
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey(((int)_pk.err_cd).ToString()), true);
                     return false;

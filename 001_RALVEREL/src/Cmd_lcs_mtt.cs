@@ -3,6 +3,7 @@ using UnityEngine;
 using RALVEREL;
 
 using System.Linq;
+using Localization;
 
 namespace RALVEREL
 {
@@ -793,7 +794,7 @@ namespace RALVEREL
                         OnAddRegistList();
                         return true;
                     }
-                    else if (RALVEREL.ls._e_err_t.db_not_found_tour_info == _pk.err_cd)
+                    else if (RALVEREL.ls._e_err_t.db_mtt_not_exist_tour == _pk.err_cd)
                     {
                         // The "tournament ended" box is attached as a sub-popup to whichever
                         // tournament or satellite popup for this tour is open, system popup first
@@ -1157,7 +1158,7 @@ namespace RALVEREL
                 if (RALVEREL.ls._e_err_t.no_error != _pk.err_cd)
                 {
 
-					if (RALVEREL.ls._e_err_t.db_not_found_tour_info == _pk.err_cd)
+					if (RALVEREL.ls._e_err_t.db_mtt_not_exist_tour == _pk.err_cd)
 					{
 						var msgBox = FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(E_MESSAGEBOX_TYPE.OK,
 							LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("title_mtt_ended"),

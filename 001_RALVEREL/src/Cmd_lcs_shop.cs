@@ -1,6 +1,7 @@
 using System;
 using RALVEREL.ls;
 using Localization;
+using inapp;
 
 namespace RALVEREL
 {
@@ -193,7 +194,7 @@ namespace RALVEREL
                     // transaction has already been confirmed or released above.
                     default:
                         {
-                            PopupManager.Instance.ShowDiamondPurchaseFailPopup(IapError.NoErr);                            
+                            PopupManager.Instance.ShowDiamondPurchaseFailPopup(inapp.IapError.NoErr);                            
                             //shop_not_match_user db_shop_already_exist_order_id shop_not_match_user_no_user_info 경우는 팝업 노출 않도록 처리.
                         }
                         break;
@@ -245,7 +246,7 @@ namespace RALVEREL
                         break;                    
                     default:
                         {
-                            PopupManager.Instance.ShowDiamondPurchaseFailPopup(IapError.NoErr);                            
+                            PopupManager.Instance.ShowDiamondPurchaseFailPopup(inapp.IapError.NoErr);                            
                             //shop_not_match_user db_shop_already_exist_order_id shop_not_match_user_no_user_info 경우는 팝업 노출 않도록 처리.
                         }
                         break;

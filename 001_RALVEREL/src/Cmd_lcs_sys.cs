@@ -102,7 +102,7 @@ namespace RALVEREL
                     {
                         switch (_pk.err_cd)
                         {
-                            case ls._e_err_t.ban://계정 차단.
+                            case ls._e_err_t.blacklist://계정 차단.
                                 {
                                     FSMonoSingleton<AccountManager>.Instance.DeleteAccountPlayerPrefs();
                                     FSMonoSingleton<AccountManager>.Instance.SocialLogout();
@@ -1277,7 +1277,7 @@ namespace RALVEREL
 
                     //멀티 게임이 있을시 다른프로세스에서는 gckey 가 다를수 있다
                     if (App.IsMultiGame())
-                        UpdateGameTable(LazySingleton<TableInfoManager>.Instance.GetGCKey(), _pk);
+                        UpdateGameTable(App.GcKey, _pk);
                     else
                         UpdateGameTable(_pk.gc_key_relay, _pk);
                 }
@@ -1362,7 +1362,7 @@ namespace RALVEREL
                     return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name);
                 else
                 {
-                    long gc_key = App.IsMultiGame() ? LazySingleton<TableInfoManager>.Instance.GetGCKey() : _pk.gc_key;
+                    long gc_key = App.IsMultiGame() ? App.GcKey : _pk.gc_key;
 
                     TableInfo table_info__ = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(gc_key);
                     if (table_info__ == null)
@@ -1405,7 +1405,7 @@ namespace RALVEREL
                 {
                     //멀티 게임이 있을시 다른프로세스에서는 gckey 가 다를수 있다
                     if (App.IsMultiGame())
-                        UpdateGameTable(LazySingleton<TableInfoManager>.Instance.GetGCKey());
+                        UpdateGameTable(App.GcKey);
                     else
                         UpdateGameTable(_pk.gc_key_relay);
                 }
@@ -1468,11 +1468,11 @@ namespace RALVEREL
                 {
                     switch (_pk.err_cd)
                     {
-                        case ls._e_err_t.me_coupon_not_exist:
+                        case ls._e_err_t.coupon_no_number:
                         case ls._e_err_t.me_coupon_closed:
-                        case ls._e_err_t.me_coupon_expire:
+                        case ls._e_err_t.coupon_date_over:
                         case ls._e_err_t.me_coupon_used_invalid:
-                        case ls._e_err_t.me_coupon_used:
+                        case ls._e_err_t.coupon_use:
                             if (null != popup)
                                 popup.SetErrorMsg((int)_pk.err_cd);
                             return false;

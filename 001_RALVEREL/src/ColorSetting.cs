@@ -201,7 +201,7 @@ namespace RALVEREL
         /// Splits siNo into a game and a tour type, then applies the same rules as the overload
         /// that takes those two values.
         /// </summary>
-        public GAME_TYPE_COLOR ToGameTypeColor(_e_si_no siNo, bool activated, bool checkTourType)
+        public GAME_TYPE_COLOR ToGameTypeColor(_e_si_no siNo, bool activated = true, bool checkTourType = true)
         {
             return ToGameTypeColor(ModuleGameType.ToGame(siNo), ModuleGameType.ToTourType(siNo), activated, checkTourType);
         }

@@ -27,7 +27,7 @@ namespace RALVEREL
             _inputController = controller_;
         }
 
-        public void InitData(bool isTour_, int totalSecs_, System.DateTime timeEnd_, bool showTimeString_)
+        public void InitData(bool isTour_, int totalSecs_, System.DateTime timeEnd_, bool showTimeString_ = true)
         {
             // _totalSecs is the divisor in UpdateGauge, so a zero value gives a NaN or infinite
             // fill.

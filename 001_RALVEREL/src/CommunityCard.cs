@@ -10,7 +10,7 @@ namespace RALVEREL
 			base.ClearStageEnd();
 		}
 
-		public Tweener DoHighlight(bool isSelect, bool isMove)
+		public Tweener DoHighlight(bool isSelect, bool isMove = true)
 		{
 			// Hidden cards get no highlight and no tween; callers receive null.
 			if (false == activeSelf)
@@ -18,7 +18,7 @@ namespace RALVEREL
 				return null;
 			}
 
-			SetColor(isSelect ? CardDefine.ColorType.Highlighted : CardDefine.ColorType.Default);
+			SetColor(CardDefine.ColorType.Normal);
 
 			// Stops any running move so a new highlight does not fight a previous one.
 			_imageLargeCard.DOKill();

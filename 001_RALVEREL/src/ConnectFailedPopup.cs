@@ -106,7 +106,7 @@ namespace RALVEREL
                 // Loading indicator with an 11 second limit while reconnecting.
                 FSMonoSingleton<PopupManager>.Instance.ShowLoading(true, false, MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
 
-                LazySingleton<LoginManager>.Instance.ProcessReconnect();
+                LazySingleton<LoginManager>.Instance.ProcessReconnect(true);
 
                 OnClickClose();
             }

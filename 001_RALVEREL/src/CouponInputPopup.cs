@@ -7,7 +7,6 @@ namespace RALVEREL
     using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.UI;
-    using UnityEngine.Purchasing.MiniJSON;
     using UnityEngine.Events;
 #if UNITY_ANDROID
     using UnityEngine.Android;
@@ -39,19 +38,19 @@ namespace RALVEREL
         {
             switch (error_code)
             {
-                case (int)lcs.RESULT.COUPON_WRONG_CODE:
+                case (int)ls._e_err_t.coupon_no_number:
                     _error_text.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_error_coupon_1");
                     break;
-                case (int)lcs.RESULT.COUPON_ALREADY_USED:
+                case (int)ls._e_err_t.coupon_use:
                     _error_text.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_error_coupon_2");
                     break;
-                case (int)lcs.RESULT.COUPON_EXPIRED:
+                case (int)ls._e_err_t.coupon_date_over:
                     _error_text.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_error_coupon_3");
                     break;
-                case (int)lcs.RESULT.COUPON_LIMIT_EXCEEDED:
+                case (int)ls._e_err_t.me_coupon_closed:
                     _error_text.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_error_coupon_4");
                     break;
-                case (int)lcs.RESULT.COUPON_NOT_EXIST_USER:
+                case (int)ls._e_err_t.me_coupon_used_invalid:
                     _error_text.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_error_coupon_5");
                     break;
                 default:

@@ -1295,7 +1295,7 @@ namespace RALVEREL
 		}
 
 		// * func : 알림 : 회원요청
-		public void Alert_SetMemberRequest(int club_no_, bool member_request_)
+		public void Alert_SetMemberRequest(int club_no_, bool member_request_ = true)
 		{
 			// * do : 있는곳
 			if (_alerts.ContainsKey(club_no_))
@@ -1333,7 +1333,7 @@ namespace RALVEREL
 		}
 
 		// * func : 알림 : 인박스 : 클럽에 알람이 있는지 확인
-		public bool Alert_IsOnInbox(int club_no_)
+		public bool Alert_IsOnInbox(int club_no_ = 0)
 		{
 			// * do : 없는곳
 			if (_alerts.ContainsKey(club_no_) == false)
@@ -1513,9 +1513,9 @@ namespace RALVEREL
 		{
 			switch (state)
 			{
-				case (byte)_e_tournament_state.Start:
+				case (byte)_e_game_state.progress:
 					return LocalizationService.Instance.GetTextByKey("label_game_history_inprogress");
-				case (byte)_e_tournament_state.Finish:
+				case (byte)_e_game_state.end:
 					return LocalizationService.Instance.GetTextByKey("label_end");
 				default:
 					return LocalizationService.Instance.GetTextByKey("label_ready");

@@ -51,7 +51,7 @@ namespace RALVEREL
 
 	public interface IInGameChipDispData
 	{
-		string GetString(Text text, bool bestFit, bool showPlus = false);
+		string GetString(Text text, bool bestFit = false, bool showPlus = false);
 	}
 
 	public interface IImageCacheReceiver
@@ -196,6 +196,7 @@ namespace RALVEREL
 	}
 	public enum NetTestFlag
 	{
+		None = 0,
 		/// <summary>
 		/// These are single bits meant to be combined: VA | FF is 5, and all six together make 63.
 		/// </summary>

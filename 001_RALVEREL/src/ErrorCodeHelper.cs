@@ -13,7 +13,7 @@ namespace RALVEREL
         /// The enum overloads only cast to int and forward, so one switch serves all three error
         /// enums.
         /// </summary>
-        public static bool HandleLocalize(ls._e_err_t error_code_, string function_name_, int club_no_, long gc_key_ = -1)
+        public static bool HandleLocalize(ls._e_err_t error_code_, string function_name_, int club_no_ = 0, long gc_key_ = -1)
         {
             return HandleLocalize((int)error_code_, function_name_, club_no_, gc_key_);
         }
@@ -53,7 +53,7 @@ namespace RALVEREL
                         LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"));
                     break;
                 }
-                case (int)endpoint._e_err_t.ADMIS_RESTIC:
+                case (int)ls._e_err_t.partition_club_out_admission_member_limit:
                 {
                     // Closes an open tournament registration pop-up first, so the restriction
                     // notice is not shown behind it.
@@ -158,22 +158,22 @@ namespace RALVEREL
                 }
                 //=====================================================================================
 
-                case (int)ls._e_err_t.BLOCK_USER:
+                case (int)ls._e_err_t.blacklist:
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowBlockMessagePopup(LazySingleton<LocalizationService>.Instance.GetTextByKey("-200787"));
                     break;
                 }
-                case (int)endpoint._e_err_t.RENAME_INVALID:
+                case (int)ls._e_err_t.RENAME_INVALID:
                 {
                     ShowToastMessage(gc_key_, LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_nickname_error1").ParceNewLine());
                     break;
                 }
-                case (int)endpoint._e_err_t.RENAME_NOT_NEED: 
+                case (int)ls._e_err_t.RENAME_NOT_NEED: 
                 {
                     ShowToastMessage(gc_key_, LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_nickname_change").ParceNewLine());
                     break;
                 }
-                case (int)endpoint._e_err_t.RENAME_DIAMOND_REQUIRE:
+                case (int)ls._e_err_t.edit_nickname_jewel_fail:
                 {
                     ShowToastMessage(gc_key_, LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_change_nickname_Insufficient_diamond").ParceNewLine());
                     break;

@@ -102,7 +102,7 @@ public class EventInviteEarnPopup : FullPopupMonoBehaviour
     }
     private void ResBahamaGet(lcs_msg.P_Refer_Friend_Event_Bahama_Get_RES res)
     {
-        if (res.err_cd != lcs_msg.EState.Success)
+        if (res.err_cd != RALVEREL.ls._e_err_t.no_error)
         {
             return;
         }

@@ -13,7 +13,7 @@ namespace RALVEREL
         /// The content is passed through as given; showPlus is ignored here, so any sign must
         /// already be inside _content.
         /// </summary>
-        public string GetString(UnityEngine.UI.Text text, bool bestFit, bool showPlus = false)
+        public string GetString(UnityEngine.UI.Text text, bool bestFit = false, bool showPlus = false)
         {
             if (bestFit && text.resizeTextForBestFit)
             {
@@ -51,7 +51,7 @@ namespace RALVEREL
             this.Chips = chips;
         }
 
-        public string GetString(UnityEngine.UI.Text text, bool bestFit, bool showPlus = false)
+        public string GetString(UnityEngine.UI.Text text, bool bestFit = false, bool showPlus = false)
         {
             // Negative amounts are formatted from their absolute value with a leading minus, so
             // DisplayGameChip only ever receives zero or positive values.
@@ -110,7 +110,7 @@ namespace RALVEREL
             Chips = money;
         }
 
-        public string GetString(UnityEngine.UI.Text text, bool bestFit, bool showPlus = false)
+        public string GetString(UnityEngine.UI.Text text, bool bestFit = false, bool showPlus = false)
         {
             // Signs are added only when showPlus is set; otherwise Chips goes through unchanged,
             // negatives included, and DisplayGameBBChip handles the sign itself.

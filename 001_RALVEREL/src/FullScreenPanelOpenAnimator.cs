@@ -37,7 +37,7 @@ namespace RALVEREL
             {
                 if (_dpInfo == null)
                 {
-                    _dpInfo = FSMonoSingleton<DataManager>.Instance.GetTable(DataType_Table.DisplayInfo) as DataManager.DisplayInfo;
+                    _dpInfo = FSMonoSingleton<DataManager>.Instance.GetTable("DisplayInfo") as DataManager.DisplayInfo;
                 }
 
                 return _dpInfo;

@@ -53,7 +53,7 @@ namespace RALVEREL
 				var brandColors = Theme.CsvColor.SateItems.Get(brand);
 				// Cash icons take the dollar colours; every other sprite type takes the prize
 				// colours. The plus colour comes from the prize entry either way.
-				if (CurrencySpriteType == GlobalTourManager.CurrencySpriteType.Cash)
+				if (CurrencySpriteType == GlobalTourManager.CurrencySpriteType.tdollar)
 				{
 					if (brandColors.LDollarImage.TryGet(out var lDollarImage))
 					{

@@ -99,7 +99,7 @@ namespace RALVEREL
 			Show(showText_);
 		}
 
-		public void UpdateChips(long money_, bool showText_)
+		public void UpdateChips(long money_, bool showText_ = true)
 		{
 			_dispData.Chips = money_;
 			Hide();

@@ -34,7 +34,7 @@ public class GGTextWithIcn : MonoBehaviour
 		}
 	}
 
-	public void SetText(string text_, float maxWidth_, float minWidth_, float spareWidth_ = 0, Transform parent_tr_ = null, bool show_ic_yn = true)
+	public void SetText(string text_, float maxWidth_ = 0, float minWidth_ = 0, float spareWidth_ = 0, Transform parent_tr_ = null, bool show_ic_yn = true)
 	{
 		Transform ptr = parent_tr_;
 		if( null == ptr )

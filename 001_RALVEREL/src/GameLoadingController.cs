@@ -72,7 +72,7 @@ namespace RALVEREL
      		  // shows loading.
      		  if(false== _table_info.GetSession()?.IsNoUse())
      		  {
-     			if(SessionController._e_state.normal!=_table_info.GetSession()?.GetState() || _manual_show )
+     			if(SessionController._e_state.login_complete!=_table_info.GetSession()?.GetState() || _manual_show )
      			{
      				show_loading_=true;
      				if(!LazySingleton<SocketManager>.Instance.IsLogined())

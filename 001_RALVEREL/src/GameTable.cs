@@ -496,7 +496,7 @@ namespace RALVEREL
             bool show_yn = false;
             // Shown only for non-tournament club tables with no auto-start player count and no
             // expire time set, and only to users who may create club games.
-            if (_tableInfo.GetTourType() == E_TOURNAMENT_TYPE.NONE && _tableInfo._club_data_info != null && _tableInfo._club_data_info.auto_start_player_cnt == 0 && _tableInfo._club_data_info.expire_time == 0)
+            if (_tableInfo.GetTourType() == tour._e_tour_type.none && _tableInfo._club_data_info != null && _tableInfo._club_data_info.auto_start_player_cnt == 0 && _tableInfo._club_data_info.expire_time == 0)
             {
                 show_yn = _tableInfo.IsCanMakeClubGame();
             }

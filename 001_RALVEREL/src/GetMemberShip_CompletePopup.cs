@@ -128,7 +128,7 @@ namespace RALVEREL
 
         private void OnClickConfirm()
         {
-            GameUIManager.Instance.GetPageUI().GetMainLobby().SetPage(PageController.PageType.Shop);
+            GameUIManager.Instance.GetPageUI().GetMainLobby().SetPage((int)LobbyUISlideController._e_panel_type.me);
             // Only an immediate downgrade also opens the store's membership management page for
             // the standard product. Every type switches the lobby to the shop first.
             if ((int)EType.Downgrade == _vParam.GetInt("complete_type"))

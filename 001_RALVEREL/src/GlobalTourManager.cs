@@ -348,7 +348,7 @@ public static class GlobalTourManager
 	/// </summary>
 	public static string GetMyMembershipName(string color_ = null, string noneMembership = null)
 	{
-		var memberShip = AccountManager.Instance.membership;
+		var memberShip = AccountManager.Instance.get_membership();
 		var retVal = "";
 		switch (memberShip)
 		{

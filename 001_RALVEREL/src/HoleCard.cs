@@ -59,7 +59,7 @@ namespace RALVEREL
             // Returns null for an inactive card, so callers have to check the result.
             if (false == activeSelf) return null;
 
-            SetColor(isSelect ? CardDefine.ColorType.Highlighted : CardDefine.ColorType.Gray);
+            SetColor(isSelect ? CardDefine.ColorType.Normal : CardDefine.ColorType.Grey);
 
             _imageLargeCard.DOKill();
             return _imageLargeCard.transform.DOLocalMoveY(isSelect ? _posYHighlighted : _posDownWeight.y, 0.2f);
@@ -135,7 +135,7 @@ namespace RALVEREL
             return _imageLargeCard.transform.DOLocalRotate(new Vector3(0, 0, 0), 0.25f);
         }
 
-        public Tweener DoDown(float duration)
+        public Tweener DoDown(float duration = 0.2f)
         {
             return transform.DOLocalMove(transform.localPosition + _posDownWeight, duration).SetEase(Ease.OutQuad);
         }
@@ -158,7 +158,7 @@ namespace RALVEREL
             }
             _doTweenSequence.AppendCallback(() =>
             {
-                SetCard(idx_, (int)CardDefine.ExtraCard.DealingCard, category);
+                SetCard(idx_, CardDefine.GetCardValue(CardDefine.Suit.Back, CardDefine.Number.Back), category);
                 Show(true, Vector3.zero, new Vector3(0.85f, 0.85f, 0.85f), originTransform_);
                 _imageLargeCard.color = new Color(_imageLargeCard.color.r, _imageLargeCard.color.g, _imageLargeCard.color.b, 0.4f); // 50/50 * 0.8 = 0.4
                 LazySingleton<SystemManager>.Instance.Sound.PlayOneShot(SoundService._e_effect.Card_Dealing, gc_index_);

@@ -84,7 +84,7 @@ namespace RALVEREL
         /// </summary>
         void ResBuyInApprove(lcs_club.P_Club_Autho_Buyin_Approve_RES res)
         {
-            if (res.err_cd != _e_err_t.no_error)
+            if (res.err_cd != ls._e_err_t.no_error)
             {
                 for (int i = 0; i < _scroll.Data.Count; i++)
                 {

@@ -194,7 +194,7 @@ namespace RALVEREL
         /// isForce : SetNormalizedPosition 2번을 하는이유는 TextPlayerModel 일때 잘보여짐.
         /// </summary>
         /// <param name="isForce"></param>
-        public void MoveLastIndex(bool isForce)
+        public void MoveLastIndex(bool isForce = false)
         {
             // Nothing to scroll to on an empty list, and Count - 2 below would be negative.
             if (Data == null || Data.Count == 0)

@@ -13,7 +13,7 @@ namespace RALVEREL
 		/// <summary>
 		/// Always renders empty text and leaves the Text component untouched.
 		/// </summary>
-		public string GetString(Text text, bool bestFit, bool showPlus = false)
+		public string GetString(Text text, bool bestFit = false, bool showPlus = false)
 		{
 			return string.Empty;
 		}

@@ -27,7 +27,7 @@ namespace RALVEREL
 		
 		
 		#region Function
-		public string GetString(Text text, bool bestFit, bool showPlus = false)
+		public string GetString(Text text, bool bestFit = false, bool showPlus = false)
 		{
 			// Best fit is switched on once, only if it was requested and is not already enabled.
 			// The max size never drops below the current font size, and wrapping lets the text

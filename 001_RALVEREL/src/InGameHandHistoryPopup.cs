@@ -192,7 +192,7 @@ namespace RALVEREL
             // the next request.
             this._send_pk = false;
 
-            if (pk_.err_cd != _e_proc_result_cd._OK)
+            if (pk_.err_cd != ls._e_err_t.no_error)
                 return;
 
             // Replies for a different relay table key are dropped.
@@ -278,7 +278,7 @@ namespace RALVEREL
         {
             this._send_pk = false;
 
-            if (pk_.err != _e_proc_result_cd._OK)
+            if (pk_.err != gs._e_err_t.no_error)
                 return;
 
             if (pk_.is_recv_from_ls == false)

@@ -65,7 +65,7 @@ namespace RALVEREL
                     gcKey,
                     i,
                     setting.SiNo,
-                    byTest: false
+                    can_show_profile_: false
                     );
                 playerSeatObj.SetPosition_Straddle(seatLocation);
                 // Marks the seat as a replay seat rather than a live table seat.

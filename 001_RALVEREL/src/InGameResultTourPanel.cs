@@ -306,10 +306,10 @@ namespace RALVEREL
                 // tickets plus remaining prize.
                 switch (_satelliteStage)
                 {
-                    case tour._e_satellite_stage.signup:
-                    case tour._e_satellite_stage.late_reg:
-                    case tour._e_satellite_stage.before_start:
-                    case tour._e_satellite_stage.running:
+                    case tour._e_satellite_stage.stage_1:
+                    case tour._e_satellite_stage.stage_2:
+                    case tour._e_satellite_stage.stage_3:
+                    case tour._e_satellite_stage.stage_4:
                         if (!_isStop)
                             _blindsText.text = GlobalFunction.DisplaySatellitePool(_targetName, _clubNo, _prizeCount, _restPrize);
                         else

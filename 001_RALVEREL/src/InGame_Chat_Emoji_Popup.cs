@@ -5,6 +5,7 @@ using DG.Tweening;
 using RALVEREL;
 using RALVEREL.UI;
 using static RALVEREL.gcs_play;
+using Localization;
 
 namespace RALVEREL
 {

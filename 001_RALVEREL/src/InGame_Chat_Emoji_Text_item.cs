@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using RALVEREL;
+using Localization;
 
 namespace RALVEREL
 {

@@ -122,7 +122,7 @@ namespace RALVEREL
             // The keypad always starts at the minimum allowed amount.
             long keypad_first_value = _minMoney;
 
-            _keypad.SetData(useQuickSetting_: true,
+            _keypad.SetData(true,
                             _is_tour == false ? _e_currency.club_chip : _e_currency.tour_chip,
                             LazySingleton<ClubManager>.Instance.get_club_currency(_club_no),
                             keypad_first_value,

@@ -18,6 +18,9 @@ namespace RALVEREL
 
         private static LifeCycleRunner _runner;
 
+        // A singleton may be created (and so registered) on a network or worker thread.
+        private static readonly object _lock = new object();
+
         /// <summary>
         /// Adds the unit to the list of every Manual* interface it implements. Registering the same
         /// unit twice has no effect.
@@ -27,13 +30,16 @@ namespace RALVEREL
             if (unit == null)
                 return;
 
-            Add(_updates, unit as IManualUpdate);
-            Add(_lateUpdates, unit as IManualLateUpdate);
-            Add(_fixedUpdates, unit as IManualFixedUpdate);
-            Add(_appPauses, unit as IManualAppPause);
-            Add(_appTerminateds, unit as IManualAppTerminated);
+            lock (_lock)
+            {
+                Add(_updates, unit as IManualUpdate);
+                Add(_lateUpdates, unit as IManualLateUpdate);
+                Add(_fixedUpdates, unit as IManualFixedUpdate);
+                Add(_appPauses, unit as IManualAppPause);
+                Add(_appTerminateds, unit as IManualAppTerminated);
 
-            EnsureRunner();
+                EnsureRunner();
+            }
         }
 
         private static void Add<TUnit>(List<TUnit> list, TUnit unit) where TUnit : class
@@ -55,16 +61,22 @@ namespace RALVEREL
         // The list is copied first: a call may create a singleton that registers a new unit.
         private static void Each<TUnit>(List<TUnit> list, System.Action<TUnit> call) where TUnit : class, ILifeCycleUnit
         {
-            if (list.Count == 0)
-                return;
+            TUnit[] units;
+            lock (_lock)
+            {
+                if (list.Count == 0)
+                    return;
 
-            TUnit[] units = list.ToArray();
+                units = list.ToArray();
+            }
+
             for (int i = 0; i < units.Length; ++i)
             {
                 TUnit unit = units[i];
                 if (!unit.IsAlive())
                 {
-                    list.Remove(unit);
+                    lock (_lock)
+                        list.Remove(unit);
                     continue;
                 }
 

@@ -326,7 +326,7 @@ namespace RALVEREL
         private bool CheckRedeem(string title_)
         {
             var verifiedOfKyc = Normal_info.verified_of_kyc;
-            if (FSMonoSingleton<AccountManager>.Instance.get_membership() == MemSTATE.None)
+            if (FSMonoSingleton<AccountManager>.Instance.get_membership() == _e_user_membership.none)
             {
                 FSMonoSingleton<PopupManager>.Instance.ShowNoMembershipPopup(title_);
                 return false;

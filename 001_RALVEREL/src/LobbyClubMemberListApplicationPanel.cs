@@ -73,7 +73,7 @@ namespace RALVEREL
 				case lcs_club.P_Club_Applicants_Approve_RES res:
 					// On failure only the two listed error codes reload the list; any other error
 					// leaves it as shown.
-					if (ls._e_err_t.handling_success != res.err_cd)
+					if (ls._e_err_t.no_error != res.err_cd)
 					{
 						if (ls._e_err_t.sc_railed_applicants == res.err_cd || ls._e_err_t.tmin_excessive_applicants_approve == res.err_cd)
 						{
@@ -94,7 +94,7 @@ namespace RALVEREL
 					{
 						_marker.Unmark();
 
-						if (lcs.c1._e_err_t.R_ret_code_success == res.err_cd)
+						if (ls._e_err_t.no_error == res.err_cd)
 						{
 							// The toggle is clickable only for this call, so a user tap never
 							// flips it before the permission check passes.

@@ -189,7 +189,7 @@ namespace RALVEREL
         {
             switch (res.err_cd)
             {
-                case E_ERROR_CODE.SUCCESS:
+                case ls._e_err_t.no_error:
                     foreach (lcs.P_Club_Balance data in res.datas)
                     {
                         // The response may hold several clubs; only this panel's own club updates

@@ -70,7 +70,7 @@ namespace RALVEREL
             _membership_zone_text.text = string.Format(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("label_membership_zone"), Array.Empty<object>());
 
             // 초대 알림 Alert 활성 표시
-            SocketManager.Instance.Sender.lcs_P_Notification_REQ((int)Pub_Notification_Type.P00_Inbox, is_log_: false);
+            SocketManager.Instance.Sender.lcs_P_Notification_REQ((int)Pub_Notification_Type.P00_Inbox);
         }
         private void OnDisable()
         {
@@ -96,7 +96,7 @@ namespace RALVEREL
         {
             if (this._me_inbox_alert.IsAssigned())
             {
-                this._me_inbox_alert.gameObject.SetActive(FSMonoSingleton<DataManager>.Instance.Alert_IsOnInbox(DataManager.Inbox_Tabs.Newest));
+                this._me_inbox_alert.gameObject.SetActive(FSMonoSingleton<DataManager>.Instance.Alert_IsOnInbox((int)Pub_Notification_Type.P00_Inbox));
             }
         }
 

@@ -1,3 +1,4 @@
+using Localization;
 namespace RALVEREL
 {
     using UnityEngine.UI;

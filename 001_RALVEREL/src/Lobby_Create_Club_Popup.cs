@@ -170,7 +170,7 @@ public class Lobby_Create_Club_Popup : FullPopupMonoBehaviour
 	// 클럽 로고 이미지 업로드.
 	private async UniTaskVoid ClubLogoUploadAsync(Texture2D texture)
 	{
-		byte[] data = LazySingleton<SystemManager>.Instance.Gallery.GetTextureBytes(texture);
+		byte[] data = LazySingleton<SystemManager>.Instance.Gallery.GetTextureBytes(texture, true);
 
 		var resp = await LazySingleton<ApiManager>.Instance.ClubLogoUploadAsync(data);
 

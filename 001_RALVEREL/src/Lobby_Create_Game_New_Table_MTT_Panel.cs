@@ -2638,7 +2638,7 @@ namespace RALVEREL
         }
         private void ResCreateGame(lcs_club.P_Club_Mtt_Create_Game_RES res)
         {
-            if (_e_server_result.NONE != res.err_cd)
+            if (ls._e_err_t.no_error != res.err_cd)
             {
                 if (_is_satellite_game_set)
                 {

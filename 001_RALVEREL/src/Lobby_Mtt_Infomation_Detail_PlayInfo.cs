@@ -301,7 +301,7 @@ namespace RALVEREL
                 _blinds_cur_text.text = string.Format("{0} / {1}{2}", GlobalFunction.DisplayGameChip(true, club_no_, update_data_.curr_blind_sb), GlobalFunction.DisplayGameChip(true, club_no_, update_data_.curr_blind_bb), update_data_.curr_blind_ante == 0 ? "" : string.Format(" ({0})", GlobalFunction.DisplayGameChip(true, club_no_, update_data_.curr_blind_ante)));
                 // On the closing level of a multi-day step, the next-blind line becomes a
                 // final-blind notice for that day.
-                if (data_.multiday_step != _e_mtt_multiday_step.none &&
+                if (data_.multiday_step != tour._e_multiday_step.none &&
                     data_.multiday_blind_end_level == update_data_.curr_level)
                 {
                     var day = data_.multiday_step.GetDay();

@@ -31,7 +31,7 @@ namespace RALVEREL
                 return;
             }
             // Before the tss_ready state there is no ranking yet, so a dash is shown.
-            if (state_ < tour._e_state.tss_ready)
+            if (state_ < tour._e_state.play)
             {
                 _rank_text.text = "-";
             }

@@ -84,7 +84,7 @@ namespace RALVEREL
                 _player_text.text = GlobalFunction.GetReEntryInfo(data_.nickname, data_.entry_no);
                 // Before the ready state, rankings are shown only from day 2 onwards, because they
                 // carry over from the previous day. On day 1 a dash is shown.
-                if (_state < tour._e_state.tss_ready)
+                if (_state < tour._e_state.play)
                 {
                     if (multiDayStep.GetDay() <= 1)
                     {

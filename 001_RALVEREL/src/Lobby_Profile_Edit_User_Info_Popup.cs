@@ -93,7 +93,7 @@ namespace RALVEREL
             ClearKycStates();
             // The flag shown on the avatar comes from the sign-up country code, not the state
             // chosen here.
-            DisplayAvata(FSMonoSingleton<AccountManager>.Instance.GetNickName(), FSMonoSingleton<AccountManager>.Instance.GetImageName(), FSMonoSingleton<AccountManager>.Instance.membership);
+            DisplayAvata(FSMonoSingleton<AccountManager>.Instance.GetNickName(), FSMonoSingleton<AccountManager>.Instance.GetImageName(), FSMonoSingleton<AccountManager>.Instance.get_membership());
             _user_nick_name_text.text = FSMonoSingleton<AccountManager>.Instance.GetNickName();
             _show_state = FSMonoSingleton<AccountManager>.Instance.IsShowState(FSMonoSingleton<AccountManager>.Instance.GetSignUpCountryCode());
             // This value is held so ClosePopup can write it back, which drops a state picked but
@@ -177,7 +177,7 @@ namespace RALVEREL
         private void OnSignalUpdateProfile(HSVariant vParam)
         {
             _user_nick_name_text.text = FSMonoSingleton<AccountManager>.Instance.GetNickName();
-            DisplayAvata(FSMonoSingleton<AccountManager>.Instance.GetNickName(), FSMonoSingleton<AccountManager>.Instance.GetImageName(), FSMonoSingleton<AccountManager>.Instance.membership);
+            DisplayAvata(FSMonoSingleton<AccountManager>.Instance.GetNickName(), FSMonoSingleton<AccountManager>.Instance.GetImageName(), FSMonoSingleton<AccountManager>.Instance.get_membership());
         }
 
 
@@ -356,7 +356,7 @@ namespace RALVEREL
 
         public void ChangeAvatar(string avatarName)
         {
-            DisplayAvata(FSMonoSingleton<AccountManager>.Instance.GetNickName(), avatarName, FSMonoSingleton<AccountManager>.Instance.membership);
+            DisplayAvata(FSMonoSingleton<AccountManager>.Instance.GetNickName(), avatarName, FSMonoSingleton<AccountManager>.Instance.get_membership());
             SetOkBtn();
         }
 
@@ -463,7 +463,7 @@ namespace RALVEREL
             {
                 case _e_kyc_state.none:
                     // Players with NONE membership get a warning instead of the verification flow.
-                    if (FSMonoSingleton<AccountManager>.Instance.membership == _e_user_membership.none)
+                    if (FSMonoSingleton<AccountManager>.Instance.get_membership() == _e_user_membership.none)
                     {
                         FSMonoSingleton<PopupManager>.Instance.ShowToastMessage_W(LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_kyc_status"), true);
                     }

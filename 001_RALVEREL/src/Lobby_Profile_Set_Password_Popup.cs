@@ -42,7 +42,7 @@ namespace RALVEREL
 			{
 				_avatarUi.SetAvatar(
 					FSMonoSingleton<AccountManager>.Instance.GetNickName(), FSMonoSingleton<AccountManager>.Instance.GetImageName(),
-					FSMonoSingleton<AccountManager>.Instance.membership
+					FSMonoSingleton<AccountManager>.Instance.get_membership()
 				);
 				_avatarUi.SetFlag(FSMonoSingleton<AccountManager>.Instance.GetSignUpCountryCode());
 			}

@@ -153,7 +153,7 @@ namespace RALVEREL
 
                 _diamond.gameObject.SetActive(false);
                 bool is_vip = FSMonoSingleton<AccountManager>.Instance.get_membership()
-                    != _e_membership.none;
+                    != _e_user_membership.none;
                 if (!is_vip)
                 {
                     AccountManager.subscription_info info

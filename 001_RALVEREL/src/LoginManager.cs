@@ -2,6 +2,7 @@ using System;
 using hs_network;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
+using Localization;
 
 namespace RALVEREL
 {
@@ -126,7 +127,7 @@ namespace RALVEREL
                             {
                                 // The "2" suffix gives this loading popup a different switch name
                                 // from the one LobbyTryConnect opens.
-                                FSMonoSingleton<PopupManager>.Instance.ShowLoading(isDim_: true, ignore_touch_: false, switch_name_: System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "2");
+                                FSMonoSingleton<PopupManager>.Instance.ShowLoading(show_yn_: true, manual_yn_: true, msg_: System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "2");
                                 // Only a move from End opens a new retry window; other entries
                                 // keep the current count and deadline.
                                 bool this_scene = (State.End == oldState);
@@ -194,11 +195,11 @@ namespace RALVEREL
                                         // In the Lobby the request is always relogin and never
                                         // asks to end the earlier connection, whatever the stored
                                         // login type.
-                                        LazySingleton<SocketManager>.Instance.Sender.conn_P_CONN_Login_REQ(_e_login.relogin, is_terminate_pre_connection_info: false);
+                                        LazySingleton<SocketManager>.Instance.Sender.conn_P_CONN_Login_REQ(_e_login.relogin, terminate_pre_connection_: false);
                                     }
                                     else if (LazySingleton<SceneSystem>.Instance.Is(E_SCENE_TYPE.Login))
                                     {
-                                        LazySingleton<SocketManager>.Instance.Sender.conn_P_CONN_Login_REQ(FSMonoSingleton<AccountManager>.Instance.GetLoginType(), is_terminate_pre_connection_info: _terminate_pre_connection);
+                                        LazySingleton<SocketManager>.Instance.Sender.conn_P_CONN_Login_REQ(FSMonoSingleton<AccountManager>.Instance.GetLoginType(), terminate_pre_connection_: _terminate_pre_connection);
                                     }
                                 }
                                 break;
@@ -357,10 +358,10 @@ namespace RALVEREL
         /// terminate_pre_connection_ is stored for the Login-scene login request; add_delay_ turns
         /// on the growing back-off.
         /// </summary>
-        public void LobbyTryConnect(bool terminate_pre_connection_, bool add_delay_)
+        public void LobbyTryConnect(bool terminate_pre_connection_ = false, bool add_delay_ = false)
         {
             // The loading popup's duration setting is on unless the state is Login_Stand_By.
-            FSMonoSingleton<PopupManager>.Instance.ShowLoading(isDim_: true, ignore_touch_: true, switch_name_: System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name + "." + System.Reflection.MethodBase.GetCurrentMethod().Name, UI_Duration_: _curState != State.Login_Stand_By);
+            FSMonoSingleton<PopupManager>.Instance.ShowLoading(show_yn_: true, manual_yn_: true, msg_: System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name + "." + System.Reflection.MethodBase.GetCurrentMethod().Name, check_timeout_yn_: _curState != State.Login_Stand_By);
 
             _terminate_pre_connection = terminate_pre_connection_;
             // If already at LS_Login the request is just sent again, with no wait and no change to

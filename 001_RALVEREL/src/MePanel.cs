@@ -78,7 +78,7 @@ namespace RALVEREL
 			{
 				_avatarUi.SetAvatar(
 					FSMonoSingleton<AccountManager>.Instance.GetNickName(), FSMonoSingleton<AccountManager>.Instance.GetImageName(),
-					FSMonoSingleton<AccountManager>.Instance.membership
+					FSMonoSingleton<AccountManager>.Instance.get_membership()
 				);
 				_avatarUi.SetFlag(FSMonoSingleton<AccountManager>.Instance.GetSignUpCountryCode());
 			}
@@ -97,11 +97,11 @@ namespace RALVEREL
 
 		public void DispMyCurrency()
 		{
-			_currency_dollar_text.SetText(GlobalFunction.DisplayTDollorNumerical(FSMonoSingleton<AccountManager>.Instance.GetTDollar()), limitW_: 452, distanceWithText: 82);
-			_currency_livetickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetLiveTicketCnt()), limitW_: 350);
-			_currency_stage_1_tickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetTicketCnt(0)), limitW_: 350);
-			_currency_stage_2_tickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetTicketCnt(1)), limitW_: 350);
-			_currency_stage_final_tickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetTicketCnt(2)), limitW_: 350);
+			_currency_dollar_text.SetText(GlobalFunction.DisplayTDollorNumerical(FSMonoSingleton<AccountManager>.Instance.GetTDollar()), maxWidth_: 452, spareWidth_: 82);
+			_currency_livetickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetLiveTicketCnt()), maxWidth_: 350);
+			_currency_stage_1_tickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetTicketCnt(0)), maxWidth_: 350);
+			_currency_stage_2_tickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetTicketCnt(1)), maxWidth_: 350);
+			_currency_stage_final_tickets_text.SetText(GlobalFunction.DisplayNumerical(FSMonoSingleton<AccountManager>.Instance.GetTicketCnt(2)), maxWidth_: 350);
 		}
 
 		public void ShowProfile()
@@ -111,7 +111,7 @@ namespace RALVEREL
 			{
 				_avatarUi.SetAvatar(
 					FSMonoSingleton<AccountManager>.Instance.GetNickName(), FSMonoSingleton<AccountManager>.Instance.GetImageName(),
-					FSMonoSingleton<AccountManager>.Instance.membership
+					FSMonoSingleton<AccountManager>.Instance.get_membership()
 				);
 				_avatarUi.SetFlag(FSMonoSingleton<AccountManager>.Instance.GetSignUpCountryCode());
 			}

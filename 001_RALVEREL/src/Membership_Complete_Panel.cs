@@ -52,7 +52,7 @@ public class Membership_Complete_Panel : MonoBehaviour
             _close_callback();
 
         //tournament 로비로 이관
-        FSMonoSingleton<GameUIManager>.Instance.GetPageUI().GetMainLobby().SetPage((int)RALVEREL.MainLobbyPanel.E_MENU_PAGE.MTT, false);
+        FSMonoSingleton<GameUIManager>.Instance.GetPageUI().GetMainLobby().SetPage((int)LobbyUISlideController._e_panel_type.passport, false);
     }
 }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
+using Localization;
 
 namespace RALVEREL
 {
@@ -98,7 +99,7 @@ namespace RALVEREL
             PageController pageCont = GameUIManager.Instance.GetPageUI();
             if (pageCont != null && App.IsHorizontal() == false)
             {
-                var display_info = DataManager.Instance.GetTable(eTableName.DisplayInfo) as DataManager.DisplayInfo;
+                var display_info = DataManager.Instance.GetTable("DisplayInfo") as DataManager.DisplayInfo;
                 if (display_info != null)
                 {
                     var rectTransform = transform.GetComponent<RectTransform>();

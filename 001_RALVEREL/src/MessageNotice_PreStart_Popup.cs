@@ -36,7 +36,7 @@ namespace RALVEREL
             PageController pageCont = GameUIManager.Instance.GetPageUI();
             if (pageCont != null && App.IsHorizontal() == false)
             {
-                var display_info = DataManager.Instance.GetTable(eTableName.DisplayInfo) as DataManager.DisplayInfo;
+                var display_info = DataManager.Instance.GetTable("DisplayInfo") as DataManager.DisplayInfo;
                 if (display_info != null)
                 {
                     var rectTransform = transform.GetComponent<RectTransform>();

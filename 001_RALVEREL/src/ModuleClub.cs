@@ -21,13 +21,13 @@ namespace RALVEREL
 		/// </summary>
 		public static class PrivateGame
 		{
-			public static void Add(int tour_no_, int table_no_)
+			public static void Add(int tour_no_, int table_no_ = 0)
 			{
 			    // Adding a pair that is already present has no effect, because this is a set.
 			    _keys.Add(Macro.MAKEULONG(tour_no_, table_no_));
 			}
 			
-			public static bool Exist(int tour_no_, int table_no_)
+			public static bool Exist(int tour_no_, int table_no_ = 0)
 			{
 			    return _keys.Contains(Macro.MAKEULONG(tour_no_, table_no_));
 			}

@@ -496,10 +496,10 @@ namespace RALVEREL
                             }
                             _statesText.text = LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("lable_multi_table_waitbb");
                         }
-                        else if (_e_table_state_t.CO_STATE_STANDBY >= tableInfo.GetState() || _e_table_state_t.CO_STATE_TABLE_END <= tableInfo.GetState())
+                        else if (_e_table_state_t.CO_STATE_BET_FIRST_CardDeal >= tableInfo.GetState() || _e_table_state_t.CO_STATE_END <= tableInfo.GetState())
                         {
                             //카드가 딜되는 구간 + 블라인드 구간에서 표시되는 카드이미지
-                            if (_e_table_state_t.CO_STATE_WAIT_GAME != tableInfo.GetState())
+                            if (_e_table_state_t.CO_STATE_NONE != tableInfo.GetState())
                             {
                                 // Placeholder backs, one per hole card of the game type; ShowCards
                                 // keeps face-down slots hidden.
@@ -522,7 +522,7 @@ namespace RALVEREL
                     {
                         // Real hole cards only from in-game through table end; otherwise backs
                         // stand in.
-                        if (_e_table_state_t.CO_STATE_INGAME <= tableInfo.GetState() && _e_table_state_t.CO_STATE_TABLE_END >= tableInfo.GetState())
+                        if (_e_table_state_t.CO_STATE_ANTE <= tableInfo.GetState() && _e_table_state_t.CO_STATE_END >= tableInfo.GetState())
                         {
                             List<Card> cardList = new List<Card>();
                             cardList = myseat.GetHoleCards();

@@ -42,8 +42,8 @@ namespace RALVEREL
 			}
 
 			ColorTableObject.GradientColor ColorType = _e_time.turn_time_bank == type_
-				? ColorTableObject.GradientColor.GRAY
-				: ColorTableObject.GradientColor.ORANGE;
+				? ColorTableObject.GradientColor.TimeBankSlider
+				: ColorTableObject.GradientColor.TimeSlider;
 			_sliderImage.GradientEffect = ModuleGameType.ToGradientEffect(ColorType);
 
 			if(_timeType != type_)

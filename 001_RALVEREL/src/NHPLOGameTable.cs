@@ -1242,15 +1242,15 @@ namespace RALVEREL
             {
                 if (proposeSeat.IsMySeat())
                 {
-                    FSMonoSingleton<PopupManager>.Instance.ShowRunItMultiPopup(GetTablePopupController(), _gc_key, pk_.is_approve ? RunItMultiTimePopup._e_type.catch_the_board_propose_approve : RunItMultiTimePopup._e_type.propose_decline, confirm_nick, (byte)pk_.ritTy, pk_.confirmSeatIdx, null);
+                    FSMonoSingleton<PopupManager>.Instance.ShowRunItMultiPopup(GetTablePopupController(), _gc_key, pk_.is_approve ? RunItMultiTimePopup._e_type.propose_agree : RunItMultiTimePopup._e_type.propose_dis_agree, confirm_nick, (byte)pk_.ritTy, pk_.confirmSeatIdx, null);
                 }
                 else if (confirmSeat.IsMySeat())
                 {
-                    FSMonoSingleton<PopupManager>.Instance.ShowRunItMultiPopup(GetTablePopupController(), _gc_key, pk_.is_approve ? RunItMultiTimePopup._e_type.catch_the_board_confirm_approve : RunItMultiTimePopup._e_type.confirm_decline, confirm_nick, (byte)pk_.ritTy, pk_.confirmSeatIdx, null);
+                    FSMonoSingleton<PopupManager>.Instance.ShowRunItMultiPopup(GetTablePopupController(), _gc_key, pk_.is_approve ? RunItMultiTimePopup._e_type.confirm_agree : RunItMultiTimePopup._e_type.confirm_dis_agree, confirm_nick, (byte)pk_.ritTy, pk_.confirmSeatIdx, null);
                 }
                 else
                 {
-                    FSMonoSingleton<PopupManager>.Instance.ShowRunItMultiPopup(GetTablePopupController(), _gc_key, pk_.is_approve ? RunItMultiTimePopup._e_type.other_catch_the_board_approve : RunItMultiTimePopup._e_type.other_catch_the_board_decline, confirm_nick, (byte)pk_.ritTy, pk_.confirmSeatIdx, null);
+                    FSMonoSingleton<PopupManager>.Instance.ShowRunItMultiPopup(GetTablePopupController(), _gc_key, pk_.is_approve ? RunItMultiTimePopup._e_type.other_agree : RunItMultiTimePopup._e_type.other_dis_agree, confirm_nick, (byte)pk_.ritTy, pk_.confirmSeatIdx, null);
                 }
 
                 LazySingleton<SocketManager>.Instance.Command.SetAsync(_tableInfo.GetGCKey(), true);
@@ -1351,7 +1351,7 @@ namespace RALVEREL
                 _chipsController.PlayToPotAnimation(GetDOTweenSequence());
             }
 
-            Dictionary<int/*seatIdx*/, gcs.P_ResultSeatInfo> resultDict = pk_.resultList.ToDictionary(x => x.seatIdx);
+            Dictionary<int/*seatIdx*/, gcs.P_ResultSeatInfo> resultDict = pk_.resultList.ToDictionary(x => (int)x.seatIdx);
 
             GetDOTweenSequence().AppendCallback(() =>
             {
@@ -1438,7 +1438,7 @@ namespace RALVEREL
             {
                 var handData = pk_.handList[boardIndex];
                 int potReturnCount = handData.potReturnList.Count;
-                var seatCardHands = handData.topCardHands.ToDictionary(x => x.seat);
+                var seatCardHands = handData.topCardHands.ToDictionary(x => (int)x.seat);
 
                 for (int k = 0; k < potReturnCount; k++)
                 {
@@ -2583,7 +2583,7 @@ namespace RALVEREL
             }
             else
             {
-                ErrorCodeHelper.HandleLocalize(pk_.err_cd, MethodInfo.GetCurrentMethod().Name, gcKey: _tableInfo.GetGCKey());
+                ErrorCodeHelper.HandleLocalize(pk_.err_cd, MethodInfo.GetCurrentMethod().Name, _tableInfo.GetClubNo(), _tableInfo.GetGCKey());
             }
         }
 
@@ -2908,7 +2908,7 @@ namespace RALVEREL
                             return;
                         }
 
-                        ErrorCodeHelper.HandleLocalize(pk_.err_cd, MethodInfo.GetCurrentMethod().Name, gcKey: _tableInfo.GetGCKey());
+                        ErrorCodeHelper.HandleLocalize(pk_.err_cd, MethodInfo.GetCurrentMethod().Name, _tableInfo.GetClubNo(), _tableInfo.GetGCKey());
 
                         return;
                     }

@@ -1,9 +1,11 @@
 namespace RALVEREL
 {
 	/// <summary>
-	/// Empty base type with no members.
+	/// Base of the network test clients; holds their shared step time limit.
 	/// </summary>
 	public abstract class NetTestClientBase
 	{
+		/// <summary>Seconds a test step may take (the API requests' own timeout is 10 s).</summary>
+		protected const float LimitedTime = 10f;
 	}
 }

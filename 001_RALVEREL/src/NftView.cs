@@ -21,7 +21,7 @@ namespace RALVEREL
         {
             // Membership comes first: a member without it sees the membership panel even with a
             // wallet address stored.
-            if (AccountManager.Instance.get_membership() == eMembershipState.None)
+            if (AccountManager.Instance.get_membership() == _e_user_membership.none)
             {
                 SetPanel(NftAvatarViewType.GetMembership);
             }

@@ -315,7 +315,7 @@ namespace RALVEREL
         private bool InitializeWindow()
         {
             // The style type must be set before CurrentStyle.DefaultScreenArea is read below.
-            ScreenSystem.CurrentStyleType = App.IsHorizontal() ? ScreenStyleType.Horizontal : ScreenStyleType.Vertical;
+            ScreenSystem.CurrentStyleType = App.IsHorizontal() ? ScreenStyleType.WinGame : ScreenStyleType.WinMain;
 
             _window.Initialize(_model, WndProc);
             _window.OnChangeActiveState.AddListener(OnChangeActiveState);

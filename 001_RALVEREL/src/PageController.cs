@@ -112,7 +112,7 @@ namespace RALVEREL
         {
             //딥링크 동작 처리가 늦어 잠시 Delay 
             yield return new WaitForSeconds(0.1f);
-            _main_lobby.SetPage((int)LobbyUISlideController._e_panel_type.TABLE_LIST);
+            _main_lobby.SetPage((int)LobbyUISlideController._e_panel_type.club);
         }
         
         public void OnApplicationPause(bool pause)
@@ -134,7 +134,7 @@ namespace RALVEREL
                     // The lobby page is switched only if the lobby layout is visible, because a
                     // table view may be in front.
                     if (ISLobbyLayoutActive())
-                        _main_lobby.SetPage((int)LobbyUISlideController._e_panel_type.TABLE_LIST);
+                        _main_lobby.SetPage((int)LobbyUISlideController._e_panel_type.club);
                 }
             }
         }

@@ -88,7 +88,7 @@ namespace RALVEREL
 
             // Membership is checked before identity verification, so a non-member sees only the
             // membership popup.
-            if ((byte)FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)e_membership.NoMembership )
+            if ((byte)FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)_e_user_membership.none )
             {
 
                 FSMonoSingleton<PopupManager>.Instance.ShowNoMembershipPopup(
@@ -106,7 +106,7 @@ namespace RALVEREL
                        LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey(_redeemTitle),
                        LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("msg_not_verified").ParceNewLine(),
                        LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_verify_id"),
-                       onCloseMessageBox: delegate (E_BUTTON_TYPE returnCode, object _)
+                       callback_: delegate (E_BUTTON_TYPE returnCode, object _)
                        {
                            //확인 승인시 신분증 인증 팝업 띄우기
                            if (E_BUTTON_TYPE.Yes == returnCode)
@@ -114,7 +114,7 @@ namespace RALVEREL
                                FSMonoSingleton<PopupManager>.Instance.ShowKYCVerifyYourIdentity();
                            }
                        },
-                       size: E_MESSAGEBOX_Size.Small);
+                       size_: E_MESSAGEBOX_Size.Small);
                 return false;
             }
             // True only when brand, membership and verification checks all pass; subclasses go on

@@ -201,7 +201,7 @@ namespace RALVEREL
         /// With forDisplay set, a still view is drawn at once, normal or greyed and lowered.
         /// Otherwise only a fold changes anything.
         /// </summary>
-        public void PlayFold(Sequence sequence_, bool forDisplay)
+        public void PlayFold(Sequence sequence_, bool forDisplay = false)
         {
             if (null == _seatInfo)
                 return;

@@ -256,7 +256,7 @@ namespace RALVEREL
 			}
 		}
 
-		public void HideStraddleBubble(bool isAllHide)
+		public void HideStraddleBubble(bool isAllHide = true)
 		{
 			_straddleBubble.HideBubble(isAllHide);
 		}
@@ -722,7 +722,7 @@ namespace RALVEREL
 				}
 				else
 				{
-					LazySingleton<SocketManager>.Instance.Sender.game_P_Seat_REQ(_gc_key, true, (sbyte)tableInfo.ToRealSeatIndex(_displayIndex), (uint)_e_seat_flag.SEAT, _e_seat_cmd.none);
+					LazySingleton<SocketManager>.Instance.Sender.game_P_Seat_REQ(_gc_key, true, (sbyte)tableInfo.ToRealSeatIndex(_displayIndex), (uint)_e_seat_state_t.SD_SITDOWN, _e_seat_cmd.none);
 				}
 			}
 			// This runs on every path, including the toast rejection, so the seat shows as
@@ -737,7 +737,7 @@ namespace RALVEREL
 			TableInfo tableInfo = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gc_key);
 			if (tableInfo != null)
 			{
-				LazySingleton<SocketManager>.Instance.Sender.game_P_Seat_REQ(_gc_key, true, (sbyte)tableInfo.ToRealSeatIndex(display_seat_idx_), (uint)_e_seat_flag.SEAT, _e_seat_cmd.none);
+				LazySingleton<SocketManager>.Instance.Sender.game_P_Seat_REQ(_gc_key, true, (sbyte)tableInfo.ToRealSeatIndex(display_seat_idx_), (uint)_e_seat_state_t.SD_SITDOWN, _e_seat_cmd.none);
 			}
 		}
 		

@@ -45,7 +45,7 @@ namespace RALVEREL
         /// When the turn has not started yet, the turn timer must run out before the time bank
         /// starts; otherwise the time bank is already running and counts from now.
         /// </summary>
-        public void InitData(bool time_bank_show_now_, bool time_bank_must_use_, byte time_bank_remain_time_, _s_timer timer_, bool already_start_yn_)
+        public void InitData(bool time_bank_show_now_, bool time_bank_must_use_, byte time_bank_remain_time_, _s_timer timer_, bool already_start_yn_ = false)
         {
             _time_bank_must_use = time_bank_must_use_;
             _time_bank_remain_time = time_bank_remain_time_;

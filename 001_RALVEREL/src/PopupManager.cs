@@ -416,7 +416,7 @@ namespace RALVEREL
         }
 
         //-------------------------------------------------------------------------------
-        public void ShowLoading(bool show_yn_, bool manual_yn_, string msg_ = "", bool check_timeout_yn_ = true, float delayTime = 11.0f)
+        public void ShowLoading(bool show_yn_ = false, bool manual_yn_ = true, string msg_ = "", bool check_timeout_yn_ = true, float delayTime = 11.0f)
         {
             if (null != _goLoadingPopup)
             {
@@ -844,7 +844,7 @@ namespace RALVEREL
         }
 
         //-------------------------------------------------------------------------------
-        public void ShowPrivateGamePassword(int club_no_, int tour_no_, int table_no_)
+        public void ShowPrivateGamePassword(int club_no_, int tour_no_, int table_no_ = 0)
         {
             HSVariant panel = new HSVariant();
             string path = GlobalFunction.IsUsingBlackImage() ? "Lobby/popup_instantiate_layer_PrivateGame_Password" : "Lobby/popup_instantiate_layer_PrivateGame_Password_W";
@@ -947,7 +947,7 @@ namespace RALVEREL
         //-------------------------------------------------------------------------------
         public void ShowMTTInformationPopup_Public(System.Int64 gc_key_, int tour_no_, string name_, long start_time_
 			, _e_si_no si_no_, string name_color_, string buyin_txt_, tour._e_satellite_group satellite_group_, tour._e_satellite_stage satellite_stage_
-            , bool from_passport_)
+            , bool from_passport_ = false)
 		{
 			string path = "OnlineSatellite/popup_instantiate_fullscreen_W_OnlineSatellite_Information";
 
@@ -987,7 +987,7 @@ namespace RALVEREL
 
 		//-------------------------------------------------------------------------------
 		public void ShowMTTInformationPopup_Club(System.Int64 gc_key_, int club_no_, int tour_no_, string name_, long start_time_
-			, _e_si_no si_no_, int view_uid_, System.Nullable<bool> _is_in_lobby = null)
+			, _e_si_no si_no_ = _e_si_no.none, int view_uid_ = 0, System.Nullable<bool> _is_in_lobby = null)
 		{
 			string path = "Tournament/popup_instantiate_fullscreen_Tournament_MTT_Information";
 
@@ -1098,7 +1098,7 @@ namespace RALVEREL
         }
 
         //-------------------------------------------------------------------------------
-        public void ShowTournamentPayOutMTTPopup(GameObject parent_, TournamentPayOutMTTPopup._e_type type_, tour._e_auto_payout_type payout_type_, bool is_rev_pos)
+        public void ShowTournamentPayOutMTTPopup(GameObject parent_, TournamentPayOutMTTPopup._e_type type_, tour._e_auto_payout_type payout_type_, bool is_rev_pos = false)
         {
             HSVariant panel = new HSVariant();
             panel.AppendString("path_prefab", "Tournament/popup_instantiate_layout_MTT_PayOuts");
@@ -1122,7 +1122,7 @@ namespace RALVEREL
         }
 
         //-------------------------------------------------------------------------------
-        public void ShowTournamentPayOutSNGPopup(GameObject parent_, TournamentPayOutMTTPopup._e_type type_, tour._e_auto_payout_type payout_type_, bool is_rev_pos)
+        public void ShowTournamentPayOutSNGPopup(GameObject parent_, TournamentPayOutMTTPopup._e_type type_, tour._e_auto_payout_type payout_type_, bool is_rev_pos = false)
         {
             HSVariant panel = new HSVariant();
             panel.AppendString("path_prefab", "Tournament/popup_instantiate_layout_SNG_PayOuts");
@@ -1148,7 +1148,7 @@ namespace RALVEREL
         }
 
         //-------------------------------------------------------------------------------
-        public void ShowInboxPopup(int club_no_)
+        public void ShowInboxPopup(int club_no_ = 0)
         {
             HSVariant panel = new HSVariant();
 
@@ -1350,12 +1350,12 @@ namespace RALVEREL
             OpenSystemPopup(panel, EPopupDepth.Normal);
         }
 
-        public void ShowToastMessage(string message, bool isWarning)
+        public void ShowToastMessage(string message, bool isWarning = false)
         {
             _ShowToastMessage(message, isWarning, false);
         }
 
-        public void ShowToastMessage_W(string message, bool isWarning)
+        public void ShowToastMessage_W(string message, bool isWarning = false)
         {
             _ShowToastMessage(message, isWarning, true);
         }
@@ -1858,7 +1858,7 @@ namespace RALVEREL
             OpenSystemPopup(panel, EPopupDepth.Normal);
         }
 
-        public void ShowClubRestrictAccessPopup(int clubNo, long targetUserNo, int targetClubNo, bool isClub, string targetUserRole)
+        public void ShowClubRestrictAccessPopup(int clubNo, long targetUserNo, int targetClubNo, bool isClub, string targetUserRole = "")
         {
             HSVariant panel = new HSVariant();
             panel.AppendString("path_prefab", "Club/popup_instantiate_fullscreen_RestrictAccess");
@@ -2044,7 +2044,7 @@ namespace RALVEREL
         }
 
         //-------------------------------------------------------------------------------
-        public void ShowClubCounterChipApplication(int club_no_, bool club_balance_yn_)
+        public void ShowClubCounterChipApplication(int club_no_, bool club_balance_yn_ = false)
         {
             HSVariant panel = new HSVariant();
             string prefab_path = App.IsMultiGame()? "Counter/popup_instantiate_layer_Chip_Application_GC": "Counter/popup_instantiate_layer_Chip_Application";
@@ -2067,7 +2067,7 @@ namespace RALVEREL
 
         //-------------------------------------------------------------------------------
         public void ShowClubCreateGameNewTable(int club_no_, bool can_create_union_game_, Lobby_Create_Game_New_Table_Popup._e_new_table_open_type open_type_
-            , _e_game game_type_, lcs_club.P_Club_Ring_Templ_Detail_RES ring_, lcs_club.P_Club_Mtt_Templ_Detail_RES mtt_, lcs_club.P_Club_Sng_Templ_Detail_RES sng_, _e_si_no si_no_)
+            , _e_game game_type_, lcs_club.P_Club_Ring_Templ_Detail_RES ring_, lcs_club.P_Club_Mtt_Templ_Detail_RES mtt_ = null, lcs_club.P_Club_Sng_Templ_Detail_RES sng_ = null, _e_si_no si_no = _e_si_no.none)
         {
             HSVariant panel = new HSVariant();
             panel.AppendString("path_prefab", "CreateGame/popup_instantiate_fullscreen_CreateGame_NewTable");
@@ -2078,7 +2078,7 @@ namespace RALVEREL
             panel.AppendObject("ring", ring_);
             panel.AppendObject("mtt", mtt_);
             panel.AppendObject("sng", sng_);
-            panel.AppendObject("si_no", si_no_);
+            panel.AppendObject("si_no", si_no);
             OpenSystemPopup(panel, EPopupDepth.Normal);
         }
 
@@ -2578,7 +2578,7 @@ namespace RALVEREL
         }
         
         //-------------------------------------------------------------------------------
-        public void ShowTableSettingPopup(long gc_key_)
+        public void ShowTableSettingPopup(long gc_key_ = 0)
         {
             HSVariant panel = new HSVariant();
             // A key of 0 or below means the lobby settings (PC prefab in multi-process). A

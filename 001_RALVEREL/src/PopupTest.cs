@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RALVEREL;
+using tour = RALVEREL.tour;
 using static RALVEREL.gcs;
 using static RALVEREL.gcs_tco;
 using static RALVEREL.gcs_base;
@@ -196,7 +197,7 @@ public class PopupTest : MonoBehaviour
             tableInfo.GetGCKey(),
             tableInfo.GetGCIndex(),
             1,
-            tour._e_bounty.Multiple,
+            tour._e_bounty.pko,
             new P_TGM_Reward_NOTI()
             {
                 club_no = 3164,

@@ -76,7 +76,7 @@ namespace RALVEREL
 			}
 
 			_type = _vParam.GetInt("type");
-			_logType = 1 == _type ? Rum.InApp.Minor.Xsolla_D : Rum.InApp.Minor.Xsolla_M;
+			_logType = 1 == _type ? Rum.InApp.Minor.Consumable : Rum.InApp.Minor.Subscription;
 			// Returns true without calling base.ShowPopup.
 			return true;
 		}

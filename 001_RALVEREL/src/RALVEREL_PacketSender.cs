@@ -185,7 +185,7 @@ namespace RALVEREL {
 			pk.relay_client_time_millisecond = clientLocalNow.Millisecond;
 			ls_send.Invoke(pk);
 		}
-		public void lcs_P_Notification_REQ(int club_no_, bool isParadise = false) {
+		public void lcs_P_Notification_REQ(int club_no_ = 0, bool isParadise = false) {
 			var pk = new lcs_sys.P_Notification_REQ();
 			pk.club_no = club_no_;
 			pk.only_refresh_bravonor_event_bahama = isParadise;
@@ -501,7 +501,7 @@ namespace RALVEREL {
 			};
 			this.ls_send.Invoke(pk);
 		}
-		public void lcs_tgm_P_MTT_Registration_REQ(int club_no_, int tournament_id_, int cnt_, bool re_entry_yn_, int gc_index_) {
+		public void lcs_tgm_P_MTT_Registration_REQ(int club_no_, int tournament_id_, int cnt_, bool re_entry_yn_, int gc_index_ = -1) {
 			var pk = new lcs_mtt.P_MTT_Registration_REQ();
 			pk.club_no = club_no_;
 			pk.tour_no = tournament_id_;
@@ -580,7 +580,7 @@ namespace RALVEREL {
 			};
 			ls_send.Invoke(pk);
 		}
-		public void lcs_tgm_P_MTT_State_Start_REQ(int gc_key_, int tour_no_, byte entry_no_, _e_si_no si_no_, bool is_club_manager_, int union_no_, int club_no_, int key_, bool is_in_lobby_, bool check_private_game_yn_ = false, ClubTourGameEntryData clubGameData = null) {
+		public void lcs_tgm_P_MTT_State_Start_REQ(int gc_key_, int tour_no_, byte entry_no_, _e_si_no si_no_, bool is_club_manager_, int union_no_, int club_no_, int key_, bool is_in_lobby_ = false, bool check_private_game_yn_ = false, ClubTourGameEntryData clubGameData = null) {
 			if (tour_no_ == 0 || key_ == 0) return;
 			var pk = new lcs_mtt.P_MTT_State_Start_REQ() {
 				relay_gc_key = App.IsMultiGame() ? App.GcKey : gc_key_,
@@ -668,7 +668,7 @@ namespace RALVEREL {
 			};
 			this.ls_send.Invoke(pk);
 		}
-		public void lcs_tgm_P_Tour_Blinds_Detail_Info_REQ(int tour_no, int blind_no_, int gc_key_, bool is_club_game_) {
+		public void lcs_tgm_P_Tour_Blinds_Detail_Info_REQ(int tour_no, int blind_no_, int gc_key_ = -1, bool is_club_game_ = false) {
 			var pk = new lcs_mtt.P_Tour_Blinds_Detail_Info_REQ() {
 				relay_gc_key = App.IsMultiGame() ? App.GcKey : gc_key_,
 				blind_set_no = blind_no_,
@@ -703,7 +703,7 @@ namespace RALVEREL {
 			};
 			ls_send.Invoke(pk);
 		}
-		public void lcs_tgm_P_MTT_Tour_Enter_REQ(int club_no_, int tour_no_, int tableNo_, bool relay_open_new_) {
+		public void lcs_tgm_P_MTT_Tour_Enter_REQ(int club_no_, int tour_no_, int tableNo_ = 0, bool relay_open_new_ = false) {
 			var pk = new lcs_mtt.P_MTT_Tour_Enter_REQ();
 			pk.club_no = club_no_;
 			pk.tour_no = tour_no_;
@@ -1055,7 +1055,7 @@ namespace RALVEREL {
 			var pk = new lcs_club.P_Club_Create_Before_REQ();
 			ls_send.Invoke(pk);
 		}
-		public void lcs_club_P_Club_Create_REQ(string club_name_, string club_img_, string club_notice_, string club_cover_img_) {
+		public void lcs_club_P_Club_Create_REQ(string club_name_, string club_img_, string club_notice_ = "", string club_cover_img_ = "") {
 			FSMonoSingleton<PopupManager>.Instance.ShowLoadingUI_NetworkWait(GetType().Name);
 			var pk = new lcs_club.P_Club_Create_REQ();
 			pk.club_name = club_name_;
@@ -1064,7 +1064,7 @@ namespace RALVEREL {
 			pk.club_cover_img = club_cover_img_;
 			ls_send.Invoke(pk);
 		}
-		public void lcs_club_P_Club_Create_Step2_REQ(string club_name_, string club_img_, string club_notice_) {
+		public void lcs_club_P_Club_Create_Step2_REQ(string club_name_, string club_img_, string club_notice_ = "") {
 			var pk = new lcs_club.P_Club_Create_Step2_REQ();
 			pk.club_name = club_name_;
 			pk.club_img = club_img_;
@@ -2591,13 +2591,13 @@ namespace RALVEREL {
 			var pk = new lcs_msg.P_Refer_Friend_Event_Get_REQ();
 			ls_send.Invoke(pk);
 		}
-		public void lcs_P_Refer_Friend_Event_Referrer_Reward_REQ(int friend_cnt_, string email_) {
+		public void lcs_P_Refer_Friend_Event_Referrer_Reward_REQ(int friend_cnt_, string email_ = "") {
 			var pk = new lcs_msg.P_Refer_Friend_Event_Referrer_Reward_REQ();
 			pk.friend_cnt = friend_cnt_;
 			pk.email = email_;
 			this.ls_send.Invoke(pk);
 		}
-		public void lcs_P_Refer_Friend_Event_Referee_Reward_REQ(string email_) {
+		public void lcs_P_Refer_Friend_Event_Referee_Reward_REQ(string email_ = "") {
 			var pk = new lcs_msg.P_Refer_Friend_Event_Referee_Reward_REQ();
 			pk.email = email_;
 			this.ls_send.Invoke(pk);

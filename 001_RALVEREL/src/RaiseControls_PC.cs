@@ -273,7 +273,7 @@ namespace RALVEREL
                 HSDebug.IsTrue(null != _inputController, "ActionButton_test", "null == _inputController");
                 if (null != _inputController)
                 {
-                    _inputController.SetControls(NHPLOInputController.InputController.None);
+                    _inputController.SetControls(InputController.None);
                 }
             }
         }

@@ -139,7 +139,7 @@ public class SatelliteDetailPanel : MonoBehaviour
 
 		// Order matters: finished states are tested first, then anything before play, then play
 		// and later.
-		if( tour._e_state.finish <= _detailChangeInfo.state)
+		if( tour._e_state.end <= _detailChangeInfo.state)
 		{
 			if(ModuleGameType.IsSng(_detailInfo.si_no))
             {
@@ -212,7 +212,7 @@ public class SatelliteDetailPanel : MonoBehaviour
 		string color_str = "";
 
 		// Announced and any earlier state show time until registration opens.
-		if (tour._e_state.announce >= _detailChangeInfo.state)
+		if (tour._e_state.view >= _detailChangeInfo.state)
 		{
 			state_text_.text = LocalizationService.Instance.GetTextByKey("label_mtt_info_status_announced");
 			GlobalTourManager.StateString_View(_detailInfo.time_start_reg, ref label_str, ref value_str, ref color_str);
@@ -240,7 +240,7 @@ public class SatelliteDetailPanel : MonoBehaviour
 				GlobalTourManager.StateString_Play_RunningTime(_detailInfo.start_time, ref label_str, ref value_str, ref color_str);
 			}
 		}
-		else if (tour._e_state.finish <= _detailChangeInfo.state)
+		else if (tour._e_state.end <= _detailChangeInfo.state)
 		{
 			state_text_.text = LocalizationService.Instance.GetTextByKey("label_mtt_info_status_ended");
 			// A zero end time leaves the strings empty, so the head and value texts go blank.

@@ -155,7 +155,7 @@ namespace RALVEREL
         {
             // Default group tournaments have no stage display, so the group is hidden and no child
             // is looked up.
-            if ((EnumMTT_Tour_Group)_detailInfo.satellite_group == EnumMTT_Tour_Group.DEFAULT)
+            if (_detailInfo.satellite_group == tour._e_satellite_group.none)
             {
                 _stage_group_obj.SetActive(false);
                 return;
@@ -167,7 +167,7 @@ namespace RALVEREL
             
             // The child name is built from the numeric group and stage, for example group 2 stage
             // 3 gives "2Stage3Act"; a missing child throws.
-            _stage_group_obj.transform.Find($"{(int)(EnumMTT_Tour_Group)_detailInfo.satellite_group}Stage{(int)(EnumMTT_Tour_Group)_detailInfo.satellite_stage}Act").gameObject.SetActive(true);
+            _stage_group_obj.transform.Find($"{(int)_detailInfo.satellite_group}Stage{(int)_detailInfo.satellite_stage}Act").gameObject.SetActive(true);
         }
 
         public void TotalPrize()

@@ -81,7 +81,7 @@ namespace RALVEREL
             UIUtil.SetTextWithEllipsis(_active_player_text, GlobalFunction.GetReEntryInfo(data_.nickname, data_.entry_no));
 
             // Before the END state no final ranking is shown, only "-" and the live stack.
-            if ((byte)state_ < (byte)_e_state.END)
+            if ((byte)state_ < (byte)_e_state.end)
             {
                 _rank_text.text = "-";
                 _active_rank_text.text = "-";
@@ -103,7 +103,7 @@ namespace RALVEREL
                     _active_rank_text.text = is_had_rank == false ? "-" : GlobalFunction.DisplayNumerical(data_.ranking);
                     // A NORMAL prize type shows the localized "finished" label in the chips field;
                     // any other type shows the prize amount and name in that prize's own currency.
-                    if (data_.prize_ty == _e_category_P_MTT_Tables_INFO.NORMAL)
+                    if (data_.prize_ty == _e_currency.none)
                     {
                         _chips_text.SetNormalCurrency(_e_currency.tour_chip, LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_players_finished")).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });
                         _active_chips_text.SetNormalCurrency(_e_currency.tour_chip, LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_players_finished")).ColorOverride(new GGMultiCurrency3.ColorOverride() { Text = chips_color });

@@ -327,7 +327,7 @@ namespace RALVEREL
         {
             // In the wait state the buttons are left as they are. They were all hidden in
             // ShowPopup and ScrollSettingEnd, so nothing is shown until the state changes.
-            if (_state == tour._e_state.wait)
+            if (_state == tour._e_state.none)
             {
                 return;
             }

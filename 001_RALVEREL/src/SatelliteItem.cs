@@ -316,11 +316,11 @@ namespace RALVEREL
 		{
 			if( _data.award_ty == tour._e_award_type.pub_multiple_currency )
 			{
-				_multi_currency.SetMultiPrize( _data.multi_prize_list, _data.total_prize_amount, _data.total_prize_name, _data.total_prize_is_same_all, _data.brand, isNormalBrand: _isNormalBrand );
+				_multi_currency.SetMultiPrize( _data.multi_prize_list, _data.total_prize_amount, _data.total_prize_name, _data.total_prize_is_same_all, _data.brand, is_normal_brand_: _isNormalBrand );
 				return;
 			}
 
-			_multi_currency.SetNormalCurrency(_data.award_ty, _data.first_prize_ty, _data.total_prize_amount, _data.total_prize_name, _data.total_prize_is_same_all, _data.brand, isNormalBrand: _isNormalBrand);
+			_multi_currency.SetNormalCurrency(_data.award_ty, _data.first_prize_ty, _data.total_prize_amount, _data.total_prize_name, _data.total_prize_is_same_all, _data.brand, is_normal_brand_: _isNormalBrand);
 		}
 
 		/// <summary>
@@ -489,7 +489,7 @@ namespace RALVEREL
 			string str1 = "";
 			string str2 = "";
 			string str3 = "";
-			GlobalTourManager.StateString_Reg(_data.si_no, _data.time_start, _data.reg_players, _data.max_players, ref str1, ref str2, ref str3, b_webview: false);
+			GlobalTourManager.StateString_Reg(_data.si_no, _data.time_start, _data.reg_players, _data.max_players, ref str1, ref str2, ref str3);
 
 			if (ModuleGameType.IsSng(_data.si_no))
 			{
@@ -546,7 +546,7 @@ namespace RALVEREL
 			string str3 = "";
 			if (_data.lr_state == tour._e_lr_state.time)
 			{
-				GlobalTourManager.StateString_Lr(_data.lr_end_time, ref str1, ref str2, ref str3, b_webview: false);
+				GlobalTourManager.StateString_Lr(_data.lr_end_time, ref str1, ref str2, ref str3);
 			}
 			else if (_data.lr_state == tour._e_lr_state.standby)
 			{
@@ -574,7 +574,7 @@ namespace RALVEREL
 				string str1 = "";
 				string str2 = "";
 				string str3 = "";
-				GlobalTourManager.StateString_View(_data.time_start_reg, ref str1, ref str2, ref str3, b_webview: false);
+				GlobalTourManager.StateString_View(_data.time_start_reg, ref str1, ref str2, ref str3);
 				if (_isNormalBrand)
 				{
 					_tour_state_time_text2.text = string.Format("{0} {1}", str1, str2);
@@ -594,7 +594,7 @@ namespace RALVEREL
 				string str1 = "";
 				string str2 = "";
 				string str3 = "";
-				GlobalTourManager.StateString_Lr(_data.lr_end_time, ref str1, ref str2, ref str3, b_webview: false);
+				GlobalTourManager.StateString_Lr(_data.lr_end_time, ref str1, ref str2, ref str3);
 				if (_isNormalBrand)
 				{
 					_tour_state_time_text2.text = string.Format("{0} {1}", str1, str2);

@@ -21,15 +21,15 @@ namespace RALVEREL
 
         public void SetPanel(int starting_idx_)
         {
-            _satellite_popop.InitListPanel(SatelliteInformationPopup.e_tab.center);
+            _satellite_popop.InitListPanel((int)SatelliteInformationPopup.E_PANEL_TYPE.MAX);
             // Public tours build four panels; otherwise the count is the numeric value of
-            // e_tab.center, so only the tabs before center get panels. Panel i is registered as
-            // tab i, so the order of _objs must match e_tab.
-            int count_ = _satellite_popop.IsPublicTour() ? 4 : (int)SatelliteInformationPopup.e_tab.center;
+            // E_PANEL_TYPE.MAX, so only the tabs before center get panels. Panel i is registered as
+            // tab i, so the order of _objs must match E_PANEL_TYPE.
+            int count_ = _satellite_popop.IsPublicTour() ? 4 : (int)SatelliteInformationPopup.E_PANEL_TYPE.MAX;
             for(int i = 0; i < count_; ++i)
             {
                 _scroll.AddToBack(_objs[i]);
-                _satellite_popop.AddListPanel((SatelliteInformationPopup.e_tab)i, _scroll.Panels[i]);
+                _satellite_popop.AddListPanel(i, _scroll.Panels[i]);
             }
 
             // The starting panel is set only after the panels are added, and ScrollSettingEnd runs

@@ -122,7 +122,7 @@ namespace RALVEREL
         /// </summary>
         public static ScreenStyle CurrentStyle { get { return Styles[CurrentStyleType]; } }
         public static UnityEngine.Events.UnityEvent<Rect> OnUpdateRect = null;
-        public static ScreenStyleType CurrentStyleType = ScreenStyleType.Sd; // 현재 스타일
+        public static ScreenStyleType CurrentStyleType = ScreenStyleType.Mobile; // 현재 스타일
         public static Dictionary<ScreenStyleType, ScreenStyle> Styles = new Dictionary<ScreenStyleType, ScreenStyle>(); // 스타일 모음
         static List<RectTransform> _main_canvas_objs = new List<RectTransform>();       // 기준 캔버스 오브젝트
 

@@ -122,7 +122,7 @@ namespace RALVEREL
 		/// With check_login_complete_ true, only login_complete counts as connected; otherwise
 		/// connected also counts.
 		/// </summary>
-		public bool IsConnected(bool check_login_complete_)
+		public bool IsConnected(bool check_login_complete_ = true)
 		{
 			if (_state == _e_state.login_complete)
 			{

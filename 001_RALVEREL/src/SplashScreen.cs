@@ -11,6 +11,7 @@ using static RALVEREL.Api;
 
 using RALVEREL;
 using Cysharp.Threading.Tasks;
+using Localization;
 
 namespace RALVEREL
 {

@@ -97,7 +97,7 @@ namespace RALVEREL
 
         private void ResTimeBank(P_Time_Bank_Select_RES res)
         {
-            if (_e_err.NONE != res.err_cd) {
+            if (gs._e_err_t.no_error != res.err_cd) {
                 return;
             }
             

@@ -83,7 +83,7 @@ namespace RALVEREL
          string title = LazySingleton<LocalizationService>.Instance.GetTextByKey( "title_td_redeem" );
          // The membership check runs before the identity check, so a player missing both only sees
          // the membership prompt.
-         if ( AccountManager.Instance.get_membership() == E_MEMBERSHIP_LEVEL.None )
+         if ( AccountManager.Instance.get_membership() == _e_user_membership.none )
          {
             PopupManager.Instance.ShowNoMembershipPopup( title );
             return;

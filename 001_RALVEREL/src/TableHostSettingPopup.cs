@@ -116,7 +116,7 @@ namespace RALVEREL
 		void ResClubOption(P_Club_Option_RES pk_)
 		{
 			// On an error reply the controls stay locked at zero.
-			if (E_ERRCODE.PLAY__NO_ERROR != pk_.err_cd)
+			if (gs._e_err_t.no_error != pk_.err_cd)
 				return;
 
 			_pk = pk_;

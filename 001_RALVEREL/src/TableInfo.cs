@@ -1189,16 +1189,16 @@ namespace RALVEREL
 		{
 			// A hand counts as playing if any betting-phase bit is set, including the run-it-twice
 			// flop and NVN phases.
-			if (GlobalFunction.IsExist(((UInt32)_state), ((UInt32)_e_table_state_t.PLAYTABLE_PHASE_PREFLOP))
-				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.PLAYTABLE_PHASE_RITFLOP)))
+			if (GlobalFunction.IsExist(((UInt32)_state), ((UInt32)_e_table_state_t.CO_STATE_BET_FIRST))
+				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.CO_STATE_RIT_CONFIRM)))
 			{
 				return true;
 			}
 
-			if (GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.PLAYTABLE_PHASE_FLOP))
-				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.PLAYTABLE_PHASE_TURN))
-				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.PLAYTABLE_PHASE_RIVER))
-				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.PLAYTABLE_PHASE_NVN)))
+			if (GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.CO_STATE_BET_SECOND))
+				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.CO_STATE_BET_THIRD))
+				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.CO_STATE_BET_LAST))
+				|| GlobalFunction.IsExist((UInt32)_state, ((UInt32)_e_table_state_t.CO_STATE_AII_PROPOSE)))
 			{
 				return true;
 			}
@@ -1328,14 +1328,14 @@ namespace RALVEREL
 			{
 				// Returns 0 when Board1 is empty and 1 when only Board1 has cards. It returns 2
 				// only when Board2 also has cards; Board2 is never checked while Board1 is empty.
-				if (0 == _communityCards[(int) BoardOrder.Board1].Count)
+				if (0 == _communityCards[(int) BoardOrder.First].Count)
 				{
 					// 보드 0 = 0
 					return 0;
 				}
 				else
 				{
-					if (0 == _communityCards[(int) BoardOrder.Board2].Count)
+					if (0 == _communityCards[(int) BoardOrder.Second].Count)
 					{
 						// 보드 1 = 5
 						return 1;

@@ -481,7 +481,7 @@ namespace RALVEREL
         }
 
         public bool EnterGame(int club_no_, _e_si_no si_no_, int gs_no_,
-            int tourNo_, int table_no_, int max_seat_, bool final_table_yn_, tour._e_bounty bounty)
+            int tourNo_, int table_no_, int max_seat_, bool final_table_yn_ = false, tour._e_bounty bounty = tour._e_bounty.none)
         {
             // Exact tour and table match only. A different table of the same tour opens a new one.
             int index = GetGCIndex(tourNo_, table_no_);

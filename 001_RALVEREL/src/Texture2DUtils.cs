@@ -36,7 +36,7 @@ namespace RALVEREL
                 RenderTexture.active = rt;
 
                 texCopy = new Texture2D(texture.width, texture.height, TextureFormat.RGBA32, false);
-                texCopy.ReadPixels(new Rect(0, 0, texture.width, texture.height), 0, 0, false);
+                texCopy.ReadPixels(new Rect(0, 0, texture.width, texture.height), 0, 0);
                 texCopy.Apply(false, false);
 
                 return encodeFunc(texCopy);
@@ -65,17 +65,19 @@ namespace RALVEREL
                 return;
 
             Color[] pixels = texture.GetPixels();
-            float threshold = (dark.grayscale + bright.grayscale) * 0.5f;
-            bool darkIsLower = dark.grayscale <= bright.grayscale;
+            float threshold = (Gray(dark) + Gray(bright)) * 0.5f;
+            bool darkIsLower = Gray(dark) <= Gray(bright);
 
             for (int i = 0; i < pixels.Length; ++i)
             {
-                bool below = pixels[i].grayscale < threshold;
+                bool below = Gray(pixels[i]) < threshold;
                 pixels[i] = below == darkIsLower ? dark : bright;
             }
 
             texture.SetPixels(pixels);
             texture.Apply();
         }
+
+        private static float Gray(Color c) => 0.299f * c.r + 0.587f * c.g + 0.114f * c.b;
     }
 }

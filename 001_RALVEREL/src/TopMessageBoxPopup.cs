@@ -110,7 +110,7 @@ namespace RALVEREL
 			base.ClosePopup(auto_close_);
 			
 			if (_closeMessageBox != null)
-				_closeMessageBox(_returnCode);
+				_closeMessageBox(_returnCode, _vParam.IsExistKey("callback_data") ? _vParam.GetObject("callback_data") : null);
 			
 			_returnCode = E_BUTTON_TYPE.Unknown;
 			_closeMessageBox = null;

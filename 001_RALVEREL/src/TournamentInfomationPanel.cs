@@ -1,6 +1,7 @@
 using System.Text;
 using DG.Tweening;
 using RALVEREL;
+using tour = RALVEREL.tour;
 using Localization;
 using UnityEngine;
 using UnityEngine.Serialization;
@@ -353,7 +354,7 @@ public class TournamentInfomationPanel : UIMonoBehaviour
             _prize2Obj.SetActive(false);
             _prize3Obj.SetActive(false);
             string msgPrizeInfo = "";
-            if (tourData.bounty_ty == tour._e_bounty_ty.none)
+            if (tourData.bounty_ty == tour._e_bounty.none)
             {
                 msgPrizeInfo = tourData.multiday_next_final_step ? LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_multi_day_prize_info_final") : LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_multi_day_prize_info").ParceNewLine();
             }
@@ -446,7 +447,7 @@ public class TournamentInfomationPanel : UIMonoBehaviour
         if(tableInfo._tour_prize_info == null)
             return "0";
         var stage = tableInfo.GetTourDataInfo().satellite_stage;
-        if (stage is tour._e_satellite_stage.lobby or tour._e_satellite_stage.top_front or tour._e_satellite_stage.top_back or tour._e_satellite_stage.goal)
+        if (stage is tour._e_satellite_stage.stage_1 or tour._e_satellite_stage.stage_2 or tour._e_satellite_stage.stage_3 or tour._e_satellite_stage.stage_4)
         {
             return GlobalFunction.DisplaySatellitePool(
                 tableInfo._tour_prize_info.total_prize_name,

@@ -2,6 +2,7 @@ using hs_network;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Localization;
 
 namespace RALVEREL
 {

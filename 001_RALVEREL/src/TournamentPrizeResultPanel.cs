@@ -216,7 +216,7 @@ namespace RALVEREL
 				return;
 			}
 
-			FSMonoSingleton<PopupManager>.Instance.CloseSystemPopup( popupType: PopupController.PopupType.InGameMultiTable, immediately_: false );
+			FSMonoSingleton<PopupManager>.Instance.CloseSystemPopup( PopupController.PopupType.InGameMultiTable, false );
 			FSMonoSingleton<PopupManager>.Instance.CloseSystemPopup( PopupController.PopupType.Tournament_Infomation, false );
 			FSMonoSingleton<PopupManager>.Instance.ShowMTTInformationPopup_Club( -1L, _rewardNoti.club_no, _rewardNoti.target_tour[ 0 ].tour_no, _rewardNoti.target_tour[ 0 ].name, _rewardNoti.target_tour[ 0 ].time_start, _rewardNoti.target_tour[ 0 ].si_no, -1, false );
 		}

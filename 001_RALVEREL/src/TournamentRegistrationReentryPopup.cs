@@ -137,7 +137,7 @@ namespace RALVEREL
         {
             // Any server error closes the popup before _registrationRes is stored, so confirm
             // cannot run on an error reply.
-            if (res.err_cd != lcs_mtt.E_ERRCODE.none)
+            if (res.err_cd != ls._e_err_t.no_error)
             {
                 OnClickClose();
                 return;

@@ -764,10 +764,7 @@ namespace RALVEREL
             bool check1 = false;
             // Any satellite stage or multi-day step 2 or later enables the fifth tab. Multi-day
             // relabels it and wins over the satellite label.
-            if (_e_satellite_stage.stage_final == satelliteStage ||
-                _e_satellite_stage.stage_play == satelliteStage ||
-                _e_satellite_stage.stage_qualify == satelliteStage || 
-                _e_satellite_stage.final_target == satelliteStage)
+            if (_e_satellite_stage.none != satelliteStage)
             {
                 check1 = true;
                 _satelliteOnTabText.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("label_satellites");

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Localization;
 
 namespace RALVEREL {
 	/// <summary>
@@ -245,7 +246,7 @@ namespace RALVEREL {
 				else {
 					// Bounty types other than normal add the bounty chip to the price, for example
 					// buy-in 100 + fee 10 + bounty 50 shows 160.
-					if ((int)_detailInfo.bounty_ty == (int)e_bounty_type.normal) {
+					if ((int)_detailInfo.bounty_ty == (int)tour._e_bounty.none) {
 						_buyin_text.text = GlobalFunction.DisplayCash(_club_no, _detailInfo.buyin + _detailInfo.fee);
 					} else {
 						_buyin_text.text = GlobalFunction.DisplayCash(_club_no, _detailInfo.buyin + _detailInfo.fee + _detailInfo.bounty_chip);

@@ -68,7 +68,7 @@ namespace RALVEREL
 
         public int GetPanelIndex()
         {
-            return (int)_e_panel.prize;
+            return (int)Tournament_InformationPopup.E_PANEL_TYPE.Prizes;
         }
 
         /// <summary>

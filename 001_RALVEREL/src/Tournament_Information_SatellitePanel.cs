@@ -80,7 +80,7 @@ namespace RALVEREL
 
         public int GetPanelIndex()
         {
-            return (int)_e_panel.satellite;
+            return (int)Tournament_InformationPopup.E_PANEL_TYPE.Satellite;
         }
 
         protected virtual void Start()

@@ -1,4 +1,5 @@
 using System;
+using hs_network;
 
 namespace RALVEREL
 {
@@ -41,6 +42,6 @@ namespace RALVEREL
     {
         public ushort high;
         public ushort low;
-        public hs_network.PacketObject pko;
+        public PacketObject pko;
     }
 }

@@ -466,7 +466,7 @@ namespace RALVEREL
             OnChangedMainContent(add_height);
         }
 
-        public void Reward_Edit(int idx_, _e_currency reward_ty_, long reward_amount_, string reward_txt_)
+        public void Reward_Edit(int idx_, _e_currency reward_ty_, long reward_amount_, string reward_txt_ = "")
         {
             if (0 > idx_ || _rewards.Count <= idx_)
             {

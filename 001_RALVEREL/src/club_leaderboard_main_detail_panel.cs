@@ -32,7 +32,7 @@ namespace RALVEREL
             init_yn = true;
             _list_scroll.InitScroll(is_union_, lb_state_);
             _view_uid = FSMonoSingleton<DataManager>.Instance.alloc_sequential_key();
-            _list_scroll.SendUpdate();
+            _list_scroll.SendUpdate(true);
         }
 
         public int GetClubNo()

@@ -820,6 +820,8 @@ namespace RALVEREL
         , call_time = 25
         , turn_time_bank = 26
         , straddle_raise_wait_time = 27
+        , turnBuyInWaitTime = 28
+        , turnBettingWaitTime = 29
         , turnLockWaitTime = 31
         , showdownWaitTime = 41
         , endWaitTime = 51

@@ -125,12 +125,12 @@ namespace PokerDll
 
         public _e_card_number GetCardTopHi_Number()
         {
-            _e_card_number card_num_ = _e_card_number.CARD_NUM_A_BOTTOM;
+            _e_card_number card_num_ = _e_card_number.CARD_NUM_A;
             // Number 0 is the ace. It is reported as CARD_NUM_A_TOP because an ace ranks above the
             // king.
             card_num_ = (_e_card_number)(GetCardTopHi() % _e_card.CARD_ONE_SUIT_CARD_CNT);
 
-            if (card_num_ != _e_card_number.CARD_NUM_A_BOTTOM)
+            if (card_num_ != _e_card_number.CARD_NUM_A)
                 return card_num_;
 
             return _e_card_number.CARD_NUM_A_TOP;

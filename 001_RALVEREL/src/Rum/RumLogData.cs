@@ -37,6 +37,10 @@ namespace RALVEREL.Rum
         public static RumLogData Create_Http(Http.Minor minor, Http.Event evt, EventState eventState)
             => new RumLogData(Rum.Major.Http, minor.ToString(), evt.ToString(), eventState);
 
+        /// <summary>For an API request, whose short name is the minor.</summary>
+        public static RumLogData Create_Http(string minor, Http.Event evt, EventState eventState)
+            => new RumLogData(Rum.Major.Http, minor, evt.ToString(), eventState);
+
         public static RumLogData Create_Socket(Socket.Minor minor, Socket.Event evt, EventState eventState)
             => new RumLogData(Rum.Major.Socket, minor.ToString(), evt.ToString(), eventState);
 

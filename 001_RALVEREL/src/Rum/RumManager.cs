@@ -34,7 +34,8 @@ namespace RALVEREL.Rum
             _activated = activated;
             if (!activated)
             {
-                _pending.Clear();
+                lock (_pending)
+                    _pending.Clear();
                 _request.Clear();
             }
         }
@@ -55,16 +56,23 @@ namespace RALVEREL.Rum
             }
 
             if (_running && _activated)
-                _pending.Add(data);
+            {
+                // Records may come from network threads; Update drains them on the frame thread.
+                lock (_pending)
+                    _pending.Add(data);
+            }
         }
 
         private void Update()
         {
-            if (_pending.Count == 0)
-                return;
+            lock (_pending)
+            {
+                if (_pending.Count == 0)
+                    return;
 
-            _request.AddRange(_pending);
-            _pending.Clear();
+                _request.AddRange(_pending);
+                _pending.Clear();
+            }
 
             if (_initialized)
                 LazySingleton<LogWriter>.Instance.Wirte(_request.SerializedText);

@@ -197,7 +197,7 @@ namespace RALVEREL.Splash
             _canUse = canUse
                       && remainCount > 0
                       && _tableInfo.IsMyPlayerInTable()
-                      && FSMonoSingleton<AccountManager>.Instance.membership != Membership.NONE;
+                      && FSMonoSingleton<AccountManager>.Instance.get_membership() != _e_user_membership.none;
             _remainCount = canUse ? remainCount : 0;
             splashLauncher.SetExpireCount(_remainCount);
         }

@@ -271,6 +271,18 @@ namespace RALVEREL.gs
 
         /*유니언*/
         //club spot 사용한도 초과
-        db_union_spot_limit               = -300001
+        db_union_spot_limit               = -300001,
+
+        /*멤버쉽*/
+        MEMBERSHIP_CONTRACT_EXPIRE                        = -100288,
+        MEMBERSHIP_CUSTOMRIGHT_EXPIRE                     = -300101,
+        MEMBERSHIP_CUSTOMRIGHT_DIAMOND                    = -300102,
+        MEMBERSHIP_LEVEL_LIMIT                            = -300103,
+        MEMBERSHIP_CUSTOMRIGHT_EXPIRE_POPUP               = -300104,
+        MEMBERSHIP_CUSTOMRIGHT_EXPIRE_POPUP_UNION_CHECK   = -300105,
+        MEMBERSHIP_CUSTOMRIGHT_EXPIRE_POPUP_UNION_CHECK2  = -300106,
+        MEMBERSHIP_UNION_MEMBER_DISABLE                   = -300107,
+        CLUBGAME_UNION_CHECK                              = -300108, /* 유니온 게임과 일반 게임 */
+        LIVE_REGISTER_DUPLICATE_USER                      = -200927, /* 라이브 방송 서버 */
     }
 }

@@ -378,29 +378,23 @@ namespace inapp
                     {
                         FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                                type: E_MESSAGEBOX_TYPE.OK,
-                               title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
-                               , text: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_aos").ParceNewLine()
-                               , okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
-                               , callback_message_box_close: ShowMembershipPlatform
+                               title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
+                               , strMessage: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_aos").ParceNewLine()
+                               , btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
+                               , callback_: ShowMembershipPlatform
                                , callback_data_: linkedProductID
-                               , _size: E_MESSAGEBOX_Size.Small
-                               , _topParent: false
-                               , _showOnStack: false
-                               , _usePanelData: false);
+                               , size_: E_MESSAGEBOX_Size.Small);
                     }
                     else
                     {
                         FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                                type: E_MESSAGEBOX_TYPE.OK,
-                               title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
-                               , text: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_ios").ParceNewLine()
-                               , okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
-                               , callback_message_box_close: ShowMembershipPlatform
+                               title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
+                               , strMessage: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_ios").ParceNewLine()
+                               , btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
+                               , callback_: ShowMembershipPlatform
                                , callback_data_: linkedProductID
-                               , _size: E_MESSAGEBOX_Size.Small
-                               , _topParent: false
-                               , _showOnStack: false
-                               , _usePanelData: false);
+                               , size_: E_MESSAGEBOX_Size.Small);
                     }
 
                     throw new RumInfoException($"subscription is none. but has subs in os account. productID:{linkedProductID}");
@@ -418,15 +412,12 @@ namespace inapp
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                         type: E_MESSAGEBOX_TYPE.OK,
-                        title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice_popup")
-                        , text: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_ios").ParceNewLine()
-                        , okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_ok")
-                        , callback_message_box_close: null
+                        title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice_popup")
+                        , strMessage: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_ios").ParceNewLine()
+                        , btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_ok")
+                        , callback_: null
                         , callback_data_: null
-                        , _size: E_MESSAGEBOX_Size.Small
-                        , _topParent: false
-                        , _showOnStack: false
-                        , _usePanelData: false);
+                        , size_: E_MESSAGEBOX_Size.Small);
                     throw new RumInfoException($"server and store do not match  subscription id:{si.product_id}");
                 }
 
@@ -434,15 +425,12 @@ namespace inapp
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                         type: E_MESSAGEBOX_TYPE.OK,
-                        title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice_popup")
-                        , text: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_aos").ParceNewLine()
-                        , okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_ok")
-                        , callback_message_box_close: null
+                        title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice_popup")
+                        , strMessage: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_aos").ParceNewLine()
+                        , btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_ok")
+                        , callback_: null
                         , callback_data_: null
-                        , _size: E_MESSAGEBOX_Size.Small
-                        , _topParent: false
-                        , _showOnStack: false
-                        , _usePanelData: false);
+                        , size_: E_MESSAGEBOX_Size.Small);
                     throw new RumInfoException($"server and store do not match  subscription id:{si.product_id}");
                 }
 
@@ -450,15 +438,12 @@ namespace inapp
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                         type: E_MESSAGEBOX_TYPE.OK,
-                        title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice_popup")
-                        , text: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_pc").ParceNewLine()
-                        , okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_ok")
-                        , callback_message_box_close: null
+                        title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice_popup")
+                        , strMessage: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_pc").ParceNewLine()
+                        , btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_ok")
+                        , callback_: null
                         , callback_data_: null
-                        , _size: E_MESSAGEBOX_Size.Small
-                        , _topParent: false
-                        , _showOnStack: false
-                        , _usePanelData: false);
+                        , size_: E_MESSAGEBOX_Size.Small);
                     throw new RumInfoException($"server and store do not match  subscription id:{si.product_id}");
                 }
 
@@ -473,29 +458,23 @@ namespace inapp
                         {
                             FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                                     type: E_MESSAGEBOX_TYPE.OK,
-                                    title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
-                                    , text: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_aos").ParceNewLine()
-                                    , okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
-                                    , callback_message_box_close: ShowMembershipPlatform
+                                    title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
+                                    , strMessage: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_aos").ParceNewLine()
+                                    , btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
+                                    , callback_: ShowMembershipPlatform
                                     , callback_data_: linkedProductID
-                                    , _size: E_MESSAGEBOX_Size.Small
-                                    , _topParent: false
-                                    , _showOnStack: false
-                                    , _usePanelData: false);
+                                    , size_: E_MESSAGEBOX_Size.Small);
                         }
                         else
                         {
                             FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(
                                     type: E_MESSAGEBOX_TYPE.OK,
-                                    title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
-                                    , text: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_ios").ParceNewLine()
-                                    , okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
-                                    , callback_message_box_close: ShowMembershipPlatform
+                                    title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice")
+                                    , strMessage: LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_membership_platform_id_ios").ParceNewLine()
+                                    , btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm")
+                                    , callback_: ShowMembershipPlatform
                                     , callback_data_: linkedProductID
-                                    , _size: E_MESSAGEBOX_Size.Small
-                                    , _topParent: false
-                                    , _showOnStack: false
-                                    , _usePanelData: false);
+                                    , size_: E_MESSAGEBOX_Size.Small);
                         }
 
                         throw new RumInfoException($"subscription is linked to another account. curId:{si.product_id} linkedId:{linkedProductID}");
@@ -1335,9 +1314,9 @@ namespace inapp
                     ? LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_restore_check").ParceNewLine()
                     : LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_restore_fail").ParceNewLine();
 
-                    FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(type: E_MESSAGEBOX_TYPE.OK, title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_restore_purchase"),
-                        text: text, okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"),
-                        _size: E_MESSAGEBOX_Size.Small);
+                    FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(type: E_MESSAGEBOX_TYPE.OK, title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_restore_purchase"),
+                        strMessage: text, btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"),
+                        size_: E_MESSAGEBOX_Size.Small);
 
                     RumHelper.WriteInfo(RumLogData.Create_InApp(Minor.Subscription, Event.Restore, EventState.Succeeded).AddProperty("Message", string.Format($"RestoreTransactions_res result:{result} message:{message}")));
                 });
@@ -1371,9 +1350,9 @@ namespace inapp
                     ? LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_restore_check").ParceNewLine()
                     : LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_restore_fail").ParceNewLine();
 
-                    FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(type: E_MESSAGEBOX_TYPE.OK, title: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_restore_purchase"),
-                        text: text, okBtnText: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"),
-                        _size: E_MESSAGEBOX_Size.Small);
+                    FSMonoSingleton<PopupManager>.Instance.ShowMessageBox(type: E_MESSAGEBOX_TYPE.OK, title_: LazySingleton<LocalizationService>.Instance.GetTextByKey("title_restore_purchase"),
+                        strMessage: text, btn_ok_: LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"),
+                        size_: E_MESSAGEBOX_Size.Small);
 
                     RumHelper.WriteInfo(RumLogData.Create_InApp(Minor.Subscription, Event.Restore, EventState.Succeeded).AddProperty("Message", string.Format($"RestoreTransactions_res result:{result} message:{message}")));
                 });

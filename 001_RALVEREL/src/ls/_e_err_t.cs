@@ -358,5 +358,23 @@ namespace RALVEREL.ls
         /// This is the lowest value in this enum. gs uses -300001 for a different name.
         /// </summary>
         db_maintenance_rev                         = -300003, /* 점검  */
+
+        me_delete_account_try_login                = -200787, /* 탈퇴한 계정으로 로그인 시도 */
+        auth_change                                = -300004, /* 인증 정보 변경, 재로그인 */
+        partition_club_out_admission_member_limit  = -300005, /* 파티션클럽 승급 대상 입장 제한 */
+        me_coupon_closed                           = -300006, /* 종료된 쿠폰 */
+        me_coupon_used_invalid                     = -300007, /* 사용할 수 없는 쿠폰 */
+        db_intenal_server_error                    = -300008,
+        tour_balance_not_enough                    = -300009, /* 토너먼트 잔액 부족 */
+        tour_already_dq                            = -300010, /* 이미 실격 처리됨 */
+        db_remain_receipt_refund                   = -300011, /* 환불된 영수증 남아있음 */
+        shop_purchase_token                        = -300012,
+        purchase_list_update_fail_because_product_by_purchase_token = -300013,
+        shop_membership_status_different           = -300014,
+        sc_railed_applicants                       = -300015,
+        tmin_excessive_applicants_approve          = -300016,
+        CREATE_GAME_WAIT_UNION_CHAT                = -300017, /* 클럽 게임 생성 - 선톡방 대기 */
+        RENAME_INVALID                             = -300018, /* 닉네임 변경 불가 */
+        RENAME_NOT_NEED                            = -300019, /* 닉네임 변경 필요 없음 */
     }
 }

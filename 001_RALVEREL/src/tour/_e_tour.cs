@@ -28,6 +28,7 @@ namespace RALVEREL.tour
         in_the_money = 13, // 인더머니.
         final_table_shuffle = 14,//파이널 테이블 구성 준비 중.
         final_table_game_start = 15,//파이널 테이블 개임이 시작됨.
+        setting_modified = 16, // 테이블 설정이 변경됨
     }
     
     public enum _e_lr_state : byte
@@ -160,6 +161,7 @@ namespace RALVEREL.tour
         group_4 = 3,
         group_2_no_final = 12,
         group_3_no_final = 13,
+        pb = 100, // public
     }
     
     public enum _e_satellite_stage : byte

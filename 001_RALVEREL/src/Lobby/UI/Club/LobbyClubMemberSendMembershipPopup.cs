@@ -180,7 +180,7 @@ namespace Lobby.UI.Club
             string memberImage = _vParam.GetString("avatar_img_prev");
 
             // 선물 멤버 등급 이미지
-            string giftMembershipGradeImage = res.member_grade;
+            _e_user_membership giftMembershipGradeImage = res.member_grade;
 
             // 선물 국기 국가 이미지
             string  giftNationImage = _vParam.GetString("flag_img");;

@@ -1,0 +1,194 @@
+// The start: the host's part of the Unity player. It holds the scene table (scenes are not written as files),
+// starts the player stand-in on build scene 0, runs the frame loop and takes typed commands between frames.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Hosting;
+using UnityEngine.UI;
+
+static class Program
+{
+    // build index order; each scene's root components, by the game's class names
+    static readonly (string scene, string[] roots)[] Scenes =
+    {
+        ("IntroScene", new[] { "IntroScene" }),
+        ("PBP_Init", new[] { "InitScene" }),
+        ("PBP_Start", new[] { "StartScene", "SplashScreen" }),
+        ("PBP_Login", new[] { "LoginScene", "IntroController", "LoginByID" }),
+        ("PBP_Lobby", new[] { "LobbyScene", "LobbyController", "PageController", "LobbyUISlideController" }),
+    };
+
+    static readonly BlockingCollection<string> Commands = new BlockingCollection<string>();
+
+    static int Main()
+    {
+        var game = typeof(RALVEREL.Macro).Assembly;
+        foreach (var (scene, roots) in Scenes)
+        {
+            var types = new List<Type>();
+            foreach (var name in roots)
+            {
+                var type = game.GetType("RALVEREL." + name) ?? game.GetType(name);
+                if (type == null)
+                    Console.Error.WriteLine($"start: {scene}: {name} is not in the build yet");
+                else
+                    types.Add(type);
+            }
+            Player.AddScene(scene, types.ToArray());
+        }
+        var reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.In.ReadLine()) != null)
+                Commands.Add(line);
+            Commands.CompleteAdding();
+        }) { IsBackground = true };
+        reader.Start();
+
+        Player.Boot(0);
+        var clock = Stopwatch.StartNew();
+        double waitUntil = 0;
+        while (!Player.QuitRequested)
+        {
+            var frameStart = clock.Elapsed.TotalSeconds;
+            Player.Frame();
+            if (clock.Elapsed.TotalSeconds >= waitUntil)
+            {
+                if (Commands.IsCompleted)
+                    break;
+                if (Commands.TryTake(out var command))
+                {
+                    if (!Run(command.Trim(), out var seconds))
+                        break;
+                    waitUntil = clock.Elapsed.TotalSeconds + seconds;
+                }
+            }
+            var rest = 1.0 / 60 - (clock.Elapsed.TotalSeconds - frameStart);
+            if (rest > 0)
+                Thread.Sleep(TimeSpan.FromSeconds(rest));
+        }
+        return 0;
+    }
+
+    static bool Run(string command, out double seconds)
+    {
+        seconds = 0;
+        var parts = command.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0)
+            return true;
+        var arg = parts.Length > 1 ? parts[1] : "";
+        switch (parts[0])
+        {
+            case "quit":
+                return false;
+            case "wait":
+                double.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds);
+                break;
+            case "screen":
+                var text = new StringBuilder();
+                foreach (var root in Player.Roots)
+                    Print(root.transform, 0, text);
+                Console.Write(text.ToString());
+                Console.WriteLine("--");
+                break;
+            case "click":
+                Act(arg, go =>
+                {
+                    var data = new PointerEventData(EventSystem.current);
+                    ExecuteEvents.Execute(go, data, ExecuteEvents.pointerDownHandler);
+                    ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
+                    ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
+                });
+                break;
+            case "toggle":
+                Act(arg, go =>
+                {
+                    var toggle = go.GetComponent<Toggle>();
+                    if (toggle != null) toggle.isOn = !toggle.isOn;
+                    else Console.WriteLine($"start: {go.name} has no Toggle");
+                });
+                break;
+            case "type":
+                var words = arg.Split(' ', 2);
+                Act(words[0], go =>
+                {
+                    var value = words.Length > 1 ? words[1] : "";
+                    var input = go.GetComponent<InputField>();
+                    var tmp = go.GetComponent<TMPro.TMP_InputField>();
+                    if (input != null) { input.text = value; input.onEndEdit.Invoke(input.text); }
+                    else if (tmp != null) { tmp.text = value; tmp.onEndEdit.Invoke(tmp.text); }
+                    else Console.WriteLine($"start: {go.name} has no InputField");
+                });
+                break;
+            default:
+                Console.WriteLine("start: commands are screen, click NAME|PATH, type NAME|PATH TEXT, toggle NAME|PATH, wait SECONDS, quit");
+                break;
+        }
+        return true;
+    }
+
+    static void Act(string target, Action<GameObject> action)
+    {
+        var go = Find(target);
+        if (go == null)
+            Console.WriteLine($"start: no active object '{target}'");
+        else
+            action(go);
+    }
+
+    // the first active object whose name, or whose path's end, is the given name or a/b/c path
+    static GameObject Find(string target)
+    {
+        var path = target.Split('/');
+        foreach (var root in Player.Roots)
+            foreach (var t in Walk(root.transform))
+            {
+                var cur = t;
+                var hit = true;
+                for (var i = path.Length - 1; i >= 0 && hit; i--, cur = cur?.parent)
+                    hit = cur != null && cur.name == path[i];
+                if (hit)
+                    return t.gameObject;
+            }
+        return null;
+    }
+
+    static IEnumerable<Transform> Walk(Transform t)
+    {
+        if (!t.gameObject.activeInHierarchy)
+            yield break;
+        yield return t;
+        for (var i = 0; i < t.childCount; i++)
+            foreach (var c in Walk(t.GetChild(i)))
+                yield return c;
+    }
+
+    static void Print(Transform t, int depth, StringBuilder text)
+    {
+        if (!t.gameObject.activeInHierarchy)
+            return;
+        text.Append(' ', depth * 2).Append(t.name);
+        foreach (var c in t.GetComponents<Component>())
+        {
+            switch (c)
+            {
+                case Text x: text.Append($" \"{x.text}\""); break;
+                case TMPro.TMP_Text x: text.Append($" \"{x.text}\""); break;
+                case InputField x: text.Append($" [input \"{x.text}\"]"); break;
+                case TMPro.TMP_InputField x: text.Append($" [input \"{x.text}\"]"); break;
+                case Toggle x: text.Append(x.isOn ? " [toggle on]" : " [toggle off]"); break;
+                case Slider x: text.Append($" [slider {x.value}]"); break;
+                case Button x: text.Append(x.interactable ? " [button]" : " [button off]"); break;
+            }
+        }
+        text.Append('\n');
+        for (var i = 0; i < t.childCount; i++)
+            Print(t.GetChild(i), depth + 1, text);
+    }
+}

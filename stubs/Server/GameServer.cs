@@ -1,0 +1,738 @@
+// Stand-in for the game's game servers (GS): one link per table seat-holder, a plain hold'em dealer, answered with the game's gcs packet classes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using hs_network;
+using RALVEREL;
+using RALVEREL.gs;
+
+namespace Server
+{
+    /// <summary>One client at a table: its link, the gc_key every packet carries, and its seat.</summary>
+    public class GsClient
+    {
+        public Link Link;
+        public long GcKey;
+        public Account Account;
+        public Table Table;
+    }
+
+    public class Seat
+    {
+        public int Idx;
+        public Account Account;   // null for the house player
+        public GsClient Client;   // null for the house player
+        public string Name = "";
+        public long Chips;
+        public bool InHand;
+        public bool Folded;
+        public bool AllIn;
+        public bool Acted;
+        public long Bet;          // this betting round
+        public long Committed;    // this hand
+        public ushort[] Cards = new ushort[0];
+        public bool IsHouse => Account == null;
+    }
+
+    /// <summary>A running table: seats, and the hand in progress.</summary>
+    public class Table
+    {
+        public TableConf Conf;
+        public readonly List<GsClient> Clients = new List<GsClient>();
+        public Seat[] Seats;
+        public long StageNo;
+        public uint State = (uint)_e_table_state_t.CO_STATE_NONE;
+        public int Dealer = -1, SbSeat = -1, BbSeat = -1;
+        public int Turn = -1;
+        public long TopStakes;
+        public long LastRaise;
+        public List<ushort> Deck = new List<ushort>();
+        public List<ushort> Board = new List<ushort>();
+        public bool HandRunning;
+        public Timer Timer;
+        public int TimerGen;
+    }
+
+    public class GameServer
+    {
+        private readonly ServerState _state;
+        private readonly Dictionary<uint, Action<GsClient, PacketObject>> _handlers = new Dictionary<uint, Action<GsClient, PacketObject>>();
+        private readonly Dictionary<int, Table> _tables = new Dictionary<int, Table>();
+
+        private const int NextHandDelayMs = 3000;
+        private const int HouseActMs = 800;
+
+        public GameServer(ServerState state_)
+        {
+            _state = state_;
+            On(gcs_conn.Connect_Version_REQ, ConnectVersion);
+            On(gcs_conn.Connect_REQ, Connect);
+            On(gcs_conn.Close_REQ, Close);
+            On(gcs_play.Seat_REQ, SeatReq);
+            On(gcs_play.Buyin_REQ, Buyin);
+            On(gcs_play.Stage_End_Complete_REQ, StageEndComplete);
+            On(gcs_co.Select_REQ, Select);
+        }
+
+        private void On(uint ptype_, Action<GsClient, PacketObject> handler_)
+        {
+            _handlers[ptype_] = handler_;
+        }
+
+        public void Accept(Link link_)
+        {
+            GsClient c = new GsClient { Link = link_ };
+            link_.Tag = c;
+            link_.OnPacket = (l, high, low, po) =>
+            {
+                byte[] b = po.GetBytes();
+                if (b.Length < pk_encoder.relay_header_size || b[8] == 0)
+                {
+                    Console.WriteLine("[gs] packet " + high + "/" + low + " without relay flag dropped");
+                    return;
+                }
+                long key = BitConverter.ToInt64(b, pk_encoder.header_size);
+                if (c.GcKey == 0) c.GcKey = key;
+                else if (c.GcKey != key) { Console.WriteLine("[gs] gc_key changed on one link; dropped"); return; }
+                Action<GsClient, PacketObject> h;
+                if (!_handlers.TryGetValue(Macro.PTYPE_DECLARE(high, low), out h))
+                {
+                    Console.WriteLine("[gs] no handler for " + high + "/" + low + " (left unanswered)");
+                    return;
+                }
+                lock (_state) h(c, po);
+            };
+            link_.OnClosed = l => { lock (_state) Leave(c); };
+        }
+
+        private static bool Read(pk_encoder req_, PacketObject po_)
+        {
+            if (req_.read_relay(po_)) return true;
+            Console.WriteLine("[gs] " + req_.GetType().Name + " did not decode");
+            return false;
+        }
+
+        private static void Send(GsClient c_, pk_encoder pk_, ushort uid_ = 0)
+        {
+            if (c_ != null && c_.Link != null) c_.Link.Send(pk_, uid_, c_.GcKey);
+        }
+
+        private static void Broadcast(Table t_, Func<GsClient, pk_encoder> make_)
+        {
+            foreach (GsClient c in t_.Clients.ToList()) Send(c, make_(c));
+        }
+
+        private static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+        #region connection
+        private void ConnectVersion(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_conn.P_Connect_Version_REQ();
+            if (!Read(req, po_)) return;
+            Send(c_, new gcs_conn.P_Connect_Version_RES { err_cd = _e_err_t.no_error }, req.request_uid);
+        }
+
+        private void Connect(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_conn.P_Connect_REQ();
+            if (!Read(req, po_)) return;
+            KeyValuePair<long, int> grant;
+            Account a;
+            TableConf conf;
+            bool ok = _state.GcKeys.TryGetValue(c_.GcKey, out grant) && grant.Key == req.userNo && grant.Value == req.tableNo
+                && _state.Accounts.TryGetValue(req.userNo, out a) && a.OtpSessionKey == req.otp_login_session_key
+                && _state.Tables.TryGetValue(req.tableNo, out conf);
+            Send(c_, new gcs_conn.P_Connect_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.not_login }, req.request_uid);
+            if (!ok) return;
+
+            c_.Account = _state.Accounts[req.userNo];
+            Table t = GetTable(_state.Tables[req.tableNo]);
+            foreach (GsClient old in t.Clients.Where(o => o.Account == c_.Account).ToList())
+            {
+                // the same player again (a reconnect): the new link takes over the seat
+                foreach (Seat s in t.Seats.Where(s => s != null && s.Client == old)) s.Client = c_;
+                t.Clients.Remove(old);
+                old.Link.Close();
+            }
+            c_.Table = t;
+            t.Clients.Add(c_);
+            Send(c_, new gcs_conn.P_Login_INFO { err_cd = _e_err_t.no_error });
+            Enter(c_, t);
+        }
+
+        private Table GetTable(TableConf conf_)
+        {
+            Table t;
+            if (!_tables.TryGetValue(conf_.TableNo, out t))
+            {
+                t = new Table { Conf = conf_, Seats = new Seat[conf_.MaxSeat] };
+                _tables[conf_.TableNo] = t;
+            }
+            return t;
+        }
+
+        private void Enter(GsClient c_, Table t_)
+        {
+            TableConf conf = t_.Conf;
+            Send(c_, new gcs_play.P_Table_Enter_Start_INFO
+            {
+                si_no = (_e_si_no)conf.SiNo,
+                is_club_game = conf.ClubNo != 0,
+                max_seat = conf.MaxSeat,
+                tournament_id = conf.TourNo,
+                table_no = conf.TableNo,
+                table_name = conf.Name,
+            });
+            Send(c_, new gcs_co.P_Option_INFO
+            {
+                si_no = (_e_si_no)conf.SiNo,
+                SBlindChip = conf.SB,
+                BBlindChip = conf.BB,
+                AnteChip = conf.Ante,
+                buyinMinChip = conf.BuyinMin,
+                buyinMaxChip = conf.BuyinMax,
+            });
+            Send(c_, TableData(t_, c_));
+            foreach (Seat s in t_.Seats.Where(s => s != null))
+                Send(c_, SeatInfo(s, true));
+            Send(c_, new gcs_play.P_Table_Enter_Complete_INFO { err_cd = _e_err_t.no_error });
+        }
+
+        private void Close(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_conn.P_Close_REQ();
+            if (!Read(req, po_)) return;
+            Send(c_, new gcs_conn.P_Close_RES { err_cd = _e_err_t.no_error }, req.request_uid);
+            Leave(c_);
+        }
+
+        /// <summary>The player's link is gone: the seat is given up (chips back to the club) once out of the hand.</summary>
+        private void Leave(GsClient c_)
+        {
+            Table t = c_.Table;
+            if (t == null) return;
+            t.Clients.Remove(c_);
+            c_.Table = null;
+            foreach (Seat s in t.Seats.Where(s => s != null && s.Client == c_).ToList())
+            {
+                if (s.InHand && !s.Folded && t.HandRunning)
+                {
+                    s.Folded = true;
+                    Broadcast(t, x => SelectInfo(s, (uint)_e_select_flag.CO_BTN_FOLD, 0));
+                    if (t.Turn == s.Idx) Advance(t);
+                }
+                StandUp(t, s);
+            }
+            // the house player leaves with the last person
+            if (t.Seats.All(s => s == null || s.IsHouse))
+                foreach (Seat s in t.Seats.Where(s => s != null).ToList()) StandUp(t, s);
+        }
+
+        private void StandUp(Table t_, Seat s_)
+        {
+            Club club;
+            if (s_.Account != null && _state.Clubs.TryGetValue(t_.Conf.ClubNo, out club) && club.Members.ContainsKey(s_.Account.UserNo))
+                club.Members[s_.Account.UserNo] += s_.Chips;
+            s_.Chips = 0;
+            t_.Seats[s_.Idx] = null;
+            Broadcast(t_, x => SeatInfo(s_, false));
+        }
+        #endregion
+
+        #region packets describing the table
+        private gcs_play.P_Seat_INFO SeatInfo(Seat s_, bool add_)
+        {
+            return new gcs_play.P_Seat_INFO
+            {
+                seatIdx = (sbyte)s_.Idx,
+                is_add = add_,
+                actSeatState = add_ ? (uint)_e_seat_state_t.SD_SITDOWN : (uint)_e_seat_state_t.SD_VIEWER,
+                curSeatState = add_ ? (uint)(s_.InHand ? _e_seat_state_t.SD_SITPLAY : _e_seat_state_t.SD_SITDOWN) : (uint)_e_seat_state_t.SD_VIEWER,
+                userData = UserData(s_),
+            };
+        }
+
+        private gcs.P_User_Data UserData(Seat s_)
+        {
+            return new gcs.P_User_Data
+            {
+                user_no = s_.Account?.UserNo ?? 0,
+                user_id = s_.Account?.LoginId ?? "",
+                nickname = s_.Name,
+                country_code = s_.Account?.Country ?? "",
+                user_img = s_.Account?.Img ?? "",
+                user_img_prev = s_.Account?.Img ?? "",
+                user_chip = s_.Chips,
+                club_no = 0,
+            };
+        }
+
+        private gcs_co.P_Table_Data_INFO TableData(Table t_, GsClient viewer_)
+        {
+            var d = new gcs_co.P_Table_Data_INFO
+            {
+                stageNo = t_.StageNo,
+                tableState = t_.State,
+                dealerSeatIdx = (sbyte)t_.Dealer,
+                sblindSeatIdx = (sbyte)t_.SbSeat,
+                bblindSeatIdx = (sbyte)t_.BbSeat,
+                rTTD = new gcs.P_Turn_Time_Data { timeTy = _e_time.none, timer = new gcs_base._s_timer(), seatIdx = (sbyte)t_.Turn, seat_list = new List<sbyte>() },
+                bcard_list = new List<gcs.P_BCard>(),
+                rPot = Pot(t_),
+                self_seat = new gcs_co.P_Table_Data_INFO.SELF_SEAT_DATA(),
+                seatDataList = new List<gcs_co.P_Table_Data_INFO.SEAT_DATA>(),
+                club_isStarted = true,
+            };
+            if (t_.Board.Count > 0) d.bcard_list.Add(new gcs.P_BCard { handIdx = 0, cardValList = t_.Board.ToList() });
+            foreach (Seat s in t_.Seats.Where(s => s != null))
+            {
+                d.seatDataList.Add(new gcs_co.P_Table_Data_INFO.SEAT_DATA
+                {
+                    seatIdx = (sbyte)s.Idx,
+                    isParticipate = s.InHand,
+                    seatState = (uint)(s.InHand ? _e_seat_state_t.SD_SITPLAY : _e_seat_state_t.SD_SITDOWN),
+                    userData = UserData(s),
+                    rPCard = new gcs.P_PCard { cards = CardsFor(s, viewer_) },
+                });
+            }
+            return d;
+        }
+
+        private static List<ushort> CardsFor(Seat s_, GsClient viewer_)
+        {
+            if (!s_.InHand || s_.Folded) return new List<ushort>();
+            if (s_.Client != null && s_.Client == viewer_) return s_.Cards.ToList();
+            return s_.Cards.Select(x => (ushort)PokerDll._e_card.CARD_BACK).ToList();
+        }
+
+        private gcs.P_TablePot Pot(Table t_)
+        {
+            long total = t_.Seats.Where(s => s != null).Sum(s => s.Committed);
+            return new gcs.P_TablePot
+            {
+                totalPot = total,
+                topStakes = t_.TopStakes,
+                curPotList = new List<long> { total - t_.Seats.Where(s => s != null).Sum(s => s.Bet) },
+                playerBetChipList = t_.Seats.Where(s => s != null && s.Bet > 0).Select(s => new gcs.P_TablePot.BET_CHIP { seatIdx = (sbyte)s.Idx, table_chip_list = new List<long> { s.Bet } }).ToList(),
+            };
+        }
+
+        private gcs_co.P_Select_INFO SelectInfo(Seat s_, uint flags_, long bet_chips_)
+        {
+            Table t = s_.Client?.Table ?? _tables.Values.FirstOrDefault(x => x.Seats.Contains(s_));
+            return new gcs_co.P_Select_INFO
+            {
+                seatIdx = (sbyte)s_.Idx,
+                userChip = s_.Chips,
+                table_chip_list = new List<long> { s_.Bet },
+                topStakes = t?.TopStakes ?? 0,
+                btnFlags = (_e_select_flag)flags_,
+                betChips = bet_chips_,
+            };
+        }
+        #endregion
+
+        #region sitting down and buying in
+        private void SeatReq(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Seat_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            var res = new gcs_play.P_Seat_RES { seatIdx = req.seatIdx, isAdd = req.isAdd, actSeatState = req.actSeatState, sead_cmd = req.sead_cmd };
+            Seat mine = t?.Seats.FirstOrDefault(s => s != null && s.Client == c_);
+            if (t == null) res.err_cd = _e_err_t.not_login;
+            else if (!req.isAdd)
+            {
+                res.err_cd = mine == null ? _e_err_t.common_no_found : _e_err_t.no_error;
+                Send(c_, res, req.request_uid);
+                if (mine != null)
+                {
+                    if (mine.InHand && !mine.Folded && t.HandRunning)
+                    {
+                        mine.Folded = true;
+                        Broadcast(t, x => SelectInfo(mine, (uint)_e_select_flag.CO_BTN_FOLD, 0));
+                        if (t.Turn == mine.Idx) Advance(t);
+                    }
+                    StandUp(t, mine);
+                }
+                return;
+            }
+            else if (mine != null || req.seatIdx < 0 || req.seatIdx >= t.Seats.Length || t.Seats[req.seatIdx] != null)
+                res.err_cd = _e_err_t.common_invalid_parameter;
+            else
+            {
+                res.err_cd = _e_err_t.no_error;
+                Seat s = new Seat { Idx = req.seatIdx, Account = c_.Account, Client = c_, Name = c_.Account.Nickname };
+                t.Seats[s.Idx] = s;
+                Send(c_, res, req.request_uid);
+                Broadcast(t, x => SeatInfo(s, true));
+                Club club;
+                long account = _state.Clubs.TryGetValue(t.Conf.ClubNo, out club) && club.Members.ContainsKey(c_.Account.UserNo) ? club.Members[c_.Account.UserNo] : 0;
+                Send(c_, new gcs_play.P_Buyin_CMD
+                {
+                    isFirstBuyin = true,
+                    account = account,
+                    min = t.Conf.BuyinMin,
+                    max = Math.Min(t.Conf.BuyinMax, Math.Max(account, t.Conf.BuyinMin)),
+                    timer = Timer(t.Conf.ActionSeconds * 4),
+                    sead_cmd = req.sead_cmd,
+                });
+                return;
+            }
+            Send(c_, res, req.request_uid);
+        }
+
+        private static gcs_base._s_timer Timer(int secs_)
+        {
+            return new gcs_base._s_timer { total_secs = (ushort)secs_, remain_secs = (ushort)secs_, sv_time_end = Now() + secs_ };
+        }
+
+        private void Buyin(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Buyin_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = t?.Seats.FirstOrDefault(x => x != null && x.Client == c_);
+            var res = new gcs_play.P_Buyin_RES { buyinTy = req.buyinTy };
+            Club club = null;
+            bool member = t != null && _state.Clubs.TryGetValue(t.Conf.ClubNo, out club) && club.Members.ContainsKey(c_.Account.UserNo);
+            long want = req.buyinCurrency;
+            if (s == null || !member) res.err_cd = _e_err_t.common_no_found;
+            else if (want < t.Conf.BuyinMin - s.Chips || s.Chips + want > t.Conf.BuyinMax || want <= 0) res.err_cd = _e_err_t.common_invalid_parameter;
+            else if (club.Members[c_.Account.UserNo] < want) res.err_cd = _e_err_t.common_invalid_parameter;
+            else
+            {
+                club.Members[c_.Account.UserNo] -= want;
+                s.Chips += want;
+                res.err_cd = _e_err_t.no_error;
+                res.usedCurrency = want;
+                res.userChip = s.Chips;
+            }
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            Broadcast(t, x => new gcs_play.P_Buyin_INFO { err_cd = _e_err_t.no_error, buyinTy = req.buyinTy, seatIdx = (sbyte)s.Idx, userChip = s.Chips, changeChip = want });
+
+            // A lone player gets the house player as opponent, so a hand can be dealt.
+            if (t.Seats.Count(x => x != null && x.Chips > 0) == 1)
+            {
+                int free = Enumerable.Range(0, t.Seats.Length).FirstOrDefault(i => t.Seats[i] == null && i != s.Idx);
+                if (t.Seats[free] == null)
+                {
+                    Seat house = new Seat { Idx = free, Name = "House", Chips = t.Conf.BuyinMax };
+                    t.Seats[free] = house;
+                    Broadcast(t, x => SeatInfo(house, true));
+                }
+            }
+            if (!t.HandRunning) Schedule(t, 1000, StartHand);
+        }
+        #endregion
+
+        #region the dealer
+        private void Schedule(Table t_, int ms_, Action<Table> what_)
+        {
+            int gen = ++t_.TimerGen;
+            t_.Timer?.Dispose();
+            t_.Timer = new Timer(_ => { lock (_state) { if (gen == t_.TimerGen) what_(t_); } }, null, ms_, Timeout.Infinite);
+        }
+
+        private static List<Seat> InHand(Table t_) => t_.Seats.Where(s => s != null && s.InHand).ToList();
+
+        /// <summary>Seat index after from_ (clockwise) that matches; -1 if none.</summary>
+        private static int NextSeat(Table t_, int from_, Func<Seat, bool> ok_)
+        {
+            int n = t_.Seats.Length;
+            for (int i = 1; i <= n; ++i)
+            {
+                Seat s = t_.Seats[((from_ < 0 ? -1 : from_) + i + n) % n];
+                if (s != null && ok_(s)) return s.Idx;
+            }
+            return -1;
+        }
+
+        private void StartHand(Table t_)
+        {
+            if (t_.HandRunning) return;
+            if (t_.Seats.Count(s => s != null && s.Chips > 0) < 2) { t_.State = (uint)_e_table_state_t.CO_STATE_NONE; return; }
+            t_.HandRunning = true;
+            t_.StageNo++;
+            t_.Board.Clear();
+            foreach (Seat s in t_.Seats.Where(s => s != null))
+            {
+                s.InHand = s.Chips > 0;
+                s.Folded = s.AllIn = s.Acted = false;
+                s.Bet = s.Committed = 0;
+                s.Cards = new ushort[0];
+            }
+            // shuffle a fresh deck: card = suit * 13 + number (number 0 is the ace), as PokerDll reads it
+            t_.Deck = Enumerable.Range(0, PokerDll._e_card.CARD_DECK_TOTAL).Select(x => (ushort)x).OrderBy(x => _state.Rng.Next()).ToList();
+
+            t_.Dealer = NextSeat(t_, t_.Dealer, s => s.InHand);
+            bool heads_up = InHand(t_).Count == 2;
+            t_.SbSeat = heads_up ? t_.Dealer : NextSeat(t_, t_.Dealer, s => s.InHand);
+            t_.BbSeat = NextSeat(t_, t_.SbSeat, s => s.InHand);
+            t_.State = (uint)_e_table_state_t.CO_STATE_BLIND;
+            Broadcast(t_, c => new gcs_co.P_Dealer_Seat_INFO { dealerSeatIdx = (sbyte)t_.Dealer });
+
+            t_.TopStakes = 0;
+            Post(t_, t_.Seats[t_.SbSeat], t_.Conf.SB, _e_blind_type.SMALL);
+            Post(t_, t_.Seats[t_.BbSeat], t_.Conf.BB, _e_blind_type.BIG);
+            t_.TopStakes = t_.Conf.BB;
+            t_.LastRaise = t_.Conf.BB;
+
+            foreach (Seat s in InHand(t_))
+            {
+                s.Cards = new[] { Draw(t_), Draw(t_) };
+            }
+            Broadcast(t_, c => new gcs_co.P_PCard_INFO
+            {
+                seatPCardList = InHand(t_).Select(s => new gcs_co.P_PCard_INFO.SEAT_PCARD { seatIdx = (sbyte)s.Idx, rPCards = new gcs.P_PCard { cards = CardsFor(s, c) } }).ToList(),
+            });
+            t_.State = (uint)_e_table_state_t.CO_STATE_BET_FIRST;
+            Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": dealer " + t_.Dealer + ", " + InHand(t_).Count + " players");
+            GiveTurn(t_, NextSeat(t_, t_.BbSeat, s => s.InHand && !s.Folded && !s.AllIn));
+        }
+
+        private ushort Draw(Table t_)
+        {
+            ushort c = t_.Deck[0];
+            t_.Deck.RemoveAt(0);
+            return c;
+        }
+
+        private void Post(Table t_, Seat s_, long amount_, _e_blind_type type_)
+        {
+            long a = Math.Min(amount_, s_.Chips);
+            s_.Chips -= a;
+            s_.Bet += a;
+            s_.Committed += a;
+            if (s_.Chips == 0) s_.AllIn = true;
+            Broadcast(t_, c => new gcs_co.P_Blind_Seat_INFO { blindType = type_, seatIdx = (sbyte)s_.Idx });
+            uint flag = type_ == _e_blind_type.SMALL ? (uint)_e_select_flag.CO_BTN_SMALL : (uint)_e_select_flag.CO_BTN_BIG;
+            Broadcast(t_, c => SelectInfo(s_, flag, a));
+        }
+
+        /// <summary>The buttons the seat may press now, and the call amount.</summary>
+        private uint Buttons(Table t_, Seat s_, out long to_call_)
+        {
+            to_call_ = Math.Max(0, t_.TopStakes - s_.Bet);
+            uint f = (uint)_e_select_flag.CO_BTN_FOLD;
+            if (to_call_ == 0) f |= (uint)_e_select_flag.CO_BTN_CHECK;
+            else if (to_call_ < s_.Chips) f |= (uint)_e_select_flag.CO_BTN_CALL;
+            if (s_.Chips > to_call_)
+                f |= t_.TopStakes == 0 ? (uint)_e_select_flag.CO_BTN_BET : (uint)_e_select_flag.CO_BTN_RAISE;
+            f |= (uint)_e_select_flag.CO_BTN_ALLIN;
+            return f;
+        }
+
+        private void GiveTurn(Table t_, int seat_)
+        {
+            // nobody left who can act (all-in by the blinds): the streets run out by themselves
+            if (seat_ < 0) { Schedule(t_, 1000, Advance); return; }
+            t_.Turn = seat_;
+            Seat s = t_.Seats[seat_];
+            long to_call;
+            uint flags = Buttons(t_, s, out to_call);
+            long min_raise = Math.Min(s.Chips + s.Bet, t_.TopStakes + Math.Max(t_.LastRaise, t_.Conf.BB));
+            long pot = t_.Seats.Where(x => x != null).Sum(x => x.Committed);
+            if (s.Client != null)
+            {
+                Send(s.Client, new gcs_co.P_Select_CMD
+                {
+                    seatIdx = (sbyte)s.Idx,
+                    userChip = s.Chips,
+                    betPotChip = pot + to_call,
+                    halfBetPotChip = (pot + to_call) / 2,
+                    topStakes = t_.TopStakes,
+                    curBets = s.Bet,
+                    curTotalPot = pot,
+                    is_raise_of_preflop = t_.Board.Count == 0 && t_.TopStakes > t_.Conf.BB,
+                    rSelect = new gcs.P_Select { btnFlags = (_e_select_flag)flags, betChip = to_call, raiseChip = min_raise, maxRaiseChip = s.Chips + s.Bet },
+                });
+            }
+            int secs = t_.Conf.ActionSeconds;
+            Schedule(t_, s.IsHouse ? HouseActMs : secs * 1000, tt =>
+            {
+                if (tt.Turn != seat_) return;
+                // the house player checks or calls; a player who runs out of time checks or folds
+                long call;
+                uint f = Buttons(tt, s, out call);
+                if (s.IsHouse && (f & (uint)_e_select_flag.CO_BTN_CHECK) == 0)
+                    Act(tt, s, (f & (uint)_e_select_flag.CO_BTN_CALL) != 0 ? (uint)_e_select_flag.CO_BTN_CALL : (uint)_e_select_flag.CO_BTN_ALLIN, 0);
+                else
+                    Act(tt, s, (f & (uint)_e_select_flag.CO_BTN_CHECK) != 0 ? (uint)_e_select_flag.CO_BTN_CHECK : (uint)_e_select_flag.CO_BTN_FOLD, 0);
+            });
+        }
+
+        private void Select(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_Select_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = t?.Seats.FirstOrDefault(x => x != null && x.Client == c_);
+            long call;
+            bool ok = s != null && t.HandRunning && t.Turn == s.Idx && (Buttons(t, s, out call) & req.btnFlags) != 0;
+            Send(c_, new gcs_co.P_Select_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_invalid_parameter }, req.request_uid);
+            if (ok) Act(t, s, req.btnFlags, req.betChip);
+        }
+
+        /// <summary>Applies an action (one button flag; bet_ is the seat's new total bet for a bet or raise).</summary>
+        private void Act(Table t_, Seat s_, uint flags_, long bet_)
+        {
+            long to_call = Math.Max(0, t_.TopStakes - s_.Bet);
+            uint done;
+            if ((flags_ & (uint)_e_select_flag.CO_BTN_FOLD) != 0) { s_.Folded = true; done = (uint)_e_select_flag.CO_BTN_FOLD; }
+            else if ((flags_ & (uint)_e_select_flag.CO_BTN_CHECK) != 0 && to_call == 0) done = (uint)_e_select_flag.CO_BTN_CHECK;
+            else if ((flags_ & (uint)_e_select_flag.CO_BTN_CALL) != 0) { Put(s_, to_call); done = (uint)_e_select_flag.CO_BTN_CALL; }
+            else if ((flags_ & ((uint)_e_select_flag.CO_BTN_BET | (uint)_e_select_flag.CO_BTN_RAISE)) != 0)
+            {
+                long min_total = t_.TopStakes + Math.Max(t_.LastRaise, t_.Conf.BB);
+                long total = Math.Min(Math.Max(bet_, min_total), s_.Bet + s_.Chips);
+                Raise(t_, s_, total);
+                done = t_.TopStakes == 0 ? (uint)_e_select_flag.CO_BTN_BET : (uint)_e_select_flag.CO_BTN_RAISE;
+            }
+            else
+            {
+                long total = s_.Bet + s_.Chips;
+                if (total > t_.TopStakes) Raise(t_, s_, total); else Put(s_, s_.Chips);
+                done = (uint)_e_select_flag.CO_BTN_ALLIN;
+            }
+            s_.Acted = true;
+            if (s_.Chips == 0 && !s_.Folded) s_.AllIn = true;
+            long bet_now = s_.Bet;
+            Broadcast(t_, c => SelectInfo(s_, done, bet_now));
+            Advance(t_);
+        }
+
+        private static void Put(Seat s_, long amount_)
+        {
+            long a = Math.Min(amount_, s_.Chips);
+            s_.Chips -= a;
+            s_.Bet += a;
+            s_.Committed += a;
+        }
+
+        private static void Raise(Table t_, Seat s_, long total_)
+        {
+            long raise_by = total_ - t_.TopStakes;
+            Put(s_, total_ - s_.Bet);
+            if (raise_by >= t_.LastRaise) t_.LastRaise = raise_by;
+            t_.TopStakes = Math.Max(t_.TopStakes, s_.Bet);
+            // everybody else acts again
+            foreach (Seat o in t_.Seats.Where(o => o != null && o != s_)) o.Acted = false;
+        }
+
+        /// <summary>After an action: next turn, next street, or the end of the hand.</summary>
+        private void Advance(Table t_)
+        {
+            if (!t_.HandRunning) return;
+            List<Seat> live = InHand(t_).Where(s => !s.Folded).ToList();
+            if (live.Count <= 1) { Finish(t_); return; }
+            List<Seat> can_act = live.Where(s => !s.AllIn).ToList();
+            bool round_done = can_act.All(s => s.Acted && s.Bet == t_.TopStakes) || (can_act.Count <= 1 && can_act.All(s => s.Bet >= t_.TopStakes));
+            if (!round_done)
+            {
+                GiveTurn(t_, NextSeat(t_, t_.Turn, s => s.InHand && !s.Folded && !s.AllIn && (!s.Acted || s.Bet < t_.TopStakes)));
+                return;
+            }
+            // next street
+            foreach (Seat s in t_.Seats.Where(s => s != null)) { s.Bet = 0; s.Acted = false; }
+            t_.TopStakes = 0;
+            t_.LastRaise = t_.Conf.BB;
+            if (t_.Board.Count >= 5) { Finish(t_); return; }
+            int deal = t_.Board.Count == 0 ? 3 : 1;
+            for (int i = 0; i < deal; ++i) t_.Board.Add(Draw(t_));
+            t_.State = t_.Board.Count == 3 ? (uint)_e_table_state_t.CO_STATE_BET_SECOND : t_.Board.Count == 4 ? (uint)_e_table_state_t.CO_STATE_BET_THIRD : (uint)_e_table_state_t.CO_STATE_BET_LAST;
+            List<ushort> board = t_.Board.ToList();
+            Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = new List<gcs.Win_Prob_Seat_Data>() });
+            if (live.Count(s => !s.AllIn) <= 1) { Schedule(t_, 1000, Advance); return; }
+            GiveTurn(t_, NextSeat(t_, t_.Dealer, s => s.InHand && !s.Folded && !s.AllIn));
+        }
+
+        /// <summary>Showdown (or fold win): pots by commitment level, PokerDll's hand compare, Result_INFO.</summary>
+        private void Finish(Table t_)
+        {
+            t_.Turn = -1;
+            t_.State = (uint)_e_table_state_t.CO_STATE_SHOW;
+            List<Seat> all = t_.Seats.Where(s => s != null && s.InHand).ToList();
+            List<Seat> live = all.Where(s => !s.Folded).ToList();
+            long total = all.Sum(s => s.Committed);
+            Dictionary<Seat, long> won = all.ToDictionary(s => s, s => 0L);
+            bool fold_win = live.Count == 1;
+
+            if (fold_win) won[live[0]] = total;
+            else
+            {
+                while (t_.Board.Count < 5) t_.Board.Add(Draw(t_));
+                Dictionary<Seat, PokerDll.CXPoker> hands = new Dictionary<Seat, PokerDll.CXPoker>();
+                foreach (Seat s in live)
+                {
+                    PokerDll.CXPoker p = new PokerDll.CXPoker();
+                    p.PokerHand(s.Cards.Concat(t_.Board).ToArray(), 7);
+                    hands[s] = p;
+                }
+                // side pots: each level of commitment is won by the best live hand that reached it
+                List<long> levels = all.Select(s => s.Committed).Where(x => x > 0).Distinct().OrderBy(x => x).ToList();
+                long below = 0;
+                foreach (long level in levels)
+                {
+                    long pot = all.Sum(s => Math.Min(s.Committed, level) - Math.Min(s.Committed, below));
+                    List<Seat> contenders = live.Where(s => s.Committed >= level).ToList();
+                    below = level;
+                    if (contenders.Count == 0 || pot == 0) continue;
+                    List<Seat> best = new List<Seat> { contenders[0] };
+                    foreach (Seat s in contenders.Skip(1))
+                    {
+                        int kicker = 0;
+                        int cmp = hands[s].CompareHi(ref kicker, hands[s].GetCardHi().cCardArrange, hands[s].GetCardHi().pkHand, hands[best[0]].GetCardHi().cCardArrange, hands[best[0]].GetCardHi().pkHand, 5);
+                        if (cmp > 0) best = new List<Seat> { s };
+                        else if (cmp == 0) best.Add(s);
+                    }
+                    long share = pot / best.Count;
+                    foreach (Seat s in best) won[s] += share;
+                    won[best[0]] += pot - share * best.Count;
+                }
+            }
+            foreach (Seat s in all) s.Chips += won[s];
+
+            if (!fold_win)
+            {
+                List<ushort> board = t_.Board.ToList();
+                Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = new List<gcs.Win_Prob_Seat_Data>() });
+            }
+            Seat winner = won.OrderByDescending(kv => kv.Value).First().Key;
+            Broadcast(t_, c => new gcs_co.P_Result_INFO
+            {
+                handCnt = 1,
+                potCount = 1,
+                resultList = all.Select(s => new gcs.P_ResultSeatInfo { seatIdx = (sbyte)s.Idx, returnHiChip = won[s], returnLoChip = 0, userChip = s.Chips, isFold = s.Folded }).ToList(),
+                handList = new List<gcs_co.P_Result_INFO.HAND_DATA>
+                {
+                    new gcs_co.P_Result_INFO.HAND_DATA
+                    {
+                        totalPotChip = total,
+                        win_ty = fold_win ? _e_co_win.fold_win : _e_co_win.normal_win,
+                        winner_seat_at_fold_win = fold_win ? (sbyte)winner.Idx : (sbyte)-1,
+                        potReturnList = new List<gcs.P_ResultPotReturn>(),
+                        topCardHands = new List<gcs.P_SeatCardHand>(),
+                    },
+                },
+            });
+            Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": pot " + total + ", " + string.Join(", ", won.Where(kv => kv.Value > 0).Select(kv => kv.Key.Name + " +" + kv.Value)));
+            t_.HandRunning = false;
+            t_.State = (uint)_e_table_state_t.CO_STATE_END;
+            foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }
+            // a house player that went broke buys in again
+            foreach (Seat s in t_.Seats.Where(s => s != null && s.IsHouse && s.Chips == 0)) s.Chips = t_.Conf.BuyinMax;
+            Schedule(t_, NextHandDelayMs, StartHand);
+        }
+
+        private void StageEndComplete(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Stage_End_Complete_REQ();
+            if (!Read(req, po_)) return;
+            Send(c_, new gcs_play.P_Stage_End_Complete_RES { err_cd = _e_err_t.no_error }, req.request_uid);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for the game's servers: starts the HTTP API/CDN (port N), lobby server (N+1) and game servers (N+2) on 127.0.0.1.
+using System;
+using System.Threading;
+
+namespace Server
+{
+    public static class Program
+    {
+        private const string Usage =
+            "usage: Server [--port N] [--force-version X] [--recommend-version X] [--maintenance] [--maintenance-msg TEXT]\n" +
+            "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify]\n" +
+            "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
+
+        public static int Main(string[] args)
+        {
+            ServerConfig config = new ServerConfig();
+            for (int i = 0; i < args.Length; ++i)
+            {
+                string a = args[i];
+                string Next()
+                {
+                    if (i + 1 >= args.Length) throw new ArgumentException(a + " needs a value");
+                    return args[++i];
+                }
+                try
+                {
+                    switch (a)
+                    {
+                        case "--port": config.Port = int.Parse(Next()); break;
+                        case "--force-version": config.ForceVersion = Next(); break;
+                        case "--recommend-version": config.RecommendVersion = Next(); break;
+                        case "--maintenance": config.Maintenance = true; break;
+                        case "--maintenance-msg": config.MaintenanceMsg = Next(); break;
+                        case "--csv-version": config.CsvVersion = long.Parse(Next()); break;
+                        case "--csv-file": config.CsvFile = Next(); break;
+                        case "--cdn": config.CdnDir = Next(); break;
+                        case "--manual-verify": config.AutoVerify = false; break;
+                        case "-h":
+                        case "--help": Console.WriteLine(Usage); return 0;
+                        default: throw new ArgumentException("unknown option " + a);
+                    }
+                }
+                catch (Exception e) when (e is ArgumentException || e is FormatException)
+                {
+                    Console.Error.WriteLine(e.Message);
+                    Console.Error.WriteLine(Usage);
+                    return 2;
+                }
+            }
+
+            ServerState state = new ServerState(config);
+            HttpServer http = new HttpServer(state);
+            LobbyServer lobby = new LobbyServer(state);
+            GameServer games = new GameServer(state);
+            http.Start();
+            new LinkListener(config.LsPort, "ls", config.AliveSendMs, lobby.Accept).Start();
+            new LinkListener(config.GsPort, "gs", config.AliveSendMs, games.Accept).Start();
+            Console.WriteLine("server stand-in: http " + config.BaseUrl + "  ls 127.0.0.1:" + config.LsPort + "  gs 127.0.0.1:" + config.GsPort);
+            Console.WriteLine("client setting: GAME_SERVER=" + config.BaseUrl);
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+}
