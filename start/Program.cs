@@ -14,13 +14,13 @@ using UnityEngine.UI;
 
 static class Program
 {
-    // build index order; each scene's root components, by the game's class names
+    // build index order; each scene's root objects, by the game's class names ("A+B": one object carrying A and B)
     static readonly (string scene, string[] roots)[] Scenes =
     {
         ("IntroScene", new[] { "IntroScene" }),
         ("PBP_Init", new[] { "InitScene" }),
         ("PBP_Start", new[] { "StartScene", "SplashScreen" }),
-        ("PBP_Login", new[] { "LoginScene", "IntroController", "LoginByID" }),
+        ("PBP_Login", new[] { "LoginScene", "IntroController+LoginByID" }),
         ("PBP_Lobby", new[] { "LobbyScene", "LobbyController", "PageController", "LobbyUISlideController" }),
     };
 
@@ -31,16 +31,22 @@ static class Program
         var game = typeof(RALVEREL.Macro).Assembly;
         foreach (var (scene, roots) in Scenes)
         {
-            var types = new List<Type>();
-            foreach (var name in roots)
+            var objects = new List<Type[]>();
+            foreach (var root in roots)
             {
-                var type = game.GetType("RALVEREL." + name) ?? game.GetType(name);
-                if (type == null)
-                    Console.Error.WriteLine($"start: {scene}: {name} is not in the build yet");
-                else
-                    types.Add(type);
+                var types = new List<Type>();
+                foreach (var name in root.Split('+'))
+                {
+                    var type = game.GetType("RALVEREL." + name) ?? game.GetType(name);
+                    if (type == null)
+                        Console.Error.WriteLine($"start: {scene}: {name} is not in the build yet");
+                    else
+                        types.Add(type);
+                }
+                if (types.Count > 0)
+                    objects.Add(types.ToArray());
             }
-            Player.AddScene(scene, types.ToArray());
+            Player.AddScene(scene, objects.ToArray());
         }
         var reader = new Thread(() =>
         {
@@ -109,8 +115,7 @@ static class Program
             case "toggle":
                 Act(arg, go =>
                 {
-                    var toggle = go.GetComponent<Toggle>();
-                    if (toggle != null) toggle.isOn = !toggle.isOn;
+                    if (go.TryGetComponent<Toggle>(out var toggle)) toggle.isOn = !toggle.isOn;
                     else Console.WriteLine($"start: {go.name} has no Toggle");
                 });
                 break;
@@ -119,10 +124,8 @@ static class Program
                 Act(words[0], go =>
                 {
                     var value = words.Length > 1 ? words[1] : "";
-                    var input = go.GetComponent<InputField>();
-                    var tmp = go.GetComponent<TMPro.TMP_InputField>();
-                    if (input != null) { input.text = value; input.onEndEdit.Invoke(input.text); }
-                    else if (tmp != null) { tmp.text = value; tmp.onEndEdit.Invoke(tmp.text); }
+                    if (go.TryGetComponent<InputField>(out var input)) { input.text = value; input.onEndEdit.Invoke(input.text); }
+                    else if (go.TryGetComponent<TMPro.TMP_InputField>(out var tmp)) { tmp.text = value; tmp.onEndEdit.Invoke(tmp.text); }
                     else Console.WriteLine($"start: {go.name} has no InputField");
                 });
                 break;

@@ -282,7 +282,7 @@ public class AssetBundleManager : FSMonoSingleton<AssetBundleManager>
 		string fileContents = streamReader.ReadToEnd();
         streamReader.Close();
 
-		return Theme.CsvColor.ParseCsvColorFile(CSVReader.SplitCsvGrid(fileContents));
+		return CsvColor.ParseCsvColorFile(CSVReader.SplitCsvGrid(fileContents));
 	}
 	
 	public bool LoadAssetBundle(string bundle_name_)

@@ -29,7 +29,7 @@ namespace RALVEREL
 					sl.ChatEmoji.localPosition = new Vector3(sl.ChatEmoji.localPosition.x * fscale, sl.ChatEmoji.localPosition.y * fscale, 0);
 				}
 
-				var item = Instantiate(_gamePrefab.ChatEmoji, sl.ChatEmoji,
+				var item = Instantiate<PlayerSeat_ChatEmoji>(_gamePrefab.ChatEmoji, sl.ChatEmoji,
 					sl.ChatEmoji.position);
 				item.SetActive(true);
 				_chatEmojis.Add(item);

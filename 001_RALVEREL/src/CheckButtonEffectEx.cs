@@ -25,7 +25,7 @@ namespace RALVEREL
             Display();
         }
 
-        void OnClick()
+        public void OnClick()
         {
             LazySingleton<SystemManager>.Instance.Sound.PlayOneShot(SoundService._e_effect.buttun_click);
             SetCheck(!_is_check);

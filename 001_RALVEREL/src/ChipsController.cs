@@ -45,7 +45,7 @@ namespace RALVEREL
 
 				// The current-bet chip is parented under the seat's BettingChip transform, so its
 				// local position is relative to that seat.
-				info.chipCurBet = Instantiate(_gamePrefab.Chip, seatLocation.BettingChip, seatLocation.BettingChip.position);
+				info.chipCurBet = Instantiate<GGChips>(_gamePrefab.Chip, seatLocation.BettingChip, seatLocation.BettingChip.position);
 				info.chipCurBet.SetActive(true);
 
 				info._doTweenSequence = null;
@@ -63,7 +63,7 @@ namespace RALVEREL
 			{
 				// Each pot is briefly reparented under every seat's bet chip to record where the
 				// pot sits in that chip's local space.
-				var pot = Instantiate(_gamePrefab.Pot, potLocations[i], potLocations[i].position);
+				var pot = Instantiate<GGPot>(_gamePrefab.Pot, potLocations[i], potLocations[i].position);
 
 				foreach (var info in _playerChips)
 				{

@@ -8,7 +8,6 @@ using System.Linq;
 using UI;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.Profiling;
 using UnityEngine.UI;
 
 namespace RALVEREL

@@ -189,6 +189,12 @@ namespace RALVEREL
 		Post,
 		Get
 	}
+	/// <summary>A test mode's log event is the Rum event of the same name.</summary>
+	public static class TestModeExtensions
+	{
+		public static Rum.Http.Event ToEvent(this ApiTestMode mode) => Enum.Parse<Rum.Http.Event>(mode.ToString());
+		public static Rum.Socket.Event ToEvent(this SocketTestMode mode) => Enum.Parse<Rum.Socket.Event>(mode.ToString());
+	}
 	public enum NetTestEndPoint
 	{
 		VA,

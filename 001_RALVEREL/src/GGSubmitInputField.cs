@@ -4,7 +4,6 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
-using UnityEngine.Scripting.APIUpdating;
 using RALVEREL;
 
 

@@ -513,6 +513,12 @@ namespace RALVEREL
             return Color.white;
         }
 
+        /// <summary>The colour as "#RRGGBBAA", for a rich-text colour tag.</summary>
+        public static string GetColor(Color color_)
+        {
+            return ColorToStr(color_);
+        }
+
         public static string ColorToStr(Color color_)
         {
             return "#" + ColorUtility.ToHtmlStringRGBA(color_);

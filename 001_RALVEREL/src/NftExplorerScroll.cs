@@ -111,7 +111,7 @@ namespace RALVEREL
 
         public int GetPageCount()
         {
-            return _Params.ItemPrefab.gameObject.CalcPageCount();
+            return GlobalFunction.CalcPageCount(_Params.ItemPrefab.gameObject);
         }
 
         protected override ViewHolder CreateViewsHolder(int itemIndex)

@@ -104,7 +104,7 @@ namespace RALVEREL
 		private void OnCompleteSelect(int idx)
 		{
 			_selectFilterIdx = idx;
-			_redeemAmount = _filterInfo.data[idx].etc;
+			_redeemAmount = (long)_filterInfo.data[idx].etc;
 			
 			SetUI();
 		}

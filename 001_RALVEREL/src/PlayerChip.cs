@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
+using RALVEREL.Pooling;
 using UnityEngine;
 
 namespace RALVEREL

@@ -34,7 +34,7 @@ namespace RALVEREL
 					seatLocation.PlayerSeat.localPosition = new Vector3(seatLocation.PlayerSeat.localPosition.x * fScale, seatLocation.PlayerSeat.localPosition.y * fScale, 0.0f);
 				}
 
-				PlayerSeat playerSeat = Instantiate(_gamePrefab.PlayerSeat, seatLocation.PlayerSeat, seatLocation.PlayerSeat.position);
+				PlayerSeat playerSeat = Instantiate<PlayerSeat>(_gamePrefab.PlayerSeat, seatLocation.PlayerSeat, seatLocation.PlayerSeat.position);
 				// The loop index is passed as the seat's display index, which ties each PlayerSeat
 				// to its slot in the list.
 				playerSeat.Initialize(_tableInfo.GetClubNo(), gameTable, _tableInfo.GetSeatRingType(), _tableInfo.GetGCKey(), i, _tableInfo.GetSINo(), true);

@@ -77,7 +77,7 @@ namespace RALVEREL
         {
             try
             {
-                var i = standalone_webview.instance;
+                var i = standalone_webview.get_instance();
 
                 if (setting == null)
                 {

@@ -278,7 +278,7 @@ namespace RALVEREL
             
             SeatInfo seat_info = tableInfo_.GetMySeatInfo();
             
-            int club_role = LazySingleton<ClubManager>.Instance.GetRole(tableInfo_.GetClubNo());
+            string club_role = LazySingleton<ClubManager>.Instance.GetRole(tableInfo_.GetClubNo());
             
             if(false == tableInfo_.Public_game_yn)
             {

@@ -33,7 +33,7 @@ namespace RALVEREL
 					seatLocation.ToolTip.localPosition = new Vector3(seatLocation.ToolTip.localPosition.x * fScale, seatLocation.ToolTip.localPosition.y * fScale, 0.0f);
 				}
 
-				ToolTipSitout toolTip = Instantiate(_gamePrefab.ToolTip, seatLocation.ToolTip, seatLocation.ToolTip.position);
+				ToolTipSitout toolTip = Instantiate<ToolTipSitout>(_gamePrefab.ToolTip, seatLocation.ToolTip, seatLocation.ToolTip.position);
 				toolTip.SetActive(false);
 				_toolTips.Add(toolTip);
 			}

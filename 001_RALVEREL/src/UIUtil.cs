@@ -18,7 +18,7 @@ namespace RALVEREL
         /// offsetMax = (right, top). All zero makes a stretched rect fill its parent; a negative
         /// top moves the top edge down.
         /// </summary>
-        public static void SetOffsets(RectTransform rt_, float left_ = 0f, float top_ = 0f, float right_ = 0f, float bottom_ = 0f)
+        public static void SetOffsets(this RectTransform rt_, float left_ = 0f, float top_ = 0f, float right_ = 0f, float bottom_ = 0f)
         {
             if (rt_ == null) return;
             rt_.offsetMin = new Vector2(left_, bottom_);
@@ -31,10 +31,35 @@ namespace RALVEREL
             rt_.sizeDelta = new Vector2(x_, rt_.sizeDelta.y);
         }
 
-        public static void SetSizeDeltaY(RectTransform rt_, float y_)
+        public static void SetSizeDeltaY(this RectTransform rt_, float y_)
         {
             if (rt_ == null) return;
             rt_.sizeDelta = new Vector2(rt_.sizeDelta.x, y_);
+        }
+
+        /// <summary>Sets only the top offset, as a raw value like <see cref="SetOffsets"/>: offsetMax.y = top.</summary>
+        public static void SetOffsetTop(this RectTransform rt_, float top_)
+        {
+            if (rt_ == null) return;
+            rt_.offsetMax = new Vector2(rt_.offsetMax.x, top_);
+        }
+
+        /// <summary>Bakes the x scale into the width: the size becomes width * scale.x and scale.x becomes 1.</summary>
+        public static void UpdateWidthConsumeScale(this RectTransform rt_)
+        {
+            if (rt_ == null) return;
+            Vector3 scale = rt_.localScale;
+            rt_.sizeDelta = new Vector2(rt_.sizeDelta.x * scale.x, rt_.sizeDelta.y);
+            rt_.localScale = new Vector3(1f, scale.y, scale.z);
+        }
+
+        /// <summary>Bakes the y scale into the height: the size becomes height * scale.y and scale.y becomes 1.</summary>
+        public static void UpdateHeightConsumeScale(this RectTransform rt_)
+        {
+            if (rt_ == null) return;
+            Vector3 scale = rt_.localScale;
+            rt_.sizeDelta = new Vector2(rt_.sizeDelta.x, rt_.sizeDelta.y * scale.y);
+            rt_.localScale = new Vector3(scale.x, 1f, scale.z);
         }
 
         public static void SetAnchoredPosX(RectTransform rt_, float x_)
@@ -105,6 +130,29 @@ namespace RALVEREL
             }
             scroll_.verticalNormalizedPosition = Mathf.Clamp01(1f - (float)idx_ / (count_ - 1));
         }
+
+        /// <summary>
+        /// Scrolls a list of <paramref name="count_"/> equal rows along <paramref name="axis_"/>
+        /// (0 horizontal, 1 vertical) so row <paramref name="idx_"/> sits at <paramref name="pivot_"/>
+        /// of the viewport (0 start, 0.5 middle, 1 end), as far as the list allows.
+        /// </summary>
+        public static void Snap(this ScrollRect scroll_, int idx_, int count_, int axis_, float pivot_)
+        {
+            if (scroll_ == null || scroll_.content == null) return;
+            if (count_ <= 0 || idx_ < 0) idx_ = 0;
+            var viewport = scroll_.viewport != null ? scroll_.viewport : scroll_.transform as RectTransform;
+            float contentSize = axis_ == 0 ? scroll_.content.rect.width : scroll_.content.rect.height;
+            float viewSize = viewport == null ? 0f : (axis_ == 0 ? viewport.rect.width : viewport.rect.height);
+            float range = contentSize - viewSize;
+            float pos = 0f;
+            if (range > 0f && count_ > 0)
+            {
+                float itemCenter = (idx_ + 0.5f) * contentSize / count_;
+                pos = Mathf.Clamp01((itemCenter - pivot_ * viewSize) / range);
+            }
+            if (axis_ == 0) scroll_.horizontalNormalizedPosition = pos;
+            else scroll_.verticalNormalizedPosition = 1f - pos;
+        }
         #endregion
 
         #region text measure
@@ -137,7 +185,7 @@ namespace RALVEREL
         /// The longest start of <paramref name="str_"/> that, with the ellipsis, fits the text's
         /// width on one line; the whole text when it fits.
         /// </summary>
-        public static string GetTextWithEllipsis_NoBestFit_SingleLine(Text text_, string str_, string ellipsis_ = DefaultEllipsis)
+        public static string GetTextWithEllipsis_NoBestFit_SingleLine(this Text text_, string str_, string ellipsis_ = DefaultEllipsis)
         {
             if (text_ == null || string.IsNullOrEmpty(str_)) return str_ ?? string.Empty;
             float width = text_.rectTransform.rect.width;
@@ -175,7 +223,7 @@ namespace RALVEREL
         }
 
         /// <summary>Sets the text, cut with an ellipsis when it does not fit on one line.</summary>
-        public static void SetTextWithEllipsis(Text text_, string str_, string ellipsis_ = DefaultEllipsis)
+        public static void SetTextWithEllipsis(this Text text_, string str_, string ellipsis_ = DefaultEllipsis)
         {
             if (text_ == null) return;
             text_.text = GetTextWithEllipsis_NoBestFit_SingleLine(text_, str_, ellipsis_);

@@ -27,8 +27,5 @@ namespace RALVEREL.Rum
             TEST_VA_SYS,
             TEST_FF_SYS
         }
-
-        /// <summary>The test mode's log event: the Event of the same name.</summary>
-        public static Event ToEvent(this ApiTestMode mode) => System.Enum.Parse<Event>(mode.ToString());
     }
 }

@@ -19,10 +19,6 @@ namespace RALVEREL.Splash.Internal
 {
     public interface ISplashTarget : ITarget
     {
-        /// <summary>
-        /// Exposed read-only, so callers cannot add or remove seats through this interface.
-        /// </summary>
-        IReadOnlyList<GameObject> Seat { get; }
     }
     
 }

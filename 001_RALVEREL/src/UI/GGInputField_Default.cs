@@ -6,7 +6,6 @@ using UI;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using UnityEngine.Jobs;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 

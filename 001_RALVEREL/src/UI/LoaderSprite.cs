@@ -72,7 +72,7 @@ public class LoaderSprite : LoaderAddressable
 			
 			if (OnLoadComplete != null)
 			{
-				OnLoadComplete();
+				OnLoadComplete.Invoke();
 			}
 			else
 			{
@@ -110,7 +110,7 @@ public class LoaderSprite : LoaderAddressable
 
 			if (OnLoadComplete != null)
 			{
-				OnLoadComplete();
+				OnLoadComplete.Invoke();
 			}
 			else
 			{

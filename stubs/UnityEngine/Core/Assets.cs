@@ -71,7 +71,7 @@ namespace UnityEngine
             m_Encoded = null;
         }
 
-        public void ReadPixels(Rect source, int destX, int destY) => m_Encoded = null;
+        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps = true) => m_Encoded = null;
 
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
@@ -232,6 +232,7 @@ namespace UnityEngine
         }
 
         public Object[] LoadAllAssets() => m_Assets.ToArray();
+        public T[] LoadAllAssets<T>() where T : Object => m_Assets.FindAll(a => a is T).ConvertAll(a => (T)a).ToArray();
         public void Unload(bool unloadAllLoadedObjects) => m_Destroyed = true;
     }
 

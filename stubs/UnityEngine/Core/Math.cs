@@ -402,5 +402,6 @@ namespace UnityEngine
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
         public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
         public static float Floor(float f) => (float)Math.Floor(f);
+        public static int CeilToInt(float f) => (int)Math.Ceiling(f);
     }
 }

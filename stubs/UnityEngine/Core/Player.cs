@@ -12,7 +12,7 @@ namespace UnityEngine.Hosting
         internal sealed class SceneEntry
         {
             public string Name;
-            public Type[] Roots;
+            public Type[][] Roots;
         }
 
         internal static readonly List<SceneEntry> s_Scenes = new List<SceneEntry>();
@@ -24,7 +24,13 @@ namespace UnityEngine.Hosting
         // Scene table: build index = order of AddScene calls; each root component type gets its own root GameObject.
         public static void AddScene(string name, params Type[] rootComponents)
         {
-            s_Scenes.Add(new SceneEntry { Name = name, Roots = rootComponents ?? Type.EmptyTypes });
+            AddScene(name, Array.ConvertAll(rootComponents ?? Type.EmptyTypes, t => new[] { t }));
+        }
+
+        // The same, where a root object carries several components: named after the first, added in order.
+        public static void AddScene(string name, params Type[][] roots)
+        {
+            s_Scenes.Add(new SceneEntry { Name = name, Roots = roots });
         }
 
         // Installs the frame-thread SynchronizationContext and loads the scene.

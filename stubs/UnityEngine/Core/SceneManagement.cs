@@ -82,10 +82,11 @@ namespace UnityEngine.SceneManagement
             Runtime.BeginBatch();
             try
             {
-                foreach (Type t in entry.Roots)
+                foreach (Type[] types in entry.Roots)
                 {
-                    var go = new GameObject(t.Name);
-                    Runtime.AddComponent(go, t, false, 0);
+                    var go = new GameObject(types[0].Name);
+                    foreach (Type t in types)
+                        Runtime.AddComponent(go, t, false, 0);
                 }
             }
             finally

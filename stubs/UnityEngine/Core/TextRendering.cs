@@ -143,4 +143,12 @@ namespace UnityEngine
 
 
     }
+
+    /// <summary>3D text mesh component; only its text is kept.</summary>
+    public sealed class TextMesh : Component
+    {
+        [SerializeField] private string m_Text = string.Empty;
+
+        public string text { get => m_Text; set => m_Text = value; }
+    }
 }

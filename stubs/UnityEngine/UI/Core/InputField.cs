@@ -57,21 +57,15 @@ namespace UnityEngine.UI
             value = value.Replace("\0", string.Empty);
             if (m_LineType == LineType.SingleLine) value = value.Replace("\n", "").Replace("\t", "");
 
-            if (m_CharacterValidation != CharacterValidation.None)
+            // Each character passes Validate (a subclass may add its own modes); with no validation it passes as is.
+            var sb = new StringBuilder(value.Length);
+            foreach (char c in value)
             {
-                var sb = new StringBuilder(value.Length);
-                foreach (char c in value)
-                {
-                    if (m_CharacterLimit > 0 && sb.Length >= m_CharacterLimit) break;
-                    char ok = Validate(sb.ToString(), sb.Length, c);
-                    if (ok != 0) sb.Append(ok);
-                }
-                m_Text = sb.ToString();
+                if (m_CharacterLimit > 0 && sb.Length >= m_CharacterLimit) break;
+                char ok = Validate(sb.ToString(), sb.Length, c);
+                if (ok != 0) sb.Append(ok);
             }
-            else
-            {
-                m_Text = m_CharacterLimit > 0 && value.Length > m_CharacterLimit ? value.Substring(0, m_CharacterLimit) : value;
-            }
+            m_Text = sb.ToString();
 
             m_CaretPosition = m_CaretSelectPosition = Math.Min(m_CaretPosition, m_Text.Length);
             UpdateLabel();
@@ -79,6 +73,19 @@ namespace UnityEngine.UI
         }
 
         public bool isFocused => m_AllowInput;
+
+        // The caret and the other end of the selection, kept within the text.
+        protected int caretPositionInternal
+        {
+            get => m_CaretPosition;
+            set => m_CaretPosition = Math.Max(0, Math.Min(value, m_Text.Length));
+        }
+
+        protected int caretSelectPositionInternal
+        {
+            get => m_CaretSelectPosition;
+            set => m_CaretSelectPosition = Math.Max(0, Math.Min(value, m_Text.Length));
+        }
 
         public Text textComponent
         {
@@ -173,7 +180,7 @@ namespace UnityEngine.UI
         }
 
         // The character to insert at pos, or 0 to refuse it.
-        protected char Validate(string text, int pos, char ch)
+        protected virtual char Validate(string text, int pos, char ch)
         {
             switch (m_CharacterValidation)
             {

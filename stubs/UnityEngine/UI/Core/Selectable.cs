@@ -195,6 +195,29 @@ namespace UnityEngine.UI
             EvaluateAndTransitionToSelectionState();
         }
 
+        // Automatic navigation down: of the active, interactable selectables below this one's bottom edge, the one
+        // lying most nearly straight below and nearest.
+        public virtual Selectable FindSelectableOnDown()
+        {
+            Vector3 dir = Vector3.down;
+            var rt = transform as RectTransform;
+            Vector3 from = rt != null ? transform.TransformPoint(new Vector3(rt.rect.center.x, rt.rect.yMin, 0f)) : transform.position;
+            Selectable best = null;
+            float bestScore = 0f;
+            foreach (Selectable sel in FindObjectsOfType<Selectable>())
+            {
+                if (sel == this || !sel.IsActive() || !sel.IsInteractable()) continue;
+                var selRect = sel.transform as RectTransform;
+                Vector3 to = selRect != null ? sel.transform.TransformPoint(selRect.rect.center) : sel.transform.position;
+                Vector3 v = to - from;
+                float along = Vector3.Dot(dir, v);
+                if (along <= 0f) continue;
+                float score = along / v.sqrMagnitude;
+                if (score > bestScore) { bestScore = score; best = sel; }
+            }
+            return best;
+        }
+
         public virtual void Select()
         {
             EventSystem es = EventSystem.current;
