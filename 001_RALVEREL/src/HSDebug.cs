@@ -81,7 +81,7 @@ public class HSDebug
     public static bool ErrLog(string prefix, string format, params object[] args)
     {
         string sedFormat = "";
-        if (null != args)
+        if (null != args && args.Length > 0)
             sedFormat = string.Format(format, args);
         else
             sedFormat = format;
@@ -96,7 +96,7 @@ public class HSDebug
     public static bool WarnLog(string prefix, string format, params object[] args)
     {
         string sedFormat = "";
-        if (null != args)
+        if (null != args && args.Length > 0)
             sedFormat = string.Format(format, args);
         else
             sedFormat = format;
@@ -110,7 +110,7 @@ public class HSDebug
 
     public static bool Log(string prefix, string format, params object[] args)
     {
-        string sedFormat = args == null ? format : string.Format(format, args);
+        string sedFormat = args == null || args.Length == 0 ? format : string.Format(format, args);
 
         var sb = new StringBuilder();
         // Log adds CRLF, but ErrLog and WarnLog do not.
@@ -153,7 +153,7 @@ public class HSDebug
         if (condition_)
             return;
 
-        string sedFormat = null != args ? string.Format(format, args) : format;
+        string sedFormat = null != args && args.Length > 0 ? string.Format(format, args) : format;
 
         var sb = new StringBuilder();
         sb.AppendFormat(LogFormat, DateTime.Now.ToString(TimeFormat), prefix, sedFormat).Append(CarriageReturnNewLine);

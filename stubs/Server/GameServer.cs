@@ -54,7 +54,7 @@ namespace Server
         public int TimerGen;
     }
 
-    public class GameServer
+    public partial class GameServer
     {
         private readonly ServerState _state;
         private readonly Dictionary<uint, Action<GsClient, PacketObject>> _handlers = new Dictionary<uint, Action<GsClient, PacketObject>>();
@@ -73,7 +73,11 @@ namespace Server
             On(gcs_play.Buyin_REQ, Buyin);
             On(gcs_play.Stage_End_Complete_REQ, StageEndComplete);
             On(gcs_co.Select_REQ, Select);
+            RegisterTableExtras();
         }
+
+        // what else a table offers is answered in GameServer.Extras.cs
+        partial void RegisterTableExtras();
 
         private void On(uint ptype_, Action<GsClient, PacketObject> handler_)
         {

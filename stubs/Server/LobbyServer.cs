@@ -16,7 +16,7 @@ namespace Server
         public int ViewClubNo;
     }
 
-    public class LobbyServer
+    public partial class LobbyServer
     {
         private readonly ServerState _state;
         private readonly Dictionary<uint, Action<LobbySession, PacketObject>> _handlers = new Dictionary<uint, Action<LobbySession, PacketObject>>();
@@ -43,7 +43,19 @@ namespace Server
             On(lcs_msg.Refer_Friend_Event_Get_REQ, ReferFriendEventGet);
             On(lcs_mtt.MTT_Lists_Start_REQ, MttListsStart);
             On(lcs_mtt.Live_Tour_List_Start_REQ, LiveTourListStart);
+            RegisterAccount();
+            RegisterProfile();
+            RegisterClubs();
+            RegisterTournaments();
+            RegisterShop();
         }
+
+        // each job area answers its own requests in a file of its own (LobbyServer.<Area>.cs)
+        partial void RegisterAccount();
+        partial void RegisterProfile();
+        partial void RegisterClubs();
+        partial void RegisterTournaments();
+        partial void RegisterShop();
 
         private void On(uint ptype_, Action<LobbySession, PacketObject> handler_)
         {

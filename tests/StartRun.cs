@@ -1,0 +1,99 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace Tests
+{
+    /// <summary>The server stand-in, run as its own process on three free ports (HTTP N, lobby N+1, game N+2).</summary>
+    public sealed class ServerStandIn : IDisposable
+    {
+        public readonly int Port;
+        private readonly Process _process;
+
+        public ServerStandIn(params string[] options)
+        {
+            Port = FreePorts();
+            _process = StartRun.Dotnet("Server.dll", "--port " + Port + " " + string.Join(" ", options));
+            var ready = _process.StandardOutput.ReadLine();
+            if (ready == null || !ready.StartsWith("server stand-in"))
+                throw new InvalidOperationException("server stand-in did not start: " + ready + _process.StandardError.ReadToEnd());
+            new Thread(() => { while (_process.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+        }
+
+        public string Url => "http://127.0.0.1:" + Port;
+
+        private static int FreePorts()
+        {
+            var random = new Random();
+            while (true)
+            {
+                var port = random.Next(20000, 60000);
+                try
+                {
+                    for (var i = 0; i < 3; i++)
+                    {
+                        var l = new TcpListener(IPAddress.Loopback, port + i);
+                        l.Start();
+                        l.Stop();
+                    }
+                    return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            try { _process.Kill(true); } catch (InvalidOperationException) { }
+            _process.Dispose();
+        }
+    }
+
+    /// <summary>Runs the game's start as a user does: typed commands on standard input, the screen on standard output.</summary>
+    public static class StartRun
+    {
+        public static string NewDataDir()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "ralverel-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Runs the start with these commands (and quit) against the server; returns what it printed.</summary>
+        public static string Run(ServerStandIn server, string dataDir, params string[] commands)
+        {
+            using var process = Dotnet("Start.dll", "", ("GAME_SERVER", server.Url), ("GAME_DATA_DIR", dataDir));
+            var output = new System.Text.StringBuilder();
+            var reader = new Thread(() => { string line; while ((line = process.StandardOutput.ReadLine()) != null) lock (output) output.AppendLine(line); });
+            reader.Start();
+            new Thread(() => process.StandardError.ReadToEnd()) { IsBackground = true }.Start();
+            foreach (var command in commands)
+                process.StandardInput.WriteLine(command);
+            process.StandardInput.WriteLine("quit");
+            if (!process.WaitForExit(180000))
+                process.Kill(true);
+            reader.Join(5000);
+            lock (output) return output.ToString();
+        }
+
+        internal static Process Dotnet(string dll, string args, params (string, string)[] env)
+        {
+            var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, dll) + " " + args)
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false,
+                WorkingDirectory = AppContext.BaseDirectory,
+            };
+            foreach (var (key, value) in env)
+                info.Environment[key] = value;
+            return Process.Start(info);
+        }
+    }
+}
