@@ -14,14 +14,14 @@ using UnityEngine.UI;
 
 static class Program
 {
-    // build index order; each scene's root objects, by the game's class names ("A+B": one object carrying A and B)
+    // build index order; each scene's root objects, by the game's class names ("A+B": one object carrying A and B; a stand-in's class by its full name)
     static readonly (string scene, string[] roots)[] Scenes =
     {
         ("IntroScene", new[] { "IntroScene" }),
         ("PBP_Init", new[] { "InitScene" }),
         ("PBP_Start", new[] { "StartScene", "SplashScreen" }),
         ("PBP_Login", new[] { "LoginScene", "IntroController+LoginByID" }),
-        ("PBP_Lobby", new[] { "LobbyScene", "LobbyController", "PageController", "LobbyUISlideController" }),
+        ("PBP_Lobby", new[] { "LobbyScene", "LobbyController", "PageController+Crystal.SafeArea", "GGLobbyTopBar", "NoticeBoard" }),
     };
 
     static readonly BlockingCollection<string> Commands = new BlockingCollection<string>();
@@ -37,7 +37,7 @@ static class Program
                 var types = new List<Type>();
                 foreach (var name in root.Split('+'))
                 {
-                    var type = game.GetType("RALVEREL." + name) ?? game.GetType(name);
+                    var type = game.GetType("RALVEREL." + name) ?? game.GetType(name) ?? typeof(MonoBehaviour).Assembly.GetType(name);
                     if (type == null)
                         Console.Error.WriteLine($"start: {scene}: {name} is not in the build yet");
                     else

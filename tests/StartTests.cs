@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Tests
@@ -11,6 +13,24 @@ namespace Tests
             var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "screen");
             Assert.Contains("IntroController", screen);
             Assert.Contains("_login_button", screen);
+        }
+
+        // job 1: a recommended update may be declined, the newer language sheet is downloaded, then the login screen
+        [Fact]
+        public void RecommendedUpdateDeclinedThenTheNewerSheetIsUsedOnTheLoginScreen()
+        {
+            var cdn = StartRun.NewDataDir();
+            Directory.CreateDirectory(Path.Combine(cdn, "csv"));
+            var sheet = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Resources", "Localization", "All.csv"))
+                .Select(l => l.StartsWith("msg_empty_email,") ? "msg_empty_email,The newer sheet asks for your e-mail." : l);
+            File.WriteAllLines(Path.Combine(cdn, "csv", "All_9.csv"), sheet);
+            using var server = new ServerStandIn("--recommend-version", "9.9.9", "--csv-version", "90000000000000", "--csv-file", "All_9.csv", "--cdn", cdn);
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 6", "screen", "click _cancel_button", "wait 4", "click _login_button", "wait 0.5", "screen");
+            var parts = screen.Split("--\n");
+            Assert.Contains("popup_instantiate_layer_W_Update", parts[0]);
+            Assert.DoesNotContain("_login_button", parts[0]);
+            Assert.Contains("_login_button", parts[1]);
+            Assert.Contains("The newer sheet asks for your e-mail.", parts[1]);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace RALVEREL
         #region Impl
         /// <summary>
         /// The body is serialized once and reused on every attempt. When all attempts fail, tryCnt
-        /// ends at MaxRequestTryCount, so the failure log receives 4.
+        /// ends at MaxRequestTryCount, the number of attempts the failure log receives.
         /// </summary>
         private static async UniTask<ApiResultJson<TResp>> PostJsonAsync<TJsonReq, TResp>(TJsonReq req, bool showLoading = false, bool logOnFailed = true, [CallerMemberName] string callerName = null)
         where TJsonReq : JsonRequestBase
@@ -105,7 +105,7 @@ namespace RALVEREL
                 }
                 else
                 {
-                    CreateLog_Failed(req.ToString_Short(), tryCnt + 1, duration, url.ToString(), (int)result.ErrorType, result.Error);
+                    CreateLog_Failed(req.ToString_Short(), tryCnt, duration, url.ToString(), (int)result.ErrorType, result.Error);
                     if (logOnFailed) HSDebug.ErrLog(callerName, $"{url} {result} {tryCnt + 1}");
                 }
             }
@@ -185,7 +185,7 @@ namespace RALVEREL
                 }
                 else
                 {
-                    CreateLog_Failed(req.ToString_Short(), tryCnt + 1, duration, url.ToString(), (int)result.ErrorType, result.Error);
+                    CreateLog_Failed(req.ToString_Short(), tryCnt, duration, url.ToString(), (int)result.ErrorType, result.Error);
                     if (logOnFailed) HSDebug.ErrLog(callerName, $"{url} {result} {tryCnt + 1}");
                 }
             }
@@ -261,7 +261,7 @@ namespace RALVEREL
                 }
                 else
                 {
-                    CreateLog_Failed(req.ToString_Short(), tryCnt + 1, duration, url.ToString(), (int)result.ErrorType, result.Error);
+                    CreateLog_Failed(req.ToString_Short(), tryCnt, duration, url.ToString(), (int)result.ErrorType, result.Error);
                     if (logOnFailed) HSDebug.WarnLog(callerName, $"{url} {result} {tryCnt + 1}");
                 }
             }
@@ -325,7 +325,7 @@ namespace RALVEREL
             }
             else
             {
-                CreateLog_Failed(nameof(PostTextureAsync), tryCnt + 1, duration, uri.ToString(), (int)result.ErrorType, result.Error);
+                CreateLog_Failed(nameof(PostTextureAsync), tryCnt, duration, uri.ToString(), (int)result.ErrorType, result.Error);
                 if (logOnFailed) HSDebug.ErrLog(callerName, $"{uri} {result} {tryCnt + 1}");
             }
 
@@ -390,7 +390,7 @@ namespace RALVEREL
             }
             else
             {
-                CreateLog_Failed(nameof(GetTextAsync), tryCnt + 1, duration, uri.ToString(), (int)result.ErrorType, result.Error);
+                CreateLog_Failed(nameof(GetTextAsync), tryCnt, duration, uri.ToString(), (int)result.ErrorType, result.Error);
                 if (logOnFailed) HSDebug.ErrLog(callerName, $"{uri} {result} {tryCnt + 1}");
             }
 
@@ -460,7 +460,7 @@ namespace RALVEREL
             }
             else
             {
-                CreateLog_Failed(typeof(TResp).Name, tryCnt + 1, duration, url.ToString(), (int)result.ErrorType, result.Error);
+                CreateLog_Failed(typeof(TResp).Name, tryCnt, duration, url.ToString(), (int)result.ErrorType, result.Error);
                 if (logOnFailed) HSDebug.ErrLog(callerName, $"{url} {result} {tryCnt + 1}");
             }
 

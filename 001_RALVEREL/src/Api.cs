@@ -2108,14 +2108,12 @@ namespace RALVEREL
 
         #region CreateLog
         /// <summary>
-        /// The TryCount property adds 1 to the count it receives, and callers already pass tryCnt +
-        /// 1, so the logged value is two more than the zero-based loop index; on the first success
-        /// it is 2.
+        /// tryCount is the number of attempts made so far (1 on the first).
         /// </summary>
         static void CreateLog_Succeeded(string minorType, int tryCount, float duration, string uri)
         {
             Rum.RumHelper.WriteInfo(Rum.RumLogData.Create_Http(minorType, RALVEREL.Rum.Http.Event.Post, Rum.EventState.Succeeded)
-                .AddProperty("TryCount", tryCount + 1)
+                .AddProperty("TryCount", tryCount)
                 .AddProperty("Duration", duration)
                 .AddProperty("Uri", uri.ToString()));
         }
@@ -2124,7 +2122,7 @@ namespace RALVEREL
             Rum.RumHelper.WriteWarning(Rum.RumLogData.Create_Http(minorType, RALVEREL.Rum.Http.Event.Post, Rum.EventState.Failed)
                 .AddProperty("ErrorCode", errorCode)
                 .AddProperty("Message", errorMessage)
-                .AddProperty("TryCount", tryCount + 1)
+                .AddProperty("TryCount", tryCount)
                 .AddProperty("Duration", duration)
                 .AddProperty("Uri", uri.ToString()));
         }
@@ -2133,7 +2131,7 @@ namespace RALVEREL
             Rum.RumHelper.WriteError(Rum.RumLogData.Create_Http(minorType, RALVEREL.Rum.Http.Event.Post, Rum.EventState.Failed)
                 .AddProperty("ErrorCode", errorCode)
                 .AddProperty("Message", errorMessage)
-                .AddProperty("TryCount", tryCount + 1)
+                .AddProperty("TryCount", tryCount)
                 .AddProperty("Duration", duration)
                 .AddProperty("Uri", uri.ToString()));
         }

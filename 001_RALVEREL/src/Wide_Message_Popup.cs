@@ -43,8 +43,8 @@ namespace RALVEREL
         {
             _messages.RemoveAll(i => i.msg_no == pk.msg_no);
             // The current message is already off the queue, so cancelling it means closing the
-            // banner early.
-            if (_currentMessage.msg_no == pk.msg_no)
+            // banner early; with none shown yet there is nothing to close.
+            if (_currentMessage != null && _currentMessage.msg_no == pk.msg_no)
             {
                 StartCoroutine(ClosePopupAniRoutine());
             }

@@ -29,6 +29,12 @@ namespace Server
         public bool Folded;
         public bool AllIn;
         public bool Acted;
+        public bool SitOut;        // sits out from the next hand (Change_User_Option sitout_next_turn)
+        public bool StandUpNext;   // stands up once the hand is over (StandUp_NextHand)
+        public bool WaitForBB;
+        public bool Straddle;      // first_straddler
+        public RevBtn_t Reserve;   // the action picked ahead of the turn (Select_Reserve_Save_INFO)
+        public bool TimeBankUsed;  // this hand
         public long Bet;          // this betting round
         public long Committed;    // this hand
         public ushort[] Cards = new ushort[0];
@@ -62,6 +68,7 @@ namespace Server
 
         private const int NextHandDelayMs = 3000;
         private const int HouseActMs = 800;
+        private const int TimeBankSeconds = 30;
 
         public GameServer(ServerState state_)
         {
@@ -73,6 +80,15 @@ namespace Server
             On(gcs_play.Buyin_REQ, Buyin);
             On(gcs_play.Stage_End_Complete_REQ, StageEndComplete);
             On(gcs_co.Select_REQ, Select);
+            On(gcs_play.Change_User_Option_REQ, ChangeUserOption);
+            On(gcs_play.Wait_List_Add_Wait_REQ, WaitListAdd);
+            On(gcs_play.Wait_List_Cancel_Wait_REQ, WaitListCancel);
+            On(gcs_play.Timeout_REQ, TimeoutReq);
+            On(gcs_co.Time_Bank_Select_REQ, TimeBankSelect);
+            On(gcs_play.Profile_Kick_Out_REQ, KickOut);
+            On(gcs_co.Select_Reserve_Save_INFO, ReserveSave);
+            On(gcs_play.App_Background_INFO, AppBackground);
+            _state.SeatsOf = n => _tables.TryGetValue(n, out Table t) ? t.Seats.Where(x => x != null).Select(x => (x.Idx, x.Account?.UserNo ?? 0, x.Name, x.Chips)).ToList() : new List<(int, long, string, long)>();
             RegisterTableExtras();
         }
 
@@ -201,6 +217,7 @@ namespace Server
             foreach (Seat s in t_.Seats.Where(s => s != null))
                 Send(c_, SeatInfo(s, true));
             Send(c_, new gcs_play.P_Table_Enter_Complete_INFO { err_cd = _e_err_t.no_error });
+            EnterExtras(c_, t_);
         }
 
         private void Close(GsClient c_, PacketObject po_)
@@ -241,6 +258,7 @@ namespace Server
             s_.Chips = 0;
             t_.Seats[s_.Idx] = null;
             Broadcast(t_, x => SeatInfo(s_, false));
+            if (!s_.IsHouse) _state.SeatFreed?.Invoke(t_.Conf.TableNo);
         }
         #endregion
 
@@ -252,7 +270,7 @@ namespace Server
                 seatIdx = (sbyte)s_.Idx,
                 is_add = add_,
                 actSeatState = add_ ? (uint)_e_seat_state_t.SD_SITDOWN : (uint)_e_seat_state_t.SD_VIEWER,
-                curSeatState = add_ ? (uint)(s_.InHand ? _e_seat_state_t.SD_SITPLAY : _e_seat_state_t.SD_SITDOWN) : (uint)_e_seat_state_t.SD_VIEWER,
+                curSeatState = add_ ? (uint)(s_.InHand ? _e_seat_state_t.SD_SITPLAY : s_.SitOut ? _e_seat_state_t.SD_SITOUT : _e_seat_state_t.SD_SITDOWN) : (uint)_e_seat_state_t.SD_VIEWER,
                 userData = UserData(s_),
             };
         }
@@ -416,6 +434,7 @@ namespace Server
             Send(c_, res, req.request_uid);
             if (res.err_cd != _e_err_t.no_error) return;
             Broadcast(t, x => new gcs_play.P_Buyin_INFO { err_cd = _e_err_t.no_error, buyinTy = req.buyinTy, seatIdx = (sbyte)s.Idx, userChip = s.Chips, changeChip = want });
+            BuyinExtras(t, c_.Account.UserNo, want);
 
             // A lone player gets the house player as opponent, so a hand can be dealt.
             if (t.Seats.Count(x => x != null && x.Chips > 0) == 1)
@@ -429,6 +448,143 @@ namespace Server
                 }
             }
             if (!t.HandRunning) Schedule(t, 1000, StartHand);
+        }
+        #endregion
+
+        #region the player's options at the table: sit out, stand up, wait list, time-out, kick-out
+        private Seat MySeat(GsClient c_) => c_.Table?.Seats.FirstOrDefault(x => x != null && x.Client == c_);
+
+        private void ChangeUserOption(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Change_User_Option_REQ();
+            if (!Read(req, po_)) return;
+            Seat s = MySeat(c_);
+            var res = new gcs_play.P_Change_User_Option_RES { changeTy = req.changeTy, flag = req.flag, err_cd = s == null ? _e_err_t.common_no_found : _e_err_t.no_error };
+            if (s != null)
+            {
+                switch (req.changeTy)
+                {
+                    case RALVEREL.gcd._e_user_option.sitout_next_turn: s.SitOut = req.flag; break;
+                    case RALVEREL.gcd._e_user_option.StandUp_NextHand: s.StandUpNext = req.flag; break;
+                    case RALVEREL.gcd._e_user_option.WaitForBB: s.WaitForBB = req.flag; break;
+                    case RALVEREL.gcd._e_user_option.first_straddler: s.Straddle = req.flag; break;
+                    default: res.err_cd = _e_err_t.common_invalid_parameter; break;
+                }
+            }
+            Send(c_, res, req.request_uid);
+            if (s == null || res.err_cd != _e_err_t.no_error) return;
+            Table t = c_.Table;
+            // out of a hand the change shows at once: sitting out, back in, or standing up
+            if (!t.HandRunning || !s.InHand)
+            {
+                if (s.StandUpNext) { StandUp(t, s); return; }
+                Broadcast(t, x => SeatInfo(s, true));
+                if (!s.SitOut && !t.HandRunning) Schedule(t, 1000, StartHand);
+            }
+        }
+
+        private List<long> WaitList(Table t_)
+        {
+            Club club;
+            if (!_state.Clubs.TryGetValue(t_.Conf.ClubNo, out club)) return null;
+            List<long> l;
+            if (!club.More.WaitLists.TryGetValue(t_.Conf.TableNo, out l)) club.More.WaitLists[t_.Conf.TableNo] = l = new List<long>();
+            return l;
+        }
+
+        private void WaitListAdd(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Wait_List_Add_Wait_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            var res = new gcs_play.P_Wait_List_Add_Wait_RES();
+            Club club = null;
+            List<long> l = t == null ? null : WaitList(t);
+            if (t == null || l == null || !_state.Clubs.TryGetValue(t.Conf.ClubNo, out club) || !club.Members.ContainsKey(c_.Account.UserNo)) res.err_cd = _e_err_t.common_no_found;
+            else if (MySeat(c_) != null || l.Contains(c_.Account.UserNo)) res.err_cd = _e_err_t.common_invalid_parameter;
+            else
+            {
+                l.Add(c_.Account.UserNo);
+                res.err_cd = _e_err_t.no_error;
+            }
+            if (club != null && club.Members.ContainsKey(c_.Account.UserNo)) res.balance = club.Members[c_.Account.UserNo];
+            if (t != null) res.min_buyin = t.Conf.BuyinMin;
+            Send(c_, res, req.request_uid);
+        }
+
+        private void WaitListCancel(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Wait_List_Cancel_Wait_REQ();
+            if (!Read(req, po_)) return;
+            List<long> l = c_.Table == null ? null : WaitList(c_.Table);
+            bool ok = l != null && l.Remove(c_.Account.UserNo);
+            Send(c_, new gcs_play.P_Wait_List_Cancel_Wait_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_no_found }, req.request_uid);
+        }
+
+        /// <summary>The client's own clock ran out on its turn: the seat checks or folds, as the server's timer would.</summary>
+        private void TimeoutReq(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Timeout_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = MySeat(c_);
+            bool ok = s != null && t.HandRunning && t.Turn == s.Idx;
+            Send(c_, new gcs_play.P_Timeout_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_invalid_parameter, seatIdx = (sbyte)(s?.Idx ?? -1) }, req.request_uid);
+            if (ok) TimeOut(t, s);
+        }
+
+        private void TimeOut(Table t_, Seat s_)
+        {
+            long call;
+            uint f = Buttons(t_, s_, out call);
+            Act(t_, s_, (f & (uint)_e_select_flag.CO_BTN_CHECK) != 0 ? (uint)_e_select_flag.CO_BTN_CHECK : (uint)_e_select_flag.CO_BTN_FOLD, 0);
+        }
+
+        /// <summary>The player spends the time bank: the turn's clock gets TimeBankSeconds more, once a hand.</summary>
+        private void TimeBankSelect(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_Time_Bank_Select_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = MySeat(c_);
+            bool ok = s != null && t.HandRunning && t.Turn == s.Idx && !s.TimeBankUsed;
+            Send(c_, new gcs_co.P_Time_Bank_Select_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_invalid_parameter }, req.request_uid);
+            if (!ok) return;
+            s.TimeBankUsed = true;
+            int seat = s.Idx;
+            Broadcast(t, x => new gcs_co.P_Time_Bank_Start_INFO { seat = (sbyte)seat, timer = Timer(TimeBankSeconds) });
+            Schedule(t, TimeBankSeconds * 1000, tt => { if (tt.Turn == seat) TimeOut(tt, s); });
+        }
+
+        /// <summary>The club's owner sends a player away from the table.</summary>
+        private void KickOut(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Profile_Kick_Out_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Club club;
+            bool host = t != null && _state.Clubs.TryGetValue(t.Conf.ClubNo, out club) && club.OwnerUserNo == c_.Account.UserNo;
+            GsClient target = t?.Clients.FirstOrDefault(x => x.Account != null && x.Account.UserNo == req.user_no);
+            var res = new gcs_play.P_Profile_Kick_Out_RES { user_no = req.user_no };
+            res.err_cd = !host ? _e_err_t.no_permission : target == null || target == c_ ? _e_err_t.common_no_found : _e_err_t.no_error;
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            Send(target, new gcs_play.P_NOTICE_INFO { noticeTy = _e_notice.notice_kick_out, param1 = 104, param2 = 0 });
+            Leave(target);
+        }
+
+        private void ReserveSave(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_Select_Reserve_Save_INFO();
+            if (!Read(req, po_)) return;
+            Seat s = MySeat(c_);
+            if (s != null) s.Reserve = req.revBtnFlag;
+        }
+
+        private void AppBackground(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_App_Background_INFO();
+            Read(req, po_);
         }
         #endregion
 
@@ -457,14 +613,15 @@ namespace Server
         private void StartHand(Table t_)
         {
             if (t_.HandRunning) return;
-            if (t_.Seats.Count(s => s != null && s.Chips > 0) < 2) { t_.State = (uint)_e_table_state_t.CO_STATE_NONE; return; }
+            if (t_.Seats.Count(s => s != null && s.Chips > 0 && !s.SitOut) < 2) { t_.State = (uint)_e_table_state_t.CO_STATE_NONE; return; }
             t_.HandRunning = true;
             t_.StageNo++;
             t_.Board.Clear();
             foreach (Seat s in t_.Seats.Where(s => s != null))
             {
-                s.InHand = s.Chips > 0;
-                s.Folded = s.AllIn = s.Acted = false;
+                s.InHand = s.Chips > 0 && !s.SitOut;
+                s.Folded = s.AllIn = s.Acted = s.TimeBankUsed = false;
+                s.Reserve = RevBtn_t.none;
                 s.Bet = s.Committed = 0;
                 s.Cards = new ushort[0];
             }
@@ -553,6 +710,19 @@ namespace Server
                     is_raise_of_preflop = t_.Board.Count == 0 && t_.TopStakes > t_.Conf.BB,
                     rSelect = new gcs.P_Select { btnFlags = (_e_select_flag)flags, betChip = to_call, raiseChip = min_raise, maxRaiseChip = s.Chips + s.Bet },
                 });
+            }
+            if (s.Reserve != RevBtn_t.none)
+            {
+                // an action picked ahead of the turn: fold, or check when free and fold otherwise
+                RevBtn_t r = s.Reserve;
+                s.Reserve = RevBtn_t.none;
+                Schedule(t_, 300, tt =>
+                {
+                    if (tt.Turn != seat_) return;
+                    if (r == RevBtn_t.FOLD) Act(tt, s, (uint)_e_select_flag.CO_BTN_FOLD, 0);
+                    else TimeOut(tt, s);
+                });
+                return;
             }
             int secs = t_.Conf.ActionSeconds;
             Schedule(t_, s.IsHouse ? HouseActMs : secs * 1000, tt =>
@@ -644,6 +814,7 @@ namespace Server
             t_.TopStakes = 0;
             t_.LastRaise = t_.Conf.BB;
             if (t_.Board.Count >= 5) { Finish(t_); return; }
+            if (live.Count(s => !s.AllIn) <= 1 && RunOutExtras(t_)) return;
             int deal = t_.Board.Count == 0 ? 3 : 1;
             for (int i = 0; i < deal; ++i) t_.Board.Add(Draw(t_));
             t_.State = t_.Board.Count == 3 ? (uint)_e_table_state_t.CO_STATE_BET_SECOND : t_.Board.Count == 4 ? (uint)_e_table_state_t.CO_STATE_BET_THIRD : (uint)_e_table_state_t.CO_STATE_BET_LAST;
@@ -723,9 +894,12 @@ namespace Server
                 },
             });
             Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": pot " + total + ", " + string.Join(", ", won.Where(kv => kv.Value > 0).Select(kv => kv.Key.Name + " +" + kv.Value)));
+            HandEndExtras(t_, all, won, fold_win);
             t_.HandRunning = false;
             t_.State = (uint)_e_table_state_t.CO_STATE_END;
             foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }
+            // those who asked to stand up after the hand leave their seats now
+            foreach (Seat s in t_.Seats.Where(s => s != null && s.StandUpNext).ToList()) StandUp(t_, s);
             // a house player that went broke buys in again
             foreach (Seat s in t_.Seats.Where(s => s != null && s.IsHouse && s.Chips == 0)) s.Chips = t_.Conf.BuyinMax;
             Schedule(t_, NextHandDelayMs, StartHand);

@@ -261,8 +261,8 @@ namespace Server
                             web_url2 = c.BaseUrl,
                             v_brand = 0,
                             v_send_membership = 1,
-                            list = new List<global::inapp.diamond>(),
-                            list2 = new List<global::inapp.subscription>(),
+                            list = _state.Shop.Diamonds.ToList(),
+                            list2 = c.NoMembershipCatalog ? new List<global::inapp.subscription>() : _state.Shop.Subscriptions.ToList(),
                             cdn_ssl_yn = false,
                             rum_yn = false,
                         };
@@ -276,7 +276,7 @@ namespace Server
                         return;
                     }
                 case 7:
-                    Json(ctx_, new Api.Conf.ClubMembershipInfoList.Response { result = 0, list = new List<Api.ClubMembershipInfo>() });
+                    Json(ctx_, new Api.Conf.ClubMembershipInfoList.Response { result = 0, list = _state.Shop.ClubLevels.ToList() });
                     return;
                 case 8:
                     {
@@ -503,21 +503,21 @@ namespace Server
             string id = f_.Str("id");
             if (!string.IsNullOrEmpty(id) && (type == "F" || type == "G" || type == "P"))
             {
-                string token = SnsToken(type, id);
+                string token = SnsToken(type, id, f_.Str("email"));
                 string url = _state.Config.BaseUrl + "/login_res?type=" + type + "&id=" + Uri.EscapeDataString(id) + "&token=" + token;
                 ctx_.Response.Redirect(url);
                 Send(ctx_, 302, "text/html", new byte[0]);
                 return;
             }
             Html(ctx_, "<form action=\"/login\" method=\"get\"><input type=\"hidden\" name=\"type\" value=\"" + HttpUtility.HtmlEncode(type) + "\">"
-                + "<input name=\"id\" placeholder=\"account id\"><button type=\"submit\">Log in</button></form>");
+                + "<input name=\"id\" placeholder=\"account id\"><input name=\"email\" placeholder=\"e-mail of the account (optional)\"><button type=\"submit\">Log in</button></form>");
         }
 
-        /// <summary>The token an SNS account logs in with; the account is made on first use.</summary>
-        private string SnsToken(string type_, string id_)
+        /// <summary>The token an SNS account logs in with; the account is made on first use (with the provider's e-mail, if given and not taken).</summary>
+        private string SnsToken(string type_, string id_, string email_ = "")
         {
             byte acc = type_ == "F" ? (byte)_e_account.facebook : type_ == "G" ? (byte)_e_account.google : (byte)_e_account.apple;
-            Account a = _state.FindByLogin(acc, id_) ?? _state.NewAccount(id_, acc, "", "");
+            Account a = _state.FindByLogin(acc, id_) ?? _state.NewAccount(id_, acc, _state.FindByEmail(email_) == null ? email_ : "", "");
             if (string.IsNullOrEmpty(a.PwHash)) a.PwHash = _state.NewKey();
             return a.PwHash;
         }

@@ -36,6 +36,7 @@ namespace Server
             On(lcs_sys.Notification_REQ, Notification);
             On(lcs_sys.GS_Info_Before_REQ, GsInfoBefore);
             On(lcs_sys.GS_Info_REQ, GsInfo);
+            On(lcs_club.Club_Check_Password_REQ, ClubCheckPassword);
             On(lcs_club.Club_Main_Lobby_Start_REQ, ClubMainLobbyStart);
             On(lcs_club.Club_Lobby_View_Start_REQ, ClubLobbyViewStart);
             On(lcs_club.Club_Game_List_Start_REQ, ClubGameListStart);
@@ -48,6 +49,7 @@ namespace Server
             RegisterClubs();
             RegisterTournaments();
             RegisterShop();
+            RegisterClubAdmin();
         }
 
         // each job area answers its own requests in a file of its own (LobbyServer.<Area>.cs)
@@ -76,7 +78,7 @@ namespace Server
                 }
                 lock (_state) h(s, po);
             };
-            link_.OnClosed = l => { lock (_state) _sessions.Remove(s); };
+            link_.OnClosed = l => { lock (_state) { _sessions.Remove(s); Forget(s); } };
             lock (_state) _sessions.Add(s);
         }
 
@@ -172,13 +174,13 @@ namespace Server
             }
             else
             {
-                a = _state.FindByLogin((byte)req.login_acc_ty, req.login_id);
+                a = _state.FindByLogin((byte)req.login_acc_ty, req.login_id) ?? BoundEmailAccount(req);
                 bool sns = req.login_acc_ty == _e_account.facebook || req.login_acc_ty == _e_account.google || req.login_acc_ty == _e_account.apple;
                 // an SNS account is made by its first log-in, with the provider's token as its password
                 if (a == null && sns && !string.IsNullOrEmpty(req.login_id) && !string.IsNullOrEmpty(req.login_pw))
                     a = _state.NewAccount(req.login_id, (byte)req.login_acc_ty, "", req.login_pw);
                 if (a == null) res.err_cd = _e_err_t.account_not_in_db;
-                else if (a.PwHash != req.login_pw && (string.IsNullOrEmpty(a.AutoLoginPw) || a.AutoLoginPw != req.login_pw))
+                else if (LoginPw(a, req) != req.login_pw && (string.IsNullOrEmpty(a.AutoLoginPw) || a.AutoLoginPw != req.login_pw))
                 {
                     res.err_cd = _e_err_t.invalid_login_id;
                     a = null;
@@ -228,7 +230,7 @@ namespace Server
             if (a == null) return;
 
             Console.WriteLine("[ls] " + a.LoginId + " (" + a.UserNo + ") logged in");
-            s_.Link.Send(new lcs_sys.P_CONN_Login_Lock_INFO { datas = new List<lcs.P_CONN_LockList>() });
+            s_.Link.Send(new lcs_sys.P_CONN_Login_Lock_INFO { datas = LockList(a) });
             s_.Link.Send(new lcs_sys.P_CONN_Login_Complete_INFO());
         }
 
@@ -334,7 +336,7 @@ namespace Server
         #region clubs and tables
         private string Role(Club c_, long user_no_)
         {
-            return c_.OwnerUserNo == user_no_ ? "S" : "P";
+            return c_.OwnerUserNo == user_no_ ? "S" : "R";
         }
 
         private List<Club> MyClubs(Account a_)
@@ -362,13 +364,14 @@ namespace Server
                     club_name = c.Name,
                     role = Role(c, s_.Account.UserNo),
                     club_chip = c.Members.TryGetValue(s_.Account.UserNo, out long chips) ? chips : 0,
-                    club_game_cnt = c.Tables.Count,
-                    club_img = "",
-                    club_img_prev = "",
-                    club_cover_img = "",
-                    club_cover_img_prev = "",
+                    club_game_cnt = ClubGameCount(c),
+                    club_img = c.More.Img,
+                    club_img_prev = c.More.Img,
+                    club_cover_img = c.More.CoverImg,
+                    club_cover_img_prev = c.More.CoverImg,
                     union_name = "",
                     players = c.Members.Count,
+                    curr_symbol = (_e_currency_symbol)c.More.CurrencySymbol,
                 });
             }
             s_.Link.Send(res, req.request_uid);
@@ -386,27 +389,15 @@ namespace Server
             {
                 s_.ViewClubNo = c.ClubNo;
                 res.err_cd = _e_err_t.no_error;
-                res.club_data = new lcs._s_club_info
-                {
-                    club_no = c.ClubNo,
-                    club_id = c.ClubNo.ToString(),
-                    club_name = c.Name,
-                    contry_code = "US",
-                    club_notice = c.Notice,
-                    club_img = "",
-                    club_image_prve = "",
-                    club_cover_img = "",
-                    club_cover_img_prev = "",
-                    club_user_cnt = c.Members.Count,
-                    players = c.Members.Count,
-                    club_game_cnt = c.Tables.Count,
-                };
+                res.club_data = ClubInfo(c);
                 res.user_data = new lcs._s_club_user_info
                 {
                     role = Role(c, s_.Account.UserNo),
                     club_balance = c.Members[s_.Account.UserNo],
                     club_chip = c.Members[s_.Account.UserNo],
                     is_can_create_game = c.OwnerUserNo == s_.Account.UserNo,
+                    curr_symbol = (_e_currency_symbol)c.More.CurrencySymbol,
+                    is_applicant_noti = c.OwnerUserNo == s_.Account.UserNo && c.More.Applicants.Count > 0,
                 };
             }
             if (res.club_data == null) res.club_data = new lcs._s_club_info();
@@ -435,41 +426,8 @@ namespace Server
             };
             s_.Link.Send(res, req.request_uid);
             if (!ok) return;
-
-            List<TableConf> tables = _state.Clubs[req.club_no].Tables.Select(n => _state.Tables[n]).ToList();
-            var info = new lcs_club.P_Club_Game_List_Update_INFO
-            {
-                err_cd = _e_err_t.no_error,
-                view_uid = req.view_uid,
-                club_no = req.club_no,
-                s_idx = req.s_idx,
-                total_cnt = tables.Count,
-                is_view_none = tables.Count == 0,
-                is_reg_view_list = req.is_reg_view_list,
-                datas = new List<lcs._s_club_game_data>(),
-            };
-            int size = req.page_size > 0 ? req.page_size : tables.Count;
-            foreach (TableConf t in tables.Skip(Math.Max(0, req.s_idx)).Take(size))
-            {
-                info.datas.Add(new lcs._s_club_game_data
-                {
-                    si_no = (_e_si_no)t.SiNo,
-                    gs_no = 1,
-                    tour_no = t.TourNo,
-                    table_no = t.TableNo,
-                    name = t.Name,
-                    sb = (int)t.SB,
-                    bb = (int)t.BB,
-                    ante = (int)t.Ante,
-                    buyin = t.BuyinMin,
-                    is_start = true,
-                    min = (int)t.BuyinMin,
-                    max = (int)t.BuyinMax,
-                    max_seat = t.MaxSeat,
-                    start_time = Now(),
-                });
-            }
-            s_.Link.Send(info);
+            WatchGameList(s_, req);
+            s_.Link.Send(GameListInfo(req.club_no, req.s_idx, req.page_size, req.view_uid, req.is_reg_view_list));
         }
 
         private void GsInfoBefore(LobbySession s_, PacketObject po_)
@@ -478,13 +436,33 @@ namespace Server
             if (!Read(req, po_)) return;
             TableConf t;
             bool ok = s_.Account != null && _state.Tables.TryGetValue(req.table_no, out t) && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo);
+            // a private game asks for its password until the player has given it
+            bool locked = ok && _state.Tables[req.table_no].Password != "" && !_state.Tables[req.table_no].PasswordOk.Contains(s_.Account.UserNo);
             s_.Link.Send(new lcs_sys.P_GS_Info_Before_RES
             {
-                err_cd = s_.Account == null ? _e_err_t.not_login : ok ? _e_err_t.no_error : _e_err_t.common_no_found,
+                err_cd = s_.Account == null ? _e_err_t.not_login : !ok ? _e_err_t.common_no_found : locked ? _e_err_t.club_must_check_pwd : _e_err_t.no_error,
                 club_no = req.club_no,
                 tour_no = req.tour_no,
                 table_no = req.table_no,
-                private_yn = false,
+                private_yn = ok && _state.Tables[req.table_no].Password != "",
+            }, req.request_uid);
+        }
+
+        private void ClubCheckPassword(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Check_Password_REQ();
+            if (!Read(req, po_)) return;
+            TableConf t;
+            bool found = s_.Account != null && _state.Tables.TryGetValue(req.table_no, out t) && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo);
+            bool right = found && _state.Tables[req.table_no].Password == req.private_pwd;
+            if (right) _state.Tables[req.table_no].PasswordOk.Add(s_.Account.UserNo);
+            s_.Link.Send(new lcs_club.P_Club_Check_Password_RES
+            {
+                err_cd = s_.Account == null ? _e_err_t.not_login : !found ? _e_err_t.common_no_found : right ? _e_err_t.no_error : _e_err_t.club_not_match_pwd,
+                club_no = req.club_no,
+                tour_no = req.tour_no,
+                table_no = req.table_no,
+                private_pwd = req.private_pwd ?? "",
             }, req.request_uid);
         }
 
@@ -493,7 +471,8 @@ namespace Server
             var req = new lcs_sys.P_GS_Info_REQ();
             if (!Read(req, po_)) return;
             TableConf t;
-            bool ok = s_.Account != null && req.gc_key_relay != 0 && _state.Tables.TryGetValue(req.table_no, out t) && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo);
+            bool ok = s_.Account != null && req.gc_key_relay != 0 && _state.Tables.TryGetValue(req.table_no, out t) && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo)
+                && (t.Password == "" || t.PasswordOk.Contains(s_.Account.UserNo));
             if (ok) _state.GcKeys[req.gc_key_relay] = new KeyValuePair<long, int>(s_.Account.UserNo, req.table_no);
             s_.Link.Send(new lcs_sys.P_GS_Info_RES
             {
@@ -517,7 +496,7 @@ namespace Server
         {
             var req = new lcs_msg.P_Banner_List_REQ();
             if (!Read(req, po_)) return;
-            s_.Link.Send(new lcs_msg.P_Banner_List_RES { err_cd = _e_err_t.no_error, list = new List<lcs.P_Banner>() }, req.request_uid);
+            s_.Link.Send(new lcs_msg.P_Banner_List_RES { err_cd = _e_err_t.no_error, list = Banners() }, req.request_uid);
         }
 
         private void ReferFriendEventGet(LobbySession s_, PacketObject po_)

@@ -30,6 +30,10 @@ namespace Server
         public bool AutoVerify = true;
         public int AliveSendMs = 5000;
         public int AliveExpireMs = 30000;
+        /// <summary>Server notices to send, in order, once each, after a log-in ("KIND" or "KIND:TEXT"; see LobbyServer.Account).</summary>
+        public List<string> Pushes = new List<string>();
+        /// <summary>ClientInfo carries no membership (subscription) catalogue, so the client's store does not start.</summary>
+        public bool NoMembershipCatalog = false;
 
         public int HttpPort => Port;
         public int LsPort => Port + 1;
@@ -58,6 +62,11 @@ namespace Server
         /// <summary>Currency type (_e_currency) to amount.</summary>
         public Dictionary<byte, long> Balances = new Dictionary<byte, long>();
         public List<int> Clubs = new List<int>();
+        /// <summary>Password (as the client hashes it) of the e-mail bound to a guest or SNS account; empty: none set.</summary>
+        public string EmailPwHash = "";
+        /// <summary>Blocked by the operator (SYS_Block_INFO): its log-ins are refused.</summary>
+        public bool Blocked;
+        public ProfileData Profile = new ProfileData();
     }
 
     public class Club
@@ -69,6 +78,7 @@ namespace Server
         /// <summary>user_no to the member's club chips.</summary>
         public Dictionary<long, long> Members = new Dictionary<long, long>();
         public List<int> Tables = new List<int>();
+        public ClubMore More = new ClubMore();
     }
 
     public class TableConf
@@ -83,6 +93,11 @@ namespace Server
         public long SB = 1, BB = 2, Ante = 0;
         public long BuyinMin = 40, BuyinMax = 200;
         public int ActionSeconds = 15;
+        /// <summary>Run it multiple times offered on an all-in run-out, and the river squeezed open by a player in it (table options, off by default).</summary>
+        public bool Rit, Squeeze;
+        /// <summary>A private game's password (empty: none), and the players who gave it.</summary>
+        public string Password = "";
+        public HashSet<long> PasswordOk = new HashSet<long>();
     }
 
     public class Tournament
@@ -93,6 +108,21 @@ namespace Server
         public long BuyIn;
         public DateTime StartUtc;
         public List<long> Registered = new List<long>();
+        /// <summary>si_no: 200 MTT, 300 SNG (and their variants).</summary>
+        public ushort SiNo = 200;
+        public byte MaxSeat = 9;
+        public long StartChip = 10000;
+        /// <summary>Online satellite stage (tour._e_satellite_stage); 0 for a club tournament.</summary>
+        public byte Stage;
+        /// <summary>Ticket currency (_e_currency) one entry takes; 0 for none.</summary>
+        public byte TicketCurrency;
+        /// <summary>Ticket currency (_e_currency) the winners get; 0 for none.</summary>
+        public byte PrizeTicket;
+        public long Fee;
+        public int MaxPlayers = 100;
+        public byte ReEntries = 1;
+        /// <summary>user_no to the entries the player bought (first entry and re-entries).</summary>
+        public Dictionary<long, byte> Entries = new Dictionary<long, byte>();
     }
 
     public class PendingEmail
@@ -119,6 +149,20 @@ namespace Server
         /// <summary>Game-server link keys handed out by GS_Info: gc_key to (user_no, table_no).</summary>
         public readonly Dictionary<long, KeyValuePair<long, int>> GcKeys = new Dictionary<long, KeyValuePair<long, int>>();
         public readonly Random Rng = new Random();
+        /// <summary>Log-ins (account type, login id) of deleted accounts.</summary>
+        public readonly HashSet<KeyValuePair<byte, string>> DeletedLogins = new HashSet<KeyValuePair<byte, string>>();
+        /// <summary>System inbox notices every account sees (Inbox_System_List).</summary>
+        public readonly List<InboxMessage> SystemInbox = new List<InboxMessage>();
+        /// <summary>The shop: catalogues, purchases and memberships.</summary>
+        public readonly ShopState Shop = new ShopState();
+        /// <summary>Lobby banners, in the order the home panel shows them.</summary>
+        public readonly List<BannerConf> Banners = new List<BannerConf>();
+        /// <summary>Club administration: vaults, trades, chip requests, agents, unions, leaderboards, host settings.</summary>
+        public readonly ClubAdminState ClubAdmin = new ClubAdminState();
+        /// <summary>Set by the game servers: the seats of a table (seat index, user_no or 0 for the house, name, chips).</summary>
+        public Func<int, List<(int seat, long user_no, string name, long chips)>> SeatsOf = t => new List<(int, long, string, long)>();
+        /// <summary>Raised by the game servers when a seat of a table (table_no) frees up.</summary>
+        public Action<int> SeatFreed;
 
         private long _nextUserNo = 100001;
         private int _nextClubNo = 1001;
@@ -138,6 +182,7 @@ namespace Server
             HouseClubNo = house.ClubNo;
             NewTable(house, "NLH 1/2", 100, 6, 1, 2, 40, 200);
             NewTable(house, "NLH 5/10", 100, 9, 5, 10, 200, 1000);
+            NewTable(house, "Private 1/2", 100, 6, 1, 2, 40, 200).Password = "1234";
         }
 
         public Club NewClub(string name_, long owner_)
@@ -181,7 +226,7 @@ namespace Server
                 PwHash = pw_hash_ ?? "",
             };
             a.Nickname = "Player" + a.UserNo;
-            a.Balances[1] = StartDiamonds;
+            a.Balances[(byte)RALVEREL._e_currency.jewel] = StartDiamonds;
             Accounts[a.UserNo] = a;
             Club house;
             if (Clubs.TryGetValue(HouseClubNo, out house)) Join(house, a.UserNo);
@@ -252,5 +297,226 @@ namespace Server
             return Convert.ToHexString(SHA256.HashData(data_)).ToLowerInvariant();
         }
         #endregion
+    }
+
+    /// <summary>A club's details beyond the basics: images, notices, settings, join requests, templates, wait lists.</summary>
+    public class ClubMore
+    {
+        public string Img = "";
+        public string CoverImg = "";
+        public string Country = "US";
+        public byte CurrencySymbol;
+        public short TimeZoneMinute;
+        public string PopupTitle = "", PopupBody = "";
+        public long PopupStart, PopupEnd;
+        public int PopupVer;
+        public bool AutoApprove;
+        /// <summary>Join requests: user_no to (message, referrer id), in the order they came.</summary>
+        public List<KeyValuePair<long, KeyValuePair<string, string>>> Applicants = new List<KeyValuePair<long, KeyValuePair<string, string>>>();
+        public List<ClubTemplate> Templates = new List<ClubTemplate>();
+        /// <summary>table_no to the user_nos waiting for a seat, first come first.</summary>
+        public Dictionary<int, List<long>> WaitLists = new Dictionary<int, List<long>>();
+        public int NextTemplateNo = 1;
+    }
+
+    /// <summary>A saved game template of a club: exactly one of Ring, Sng, Mtt is set.</summary>
+    public class ClubTemplate
+    {
+        public int TemplateNo;
+        public ushort SiNo;
+        public RALVEREL.lcs._s_club_rg_templ Ring;
+        public RALVEREL.lcs._s_club_sng_templ Sng;
+        public RALVEREL.lcs._s_club_mtt_templ Mtt;
+    }
+
+    public class BannerConf
+    {
+        /// <summary>_e_banner: 1 url, 2 shop, 3 tour, 4 satellite, 5 brand tour, 6 popup.</summary>
+        public byte Type;
+        public string LinkTxt = "";
+        public int LinkNo;
+        public byte LinkStage;
+        public string Img = "";
+    }
+
+    /// <summary>The shop's catalogues (sent in ClientInfo and conf p=7) and what was bought.</summary>
+    public class ShopState
+    {
+        /// <summary>Diamond packs: store product id, price (cents), diamonds.</summary>
+        public List<global::inapp.diamond> Diamonds = new List<global::inapp.diamond>
+        {
+            new global::inapp.diamond { id = "dia_100", name = "100 Diamonds", price = 99, quantity = 100, img = "" },
+            new global::inapp.diamond { id = "dia_550", name = "550 Diamonds", price = 499, quantity = 550, img = "" },
+            new global::inapp.diamond { id = "dia_1200", name = "1200 Diamonds", price = 999, quantity = 1200, img = "" },
+        };
+        /// <summary>Player memberships (subscriptions): grade is _e_user_membership.</summary>
+        public List<global::inapp.subscription> Subscriptions = new List<global::inapp.subscription>
+        {
+            new global::inapp.subscription { id = "membership_standard", grade = 1, price = 999, img = "" },
+            new global::inapp.subscription { id = "membership_platinum", grade = 2, price = 1999, img = "" },
+        };
+        /// <summary>Club membership levels: diamonds, member limit, days.</summary>
+        public List<RALVEREL.Api.ClubMembershipInfo> ClubLevels = new List<RALVEREL.Api.ClubMembershipInfo>
+        {
+            new RALVEREL.Api.ClubMembershipInfo { lv = 1, jewel = 100, member = 50, day = 30 },
+            new RALVEREL.Api.ClubMembershipInfo { lv = 2, jewel = 300, member = 200, day = 30 },
+            new RALVEREL.Api.ClubMembershipInfo { lv = 3, jewel = 800, member = 1000, day = 30 },
+        };
+        /// <summary>Store order ids already credited (a repeat is refused).</summary>
+        public HashSet<string> Orders = new HashSet<string>();
+        /// <summary>user_no to the subscription purchase in progress (Step1): key, product id, buy type.</summary>
+        public Dictionary<long, (string key, string product_id, byte buy_ty)> SubscriptionSteps = new Dictionary<long, (string, string, byte)>();
+        /// <summary>club_no to its membership: level and expiry (seconds since 1970).</summary>
+        public Dictionary<int, (byte level, long expire)> ClubMemberships = new Dictionary<int, (byte, long)>();
+    }
+
+    /// <summary>An account's profile extras: nickname change, KYC, NFT wallet, labels and notes, settings, career, inbox.</summary>
+    public class ProfileData
+    {
+        public bool NicknameChanged;
+        /// <summary>Unix time of the next allowed profile change (0: now).</summary>
+        public long NextChangeTime;
+        /// <summary>_e_kyc_state: none, review (after the /kyc upload), verify, reject.</summary>
+        public byte KycState;
+        public string KycName = "", KycCountry = "", KycAddress1 = "", KycAddress2 = "", KycBirthday = "";
+        public string KycRejectReason = "";
+        public List<string> KycRejectItems = new List<string>();
+        public string NftWallet = "";
+        public List<NftItem> Nfts = new List<NftItem>();
+        /// <summary>label number to its name (the player's own label names).</summary>
+        public Dictionary<byte, string> Labels = new Dictionary<byte, string>();
+        /// <summary>Other players' user_no to the label and note this account gave them.</summary>
+        public Dictionary<long, PlayerMark> Marks = new Dictionary<long, PlayerMark>();
+        /// <summary>Setting_Change JSON (atu_use, atu_set1, atu_set2, ...).</summary>
+        public string SettingJson = "";
+        /// <summary>_e_user_config to its value (User_Config_Set).</summary>
+        public Dictionary<ushort, string> UserConfigs = new Dictionary<ushort, string>();
+        public List<CareerGame> Career = new List<CareerGame>();
+        public List<ClubInboxMessage> ClubInbox = new List<ClubInboxMessage>();
+        public int InboxSysSeen;
+        public int InboxClubSeen;
+    }
+
+    public class NftItem
+    {
+        public string Wallet = "", Contract = "", TokenId = "", Name = "", ImgUrl = "";
+    }
+
+    public class PlayerMark
+    {
+        public byte Label;
+        public string Note = "";
+    }
+
+    /// <summary>One finished game of an account, for the career popup.</summary>
+    public class CareerGame
+    {
+        public int ClubNo;
+        public RALVEREL._e_gametype GameType = RALVEREL._e_gametype.nlh;
+        public ushort SiNo = 100;
+        public string Name = "";
+        public long SB, BB, Ante;
+        public int Hands, HandsWon, HandsVoluntary, HandsRaised;
+        public int PlaySeconds;
+        public long Winnings;
+        public long EndTime;
+    }
+
+    public class InboxMessage
+    {
+        public int Seq;
+        public string Title = "", Body = "";
+        public long Time;
+    }
+
+    /// <summary>A club inbox message: its text is the client's inbox_title_N / inbox_msg_N with the params.</summary>
+    public class ClubInboxMessage
+    {
+        public int ClubNo;
+        public int StringCode;
+        public List<string> Params = new List<string>();
+        public long Time;
+    }
+    /// <summary>Club administration kept beside the clubs (LobbyServer.ClubAdmin).</summary>
+    public class ClubAdminState
+    {
+        /// <summary>club_no to its books.</summary>
+        public Dictionary<int, ClubBook> Books = new Dictionary<int, ClubBook>();
+        public Dictionary<int, UnionConf> Unions = new Dictionary<int, UnionConf>();
+        public int NextUnionNo = 501;
+        public int NextTradeNo = 1;
+        /// <summary>tour_no to its host settings.</summary>
+        public Dictionary<int, HostConf> Hosts = new Dictionary<int, HostConf>();
+        public List<LeaderboardConf> Leaderboards = new List<LeaderboardConf>();
+        public int NextLeaderboardNo = 1;
+    }
+
+    public class ClubBook
+    {
+        /// <summary>The club's own chips (the vault the counter sends out from).</summary>
+        public long Vault = 1000000;
+        public List<TradeRecord> Trades = new List<TradeRecord>();
+        public List<ChipRequest> Requests = new List<ChipRequest>();
+        public int NextRequestNo = 1;
+        /// <summary>user_no to the agent type (_e_agent) of agents and super agents.</summary>
+        public Dictionary<long, byte> Agents = new Dictionary<long, byte>();
+        /// <summary>user_no to the user_no of the member's upline agent.</summary>
+        public Dictionary<long, long> Uplines = new Dictionary<long, long>();
+        /// <summary>Agent user_no to the agent's credit.</summary>
+        public Dictionary<long, long> Credits = new Dictionary<long, long>();
+        public int UnionNo;
+        public List<ExportRecord> Exports = new List<ExportRecord>();
+    }
+
+    public class TradeRecord
+    {
+        public long ManagerNo, MemberNo, Time, Amount;
+        /// <summary>_e_trade: 1 send out, 2 claim back.</summary>
+        public byte Type;
+        public bool Agent;
+    }
+
+    public class ChipRequest
+    {
+        public int Idx;
+        public long UserNo, Time, Amount;
+        public byte Type;
+    }
+
+    public class ExportRecord
+    {
+        public int Idx;
+        public string Email = "";
+        public long Time, From, To;
+    }
+
+    public class UnionConf
+    {
+        public int UnionNo;
+        public string Name = "";
+        public int OwnerClubNo;
+        public List<int> Clubs = new List<int>();
+        public List<int> Applicants = new List<int>();
+        public HashSet<int> Suspended = new HashSet<int>();
+        public HashSet<int> CreateTable = new HashSet<int>();
+        public Dictionary<int, long> Credits = new Dictionary<int, long>();
+        public long CreateTime;
+    }
+
+    public class HostConf
+    {
+        public bool AuthoBuyin, PinOfTop, AutoCreate;
+        public bool Stopped;
+    }
+
+    public class LeaderboardConf
+    {
+        public int No;
+        public int ClubNo;
+        public bool Template;
+        public string Name = "";
+        public long Start, End;
+        public List<int> Clubs = new List<int>();
+        public bool Closed;
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for Simple Scroll-Snap (Daniel Lochner): panels under Content, laid out side by side, one of them current.
 using System;
 using UnityEngine;
+using UnityEngine.Events;
 
 namespace DanielLochner.Assets.SimpleScrollSnap
 {
@@ -13,6 +14,10 @@ namespace DanielLochner.Assets.SimpleScrollSnap
         bool _started;
 
         public int CurrentPanel { get; private set; }
+
+        // Raised when a move to a panel ends, on the frame after GoToPanel; the editor wires the owners' handlers to it.
+        public UnityEvent onPanelSelected = new UnityEvent();
+        bool _moving;
 
         public RectTransform Content
         {
@@ -71,6 +76,14 @@ namespace DanielLochner.Assets.SimpleScrollSnap
         {
             CurrentPanel = Clamp(panelNumber);
             Layout();
+            _moving = true;
+        }
+
+        void Update()
+        {
+            if (!_moving) return;
+            _moving = false;
+            onPanelSelected.Invoke();
         }
 
         public void GoToNextPanel() => GoToPanel(CurrentPanel + 1);

@@ -1,4 +1,5 @@
-// Stand-in for Vuplex 3D WebView (Vuplex.WebView): a web view that fetches pages over HTTP (no rendering, no script) and raises its events on the frame thread.
+// Stand-in for Vuplex 3D WebView (Vuplex.WebView): a web view that fetches pages over HTTP (no rendering, no script) and raises its events on the frame thread;
+// its page's GET forms can be filled and sent (see CanvasWebViewPrefab).
 using System;
 using System.Threading;
 using StandIns.Services;
@@ -67,6 +68,10 @@ namespace Vuplex.WebView
         private string _requestedUrl;
         private int _loadNumber;
 
+        /// <summary>The text of the page last loaded (null before any), and a number that grows with each load.</summary>
+        internal string PageText { get; private set; }
+        internal int PageNumber { get; private set; }
+
         public void SetFocused(bool focused) => IsFocused = focused;
 
         public void SetPopupMode(PopupMode popupMode) => PopupMode = popupMode;
@@ -80,6 +85,8 @@ namespace Vuplex.WebView
         public void LoadHtml(string html)
         {
             _lastHtml = html;
+            PageText = html;
+            PageNumber++;
             int number = Interlocked.Increment(ref _loadNumber);
             SynchronizationContext context = SynchronizationContext.Current;
             FrameThread.Post(context, () =>
@@ -139,6 +146,8 @@ namespace Vuplex.WebView
                         return;
                     }
 
+                    PageText = page.Text;
+                    PageNumber++;
                     if (page.Url != Url)
                     {
                         Url = page.Url;

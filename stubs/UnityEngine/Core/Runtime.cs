@@ -502,7 +502,12 @@ namespace UnityEngine
             if (v is Object o) return map.TryGetValue(o, out object m) ? m : o;
             Type t = v.GetType();
             if (t.IsValueType || v is string) return v;
-            if (v is UnityEventBase) return CreateRaw(t);
+            if (v is UnityEventBase ev)
+            {
+                var copy = (UnityEventBase)CreateRaw(t);
+                ev.CopyPersistentCallsTo(copy, x => (object)x != null && map.TryGetValue(x, out object mapped) ? (Object)mapped : x);
+                return copy;
+            }
             if (depth > 10) return s_Skip;
             if (v is Array a)
             {

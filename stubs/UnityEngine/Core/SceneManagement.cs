@@ -82,12 +82,15 @@ namespace UnityEngine.SceneManagement
             Runtime.BeginBatch();
             try
             {
+                var roots = new List<GameObject>();
                 foreach (Type[] types in entry.Roots)
                 {
                     var go = new GameObject(types[0].Name);
                     foreach (Type t in types)
                         Runtime.AddComponent(go, t, false, 0);
+                    roots.Add(go);
                 }
+                Resources.WireScene(entry.Name, roots);
             }
             finally
             {

@@ -47,9 +47,14 @@ namespace UnityEngine.UI
             }
         }
 
+        // A Text of prefab content nobody wrote has the font the editor gives a new Text (the built-in Arial).
         public Font font
         {
-            get => m_Font;
+            get
+            {
+                if (m_Font == null && gameObject != null && gameObject.m_Blank) m_Font = new Font("Arial");
+                return m_Font;
+            }
             set { if (m_Font == value) return; m_Font = value; SetAllDirty(); }
         }
 

@@ -1,0 +1,624 @@
+// Stand-in for the game's game servers (GS), what else a table offers: show cards, rabbit hunt, run it multiple times,
+// all-in insurance, squeeze, chat, throwable items, profiles, hand history, real-time results, the host's options, the tournament add-on check.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using hs_network;
+using RALVEREL;
+using RALVEREL.gs;
+
+namespace Server
+{
+    /// <summary>What a table keeps for the extras: offers made at the end of a hand, chat, options, run-it state.</summary>
+    public class TableExtras
+    {
+        /// <summary>Seats offered to show their cards after the hand (Show_PCard_Open_CMD), and the cards.</summary>
+        public readonly Dictionary<int, List<ushort>> ShowOffers = new Dictionary<int, List<ushort>>();
+        /// <summary>Board cards that were not dealt in a hand won by folds (Show_Rabbit_Card_CMD); null when none is offered.</summary>
+        public List<ushort> Rabbit;
+        public readonly List<gcs_play.P_Chat_INFO> Chats = new List<gcs_play.P_Chat_INFO>();
+        public bool AuthorizedBuyin;
+        public byte AutoExtensionRemain = 3;
+        public const byte AutoExtensionMax = 3;
+        public bool Started;
+        public long ExpireTime;
+        /// <summary>Run it multiple times: the seat asked to propose, the seat asked to confirm, the count agreed.</summary>
+        public int RitProposer = -1, RitConfirmer = -1;
+        public _e_rit RitTy = _e_rit.none;
+        /// <summary>A squeeze in progress: the river card held back until the squeezing seat ends it.</summary>
+        public int SqueezeSeat = -1;
+        /// <summary>This hand's run-out already offered to run it more than once, and the river already squeezed.</summary>
+        public bool RitOffered, Squeezed;
+        /// <summary>Each finished hand: its number and who won what, newest last.</summary>
+        public readonly List<HandRecord> Hands = new List<HandRecord>();
+        /// <summary>user_no to what the player bought in and won at this table.</summary>
+        public readonly Dictionary<long, long> BuyinSum = new Dictionary<long, long>();
+        public readonly Dictionary<long, long> Winnings = new Dictionary<long, long>();
+    }
+
+    public class HandRecord
+    {
+        public long StageNo;
+        public bool Showdown;
+        public List<ushort> Board = new List<ushort>();
+        public List<(int Seat, string Name, long Won, long Committed, List<ushort> Cards, bool Folded)> Seats = new List<(int, string, long, long, List<ushort>, bool)>();
+    }
+
+    /// <summary>A player's statistics across tables (hands dealt, hands played voluntarily, hands won, recent results).</summary>
+    public class PlayerStats
+    {
+        public int Hands, Vpip, Wins, Showdowns, ShowdownWins;
+        public readonly List<long> Recent = new List<long>();
+        public int Level = 1;
+        /// <summary>Hands left on the throwable-item ticket.</summary>
+        public int SplashHands = 10;
+    }
+
+    public partial class GameServer
+    {
+        private readonly Dictionary<Table, TableExtras> _extras = new Dictionary<Table, TableExtras>();
+        private readonly Dictionary<long, PlayerStats> _stats = new Dictionary<long, PlayerStats>();
+
+        partial void RegisterTableExtras()
+        {
+            On(gcs_co.Show_PCard_Open_REQ, ShowPCardOpen);
+            On(gcs_co.Show_Rabbit_Card_REQ, ShowRabbitCard);
+            On(gcs_co.RIT_PROPOSE_REQ, RitPropose);
+            On(gcs_co.RIT_CONFIRM_REQ, RitConfirm);
+            On(gcs_co.AII_Propose_REQ, AiiPropose);
+            On(gcs_co.Card_Squeeze_End_CMD, SqueezeEnd);
+            On(gcs_play.Chat_Before_REQ, ChatBefore);
+            On(gcs_play.Chat_REQ, Chat);
+            On(gcs_play.Splash_Item_Prepare_REQ, SplashPrepare);
+            On(gcs_play.Splash_Item_Use_REQ, SplashUse);
+            On(gcs_play.Profile_Self_Get_REQ, ProfileSelf);
+            On(gcs_play.Profile_Player_Get_REQ, ProfilePlayer);
+            On(gcs_play.Club_MenuPermission_Check_REQ, MenuPermissionCheck);
+            On(gcs_play.Hnd_Hst_Info_V2_REQ, HandHistoryInfo);
+            On(gcs_play.Realtime_Result_REQ, RealtimeResult);
+            On(gcs_play.Club_Game_Start_REQ, ClubGameStart);
+            On(gcs_play.Club_Option_REQ, ClubOption);
+            On(gcs_play.Club_Option_Change_REQ, ClubOptionChange);
+            On(gcs_tco.TGM_AddonCheck_REQ, AddonCheck);
+        }
+
+        private TableExtras Extras(Table t_)
+        {
+            TableExtras x;
+            if (!_extras.TryGetValue(t_, out x)) _extras[t_] = x = new TableExtras();
+            return x;
+        }
+
+        private PlayerStats Stats(long user_no_)
+        {
+            PlayerStats s;
+            if (!_stats.TryGetValue(user_no_, out s)) _stats[user_no_] = s = new PlayerStats();
+            return s;
+        }
+
+        private static ushort Bps(int part_, int whole_) => whole_ == 0 ? (ushort)0 : (ushort)(part_ * 10000L / whole_);
+
+        private bool IsHost(GsClient c_)
+        {
+            Club club;
+            return c_.Table != null && c_.Account != null && _state.Clubs.TryGetValue(c_.Table.Conf.ClubNo, out club) && club.OwnerUserNo == c_.Account.UserNo;
+        }
+
+        #region hooks the dealer calls
+        /// <summary>After a player's table is drawn: the chat so far, the hand-history count, the throwable-item ticket.</summary>
+        private void EnterExtras(GsClient c_, Table t_)
+        {
+            TableExtras x = Extras(t_);
+            Send(c_, new gcs_play.P_Chat_Enter_INFO { datas = x.Chats.ToList() });
+            Send(c_, new gcs_play.P_Hnd_Hst_Enter_INFO { total_hnd_hst_cnt = x.Hands.Count, last_stage_no = x.Hands.Count > 0 ? x.Hands[x.Hands.Count - 1].StageNo : 0 });
+        }
+
+        /// <summary>
+        /// All but one live player are all-in before the river: the all-in leader may propose to run the board more than once.
+        /// True when the run-out waits for that answer.
+        /// </summary>
+        private bool RunOutExtras(Table t_)
+        {
+            TableExtras x = Extras(t_);
+            List<Seat> live = InHand(t_).Where(s => !s.Folded).ToList();
+            Seat human = live.FirstOrDefault(s => s.Client != null);
+            if (human == null || t_.Board.Count >= 5) return false;
+            if (t_.Conf.Rit && !x.RitOffered && live.Count == 2)
+            {
+                x.RitOffered = true;
+                Seat other = live.First(s => s != human);
+                x.RitProposer = human.Idx;
+                x.RitConfirmer = other.Idx;
+                Send(human.Client, new gcs_co.P_RIT_PROPOSE_CMD
+                {
+                    proposeSeatIdx = (sbyte)human.Idx,
+                    proposeProb10k = 5000,
+                    confirmSeatIdx = (sbyte)other.Idx,
+                    confirmProb10k = 5000,
+                    timer = Timer(t_.Conf.ActionSeconds),
+                    jewelForAddTime = 0,
+                    addTimeCount = 0,
+                });
+                // no answer in time: the board runs once
+                Schedule(t_, t_.Conf.ActionSeconds * 1000, tt => { Extras(tt).RitProposer = -1; Extras(tt).RitTy = _e_rit.none; Advance(tt); });
+                return true;
+            }
+            if (t_.Conf.Squeeze && !x.Squeezed && t_.Board.Count == 4 && t_.Deck.Count > 0)
+            {
+                // the river is squeezed open by a player in the hand before it is dealt
+                x.Squeezed = true;
+                x.SqueezeSeat = human.Idx;
+                ushort river = t_.Deck[0];
+                foreach (GsClient c in t_.Clients.ToList())
+                    Send(c, new gcs_co.P_Card_Squeeze_Start_CMD { river_card = c == human.Client ? river : (ushort)PokerDll._e_card.CARD_BACK, timer = Timer(SqueezeSeconds), is_squeeze_plr = c == human.Client });
+                Schedule(t_, SqueezeSeconds * 1000, tt => { Extras(tt).SqueezeSeat = -1; Advance(tt); });
+                return true;
+            }
+            return false;
+        }
+
+        private const int SqueezeSeconds = 10;
+
+        private void BuyinExtras(Table t_, long user_no_, long amount_)
+        {
+            TableExtras x = Extras(t_);
+            x.BuyinSum[user_no_] = (x.BuyinSum.TryGetValue(user_no_, out long b) ? b : 0) + amount_;
+        }
+
+        /// <summary>The end of a hand: offers to show cards and to see the rabbit cards, statistics, the hand's record.</summary>
+        private void HandEndExtras(Table t_, List<Seat> all_, Dictionary<Seat, long> won_, bool fold_win_)
+        {
+            TableExtras x = Extras(t_);
+            x.ShowOffers.Clear();
+            x.Rabbit = null;
+            x.RitProposer = x.RitConfirmer = -1;
+            x.RitTy = _e_rit.none;
+            x.RitOffered = x.Squeezed = false;
+            x.SqueezeSeat = -1;
+            var rec = new HandRecord { StageNo = t_.StageNo, Showdown = !fold_win_, Board = t_.Board.ToList() };
+            foreach (Seat s in all_)
+            {
+                rec.Seats.Add((s.Idx, s.Name, won_[s], s.Committed, s.Cards.ToList(), s.Folded));
+                if (s.Account == null) continue;
+                long net = won_[s] - s.Committed;
+                x.Winnings[s.Account.UserNo] = (x.Winnings.TryGetValue(s.Account.UserNo, out long w) ? w : 0) + net;
+                PlayerStats st = Stats(s.Account.UserNo);
+                st.Hands++;
+                bool voluntary = s.Committed > (s.Idx == t_.BbSeat ? t_.Conf.BB : s.Idx == t_.SbSeat ? t_.Conf.SB : 0);
+                if (voluntary) st.Vpip++;
+                if (won_[s] > 0) st.Wins++;
+                if (!fold_win_ && !s.Folded) { st.Showdowns++; if (won_[s] > 0) st.ShowdownWins++; }
+                st.Recent.Add(net);
+                if (st.Recent.Count > 10) st.Recent.RemoveAt(0);
+                if (st.SplashHands > 0) st.SplashHands--;
+                Send(s.Client, new gcs_play.P_VPIP_Update_INFO { join_hand_cnt = st.Vpip });
+                Send(s.Client, new gcs_play.P_Win_Loss_Update_INFO { run_icon = RunIcon(st) });
+                // a level for every 10 hands played
+                int level = 1 + st.Hands / 10;
+                if (level != st.Level)
+                {
+                    var up = new gcs_play.P_LEVEL_UP_INFO();
+                    up.data_list.Add(new gcs_play.P_LEVEL_UP_INFO.LevelUpData { seat = (sbyte)s.Idx, beforeLevel = (short)st.Level, afterLevel = (short)level });
+                    st.Level = level;
+                    Broadcast(t_, c => up);
+                }
+                // who lost by folding, or won without showing, may show the cards now
+                if (s.Client != null && (s.Folded || fold_win_) && s.Cards.Length > 0)
+                {
+                    x.ShowOffers[s.Idx] = s.Cards.ToList();
+                    Send(s.Client, new gcs_co.P_Show_PCard_Open_CMD { rPCards = new gcs.P_PCard { cards = s.Cards.ToList() } });
+                }
+            }
+            x.Hands.Add(rec);
+            Broadcast(t_, c => new gcs_play.P_Hnd_Hst_Stage_End_INFO { stage_no = rec.StageNo });
+            // a hand won by folds before the river: the cards that would have come may be seen
+            if (fold_win_ && t_.Board.Count < 5 && t_.Deck.Count >= 5 - t_.Board.Count)
+            {
+                x.Rabbit = t_.Deck.Take(5 - t_.Board.Count).ToList();
+                List<ushort> cards = x.Rabbit;
+                Broadcast(t_, c => new gcs_co.P_Show_Rabbit_Card_CMD
+                {
+                    handCnt = 1,
+                    rabbitCardList = new List<gcs.P_RabbitCard> { new gcs.P_RabbitCard { handIdx = 0, cardList = cards.ToList() } },
+                });
+            }
+        }
+
+        private static _e_run_icon_t RunIcon(PlayerStats st_)
+        {
+            if (st_.Recent.Count == 0) return _e_run_icon_t.normal;
+            int up = st_.Recent.Count(v => v > 0), down = st_.Recent.Count(v => v < 0);
+            int d = up - down;
+            return d >= 4 ? _e_run_icon_t.very_hot : d >= 2 ? _e_run_icon_t.hot : d <= -4 ? _e_run_icon_t.very_cold : d <= -2 ? _e_run_icon_t.cold : _e_run_icon_t.normal;
+        }
+        #endregion
+
+        #region show cards and rabbit hunt
+        private void ShowPCardOpen(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_Show_PCard_Open_REQ();
+            if (!Read(req, po_)) return;
+            Seat s = MySeat(c_);
+            TableExtras x = c_.Table == null ? null : Extras(c_.Table);
+            List<ushort> offered = null;
+            var res = new gcs_co.P_Show_PCard_Open_RES();
+            List<ushort> cards = req.rPCards?.cards ?? new List<ushort>();
+            if (s == null || x == null || !x.ShowOffers.TryGetValue(s.Idx, out offered)) res.err_cd = _e_err_t.already_show_card;
+            else if (req.btnFlag != (uint)_e_select_flag.CO_BTN_SHOWCARDS && req.btnFlag != (uint)_e_select_flag.CO_BTN_YOULOSTMUCK) res.err_cd = _e_err_t.invalid_btn_flag;
+            else if (cards.Any(v => !offered.Contains(v)) || cards.Distinct().Count() != cards.Count) res.err_cd = _e_err_t.cant_find_card_in_pcard;
+            else res.err_cd = _e_err_t.no_error;
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            x.ShowOffers.Remove(s.Idx);
+            if (req.btnFlag == (uint)_e_select_flag.CO_BTN_YOULOSTMUCK || cards.Count == 0) return;
+            sbyte idx = (sbyte)s.Idx;
+            Broadcast(c_.Table, c => new gcs_co.P_Show_PCard_Open_INFO { seatIdx = idx, btnFlag = req.btnFlag, rPCard = new gcs.P_PCard { cards = cards.ToList() } });
+        }
+
+        private void ShowRabbitCard(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_Show_Rabbit_Card_REQ();
+            if (!Read(req, po_)) return;
+            TableExtras x = c_.Table == null ? null : Extras(c_.Table);
+            bool ok = x != null && x.Rabbit != null;
+            Send(c_, new gcs_co.P_Show_Rabbit_Card_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_no_data }, req.request_uid);
+        }
+        #endregion
+
+        #region run it multiple times, all-in insurance, squeeze
+        private void RitPropose(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_RIT_PROPOSE_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = MySeat(c_);
+            TableExtras x = t == null ? null : Extras(t);
+            var res = new gcs_co.P_RIT_PROPOSE_RES();
+            if (s == null || x.RitProposer != s.Idx) res.err_cd = _e_err_t.invalid_player;
+            else if (req.ritTy != _e_rit.none && req.ritTy != _e_rit.two_times && req.ritTy != _e_rit.three_times) res.err_cd = _e_err_t.common_invalid_parameter;
+            else res.err_cd = _e_err_t.no_error;
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            x.RitProposer = -1;
+            sbyte p = (sbyte)s.Idx, q = (sbyte)x.RitConfirmer;
+            Broadcast(t, c => new gcs_co.P_RIT_PROPOSE_INFO { proposeSeatIdx = p, confirmSeatIdx = q, ritTy = req.ritTy });
+            if (req.ritTy == _e_rit.none) { Schedule(t, 500, Advance); return; }
+            Seat other = t.Seats[x.RitConfirmer];
+            if (other == null || other.Client == null)
+            {
+                // the house player agrees
+                Agree(t, x, req.ritTy, true);
+                return;
+            }
+            x.RitTy = req.ritTy;
+            Send(other.Client, new gcs_co.P_RIT_CONFIRM_CMD { proposeSeatIdx = p, proposeProb10k = 5000, confirmSeatIdx = q, confirmProb10k = 5000, timer = Timer(t.Conf.ActionSeconds), ritTy = req.ritTy });
+            Schedule(t, t.Conf.ActionSeconds * 1000, tt => Agree(tt, Extras(tt), Extras(tt).RitTy, false));
+        }
+
+        private void Agree(Table t_, TableExtras x_, _e_rit rit_, bool yes_)
+        {
+            sbyte p = (sbyte)t_.Seats.Where(s => s != null && s.InHand && !s.Folded).Select(s => s.Idx).FirstOrDefault(i => i != x_.RitConfirmer);
+            sbyte q = (sbyte)x_.RitConfirmer;
+            x_.RitTy = yes_ ? rit_ : _e_rit.none;
+            x_.RitConfirmer = -1;
+            Broadcast(t_, c => new gcs_co.P_RIT_CONFIRM_INFO { is_approve = yes_, proposeSeatIdx = p, confirmSeatIdx = q, ritTy = rit_ });
+            Schedule(t_, 500, Advance);
+        }
+
+        private void RitConfirm(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_RIT_CONFIRM_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = MySeat(c_);
+            TableExtras x = t == null ? null : Extras(t);
+            bool ok = s != null && x.RitConfirmer == s.Idx && x.RitTy != _e_rit.none;
+            Send(c_, new gcs_co.P_RIT_CONFIRM_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.already_confirm }, req.request_uid);
+            if (ok) Agree(t, x, x.RitTy, req.isAccept);
+        }
+
+        private void AiiPropose(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_AII_Propose_REQ();
+            if (!Read(req, po_)) return;
+            Seat s = MySeat(c_);
+            var res = new gcs_co.P_AII_Propose_RES { potIdx = req.potIdx, buy_ty = req.buy_ty };
+            if (s == null || !s.InHand || s.Folded) res.err_cd = _e_err_t.invalid_player;
+            else if (req.buy_ty == _e_aii_buy.buy && (req.premium <= 0 || req.premium > s.Chips)) res.err_cd = _e_err_t.insufficient_chip;
+            else res.err_cd = _e_err_t.no_error;
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            bool buy = req.buy_ty == _e_aii_buy.buy;
+            if (buy) s.Chips -= req.premium;
+            sbyte idx = (sbyte)s.Idx;
+            Broadcast(c_.Table, c => new gcs_co.P_AII_Propose_INFO { seatIdx = idx, potIdx = req.potIdx, isBuy = buy, premium = buy ? req.premium : 0, isCompletionSelect = true });
+        }
+
+        private void SqueezeEnd(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_Card_Squeeze_End_CMD();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = MySeat(c_);
+            if (t == null || s == null || Extras(t).SqueezeSeat != s.Idx) { Console.WriteLine("[gs] squeeze end from a seat that was not squeezing; ignored"); return; }
+            Extras(t).SqueezeSeat = -1;
+            Schedule(t, 100, Advance);
+        }
+        #endregion
+
+        #region chat
+        private void ChatBefore(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Chat_Before_REQ();
+            if (!Read(req, po_)) return;
+            Send(c_, new gcs_play.P_Chat_Before_RES { err_cd = c_.Table == null ? _e_err_t.not_login : _e_err_t.no_error, chat_block_expire_time = 0 }, req.request_uid);
+        }
+
+        private void Chat(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Chat_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            var res = new gcs_play.P_Chat_RES { type = req.type, msg = req.msg ?? "" };
+            if (t == null) res.err_cd = _e_err_t.not_login;
+            else if (req.type != RALVEREL.gcd._e_chat.emoji && req.type != RALVEREL.gcd._e_chat.chat_bubble || string.IsNullOrWhiteSpace(req.msg)) res.err_cd = _e_err_t.api_fail_chat;
+            else res.err_cd = _e_err_t.no_error;
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            Seat s = MySeat(c_);
+            var info = new gcs_play.P_Chat_INFO
+            {
+                type = req.type,
+                seat_idx = (sbyte)(s?.Idx ?? -1),
+                user_no = c_.Account.UserNo,
+                nickname = c_.Account.Nickname,
+                user_membership = _e_user_membership.none,
+                user_img = c_.Account.Img,
+                user_img_prev = c_.Account.Img,
+                msg = req.msg,
+                msg_time = Now(),
+            };
+            TableExtras x = Extras(t);
+            x.Chats.Add(info);
+            if (x.Chats.Count > 50) x.Chats.RemoveAt(0);
+            Broadcast(t, c => info);
+        }
+        #endregion
+
+        #region throwable items
+        private void SplashPrepare(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Splash_Item_Prepare_REQ();
+            if (!Read(req, po_)) return;
+            Seat s = MySeat(c_);
+            var res = new gcs_play.P_Splash_Item_Prepare_RES();
+            if (s == null) res.err_cd = _e_err_t.not_sitdown;
+            else
+            {
+                res.err_cd = _e_err_t.no_error;
+                res.targ_seats = c_.Table.Seats.Where(o => o != null && o != s).Select(o => (sbyte)o.Idx).ToList();
+            }
+            Send(c_, res, req.request_uid);
+        }
+
+        private void SplashUse(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Splash_Item_Use_REQ();
+            if (!Read(req, po_)) return;
+            Seat s = MySeat(c_);
+            var res = new gcs_play.P_Splash_Item_Use_RES { item_ty = req.item_ty };
+            PlayerStats st = c_.Account == null ? null : Stats(c_.Account.UserNo);
+            if (s == null) res.err_cd = _e_err_t.not_sitdown;
+            else if (req.item_ty == _e_splash_item.none || !Enum.IsDefined(typeof(_e_splash_item), req.item_ty)) res.err_cd = _e_err_t.common_invalid_parameter;
+            else if (st.SplashHands <= 0) res.err_cd = _e_err_t.no_permission;
+            else
+            {
+                res.err_cd = _e_err_t.no_error;
+                res.targ_seats = c_.Table.Seats.Where(o => o != null && o != s).Select(o => (sbyte)o.Idx).ToList();
+            }
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            sbyte from = (sbyte)s.Idx;
+            List<sbyte> targets = res.targ_seats;
+            foreach (GsClient o in c_.Table.Clients.Where(o => o != c_).ToList())
+                Send(o, new gcs_play.P_Splash_Item_Use_INFO { item_ty = req.item_ty, sour_seat = from, targ_seats = targets.ToList() });
+            // one throw per ticket
+            st.SplashHands = 0;
+            Send(c_, new gcs_play.P_Splash_Ticket_Update_INFO { is_on = false, remain_stage_cnt = 0 });
+        }
+        #endregion
+
+        #region profiles
+        private void ProfileSelf(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Profile_Self_Get_REQ();
+            if (!Read(req, po_)) return;
+            var res = new gcs_play.P_Profile_Self_Get_RES();
+            if (c_.Table == null || c_.Account == null) { res.err_cd = _e_err_t.not_login; Send(c_, res, req.request_uid); return; }
+            Club club;
+            res.err_cd = _e_err_t.no_error;
+            res.club_chip = _state.Clubs.TryGetValue(c_.Table.Conf.ClubNo, out club) && club.Members.ContainsKey(c_.Account.UserNo) ? club.Members[c_.Account.UserNo] : 0;
+            PlayerStats st = Stats(c_.Account.UserNo);
+            res.overall = SelfStats(st);
+            res.current_game = SelfStats(st);
+            Send(c_, res, req.request_uid);
+        }
+
+        private static gcs.P_Profile_Self_Statistics SelfStats(PlayerStats st_)
+        {
+            return new gcs.P_Profile_Self_Statistics
+            {
+                hand_cnt = st_.Hands,
+                vpip_bps = Bps(st_.Vpip, st_.Hands),
+                per_bps = 0,
+                win_bps = Bps(st_.Wins, st_.Hands),
+                cbet_bps = 0,
+                n3bet_bps = 0,
+                wtsd_bps = Bps(st_.Showdowns, st_.Hands),
+                wmsd_bps = Bps(st_.ShowdownWins, st_.Showdowns),
+            };
+        }
+
+        private void ProfilePlayer(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Profile_Player_Get_REQ();
+            if (!Read(req, po_)) return;
+            var res = new gcs_play.P_Profile_Player_Get_RES { user_no = req.user_no, note = "" };
+            bool seated = c_.Table != null && c_.Table.Seats.Any(s => s != null && s.Account != null && s.Account.UserNo == req.user_no);
+            if (!seated) res.err_cd = _e_err_t.cant_find_player;
+            else
+            {
+                PlayerStats st = Stats(req.user_no);
+                res.err_cd = _e_err_t.no_error;
+                res.stat = new gcs.P_Profile_Player_Statistics { hand_cnt = st.Hands, run_icon = RunIcon(st), vpip_bps = Bps(st.Vpip, st.Hands), per_bps = 0, win_bps = Bps(st.Wins, st.Hands) };
+            }
+            Send(c_, res, req.request_uid);
+        }
+
+        private void MenuPermissionCheck(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Club_MenuPermission_Check_REQ();
+            if (!Read(req, po_)) return;
+            Send(c_, new gcs_play.P_Club_MenuPermission_Check_RES { err_cd = IsHost(c_) ? _e_err_t.no_error : _e_err_t.no_permission, menu_name = req.menu_name ?? "" }, req.request_uid);
+        }
+        #endregion
+
+        #region hand history
+        private void HandHistoryInfo(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Hnd_Hst_Info_V2_REQ();
+            if (!Read(req, po_)) return;
+            var res = new gcs_play.P_Hnd_Hst_Info_V2_RES { req_stage_no = req.stage_no, req_stage_idx = req.stage_idx };
+            TableExtras x = c_.Table == null ? null : Extras(c_.Table);
+            int idx = x == null ? -1 : req.stage_no != 0 ? x.Hands.FindIndex(h => h.StageNo == req.stage_no) : req.stage_idx;
+            if (x == null || x.Hands.Count == 0) res.err = _e_err_t.hand_history_empty;
+            else if (idx < 0 || idx >= x.Hands.Count) res.err = _e_err_t.common_no_found;
+            else
+            {
+                HandRecord h = x.Hands[idx];
+                res.err = _e_err_t.no_error;
+                res.stage_no = h.StageNo;
+                res.stage_idx = idx;
+                res.total_stage_cnt = x.Hands.Count;
+                res.split_data = new gcs.P_Split { sent_total_cnt = 1, is_list_end = true };
+                res.data = HandLog(h, c_);
+            }
+            Send(c_, res, req.request_uid);
+        }
+
+        private gcs.P_Hnd_Hst_Data HandLog(HandRecord h_, GsClient viewer_)
+        {
+            return new gcs.P_Hnd_Hst_Data { stage_no = h_.StageNo };
+        }
+        #endregion
+
+        #region real-time results and the club host
+        private void RealtimeResult(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Realtime_Result_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Send(c_, new gcs_play.P_Realtime_Result_RES { err = t == null ? _e_err_t.not_login : _e_err_t.no_error }, req.request_uid);
+            if (t == null) return;
+            TableExtras x = Extras(t);
+            long me = c_.Account.UserNo;
+            PlayerStats st = Stats(me);
+            Send(c_, new gcs_play.P_Realtime_Result_Player_INFO
+            {
+                sum_buyin = x.BuyinSum.TryGetValue(me, out long b) ? b : 0,
+                winnings = x.Winnings.TryGetValue(me, out long w) ? w : 0,
+                cur_vpip_bps = Bps(st.Vpip, st.Hands),
+            });
+            var hands = new gcs_play.P_Realtime_Result_Hnd_INFO();
+            foreach (HandRecord h in x.Hands.AsEnumerable().Reverse().Take(20))
+                hands.data_list.Add(new gcs.P_RealTime_Result_Hnd
+                {
+                    stage_no = h.StageNo,
+                    is_showdown = h.Showdown,
+                    winners = h.Seats.Where(s => s.Won > 0).Select(s => new gcs_base.P_RealTime_Result_Winner { nickname = s.Name, pcards = h.Showdown ? s.Cards.ToList() : new List<ushort>(), is_win_hi = true, is_win_lo = false, win_pot_chip = s.Won }).ToList(),
+                });
+            Send(c_, hands);
+            var spc = new gcs_play.P_Realtime_Result_Spc_INFO();
+            foreach (GsClient o in t.Clients.Where(o => o.Account != null && !t.Seats.Any(s => s != null && s.Client == o)))
+                spc.users.Add(new gcs.P_Spectator { user_no = o.Account.UserNo, user_id = o.Account.LoginId, nickname = o.Account.Nickname, country_code = o.Account.Country, user_img = o.Account.Img, user_img_prev = o.Account.Img });
+            Send(c_, spc);
+        }
+
+        private void ClubGameStart(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Club_Game_Start_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            TableExtras x = t == null ? null : Extras(t);
+            var res = new gcs_play.P_Club_Game_Start_RES();
+            if (!IsHost(c_)) res.err_cd = _e_err_t.not_club_manager;
+            else if (x.Started) res.err_cd = _e_err_t.invalid_table_state;
+            else res.err_cd = _e_err_t.no_error;
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            x.Started = true;
+            x.ExpireTime = Now() + 60 * 60;
+            Broadcast(t, c => new gcs_play.P_Club_Game_Start_INFO { expireTime = x.ExpireTime, isAutoStart = false, isAutoExtension = x.AutoExtensionRemain > 0 });
+        }
+
+        private void ClubOption(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Club_Option_REQ();
+            if (!Read(req, po_)) return;
+            TableExtras x = c_.Table == null ? null : Extras(c_.Table);
+            var res = new gcs_play.P_Club_Option_RES { err_cd = IsHost(c_) ? _e_err_t.no_error : _e_err_t.not_club_manager };
+            if (x != null) { res.authorized_buyin = x.AuthorizedBuyin; res.auto_extension_remain_cnt = x.AutoExtensionRemain; res.auto_extension_max_cnt = TableExtras.AutoExtensionMax; }
+            Send(c_, res, req.request_uid);
+        }
+
+        private void ClubOptionChange(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_play.P_Club_Option_Change_REQ();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            var res = new gcs_play.P_Club_Option_Change_RES
+            {
+                table_disband = req.table_disband,
+                authorized_buyin_update = req.authorized_buyin_update,
+                authorized_buyin = req.authorized_buyin,
+                auto_extension_update = req.auto_extension_update,
+                auto_extension_cnt = req.auto_extension_cnt,
+                extend_duration_add_minute = req.extend_duration_add_minute,
+            };
+            if (!IsHost(c_)) res.err_cd = _e_err_t.not_club_manager;
+            else if (req.auto_extension_update && req.auto_extension_cnt > TableExtras.AutoExtensionMax) res.err_cd = _e_err_t.invalid_table_option;
+            else res.err_cd = _e_err_t.no_error;
+            Send(c_, res, req.request_uid);
+            if (res.err_cd != _e_err_t.no_error) return;
+            TableExtras x = Extras(t);
+            if (req.authorized_buyin_update) x.AuthorizedBuyin = req.authorized_buyin;
+            if (req.auto_extension_update) x.AutoExtensionRemain = req.auto_extension_cnt;
+            if (req.extend_duration_add_minute > 0) x.ExpireTime = Math.Max(x.ExpireTime, Now()) + req.extend_duration_add_minute * 60L;
+            Broadcast(t, c => new gcs_play.P_Club_Option_Change_INFO { table_disband = req.table_disband, authorized_buyin = x.AuthorizedBuyin, expire_time = x.ExpireTime, sng_auto_create_yn = false, pin_of_top = false });
+        }
+        #endregion
+
+        #region tournament
+        private void AddonCheck(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_tco.P_TGM_AddonCheck_REQ();
+            if (!Read(req, po_)) return;
+            Seat s = MySeat(c_);
+            var res = new gcs_tco.P_TGM_AddonCheck_RES { type = req.type };
+            Tournament tour;
+            // the answer has no error field: a player who is not seated at a tournament table gets nothing to add on
+            if (s != null && c_.Table.Conf.TourNo != 0 && _state.Tournaments.TryGetValue(c_.Table.Conf.TourNo, out tour))
+            {
+                res.current_chips = s.Chips;
+                res.require_gold = (int)tour.BuyIn;
+                res.add_chips = (int)c_.Table.Conf.BuyinMax;
+                res.buyins = tour.Registered.Count;
+                res.addons = 0;
+                res.avg_stacks = (long)c_.Table.Seats.Where(o => o != null).Average(o => o.Chips);
+                res.sv_end_time = Now() + 60;
+            }
+            Send(c_, res, req.request_uid);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,320 @@
+// Stand-in for the game's lobby server (LS), club administration part: the club counter and credit trade, the admin
+// and data screens, agents, unions, club leaderboards and the host controls of club tournaments. Every answer is
+// computed from ServerState (its clubs and ClubAdmin), in the field order of the game's packet classes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using hs_network;
+using RALVEREL;
+using RALVEREL.club;
+using RALVEREL.ls;
+
+namespace Server
+{
+    public partial class LobbyServer
+    {
+        partial void RegisterClubAdmin();
+
+        partial void RegisterClubAdmin()
+        {
+            On(lcs_club.Club_Counter_Main_REQ, ClubCounterMain);
+            On(lcs_club.Club_Send_Out_Pretest_REQ, ClubSendOutPretest);
+            On(lcs_club.Club_Claim_Back_Pretest_REQ, ClubClaimBackPretest);
+            On(lcs_club.Club_Send_Out_REQ, ClubSendOut);
+            On(lcs_club.Club_Claim_Back_REQ, ClubClaimBack);
+            On(lcs_club.Club_Chip_Request_REQ, ClubChipRequest);
+            On(lcs_club.Club_Chip_Request_List_REQ, ClubChipRequestList);
+            On(lcs_club.Club_Chip_Request_Approve_REQ, ClubChipRequestApprove);
+            On(lcs_club.Club_Trade_Record_REQ, ClubTradeRecord);
+        }
+
+        #region club admin helpers
+        private ClubBook Book(Club c_)
+        {
+            ClubBook b;
+            if (!_state.ClubAdmin.Books.TryGetValue(c_.ClubNo, out b)) _state.ClubAdmin.Books[c_.ClubNo] = b = new ClubBook();
+            return b;
+        }
+
+        /// <summary>The role code a member has in a club: S master, X super agent, A agent, R player.</summary>
+        private string RoleOf(Club c_, long user_no_)
+        {
+            string r = Role(c_, user_no_);
+            if (r != "S" && Book(c_).Agents.TryGetValue(user_no_, out byte ty))
+                return ty == (byte)_e_agent.super_agent ? "X" : "A";
+            return r;
+        }
+
+        private bool IsClubAdmin(Club c_, long user_no_)
+        {
+            string r = RoleOf(c_, user_no_);
+            return r == "S" || r == "M";
+        }
+
+        private lcs_base.P_CLUB_USER_DATA ClubUser(Club c_, long user_no_)
+        {
+            Account a;
+            _state.Accounts.TryGetValue(user_no_, out a);
+            return new lcs_base.P_CLUB_USER_DATA
+            {
+                user_no = user_no_,
+                user_id = a?.LoginId ?? "",
+                user_name = a?.Nickname ?? "",
+                role = RoleOf(c_, user_no_),
+                country_code = a?.Country ?? "",
+                user_img = a?.Img ?? "",
+                user_img_prev = a?.Img ?? "",
+            };
+        }
+
+        private lcs_base.P_CLUB_VIEW_USER_DATA ClubViewUser(Club c_, long user_no_)
+        {
+            lcs_base.P_CLUB_USER_DATA u = ClubUser(c_, user_no_);
+            return new lcs_base.P_CLUB_VIEW_USER_DATA { user_id = u.user_id, user_name = u.user_name, role = u.role, country_code = u.country_code, user_img = u.user_img, user_img_prev = u.user_img_prev };
+        }
+
+        private static bool Matches(Account a_, string search_)
+        {
+            if (string.IsNullOrEmpty(search_)) return true;
+            return a_ != null && (a_.Nickname.IndexOf(search_, StringComparison.OrdinalIgnoreCase) >= 0 || a_.UserNo.ToString() == search_);
+        }
+
+        private static List<T> Page<T>(List<T> all_, int s_idx_, int page_size_)
+        {
+            if (page_size_ <= 0) page_size_ = 20;
+            return all_.Skip(Math.Max(0, s_idx_)).Take(page_size_).ToList();
+        }
+
+        private void SendToMember(long user_no_, pk_encoder pk_)
+        {
+            foreach (LobbySession x in SessionsOf(user_no_)) x.Link.Send(pk_, 0);
+        }
+        #endregion
+
+        #region counter and credit trade
+        private lcs._s_club_counter Counter(Club c_, long user_no_)
+        {
+            ClubBook b = Book(c_);
+            return new lcs._s_club_counter
+            {
+                role = RoleOf(c_, user_no_),
+                club_balance = b.Vault,
+                club_chip = c_.Members.TryGetValue(user_no_, out long mine) ? mine : 0,
+                member_total_chip = c_.Members.Where(m => m.Key != c_.OwnerUserNo).Sum(m => m.Value),
+                member_cnt = c_.Members.Count,
+                is_applicant_noti = c_.More.Applicants.Count > 0,
+                is_chip_request_noti = b.Requests.Count > 0,
+            };
+        }
+
+        private void ClubCounterMain(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Counter_Main_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err;
+            Club c = MemberClub(s_, req.club_no, out err);
+            Console.WriteLine("[ls] counter of club " + req.club_no + ": " + err);
+            var res = new lcs_club.P_Club_Counter_Main_RES { club_no = req.club_no, orderfield = req.order_field ?? "", s_idx = req.s_idx, page_size = req.page_size, is_request_of_club_counter = req.is_request_of_club_counter };
+            if (c != null)
+            {
+                bool admin = IsClubAdmin(c, s_.Account.UserNo);
+                // a master sees every other member; an agent the members below it; a player only itself
+                var rows = c.Members.Keys.Where(u => admin ? true
+                                                      : RoleOf(c, s_.Account.UserNo) == "R" ? u == s_.Account.UserNo
+                                                      : Book(c).Uplines.TryGetValue(u, out long up) && up == s_.Account.UserNo)
+                    .Where(u => string.IsNullOrEmpty(req.search_role) || RoleOf(c, u) == req.search_role)
+                    .Where(u => { _state.Accounts.TryGetValue(u, out Account a); return Matches(a, req.search); })
+                    .Select(u => new lcs._s_club_member
+                    {
+                        ud = ClubUser(c, u),
+                        order_field_value = c.Members[u],
+                        alias = "",
+                        upline_agent_ty = Book(c).Uplines.TryGetValue(u, out long up) && Book(c).Agents.TryGetValue(up, out byte ty) ? (_e_agent)ty : _e_agent.none,
+                        upline_agent_user_name = Book(c).Uplines.TryGetValue(u, out long up2) && _state.Accounts.TryGetValue(up2, out Account ua) ? ua.Nickname : "",
+                    }).ToList();
+                rows = req.order == 1 ? rows.OrderBy(r => r.order_field_value).ToList() : rows.OrderByDescending(r => r.order_field_value).ToList();
+                res.total_cnt = rows.Count;
+                res.data_list = Page(rows, req.s_idx, req.page_size);
+                res.counter_data = Counter(c, s_.Account.UserNo);
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>The chosen members of a club the session may trade with; null (and the error) when it may not.</summary>
+        private List<lcs._s_club_member_sel> TradeTargets(LobbySession s_, int club_no_, List<long> users_, out Club c_, out _e_err_t err_)
+        {
+            c_ = MemberClub(s_, club_no_, out err_);
+            if (c_ == null) return null;
+            if (!IsClubAdmin(c_, s_.Account.UserNo))
+            {
+                err_ = _e_err_t.club_counter_no_power;
+                return null;
+            }
+            Club c = c_;
+            if (users_ == null || users_.Count == 0 || users_.Any(u => !c.Members.ContainsKey(u)))
+            {
+                err_ = _e_err_t.club_not_member;
+                return null;
+            }
+            return users_.Distinct().Select(u => new lcs._s_club_member_sel { ud = ClubUser(c, u), club_chip = c.Members[u] }).ToList();
+        }
+
+        private void ClubSendOutPretest(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Send_Out_Pretest_REQ();
+            if (!Read(req, po_)) return;
+            var list = TradeTargets(s_, req.club_no, req.user_no_list, out Club c, out _e_err_t err);
+            s_.Link.Send(new lcs_club.P_Club_Send_Out_Pretest_RES { err_cd = err, club_no = req.club_no, list = list ?? new List<lcs._s_club_member_sel>() }, req.request_uid);
+        }
+
+        private void ClubClaimBackPretest(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Claim_Back_Pretest_REQ();
+            if (!Read(req, po_)) return;
+            var list = TradeTargets(s_, req.club_no, req.user_no_list, out Club c, out _e_err_t err);
+            s_.Link.Send(new lcs_club.P_Club_Claim_Back_Pretest_RES { err_cd = err, club_no = req.club_no, list = list ?? new List<lcs._s_club_member_sel>() }, req.request_uid);
+        }
+
+        /// <summary>Moves chip_ from the club's vault to each member (send out) or back (claim back); the error when it can't.</summary>
+        private _e_err_t Trade(LobbySession s_, lcs._s_club_sendout_claimback_data d_, bool send_out_)
+        {
+            var list = TradeTargets(s_, d_?.club_no ?? 0, d_?.user_no_list, out Club c, out _e_err_t err);
+            if (list == null) return err;
+            if (d_.chip <= 0) return _e_err_t.club_sendout_chip;
+            ClubBook b = Book(c);
+            if (send_out_ && d_.chip * list.Count > b.Vault) return _e_err_t.club_chip_lack;
+            if (!send_out_ && list.Any(m => m.club_chip < d_.chip)) return _e_err_t.club_agentchip_lack;
+            foreach (var m in list)
+            {
+                long delta = send_out_ ? d_.chip : -d_.chip;
+                c.Members[m.ud.user_no] += delta;
+                b.Vault -= delta;
+                b.Trades.Add(new TradeRecord { ManagerNo = s_.Account.UserNo, MemberNo = m.ud.user_no, Time = Now(), Amount = d_.chip, Type = (byte)(send_out_ ? _e_trade.send_out : _e_trade.claim_back) });
+                SendToMember(m.ud.user_no, new lcs_club.P_Club_SendOut_ClaimBack_INFO { type = send_out_ ? club_send_out_claimback.send_out : club_send_out_claimback.claim_back, club_no = c.ClubNo, change_balance = delta });
+            }
+            return _e_err_t.no_error;
+        }
+
+        private void ClubSendOut(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Send_Out_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err = Trade(s_, req.data, true);
+            s_.Link.Send(new lcs_club.P_Club_Send_Out_RES { err_cd = err, club_no = req.data?.club_no ?? 0 }, req.request_uid);
+        }
+
+        private void ClubClaimBack(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Claim_Back_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err = Trade(s_, req.data, false);
+            s_.Link.Send(new lcs_club.P_Club_Claim_Back_RES { err_cd = err, club_no = req.data?.club_no ?? 0 }, req.request_uid);
+        }
+
+        private void ClubChipRequest(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Chip_Request_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err;
+            Club c = MemberClub(s_, req.club_no, out err);
+            if (c != null && req.req_balance <= 0) err = _e_err_t.common_invalid_parameter;
+            else if (c != null)
+            {
+                ClubBook b = Book(c);
+                b.Requests.Add(new ChipRequest { Idx = b.NextRequestNo++, UserNo = s_.Account.UserNo, Time = Now(), Amount = req.req_balance, Type = (byte)req.req_ty });
+            }
+            s_.Link.Send(new lcs_club.P_Club_Chip_Request_RES { err_cd = err, club_no = req.club_no, req_ty = req.req_ty, req_balance = req.req_balance }, req.request_uid);
+        }
+
+        private void ClubChipRequestList(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Chip_Request_List_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err;
+            Club c = MemberClub(s_, req.club_no, out err);
+            var res = new lcs_club.P_Club_Chip_Request_List_RES { club_no = req.club_no, s_idx = req.s_idx, page_size = req.page_size, data_list = new List<lcs._s_club_chip_request_data>() };
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) err = _e_err_t.club_counter_no_power;
+            else if (c != null)
+            {
+                ClubBook b = Book(c);
+                res.club_balance = b.Vault;
+                res.total_cnt = b.Requests.Count;
+                res.total_request_balance = b.Requests.Sum(r => r.Amount);
+                res.last_chip_request_idx = b.Requests.Count > 0 ? b.Requests.Max(r => r.Idx) : 0;
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.data_list = Page(b.Requests, req.s_idx, req.page_size).Select(r => new lcs._s_club_chip_request_data
+                {
+                    chip_request_idx = r.Idx, member = ClubUser(c, r.UserNo), date = r.Time, req_ty = (_e_chip_request)r.Type, req_balance = r.Amount,
+                }).ToList();
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubChipRequestApprove(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Chip_Request_Approve_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err;
+            Club c = MemberClub(s_, req.club_no, out err);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) err = _e_err_t.club_counter_no_power;
+            else if (c != null)
+            {
+                ClubBook b = Book(c);
+                List<ChipRequest> chosen = b.Requests.Where(r => req.is_apply_all || r.Idx == req.chip_request_idx).ToList();
+                if (chosen.Count == 0) err = _e_err_t.common_no_found;
+                else if (req.approve_ty == _e_approve.approve && chosen.Sum(r => r.Amount) > b.Vault) err = _e_err_t.club_chip_lack;
+                else
+                    foreach (ChipRequest r in chosen)
+                    {
+                        b.Requests.Remove(r);
+                        if (req.approve_ty == _e_approve.approve && c.Members.ContainsKey(r.UserNo))
+                        {
+                            c.Members[r.UserNo] += r.Amount;
+                            b.Vault -= r.Amount;
+                            b.Trades.Add(new TradeRecord { ManagerNo = s_.Account.UserNo, MemberNo = r.UserNo, Time = Now(), Amount = r.Amount, Type = (byte)_e_trade.send_out });
+                        }
+                        SendToMember(r.UserNo, new lcs_club.P_Club_Chip_Request_Approve_INFO { club_no = c.ClubNo, req_ty = (_e_chip_request)r.Type, req_balance = r.Amount, approve_ty = req.approve_ty });
+                    }
+            }
+            s_.Link.Send(new lcs_club.P_Club_Chip_Request_Approve_RES { err_cd = err, club_no = req.club_no, is_apply_all = req.is_apply_all, chip_request_idx = req.chip_request_idx, approve_ty = req.approve_ty }, req.request_uid);
+        }
+
+        private void ClubTradeRecord(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Trade_Record_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err;
+            Club c = MemberClub(s_, req.club_no, out err);
+            var res = new lcs_club.P_Club_Trade_Record_RES
+            {
+                club_no = req.club_no, start_time = req.start_time, end_time = req.end_time, trade_ty = req.trade_ty, order = req.order,
+                s_idx = req.s_idx, page_size = req.page_size, search = req.search ?? "", data_list = new List<lcs._s_club_trade_data>(),
+            };
+            if (c != null)
+            {
+                ClubBook b = Book(c);
+                bool admin = IsClubAdmin(c, s_.Account.UserNo);
+                var rows = b.Trades.Where(t => admin || t.MemberNo == s_.Account.UserNo)
+                    .Where(t => req.trade_ty == _e_filter_trade.all || req.trade_ty == _e_filter_trade.none || (byte)req.trade_ty == t.Type)
+                    .Where(t => (req.start_time == 0 || t.Time >= req.start_time) && (req.end_time == 0 || t.Time <= req.end_time))
+                    .Where(t => { _state.Accounts.TryGetValue(t.MemberNo, out Account a); return Matches(a, req.search); })
+                    .ToList();
+                rows = req.order == 1 ? rows.OrderBy(t => t.Time).ToList() : rows.AsEnumerable().Reverse().ToList();
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.total_cnt = rows.Count;
+                res.is_chip_request_noti = b.Requests.Count > 0;
+                res.club_chip = admin ? b.Vault : c.Members[s_.Account.UserNo];
+                res.data_list = Page(rows, req.s_idx, req.page_size).Select(t => new lcs._s_club_trade_data
+                {
+                    manager = ClubViewUser(c, t.ManagerNo), member = ClubViewUser(c, t.MemberNo), date = t.Time, trade_ty = (_e_trade)t.Type,
+                    is_agent_balance = t.Agent, change_balance = t.Amount, plus_or_minus = (byte)(t.Type == (byte)_e_trade.send_out ? 1 : 0),
+                }).ToList();
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+        #endregion
+    }
+}

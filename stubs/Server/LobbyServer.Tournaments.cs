@@ -1,0 +1,974 @@
+// Stand-in for the game's lobby server (LS), tournament area: online satellites, MTT/SNG lists and information,
+// registration, tournament entry, live events, tickets, T-dollars, coupons, referrals and public hand history.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using hs_network;
+using RALVEREL;
+using RALVEREL.ls;
+using Tour = RALVEREL.tour;
+
+namespace Server
+{
+    public partial class LobbyServer
+    {
+        partial void RegisterTournaments()
+        {
+            SeedSatellites();
+            On(lcs_mtt.MTT_Lists_Start_REQ, TourListsStart);
+            On(lcs_mtt.MTT_Lists_End_REQ, TourListsEnd);
+            On(lcs_mtt.MTT_State_Start_REQ, TourStateStart);
+            On(lcs_mtt.MTT_State_End_REQ, TourStateEnd);
+            On(lcs_mtt.MTT_Detail_Info_Start_REQ, TourDetailStart);
+            On(lcs_mtt.MTT_Detail_Info_End_REQ, TourDetailEnd);
+            On(lcs_mtt.MTT_Players_Start_REQ, TourPlayersStart);
+            On(lcs_mtt.MTT_Players_End_REQ, TourPlayersEnd);
+            On(lcs_mtt.MTT_Tables_Start_REQ, TourTablesStart);
+            On(lcs_mtt.MTT_Tables_End_REQ, TourTablesEnd);
+            On(lcs_mtt.MTT_Tables_Detail_REQ, TourTablesDetail);
+            On(lcs_mtt.MTT_Tables_Detail_End_REQ, TourTablesDetailEnd);
+            On(lcs_mtt.MTT_Prize_Start_REQ, TourPrizeStart);
+            On(lcs_mtt.MTT_Prize_End_REQ, TourPrizeEnd);
+            On(lcs_mtt.Tour_Blinds_Info_REQ, TourBlindsInfo);
+            On(lcs_mtt.Tour_Blinds_Detail_Info_REQ, TourBlindsDetail);
+            On(lcs_mtt.Tour_Blinds_Latest_REQ, TourBlindsLatest);
+            On(lcs_mtt.Satellite_Upcoming_List_Start_REQ, SatelliteUpcomingStart);
+            On(lcs_mtt.Satellite_Upcoming_List_End_REQ, SatelliteUpcomingEnd);
+            On(lcs_mtt.Tour_Auto_Payout_Latest_REQ, PayoutLatest);
+            On(lcs_mtt.Tour_Auto_Payout_Detail_REQ, PayoutDetail);
+            On(lcs_mtt.Tour_Auto_Payout_Detail_Step2_REQ, PayoutDetailStep2);
+            On(lcs_mtt.MTT_Registration_Before_REQ, TourRegistrationBefore);
+            On(lcs_mtt.MTT_Registration_REQ, TourRegistration);
+            On(lcs_mtt.MTT_Autho_Buyin_Registration_REQ, TourAuthoBuyinRegistration);
+            On(lcs_mtt.MTT_Registration_Cancel_REQ, TourRegistrationCancel);
+            On(lcs_club.Club_Autho_Buyin_Cancel_REQ, TourAuthoBuyinCancel);
+            On(lcs_mtt.MTT_Tour_Enter_REQ, TourEnter);
+        }
+
+        #region online satellites
+        // the three lobby stages: a stage-1 entry is free, stage 2 and the final take the ticket the stage before wins
+        private static readonly (byte stage, byte ticket, byte prize)[] Stages =
+        {
+            ((byte)Tour._e_satellite_stage.stage_1, 0, (byte)_e_currency.stage_2_ticket),
+            ((byte)Tour._e_satellite_stage.stage_2, (byte)_e_currency.stage_2_ticket, (byte)_e_currency.stage_final_ticket),
+            ((byte)Tour._e_satellite_stage.stage_final, (byte)_e_currency.stage_final_ticket, (byte)_e_currency.tdollar),
+        };
+
+        private void SeedSatellites()
+        {
+            Club online = new Club { ClubNo = 0 };
+            DateTime now = DateTime.UtcNow;
+            foreach (var (stage, ticket, prize) in Stages)
+            {
+                string stage_name = stage == (byte)Tour._e_satellite_stage.stage_final ? "Final" : "Stage " + stage;
+                for (int i = 0; i < 2; ++i)
+                {
+                    Tournament t = _state.NewTournament(online, stage_name + (i == 0 ? " Daily Satellite" : " Turbo Satellite"), 0, now.AddHours(1 + i * 2 + stage));
+                    t.Stage = stage;
+                    t.TicketCurrency = ticket;
+                    t.PrizeTicket = prize;
+                    t.MaxPlayers = 100 + i * 80;
+                    t.StartChip = 10000 * (i + 1);
+                }
+            }
+        }
+
+        private Tournament FindTour(int tour_no_)
+        {
+            Tournament t;
+            return _state.Tournaments.TryGetValue(tour_no_, out t) ? t : null;
+        }
+
+        /// <summary>A tournament the player can see: an online satellite or one of the player's clubs.</summary>
+        private static bool Visible(LobbySession s_, Tournament t_)
+        {
+            return s_.Account != null && (t_.Stage != 0 || s_.Account.Clubs.Contains(t_.ClubNo));
+        }
+
+        private static Tour._e_state TourState(Tournament t_)
+        {
+            return DateTime.UtcNow < t_.StartUtc ? Tour._e_state.reg : Tour._e_state.play;
+        }
+
+        private static long Unix(DateTime utc_) => new DateTimeOffset(utc_, TimeSpan.Zero).ToUnixTimeSeconds();
+
+        private static string BuyinText(Tournament t_)
+        {
+            if (t_.TicketCurrency != 0) return "1 " + ((_e_currency)t_.TicketCurrency).ToString().Replace('_', ' ');
+            if (t_.BuyIn == 0) return "Free";
+            return (t_.BuyIn + t_.Fee).ToString("N0");
+        }
+
+        private static long TotalPrize(Tournament t_)
+        {
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : Math.Max(1, t_.Registered.Count / 10);
+        }
+
+        private static lcs._s_open_tour_info OpenTourInfo(Tournament t_)
+        {
+            return new lcs._s_open_tour_info
+            {
+                si_no = (_e_si_no)t_.SiNo,
+                gs_no = 1,
+                tour_no = t_.TourNo,
+                name = t_.Name,
+                name_color = "",
+                reg_players = t_.Registered.Count,
+                remain_players = t_.Registered.Count,
+                time_start = Unix(t_.StartUtc),
+                time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
+                time_end = 0,
+                state = TourState(t_),
+                lr_minute = 30,
+                lr_state = Tour._e_lr_state.time,
+                lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
+                standby_end_time = 0,
+                max_players = t_.MaxPlayers,
+                award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
+                total_prize_amount = TotalPrize(t_),
+                total_prize_name = t_.PrizeTicket != 0 ? ((_e_currency)t_.PrizeTicket).ToString() : "",
+                total_prize_curr_symbol = _e_currency_symbol.USD,
+                total_prize_is_same_all = true,
+                multi_prize_list = new List<lcs_base.P_MTT_Multi_Pirze>(),
+                first_prize_ty = t_.PrizeTicket != 0 ? (_e_currency)t_.PrizeTicket : _e_currency.club_chip,
+                brand = "",
+                buyin_txt = BuyinText(t_),
+                satellite_no = t_.Stage != 0 ? 1 : 0,
+                satellite_group = t_.Stage != 0 ? Tour._e_satellite_group.group_3 : Tour._e_satellite_group.none,
+                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
+                venue_event_yn = false,
+                is_pin_top = false,
+                invitation_yn = false,
+            };
+        }
+
+        private static lcs_base._s_open_tour_base OpenTourBase(Tournament t_)
+        {
+            return new lcs_base._s_open_tour_base
+            {
+                si_no = (_e_si_no)t_.SiNo,
+                tour_no = t_.TourNo,
+                name = t_.Name,
+                name_color = "",
+                time_start = Unix(t_.StartUtc),
+                buyin_txt = BuyinText(t_),
+                satellite_group = t_.Stage != 0 ? Tour._e_satellite_group.group_3 : Tour._e_satellite_group.none,
+                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
+                private_yn = false,
+            };
+        }
+
+        /// <summary>The satellites of the stage before, which win this stage's ticket.</summary>
+        private List<Tournament> FeederTours(Tournament t_)
+        {
+            return _state.Tournaments.Values.Where(o => o.Stage != 0 && o.PrizeTicket == t_.TicketCurrency && t_.TicketCurrency != 0).OrderBy(o => o.StartUtc).ToList();
+        }
+        #endregion
+
+        #region lists
+        private void TourListsStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Lists_Start_REQ();
+            if (!Read(req, po_)) return;
+            Console.WriteLine("[ls] tournament list: stage " + req.satl_stage + " from " + req.s_idx + " (" + req.page_size + ")");
+            List<Tournament> list = _state.Tournaments.Values
+                .Where(t => Visible(s_, t) && t.Stage == (byte)req.satl_stage)
+                .Where(t => !req.is_my_tournaments || t.Registered.Contains(s_.Account.UserNo))
+                .OrderBy(t => t.StartUtc).ThenBy(t => t.TourNo).ToList();
+            var res = new lcs_mtt.P_MTT_Lists_Start_RES
+            {
+                err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                satl_stage = req.satl_stage,
+                is_reg_view_list = req.is_reg_view_list,
+                total_cnt = list.Count,
+                is_view_none = list.Count == 0,
+                ft_satl_stage = 0,
+                view_uid = req.view_uid,
+                is_my_tournaments = req.is_my_tournaments,
+            };
+            s_.Link.Send(res, req.request_uid);
+            if (s_.Account == null) return;
+            int from = Math.Max(0, req.s_idx);
+            int size = req.page_size <= 0 ? list.Count : req.page_size;
+            s_.Link.Send(new lcs_mtt.P_MTT_Lists_Update_INFO
+            {
+                err_cd = _e_err_t.no_error,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                brand = "",
+                satl_stage = req.satl_stage,
+                is_reg_view_list = req.is_reg_view_list,
+                total_cnt = list.Count,
+                is_view_none = list.Count == 0,
+                ft_satl_stage = 0,
+                is_my_tournaments = req.is_my_tournaments,
+                view_uid = req.view_uid,
+                datas = list.Skip(from).Take(size).Select(OpenTourInfo).ToList(),
+            });
+        }
+
+        private void TourListsEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Lists_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_Lists_End_RES { err_cd = _e_err_t.no_error, view_uid = req.view_uid }, req.request_uid);
+        }
+        #endregion
+
+        #region information
+        private _e_err_t TourErr(LobbySession s_, Tournament t_)
+        {
+            if (s_.Account == null) return _e_err_t.not_login;
+            if (t_ == null || !Visible(s_, t_)) return _e_err_t.db_mtt_not_exist_tour;
+            return _e_err_t.no_error;
+        }
+
+        private void TourStateStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_State_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            s_.Link.Send(new lcs_mtt.P_MTT_State_Start_RES
+            {
+                err_cd = err,
+                tour_no = req.tour_no,
+                entry_no = req.entry_no,
+                club_no = req.club_no,
+                is_view_host_setting = false,
+                relay_gc_key = req.relay_gc_key,
+                view_uid = req.view_uid,
+                private_yn = false,
+                is_in_lobby = req.is_in_lobby,
+            }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            SendStateChange(s_, t, req.relay_gc_key);
+        }
+
+        private void SendStateChange(LobbySession s_, Tournament t_, long relay_gc_key_)
+        {
+            byte entries;
+            t_.Entries.TryGetValue(s_.Account.UserNo, out entries);
+            s_.Link.Send(new lcs_mtt.P_MTT_State_Change_INFO
+            {
+                err_cd = _e_err_t.no_error,
+                tour_no = t_.TourNo,
+                entry_no = entries,
+                state = TourState(t_),
+                lr_state = Tour._e_lr_state.time,
+                re_entrys = Math.Max(0, entries - 1),
+                decided_my_rank = 0,
+                relay_gc_key = relay_gc_key_,
+                curr_blind_level = TourState(t_) == Tour._e_state.play ? 1 : 0,
+                satellite_next_tour_no = 0,
+                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
+                multiday_no = 0,
+                multiday_step = 0,
+            });
+        }
+
+        private void TourStateEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_State_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_State_End_RES { err_cd = _e_err_t.no_error, relay_gc_key = req.relay_gc_key, view_uid = req.view_uid }, req.request_uid);
+        }
+
+        private void TourDetailStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Detail_Info_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            var res = new lcs_mtt.P_MTT_Detail_Info_Start_RES
+            {
+                err_cd = err,
+                tour_no = req.tour_no,
+                club_no = req.club_no,
+                entry_no = req.entry_no,
+                manager_yn = false,
+                autho_list_yn = false,
+                baseData = err == _e_err_t.no_error ? DetailData(t) : new lcs.P_MTT_Lobby_Detail_Data(),
+                updateData = err == _e_err_t.no_error ? DetailUpdate(s_, t) : new lcs.P_MTT_Lobby_Detail_Update_Data(),
+                relay_gc_key = req.relay_gc_key,
+                view_uid = req.view_uid,
+            };
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private static lcs.P_MTT_Lobby_Detail_Data DetailData(Tournament t_)
+        {
+            return new lcs.P_MTT_Lobby_Detail_Data
+            {
+                tour_no = t_.TourNo,
+                tournament_name = t_.Name,
+                start_time = Unix(t_.StartUtc),
+                end_time = 0,
+                time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
+                start_chip = t_.StartChip,
+                si_no = (_e_si_no)t_.SiNo,
+                buyin = t_.BuyIn,
+                fee = t_.Fee,
+                max_seat = t_.MaxSeat,
+                blind_speed = 0,
+                min_player = 2,
+                max_player = t_.MaxPlayers,
+                lr_minute = 30,
+                break_time_yn = true,
+                break_time_start_minute = 55,
+                break_time_interval_minute = 5,
+                re_entry_cnt = t_.ReEntries,
+                guaranteed = 0,
+                authorized = false,
+                re_entry_cost = t_.BuyIn,
+                award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
+                total_prize_name = t_.PrizeTicket != 0 ? ((_e_currency)t_.PrizeTicket).ToString() : "",
+                total_prize_curr_symbol = _e_currency_symbol.USD,
+                total_prize_is_same_all = true,
+                multi_prize_list = new List<lcs_base.P_MTT_Multi_Pirze>(),
+                first_prize_ty = t_.PrizeTicket != 0 ? (_e_currency)t_.PrizeTicket : _e_currency.club_chip,
+                buyin_txt = BuyinText(t_),
+                satellite_no = t_.Stage != 0 ? 1 : 0,
+                satellite_group = t_.Stage != 0 ? Tour._e_satellite_group.group_3 : Tour._e_satellite_group.none,
+                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
+                multiday_no = 0,
+                multiday_step = 0,
+                multiday_blind_end_level = 0,
+                memo = "",
+                restrict_gps = false,
+                venue_event_yn = false,
+                invitation_yn = false,
+                brand = "",
+                bounty_ty = Tour._e_bounty.none,
+                bounty_chip = 0,
+                auto_payout_ty = Tour._e_auto_payout_type.percent_10,
+            };
+        }
+
+        private lcs.P_MTT_Lobby_Detail_Update_Data DetailUpdate(LobbySession s_, Tournament t_)
+        {
+            int n = t_.Registered.Count;
+            bool playing = TourState(t_) == Tour._e_state.play;
+            return new lcs.P_MTT_Lobby_Detail_Update_Data
+            {
+                remain_user_cnt = n,
+                join_user_cnt = n,
+                curr_level = playing ? 1 : 0,
+                blind_interval = 10,
+                blind_up_time = playing ? Unix(t_.StartUtc.AddMinutes(10)) : 0,
+                break_time_in_yn = false,
+                next_break_time_start = Unix(t_.StartUtc.AddMinutes(55)),
+                next_break_time_end = Unix(t_.StartUtc.AddMinutes(60)),
+                buyins = n,
+                re_entrys = t_.Entries.Values.Sum(e => Math.Max(0, e - 1)),
+                state = TourState(t_),
+                lr_state = Tour._e_lr_state.time,
+                lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
+                standby_end_time = 0,
+                my_rank = 0,
+                my_stack = t_.Registered.Contains(s_.Account.UserNo) ? t_.StartChip : 0,
+                avgerage = n > 0 ? t_.StartChip : 0,
+                largest = n > 0 ? t_.StartChip : 0,
+                smallest = n > 0 ? t_.StartChip : 0,
+                curr_blind_sb = 50,
+                curr_blind_bb = 100,
+                curr_blind_ante = 0,
+                curr_blind_stop_time = 0,
+                next_blind_sb = 100,
+                next_blind_bb = 200,
+                next_blind_ante = 25,
+                total_prize_amount = TotalPrize(t_),
+                total_bounty_amount = 0,
+                top_3_prizes = new List<lcs_base.P_Rank_Prize> { new lcs_base.P_Rank_Prize { ty = t_.PrizeTicket != 0 ? (_e_currency)t_.PrizeTicket : _e_currency.club_chip, amount = 1, name = "" } },
+                next_rank = 0,
+                next_rank_prize = new lcs_base.P_Rank_Prize { name = "" },
+                start_time = Unix(t_.StartUtc),
+                time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
+                end_time = 0,
+                authorized = false,
+                clubSng_autoCreate_yn = false,
+                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
+                satellite_next_tour_no = 0,
+                target_tour = _state.Tournaments.Values.Where(o => o.TicketCurrency != 0 && o.TicketCurrency == t_.PrizeTicket).Select(OpenTourBase).ToList(),
+                multiday_day1_players = 0,
+                multiday_day1_players_unique = 0,
+                pin_of_top = false,
+            };
+        }
+
+        private void TourDetailEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Detail_Info_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_Detail_Info_End_RES { err_cd = _e_err_t.no_error, tour_no = req.tour_no, relay_gc_key = req.relay_gc_key, view_uid = req.view_uid }, req.request_uid);
+        }
+
+        private void TourPlayersStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Players_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            s_.Link.Send(new lcs_mtt.P_MTT_Players_Start_RES
+            {
+                err_cd = err,
+                tour_no = req.tour_no,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                relay_gc_key = req.relay_gc_key,
+                ended_tour_view = req.ended_tour_view,
+                is_reg_view_list = req.is_reg_view_list,
+                is_exist_data_in_res = false,
+                total_cnt = t == null ? 0 : t.Registered.Count,
+                state = t == null ? Tour._e_state.none : TourState(t),
+                lr_type = Tour._e_lr_state.time,
+                view_uid = req.view_uid,
+                is_club = req.is_club,
+                re_entry_cnt = t == null ? (byte)0 : t.ReEntries,
+                bounty_ty = Tour._e_bounty.none,
+            }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            int rank = 0;
+            var rows = t.Registered.Select(u =>
+            {
+                Account a;
+                _state.Accounts.TryGetValue(u, out a);
+                byte entries;
+                t.Entries.TryGetValue(u, out entries);
+                return new lcs.P_MTT_InGame_Rank_Change
+                {
+                    nickname = a?.Nickname ?? "",
+                    country_code = a?.Country ?? "",
+                    entry_no = entries,
+                    game_end = false,
+                    ranking = ++rank,
+                    stack = t.StartChip,
+                    prize_ty = _e_currency.none,
+                    prize_amount = 0,
+                    prize_name = "",
+                    table_no = 0,
+                    bounty_prize = 0,
+                };
+            }).ToList();
+            s_.Link.Send(new lcs_mtt.P_MTT_Players_Change_INFO
+            {
+                err_cd = _e_err_t.no_error,
+                tour_no = t.TourNo,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                view_uid = req.view_uid,
+                relay_gc_key = req.relay_gc_key,
+                is_reg_view_list = req.is_reg_view_list,
+                total_cnt = rows.Count,
+                state = TourState(t),
+                lr_type = Tour._e_lr_state.time,
+                curr_blind_bb = 100,
+                datas = rows.Skip(Math.Max(0, req.s_idx)).Take(req.page_size <= 0 ? rows.Count : req.page_size).ToList(),
+            });
+        }
+
+        private void TourPlayersEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Players_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_Players_End_RES { err_cd = _e_err_t.no_error, relay_gc_key = req.relay_gc_key, view_uid = req.view_uid }, req.request_uid);
+        }
+
+        /// <summary>The tables a running tournament seats its players at: one per MaxSeat players, numbered from 1.</summary>
+        private static List<lcs.P_MTT_Table_Change> TourTables(Tournament t_)
+        {
+            var list = new List<lcs.P_MTT_Table_Change>();
+            if (TourState(t_) != Tour._e_state.play) return list;
+            int n = t_.Registered.Count;
+            int tables = (n + t_.MaxSeat - 1) / Math.Max(1, (int)t_.MaxSeat);
+            for (int i = 0; i < tables; ++i)
+            {
+                int users = n / tables + (i < n % tables ? 1 : 0);
+                list.Add(new lcs.P_MTT_Table_Change { table_no = i + 1, min_stack = (int)t_.StartChip, max_stack = (int)t_.StartChip, user_cnt = users });
+            }
+            return list;
+        }
+
+        private void TourTablesStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Tables_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            List<lcs.P_MTT_Table_Change> tables = t == null ? new List<lcs.P_MTT_Table_Change>() : TourTables(t);
+            s_.Link.Send(new lcs_mtt.P_MTT_Tables_Start_RES
+            {
+                err_cd = err,
+                tour_no = req.tour_no,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                is_reg_view_list = req.is_reg_view_list,
+                is_exist_data_in_res = false,
+                total_cnt = tables.Count,
+                view_uid = req.view_uid,
+                is_club = req.is_club,
+                relay_gc_index = req.relay_gc_index,
+            }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_Tables_Change_INFO
+            {
+                err_cd = _e_err_t.no_error,
+                relay_gc_index = req.relay_gc_index,
+                tourNo = req.tour_no,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                total_cnt = tables.Count,
+                datas = tables.Skip(Math.Max(0, req.s_idx)).Take(req.page_size <= 0 ? tables.Count : req.page_size).ToList(),
+            });
+        }
+
+        private void TourTablesEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Tables_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_Tables_End_RES { err_cd = _e_err_t.no_error, view_uid = req.view_uid }, req.request_uid);
+        }
+
+        private void TourTablesDetail(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Tables_Detail_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            if (err == _e_err_t.no_error && !TourTables(t).Any(x => x.table_no == req.table_no)) err = _e_err_t.mtt_not_list_table;
+            s_.Link.Send(new lcs_mtt.P_MTT_Tables_Detail_RES { err_cd = err, tour_no = req.tour_no, table_no = req.table_no, relay_gc_index = req.relay_gc_index }, req.request_uid);
+        }
+
+        private void TourTablesDetailEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Tables_Detail_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_Tables_Detail_End_RES { err_cd = _e_err_t.no_error, tour_no = req.tour_no, table_no = req.table_no }, req.request_uid);
+        }
+
+        private void TourPrizeStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Prize_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            Tour._e_award_type award = t != null && t.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout;
+            s_.Link.Send(new lcs_mtt.P_MTT_Prize_Start_RES
+            {
+                err_cd = err,
+                tour_no = req.tour_no,
+                club_no = req.club_no,
+                award_ty = award,
+                payout_type = Tour._e_auto_payout_type.percent_10,
+                relay_gc_key = req.relay_gc_key,
+                view_uid = req.view_uid,
+                re_entry_cnt = t == null ? (byte)0 : t.ReEntries,
+                bounty_ty = Tour._e_bounty.none,
+            }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            long total = TotalPrize(t);
+            _e_currency ty = t.PrizeTicket != 0 ? (_e_currency)t.PrizeTicket : _e_currency.club_chip;
+            var prizes = new List<lcs._s_prize_info>();
+            if (t.PrizeTicket == (byte)_e_currency.tdollar)
+            {
+                prizes.Add(new lcs._s_prize_info { ranking = 1, ranking_end = 1, prize_ty = ty, prize_amount = total / 2, prize_name = "", prize_curr_symbol = _e_currency_symbol.USD });
+                prizes.Add(new lcs._s_prize_info { ranking = 2, ranking_end = 2, prize_ty = ty, prize_amount = total * 3 / 10, prize_name = "", prize_curr_symbol = _e_currency_symbol.USD });
+                prizes.Add(new lcs._s_prize_info { ranking = 3, ranking_end = 3, prize_ty = ty, prize_amount = total / 5, prize_name = "", prize_curr_symbol = _e_currency_symbol.USD });
+            }
+            else
+                prizes.Add(new lcs._s_prize_info { ranking = 1, ranking_end = (int)total, prize_ty = ty, prize_amount = 1, prize_name = ty.ToString(), prize_curr_symbol = _e_currency_symbol.none });
+            s_.Link.Send(new lcs_mtt.P_MTT_Prize_Change_INFO
+            {
+                err_cd = _e_err_t.no_error,
+                tour_no = t.TourNo,
+                club_no = t.ClubNo,
+                award_ty = award,
+                total_prize_amount = total,
+                total_bounty_amount = 0,
+                total_prize_name = t.PrizeTicket != 0 ? ty.ToString() : "",
+                total_prize_curr_symbol = _e_currency_symbol.USD,
+                total_prize_is_same_all = true,
+                multi_prize_list = new List<lcs_base.P_MTT_Multi_Pirze>(),
+                first_prize_ty = ty,
+                relay_gc_key = req.relay_gc_key,
+                target_tour_info = _state.Tournaments.Values.Where(o => o.TicketCurrency != 0 && o.TicketCurrency == t.PrizeTicket)
+                    .Select(o => new lcs.P_Target_Tour_Info { name = o.Name, total_buyin = o.BuyIn + o.Fee }).ToList(),
+                datas = prizes,
+            });
+        }
+
+        private void TourPrizeEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Prize_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_MTT_Prize_End_RES { err_cd = _e_err_t.no_error, relay_gc_key = req.relay_gc_key, view_uid = req.view_uid }, req.request_uid);
+        }
+
+        // one blind structure: level n has the big blind 100 * 2^(n/2) rounded, ante from level 4, 10 minutes a level
+        private const int BlindSetNo = 1;
+        private const int BlindLevels = 20;
+
+        private static lcs.P_Blind Blind(int level_)
+        {
+            int bb = (int)(100 * Math.Pow(1.5, level_ - 1) / 50) * 50;
+            return new lcs.P_Blind { sb = bb / 2, bb = bb, ante = level_ >= 4 ? bb / 4 : 0, interval = 10 };
+        }
+
+        private void TourBlindsInfo(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Tour_Blinds_Info_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            s_.Link.Send(new lcs_mtt.P_Tour_Blinds_Info_RES
+            {
+                err_cd = err,
+                tour_no = req.tour_no,
+                start_chips = t?.StartChip ?? 0,
+                current_level = t != null && TourState(t) == Tour._e_state.play ? 1 : 0,
+                multiday_end_blind_level = 0,
+                blind_set_no = BlindSetNo,
+                relay_gc_key = req.relay_gc_key,
+                re_entry_cnt = t?.ReEntries ?? 0,
+            }, req.request_uid);
+        }
+
+        private void TourBlindsDetail(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Tour_Blinds_Detail_Info_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err = s_.Account == null ? _e_err_t.not_login : req.blind_set_no != BlindSetNo ? _e_err_t.common_no_found : _e_err_t.no_error;
+            s_.Link.Send(new lcs_mtt.P_Tour_Blinds_Detail_Info_RES
+            {
+                err_cd = err,
+                is_club_game = req.is_club_game,
+                tour_no = req.tour_no,
+                blind_set_no = req.blind_set_no,
+                level_start = 1,
+                level_end = BlindLevels,
+                relay_gc_key = req.relay_gc_key,
+                multiday_no = 0,
+                multiday_step = 0,
+                multiday_end_blind_level = 0,
+                datas = err == _e_err_t.no_error ? Enumerable.Range(1, BlindLevels).Select(Blind).ToList() : new List<lcs.P_Blind>(),
+            }, req.request_uid);
+        }
+
+        private void TourBlindsLatest(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Tour_Blinds_Latest_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_Tour_Blinds_Latest_RES
+            {
+                err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
+                si_no = req.si_no,
+                data_list = new List<lcs.P_Blind_Pair> { new lcs.P_Blind_Pair { speed = 0, blind_set_no = BlindSetNo, blind_interval = 10, last_blind_level = BlindLevels } },
+            }, req.request_uid);
+        }
+
+        private void SatelliteUpcomingStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Satellite_Upcoming_List_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.source_tour_no);
+            _e_err_t err = TourErr(s_, t);
+            List<Tournament> feeders = t == null ? new List<Tournament>() : FeederTours(t);
+            s_.Link.Send(new lcs_mtt.P_Satellite_Upcoming_List_Start_RES
+            {
+                err_cd = err,
+                source_tour_no = req.source_tour_no,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                target_tour_info = t == null ? new List<lcs_base._s_open_tour_base>() : _state.Tournaments.Values.Where(o => o.TicketCurrency != 0 && o.TicketCurrency == t.PrizeTicket).Select(OpenTourBase).ToList(),
+                view_uid = req.view_uid,
+                relay_gc_index = req.relay_gc_index,
+                re_entry_cnt = t?.ReEntries ?? 0,
+            }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            s_.Link.Send(new lcs_mtt.P_Satellite_Upcoming_List_Update_INFO
+            {
+                err_cd = _e_err_t.no_error,
+                source_tour_no = req.source_tour_no,
+                relay_gc_index = req.relay_gc_index,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                total_cnt = feeders.Count,
+                datas = feeders.Skip(Math.Max(0, req.s_idx)).Take(req.page_size <= 0 ? feeders.Count : req.page_size).Select(OpenTourInfo).ToList(),
+            });
+        }
+
+        private void SatelliteUpcomingEnd(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Satellite_Upcoming_List_End_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_Satellite_Upcoming_List_End_RES { err_cd = _e_err_t.no_error, view_uid = req.view_uid }, req.request_uid);
+        }
+
+        // payout sets: award_set_no n pays the top n*10 percent of the entries
+        private static readonly Tour._e_auto_payout_type[] PayoutTypes = { Tour._e_auto_payout_type.percent_10, Tour._e_auto_payout_type.percent_12, Tour._e_auto_payout_type.percent_15, Tour._e_auto_payout_type.percent_20 };
+
+        private void PayoutLatest(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Tour_Auto_Payout_Latest_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_Tour_Auto_Payout_Latest_RES
+            {
+                err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
+                is_club_sng = req.is_club_sng,
+                list = PayoutTypes.Select(p => new lcs.P_Auto_Payout_Pair { payout_ty = p, award_set_no = (int)p }).ToList(),
+                relay_gc_key = req.relay_gc_key,
+            }, req.request_uid);
+        }
+
+        /// <summary>Entry ranges of a payout set and how many places each pays.</summary>
+        private static List<lcs.P_Auto_Payout_Step1> PayoutSteps(int percent_)
+        {
+            var list = new List<lcs.P_Auto_Payout_Step1>();
+            foreach (var (from, to) in new[] { (2, 9), (10, 49), (50, 99), (100, 500) })
+                list.Add(new lcs.P_Auto_Payout_Step1 { enroll_start = (ushort)from, enroll_end = (ushort)to, prize_cnt = (ushort)Math.Max(1, to * percent_ / 100) });
+            return list;
+        }
+
+        private void PayoutDetail(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Tour_Auto_Payout_Detail_REQ();
+            if (!Read(req, po_)) return;
+            bool known = PayoutTypes.Any(p => (int)p == req.award_set_no);
+            s_.Link.Send(new lcs_mtt.P_Tour_Auto_Payout_Detail_RES
+            {
+                err_cd = s_.Account == null ? _e_err_t.not_login : known ? _e_err_t.no_error : _e_err_t.common_no_found,
+                award_set_no = req.award_set_no,
+                list = known ? PayoutSteps(req.award_set_no) : new List<lcs.P_Auto_Payout_Step1>(),
+            }, req.request_uid);
+        }
+
+        private void PayoutDetailStep2(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Tour_Auto_Payout_Detail_Step2_REQ();
+            if (!Read(req, po_)) return;
+            lcs.P_Auto_Payout_Step1 step = PayoutTypes.Any(p => (int)p == req.award_set_no) ? PayoutSteps(req.award_set_no).FirstOrDefault(x => x.enroll_start == req.enroll_start) : null;
+            var ranges = new List<lcs.P_Auto_Payout_Step2_Range>();
+            if (step != null)
+            {
+                // the first place takes the most; what is left is shared evenly by the other paid places
+                int places = step.prize_cnt;
+                if (places == 1) ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 1, rank_end = 1, percent = 100 });
+                else
+                {
+                    int first = places == 2 ? 65 : 40;
+                    int rest = (100 - first) / (places - 1);
+                    ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 1, rank_end = 1, percent = first });
+                    ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 2, rank_end = (ushort)places, percent = rest });
+                }
+            }
+            s_.Link.Send(new lcs_mtt.P_Tour_Auto_Payout_Detail_Step2_RES
+            {
+                err_cd = s_.Account == null ? _e_err_t.not_login : step != null ? _e_err_t.no_error : _e_err_t.common_no_found,
+                award_set_no = req.award_set_no,
+                enroll_start = req.enroll_start,
+                list = ranges,
+            }, req.request_uid);
+        }
+        #endregion
+
+        #region registration
+        private long Balance(Account a_, byte curr_)
+        {
+            long v;
+            return a_.Balances.TryGetValue(curr_, out v) ? v : 0;
+        }
+
+        private void TourRegistrationBefore(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Registration_Before_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            var res = new lcs_mtt.P_MTT_Registration_Before_RES
+            {
+                err_cd = err,
+                club_no = req.club_no,
+                tour_no = req.tour_no,
+                relay_gc_index = req.relay_gc_index,
+                tour_name = t?.Name ?? "",
+                buyin_txt = "",
+                satellite_upcomming_tour_info = new List<lcs_base._s_open_tour_base>(),
+            };
+            if (err == _e_err_t.no_error)
+            {
+                byte entries;
+                t.Entries.TryGetValue(s_.Account.UserNo, out entries);
+                bool has_ticket = t.TicketCurrency == 0 || Balance(s_.Account, t.TicketCurrency) > 0;
+                res.si_no = (_e_si_no)t.SiNo;
+                res.buyin = t.BuyIn;
+                res.fee = t.Fee;
+                res.bounty_chip = 0;
+                res.club_balance = t.ClubNo != 0 && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo) ? _state.Clubs[t.ClubNo].Members[s_.Account.UserNo] : 0;
+                res.last_entry_no = entries;
+                res.re_entry_cnt = t.ReEntries;
+                res.start_chip = t.StartChip;
+                res.do_autho_buyin_register = false;
+                res.enable_buyin_ty = has_ticket ? Tour._e_enable_buyin.enable : Tour._e_enable_buyin.disable_by_satelite_ticket;
+                res.buyin_grade = _e_user_membership.none;
+                res.buyin_txt = BuyinText(t);
+                if (!has_ticket) res.satellite_upcomming_tour_info = FeederTours(t).Select(OpenTourBase).ToList();
+                res.restrict_gps = false;
+                res.restrict_gps_registerable = true;
+                res.satellite_stage = (Tour._e_satellite_stage)t.Stage;
+                res.ticket_cnt = t.TicketCurrency == 0 ? 0 : (int)Balance(s_.Account, t.TicketCurrency);
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void TourRegistration(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Registration_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            var res = new lcs_mtt.P_MTT_Registration_RES { club_no = req.club_no, tour_no = req.tour_no, buyin_cnt = req.buyin_cnt, relay_gc_index = req.relay_gc_index, tour_name = t?.Name ?? "" };
+            byte entries = 0;
+            if (err == _e_err_t.no_error)
+            {
+                t.Entries.TryGetValue(s_.Account.UserNo, out entries);
+                bool registered = t.Registered.Contains(s_.Account.UserNo);
+                long club_chips = 0;
+                Club club = null;
+                if (t.ClubNo != 0 && (!_state.Clubs.TryGetValue(t.ClubNo, out club) || !club.Members.TryGetValue(s_.Account.UserNo, out club_chips)))
+                    err = _e_err_t.db_mtt_not_exist_tour;
+                else if (registered && !req.re_entry_yn)
+                    err = _e_err_t.db_mtt_already_registered;
+                else if (req.re_entry_yn && (registered || entries == 0 || entries > t.ReEntries || TourState(t) != Tour._e_state.play))
+                    err = _e_err_t.mtt_ls_cant_buyin;
+                else if (t.TicketCurrency != 0 && Balance(s_.Account, t.TicketCurrency) <= 0)
+                    err = _e_err_t.not_have_satellite_ticket;
+                else if (club != null && club_chips < t.BuyIn + t.Fee)
+                    err = _e_err_t.lack_clubchip_tournaments;
+                else
+                {
+                    if (t.TicketCurrency != 0)
+                    {
+                        s_.Account.Balances[t.TicketCurrency] = Balance(s_.Account, t.TicketCurrency) - 1;
+                        res.balance = s_.Account.Balances[t.TicketCurrency];
+                        res.change_balance = -1;
+                    }
+                    else if (club != null)
+                    {
+                        club.Members[s_.Account.UserNo] = club_chips - (t.BuyIn + t.Fee);
+                        res.balance = club.Members[s_.Account.UserNo];
+                        res.change_balance = -(t.BuyIn + t.Fee);
+                    }
+                    t.Registered.Add(s_.Account.UserNo);
+                    entries = (byte)(entries + 1);
+                    t.Entries[s_.Account.UserNo] = entries;
+                }
+            }
+            res.err_cd = err;
+            res.is_autho_buyin = false;
+            res.entry_no = entries;
+            res.start_time = t == null ? 0 : Unix(t.StartUtc);
+            res.is_baro_enter = err == _e_err_t.no_error && TourState(t) == Tour._e_state.play;
+            res.si_no = t == null ? _e_si_no.none : (_e_si_no)t.SiNo;
+            s_.Link.Send(res, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            Console.WriteLine("[ls] " + s_.Account.UserNo + " registered for tournament " + t.TourNo + " (entry " + entries + ")");
+            s_.Link.Send(new lcs_mtt.P_MTT_Registration_INFO
+            {
+                data = new lcs._s_tour_and_table_no { club_no = t.ClubNo, tour_no = t.TourNo, entry_no = entries, state = Tour._e_reg_state.none },
+                is_baro_enter = res.is_baro_enter,
+            });
+        }
+
+        private void TourAuthoBuyinRegistration(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Autho_Buyin_Registration_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            // no tournament of the stand-in asks its host to authorise a buy-in
+            if (err == _e_err_t.no_error) err = t.Registered.Contains(s_.Account.UserNo) ? _e_err_t.db_mtt_already_registered : _e_err_t.can_not_buyin_ticket;
+            s_.Link.Send(new lcs_mtt.P_MTT_Autho_Buyin_Registration_RES { err_cd = err, club_no = req.club_no, tour_no = req.tour_no, relay_gc_index = req.relay_gc_index }, req.request_uid);
+        }
+
+        private void TourRegistrationCancel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Registration_Cancel_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            long returned = 0;
+            if (err == _e_err_t.no_error)
+            {
+                if (!t.Registered.Contains(s_.Account.UserNo)) err = _e_err_t.common_no_found;
+                else if (TourState(t) != Tour._e_state.reg) err = _e_err_t.ls_gs_mtt_already_start;
+                else
+                {
+                    t.Registered.Remove(s_.Account.UserNo);
+                    byte entries;
+                    t.Entries.TryGetValue(s_.Account.UserNo, out entries);
+                    if (entries <= 1) t.Entries.Remove(s_.Account.UserNo); else t.Entries[s_.Account.UserNo] = (byte)(entries - 1);
+                    Club club;
+                    if (t.TicketCurrency != 0)
+                        s_.Account.Balances[t.TicketCurrency] = Balance(s_.Account, t.TicketCurrency) + 1;
+                    else if (t.ClubNo != 0 && _state.Clubs.TryGetValue(t.ClubNo, out club) && club.Members.ContainsKey(s_.Account.UserNo))
+                    {
+                        returned = t.BuyIn + t.Fee;
+                        club.Members[s_.Account.UserNo] += returned;
+                    }
+                    Console.WriteLine("[ls] " + s_.Account.UserNo + " unregistered from tournament " + t.TourNo);
+                }
+            }
+            s_.Link.Send(new lcs_mtt.P_MTT_Registration_Cancel_RES { err_cd = err, tour_no = req.tour_no, club_no = req.club_no, return_club_chip = returned, relay_gc_index = req.relay_gc_index }, req.request_uid);
+        }
+
+        private void TourAuthoBuyinCancel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Autho_Buyin_Cancel_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            // no buy-in of the stand-in waits for a host, so there is none to withdraw
+            if (err == _e_err_t.no_error) err = _e_err_t.common_no_found;
+            s_.Link.Send(new lcs_club.P_Club_Autho_Buyin_Cancel_RES { err_cd = err, tour_no = req.tour_no, club_no = req.club_no }, req.request_uid);
+        }
+
+        private void TourEnter(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_MTT_Tour_Enter_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            int table_no = 0;
+            if (err == _e_err_t.no_error)
+            {
+                if (!t.Registered.Contains(s_.Account.UserNo) && req.relay_table_no == 0) err = _e_err_t.common_no_found;
+                else if (TourState(t) != Tour._e_state.play) err = _e_err_t.mtt_invalid_start_time;
+                else
+                {
+                    // a registered player sits at the table of its place in the entry list; an observer watches the table it asked for
+                    List<lcs.P_MTT_Table_Change> tables = TourTables(t);
+                    int i = t.Registered.IndexOf(s_.Account.UserNo);
+                    table_no = i >= 0 ? 1 + i % Math.Max(1, tables.Count) : req.relay_table_no;
+                    if (!tables.Any(x => x.table_no == table_no)) err = _e_err_t.mtt_not_list_table;
+                }
+            }
+            s_.Link.Send(new lcs_mtt.P_MTT_Tour_Enter_RES
+            {
+                err_cd = err,
+                club_no = req.club_no,
+                tour_no = req.tour_no,
+                relay_table_no = err == _e_err_t.no_error ? table_no : req.relay_table_no,
+                relay_in_game = req.relay_in_game,
+                si_no = t == null ? _e_si_no.none : (_e_si_no)t.SiNo,
+                gs_no = 1,
+                max_seat = t?.MaxSeat ?? 0,
+                is_final_table = false,
+                brand = "",
+                bounty_ty = Tour._e_bounty.none,
+            }, req.request_uid);
+        }
+        #endregion
+    }
+}
