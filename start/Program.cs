@@ -142,7 +142,11 @@ static class Program
         if (go == null)
             Console.WriteLine($"start: no active object '{target}'");
         else
-            action(go);
+        {
+            // as the player's input does, an exception in the game's handler is logged and the player goes on
+            try { action(go); }
+            catch (Exception e) { UnityEngine.Debug.LogException(e); }
+        }
     }
 
     // the first active object whose name, or whose path's end, is the given name or a/b/c path

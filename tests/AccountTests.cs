@@ -69,5 +69,73 @@ namespace Tests
             Assert.Contains("_guest_login_button", last);
             Assert.Contains("This account has been deleted.", last);
         }
+
+        // job 3: web log-in (the web view shows the server's /login page; its form leads to /login_res); later an e-mail
+        // log-in with the e-mail that came with that account is sent to the account linkage popup, which logs in through
+        // the web again and then sets the e-mail's password
+        [Fact]
+        public void SocialLogInThroughTheWebAndAccountLinkage()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+                "click _facebook_login_button", "wait 2",
+                "type id fb-user", "type email fb@b.example", "click Log in", "wait 5",
+                "click _logout_button", "wait 1", "click _logout_confirm_button", "wait 6",
+                "type _login_id_input fb@b.example", "type _login_pw_input secret123", "click _login_button", "wait 3",
+                "screen",
+                "click _facebook_button", "wait 2", "type id fb-user", "click Log in", "wait 5",
+                "type _new_password_inputField secret123", "type _new_password_confirm_inputField secret123", "click _change_btn", "wait 2",
+                "screen");
+            Assert.Contains("This e-mail is linked to a Facebook account.", screen);
+            var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
+            Assert.Contains("popup_instantiate_layer_W_Set_Password_Complete(Clone)", last);
+            Assert.Contains("_email_text \"fb@b.example\"", last);
+            Assert.Contains("MePanel(Clone)", last);
+        }
+
+        // job 9: the server cuts the lobby link; the client logs in again with its session (relogin) and the server's next notice arrives
+        [Fact]
+        public void LobbyLinkDropIsRestoredByRelogin()
+        {
+            using var server = new ServerStandIn("--push drop", "--push \"notice:Welcome back\"");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+                "click _guest_login_button", "wait 12",
+                "screen");
+            Assert.Contains("_msg_text \"Welcome back\"", screen);
+            Assert.Contains("MePanel(Clone)", screen);
+        }
+
+        // job 10: server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message and its
+        // cancel, an older forced version (ignored), the maintenance reserve, then the block that sends the player back to
+        // the login screen
+        [Fact]
+        public void ServerNoticesShowTheirPopups()
+        {
+            using var server = new ServerStandIn("--push \"notice:Tables close at midnight\"", "--push \"system-notice:Weekend event|Double points\"",
+                "--push \"wide:Hello all\"", "--push wide-cancel", "--push force-update:0.0.1", "--push maintenance-reserve", "--push block");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+                "click _guest_login_button", "wait 3.5", "screen", "wait 2", "click btn_ok", "wait 1", "screen",
+                "wait 6.5", "screen", "wait 4",
+                "screen");
+            Assert.Contains("_msg_text \"Tables close at midnight\"", screen);
+            Assert.Contains("_content_text \"Double points\"", screen);
+            Assert.Contains("Games cannot be created during maintenance.", screen);
+            Assert.DoesNotContain("popup_instantiate_layer_W_Update", screen);
+            var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
+            Assert.Contains("This account has been blocked.", last);
+            Assert.Contains("_guest_login_button", last);
+        }
+
+        // job 11: with rum_yn on, the lobby's network checks (API, then socket look-up, connect and ping) reach the server stand-in
+        [Fact]
+        public void NetworkChecksRunAgainstTheServer()
+        {
+            using var server = new ServerStandIn("--rum");
+            var output = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+                "click _guest_login_button", "wait 10");
+            Assert.Contains("Http/TEST_VA/Post Succeeded", output);
+            Assert.Contains("Socket/TEST_VA/Connect Succeeded", output);
+            Assert.Contains("Socket/TEST_VA/Ping Succeeded", output);
+        }
     }
 }

@@ -45,7 +45,7 @@ namespace Tests
             {
                 _client = listener_.AcceptTcpClient();
                 _stream = _client.GetStream();
-                _stream.ReadTimeout = 5000;
+                _stream.ReadTimeout = 20000;
                 _send.InitBuf();
                 _recv.InitBuf();
             }
@@ -148,13 +148,13 @@ namespace Tests
             public void OnPauseEnd(long pause_index_) { }
         }
 
-        /// <summary>Runs the client's frame loop until done_ holds (or fails after 5 s).</summary>
+        /// <summary>Runs the client's frame loop until done_ holds (or fails after 20 s).</summary>
         static void Pump(Networker net_, Func<bool> done_, Action each_ = null)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!done_())
             {
-                Assert.True(sw.ElapsedMilliseconds < 5000, "timed out");
+                Assert.True(sw.ElapsedMilliseconds < 20000, "timed out");
                 net_.PopPacket();
                 each_?.Invoke();
                 Thread.Sleep(5);

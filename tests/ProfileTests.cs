@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Tests
@@ -16,16 +20,18 @@ namespace Tests
         }
 
         [Fact]
-        public void NicknameChangeRefusesSpecialCharactersThenRenamesTheMePanel()
+        public void ProfileEditRefusesABadNicknameThenRenamesAndChangesTheAvatar()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Steps(
                 "click btn_change_nickname", "wait 2",
                 "type _nickname_inputfield Ace_Two", "click _change_btn", "wait 2", "screen",
-                "type _nickname_inputfield KingQueen", "click _change_btn", "wait 2", "screen"));
+                "type _nickname_inputfield KingQueen", "click _change_btn", "wait 2", "screen",
+                "click btn_change_avatar", "wait 2", "toggle type1", "wait 1", "click item2", "click _buttonSave", "wait 2", "screen"));
             Assert.Contains("A nickname cannot contain special characters.", screen);
             Assert.Contains("Your nickname has been changed.", screen);
             Assert.Contains("_user_nickname_text \"KingQueen\"", screen);
+            Assert.Contains("_infoText \"Your avatar has been changed.\"", screen);
         }
 
         [Fact]
@@ -47,6 +53,94 @@ namespace Tests
             Assert.Contains("_me_inbox_alert", screens[0]);
             Assert.Contains("InBoxSystemItem", screens[1]);
             Assert.DoesNotContain("_me_inbox_alert", screens[1]);
+        }
+
+        [Fact]
+        public void AutoTopUpIsKeptByTheServerForTheNextStart()
+        {
+            using var server = new ServerStandIn();
+            var dataDir = StartRun.NewDataDir();
+            StartRun.Run(server, dataDir, Steps(
+                "click btn_game_setting", "wait 1", "click _autoTopUpButton", "wait 2",
+                "click _use_toggle", "click popup_instantiate_layer_W_Auto_Top_Up(Clone)/_confirmButton", "wait 2"));
+            var screen = StartRun.Run(server, dataDir,
+                "wait 10", "click btn_game_setting", "wait 1", "click _autoTopUpButton", "wait 2", "screen");
+            var popup = screen.Substring(screen.IndexOf("popup_instantiate_layer_W_Auto_Top_Up(Clone)"));
+            Assert.Contains("_on_obj", popup.Substring(0, popup.IndexOf("_set_a_slider")));
+            Assert.Contains("_msg_text \"When your stack falls under 0 BB it is topped up to 20 BB before the next hand.\"", popup);
+        }
+
+        [Fact]
+        public void QrCodeIsSentToAValidAddressOnly()
+        {
+            using var server = new ServerStandIn();
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), Steps(
+                "click btn_qrcode", "wait 3", "click btn_send_email", "wait 2",
+                "type _email_input not-an-address", "click _change_btn", "wait 2", "screen",
+                "type _email_input me@player.example", "click _change_btn", "wait 3", "screen")).Split("\n--\n");
+            Assert.Contains("_change_btn [button off]", screens[0]);
+            Assert.DoesNotContain("Your QR code has been sent to your e-mail.", screens[0]);
+            Assert.Contains("_infoText \"Your QR code has been sent to your e-mail.\"", screens[1]);
+        }
+
+        [Fact]
+        public void IdentityCheckNeedsAMembership()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Steps("click _kyc_btn", "wait 1", "screen"));
+            Assert.Contains("_infoText \"A membership is needed to verify your identity.\"", screen);
+            Assert.DoesNotContain("KYCVerifyYourIdentity(Clone)", screen);
+        }
+
+        [Fact]
+        public void HelpOpensThePolicyPagesAndTheLiveChatWithTheLog()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Steps(
+                "click _help_button", "wait 2", "click _privacy_button", "click _terms_button",
+                "click _contact_us_button", "wait 3", "screen"));
+            Assert.Contains("[Application.OpenURL] https://www.service.example/privacy", screen);
+            Assert.Contains("[Application.OpenURL] https://www.service.example/terms", screen);
+            Assert.Contains("Http/Api/ClientLog/Post Succeeded", screen);
+            Assert.Contains("popup_instantiate_fullscreen_W_Live_Chat(Clone)", screen);
+        }
+
+        [Fact]
+        public void SecondNicknameChangeCostsDiamondsBesideTheMePanelBalances()
+        {
+            using var server = new ServerStandIn();
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), Steps(
+                "click btn_change_nickname", "wait 2", "type _nickname_inputfield FirstName", "click _change_btn", "wait 2",
+                "click btn_change_nickname", "wait 2", "screen",
+                "type _nickname_inputfield SecondName", "click _change_btn", "wait 2",
+                "click btn_change_nickname", "wait 2", "screen")).Split("\n--\n");
+            Assert.Contains("_available_txt \"1,000\"", screens[0]);
+            Assert.Contains("_cost_txt \"100\"", screens[0]);
+            Assert.Contains("_available_txt \"900\"", screens[1]);
+            Assert.Contains("_user_nickname_text \"SecondName\"", screens[1]);
+            Assert.Contains("_currency_dollar_text\n              _text \"0\"", screens[1]);
+        }
+
+        [Fact]
+        public void LanguageSwitchRestartsTheLobbyInTheChosenLanguage()
+        {
+            // a newer language sheet on the server's CDN, with a Korean column beside the English one
+            var cdn = StartRun.NewDataDir();
+            Directory.CreateDirectory(Path.Combine(cdn, "csv"));
+            var lines = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "Localization", "All.csv"));
+            var sheet = new List<string> { "key,English,Korean" };
+            foreach (var line in lines.Skip(1))
+            {
+                var value = line.Substring(line.IndexOf(',') + 1);
+                sheet.Add(line + ",KO " + value);
+            }
+            File.WriteAllLines(Path.Combine(cdn, "csv", "All2.csv"), sheet);
+            using var server = new ServerStandIn("--cdn", cdn, "--csv-version", "20010080001", "--csv-file", "All2.csv");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 10", "click _guest_login_button", "wait 5",
+                "click btn_language", "wait 2", "screen", "click _origin(Clone)", "click btn_change", "wait 12", "screen").Split("\n--\n");
+            Assert.Contains("_membership_zone_text \"Membership Zone\"", screens[0]);
+            Assert.Contains("_text \"Korean\"", screens[0]);
+            Assert.Contains("_membership_zone_text \"KO Membership Zone\"", screens[1]);
         }
     }
 }

@@ -36,5 +36,21 @@ namespace Tests
             Assert.Contains("_title_text \"Stage 1 Dai", screen);
             Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screen);
         }
+
+        // Job 5: the passport tab lists the live events from the server; a tap opens the event's detail, and a guest with no
+        // T-dollars who asks to register is told the buy-in is short (the register button stays off).
+        [Fact]
+        public void PassportListsLiveEventsAndRefusesAShortBuyIn()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "click passport", "wait 3", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen");
+            Assert.Contains("_live_title_text \"Spring Main Event\"", screen);
+            Assert.Contains("_list_venue_text \"Harbour Resort\"", screen);
+            Assert.Contains("popup_instantiate_fullscreen_LiveEvent_detail_W(Clone)", screen);
+            Assert.Contains("_eligible_amount \"1,500\"", screen);
+            Assert.Contains("_notice_msg_text \"You do not have enough T$ for this buy-in.\"", screen);
+            Assert.Contains("_register_btn [button off]", screen);
+        }
     }
 }

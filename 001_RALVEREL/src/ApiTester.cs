@@ -18,10 +18,10 @@ namespace RALVEREL
 		/// </summary>
 		private readonly ApiTestClient[] _apiTestClients =
 		{
-			new ApiTestClient(NetTestEndPoint.FF, _e_domain.first_domain, "https://api2-check.primary-net.example"),
-			new ApiTestClient(NetTestEndPoint.VA, _e_domain.first_domain, "https://api2.primary-net.example"),
-			new ApiTestClient(NetTestEndPoint.FF, _e_domain.second_domain, "https://api2-check.backup-net.example"),
-			new ApiTestClient(NetTestEndPoint.VA, _e_domain.second_domain, "https://api2.backup-net.example"),
+			new ApiTestClient(NetTestEndPoint.FF, _e_domain.first_domain, NetTestHelper.ToTestUrl("https://api2-check.primary-net.example")),
+			new ApiTestClient(NetTestEndPoint.VA, _e_domain.first_domain, NetTestHelper.ToTestUrl("https://api2.primary-net.example")),
+			new ApiTestClient(NetTestEndPoint.FF, _e_domain.second_domain, NetTestHelper.ToTestUrl("https://api2-check.backup-net.example")),
+			new ApiTestClient(NetTestEndPoint.VA, _e_domain.second_domain, NetTestHelper.ToTestUrl("https://api2.backup-net.example")),
 		};
 		
 		private bool _onRunning;
@@ -66,7 +66,7 @@ namespace RALVEREL
 	        // These extra lookups are added after the group has finished, so their results join
 	        // the same log and flags.
 	        await LookUpAsync("https://google.com", Minor.GOOGLE, NetTestFlag.GOOGLE, groupTestResult); // Google
-	        await LookUpAsync("https://rum-api.primary-net.example/", Minor.RUM, NetTestFlag.RUM, groupTestResult); // RUM
+	        await LookUpAsync(NetTestHelper.ToTestUrl("https://rum-api.primary-net.example/"), Minor.RUM, NetTestFlag.RUM, groupTestResult); // RUM
 			
 	        // Sent only after all units and extra lookups have added their results.
 	        groupTestResult.SendLog();

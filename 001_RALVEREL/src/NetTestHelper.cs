@@ -56,5 +56,21 @@ namespace RALVEREL
 					return NetTestFlag.None;
 			}
 		}
+
+		/// <summary>
+		/// The setting GAME_SERVER (see Api.ApiDomains) points the checks at that one server too: an
+		/// API check gets its URL, a socket check its host. Without it the address stays.
+		/// </summary>
+		public static string ToTestUrl(string url)
+		{
+			string gameServer = System.Environment.GetEnvironmentVariable("GAME_SERVER");
+			return string.IsNullOrEmpty(gameServer) ? url : gameServer;
+		}
+
+		public static string ToTestHost(string host)
+		{
+			string gameServer = System.Environment.GetEnvironmentVariable("GAME_SERVER");
+			return string.IsNullOrEmpty(gameServer) ? host : new System.Uri(gameServer).Host;
+		}
 	}
 }

@@ -701,10 +701,10 @@ namespace RALVEREL
         /// </summary>
         private SocketTestClient[] _socketClients =
         {
-            new SocketTestClient(NetTestEndPoint.VA, _e_domain.first_domain, "games.example"),
-            new SocketTestClient(NetTestEndPoint.VA, _e_domain.second_domain, "games-alt.example"),
-            new SocketTestClient(NetTestEndPoint.FF, _e_domain.first_domain, "games-check.example"),
-            new SocketTestClient(NetTestEndPoint.FF, _e_domain.second_domain, "games-check-alt.example"),
+            new SocketTestClient(NetTestEndPoint.VA, _e_domain.first_domain, NetTestHelper.ToTestHost("games.example")),
+            new SocketTestClient(NetTestEndPoint.VA, _e_domain.second_domain, NetTestHelper.ToTestHost("games-alt.example")),
+            new SocketTestClient(NetTestEndPoint.FF, _e_domain.first_domain, NetTestHelper.ToTestHost("games-check.example")),
+            new SocketTestClient(NetTestEndPoint.FF, _e_domain.second_domain, NetTestHelper.ToTestHost("games-check-alt.example")),
         };
 
         /// <summary>
@@ -718,7 +718,7 @@ namespace RALVEREL
                 return 0;
 
             await LookUpAsync("https://google.com", Rum.Socket.Minor.GOOGLE, NetTestFlag.GOOGLE, result);
-            await LookUpAsync("https://rum-api.example/", Rum.Socket.Minor.RUM, NetTestFlag.RUM, result);
+            await LookUpAsync(NetTestHelper.ToTestUrl("https://rum-api.example/"), Rum.Socket.Minor.RUM, NetTestFlag.RUM, result);
 
             result.SendLog();
             return result.Flags;

@@ -249,7 +249,7 @@ namespace Server
                             m_start = c.Maintenance ? c.MaintenanceStartUtc.ToString("yyyy-MM-dd HH:mm:ss") : "",
                             m_end = c.Maintenance ? c.MaintenanceEndUtc.ToString("yyyy-MM-dd HH:mm:ss") : "",
                             m_msg = c.Maintenance ? c.MaintenanceMsg : "",
-                            rum_sec = 0,
+                            rum_sec = c.Rum ? c.RumSec : 0,
                             country = "US",
                             country_nm = "United States",
                             client_ip = ClientAddress(ctx_),
@@ -264,15 +264,19 @@ namespace Server
                             list = _state.Shop.Diamonds.ToList(),
                             list2 = c.NoMembershipCatalog ? new List<global::inapp.subscription>() : _state.Shop.Subscriptions.ToList(),
                             cdn_ssl_yn = false,
-                            rum_yn = false,
+                            rum_yn = c.Rum,
                         };
                         Json(ctx_, r);
                         return;
                     }
                 case 5:
                     {
-                        // system notices: none are kept, so any number is unknown
-                        Json(ctx_, new Api.Conf.SystemNoticeDetail.Response { result = (int)RALVEREL.ls._e_err_t.common_no_found });
+                        // a system notice the server sent (--push system-notice:TITLE|TEXT); other numbers are unknown
+                        KeyValuePair<string, string> notice;
+                        if (_state.SystemNotices.TryGetValue(f_.Int("no"), out notice))
+                            Json(ctx_, new Api.Conf.SystemNoticeDetail.Response { result = 0, title = notice.Key, notice = notice.Value, img = "", img_h = 0 });
+                        else
+                            Json(ctx_, new Api.Conf.SystemNoticeDetail.Response { result = (int)RALVEREL.ls._e_err_t.common_no_found });
                         return;
                     }
                 case 7:
@@ -482,6 +486,16 @@ namespace Server
         {
             Account a = _state.FindBySession(f_.Long("user_no"), f_.Str("login_session_key"));
             int result = a == null ? (int)RALVEREL.ls._e_err_t.not_login : (string.IsNullOrWhiteSpace(f_.Str("name")) || f_.Files.Count == 0 ? (int)RALVEREL.ls._e_err_t.common_invalid_parameter : 0);
+            if (result == 0)
+            {
+                // the documents wait for review (Profile_Change_Before says review, Profile_KYC_Get gives them back)
+                a.Profile.KycState = (byte)RALVEREL._e_kyc_state.review;
+                a.Profile.KycName = f_.Str("name");
+                a.Profile.KycCountry = f_.Str("country");
+                a.Profile.KycAddress1 = f_.Str("address1");
+                a.Profile.KycAddress2 = f_.Str("address2");
+                a.Profile.KycBirthday = f_.Str("birth");
+            }
             Json(ctx_, new Api.Kyc.Upload.Response { result = result });
         }
 

@@ -101,7 +101,7 @@ namespace Server
                     tour_no = t.TourNo,
                     table_no = t.TableNo,
                     club_no = t.ClubNo,
-                    club_id = t.ClubNo.ToString(),
+                    club_id = ClubIdOf(t.ClubNo),
                     club_name = c?.Name ?? "",
                     club_img = "",
                     club_image_prve = "",
@@ -242,8 +242,9 @@ namespace Server
         }
 
         /// <summary>
-        /// One notice: notice:TEXT, wide:TEXT, wide-cancel, maintenance-reserve, maintenance-start, block,
-        /// reload-config, force-update:VERSION, bundle-update:VERSION, or drop (the lobby link is cut).
+        /// One notice: notice:TEXT, wide:TEXT, wide-cancel, maintenance-reserve, maintenance-start[:TEXT], block,
+        /// reload-config, force-update:VERSION, bundle-update:VERSION, system-notice:TITLE|TEXT (shown through conf p=5),
+        /// or drop (the lobby link is cut).
         /// </summary>
         private void Push(LobbySession s_, string push_)
         {
@@ -295,6 +296,18 @@ namespace Server
                 case "bundle-update":
                     s_.Link.Send(new lcs_sys.P_Bundle_Update_INFO { bundle_ver = int.TryParse(text, out int v) ? v : 0 });
                     break;
+                case "system-notice":
+                    {
+                        // the notice is kept for conf p=5; the client is told its number
+                        int no = _state.SystemNotices.Count + 1;
+                        int bar = text.IndexOf('|');
+                        _state.SystemNotices[no] = new KeyValuePair<string, string>(bar < 0 ? text : text.Substring(0, bar), bar < 0 ? "" : text.Substring(bar + 1));
+                        s_.Link.Send(new lcs_msg.P_User_Config_List_INFO
+                        {
+                            datas = new List<lcs_base.P_User_Config> { new lcs_base.P_User_Config { conf_ty = _e_user_config.system_notice_popup, value = no.ToString() } },
+                        });
+                        break;
+                    }
                 case "drop":
                     s_.Link.Close();
                     break;

@@ -26,6 +26,7 @@ namespace Server
             On(lcs_club.Club_Chip_Request_List_REQ, ClubChipRequestList);
             On(lcs_club.Club_Chip_Request_Approve_REQ, ClubChipRequestApprove);
             On(lcs_club.Club_Trade_Record_REQ, ClubTradeRecord);
+            On(lcs_club.Club_Admin_Main_REQ, ClubAdminMain);
         }
 
         #region club admin helpers
@@ -311,6 +312,45 @@ namespace Server
                     manager = ClubViewUser(c, t.ManagerNo), member = ClubViewUser(c, t.MemberNo), date = t.Time, trade_ty = (_e_trade)t.Type,
                     is_agent_balance = t.Agent, change_balance = t.Amount, plus_or_minus = (byte)(t.Type == (byte)_e_trade.send_out ? 1 : 0),
                 }).ToList();
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+        #endregion
+        #region admin
+        /// <summary>The club's games of a game type: its ring tables (nlh) and its tournaments (mtt, sng).</summary>
+        private int GamesOfType(Club c_, _e_gametype ty_)
+        {
+            int rings = c_.Tables.Count;
+            int mtts = _state.Tournaments.Values.Count(t => t.ClubNo == c_.ClubNo && t.SiNo >= 200 && t.SiNo < 300);
+            int sngs = _state.Tournaments.Values.Count(t => t.ClubNo == c_.ClubNo && t.SiNo >= 300 && t.SiNo < 400);
+            switch (ty_)
+            {
+                case _e_gametype.all: return rings + mtts + sngs;
+                case _e_gametype.nlh: return rings;
+                case _e_gametype.mtt: return mtts;
+                case _e_gametype.sng: return sngs;
+                default: return 0;
+            }
+        }
+
+        private void ClubAdminMain(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Admin_Main_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err;
+            Club c = MemberClub(s_, req.club_no, out err);
+            var res = new lcs_club.P_Club_Admin_Main_RES { club_no = req.club_no, game_ty = req.game_ty };
+            if (c != null && RoleOf(c, s_.Account.UserNo) == "R") err = _e_err_t.club_not_master;
+            else if (c != null)
+            {
+                var hands = c.Members.Keys.Where(u => _state.Accounts.ContainsKey(u))
+                    .SelectMany(u => _state.Accounts[u].Profile.Career).Where(g => g.ClubNo == c.ClubNo && (req.game_ty == _e_gametype.all || g.GameType == req.game_ty));
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.time = Book(c).Created;
+                res.game_cnt = GamesOfType(c, req.game_ty);
+                res.hand_cnt = hands.Sum(g => g.Hands);
+                res.revenue = -hands.Sum(g => g.Winnings);
             }
             res.err_cd = err;
             s_.Link.Send(res, req.request_uid);

@@ -18,6 +18,9 @@ namespace Server
         private const int ClubNameMax = 20;
         private const int ClubJoinMax = 40;
 
+        /// <summary>The six-digit club ID players search by (the search keypad takes exactly six digits).</summary>
+        internal static string ClubIdOf(int club_no_) => (100000 + club_no_).ToString();
+
         /// <summary>Sessions in a club's lounge (Club_Lounge_Join_INFO) and the game lists they watch (view_uid).</summary>
         private readonly Dictionary<LobbySession, int> _lounge = new Dictionary<LobbySession, int>();
         private readonly Dictionary<LobbySession, KeyValuePair<int, int>> _gameListViews = new Dictionary<LobbySession, KeyValuePair<int, int>>();
@@ -69,6 +72,9 @@ namespace Server
             On(lcs_club.Club_Applicants_Approve_REQ, ClubApplicantsApprove);
             On(lcs_club.Club_Set_Auto_Approve_REQ, ClubSetAutoApprove);
             On(lcs_club.Club_Member_MenuPermission_Check_REQ, ClubMenuPermissionCheck);
+            On(lcs_club.Club_Member_Detail_REQ, ClubMemberDetail);
+            On(lcs_club.Club_Member_Detail_Statistics_REQ, ClubMemberDetailStatistics);
+            On(lcs_club.Club_Member_Alias_Note_Edit_REQ, ClubMemberAliasNoteEdit);
 
             lock (_state)
             {
@@ -121,7 +127,7 @@ namespace Server
             return new lcs._s_club_info
             {
                 club_no = c_.ClubNo,
-                club_id = c_.ClubNo.ToString(),
+                club_id = ClubIdOf(c_.ClubNo),
                 club_name = c_.Name,
                 contry_code = c_.More.Country,
                 club_notice = c_.Notice,
@@ -174,8 +180,9 @@ namespace Server
                     ante = (int)t.Ante,
                     buyin = t.BuyinMin,
                     is_start = true,
-                    min = (int)t.BuyinMin,
-                    max = (int)t.BuyinMax,
+                    // a ring row shows min/max as the players seated over the seats
+                    min = 0,
+                    max = t.MaxSeat,
                     max_seat = t.MaxSeat,
                     start_time = Now(),
                     private_yn = t.Password != "",
@@ -356,7 +363,7 @@ namespace Server
         {
             string key = (name_or_id_ ?? "").Trim();
             if (key.Length == 0) return null;
-            return _state.Clubs.Values.FirstOrDefault(c => c.ClubNo.ToString() == key)
+            return _state.Clubs.Values.FirstOrDefault(c => ClubIdOf(c.ClubNo) == key)
                    ?? _state.Clubs.Values.FirstOrDefault(c => string.Equals(c.Name, key, StringComparison.OrdinalIgnoreCase));
         }
 
@@ -376,7 +383,7 @@ namespace Server
                 res.err_cd = _e_err_t.no_error;
                 res.is_auto_approve = c.More.AutoApprove;
                 res.club_no = c.ClubNo;
-                res.club_id = c.ClubNo.ToString();
+                res.club_id = ClubIdOf(c.ClubNo);
                 res.club_name = c.Name;
                 res.union_name = "";
                 res.country_code = c.More.Country;
@@ -755,6 +762,7 @@ namespace Server
             var res = new lcs_club.P_Club_Leave_Club_RES { club_no = req.club_no };
             Club c = MemberClub(s_, req.club_no, out res.err_cd);
             if (c != null && c.OwnerUserNo == s_.Account.UserNo) res.err_cd = _e_err_t.club_master_not_leave;
+            else if (c != null && req.club_id != ClubIdOf(c.ClubNo)) res.err_cd = _e_err_t.club_club_id;
             else if (c != null)
             {
                 c.Members.Remove(s_.Account.UserNo);
@@ -773,6 +781,7 @@ namespace Server
             var res = new lcs_club.P_Club_Disband_RES { club_no = req.club_no };
             Club c = MasterClub(s_, req.club_no, out res.err_cd);
             if (c != null && c.ClubNo == _state.HouseClubNo) res.err_cd = _e_err_t.common_invalid_parameter;
+            else if (c != null && req.club_id != ClubIdOf(c.ClubNo)) res.err_cd = _e_err_t.club_club_id;
             else if (c != null)
             {
                 _state.Clubs.Remove(c.ClubNo);
@@ -1147,6 +1156,67 @@ namespace Server
             if (!Read(req, po_)) return;
             var res = new lcs_club.P_Club_Member_MenuPermission_Check_RES { club_no = req.club_no, menu_name = req.menu_name ?? "" };
             MasterClub(s_, req.club_no, out res.err_cd);
+            s_.Link.Send(res, req.request_uid);
+        }
+        #endregion
+
+        #region member detail
+        /// <summary>The alias and note the club's admins keep on a member, by (club_no, user_no).</summary>
+        private readonly Dictionary<KeyValuePair<int, long>, KeyValuePair<string, string>> _memberNotes = new Dictionary<KeyValuePair<int, long>, KeyValuePair<string, string>>();
+
+        /// <summary>The club and the member a session may look at: itself, or anyone when it runs the club.</summary>
+        private Club DetailClub(LobbySession s_, int club_no_, long member_user_no_, out _e_err_t err_)
+        {
+            Club c = MemberClub(s_, club_no_, out err_);
+            if (c == null) return null;
+            if (!c.Members.ContainsKey(member_user_no_)) err_ = _e_err_t.club_not_member;
+            else if (member_user_no_ != s_.Account.UserNo && !IsClubAdmin(c, s_.Account.UserNo)) err_ = _e_err_t.club_counter_no_power;
+            else return c;
+            return null;
+        }
+
+        private void ClubMemberDetail(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Detail_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Detail_RES { club_no = req.club_no, member_user_no = req.member_user_no, member_club_no = req.member_club_no };
+            Club c = DetailClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            if (c != null)
+            {
+                KeyValuePair<string, string> notes;
+                _memberNotes.TryGetValue(new KeyValuePair<int, long>(c.ClubNo, req.member_user_no), out notes);
+                res.data = new lcs._s_club_profile
+                {
+                    admin_role = RoleOf(c, s_.Account.UserNo),
+                    member = ClubUser(c, req.member_user_no),
+                    member_club_balance = c.Members[req.member_user_no],
+                    member_club_chip = c.Members[req.member_user_no],
+                    alias = notes.Key ?? "",
+                    note = notes.Value ?? "",
+                    club_name = c.Name,
+                };
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubMemberDetailStatistics(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Detail_Statistics_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Detail_Statistics_RES { club_no = req.club_no, member_user_no = req.member_user_no, period = req.period, from_date = req.from_date ?? "", to_date = req.to_date ?? "" };
+            // no hands are played through the stand-in's club records, so the figures stay zero
+            DetailClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubMemberAliasNoteEdit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Alias_Note_Edit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Alias_Note_Edit_RES { club_no = req.club_no, member_user_no = req.member_user_no, member_club_no = req.member_club_no, alias = req.alias ?? "", note = req.note ?? "" };
+            Club c = DetailClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) res.err_cd = _e_err_t.club_counter_no_power;
+            else if (c != null) _memberNotes[new KeyValuePair<int, long>(c.ClubNo, req.member_user_no)] = new KeyValuePair<string, string>(res.alias, res.note);
             s_.Link.Send(res, req.request_uid);
         }
         #endregion

@@ -25,7 +25,7 @@ namespace Server
             On(lcs_sys.Profile_Avatar_Nft_Disconnect_REQ, ProfileNftDisconnect);
             On(lcs_sys.Profile_KYC_Get_REQ, ProfileKycGet);
             On(lcs_sys.Profile_KYC_Reject_Info_REQ, ProfileKycRejectInfo);
-            On(lcs_sys.Profile_Load_Labels_REQ, ProfileLoadLabelsSaved);
+            On(lcs_sys.Profile_Load_Labels_REQ, ProfileLoadLabels);
             On(lcs_sys.Profile_Save_Labels_REQ, ProfileSaveLabels);
             On(lcs_sys.Profile_Player_Label_REQ, ProfilePlayerLabel);
             On(lcs_sys.Profile_Game_Player_Label_Edit_REQ, ProfileGamePlayerLabelEdit);
@@ -268,7 +268,7 @@ namespace Server
             return a_.Profile.Labels.OrderBy(kv => kv.Key).Select(kv => new lcs.P_Profile_Label { label_num = kv.Key, label_name = kv.Value }).ToList();
         }
 
-        private void ProfileLoadLabelsSaved(LobbySession s_, PacketObject po_)
+        private void ProfileLoadLabels(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_Profile_Load_Labels_REQ();
             if (!Read(req, po_)) return;

@@ -43,6 +43,10 @@ namespace Server
             On(lcs_mtt.MTT_Registration_Cancel_REQ, TourRegistrationCancel);
             On(lcs_club.Club_Autho_Buyin_Cancel_REQ, TourAuthoBuyinCancel);
             On(lcs_mtt.MTT_Tour_Enter_REQ, TourEnter);
+            On(lcs_mtt.Live_Tour_List_Start_REQ, LiveTourListStart2);
+            On(lcs_mtt.Live_Tour_List_Detail_REQ, LiveTourDetail);
+            On(lcs_mtt.Live_Tour_Register_REQ, LiveTourRegister);
+            On(lcs_mtt.Live_Tour_Cancel_REQ, LiveTourCancel);
         }
 
         #region online satellites
@@ -968,6 +972,157 @@ namespace Server
                 brand = "",
                 bounty_ty = Tour._e_bounty.none,
             }, req.request_uid);
+        }
+        #endregion
+            #region live events
+        /// <summary>A live (venue) tournament of the passport panel, and the players registered for it.</summary>
+        private class LiveTour
+        {
+            public int No;
+            public string Name = "", Brand = "", Brand2 = "", Venue = "";
+            /// <summary>T-dollar buy-in, in cents.</summary>
+            public long Buyin;
+            public DateTime StartUtc;
+            public bool EnableRegister = true;
+            public HashSet<long> Registered = new HashSet<long>();
+        }
+
+        private List<LiveTour> _liveTours;
+
+        private List<LiveTour> LiveTours()
+        {
+            if (_liveTours != null) return _liveTours;
+            DateTime now = DateTime.UtcNow.Date;
+            _liveTours = new List<LiveTour>
+            {
+                new LiveTour { No = 501, Name = "Spring Main Event", Brand = "WSOP", Brand2 = "wsop", Venue = "Grand Casino", Buyin = 150000, StartUtc = now.AddDays(10) },
+                new LiveTour { No = 502, Name = "High Roller Cup", Brand = "WSOP", Brand2 = "wsop", Venue = "Harbour Resort", Buyin = 500000, StartUtc = now.AddDays(20) },
+                new LiveTour { No = 503, Name = "Closed Classic", Brand = "APT", Brand2 = "apt", Venue = "City Club", Buyin = 30000, StartUtc = now.AddDays(3), EnableRegister = false },
+            };
+            return _liveTours;
+        }
+
+        private LiveTour FindLiveTour(int no_) => LiveTours().FirstOrDefault(x => x.No == no_);
+
+        private static lcs.P_Live_Tour_Item LiveItem(LiveTour t_)
+        {
+            return new lcs.P_Live_Tour_Item { live_tour_no = t_.No, name = t_.Name, brand_2 = t_.Brand2, buyin = t_.Buyin, start_time = Unix(t_.StartUtc), venue = t_.Venue, enable_register = t_.EnableRegister };
+        }
+
+        // the list opens with its answer (brand tabs, the player's registered tours), then the requested page of tours
+        private void LiveTourListStart2(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_List_Start_REQ();
+            if (!Read(req, po_)) return;
+            string brand = req.brand_2 ?? "";
+            long user = s_.Account?.UserNo ?? 0;
+            List<LiveTour> tours = LiveTours().Where(t => (brand.Length == 0 || string.Equals(t.Brand2, brand, StringComparison.OrdinalIgnoreCase))
+                                                          && (!req.only_register_tour || t.Registered.Contains(user))).ToList();
+            _e_err_t err = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error;
+            s_.Link.Send(new lcs_mtt.P_Live_Tour_List_Start_RES
+            {
+                err_cd = err,
+                view_uid = req.view_uid,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                brand_2 = brand,
+                is_reg_view_list = req.is_reg_view_list,
+                is_req_filter_brand_list = req.is_req_filter_brand_list,
+                is_req_register_tour_list = req.is_req_register_tour_list,
+                only_register_tour = req.only_register_tour,
+                ft_brand_list = req.is_req_filter_brand_list
+                    ? LiveTours().GroupBy(t => t.Brand2).Select(g => new lcs.P_Live_Brand { brand = g.First().Brand, brand_2 = g.Key }).ToList()
+                    : new List<lcs.P_Live_Brand>(),
+                register_tour_list = req.is_req_register_tour_list ? LiveTours().Where(t => t.Registered.Contains(user)).Select(t => t.No).ToList() : new List<int>(),
+            }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            s_.Link.Send(new lcs_mtt.P_Live_Tour_List_Update_INFO
+            {
+                err_cd = _e_err_t.no_error,
+                view_uid = req.view_uid,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                brand_2 = brand,
+                is_reg_view_list = req.is_reg_view_list,
+                only_register_tour = req.only_register_tour,
+                total_cnt = tours.Count,
+                datas = tours.Skip(Math.Max(0, req.s_idx)).Take(Math.Max(0, req.page_size)).Select(LiveItem).ToList(),
+            });
+        }
+
+        private void LiveTourDetail(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_List_Detail_REQ();
+            if (!Read(req, po_)) return;
+            LiveTour t = FindLiveTour(req.live_tour_no);
+            var res = new lcs_mtt.P_Live_Tour_List_Detail_RES
+            {
+                err_cd = s_.Account == null ? _e_err_t.not_login : t == null ? _e_err_t.common_no_found : _e_err_t.no_error,
+                live_tour_no = req.live_tour_no,
+                name = t?.Name ?? "", brand = t?.Brand ?? "", brand_2 = t?.Brand2 ?? "", venue = t?.Venue ?? "",
+                venue_map_url = "", map_image_file_name = "", url = "",
+            };
+            if (res.err_cd == _e_err_t.no_error)
+            {
+                res.buyin = t.Buyin;
+                res.start_time = Unix(t.StartUtc);
+                res.registered = t.Registered.Contains(s_.Account.UserNo);
+                res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
+                res.created_live_ticket = false;
+                res.live_ticket = 0;
+                res.verified_of_kyc = true;
+                res.enable_register = t.EnableRegister;
+                res.cant_register_by_remain_time = false;
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        // a registration takes the buy-in in T-dollars (or a live ticket); one entry a player, only while registration is open
+        private void LiveTourRegister(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_Register_REQ();
+            if (!Read(req, po_)) return;
+            LiveTour t = FindLiveTour(req.live_tour_no);
+            _e_err_t err = s_.Account == null ? _e_err_t.not_login : t == null ? _e_err_t.common_no_found : _e_err_t.no_error;
+            byte curr = req.buyin_ticket ? (byte)_e_currency.live_ticket : (byte)_e_currency.tdollar;
+            long cost = req.buyin_ticket ? 1 : t?.Buyin ?? 0;
+            if (err == _e_err_t.no_error)
+            {
+                if (!t.EnableRegister) err = _e_err_t.db_mtt_already_stop_2;
+                else if (t.Registered.Contains(s_.Account.UserNo)) err = _e_err_t.db_mtt_already_registered;
+                else if (Balance(s_.Account, curr) < cost) err = _e_err_t.tour_balance_not_enough;
+            }
+            var res = new lcs_mtt.P_Live_Tour_Register_RES
+            {
+                err_cd = err, live_tour_no = req.live_tour_no, buyin_ticket = req.buyin_ticket,
+                name = t?.Name ?? "", brand = t?.Brand ?? "", email = s_.Account?.Email ?? "",
+            };
+            if (err == _e_err_t.no_error)
+            {
+                s_.Account.Balances[curr] = Balance(s_.Account, curr) - cost;
+                t.Registered.Add(s_.Account.UserNo);
+                res.currency_value = s_.Account.Balances[curr];
+                res.reg_dt = Unix(DateTime.UtcNow);
+                res.enable_cancel = true;
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        // a cancel gives the T-dollar buy-in back
+        private void LiveTourCancel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_Cancel_REQ();
+            if (!Read(req, po_)) return;
+            LiveTour t = FindLiveTour(req.live_tour_no);
+            _e_err_t err = s_.Account == null ? _e_err_t.not_login : t == null || !t.Registered.Contains(s_.Account.UserNo) ? _e_err_t.common_no_found : _e_err_t.no_error;
+            var res = new lcs_mtt.P_Live_Tour_Cancel_RES { err_cd = err, live_tour_no = req.live_tour_no, name = t?.Name ?? "", brand = t?.Brand ?? "" };
+            if (err == _e_err_t.no_error)
+            {
+                t.Registered.Remove(s_.Account.UserNo);
+                s_.Account.Balances[(byte)_e_currency.tdollar] = Balance(s_.Account, (byte)_e_currency.tdollar) + t.Buyin;
+                res.tdollar = s_.Account.Balances[(byte)_e_currency.tdollar];
+            }
+            s_.Link.Send(res, req.request_uid);
         }
         #endregion
     }

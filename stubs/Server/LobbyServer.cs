@@ -31,9 +31,7 @@ namespace Server
             On(lcs_sys.CONN_Logout_REQ, Logout);
             On(lcs_sys.CONN_Login_Update_REQ, LoginUpdate);
             On(lcs_sys.Server_Time_REQ, ServerTime);
-            On(lcs_sys.Profile_Load_Labels_REQ, ProfileLoadLabels);
             On(lcs_sys.Get_Balance_REQ, GetBalance);
-            On(lcs_sys.Notification_REQ, Notification);
             On(lcs_sys.GS_Info_Before_REQ, GsInfoBefore);
             On(lcs_sys.GS_Info_REQ, GsInfo);
             On(lcs_club.Club_Check_Password_REQ, ClubCheckPassword);
@@ -271,17 +269,6 @@ namespace Server
         #endregion
 
         #region profile and balance
-        private void ProfileLoadLabels(LobbySession s_, PacketObject po_)
-        {
-            var req = new lcs_sys.P_Profile_Load_Labels_REQ();
-            if (!Read(req, po_)) return;
-            s_.Link.Send(new lcs_sys.P_Profile_Load_Labels_RES
-            {
-                err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
-                data_list = new List<lcs.P_Profile_Label>(),
-            }, req.request_uid);
-        }
-
         private void GetBalance(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_Get_Balance_REQ();
@@ -316,21 +303,6 @@ namespace Server
             return _e_currency_bit.none;
         }
 
-        private void Notification(LobbySession s_, PacketObject po_)
-        {
-            var req = new lcs_sys.P_Notification_REQ();
-            if (!Read(req, po_)) return;
-            s_.Link.Send(new lcs_sys.P_Notification_RES
-            {
-                err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
-                club_no = req.club_no,
-                only_refresh_bravonor_event_bahama = req.only_refresh_bravonor_event_bahama,
-                inbox_sys_new_yn = false,
-                inbox_club_new_yn = false,
-                is_enable_refer_friend_referrer_reward = false,
-                is_bravonor_event_bahama = false,
-            }, req.request_uid);
-        }
         #endregion
 
         #region clubs and tables
@@ -360,7 +332,7 @@ namespace Server
                 res.list.Add(new lcs._s_club_lobby_data
                 {
                     club_no = c.ClubNo,
-                    club_id = c.ClubNo.ToString(),
+                    club_id = ClubIdOf(c.ClubNo),
                     club_name = c.Name,
                     role = Role(c, s_.Account.UserNo),
                     club_chip = c.Members.TryGetValue(s_.Account.UserNo, out long chips) ? chips : 0,

@@ -8,7 +8,7 @@ namespace Server
     {
         private const string Usage =
             "usage: Server [--port N] [--force-version X] [--recommend-version X] [--maintenance] [--maintenance-msg TEXT]\n" +
-            "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]...\n" +
+            "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]... [--rum]\n" +
             "              [--no-membership-catalog]\n" +
             "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
 
@@ -37,6 +37,7 @@ namespace Server
                         case "--cdn": config.CdnDir = Next(); break;
                         case "--manual-verify": config.AutoVerify = false; break;
                         case "--push": config.Pushes.Add(Next()); break;
+                        case "--rum": config.Rum = true; break;
                         case "--no-membership-catalog": config.NoMembershipCatalog = true; break;
                         case "-h":
                         case "--help": Console.WriteLine(Usage); return 0;

@@ -32,6 +32,9 @@ namespace Server
         public int AliveExpireMs = 30000;
         /// <summary>Server notices to send, in order, once each, after a log-in ("KIND" or "KIND:TEXT"; see LobbyServer.Account).</summary>
         public List<string> Pushes = new List<string>();
+        /// <summary>ClientInfo rum_yn: the client runs its network checks (NetTester) every RumSec seconds.</summary>
+        public bool Rum = false;
+        public int RumSec = 300;
         /// <summary>ClientInfo carries no membership (subscription) catalogue, so the client's store does not start.</summary>
         public bool NoMembershipCatalog = false;
 
@@ -151,6 +154,8 @@ namespace Server
         public readonly Random Rng = new Random();
         /// <summary>Log-ins (account type, login id) of deleted accounts.</summary>
         public readonly HashSet<KeyValuePair<byte, string>> DeletedLogins = new HashSet<KeyValuePair<byte, string>>();
+        /// <summary>System notices (conf p=5): number to (title, text).</summary>
+        public readonly Dictionary<int, KeyValuePair<string, string>> SystemNotices = new Dictionary<int, KeyValuePair<string, string>>();
         /// <summary>System inbox notices every account sees (Inbox_System_List).</summary>
         public readonly List<InboxMessage> SystemInbox = new List<InboxMessage>();
         /// <summary>The shop: catalogues, purchases and memberships.</summary>
@@ -455,6 +460,8 @@ namespace Server
     {
         /// <summary>The club's own chips (the vault the counter sends out from).</summary>
         public long Vault = 1000000;
+        /// <summary>When the books were opened: the club's first administration (seconds since 1970).</summary>
+        public long Created = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         public List<TradeRecord> Trades = new List<TradeRecord>();
         public List<ChipRequest> Requests = new List<ChipRequest>();
         public int NextRequestNo = 1;

@@ -1,0 +1,48 @@
+using Xunit;
+
+namespace Tests
+{
+    public class ClubAdminTests
+    {
+        // a guest creates a club of its own and enters its lobby, where it is the master
+        private static readonly string[] OwnClub =
+        {
+            "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
+            "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+            "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+        };
+
+        private static string[] Then(params string[] more) => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(OwnClub, more));
+
+        // job 13: the club counter lists the members with their chips; send out with nothing chosen does nothing;
+        // choosing a member, send out (its pretest) and 50 on the keypad move 50 chips from the club to the member
+        [Fact]
+        public void CounterSendsOutChipsToAChosenMember()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
+                "click Lobby_Club_View(Clone)/_bottom_btn/_cashier_button", "wait 2", "click _sendButton", "wait 1", "screen",
+                "toggle _selectToggle", "click _sendButton", "wait 2", "click _num5", "click _num0", "click _ok_button", "wait 2", "screen"));
+            var parts = screen.Split("--\n");
+            Assert.Contains("_textChip \"100\"", parts[0]);
+            Assert.DoesNotContain("Counter_SendOut", parts[0]);
+            Assert.Contains("_textChip \"150\"", parts[1]);
+            Assert.Contains("_clubChipsHeaderText \"Club Chips\"", parts[1]);
+        }
+        // job 14: the club admin of a master shows the master panel: the club's creation date (today) and its
+        // all-games figures from the server (a new club: no games, no hands)
+        [Fact]
+        public void ClubAdminShowsTheMastersPanelWithTheClubFigures()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen"));
+            Assert.Contains("popup_instantiate_fullscreen_Admin_ClubAdmin(Clone)", screen);
+            Assert.Contains("_dateMainText \"Club Creation Date\"", screen);
+            Assert.Contains("_dateText \"" + System.DateTime.Now.ToString("yyyy-MM-dd") + "\"", screen);
+            Assert.Contains("_gameTitleText \"All\"", screen);
+            Assert.Contains("_gameDataText \"0\"", screen);
+            Assert.DoesNotContain("_playerPanel", screen);
+        }
+    }
+}
