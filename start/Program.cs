@@ -21,7 +21,7 @@ static class Program
         ("PBP_Init", new[] { "InitScene" }),
         ("PBP_Start", new[] { "StartScene", "SplashScreen" }),
         ("PBP_Login", new[] { "LoginScene", "IntroController+LoginByID" }),
-        ("PBP_Lobby", new[] { "LobbyScene", "LobbyController", "PageController+Crystal.SafeArea", "GGLobbyTopBar", "NoticeBoard" }),
+        ("PBP_Lobby", new[] { "LobbyScene", "LobbyController", "PageController+Crystal.SafeArea", "GGLobbyTopBar", "NoticeBoard", "Splash.SplashMainCanvas", "Splash.SplashGraphics" }),
     };
 
     static readonly BlockingCollection<string> Commands = new BlockingCollection<string>();

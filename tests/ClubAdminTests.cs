@@ -44,5 +44,24 @@ namespace Tests
             Assert.Contains("_gameDataText \"0\"", screen);
             Assert.DoesNotContain("_playerPanel", screen);
         }
+        // job 15: the master joins a union from the club admin: an ID no union has is refused; the house club's union
+        // (ID 0501) is found by its ID and shown, and joining it sends the application
+        [Fact]
+        public void MasterAppliesToJoinAUnionByItsId()
+        {
+            using var server = new ServerStandIn("--union", "Alliance");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _joinUnionButton", "wait 2",
+                "click _num1", "click _num2", "click _num3", "click _num4", "click _ok_button", "wait 2", "screen",
+                "click _back_button", "click _back_button", "click _back_button", "click _back_button",
+                "click _num0", "click _num5", "click _num0", "click _num1", "click _ok_button", "wait 2", "screen",
+                "click _join_button", "wait 2", "screen"));
+            var parts = screen.Split("--\n");
+            Assert.Contains("_infoText \"There is no union with this ID.\"", parts[0]);
+            Assert.DoesNotContain("Join2_Union", parts[0]);
+            Assert.Contains("_union_name_text \"Alliance\"", parts[1]);
+            Assert.Contains("_union_id_text \"ID: 0501\"", parts[1]);
+            Assert.Contains("_msg_text \"Your application to join the union has been sent.\"", parts[2]);
+        }
     }
 }

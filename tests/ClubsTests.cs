@@ -142,5 +142,35 @@ namespace Tests
             Assert.Contains("_totalMemberText \"Total Members <color=#FFFFFF>2</color>\"", parts[3]);
             Assert.Contains("_nickNameText \"Player100002\"", parts[3]);
         }
+
+        [Fact]
+        public void TheOwnerKeepsAnAliasAndANoteOnAnAutoApprovedMemberAndRemovesIt()
+        {
+            using var server = new ServerStandIn();
+            string owner = StartRun.NewDataDir();
+            var steps = new System.Collections.Generic.List<string>(CreateOtherClubAndLeaveTheStandInClub(Num("101001")));
+            steps.AddRange(new[] { "click _ok_button", "wait 3", "click Enter_Club_Button", "wait 3", "click _member_button", "wait 3",
+                "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2" });
+            StartRun.Run(server, owner, steps.ToArray());
+            steps = new System.Collections.Generic.List<string>(Then("click Search_Club_Button", "wait 2"));
+            steps.AddRange(Keys("101002"));
+            steps.AddRange(new[] { "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2", "screen" });
+            var joined = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray());
+            Assert.Contains("_auth_message_title_text \"Welcome to the club!\"", joined);
+            var parts = StartRun.Run(server, owner, "wait 10", "click Enter_Club_Button", "wait 3", "click _member_button", "wait 3",
+                "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3", "screen",
+                "type _aliasInputField Bob", "type _noteInputField Plays late", "wait 1",
+                "click popup_instantiate_fullscreen_Club_Member_Detail(Clone)/_closeButton", "wait 2",
+                "click _detailButton", "wait 3", "screen",
+                "click _removalButton", "wait 2", "click popup_instantiate_layer_Member_Removal(Clone)/_removalButton", "wait 3", "screen").Split("\nRumManager");
+            Assert.Equal(4, parts.Length);
+            Assert.Contains("_playerNicknameText \"Player100002\"", parts[1]);
+            Assert.Contains("_aliasInputField [input \"\"]", parts[1]);
+            Assert.Contains("_aliasInputField [input \"Bob\"]", parts[2]);
+            Assert.Contains("_noteInputField [input \"Plays late\"]", parts[2]);
+            Assert.Contains("The member has been removed from the club.", parts[3]);
+            Assert.DoesNotContain("Club_Member_Detail(Clone)", parts[3]);
+            Assert.Contains("_totalMemberText \"Total Members <color=#FFFFFF>0</color>\"", parts[3]);
+        }
     }
 }

@@ -52,5 +52,47 @@ namespace Tests
             Assert.Contains("_notice_msg_text \"You do not have enough T$ for this buy-in.\"", screen);
             Assert.Contains("_register_btn [button off]", screen);
         }
+
+        // Job 3: a free satellite is registered for from its information (the registration popup confirms it and the
+        // information then offers to unregister), and the unregistration is confirmed and done.
+        [Fact]
+        public void RegisteringAndUnregisteringForASatellite()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
+                "click _normal", "wait 3", "click _regist_btn", "wait 2", "click _confirmButton", "wait 2",
+                "click _complete_registration_btn", "wait 1", "click _unreg_btn", "wait 1", "click _buttonUnRegisterObj",
+                "wait 2", "screen");
+            Assert.Contains("popup_instantiate_bottom_W_Satellite_UnRegistration_W(Clone)", screen);
+            Assert.Contains("_unregistration_complete_obj", screen);
+            Assert.Contains("_regist_btn [button]", screen);
+        }
+
+        // Job 7: a coupon typed on the me tab: an unknown code is refused under the field, the server's welcome code gives
+        // its ticket in the reward popup.
+        [Fact]
+        public void RedeemingACoupon()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip nosuch", "click _confirm_btn", "wait 2",
+                "screen", "type _code_ip welcome2025", "click _confirm_btn", "wait 2", "screen");
+            Assert.Contains("_error_text \"This coupon code does not exist.\"", screen);
+            Assert.Contains("popup_instantiate_layer_coupon_reward_W(Clone)", screen);
+            Assert.Contains("_rewardText \"Stage 2 Ticket\"", screen);
+        }
+
+        // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave).
+        [Fact]
+        public void MyTicketsListTheHeldTickets()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip welcome2025", "click _confirm_btn", "wait 2",
+                "click satellite_stage1", "wait 2", "click _my_ticket_btn", "wait 2", "screen");
+            Assert.Contains("popup_instantiate_bottom_W_MyTicket(Clone)", screen);
+            Assert.Contains("_ticket_eligibilly_text \"Stage 2\"", screen);
+            Assert.Contains("_ticket_expire_text \"Unlimited\"", screen);
+        }
     }
 }

@@ -213,6 +213,14 @@ namespace Server
                 buyinMinChip = conf.BuyinMin,
                 buyinMaxChip = conf.BuyinMax,
             });
+            if (conf.ClubNo != 0)
+                Send(c_, new gcs_play.P_Club_Data_INFO
+                {
+                    clubNo = conf.ClubNo,
+                    my_club_no = conf.ClubNo,
+                    auto_start_player_cnt = 2,
+                    rit_yn = conf.Rit,
+                });
             Send(c_, TableData(t_, c_));
             foreach (Seat s in t_.Seats.Where(s => s != null))
                 Send(c_, SeatInfo(s, true));

@@ -27,6 +27,21 @@ namespace Server
             On(lcs_club.Club_Chip_Request_Approve_REQ, ClubChipRequestApprove);
             On(lcs_club.Club_Trade_Record_REQ, ClubTradeRecord);
             On(lcs_club.Club_Admin_Main_REQ, ClubAdminMain);
+            if (_state.Config.Union != null && _state.ClubAdmin.Unions.Count == 0)
+            {
+                var u = new UnionConf { UnionNo = _state.ClubAdmin.NextUnionNo++, Name = _state.Config.Union, OwnerClubNo = _state.HouseClubNo, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                u.Clubs.Add(u.OwnerClubNo);
+                _state.ClubAdmin.Unions[u.UnionNo] = u;
+            }
+            On(lcs_club.Club_Union_Main_Before_REQ, ClubUnionMainBefore);
+            On(lcs_club.Club_TLB_Manage_List_Start_REQ, ClubTlbManageListStart);
+            On(lcs_club.Club_TLB_Template_List_REQ, ClubTlbTemplateList);
+            On(lcs_club.Club_TLB_Template_Edit_REQ, ClubTlbTemplateEdit);
+            On(lcs_club.Club_Union_Create_REQ, ClubUnionCreate);
+            On(lcs_club.Club_Union_Create_Cancel_REQ, ClubUnionCreateCancel);
+            On(lcs_club.Club_Union_Join_Before_REQ, ClubUnionJoinBefore);
+            On(lcs_club.Club_Union_Join_REQ, ClubUnionJoin);
+            On(lcs_club.Club_Union_Join_Cancel_REQ, ClubUnionJoinCancel);
         }
 
         #region club admin helpers
@@ -351,6 +366,233 @@ namespace Server
                 res.game_cnt = GamesOfType(c, req.game_ty);
                 res.hand_cnt = hands.Sum(g => g.Hands);
                 res.revenue = -hands.Sum(g => g.Winnings);
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+        #endregion
+
+        #region unions
+        /// <summary>The 4-digit id a union is joined by.</summary>
+        private static string UnionIdOf(UnionConf u_) => u_.UnionNo.ToString("D4");
+
+        /// <summary>The union a club belongs to, has applied to or is creating; null when none.</summary>
+        private UnionConf UnionOf(int club_no_, out byte state_)
+        {
+            foreach (UnionConf u in _state.ClubAdmin.Unions.Values)
+            {
+                if (u.OwnerClubNo == club_no_) { state_ = u.Pending ? (byte)2 : (byte)1; return u; }
+                if (u.Clubs.Contains(club_no_)) { state_ = 1; return u; }
+                if (u.Applicants.Contains(club_no_)) { state_ = 3; return u; }
+            }
+            state_ = 0;
+            return null;
+        }
+
+        /// <summary>The club of a union request when the session is its master (only a master handles the club's union).</summary>
+        private Club UnionMasterClub(LobbySession s_, int club_no_, out _e_err_t err_)
+        {
+            Club c = MemberClub(s_, club_no_, out err_);
+            if (c != null && c.OwnerUserNo != s_.Account.UserNo) { err_ = _e_err_t.union_not_club_master; return null; }
+            return c;
+        }
+
+        private void ClubUnionMainBefore(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Union_Main_Before_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Union_Main_Before_RES { club_no = req.club_no };
+            Club c = MemberClub(s_, req.club_no, out _e_err_t err);
+            if (c != null)
+            {
+                UnionConf u = UnionOf(c.ClubNo, out byte state);
+                res.state = state;
+                if (u != null && _state.Clubs.TryGetValue(u.OwnerClubNo, out Club oc))
+                {
+                    _state.Accounts.TryGetValue(oc.OwnerUserNo, out Account m);
+                    res.union_name = u.Name;
+                    res.uinon_id = UnionIdOf(u);
+                    res.master_user_id = m?.UserNo.ToString() ?? "";
+                    res.master_nickname = m?.Nickname ?? "";
+                }
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubUnionCreate(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Union_Create_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Union_Create_RES { club_no = req.club_no, uinon_name = req.uinon_name ?? "" };
+            Club c = UnionMasterClub(s_, req.club_no, out _e_err_t err);
+            if (c != null)
+            {
+                if (UnionOf(c.ClubNo, out _) != null) err = _e_err_t.union_be_joined_1;
+                else if (_state.ClubAdmin.Unions.Values.Any(u => u.Name == req.uinon_name)) err = _e_err_t.union_overlap_name;
+                else
+                {
+                    // a new union waits for the operator's approval (the creation pending state)
+                    var u = new UnionConf { UnionNo = _state.ClubAdmin.NextUnionNo++, Name = req.uinon_name ?? "", OwnerClubNo = c.ClubNo, Pending = true, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                    u.Clubs.Add(c.ClubNo);
+                    _state.ClubAdmin.Unions[u.UnionNo] = u;
+                }
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubUnionCreateCancel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Union_Create_Cancel_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Union_Create_Cancel_RES { club_no = req.club_no };
+            Club c = UnionMasterClub(s_, req.club_no, out _e_err_t err);
+            if (c != null)
+            {
+                UnionConf u = UnionOf(c.ClubNo, out byte state);
+                if (u == null || state != 2) err = _e_err_t.union_have_none;
+                else _state.ClubAdmin.Unions.Remove(u.UnionNo);
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubUnionJoinBefore(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Union_Join_Before_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Union_Join_Before_RES { club_no = req.club_no, uinon_id = req.uinon_id ?? "" };
+            Club c = UnionMasterClub(s_, req.club_no, out _e_err_t err);
+            if (c != null)
+            {
+                UnionConf u = _state.ClubAdmin.Unions.Values.FirstOrDefault(x => !x.Pending && UnionIdOf(x) == req.uinon_id);
+                if (u == null) err = _e_err_t.union_have_none;
+                else if (UnionOf(c.ClubNo, out _) != null) err = _e_err_t.union_be_joined_1;
+                else
+                {
+                    Club oc;
+                    _state.Clubs.TryGetValue(u.OwnerClubNo, out oc);
+                    Account m = null;
+                    if (oc != null) _state.Accounts.TryGetValue(oc.OwnerUserNo, out m);
+                    res.union_no = u.UnionNo;
+                    res.union_name = u.Name;
+                    res.union_master_user_id = m?.UserNo.ToString() ?? "";
+                    res.union_master_nickname = m?.Nickname ?? "";
+                }
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubUnionJoin(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Union_Join_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Union_Join_RES { club_no = req.club_no, union_no = req.uinon_no };
+            Club c = UnionMasterClub(s_, req.club_no, out _e_err_t err);
+            if (c != null)
+            {
+                UnionConf u;
+                if (!_state.ClubAdmin.Unions.TryGetValue(req.uinon_no, out u) || u.Pending) err = _e_err_t.union_have_none;
+                else if (UnionOf(c.ClubNo, out _) != null) err = _e_err_t.union_be_joined_1;
+                else u.Applicants.Add(c.ClubNo);
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubUnionJoinCancel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Union_Join_Cancel_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Union_Join_Cancel_RES { club_no = req.club_no };
+            Club c = UnionMasterClub(s_, req.club_no, out _e_err_t err);
+            if (c != null)
+            {
+                UnionConf u = UnionOf(c.ClubNo, out byte state);
+                if (u == null || state != 3) err = _e_err_t.union_calcel_join;
+                else u.Applicants.Remove(c.ClubNo);
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+        #endregion
+
+        #region club leaderboards
+        private static _e_leaderboard_state LeaderboardState(LeaderboardConf l_)
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            return l_.Closed || now >= l_.End ? _e_leaderboard_state.ended : now >= l_.Start ? _e_leaderboard_state.in_progress : _e_leaderboard_state.announced;
+        }
+
+        /// <summary>The manage list of a club's admin: the create tab holds the leaderboards not ended, the other tab the ended ones.</summary>
+        private void ClubTlbManageListStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Manage_List_Start_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_TLB_Manage_List_Start_RES { view_uid = req.view_uid, club_no = req.club_no, is_create_tab = req.is_create_tab, s_idx = req.s_idx, page_size = req.page_size };
+            Club c = MemberClub(s_, req.club_no, out _e_err_t err);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) { err = _e_err_t.club_counter_no_power; c = null; }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+            if (c == null) return;
+            var rows = _state.ClubAdmin.Leaderboards
+                .Where(l => !l.Template && (l.ClubNo == c.ClubNo || l.Clubs.Contains(c.ClubNo)))
+                .Where(l => (LeaderboardState(l) != _e_leaderboard_state.ended) == req.is_create_tab)
+                .Select(l => new lcs.P_Club_TLB_List_Data_Manage { lb_no = l.No, lb_state = LeaderboardState(l), title = l.Name, start_dt = l.Start, end_dt = l.End, is_union = l.Clubs.Count > 1 })
+                .ToList();
+            var info = new lcs_club.P_Club_TLB_Manage_List_Update_INFO { view_uid = req.view_uid, club_no = req.club_no, is_create_tab = req.is_create_tab, s_idx = req.s_idx, page_size = req.page_size, total_cnt = rows.Count, datas = Page(rows, req.s_idx, req.page_size) };
+            s_.Link.Send(info, 0);
+        }
+
+        /// <summary>A club's saved leaderboard templates, newest last, after start_tmp_no (the last one the client holds).</summary>
+        private void ClubTlbTemplateList(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Template_List_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_TLB_Template_List_RES { club_no = req.club_no, start_tmp_no = req.start_tmp_no, page_size = req.page_size };
+            Club c = MemberClub(s_, req.club_no, out _e_err_t err);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) { err = _e_err_t.club_counter_no_power; c = null; }
+            if (c != null)
+            {
+                var rows = _state.ClubAdmin.Leaderboards.Where(l => l.Template && l.ClubNo == c.ClubNo).OrderBy(l => l.No).ToList();
+                res.total_cnt = rows.Count;
+                res.datas = rows.Where(l => l.No > req.start_tmp_no).Take(req.page_size <= 0 ? 20 : req.page_size)
+                    .Select(l => new lcs.P_Club_TLB_Template_List_Data
+                    {
+                        tmp_no = l.No, title = l.Name, is_union = l.Templ.is_union, game_list = l.Templ.game_list ?? new List<_e_si_no>(),
+                        buyin_start = l.Templ.buyin_start, buyin_end = l.Templ.buyin_end, tour_ty = l.Templ.tour_ty,
+                        total_prize_chip_amount = (l.Templ.reward_list ?? new List<lcs_base.P_Club_TLB_Reward>()).Where(r => r.reward_ty == _e_currency.club_chip).Sum(r => r.reward_amount),
+                        total_prize_membership_cnt = (l.Templ.reward_list ?? new List<lcs_base.P_Club_TLB_Reward>()).Count(r => r.reward_ty == _e_currency.membership),
+                        total_prize_merchandise_cnt = (l.Templ.reward_list ?? new List<lcs_base.P_Club_TLB_Reward>()).Count(r => r.reward_ty == _e_currency.merchandise),
+                    }).ToList();
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>Saves a new template (is_create) or changes the club's template tmp_no.</summary>
+        private void ClubTlbTemplateEdit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Template_Edit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_TLB_Template_Edit_RES { club_no = req.club_no, is_create = req.is_create, templ = req.templ };
+            Club c = MemberClub(s_, req.club_no, out _e_err_t err);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) { err = _e_err_t.club_counter_no_power; c = null; }
+            if (c != null)
+            {
+                LeaderboardConf l = req.is_create ? null : _state.ClubAdmin.Leaderboards.FirstOrDefault(x => x.Template && x.ClubNo == c.ClubNo && x.No == req.templ.tmp_no);
+                if (req.templ == null || string.IsNullOrEmpty(req.templ.title)) err = _e_err_t.common_invalid_parameter;
+                else if (!req.is_create && l == null) err = _e_err_t.common_no_found;
+                else
+                {
+                    if (l == null) _state.ClubAdmin.Leaderboards.Add(l = new LeaderboardConf { No = _state.ClubAdmin.NextLeaderboardNo++, ClubNo = c.ClubNo, Template = true });
+                    req.templ.tmp_no = l.No;
+                    l.Name = req.templ.title;
+                    l.Clubs = req.templ.club_list ?? new List<int>();
+                    l.Templ = req.templ;
+                }
             }
             res.err_cd = err;
             s_.Link.Send(res, req.request_uid);

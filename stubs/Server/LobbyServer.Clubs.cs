@@ -75,6 +75,7 @@ namespace Server
             On(lcs_club.Club_Member_Detail_REQ, ClubMemberDetail);
             On(lcs_club.Club_Member_Detail_Statistics_REQ, ClubMemberDetailStatistics);
             On(lcs_club.Club_Member_Alias_Note_Edit_REQ, ClubMemberAliasNoteEdit);
+            On(lcs_club.Club_Member_Del_REQ, ClubMemberDel);
 
             lock (_state)
             {
@@ -1218,6 +1219,25 @@ namespace Server
             if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) res.err_cd = _e_err_t.club_counter_no_power;
             else if (c != null) _memberNotes[new KeyValuePair<int, long>(c.ClubNo, req.member_user_no)] = new KeyValuePair<string, string>(res.alias, res.note);
             s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubMemberDel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Del_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Del_RES { club_no = req.club_no, member_user_no = req.member_user_no };
+            Club c = MasterClub(s_, req.club_no, out res.err_cd);
+            if (c != null && !c.Members.ContainsKey(req.member_user_no)) res.err_cd = _e_err_t.club_not_member;
+            else if (c != null && (req.member_user_no == c.OwnerUserNo || req.member_user_no == s_.Account.UserNo)) res.err_cd = _e_err_t.common_invalid_parameter;
+            else if (c != null)
+            {
+                c.Members.Remove(req.member_user_no);
+                if (_state.Accounts.TryGetValue(req.member_user_no, out Account a)) a.Clubs.Remove(c.ClubNo);
+                foreach (List<long> w in c.More.WaitLists.Values) w.Remove(req.member_user_no);
+                _memberNotes.Remove(new KeyValuePair<int, long>(c.ClubNo, req.member_user_no));
+            }
+            s_.Link.Send(res, req.request_uid);
+            if (c != null && res.err_cd == _e_err_t.no_error) ClubChanged(c);
         }
         #endregion
     }

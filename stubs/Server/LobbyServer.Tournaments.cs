@@ -47,6 +47,11 @@ namespace Server
             On(lcs_mtt.Live_Tour_List_Detail_REQ, LiveTourDetail);
             On(lcs_mtt.Live_Tour_Register_REQ, LiveTourRegister);
             On(lcs_mtt.Live_Tour_Cancel_REQ, LiveTourCancel);
+            On(lcs_sys.ME_Coupon_Reward_REQ, CouponReward);
+            On(lcs_mtt.My_Ticket_List_REQ, MyTicketList);
+            On(lcs_sys.Pub_Hnd_Hst_Main_REQ, PubHandHistoryMain);
+            On(lcs_sys.Pub_Hnd_Hst_List_REQ, PubHandHistoryList);
+            SeedCoupons();
         }
 
         #region online satellites
@@ -1123,6 +1128,122 @@ namespace Server
                 res.tdollar = s_.Account.Balances[(byte)_e_currency.tdollar];
             }
             s_.Link.Send(res, req.request_uid);
+        }
+        #endregion
+
+        #region coupons
+        // one coupon that gives a stage 2 ticket, and one whose time is over
+        private void SeedCoupons()
+        {
+            var ticket = new CouponConf();
+            ticket.Rewards.Add(((byte)_e_currency.generic_ticket, "Stage 2 Ticket", 1, (byte)_e_user_membership.none, (byte)_e_currency.stage_2_ticket));
+            _state.Coupons["WELCOME2025"] = ticket;
+            var old = new CouponConf { ExpireUtc = DateTime.UtcNow.AddDays(-1) };
+            old.Rewards.Add(((byte)_e_currency.generic_ticket, "Stage 2 Ticket", 1, (byte)_e_user_membership.none, (byte)_e_currency.stage_2_ticket));
+            _state.Coupons["SPRING2024"] = old;
+        }
+
+        private void CouponReward(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_ME_Coupon_Reward_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_sys.P_ME_Coupon_Reward_RES { coupon_code = req.coupon_code };
+            CouponConf c;
+            if (!_state.Coupons.TryGetValue((req.coupon_code ?? "").Trim().ToUpperInvariant(), out c)) res.err_cd = _e_err_t.coupon_no_number;
+            else if (c.Closed) res.err_cd = _e_err_t.me_coupon_closed;
+            else if (c.ExpireUtc <= DateTime.UtcNow) res.err_cd = _e_err_t.coupon_date_over;
+            else if (c.UsedBy.Contains(s_.Account.UserNo)) res.err_cd = _e_err_t.coupon_use;
+            else
+            {
+                c.UsedBy.Add(s_.Account.UserNo);
+                foreach (var r in c.Rewards)
+                {
+                    if (r.balance != 0) s_.Account.Balances[r.balance] = Balance(s_.Account, r.balance) + r.amount;
+                    res.reward_list.Add(new lcs.P_Coupon_Reward { reward_ty = (_e_currency)r.ty, reward_txt = r.txt, reward_amount = r.amount, reward_grade = (_e_user_membership)r.grade });
+                }
+                Console.WriteLine("[ls] " + s_.Account.UserNo + " redeemed coupon " + req.coupon_code);
+            }
+            s_.Link.Send(res);
+        }
+        #endregion
+
+        #region tickets
+        // the tournament tickets an account holds: a balance of a stage ticket is a ticket of that stage
+        private static readonly (byte currency, string name, string img, Tour._e_satellite_stage stage)[] TicketKinds =
+        {
+            ((byte)_e_currency.stage_1_ticket, "Stage 1 Ticket", "ticket1", Tour._e_satellite_stage.stage_1),
+            ((byte)_e_currency.stage_2_ticket, "Stage 2 Ticket", "ticket2", Tour._e_satellite_stage.stage_2),
+            ((byte)_e_currency.stage_final_ticket, "Final Stage Ticket", "ticketf", Tour._e_satellite_stage.stage_final),
+        };
+
+        private void MyTicketList(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_My_Ticket_List_REQ();
+            if (!Read(req, po_)) return;
+            var all = TicketKinds.Where(k => Balance(s_.Account, k.currency) > 0).Select(k => new lcs.P_My_Ticket
+            {
+                is_generic_ticket = false,
+                name = k.name,
+                ticket_membership = _e_user_membership.none,
+                ticket_cnt = (int)Balance(s_.Account, k.currency),
+                expire = 0,
+                ticket_img = k.img,
+                satl_stage = k.stage,
+            }).ToList();
+            int from = Math.Max(0, req.s_idx);
+            s_.Link.Send(new lcs_mtt.P_My_Ticket_List_RES
+            {
+                s_idx = from,
+                page_size = req.page_size,
+                total_cnt = all.Count,
+                tickets = all.Skip(from).Take(Math.Max(0, req.page_size)).ToList(),
+            });
+        }
+        #endregion
+
+        #region my tournaments
+        // the tournaments the account has entered, latest start first; none of the stand-in's tournaments has ended,
+        // so each is still in play (rank -1) with no prize and no hands kept
+        private List<Tournament> EnteredTours(LobbySession s_)
+        {
+            return _state.Tournaments.Values.Where(t => t.Entries.ContainsKey(s_.Account.UserNo)).OrderByDescending(t => t.StartUtc).ToList();
+        }
+
+        private void PubHandHistoryMain(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_Pub_Hnd_Hst_Main_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_sys.P_Pub_Hnd_Hst_Main_RES { err_cd = _e_err_t.no_error, played_cnt = EnteredTours(s_).Count, win_cnt = 0, itm_cnt = 0 });
+        }
+
+        private void PubHandHistoryList(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_Pub_Hnd_Hst_List_REQ();
+            if (!Read(req, po_)) return;
+            // in the money: only tournaments that paid the player, which none of the running ones has yet
+            var all = req.itm_only ? new List<Tournament>() : EnteredTours(s_);
+            int from = Math.Max(0, req.s_idx);
+            s_.Link.Send(new lcs_sys.P_Pub_Hnd_Hst_List_RES
+            {
+                err_cd = _e_err_t.no_error,
+                itm_only = req.itm_only,
+                s_idx = from,
+                page_size = req.page_size,
+                total_cnt = all.Count,
+                datas = all.Skip(from).Take(Math.Max(0, req.page_size)).Select(t => new lcs.P_Pub_Hnd_Hst_Game
+                {
+                    si_no = (_e_si_no)t.SiNo,
+                    tour_no = t.TourNo,
+                    name = t.Name,
+                    end_time = 0,
+                    hand_cnt = 0,
+                    rank = -1,
+                    my_prize = "",
+                    is_final_satellite_stage = t.Stage == (byte)Tour._e_satellite_stage.stage_final,
+                    brand = "",
+                    max_seat = t.MaxSeat,
+                }).ToList(),
+            });
         }
         #endregion
     }

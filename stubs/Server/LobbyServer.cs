@@ -40,8 +40,6 @@ namespace Server
             On(lcs_club.Club_Game_List_Start_REQ, ClubGameListStart);
             On(lcs_msg.Banner_List_REQ, BannerList);
             On(lcs_msg.Refer_Friend_Event_Get_REQ, ReferFriendEventGet);
-            On(lcs_mtt.MTT_Lists_Start_REQ, MttListsStart);
-            On(lcs_mtt.Live_Tour_List_Start_REQ, LiveTourListStart);
             RegisterAccount();
             RegisterProfile();
             RegisterClubs();
@@ -481,45 +479,6 @@ namespace Server
                 invited_friend_cnt = 0,
                 invited_friend_cnt_of_purchased_membership = 0,
                 event_data_list = new List<lcs.P_Refer_Friend_Event_Data>(),
-            }, req.request_uid);
-        }
-
-        private void MttListsStart(LobbySession s_, PacketObject po_)
-        {
-            var req = new lcs_mtt.P_MTT_Lists_Start_REQ();
-            if (!Read(req, po_)) return;
-            int total = _state.Tournaments.Values.Count(t => s_.Account != null && s_.Account.Clubs.Contains(t.ClubNo));
-            s_.Link.Send(new lcs_mtt.P_MTT_Lists_Start_RES
-            {
-                err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
-                s_idx = req.s_idx,
-                page_size = req.page_size,
-                satl_stage = req.satl_stage,
-                is_reg_view_list = req.is_reg_view_list,
-                total_cnt = total,
-                is_view_none = total == 0,
-                view_uid = req.view_uid,
-                is_my_tournaments = req.is_my_tournaments,
-            }, req.request_uid);
-        }
-
-        private void LiveTourListStart(LobbySession s_, PacketObject po_)
-        {
-            var req = new lcs_mtt.P_Live_Tour_List_Start_REQ();
-            if (!Read(req, po_)) return;
-            s_.Link.Send(new lcs_mtt.P_Live_Tour_List_Start_RES
-            {
-                err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
-                view_uid = req.view_uid,
-                s_idx = req.s_idx,
-                page_size = req.page_size,
-                brand_2 = req.brand_2 ?? "",
-                is_reg_view_list = req.is_reg_view_list,
-                is_req_filter_brand_list = req.is_req_filter_brand_list,
-                is_req_register_tour_list = req.is_req_register_tour_list,
-                only_register_tour = req.only_register_tour,
-                ft_brand_list = new List<lcs.P_Live_Brand>(),
-                register_tour_list = new List<int>(),
             }, req.request_uid);
         }
         #endregion

@@ -37,6 +37,8 @@ namespace Server
         public int RumSec = 300;
         /// <summary>ClientInfo carries no membership (subscription) catalogue, so the client's store does not start.</summary>
         public bool NoMembershipCatalog = false;
+        /// <summary>The house club heads an approved union of this name (ID 0501), so other clubs can apply to join one.</summary>
+        public string Union;
 
         public int HttpPort => Port;
         public int LsPort => Port + 1;
@@ -93,8 +95,8 @@ namespace Server
         /// <summary>si_no: 100 is no-limit hold'em ring.</summary>
         public ushort SiNo = 100;
         public byte MaxSeat = 6;
-        public long SB = 1, BB = 2, Ante = 0;
-        public long BuyinMin = 40, BuyinMax = 200;
+        public long SB = 100, BB = 200, Ante = 0;   // hundredths, as the client shows them
+        public long BuyinMin = 4000, BuyinMax = 20000;
         public int ActionSeconds = 15;
         /// <summary>Run it multiple times offered on an all-in run-out, and the river squeezed open by a player in it (table options, off by default).</summary>
         public bool Rit, Squeeze;
@@ -164,6 +166,8 @@ namespace Server
         public readonly List<BannerConf> Banners = new List<BannerConf>();
         /// <summary>Club administration: vaults, trades, chip requests, agents, unions, leaderboards, host settings.</summary>
         public readonly ClubAdminState ClubAdmin = new ClubAdminState();
+        /// <summary>Coupon codes players can redeem (ME_Coupon_Reward), upper-case.</summary>
+        public readonly Dictionary<string, CouponConf> Coupons = new Dictionary<string, CouponConf>();
         /// <summary>Set by the game servers: the seats of a table (seat index, user_no or 0 for the house, name, chips).</summary>
         public Func<int, List<(int seat, long user_no, string name, long chips)>> SeatsOf = t => new List<(int, long, string, long)>();
         /// <summary>Raised by the game servers when a seat of a table (table_no) frees up.</summary>
@@ -185,9 +189,10 @@ namespace Server
             Config = config_;
             Club house = NewClub("Stand-in Club", 0);
             HouseClubNo = house.ClubNo;
-            NewTable(house, "NLH 1/2", 100, 6, 1, 2, 40, 200);
-            NewTable(house, "NLH 5/10", 100, 9, 5, 10, 200, 1000);
-            NewTable(house, "Private 1/2", 100, 6, 1, 2, 40, 200).Password = "1234";
+            // amounts in hundredths, as the client shows them (100 is 1.00)
+            NewTable(house, "NLH 1/2", 100, 6, 100, 200, 4000, 20000);
+            NewTable(house, "NLH 5/10", 100, 9, 500, 1000, 20000, 100000);
+            NewTable(house, "Private 1/2", 100, 6, 100, 200, 4000, 20000).Password = "1234";
         }
 
         public Club NewClub(string name_, long owner_)
@@ -508,6 +513,8 @@ namespace Server
         public HashSet<int> CreateTable = new HashSet<int>();
         public Dictionary<int, long> Credits = new Dictionary<int, long>();
         public long CreateTime;
+        /// <summary>Created but not yet approved by the operator.</summary>
+        public bool Pending;
     }
 
     public class HostConf
@@ -525,5 +532,17 @@ namespace Server
         public long Start, End;
         public List<int> Clubs = new List<int>();
         public bool Closed;
+        /// <summary>A template's saved form, as the client sent it.</summary>
+        public RALVEREL.lcs.P_Club_TLB_Template Templ;
+    }
+
+    public class CouponConf
+    {
+        /// <summary>What the coupon gives: reward type (_e_currency), text, amount, membership grade, and the balance
+        /// (currency) the amount is added to (0: none).</summary>
+        public List<(byte ty, string txt, int amount, byte grade, byte balance)> Rewards = new List<(byte, string, int, byte, byte)>();
+        public DateTime ExpireUtc = DateTime.MaxValue;
+        public bool Closed;
+        public HashSet<long> UsedBy = new HashSet<long>();
     }
 }
