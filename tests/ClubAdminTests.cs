@@ -63,5 +63,28 @@ namespace Tests
             Assert.Contains("_union_id_text \"ID: 0501\"", parts[1]);
             Assert.Contains("_msg_text \"Your application to join the union has been sent.\"", parts[2]);
         }
+        // job 16: the master's club leaderboards: a leaderboard made from the form (a title and a 500-chip reward) shows
+        // in the manage list as announced; saving a template with no title is refused; a titled one is saved and then
+        // listed among the club's templates with its title and total prize
+        [Fact]
+        public void MasterCreatesALeaderboardAndSavesATemplate()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _leaderboardButton", "wait 2",
+                "click _create_button", "wait 2", "type _title_input_field Weekly", "click _reward_chips_inputfield/_btn",
+                "type _reward_chips_inputfield/_inputfield 500", "click _confirm_button", "wait 3", "screen",
+                "click _create_button", "wait 2", "click _save_template_button", "wait 1", "screen",
+                "type _title_input_field Monthly", "click _reward_chips_inputfield/_btn", "type _reward_chips_inputfield/_inputfield 500",
+                "click _save_template_button", "wait 2", "click _template_button", "wait 2", "screen"));
+            var parts = screen.Split("--\n");
+            Assert.Contains("_infoText \"The leaderboard has been created.\"", parts[0]);
+            Assert.Matches(@"_list_scroll\s+Viewport\s+Content\s+_item\(Clone\)\s+_title_text ""Weekly""", parts[0]);
+            Assert.Contains("_announced", parts[0]);
+            Assert.Contains("_infoText \"Enter a title for the leaderboard.\"", parts[1]);
+            Assert.DoesNotContain("Leaderboard_Create_New", parts[2]);
+            Assert.Contains("_titleText \"Monthly\"", parts[2]);
+            Assert.Contains("_text \"500\"", parts[2]);
+        }
     }
 }

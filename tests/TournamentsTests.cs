@@ -94,5 +94,22 @@ namespace Tests
             Assert.Contains("_ticket_eligibilly_text \"Stage 2\"", screen);
             Assert.Contains("_ticket_expire_text \"Unlimited\"", screen);
         }
+
+        // Job 8: after registering for a satellite, the me tab's hand history (my tournaments) counts it as played and lists
+        // it in progress; the in-the-money switch then leaves the list empty, as no tournament has paid yet.
+        [Fact]
+        public void MyTournamentsListTheEnteredTournament()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
+                "click _normal", "wait 3", "click _regist_btn", "wait 2", "click _confirmButton", "wait 2",
+                "click _complete_registration_btn", "wait 1", "click me", "wait 2", "click btn_hand_history", "wait 3", "screen",
+                "click _itm_off", "wait 2", "screen");
+            Assert.Contains("popup_instantiate_fullscreen_W_My_Tournament(Clone)", screen);
+            Assert.Contains("_playedTournamentText \"1\"", screen);
+            Assert.Contains("_statusText \"In Progress\"", screen);
+            Assert.Contains("_noDataGo", screen);
+            Assert.Contains("_itm_on [button]", screen);
+        }
     }
 }

@@ -213,7 +213,10 @@ namespace RALVEREL
         public static long MoneyInput(string text_, _e_currency currency_, _e_currency_symbol symbol_)
         {
             if (string.IsNullOrWhiteSpace(text_)) return 0;
-            string clean = text_.Trim('\u200B').Replace(",", string.Empty).Replace(GetSymbolString(currency_, symbol_), string.Empty).Trim();
+            string symbol = GetSymbolString(currency_, symbol_);
+            string clean = text_.Trim('\u200B').Replace(",", string.Empty);
+            if (symbol.Length > 0) clean = clean.Replace(symbol, string.Empty);
+            clean = clean.Trim();
             if (clean.Length == 0) return 0;
             if (!decimal.TryParse(clean, NumberStyles.Float, _inv, out decimal v)) return 0;
             return (long)decimal.Truncate(v * (decimal)GetExchangeValue(currency_, symbol_));

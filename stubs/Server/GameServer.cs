@@ -688,9 +688,11 @@ namespace Server
             uint f = (uint)_e_select_flag.CO_BTN_FOLD;
             if (to_call_ == 0) f |= (uint)_e_select_flag.CO_BTN_CHECK;
             else if (to_call_ < s_.Chips) f |= (uint)_e_select_flag.CO_BTN_CALL;
+            // three buttons at most (the action controls have three slots): all-in stands in for bet/raise when the chips can't cover a call and more
             if (s_.Chips > to_call_)
                 f |= t_.TopStakes == 0 ? (uint)_e_select_flag.CO_BTN_BET : (uint)_e_select_flag.CO_BTN_RAISE;
-            f |= (uint)_e_select_flag.CO_BTN_ALLIN;
+            else
+                f |= (uint)_e_select_flag.CO_BTN_ALLIN;
             return f;
         }
 
@@ -753,7 +755,7 @@ namespace Server
             Table t = c_.Table;
             Seat s = t?.Seats.FirstOrDefault(x => x != null && x.Client == c_);
             long call;
-            bool ok = s != null && t.HandRunning && t.Turn == s.Idx && (Buttons(t, s, out call) & req.btnFlags) != 0;
+            bool ok = s != null && t.HandRunning && t.Turn == s.Idx && ((Buttons(t, s, out call) | (uint)_e_select_flag.CO_BTN_ALLIN) & req.btnFlags) != 0;
             Send(c_, new gcs_co.P_Select_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_invalid_parameter }, req.request_uid);
             if (ok) Act(t, s, req.btnFlags, req.betChip);
         }

@@ -37,6 +37,7 @@ namespace Server
             On(lcs_club.Club_TLB_Manage_List_Start_REQ, ClubTlbManageListStart);
             On(lcs_club.Club_TLB_Template_List_REQ, ClubTlbTemplateList);
             On(lcs_club.Club_TLB_Template_Edit_REQ, ClubTlbTemplateEdit);
+            On(lcs_club.Club_TLB_Manage_Edit_REQ, ClubTlbManageEdit);
             On(lcs_club.Club_Union_Create_REQ, ClubUnionCreate);
             On(lcs_club.Club_Union_Create_Cancel_REQ, ClubUnionCreateCancel);
             On(lcs_club.Club_Union_Join_Before_REQ, ClubUnionJoinBefore);
@@ -592,6 +593,33 @@ namespace Server
                     l.Name = req.templ.title;
                     l.Clubs = req.templ.club_list ?? new List<int>();
                     l.Templ = req.templ;
+                }
+            }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>Creates a leaderboard of the club (is_create) or changes the club's leaderboard lb_no.</summary>
+        private void ClubTlbManageEdit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Manage_Edit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_TLB_Manage_Edit_RES { club_no = req.club_no, is_create = req.is_create, lb_no = req.lb_no, lb_data = req.lb_data };
+            Club c = MemberClub(s_, req.club_no, out _e_err_t err);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) { err = _e_err_t.club_counter_no_power; c = null; }
+            if (c != null)
+            {
+                LeaderboardConf l = req.is_create ? null : _state.ClubAdmin.Leaderboards.FirstOrDefault(x => !x.Template && x.ClubNo == c.ClubNo && x.No == req.lb_no);
+                if (req.lb_data == null || string.IsNullOrEmpty(req.lb_data.title) || req.lb_data.end_dt <= req.lb_data.start_dt) err = _e_err_t.common_invalid_parameter;
+                else if (!req.is_create && l == null) err = _e_err_t.common_no_found;
+                else
+                {
+                    if (l == null) _state.ClubAdmin.Leaderboards.Add(l = new LeaderboardConf { No = _state.ClubAdmin.NextLeaderboardNo++, ClubNo = c.ClubNo });
+                    l.Name = req.lb_data.title;
+                    l.Start = req.lb_data.start_dt;
+                    l.End = req.lb_data.end_dt;
+                    l.Clubs = req.lb_data.club_list ?? new List<int>();
+                    res.lb_no = l.No;
                 }
             }
             res.err_cd = err;
