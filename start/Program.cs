@@ -17,8 +17,8 @@ static class Program
     // build index order; each scene's root objects, by the game's class names ("A+B": one object carrying A and B; a stand-in's class by its full name)
     static readonly (string scene, string[] roots)[] Scenes =
     {
-        ("IntroScene", new[] { "IntroScene" }),
-        ("PBP_Init", new[] { "InitScene" }),
+        ("IntroScene", new[] { "IntroScene", "GameUIManager+FSDontDestroyObject" }),
+        ("PBP_Init", new[] { "InitScene", "PopupManager+FSDontDestroyObject" }),
         ("PBP_Start", new[] { "StartScene", "SplashScreen" }),
         ("PBP_Login", new[] { "LoginScene", "IntroController+LoginByID" }),
         ("PBP_Lobby", new[] { "LobbyScene", "LobbyController", "PageController+Crystal.SafeArea", "GGLobbyTopBar", "NoticeBoard", "Splash.SplashMainCanvas", "Splash.SplashGraphics" }),
@@ -149,9 +149,13 @@ static class Program
         }
     }
 
-    // the first active object whose name, or whose path's end, is the given name or a/b/c path
+    // the first active object whose name, or whose path's end, is the given name or a/b/c path ("...#N": the N-th one)
     static GameObject Find(string target)
     {
+        var hash = target.LastIndexOf('#');
+        var nth = 1;
+        if (hash > 0 && int.TryParse(target.Substring(hash + 1), out nth)) target = target.Substring(0, hash);
+        else nth = 1;
         var path = target.Split('/');
         foreach (var root in Player.Roots)
             foreach (var t in Walk(root.transform))
@@ -160,7 +164,7 @@ static class Program
                 var hit = true;
                 for (var i = path.Length - 1; i >= 0 && hit; i--, cur = cur?.parent)
                     hit = cur != null && cur.name == path[i];
-                if (hit)
+                if (hit && --nth == 0)
                     return t.gameObject;
             }
         return null;

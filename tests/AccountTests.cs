@@ -93,21 +93,30 @@ namespace Tests
             Assert.Contains("MePanel(Clone)", last);
         }
 
-        // job 9: the server cuts the lobby link; the client logs in again with its session (relogin) and the server's next notice arrives
+        // job 9: the server cuts the lobby link; the client logs in again with its session (relogin) and the server's next
+        // notice arrives; the player then sits at a table. The same device, started again while that table is in progress,
+        // logs in and is taken back to the table (CONN_Login_Lock_INFO).
         [Fact]
-        public void LobbyLinkDropIsRestoredByRelogin()
+        public async System.Threading.Tasks.Task LobbyLinkDropIsRestoredByReloginAndATableInProgressIsRejoined()
         {
             using var server = new ServerStandIn("--push drop", "--push \"notice:Welcome back\"");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
-                "click _guest_login_button", "wait 12",
-                "screen");
+            var device = StartRun.NewDataDir();
+            var first = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, device, "wait 8",
+                "click _guest_login_button", "wait 12", "screen",
+                "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 30"));
+            await System.Threading.Tasks.Task.Delay(42000);
+            var again = StartRun.Run(server, device, "wait 12", "screen");
+            var screen = await first;
             Assert.Contains("_msg_text \"Welcome back\"", screen);
             Assert.Contains("MePanel(Clone)", screen);
+            Assert.Contains("NHPLOGameTable(Clone)", again);
+            Assert.Contains("_textName \"Player100001\"", again.Substring(again.IndexOf("NHPLOGameTable(Clone)")));
         }
 
-        // job 10: server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message and its
-        // cancel, an older forced version (ignored), the maintenance reserve, then the block that sends the player back to
-        // the login screen
+        // job 10: server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message (its
+        // banner) and its cancel, an older forced version (ignored), the maintenance reserve, then the block that sends
+        // the player back to the login screen
         [Fact]
         public void ServerNoticesShowTheirPopups()
         {
@@ -115,10 +124,11 @@ namespace Tests
                 "--push \"wide:Hello all\"", "--push wide-cancel", "--push force-update:0.0.1", "--push maintenance-reserve", "--push block");
             var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
                 "click _guest_login_button", "wait 3.5", "screen", "wait 2", "click btn_ok", "wait 1", "screen",
-                "wait 6.5", "screen", "wait 4",
+                "wait 1.5", "screen", "wait 5", "screen", "wait 5.5",
                 "screen");
             Assert.Contains("_msg_text \"Tables close at midnight\"", screen);
             Assert.Contains("_content_text \"Double points\"", screen);
+            Assert.Contains("  _wide_notice_popup", screen);
             Assert.Contains("Games cannot be created during maintenance.", screen);
             Assert.DoesNotContain("popup_instantiate_layer_W_Update", screen);
             var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
@@ -126,7 +136,8 @@ namespace Tests
             Assert.Contains("_guest_login_button", last);
         }
 
-        // job 11: with rum_yn on, the lobby's network checks (API, then socket look-up, connect and ping) reach the server stand-in
+        // job 11: with rum_yn on, the lobby's network checks (API, then socket look-up, connect and ping; the check pair
+        // too) reach the server stand-in
         [Fact]
         public void NetworkChecksRunAgainstTheServer()
         {
@@ -136,6 +147,7 @@ namespace Tests
             Assert.Contains("Http/TEST_VA/Post Succeeded", output);
             Assert.Contains("Socket/TEST_VA/Connect Succeeded", output);
             Assert.Contains("Socket/TEST_VA/Ping Succeeded", output);
+            Assert.Contains("Socket/TEST_FF/Connect Succeeded", output);
         }
     }
 }

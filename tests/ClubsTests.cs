@@ -172,5 +172,130 @@ namespace Tests
             Assert.DoesNotContain("Club_Member_Detail(Clone)", parts[3]);
             Assert.Contains("_totalMemberText \"Total Members <color=#FFFFFF>0</color>\"", parts[3]);
         }
+
+        [Fact]
+        public void AFullTablesDetailsOpenTheWaitListAndTheFirstInLineIsSeatedWhenASeatFrees()
+        {
+            using var server = new ServerStandIn();
+            // one guest sits at the heads-up table (the 4th row), the house player takes the other seat, and quits about 50 s in
+            var seated = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), Then(
+                "click Enter_Club_Button", "wait 4", "click _enter_button#4", "wait 4",
+                "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 24")));
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 18",
+                "click Lobby_Club_Game_List_Item(Clone)#4", "wait 2", "click _join_waiting", "wait 2", "screen",
+                "click _cancel_waiting", "wait 2", "screen", "click _join_waiting", "wait 20", "screen")).Split("\n--\n");
+            seated.Wait();
+            Assert.Equal(4, parts.Length);
+            Assert.Contains("_cancel_waiting_text \"My position: 1st\"", parts[0]);
+            Assert.Contains("_join_waiting [button]", parts[1]);
+            Assert.DoesNotContain("_cancel_waiting [button]", parts[1]);
+            // the freed seat calls the player to the table
+            Assert.DoesNotContain("Lobby_Club_View(Clone)", parts[2]);
+            Assert.Contains("HeadsUp", parts[2]);
+        }
+
+        // a new account makes "Other Club" (ID 101002), the second club of its home list, and enters it
+        private static string[] InTheOwnClub(params string[] more)
+        {
+            var steps = new System.Collections.Generic.List<string>(Then(
+                "click Create_Club_Button", "wait 2", "type _club_name_input_field Other Club", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Close_Button", "wait 1",
+                "click Enter_Club_Button#2", "wait 3"));
+            steps.AddRange(more);
+            return steps.ToArray();
+        }
+
+        [Fact]
+        public void TheOwnerRenamesTheClubAndEditsItsNoticePopupNoticeAndTimeZoneAndATakenNameIsRefused()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
+                "click _club_name_change_button_obj", "wait 2", "type _club_name_input_field Stand-in Club", "click _change_btn", "wait 2", "screen",
+                "type _club_name_input_field Ace Club", "click Logos/Logo3", "click _change_btn", "wait 2",
+                "type _club_message_input Games nightly", "wait 1", "screen",
+                "click _admin_button", "wait 2", "click _popupNoticeButton", "wait 2", "type _noticeTitleText Tonight",
+                "type _noticeContentText Final table at nine", "click _postBtn", "wait 2",
+                "click _timeZoneButton", "wait 2", "click _originItem(Clone)/_button#30", "click _buttonConfirm", "wait 1", "screen",
+                "click _popupNoticeButton", "wait 2", "screen"));
+            Assert.Contains("This club name is already in use.", screen);
+            Assert.Contains("_club_name_text \"Ace Club\"", screen);
+            Assert.Contains("Your changes have been saved.", screen);
+            Assert.Contains("_club_message_input [input \"Games nightly\"]", screen);
+            Assert.Contains("The club's time zone is now UTC+09:00.", screen);
+            Assert.Contains("_textTimeZone \"UTC+09:00\"", screen);
+            // the popup notice opened again shows what was posted
+            Assert.Contains("_noticeTitleText [input \"Tonight\"]", screen);
+            Assert.Contains("_noticeContentText [input \"Final table at nine\"]", screen);
+        }
+
+        [Fact]
+        public void TheOwnerDisbandsTheClubByItsIdAndAWrongIdIsRefused()
+        {
+            using var server = new ServerStandIn();
+            var steps = new System.Collections.Generic.List<string>(InTheOwnClub("click _admin_button", "wait 2", "click _disbandClubButton", "wait 2"));
+            steps.AddRange(Num("101001"));
+            steps.AddRange(new[] { "click _ok_button", "wait 2", "screen", "click _clear_button" });
+            steps.AddRange(Num("101002"));
+            steps.AddRange(new[] { "click _ok_button", "wait 3", "screen" });
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray());
+            var last = screen.Substring(screen.LastIndexOf("\nPopupManager"));
+            Assert.Contains("The club ID you entered is not correct.", screen);
+            Assert.Contains("The club has been disbanded.", screen);
+            Assert.DoesNotContain("Lobby_Club_View(Clone)", last);
+            Assert.DoesNotContain("_club_id_text \"ID: 101002\"", last);
+            Assert.Contains("_club_id_text \"ID: 101001\"", last);
+        }
+
+        [Fact]
+        public void TheOwnerCreatesSitAndGosAndAnMttNewAndFromSavedTemplatesDeletesATemplateAndAShortNameIsRefused()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
+                "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2",
+                "type _table_name_input_field F", "click _total_buy_in_textfield", "type _total_buy_in_inputfield 20", "click _create_game_button", "wait 1", "screen",
+                "type _table_name_input_field Friday SNG", "click _create_game_button", "wait 3",
+                "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2",
+                "type _table_name_input_field Sunday SNG", "click _total_buy_in_textfield", "type _total_buy_in_inputfield 50", "click _save_templete_button", "wait 2",
+                "screen", "click _mtt_select_toggle", "click start_create_button", "wait 3", "screen",
+                "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 1", "click _tabs/_sng", "wait 2",
+                "click _delete_button", "wait 1", "click _yes_button", "wait 2",
+                "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 1", "click _tabs/_sng", "wait 2", "screen",
+                "click popup_instantiate_fullscreen_CreateGame(Clone)/_closeButton", "wait 1",
+                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
+                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_save_templete_button", "wait 2",
+                "click _mtt_select_toggle", "click start_create_button", "wait 2", "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 3", "screen"));
+            var parts = screen.Split("\n--\n");
+            Assert.Equal(6, parts.Length);
+            Assert.Contains("The name must be 2 to 40 characters long.", parts[0]);
+            // the saved template is listed on the template tab
+            Assert.Contains("_mtt_title_text \"Sunday SNG\"", parts[1]);
+            // both games join the club's list; the deleted template's tab is empty
+            Assert.Contains("_label \"Friday SNG\"", parts[2]);
+            Assert.Contains("_label \"Sunday SNG\"", parts[2]);
+            Assert.Contains("_no_data_content_base", parts[3]);
+            Assert.DoesNotContain("_goItem(Clone)", parts[3]);
+            // an MTT saved as a template and made from it at the picked time joins the list too
+            Assert.Contains("_label \"Big MTT\"", parts[4]);
+            var mtt = parts[4].Substring(parts[4].IndexOf("_label \"Big MTT\""));
+            Assert.NotEqual("", System.Text.RegularExpressions.Regex.Match(mtt, "_tour_start_text \"([^\"]*)\"").Groups[1].Value);
+        }
+
+        [Fact]
+        public void TheOwnerPicksAnMttsStartTimeAndTheTimesAreRefusedUntilRegistrationIsSet()
+        {
+            using var server = new ServerStandIn();
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
+                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
+                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
+                "click _confirmButton", "wait 1", "screen",
+                "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1",
+                "click _mtt_panel/_create_game_button", "wait 3", "screen")).Split("\n--\n");
+            Assert.Equal(3, parts.Length);
+            Assert.Contains("Please set the registration time.", parts[0]);
+            // the picked start shows on the form and on the new tournament's row
+            var start = System.Text.RegularExpressions.Regex.Match(parts[1], "_start_time_text \"([^\"]+)\"").Groups[1].Value;
+            Assert.NotEqual("Select a time", start);
+            Assert.Contains("_tour_start_text \"" + start + "\"", parts[1]);
+        }
     }
 }

@@ -118,7 +118,48 @@ namespace Tests
             Assert.Contains("_cost_txt \"100\"", screens[0]);
             Assert.Contains("_available_txt \"900\"", screens[1]);
             Assert.Contains("_user_nickname_text \"SecondName\"", screens[1]);
-            Assert.Contains("_currency_dollar_text\n              _text \"0\"", screens[1]);
+            Assert.Matches("_currency_dollar_text( \\[button\\])?\n              _text \"0\"", screens[1]);
+        }
+
+        // job 2: a member (a coupon's gift) whose wallet the NFT web page linked sees it on the avatar popup's NFT tab; the
+        // search waits for both fields, an NFT the wallet lacks is not found; disconnecting goes back to the explorer
+        [Fact]
+        public void NftWalletIsSearchedAndDisconnected()
+        {
+            using var server = new ServerStandIn("--push", "nft:0xW4LL3T");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), Steps(
+                "click btn_ok", "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
+                "click btn_edit_profile", "wait 2", "click btn_change_avatar", "wait 2", "toggle type6", "wait 1", "screen",
+                "type _contact_address_input 0x1234", "type _token_id_input 1", "click _buttonSearchNft", "wait 2", "screen",
+                "click _buttonDisconnectWallet", "wait 1", "click _yes_button", "wait 2", "screen")).Split("\n--\n");
+            Assert.Contains("_wallet_address_text \"0xW4LL3T\"", screens[0]);
+            Assert.Contains("_buttonSearchNft [button off]", screens[0]);
+            Assert.Contains("_infoText \"The requested data could not be found.\"", screens[1]);
+            Assert.Contains("_explorerView", screens[2]);
+            Assert.Contains("_buttonConnectWallet [button]", screens[2]);
+        }
+
+        // job 4: one player sits at the club's table; another, watching it, opens that player's profile, writes a note, names
+        // label 1 "Shark" and gives it to the player; reopened, the profile shows both from the server
+        [Fact]
+        public async System.Threading.Tasks.Task PlayerLabelAndNoteAreKeptForAnotherPlayer()
+        {
+            using var server = new ServerStandIn();
+            string[] enter = { "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4" };
+            var seated = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), enter.Concat(new[] {
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 40" }).ToArray()));
+            // the stand-in's game server tells two players' table links apart by their gc_key only, so the second comes later
+            await System.Threading.Tasks.Task.Delay(8000);
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), enter.Concat(new[] {
+                "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "type _note_input Bluffs a lot",
+                "click _labelSettingButton", "wait 1", "type _label1/_inputField Shark", "toggle _label1/_toggle",
+                "click popup_instantiate_layer_ProfileEditLabelPopup(Clone)/_confirmButton", "wait 2",
+                "click popup_instantiate_layer_ProfilePopup(Clone)/_cancelButton", "wait 2",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "screen" }).ToArray());
+            await seated;
+            var profile = screen.Substring(screen.LastIndexOf("popup_instantiate_layer_ProfilePopup(Clone)"));
+            Assert.Contains("_label_text \"Shark\"", profile);
+            Assert.Contains("_note_input [input \"Bluffs a lot\"]", profile);
         }
 
         [Fact]

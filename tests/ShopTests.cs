@@ -16,5 +16,50 @@ namespace Tests
             Assert.Contains("_purchase_money_arr_text \"$4.99\"", screen);
             Assert.Contains("_msg_text \"The purchase failed.\"", screen);
         }
+
+        // Player membership: the server's trial offer leads to the membership shop (platinum first; the standard tab
+        // shows its grade), the loyalty bonus follows once the shop closes; a gift membership (a coupon's) opens the
+        // membership check with its expiry instead of the shop.
+        [Fact]
+        public void MembershipTrialShopLoyaltyBonusAndGiftCheck()
+        {
+            using var server = new ServerStandIn("--push trial", "--push loyalty:3");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
+                "click btn_ok", "wait 1", "click _try_button", "wait 2", "screen", "click _standardTrans", "wait 1", "screen",
+                "click _closeButton", "wait 1", "screen", "click _ok_button",
+                "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
+                "click _membership_button", "wait 2", "screen").Split("\n--\n");
+            Assert.Contains("_selectText \"Platinum Benefits\"", screens[0]);
+            Assert.Contains("_confirmButton [button] \"Get Memberships\"", screens[0]);
+            Assert.Contains("_selectText \"Standard Benefits\"", screens[1]);
+            Assert.Contains("popup_instantiate_layer_W_Membership_LoyaltyBonus(Clone)\n      _text \"3\"", screens[2]);
+            Assert.Contains("popup_instantiate_fullscreen_GetMemberShipCheck_W(Clone)", screens[3]);
+            Assert.Contains("_descText \"Your membership is valid until <color=#000000>", screens[3]);
+        }
+
+        // Club membership: the master of a new club opens it from the club admin; the catalogue's three levels (conf p=7);
+        // level 3 for 90 days costs more diamonds than the master holds and is refused; for 30 days it is bought: the
+        // club takes 1,000 members until 30 days from now and the diamonds go down by 800.
+        [Fact]
+        public void ClubMembershipIsBoughtWithDiamonds()
+        {
+            using var server = new ServerStandIn();
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
+                "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _clubMembershipButton", "wait 2",
+                "click _level3/_buyButton", "wait 2", "click _buy_days_r_btn", "click _buy_days_r_btn",
+                "click popup_instantiate_layer_MemberShip_Purchase_Confirm(Clone)/_confirmButton", "wait 1", "screen",
+                "click _no_button", "click _buy_days_l_btn", "click _buy_days_l_btn",
+                "click popup_instantiate_layer_MemberShip_Purchase_Confirm(Clone)/_confirmButton", "wait 2", "screen").Split("\n--\n");
+            Assert.Contains("_memberLimitText \"200\"\n          _dayText \"30 days\"\n          _priceText \"300\"", screens[0]);
+            Assert.Contains("_membershipExpireDateText \"Unlimited\"", screens[0]);
+            Assert.Contains("_diamond_text \"2,400\"", screens[0]);
+            Assert.Contains("You do not have enough diamonds.", screens[0]);
+            var complete = screens[1].Substring(screens[1].IndexOf("popup_instantiate_layer_MemberShip_Purchase_Complete(Clone)"));
+            Assert.Contains("_membership_user_cnt_text \"1,000\"", complete);
+            Assert.Contains("_membership_expire_date_text \"" + System.DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), complete);
+            Assert.Contains("_diamondText \"200\"", screens[1]);
+        }
     }
 }

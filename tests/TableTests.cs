@@ -48,11 +48,19 @@ namespace Tests
             return all.ToArray();
         }
 
+        // a seat's name and chips: "_textName "X"" followed by its "_textChips "N""
+        private static int Chips(string screen, string name)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(screen, "_textName \"" + name + "\"\\s*_textChips \"(\\d+)\"");
+            Assert.True(m.Success, name + " has no chips shown");
+            return int.Parse(m.Groups[1].Value);
+        }
+
         [Fact]
         public void TakingASeatOpensTheBuyInWithTheTablesLimitsAndBuyingInDealsThePlayerIn()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Seated("screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Seated("screen", "click _top_up_obj", "wait 2", "screen"));
             var parts = screen.Split("RumManager");
             // the buy-in: the table's 40.00 minimum, its 200.00 maximum held to the club balance of 100.00, the 1/2 blinds
             var buyIn = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_BuyIn(Clone)"));
@@ -65,23 +73,74 @@ namespace Tests
             Assert.DoesNotContain("popup_instantiate_layer_BuyIn(Clone)", parts[2]);
             Assert.Contains("_btnCheck [button]\n                  _textAction \"<color=#FFFFFF>Check</color>\"", parts[2]);
             Assert.Contains("_textAction \"<color=#FFFFFF>Raise</color>\"", parts[2]);
+            // the seats show who sits there and their chips: the player's 100.00 less the big blind, the house's 200.00
+            // less the small blind and the call
+            Assert.Equal(98, Chips(parts[2], "Player100001"));
+            Assert.Equal(198, Chips(parts[2], "House"));
+            // a top-up with the whole club balance already at the table: nothing left, the popup says so and can't confirm
+            var topUp = parts[3].Substring(parts[3].IndexOf("popup_instantiate_layer_TopUp(Clone)"));
+            Assert.Contains("_textAvailableBalance \"0\"", topUp);
+            Assert.Contains("Insufficient balance.", topUp);
+            Assert.Contains("_confirmButton [button off]", topUp);
         }
 
         [Fact]
-        public void PlayingAHandChecksItDownToTheShowdownAndTheNextHandComes()
+        public void PlayingAHandRaisesBetsChecksDownToTheShowdownAndFoldsTheNext()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Seated(
-                "click _btnCheck", "wait 3", "screen", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck", "wait 8", "screen"));
+                // as the big blind, raise to 10 on the key pad; the house calls
+                "click _goOriginBtn", "click _keypad/_back_pad_button", "click _keypad/1", "click _keypad/0", "click _btnEnter", "wait 3", "screen",
+                // on the flop type a bet of 10 and confirm it in the raise popup; the house calls
+                "type _bet_amount_inputfield 10", "wait 1", "screen", "click popup_instantiate_layer_Raise_PC(Clone)/_confirmButton", "wait 3",
+                // on the turn bet half the pot (20) with the second bet button; the house calls
+                "click act1", "wait 3", "screen",
+                // check the river to the showdown; the next hand deals the player the button
+                "click _btnCheck", "wait 8", "screen",
+                "click _btnFold", "wait 3", "screen"));
             var parts = screen.Split("RumManager");
-            // checked as the big blind, the flop is dealt and the player acts first: no bet yet, so check or bet
+            Assert.Equal(90, Chips(parts[2], "Player100001"));
+            Assert.Equal(190, Chips(parts[2], "House"));
+            // the flop: no bet yet, so check or bet
             Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[2]);
             Assert.DoesNotContain("Raise</color>", parts[2]);
-            // checked down through turn and river, the pot goes to the better hand and the next hand is dealt with the
-            // player on the button: fold, call the big blind or raise
-            Assert.Contains("_btnCall [button]\n                  _textAction \"<color=#FFFFFF>Call</color>\"", parts[3]);
-            Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", parts[3]);
-            Assert.Contains("_textAction \"<color=#FFFFFF>Raise</color>\"", parts[3]);
+            var popup = parts[3].Substring(parts[3].IndexOf("popup_instantiate_layer_Raise_PC(Clone)"));
+            Assert.Contains("_btn_msg_text \"Bet 10\"", popup);
+            Assert.Equal(60, Chips(parts[4], "Player100001"));
+            Assert.Equal(160, Chips(parts[4], "House"));
+            // the pot of 80 went to the better hand (or was split), then the blinds of the next hand (1 from the player on
+            // the button, 2 from the house): fold, call the big blind or raise
+            int mine = Chips(parts[5], "Player100001"), house = Chips(parts[5], "House");
+            Assert.Contains(mine, new[] { 59, 99, 139 });
+            Assert.Equal(297, mine + house);
+            Assert.Contains("_btnCall [button]\n                  _textAction \"<color=#FFFFFF>Call</color>\"", parts[5]);
+            Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", parts[5]);
+            Assert.Contains("_textAction \"<color=#FFFFFF>Raise</color>\"", parts[5]);
+            // folded, the house takes the blinds
+            Assert.Equal(mine, Chips(parts[6], "Player100001"));
+            Assert.Equal(house + 3, Chips(parts[6], "House"));
+        }
+
+        [Fact]
+        public void TheTurnsClockChecksForAnIdlePlayerAndTheTimeBankGivesMoreTime()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Seated(
+                // the big blind's turn runs 15 seconds; the player does nothing
+                "wait 20", "screen",
+                // on the flop the time bank button shows halfway through the turn; tapped, the bank starts when the clock runs out
+                "wait 5", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_timeBankBtn", "wait 9", "screen"));
+            var parts = screen.Split("RumManager");
+            // timed out, the player checked: the blinds stay as they were and the flop comes to the player (check or bet)
+            Assert.Equal(98, Chips(parts[2], "Player100001"));
+            Assert.Equal(198, Chips(parts[2], "House"));
+            Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[2]);
+            Assert.Contains("_timeBank\n                          _slider", parts[2]);
+            // the time bank runs: its button pressed, counting down from 30, the clock red, and the turn still the player's
+            var mine = parts[3].Substring(parts[3].IndexOf("Seat2\n"));
+            Assert.Matches("_timeBankBtn \\[button\\]\\s*_pressed_obj\\s*_time_text \"(2\\d|30)\"", mine);
+            Assert.Contains("_barRed", mine);
+            Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[3]);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
@@ -37,21 +38,48 @@ namespace Tests
             Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screen);
         }
 
-        // Job 5: the passport tab lists the live events from the server; a tap opens the event's detail, and a guest with no
-        // T-dollars who asks to register is told the buy-in is short (the register button stays off).
+        // Job 5: the passport tab lists the live events from the server; a tap opens the event's detail. A member (by a
+        // coupon) with no T-dollars who asks to register is told the buy-in is short (the register button stays off); with
+        // T-dollars from another coupon the registration is made (the popup confirms it), then cancelled; the Amazon passport
+        // then redeems T$20 of them for a gift card sent to the e-mail typed, and the Luxon Pay one T$1,000 into the wallet,
+        // which it first asks to connect (through the Luxon web page).
         [Fact]
-        public void PassportListsLiveEventsAndRefusesAShortBuyIn()
+        public void PassportLiveEventsAndRedeems()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
-                "click passport", "wait 3", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen");
+                "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
+                "click passport", "wait 3", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen",
+                "click _close_btn", "wait 1", "click me", "wait 1", "click _coupon_obj", "wait 1", "type _code_ip tdollar3000",
+                "click _confirm_btn", "wait 2", "click passport", "wait 2", "click _item(Clone)", "wait 2", "click _register_btn",
+                "wait 1", "click _register_btn", "wait 2", "screen", "click _register_btn", "wait 1", "click _unregister_btn",
+                "wait 1", "click _yes_button", "wait 2", "screen", "click _next_btn", "wait 1", "click _next_btn", "wait 1",
+                "click _next_btn", "wait 2", "type _emailInput me@mail.example", "click _redeemButton", "wait 2",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_completePanel/_confirmButton", "click _next_btn", "wait 1",
+                "click _keypadButton", "wait 1", "click _add_1000_btn", "click " + Keypad + "/_confirm_btn", "wait 1",
+                "click _redeemButton", "wait 1", "screen", "click _yes_button", "wait 2", "click Connect Luxon Pay", "wait 2",
+                "click _ok_button", "click _keypadButton", "wait 1", "click _add_1000_btn", "click " + Keypad + "/_confirm_btn", "wait 1",
+                "click _redeemButton", "wait 1",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen");
             Assert.Contains("_live_title_text \"Spring Main Event\"", screen);
             Assert.Contains("_list_venue_text \"Harbour Resort\"", screen);
-            Assert.Contains("popup_instantiate_fullscreen_LiveEvent_detail_W(Clone)", screen);
             Assert.Contains("_eligible_amount \"1,500\"", screen);
             Assert.Contains("_notice_msg_text \"You do not have enough T$ for this buy-in.\"", screen);
             Assert.Contains("_register_btn [button off]", screen);
+            Assert.Contains("_tdollar_text \"1,500\"", screen);
+            Assert.Contains("_infoText \"Your registration has been cancelled.\"", screen);
+            Assert.Contains("_tdollar_text \"3,000\"", screen);
+            var last = screen.Substring(screen.LastIndexOf("popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)"));
+            Assert.Contains("_completePanel", last);
+            Assert.Contains("_emailText \"me@mail.example\"", screen);
+            Assert.Contains("_tdollar_text \"2,980\"", screen);
+            Assert.Contains("_msg_text \"Connect your Luxon account to redeem.\"", screen);
+            Assert.Contains("_luxon\n          _emailText \"\"\n          _amount_text \"1,000\"", last.Replace("\r", ""));
+            Assert.Contains("_tdollar_text \"1,980\"", last);
         }
+
+        private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
 
         // Job 3: a free satellite is registered for from its information (the registration popup confirms it and the
         // information then offers to unregister), and the unregistration is confirmed and done.
@@ -68,31 +96,69 @@ namespace Tests
             Assert.Contains("_regist_btn [button]", screen);
         }
 
-        // Job 7: a coupon typed on the me tab: an unknown code is refused under the field, the server's welcome code gives
-        // its ticket in the reward popup.
+        // Job 7: the server's lucky draw is offered at log-in and entered; a coupon typed on the me tab: an unknown code is
+        // refused under the field, the server's welcome code gives its ticket in the reward popup. A friend who joins with
+        // the player's user ID as referral code opens the first refer-a-friend step (of three, the last a gift card), which
+        // the player then claims.
         [Fact]
-        public void RedeemingACoupon()
+        public void LuckyDrawCouponAndReferAFriend()
         {
-            using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+            using var server = new ServerStandIn("--lucky-draw", "\"A trip to the Spring Main Event\"");
+            var player = StartRun.NewDataDir();
+            var screen = StartRun.Run(server, player, "wait 8", "click _guest_login_button", "wait 6",
+                "click _event_button_1_obj", "wait 2", "screen",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip nosuch", "click _confirm_btn", "wait 2",
                 "screen", "type _code_ip welcome2025", "click _confirm_btn", "wait 2", "screen");
+            Assert.Contains("_prize_text \"A trip to the Spring Main Event\"", screen);
+            Assert.Contains("_event_button_2_obj [button]", screen);
             Assert.Contains("_error_text \"This coupon code does not exist.\"", screen);
             Assert.Contains("popup_instantiate_layer_coupon_reward_W(Clone)", screen);
             Assert.Contains("_rewardText \"Stage 2 Ticket\"", screen);
+            var id = Regex.Match(screen, "_user_id_text \"ID: ([^\"]+)\"").Groups[1].Value;
+            StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "type _refer_code_inputfield " + id, "click btn_ok", "wait 2");
+            screen = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click _refer_a_friend_btn_obj", "wait 2", "screen",
+                "click _claimButton", "wait 1", "screen", "click _confirmButton", "wait 2", "screen");
+            Assert.Contains("_friendText \"1\"", screen);
+            Assert.Contains("_rankText \"3\"", screen);
+            Assert.Contains("Gift Card($50)", screen);
+            Assert.Contains("_rewardCountText \"1 Ticket(s)\"", screen);
+            var last = screen.Substring(screen.LastIndexOf("Refer_A_Friend_Event(Clone)"));
+            Assert.Contains("_recvGo", last);
         }
 
-        // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave).
+        // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave);
+        // on the me tab a tap on the stage 2 tickets lists the stage tickets and that ticket's history, one on the T-dollars
+        // their history; a member redeems T$1,000 of them (the keypad first asks for at least T$100), and the history then
+        // lists the redeem above the coupon's T-dollars; the live tickets' history opens too (none held).
         [Fact]
-        public void MyTicketsListTheHeldTickets()
+        public void MyTicketsHistoriesAndTDollarRedeem()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip welcome2025", "click _confirm_btn", "wait 2",
-                "click satellite_stage1", "wait 2", "click _my_ticket_btn", "wait 2", "screen");
+                "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
+                "click _coupon_obj", "wait 1", "type _code_ip tdollar3000", "click _confirm_btn", "wait 2",
+                "click satellite_stage1", "wait 2", "click _my_ticket_btn", "wait 2", "screen", "click me", "wait 1",
+                "click _currency_stage_2_tickets_text", "wait 2", "screen", "click _currency_dollar_text", "wait 2",
+                "click _redeemBtnObj", "wait 2", "click _showKeypadButton", "wait 1", "screen", "click _add_1000_btn", "wait 1",
+                "click " + Keypad + "/_confirm_btn", "wait 1",
+                "click _confirmButton", "wait 2", "click _redeemButton", "wait 2", "screen",
+                "click _currency_livetickets_text", "wait 2", "screen");
             Assert.Contains("popup_instantiate_bottom_W_MyTicket(Clone)", screen);
             Assert.Contains("_ticket_eligibilly_text \"Stage 2\"", screen);
             Assert.Contains("_ticket_expire_text \"Unlimited\"", screen);
+            Assert.Contains("_ticket_num_text \"1 Ticket\"", screen);
+            Assert.Contains("_ticket_num_text \"0 Ticket\"", screen);
+            Assert.Contains("_content_text \"WELCOME2025\"", screen);
+            Assert.Contains("_amount_text \"1 Ticket\"", screen);
+            Assert.Contains("_error_msg_text \"The minimum redeem amount is T$100.\"", screen);
+            Assert.Contains("popup_instantiate_fullscreen_Me_Tdollar_Redeem_W(Clone)\n      _completePanel", screen.Replace("\r", ""));
+            Assert.Contains("_tdollar_text \"2,000\"", screen);
+            var history = screen.Substring(screen.LastIndexOf("Me_Tdollar_detail_W(Clone)"));
+            int redeemed = history.IndexOf("_amount_text \"L$-1,000\""), awarded = history.IndexOf("_amount_text \"L$3,000\"");
+            Assert.True(redeemed >= 0 && redeemed < awarded);
+            Assert.Contains("popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)", screen);
         }
 
         // Job 8: after registering for a satellite, the me tab's hand history (my tournaments) counts it as played and lists

@@ -98,10 +98,10 @@ namespace RALVEREL
             return ((decimal)percent_ / 1000m).ToString("0.###", _inv) + "%";
         }
 
-        /// <summary>A money value in hundredths as plain input text, without separators: 123450 gives "1234.5".</summary>
+        /// <summary>A whole amount as the plain digits a keypad's input holds, without separators: 1234 gives "1234".</summary>
         public static string DisplayPlane(long money_)
         {
-            return ((decimal)money_ / 100m).ToString("0.##", _inv);
+            return money_.ToString(_inv);
         }
 
         public static string LiveTicket_GetMoneyString(long value_)

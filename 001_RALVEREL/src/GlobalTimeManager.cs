@@ -85,9 +85,9 @@ namespace RALVEREL
 
         /// <summary>
         /// Default times for a new tournament: registration opens at the next half hour and play
-        /// starts an hour after it. Both are server seconds.
+        /// starts an hour after it. Both are server seconds; the callers take the start first.
         /// </summary>
-        public static void SetInitTime(ref long reg_time_, ref long start_time_)
+        public static void SetInitTime(ref long start_time_, ref long reg_time_)
         {
             DateTime now = DateTime.Now;
             DateTime reg = new DateTime(now.Year, now.Month, now.Day, now.Hour, 0, 0, DateTimeKind.Local).AddMinutes(now.Minute < 30 ? 30 : 60);

@@ -59,7 +59,7 @@ namespace RALVEREL
 
 		/// <summary>
 		/// The setting GAME_SERVER (see Api.ApiDomains) points the checks at that one server too: an
-		/// API check gets its URL, a socket check its host. Without it the address stays.
+		/// API check gets its URL, a socket check its host and port. Without it the address stays.
 		/// </summary>
 		public static string ToTestUrl(string url)
 		{
@@ -71,6 +71,12 @@ namespace RALVEREL
 		{
 			string gameServer = System.Environment.GetEnvironmentVariable("GAME_SERVER");
 			return string.IsNullOrEmpty(gameServer) ? host : new System.Uri(gameServer).Host;
+		}
+
+		/// <summary>With GAME_SERVER set, a socket check with a port of its own uses the server's lobby port.</summary>
+		public static int ToTestPort(int port, int lsPort)
+		{
+			return string.IsNullOrEmpty(System.Environment.GetEnvironmentVariable("GAME_SERVER")) ? port : lsPort;
 		}
 	}
 }

@@ -613,7 +613,7 @@ namespace RALVEREL
         private bool _onRunning;
 
         /// <summary>
-        /// VA clients use the given port; FF clients always use port 7000 and ignore the argument.
+        /// VA clients use the given port; FF clients use port 7000 (the given one with GAME_SERVER set).
         /// </summary>
         public void Initialize(int port, int sendTimeMs, int expireTimeMs, bool turningSend, int turningSendMs)
         {
@@ -626,7 +626,7 @@ namespace RALVEREL
                         break;
 
                     case NetTestEndPoint.FF:
-                        socketClient.Initialize(7000, sendTimeMs, expireTimeMs, turningSend, turningSendMs);
+                        socketClient.Initialize(NetTestHelper.ToTestPort(7000, port), sendTimeMs, expireTimeMs, turningSend, turningSendMs);
                         break;
                 }
             }

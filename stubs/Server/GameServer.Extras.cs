@@ -40,6 +40,12 @@ namespace Server
     {
         public long StageNo;
         public bool Showdown;
+        public int Dealer, SbSeat, BbSeat;
+        public long SB, BB;
+        /// <summary>Each seat's chips when the hand began.</summary>
+        public Dictionary<int, long> Start = new Dictionary<int, long>();
+        /// <summary>Each seat's user_no (0 for the house player).</summary>
+        public Dictionary<int, long> UserNo = new Dictionary<int, long>();
         public List<ushort> Board = new List<ushort>();
         public List<(int Seat, string Name, long Won, long Committed, List<ushort> Cards, bool Folded)> Seats = new List<(int, string, long, long, List<ushort>, bool)>();
     }
@@ -163,6 +169,9 @@ namespace Server
         {
             TableExtras x = Extras(t_);
             x.BuyinSum[user_no_] = (x.BuyinSum.TryGetValue(user_no_, out long b) ? b : 0) + amount_;
+            // seated, the player learns what is left of the throwable-item ticket
+            PlayerStats st = Stats(user_no_);
+            Send(t_.Clients.FirstOrDefault(c => c.Account?.UserNo == user_no_), new gcs_play.P_Splash_Ticket_Update_INFO { is_on = st.SplashHands > 0, remain_stage_cnt = st.SplashHands });
         }
 
         /// <summary>The end of a hand: offers to show cards and to see the rabbit cards, statistics, the hand's record.</summary>
@@ -175,9 +184,11 @@ namespace Server
             x.RitTy = _e_rit.none;
             x.RitOffered = x.Squeezed = false;
             x.SqueezeSeat = -1;
-            var rec = new HandRecord { StageNo = t_.StageNo, Showdown = !fold_win_, Board = t_.Board.ToList() };
+            var rec = new HandRecord { StageNo = t_.StageNo, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB };
             foreach (Seat s in all_)
             {
+                rec.Start[s.Idx] = s.Chips - won_[s] + s.Committed;
+                rec.UserNo[s.Idx] = s.Account?.UserNo ?? 0;
                 rec.Seats.Add((s.Idx, s.Name, won_[s], s.Committed, s.Cards.ToList(), s.Folded));
                 if (s.Account == null) continue;
                 long net = won_[s] - s.Committed;
@@ -208,13 +219,21 @@ namespace Server
                     x.ShowOffers[s.Idx] = s.Cards.ToList();
                     Send(s.Client, new gcs_co.P_Show_PCard_Open_CMD { rPCards = new gcs.P_PCard { cards = s.Cards.ToList() } });
                 }
+                // emojis to answer the hand with: for a win or a loss at the showdown, or for folding
+                if (s.Client != null && (s.Folded || !fold_win_))
+                    Send(s.Client, new gcs_play.P_Chat_Reco_Emoji_INFO
+                    {
+                        reco_emoji_ty = s.Folded ? _e_reco_emoji.fold_doer : won_[s] > 0 ? _e_reco_emoji.showdown_win_normal_pot : _e_reco_emoji.showdown_lose_normal_pot,
+                        datas = s.Folded ? new List<int> { 7, 8, 9 } : won_[s] > 0 ? new List<int> { 1, 2, 3 } : new List<int> { 4, 5, 6 },
+                    });
             }
             x.Hands.Add(rec);
             Broadcast(t_, c => new gcs_play.P_Hnd_Hst_Stage_End_INFO { stage_no = rec.StageNo });
-            // a hand won by folds before the river: the cards that would have come may be seen
-            if (fold_win_ && t_.Board.Count < 5 && t_.Deck.Count >= 5 - t_.Board.Count)
+            // a hand won by folds before the river: the next street's cards may be seen (the flop, or the rest of the board)
+            int rabbit = t_.Board.Count == 0 ? 3 : 5 - t_.Board.Count;
+            if (fold_win_ && t_.Board.Count < 5 && t_.Deck.Count >= rabbit)
             {
-                x.Rabbit = t_.Deck.Take(5 - t_.Board.Count).ToList();
+                x.Rabbit = t_.Deck.Take(rabbit).ToList();
                 List<ushort> cards = x.Rabbit;
                 Broadcast(t_, c => new gcs_co.P_Show_Rabbit_Card_CMD
                 {
@@ -464,13 +483,15 @@ namespace Server
             var req = new gcs_play.P_Profile_Player_Get_REQ();
             if (!Read(req, po_)) return;
             var res = new gcs_play.P_Profile_Player_Get_RES { user_no = req.user_no, note = "" };
-            bool seated = c_.Table != null && c_.Table.Seats.Any(s => s != null && s.Account != null && s.Account.UserNo == req.user_no);
+            bool seated = c_.Table != null && c_.Table.Seats.Any(s => s != null && (s.Account?.UserNo ?? 0) == req.user_no);
             if (!seated) res.err_cd = _e_err_t.cant_find_player;
             else
             {
                 PlayerStats st = Stats(req.user_no);
                 res.err_cd = _e_err_t.no_error;
                 res.stat = new gcs.P_Profile_Player_Statistics { hand_cnt = st.Hands, run_icon = RunIcon(st), vpip_bps = Bps(st.Vpip, st.Hands), per_bps = 0, win_bps = Bps(st.Wins, st.Hands) };
+                // the note the viewer keeps on this player (Profile_Game_Player_Note_Edit)
+                if (c_.Account != null && c_.Account.Profile.Marks.TryGetValue(req.user_no, out PlayerMark mark)) res.note = mark.Note;
             }
             Send(c_, res, req.request_uid);
         }
@@ -506,9 +527,33 @@ namespace Server
             Send(c_, res, req.request_uid);
         }
 
+        /// <summary>The hand as the game's log rows (HandHistoryCOParser): seats, blinds, the viewer's cards (all live cards at a showdown), board, winners.</summary>
         private gcs.P_Hnd_Hst_Data HandLog(HandRecord h_, GsClient viewer_)
         {
-            return new gcs.P_Hnd_Hst_Data { stage_no = h_.StageNo };
+            var d = new gcs.P_Hnd_Hst_Data { stage_no = h_.StageNo };
+            // subCode_1 names the seat (seat_1 is index 0) unless the row gives its own code
+            void Row(_e_game_log_code code_, int seat_, string s1_ = "", string s2_ = "", string s3_ = "", _e_game_log_subcode sub2_ = _e_game_log_subcode.none, _e_game_log_subcode sub1_ = _e_game_log_subcode.none) =>
+                d.data_list.Add(new gcs.P_Hnd_Hst_Data._s_data { logCode = code_, subCode_1 = seat_ < 0 ? sub1_ : _e_game_log_subcode.seat_1 + seat_, subCode_2 = sub2_, str_1 = s1_, str_2 = s2_, str_3 = s3_, str_4 = "", str_5 = "" });
+            string Cards(IEnumerable<ushort> cards_) => string.Join(" ", cards_.Select(c => "A23456789TJQK"[c % 13].ToString() + "cdhs"[c / 13]));
+            Row(_e_game_log_code.stage_dealer_info, -1, "", (h_.Dealer + 1).ToString());
+            long me = viewer_.Account?.UserNo ?? -1;
+            foreach (var s in h_.Seats)
+                Row(_e_game_log_code.stage_start_gamer_info, s.Seat, s.Name, h_.Start[s.Seat].ToString(), h_.UserNo[s.Seat].ToString());
+            Row(_e_game_log_code.small_blind_info, h_.SbSeat, h_.SB.ToString(), "0");
+            Row(_e_game_log_code.big_blind_info, h_.BbSeat, h_.BB.ToString(), "0");
+            Row(_e_game_log_code.table_state_1, -1, sub1_: _e_game_log_subcode.table_state_bet_first);
+            foreach (var s in h_.Seats)
+                if (h_.UserNo[s.Seat] == me || (h_.Showdown && !s.Folded))
+                    Row(_e_game_log_code.deal_pocket_info, s.Seat, "[" + Cards(s.Cards) + "]");
+            if (h_.Board.Count > 0) Row(_e_game_log_code.board_card_info, -1, Cards(h_.Board), "0", "0");
+            foreach (var s in h_.Seats.Where(s => s.Won > 0))
+            {
+                Row(_e_game_log_code.showdown_show_info_5, s.Seat, s.Won.ToString());
+                Row(_e_game_log_code.showdown_win_info, s.Seat, s.Won.ToString(), "", "", _e_game_log_subcode.win_scoop);
+            }
+            foreach (var s in h_.Seats)
+                Row(_e_game_log_code.stage_end_gamer_info, s.Seat, s.Name, (h_.Start[s.Seat] - s.Committed + s.Won).ToString());
+            return d;
         }
         #endregion
 

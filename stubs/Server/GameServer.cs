@@ -69,6 +69,7 @@ namespace Server
         private const int NextHandDelayMs = 3000;
         private const int HouseActMs = 800;
         private const int TimeBankSeconds = 30;
+        private const int TimeOutGraceMs = 2000;
 
         public GameServer(ServerState state_)
         {
@@ -85,6 +86,7 @@ namespace Server
             On(gcs_play.Wait_List_Cancel_Wait_REQ, WaitListCancel);
             On(gcs_play.Timeout_REQ, TimeoutReq);
             On(gcs_co.Time_Bank_Select_REQ, TimeBankSelect);
+            On(gcs_co.Time_Bank_Start_CMD, TimeBankStart);
             On(gcs_play.Profile_Kick_Out_REQ, KickOut);
             On(gcs_co.Select_Reserve_Save_INFO, ReserveSave);
             On(gcs_play.App_Background_INFO, AppBackground);
@@ -92,7 +94,8 @@ namespace Server
             RegisterTableExtras();
         }
 
-        // what else a table offers is answered in GameServer.Extras.cs
+        // what else a table offers is answered in GameServer.Extras.cs (the table options' and a tournament's parts:
+        // GameServer.Options.cs, GameServer.Tournament.cs)
         partial void RegisterTableExtras();
 
         private void On(uint ptype_, Action<GsClient, PacketObject> handler_)
@@ -157,17 +160,17 @@ namespace Server
         {
             var req = new gcs_conn.P_Connect_REQ();
             if (!Read(req, po_)) return;
-            KeyValuePair<long, int> grant;
+            int grant;
             Account a;
             TableConf conf;
-            bool ok = _state.GcKeys.TryGetValue(c_.GcKey, out grant) && grant.Key == req.userNo && grant.Value == req.tableNo
+            bool ok = _state.GcKeys.TryGetValue((c_.GcKey, req.userNo), out grant) && (grant == req.tableNo || req.tour_no != 0)
                 && _state.Accounts.TryGetValue(req.userNo, out a) && a.OtpSessionKey == req.otp_login_session_key
-                && _state.Tables.TryGetValue(req.tableNo, out conf);
+                && (req.tour_no != 0 ? _state.Tournaments.ContainsKey(req.tour_no) : _state.Tables.TryGetValue(req.tableNo, out conf));
             Send(c_, new gcs_conn.P_Connect_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.not_login }, req.request_uid);
             if (!ok) return;
 
             c_.Account = _state.Accounts[req.userNo];
-            Table t = GetTable(_state.Tables[req.tableNo]);
+            Table t = req.tour_no != 0 ? TourTable(c_, req.tour_no, grant) : GetTable(_state.Tables[req.tableNo]);
             foreach (GsClient old in t.Clients.Where(o => o.Account == c_.Account).ToList())
             {
                 // the same player again (a reconnect): the new link takes over the seat
@@ -200,12 +203,14 @@ namespace Server
                 si_no = (_e_si_no)conf.SiNo,
                 is_club_game = conf.ClubNo != 0,
                 max_seat = conf.MaxSeat,
+                tour_type = conf.TourNo != 0 ? RALVEREL.tour._e_tour_type.mtt_game : RALVEREL.tour._e_tour_type.none,
                 tournament_id = conf.TourNo,
                 table_no = conf.TableNo,
                 table_name = conf.Name,
             });
             Send(c_, new gcs_co.P_Option_INFO
             {
+                tour_type = conf.TourNo != 0 ? RALVEREL.tour._e_tour_type.mtt_game : RALVEREL.tour._e_tour_type.none,
                 si_no = (_e_si_no)conf.SiNo,
                 SBlindChip = conf.SB,
                 BBlindChip = conf.BB,
@@ -226,6 +231,8 @@ namespace Server
                 Send(c_, SeatInfo(s, true));
             Send(c_, new gcs_play.P_Table_Enter_Complete_INFO { err_cd = _e_err_t.no_error });
             EnterExtras(c_, t_);
+            WaitListShown(c_, t_);
+            if (conf.TourNo != 0) EnterTour(c_, t_);
         }
 
         private void Close(GsClient c_, PacketObject po_)
@@ -245,6 +252,8 @@ namespace Server
             c_.Table = null;
             foreach (Seat s in t.Seats.Where(s => s != null && s.Client == c_).ToList())
             {
+                // a tournament keeps the seat of a player who left: the turns time out until the player is back
+                if (t.Conf.TourNo != 0) { s.Client = null; continue; }
                 if (s.InHand && !s.Folded && t.HandRunning)
                 {
                     s.Folded = true;
@@ -261,7 +270,7 @@ namespace Server
         private void StandUp(Table t_, Seat s_)
         {
             Club club;
-            if (s_.Account != null && _state.Clubs.TryGetValue(t_.Conf.ClubNo, out club) && club.Members.ContainsKey(s_.Account.UserNo))
+            if (s_.Account != null && t_.Conf.TourNo == 0 && _state.Clubs.TryGetValue(t_.Conf.ClubNo, out club) && club.Members.ContainsKey(s_.Account.UserNo))
                 club.Members[s_.Account.UserNo] += s_.Chips;
             s_.Chips = 0;
             t_.Seats[s_.Idx] = null;
@@ -277,7 +286,8 @@ namespace Server
             {
                 seatIdx = (sbyte)s_.Idx,
                 is_add = add_,
-                actSeatState = add_ ? (uint)_e_seat_state_t.SD_SITDOWN : (uint)_e_seat_state_t.SD_VIEWER,
+                // the sit-down state starts (is_add) or ends (a player leaves the seat)
+                actSeatState = (uint)_e_seat_state_t.SD_SITDOWN,
                 curSeatState = add_ ? (uint)(s_.InHand ? _e_seat_state_t.SD_SITPLAY : s_.SitOut ? _e_seat_state_t.SD_SITOUT : _e_seat_state_t.SD_SITDOWN) : (uint)_e_seat_state_t.SD_VIEWER,
                 userData = UserData(s_),
             };
@@ -313,6 +323,7 @@ namespace Server
                 self_seat = new gcs_co.P_Table_Data_INFO.SELF_SEAT_DATA(),
                 seatDataList = new List<gcs_co.P_Table_Data_INFO.SEAT_DATA>(),
                 club_isStarted = true,
+                time_bank_yn = true,
             };
             if (t_.Board.Count > 0) d.bcard_list.Add(new gcs.P_BCard { handIdx = 0, cardValList = t_.Board.ToList() });
             foreach (Seat s in t_.Seats.Where(s => s != null))
@@ -428,6 +439,14 @@ namespace Server
             Club club = null;
             bool member = t != null && _state.Clubs.TryGetValue(t.Conf.ClubNo, out club) && club.Members.ContainsKey(c_.Account.UserNo);
             long want = req.buyinCurrency;
+            // the player gives up the seat the buy-in was asked for (short of the table's minimum)
+            if (req.buyinTy == _e_buyin_t.cancel && s != null && s.Chips == 0)
+            {
+                res.err_cd = _e_err_t.no_error;
+                Send(c_, res, req.request_uid);
+                StandUp(t, s);
+                return;
+            }
             if (s == null || !member) res.err_cd = _e_err_t.common_no_found;
             else if (want < t.Conf.BuyinMin - s.Chips || s.Chips + want > t.Conf.BuyinMax || want <= 0) res.err_cd = _e_err_t.common_invalid_parameter;
             else if (club.Members[c_.Account.UserNo] < want) res.err_cd = _e_err_t.common_invalid_parameter;
@@ -486,7 +505,8 @@ namespace Server
             if (!t.HandRunning || !s.InHand)
             {
                 if (s.StandUpNext) { StandUp(t, s); return; }
-                Broadcast(t, x => SeatInfo(s, true));
+                if (req.changeTy == RALVEREL.gcd._e_user_option.sitout_next_turn) SitOutShown(t, s);
+                else Broadcast(t, x => SeatInfo(s, true));
                 if (!s.SitOut && !t.HandRunning) Schedule(t, 1000, StartHand);
             }
         }
@@ -518,6 +538,7 @@ namespace Server
             if (club != null && club.Members.ContainsKey(c_.Account.UserNo)) res.balance = club.Members[c_.Account.UserNo];
             if (t != null) res.min_buyin = t.Conf.BuyinMin;
             Send(c_, res, req.request_uid);
+            if (res.err_cd == _e_err_t.no_error) foreach (GsClient x in t.Clients.ToList()) WaitListShown(x, t);
         }
 
         private void WaitListCancel(GsClient c_, PacketObject po_)
@@ -527,6 +548,7 @@ namespace Server
             List<long> l = c_.Table == null ? null : WaitList(c_.Table);
             bool ok = l != null && l.Remove(c_.Account.UserNo);
             Send(c_, new gcs_play.P_Wait_List_Cancel_Wait_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_no_found }, req.request_uid);
+            if (ok) foreach (GsClient x in c_.Table.Clients.ToList()) WaitListShown(x, c_.Table);
         }
 
         /// <summary>The client's own clock ran out on its turn: the seat checks or folds, as the server's timer would.</summary>
@@ -548,7 +570,7 @@ namespace Server
             Act(t_, s_, (f & (uint)_e_select_flag.CO_BTN_CHECK) != 0 ? (uint)_e_select_flag.CO_BTN_CHECK : (uint)_e_select_flag.CO_BTN_FOLD, 0);
         }
 
-        /// <summary>The player spends the time bank: the turn's clock gets TimeBankSeconds more, once a hand.</summary>
+        /// <summary>The player asks for the time bank (once a hand): it is spent when the turn's clock runs out.</summary>
         private void TimeBankSelect(GsClient c_, PacketObject po_)
         {
             var req = new gcs_co.P_Time_Bank_Select_REQ();
@@ -559,9 +581,19 @@ namespace Server
             Send(c_, new gcs_co.P_Time_Bank_Select_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.common_invalid_parameter }, req.request_uid);
             if (!ok) return;
             s.TimeBankUsed = true;
+        }
+
+        /// <summary>The player's clock ran out with the time bank asked for: the turn gets TimeBankSeconds more.</summary>
+        private void TimeBankStart(GsClient c_, PacketObject po_)
+        {
+            var req = new gcs_co.P_Time_Bank_Start_CMD();
+            if (!Read(req, po_)) return;
+            Table t = c_.Table;
+            Seat s = MySeat(c_);
+            if (s == null || !t.HandRunning || t.Turn != s.Idx || !s.TimeBankUsed) return;
             int seat = s.Idx;
             Broadcast(t, x => new gcs_co.P_Time_Bank_Start_INFO { seat = (sbyte)seat, timer = Timer(TimeBankSeconds) });
-            Schedule(t, TimeBankSeconds * 1000, tt => { if (tt.Turn == seat) TimeOut(tt, s); });
+            Schedule(t, TimeBankSeconds * 1000 + TimeOutGraceMs, tt => { if (tt.Turn == seat) TimeOut(tt, s); });
         }
 
         /// <summary>The club's owner sends a player away from the table.</summary>
@@ -620,7 +652,7 @@ namespace Server
 
         private void StartHand(Table t_)
         {
-            if (t_.HandRunning) return;
+            if (t_.HandRunning || (t_.Conf.TourNo != 0 && TourHold(t_))) return;
             if (t_.Seats.Count(s => s != null && s.Chips > 0 && !s.SitOut) < 2) { t_.State = (uint)_e_table_state_t.CO_STATE_NONE; return; }
             t_.HandRunning = true;
             t_.StageNo++;
@@ -706,6 +738,11 @@ namespace Server
             uint flags = Buttons(t_, s, out to_call);
             long min_raise = Math.Min(s.Chips + s.Bet, t_.TopStakes + Math.Max(t_.LastRaise, t_.Conf.BB));
             long pot = t_.Seats.Where(x => x != null).Sum(x => x.Committed);
+            int secs = t_.Conf.ActionSeconds;
+            // the others still in the hand may pick their action ahead: fold when facing a bet, else check or fold
+            foreach (Seat o in t_.Seats.Where(o => o != null && o != s && o.Client != null && o.InHand && !o.Folded && !o.AllIn))
+                Send(o.Client, new gcs_co.P_Select_Reserve_INFO { revBtnFlags = o.Bet < t_.TopStakes ? RevBtn_t.FOLD : RevBtn_t.check_fold, isShow = true });
+            Broadcast(t_, c => new gcs_play.P_Time_INFO { rTTD = new gcs.P_Turn_Time_Data { timeTy = _e_time.turnWaitTime, timer = Timer(secs), seatIdx = (sbyte)seat_, seat_list = new List<sbyte>() } });
             if (s.Client != null)
             {
                 Send(s.Client, new gcs_co.P_Select_CMD
@@ -719,6 +756,7 @@ namespace Server
                     curTotalPot = pot,
                     is_raise_of_preflop = t_.Board.Count == 0 && t_.TopStakes > t_.Conf.BB,
                     rSelect = new gcs.P_Select { btnFlags = (_e_select_flag)flags, betChip = to_call, raiseChip = min_raise, maxRaiseChip = s.Chips + s.Bet },
+                    time_bank_remain_time = s.TimeBankUsed ? (byte)0 : (byte)TimeBankSeconds,
                 });
             }
             if (s.Reserve != RevBtn_t.none)
@@ -734,8 +772,8 @@ namespace Server
                 });
                 return;
             }
-            int secs = t_.Conf.ActionSeconds;
-            Schedule(t_, s.IsHouse ? HouseActMs : secs * 1000, tt =>
+            // the player's own clock sends the time-out (or starts the time bank); the server's comes a little later
+            Schedule(t_, s.IsHouse ? HouseActMs : secs * 1000 + TimeOutGraceMs, tt =>
             {
                 if (tt.Turn != seat_) return;
                 // the house player checks or calls; a player who runs out of time checks or folds
@@ -905,9 +943,11 @@ namespace Server
             });
             Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": pot " + total + ", " + string.Join(", ", won.Where(kv => kv.Value > 0).Select(kv => kv.Key.Name + " +" + kv.Value)));
             HandEndExtras(t_, all, won, fold_win);
+            if (t_.Conf.TourNo != 0) TourHandEnd(t_);
             t_.HandRunning = false;
             t_.State = (uint)_e_table_state_t.CO_STATE_END;
             foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }
+            HandEndOptions(t_, all, won);
             // those who asked to stand up after the hand leave their seats now
             foreach (Seat s in t_.Seats.Where(s => s != null && s.StandUpNext).ToList()) StandUp(t_, s);
             // a house player that went broke buys in again

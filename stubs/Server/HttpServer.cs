@@ -199,6 +199,8 @@ namespace Server
                         case "/bi": Json(ctx_, Result(0)); return;
                         case "/login": LoginPage(ctx_, f); return;
                         case "/login_res": Html(ctx_, "Log-in finished."); return;
+                        case "/luxonpay": Html(ctx_, LuxonForm("APPROVED", "Connect Luxon Pay") + LuxonForm("CANCELLED", "Cancel")); return;
+                        case "/luxonpay_res": Html(ctx_, "Luxon Pay finished."); return;
                         case "/auth": SnsResult(ctx_, f); return;
                     }
                     if (path.StartsWith("/auth/")) { SnsLoginPage(ctx_, f, path.Substring(6)); return; }
@@ -244,7 +246,7 @@ namespace Server
                             shop_j = 1,
                             shop_m = 1,
                             shop_pm = 1,
-                            redeem_yn = false,
+                            redeem_yn = true,
                             m_yn = c.Maintenance ? 1 : 0,
                             m_start = c.Maintenance ? c.MaintenanceStartUtc.ToString("yyyy-MM-dd HH:mm:ss") : "",
                             m_end = c.Maintenance ? c.MaintenanceEndUtc.ToString("yyyy-MM-dd HH:mm:ss") : "",
@@ -302,7 +304,7 @@ namespace Server
                     Json(ctx_, new Api.Conf.LSInfo.Response { result = 0, ls_dns_yn = false, ls_ip = "127.0.0.1", ls_ip2 = "127.0.0.1", ls_port = c.LsPort, client_ip = ClientAddress(ctx_) });
                     return;
                 case 13:
-                    Json(ctx_, new Api.Conf.ReferAFriendRewardInfo.Response { result = 0, list = new List<Api.ReferAFriendInfo>() });
+                    Json(ctx_, new Api.Conf.ReferAFriendRewardInfo.Response { result = 0, list = new List<Api.ReferAFriendInfo> { LobbyServer.ReferReward } });
                     return;
                 case 14:
                     Json(ctx_, new Api.Conf.MaintenanceInfo.Response
@@ -525,6 +527,12 @@ namespace Server
             }
             Html(ctx_, "<form action=\"/login\" method=\"get\"><input type=\"hidden\" name=\"type\" value=\"" + HttpUtility.HtmlEncode(type) + "\">"
                 + "<input name=\"id\" placeholder=\"account id\"><input name=\"email\" placeholder=\"e-mail of the account (optional)\"><button type=\"submit\">Log in</button></form>");
+        }
+
+        /// <summary>ExternalWebUrl/luxonpay: the wallet's link page; each button leads to /luxonpay_res with its status.</summary>
+        private static string LuxonForm(string status_, string text_)
+        {
+            return "<form action=\"/luxonpay_res\" method=\"get\"><input type=\"hidden\" name=\"status\" value=\"" + status_ + "\"><button type=\"submit\">" + text_ + "</button></form>";
         }
 
         /// <summary>The token an SNS account logs in with; the account is made on first use (with the provider's e-mail, if given and not taken).</summary>

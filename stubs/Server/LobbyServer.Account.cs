@@ -244,7 +244,8 @@ namespace Server
         /// <summary>
         /// One notice: notice:TEXT, wide:TEXT, wide-cancel, maintenance-reserve, maintenance-start[:TEXT], block,
         /// reload-config, force-update:VERSION, bundle-update:VERSION, system-notice:TITLE|TEXT (shown through conf p=5),
-        /// or drop (the lobby link is cut).
+        /// drop (the lobby link is cut), trial (a membership trial offer), loyalty:TICKETS (a membership loyalty bonus) or
+        /// nft:WALLET (the NFT web page linked that wallet).
         /// </summary>
         private void Push(LobbySession s_, string push_)
         {
@@ -310,6 +311,28 @@ namespace Server
                     }
                 case "drop":
                     s_.Link.Close();
+                    break;
+                case "trial":
+                    // a week's membership trial offer; its button leads to the membership shop
+                    s_.Link.Send(new lcs_msg.P_Subscription_Trial_Event_Popup_INFO
+                    {
+                        popup_id = 1,
+                        start_dt = Now(),
+                        end_dt = Now() + 7 * 86400,
+                        banner_ty = _e_banner.shop,
+                    });
+                    break;
+                case "nft":
+                    // the web page (ExternalWebUrl/nft) linked this wallet to the account
+                    ConnectWallet(s_.Account, text);
+                    s_.Link.Send(new lcs_sys.P_Profile_Avatar_Nft_Connect_INFO { wallet_address = text });
+                    break;
+                case "loyalty":
+                    // the tickets a membership's loyalty bonus gave
+                    s_.Link.Send(new lcs_msg.P_User_Config_List_INFO
+                    {
+                        datas = new List<lcs_base.P_User_Config> { new lcs_base.P_User_Config { conf_ty = _e_user_config.sbsc_royalty_bonus_popup, value = int.TryParse(text, out int n) ? n.ToString() : "1" } },
+                    });
                     break;
                 default:
                     Console.WriteLine("[ls] unknown push " + kind);

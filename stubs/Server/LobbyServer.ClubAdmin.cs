@@ -27,6 +27,15 @@ namespace Server
             On(lcs_club.Club_Chip_Request_Approve_REQ, ClubChipRequestApprove);
             On(lcs_club.Club_Trade_Record_REQ, ClubTradeRecord);
             On(lcs_club.Club_Admin_Main_REQ, ClubAdminMain);
+            On(lcs_club.Club_Data_List_REQ, ClubDataList);
+            On(lcs_club.Club_Member_Role_Edit_REQ, ClubMemberRoleEdit);
+            On(lcs_club.Club_Member_Detail_MenuPermission_Get_REQ, ClubMemberMenuPermissionGet);
+            On(lcs_club.Club_Member_Detail_MenuPermission_Set_REQ, ClubMemberMenuPermissionSet);
+            On(lcs_club.Club_Agent_Grant_Credit_REQ, ClubAgentGrantCredit);
+            On(lcs_club.Club_Agent_Send_Out_REQ, ClubAgentSendOut);
+            On(lcs_club.Club_Agent_Claim_Back_REQ, ClubAgentClaimBack);
+            On(lcs_club.Club_Member_Detail_ChatBlock_Before_REQ, ClubMemberChatBlockBefore);
+            On(lcs_club.Club_Member_Detail_ChatBlock_Set_REQ, ClubMemberChatBlockSet);
             if (_state.Config.Union != null && _state.ClubAdmin.Unions.Count == 0)
             {
                 var u = new UnionConf { UnionNo = _state.ClubAdmin.NextUnionNo++, Name = _state.Config.Union, OwnerClubNo = _state.HouseClubNo, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
@@ -38,6 +47,10 @@ namespace Server
             On(lcs_club.Club_TLB_Template_List_REQ, ClubTlbTemplateList);
             On(lcs_club.Club_TLB_Template_Edit_REQ, ClubTlbTemplateEdit);
             On(lcs_club.Club_TLB_Manage_Edit_REQ, ClubTlbManageEdit);
+            On(lcs_club.Club_TLB_Manage_View_Detail_Start_REQ, ClubTlbManageViewDetailStart);
+            On(lcs_club.Club_TLB_Manage_View_Ranking_Start_REQ, ClubTlbManageViewRankingStart);
+            On(lcs_club.Club_TLB_Manage_Del_REQ, ClubTlbManageDel);
+            On(lcs_club.Club_TLB_Manage_View_REQ, ClubTlbManageView);
             On(lcs_club.Club_Union_Create_REQ, ClubUnionCreate);
             On(lcs_club.Club_Union_Create_Cancel_REQ, ClubUnionCreateCancel);
             On(lcs_club.Club_Union_Join_Before_REQ, ClubUnionJoinBefore);
@@ -57,7 +70,9 @@ namespace Server
         private string RoleOf(Club c_, long user_no_)
         {
             string r = Role(c_, user_no_);
-            if (r != "S" && Book(c_).Agents.TryGetValue(user_no_, out byte ty))
+            if (r == "S") return r;
+            if (Book(c_).Managers.Contains(user_no_)) return "M";
+            if (Book(c_).Agents.TryGetValue(user_no_, out byte ty))
                 return ty == (byte)_e_agent.super_agent ? "X" : "A";
             return r;
         }
@@ -105,6 +120,180 @@ namespace Server
         private void SendToMember(long user_no_, pk_encoder pk_)
         {
             foreach (LobbySession x in SessionsOf(user_no_)) x.Link.Send(pk_, 0);
+        }
+        #endregion
+
+        #region member roles
+        /// <summary>An admin gives a member (not the master) a role: M manager (the master only), X super agent, A agent or R
+        /// player; a member who stops being an agent loses its downline.</summary>
+        private void ClubMemberRoleEdit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Role_Edit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Role_Edit_RES { club_no = req.club_no, member_user_no = req.member_user_no, role = req.role ?? "" };
+            Club c = MemberClub(s_, req.club_no, out res.err_cd);
+            string mine = c == null ? "" : RoleOf(c, s_.Account.UserNo);
+            if (c != null && mine != "S" && mine != "M") res.err_cd = _e_err_t.club_not_master;
+            else if (c != null && !c.Members.ContainsKey(req.member_user_no)) res.err_cd = _e_err_t.club_not_member;
+            else if (c != null && (req.member_user_no == c.OwnerUserNo || "MXAR".IndexOf(res.role) < 0 || res.role.Length != 1
+                                   || (mine != "S" && (res.role == "M" || RoleOf(c, req.member_user_no) == "M"))))
+                res.err_cd = _e_err_t.common_invalid_parameter;
+            else if (c != null)
+            {
+                ClubBook b = Book(c);
+                b.Managers.Remove(req.member_user_no);
+                res.is_del_agent = b.Agents.Remove(req.member_user_no) && (res.role == "M" || res.role == "R");
+                if (res.role == "M") b.Managers.Add(req.member_user_no);
+                else if (res.role != "R") b.Agents[req.member_user_no] = (byte)(res.role == "X" ? _e_agent.super_agent : _e_agent.agent);
+                if (res.is_del_agent)
+                    foreach (long u in b.Uplines.Where(x => x.Value == req.member_user_no).Select(x => x.Key).ToList()) b.Uplines.Remove(u);
+                SendToMember(req.member_user_no, new lcs_club.P_Club_Member_Role_Change_INFO { club_no = c.ClubNo, member_user_no = req.member_user_no, role = res.role, is_del_agent = res.is_del_agent });
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>The club and its admin's chat ban on a member; false (and the error) when the session may not ban it.</summary>
+        private Club ChatBlockClub(LobbySession s_, int club_no_, long user_no_, out bool blocked_, out long expire_, out _e_err_t err_)
+        {
+            blocked_ = false;
+            expire_ = 0;
+            Club c = MemberClub(s_, club_no_, out err_);
+            if (c == null) return null;
+            if (!IsClubAdmin(c, s_.Account.UserNo)) { err_ = _e_err_t.club_counter_no_power; return null; }
+            if (!c.Members.ContainsKey(user_no_) || user_no_ == c.OwnerUserNo) { err_ = _e_err_t.club_not_member; return null; }
+            if (Book(c).ChatBlocks.TryGetValue(user_no_, out expire_) && (expire_ == 0 || expire_ > Now())) blocked_ = true;
+            else expire_ = 0;
+            return c;
+        }
+
+        private void ClubMemberChatBlockBefore(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Detail_ChatBlock_Before_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Detail_ChatBlock_Before_RES { club_no = req.club_no, target_club_no = req.target_club_no, target_user_no = req.target_user_no, menu_name = req.menu_name ?? "" };
+            Club c = ChatBlockClub(s_, req.club_no, req.target_user_no, out res.is_chat_block, out res.chat_block_expire_dt, out res.err_cd);
+            if (c != null) res.time_zone_minute = c.More.TimeZoneMinute;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>Bans a member from the club's chat for the period's days (255: for good), or lifts the ban (0).</summary>
+        private void ClubMemberChatBlockSet(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Detail_ChatBlock_Set_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Detail_ChatBlock_Set_RES { club_no = req.club_no, member_club_no = req.member_club_no, member_user_no = req.member_user_no, period = req.period };
+            Club c = ChatBlockClub(s_, req.club_no, req.member_user_no, out _, out _, out res.err_cd);
+            if (c != null)
+            {
+                if (req.period == _e_chat_block_period.unblock) Book(c).ChatBlocks.Remove(req.member_user_no);
+                else Book(c).ChatBlocks[req.member_user_no] = req.period == _e_chat_block_period.permenent ? 0 : Now() + (long)req.period * 86400;
+                ChatBlockClub(s_, req.club_no, req.member_user_no, out res.is_chat_block, out res.chat_block_expire_dt, out _);
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>The club menus a manager or agent may be allowed (ModuleClub.Permission): send out, claim back, applicants,
+        /// removal, chat ban, roles, table access, leaderboards, kick from a table.</summary>
+        private static readonly string[] Menus = { "p1", "p2", "p3", "p4", "p5", "p6", "p7", "p8", "p9" };
+
+        /// <summary>The club when the session runs it and the member is one of its managers or agents; null (and the error) otherwise.</summary>
+        private Club PermissionClub(LobbySession s_, int club_no_, long user_no_, out _e_err_t err_)
+        {
+            Club c = MemberClub(s_, club_no_, out err_);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) err_ = _e_err_t.club_counter_no_power;
+            else if (c != null && (!c.Members.ContainsKey(user_no_) || "MXA".IndexOf(RoleOf(c, user_no_)) < 0)) err_ = _e_err_t.common_invalid_parameter;
+            return err_ == _e_err_t.no_error ? c : null;
+        }
+
+        private void ClubMemberMenuPermissionGet(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Detail_MenuPermission_Get_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Detail_MenuPermission_Get_RES { club_no = req.club_no, member_user_no = req.member_user_no };
+            Club c = PermissionClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            if (c != null)
+            {
+                Book(c).MenusOff.TryGetValue(req.member_user_no, out HashSet<string> off);
+                res.datas = Menus.Select(m => new lcs.P_Menu_Permission { menu_name = m, disable = off != null && off.Contains(m) }).ToList();
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubMemberMenuPermissionSet(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Member_Detail_MenuPermission_Set_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Member_Detail_MenuPermission_Set_RES { club_no = req.club_no, member_user_no = req.member_user_no };
+            Club c = PermissionClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            if (c != null)
+                Book(c).MenusOff[req.member_user_no] = new HashSet<string>((req.datas ?? new List<lcs.P_Menu_Permission>()).Where(d => d.disable && Menus.Contains(d.menu_name)).Select(d => d.menu_name));
+            s_.Link.Send(res, req.request_uid);
+        }
+        #endregion
+
+        #region agents
+        /// <summary>The club when the session runs it and agent_ is one of its agents; null (and the error) otherwise.</summary>
+        private Club AgentClub(LobbySession s_, int club_no_, long agent_, out _e_err_t err_)
+        {
+            Club c = MemberClub(s_, club_no_, out err_);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) err_ = _e_err_t.club_counter_no_power;
+            else if (c != null && !Book(c).Agents.ContainsKey(agent_)) err_ = _e_err_t.club_not_member;
+            return err_ == _e_err_t.no_error ? c : null;
+        }
+
+        /// <summary>An agent's credit and the club's grants to it, newest first.</summary>
+        private void ClubAgentGrantCredit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Agent_Grant_Credit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Agent_Grant_Credit_RES { club_no = req.club_no, agent_user_no = req.agent_user_no, s_idx = req.s_idx, page_size = req.page_size, data_list = new List<lcs._s_club_agent_grantcredit>() };
+            Club c = AgentClub(s_, req.club_no, req.agent_user_no, out res.err_cd);
+            if (c != null)
+            {
+                ClubBook b = Book(c);
+                var rows = b.Trades.Where(t => t.Agent && t.MemberNo == req.agent_user_no).Reverse().ToList();
+                res.total_cnt = rows.Count;
+                res.club_balance = b.Vault;
+                res.agent_balance = b.Credits.TryGetValue(req.agent_user_no, out long credit) ? credit : 0;
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.data_list = Page(rows, req.s_idx, req.page_size).Select(t => new lcs._s_club_agent_grantcredit
+                {
+                    manager = ClubViewUser(c, t.ManagerNo), is_manager_sendout = t.Type == (byte)_e_trade.send_out, change_club_balance = t.Amount, date = t.Time,
+                }).ToList();
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>Moves credit from the club's vault to an agent (send out) or back (claim back); the error when it can't.</summary>
+        private _e_err_t AgentTrade(LobbySession s_, lcs._s_club_agent_sendout_claimback_data d_, bool send_out_)
+        {
+            Club c = AgentClub(s_, d_?.club_no ?? 0, d_?.agent_user_no ?? 0, out _e_err_t err);
+            if (c == null) return err;
+            ClubBook b = Book(c);
+            b.Credits.TryGetValue(d_.agent_user_no, out long credit);
+            if (d_.club_chip <= 0) return _e_err_t.club_sendout_chip;
+            if (send_out_ ? d_.club_chip > b.Vault : d_.club_chip > credit) return send_out_ ? _e_err_t.club_chip_lack : _e_err_t.club_agentchip_lack;
+            long delta = send_out_ ? d_.club_chip : -d_.club_chip;
+            b.Credits[d_.agent_user_no] = credit + delta;
+            b.Vault -= delta;
+            b.Trades.Add(new TradeRecord { ManagerNo = s_.Account.UserNo, MemberNo = d_.agent_user_no, Time = Now(), Amount = d_.club_chip, Type = (byte)(send_out_ ? _e_trade.send_out : _e_trade.claim_back), Agent = true });
+            return _e_err_t.no_error;
+        }
+
+        private void ClubAgentSendOut(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Agent_Send_Out_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err = AgentTrade(s_, req.data, true);
+            s_.Link.Send(new lcs_club.P_Club_Agent_Send_Out_RES { err_cd = err, club_no = req.data?.club_no ?? 0, agent_user_no = req.data?.agent_user_no ?? 0, change_balance = err == _e_err_t.no_error ? req.data.club_chip : 0 }, req.request_uid);
+        }
+
+        private void ClubAgentClaimBack(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Agent_Claim_Back_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err = AgentTrade(s_, req.data, false);
+            s_.Link.Send(new lcs_club.P_Club_Agent_Claim_Back_RES { err_cd = err, club_no = req.data?.club_no ?? 0, agent_user_no = req.data?.agent_user_no ?? 0, change_balance = err == _e_err_t.no_error ? req.data.club_chip : 0 }, req.request_uid);
         }
         #endregion
 
@@ -279,7 +468,7 @@ namespace Server
             else if (c != null)
             {
                 ClubBook b = Book(c);
-                List<ChipRequest> chosen = b.Requests.Where(r => req.is_apply_all || r.Idx == req.chip_request_idx).ToList();
+                List<ChipRequest> chosen = b.Requests.Where(r => req.is_apply_all ? r.Idx <= req.chip_request_idx : r.Idx == req.chip_request_idx).ToList();
                 if (chosen.Count == 0) err = _e_err_t.common_no_found;
                 else if (req.approve_ty == _e_approve.approve && chosen.Sum(r => r.Amount) > b.Vault) err = _e_err_t.club_chip_lack;
                 else
@@ -369,6 +558,34 @@ namespace Server
                 res.revenue = -hands.Sum(g => g.Winnings);
             }
             res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>The club's finished games between from_date and to_date (local times), newest first, with the players'
+        /// winnings.</summary>
+        private void ClubDataList(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Data_List_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Data_List_RES { club_no = req.club_no, s_idx = req.s_idx, page_size = req.page_size, data_list = new List<lcs.P_Data_Game>() };
+            Club c = MemberClub(s_, req.club_no, out res.err_cd);
+            if (c != null && RoleOf(c, s_.Account.UserNo) == "R") res.err_cd = _e_err_t.club_not_master;
+            else if (c != null)
+            {
+                DateTime from, to;
+                long lo = DateTime.TryParse(req.from_date, out from) ? new DateTimeOffset(from).ToUnixTimeSeconds() : 0;
+                long hi = DateTime.TryParse(req.to_date, out to) ? new DateTimeOffset(to).ToUnixTimeSeconds() : long.MaxValue;
+                var games = c.Members.Keys.Where(u => _state.Accounts.ContainsKey(u)).SelectMany(u => _state.Accounts[u].Profile.Career)
+                    .Where(g => g.ClubNo == c.ClubNo && g.EndTime >= lo && g.EndTime < hi).OrderByDescending(g => g.EndTime).ToList();
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.total_cnt = games.Count;
+                res.player_winnings = games.Sum(g => g.Winnings);
+                res.data_list = Page(games, req.s_idx, req.page_size).Select(g =>
+                {
+                    DateTime at = DateTimeOffset.FromUnixTimeSeconds(g.EndTime).LocalDateTime;
+                    return new lcs.P_Data_Game { date = at.ToString("yyyy-MM-dd"), time = at.ToString("HH:mm"), game_cnt = 1, si_no = (_e_si_no)g.SiNo, name = g.Name, sb = (int)g.SB, bb = (int)g.BB, ante = (int)g.Ante };
+                }).ToList();
+            }
             s_.Link.Send(res, req.request_uid);
         }
         #endregion
@@ -619,11 +836,88 @@ namespace Server
                     l.Start = req.lb_data.start_dt;
                     l.End = req.lb_data.end_dt;
                     l.Clubs = req.lb_data.club_list ?? new List<int>();
+                    l.Data = req.lb_data;
                     res.lb_no = l.No;
                 }
             }
             res.err_cd = err;
             s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>The club's own leaderboard lb_no when the session runs the club; null (and the error) otherwise.</summary>
+        private LeaderboardConf ManagedLeaderboard(LobbySession s_, int club_no_, int lb_no_, out _e_err_t err_)
+        {
+            Club c = MemberClub(s_, club_no_, out err_);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) err_ = _e_err_t.club_counter_no_power;
+            if (err_ != _e_err_t.no_error) return null;
+            LeaderboardConf l = _state.ClubAdmin.Leaderboards.FirstOrDefault(x => !x.Template && x.No == lb_no_ && (x.ClubNo == club_no_ || x.Clubs.Contains(club_no_)));
+            if (l == null) err_ = _e_err_t.common_no_found;
+            return l;
+        }
+
+        /// <summary>A leaderboard's detail: its form and, before it starts, the rewards by rank.</summary>
+        private void ClubTlbManageViewDetailStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Manage_View_Detail_Start_REQ();
+            if (!Read(req, po_)) return;
+            LeaderboardConf l = ManagedLeaderboard(s_, req.club_no, req.lb_no, out _e_err_t err);
+            s_.Link.Send(new lcs_club.P_Club_TLB_Manage_View_Detail_Start_RES { err_cd = err, view_uid = req.view_uid, club_no = req.club_no, lb_no = req.lb_no }, req.request_uid);
+            if (l == null) return;
+            lcs.P_Club_TLB_Data d = l.Data ?? new lcs.P_Club_TLB_Data();
+            _state.Clubs.TryGetValue(l.Clubs.FirstOrDefault(), out Club first);
+            var info = new lcs_club.P_Club_TLB_Manage_View_Detail_Update_INFO
+            {
+                view_uid = req.view_uid, club_no = req.club_no, lb_no = req.lb_no, datas = d.reward_list ?? new List<lcs_base.P_Club_TLB_Reward>(),
+                lb_data = new lcs.P_Club_TLB_Data2
+                {
+                    lb_state = LeaderboardState(l), title = l.Name, is_union = l.Clubs.Count > 1, all_club_at_union = d.all_club_at_union,
+                    sel_1_club_name = first?.Name ?? "", sel_club_cnt = l.Clubs.Count, game_list = d.game_list ?? new List<_e_si_no>(),
+                    buyin_start = d.buyin_start, buyin_end = d.buyin_end, start_dt = l.Start, end_dt = l.End, tour_ty = d.tour_ty,
+                },
+            };
+            s_.Link.Send(info, 0);
+        }
+
+        /// <summary>The ranking of a leaderboard: no club games are scored by the stand-in, so it has no rows.</summary>
+        private void ClubTlbManageViewRankingStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Manage_View_Ranking_Start_REQ();
+            if (!Read(req, po_)) return;
+            ManagedLeaderboard(s_, req.club_no, req.lb_no, out _e_err_t err);
+            s_.Link.Send(new lcs_club.P_Club_TLB_Manage_View_Ranking_Start_RES { err_cd = err, view_uid = req.view_uid, club_no = req.club_no, lb_no = req.lb_no, s_idx = req.s_idx, page_size = req.page_size }, req.request_uid);
+            if (err == _e_err_t.no_error)
+                s_.Link.Send(new lcs_club.P_Club_TLB_Manage_View_Ranking_Update_INFO { view_uid = req.view_uid, club_no = req.club_no, lb_no = req.lb_no, s_idx = req.s_idx, page_size = req.page_size, datas = new List<lcs_base.P_Club_TLB_Rank>() }, 0);
+        }
+
+        /// <summary>A club's leaderboard's form, for its edit.</summary>
+        private void ClubTlbManageView(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Manage_View_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_TLB_Manage_View_RES { club_no = req.club_no, lb_no = req.lb_no };
+            LeaderboardConf l = ManagedLeaderboard(s_, req.club_no, req.lb_no, out res.err_cd);
+            if (l != null)
+            {
+                lcs.P_Club_TLB_Data d = l.Data ?? new lcs.P_Club_TLB_Data();
+                _state.Clubs.TryGetValue(l.Clubs.FirstOrDefault(), out Club first);
+                res.title = l.Name; res.is_union = l.Clubs.Count > 1; res.all_club_at_union = d.all_club_at_union; res.club_list = l.Clubs;
+                res.sel_1_club_name = first?.Name ?? ""; res.game_list = d.game_list ?? new List<_e_si_no>(); res.buyin_start = d.buyin_start;
+                res.buyin_end = d.buyin_end; res.start_dt = l.Start; res.end_dt = l.End; res.tour_ty = d.tour_ty;
+                res.reward_list = d.reward_list ?? new List<lcs_base.P_Club_TLB_Reward>();
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>Deletes a club's leaderboard that has not started yet.</summary>
+        private void ClubTlbManageDel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Manage_Del_REQ();
+            if (!Read(req, po_)) return;
+            LeaderboardConf l = ManagedLeaderboard(s_, req.club_no, req.lb_no, out _e_err_t err);
+            if (l != null && l.ClubNo != req.club_no) err = _e_err_t.club_counter_no_power;
+            else if (l != null && LeaderboardState(l) != _e_leaderboard_state.announced) err = _e_err_t.common_invalid_parameter;
+            else if (l != null) _state.ClubAdmin.Leaderboards.Remove(l);
+            s_.Link.Send(new lcs_club.P_Club_TLB_Manage_Del_RES { err_cd = err, club_no = req.club_no, lb_no = req.lb_no }, req.request_uid);
         }
         #endregion
     }

@@ -76,6 +76,11 @@ namespace Server
             On(lcs_club.Club_Member_Detail_Statistics_REQ, ClubMemberDetailStatistics);
             On(lcs_club.Club_Member_Alias_Note_Edit_REQ, ClubMemberAliasNoteEdit);
             On(lcs_club.Club_Member_Del_REQ, ClubMemberDel);
+            On(lcs_club.Club_Autho_Buyin_Edit_REQ, ClubAuthoBuyinEdit);
+            On(lcs_club.Club_PinOfTop_Edit_REQ, ClubPinOfTopEdit);
+            On(lcs_club.Club_Sng_Auto_Create_Edit_REQ, ClubSngAutoCreateEdit);
+            On(lcs_club.Club_Set_StartTime_REQ, ClubSetStartTime);
+            On(lcs_club.Club_Stop_MTT_REQ, ClubStopMtt);
 
             lock (_state)
             {
@@ -90,6 +95,8 @@ namespace Server
                         Tournament t = _state.Tournaments.Values.FirstOrDefault(x => x.ClubNo == house.ClubNo)
                                        ?? _state.NewTournament(house, "Stand-in Club MTT", 100, DateTime.UtcNow.AddHours(2));
                         _state.Banners.Add(new BannerConf { Type = (byte)_e_banner.tour, LinkNo = t.TourNo, Img = "banner_tour" });
+                        // a heads-up table: a player and the house player fill it, so its wait list opens
+                        _state.NewTable(house, "NLH 1/2 HU", 101, 2, 100, 200, 4000, 20000);
                     }
                 }
             }
@@ -182,7 +189,7 @@ namespace Server
                     buyin = t.BuyinMin,
                     is_start = true,
                     // a ring row shows min/max as the players seated over the seats
-                    min = 0,
+                    min = _state.SeatsOf(t.TableNo).Count,
                     max = t.MaxSeat,
                     max_seat = t.MaxSeat,
                     start_time = Now(),
@@ -517,7 +524,8 @@ namespace Server
                 dealer_seat = -1,
                 sb_seat = -1,
                 bb_seat = -1,
-                wait_list_on = w.Count > 0,
+                // the list opens once every seat is taken
+                wait_list_on = w.Count > 0 || _state.SeatsOf(t_.TableNo).Count >= t_.MaxSeat,
                 wait_user_cnt = w.Count,
                 is_reg = w.Contains(user_no_),
                 reg_order_num = w.IndexOf(user_no_) + 1,
@@ -604,7 +612,7 @@ namespace Server
                 List<long> w = WaitList(c, t.TableNo);
                 w.Remove(s_.Account.UserNo);
                 res.err_cd = _e_err_t.no_error;
-                res.wait_list_on = w.Count > 0;
+                res.wait_list_on = w.Count > 0 || _state.SeatsOf(t.TableNo).Count >= t.MaxSeat;
                 res.wait_user_cnt = w.Count;
             }
             s_.Link.Send(res, req.request_uid);
@@ -1238,6 +1246,81 @@ namespace Server
             }
             s_.Link.Send(res, req.request_uid);
             if (c != null && res.err_cd == _e_err_t.no_error) ClubChanged(c);
+        }
+        #endregion
+
+        #region host controls of a club tournament
+        /// <summary>The club's tournament and its host settings when the session's account owns the club.</summary>
+        private Tournament HostedTour(LobbySession s_, int club_no_, int tour_no_, out HostConf host_, out _e_err_t err_)
+        {
+            host_ = null;
+            Tournament t = null;
+            Club c = MasterClub(s_, club_no_, out err_);
+            if (c != null && (!_state.Tournaments.TryGetValue(tour_no_, out t) || t.ClubNo != c.ClubNo)) err_ = _e_err_t.common_no_found;
+            if (err_ != _e_err_t.no_error) return null;
+            if (!_state.ClubAdmin.Hosts.TryGetValue(tour_no_, out host_)) _state.ClubAdmin.Hosts[tour_no_] = host_ = new HostConf();
+            return t;
+        }
+
+        private void ClubAuthoBuyinEdit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Autho_Buyin_Edit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Autho_Buyin_Edit_RES { tour_no = req.tour_no, club_no = req.club_no, autho_buyin_yn = req.autho_buyin_yn };
+            if (HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd) != null) h.AuthoBuyin = req.autho_buyin_yn;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubPinOfTopEdit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_PinOfTop_Edit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_PinOfTop_Edit_RES { club_no = req.club_no, tour_no = req.tour_no, pin_of_top = req.pin_of_top };
+            if (HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd) != null) h.PinOfTop = req.pin_of_top;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubSngAutoCreateEdit(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Sng_Auto_Create_Edit_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Sng_Auto_Create_Edit_RES { tour_no = req.tour_no, club_no = req.club_no, auto_create_yn = req.auto_create_yn };
+            Tournament t = HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd);
+            if (t != null && !IsSng((_e_si_no)t.SiNo)) res.err_cd = _e_err_t.common_invalid_parameter;
+            else if (t != null) h.AutoCreate = req.auto_create_yn;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>A tournament that has not started takes a new start (and registration start) time, not in the past.</summary>
+        private void ClubSetStartTime(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Set_StartTime_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Set_StartTime_RES { tour_no = req.tour_no, club_no = req.club_no, time = req.time, reg_start_time = req.reg_start_time, relay_gc_index = req.relay_gc_index };
+            Tournament t = HostedTour(s_, req.club_no, req.tour_no, out _, out res.err_cd);
+            if (t != null && new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds() <= Now()) res.err_cd = _e_err_t.club_tour_time_set_2;
+            else if (t != null && req.time < Now()) res.err_cd = _e_err_t.club_tour_time_set_1;
+            else if (t != null) t.StartUtc = DateTimeOffset.FromUnixTimeSeconds(req.time).UtcDateTime;
+            s_.Link.Send(res, req.request_uid);
+            if (t != null && res.err_cd == _e_err_t.no_error) ClubChanged(_state.Clubs[t.ClubNo]);
+        }
+
+        /// <summary>Cancels a tournament (it goes from the club's list) or stops one that runs.</summary>
+        private void ClubStopMtt(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Stop_MTT_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Stop_MTT_RES { tour_no = req.tour_no, club_no = req.club_no, is_cancel = req.is_cancel };
+            Tournament t = HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd);
+            if (t == null) { s_.Link.Send(res, req.request_uid); return; }
+            h.Stopped = true;
+            if (req.is_cancel)
+            {
+                _state.Tournaments.Remove(t.TourNo);
+                _state.ClubAdmin.Hosts.Remove(t.TourNo);
+            }
+            s_.Link.Send(res, req.request_uid);
+            ClubChanged(_state.Clubs[t.ClubNo]);
         }
         #endregion
     }

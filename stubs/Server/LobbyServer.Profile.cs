@@ -78,6 +78,7 @@ namespace Server
             Account a = s_.Account;
             if (a != null)
             {
+                NoteReferral(a, req.refer_friend_referer_uid);
                 res.is_avatar_change = !string.IsNullOrEmpty(req.new_user_img) && req.new_user_img != a.Img;
                 res.is_subdivision_change = req.subdivision != null && req.subdivision != a.Subdivision;
                 if (res.is_avatar_change) a.Img = req.new_user_img;

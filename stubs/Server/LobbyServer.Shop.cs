@@ -18,6 +18,7 @@ namespace Server
             On(lcs_shop.Purchase_Subscription_Before_REQ, SubscriptionBefore);
             On(lcs_shop.Purchase_Subscription_Step1_REQ, SubscriptionStep1);
             On(lcs_shop.Purchase_Subscription_StepReset_REQ, SubscriptionStepReset);
+            On(lcs_sys.User_Membership_Expire_Check_REQ, MembershipExpireCheck);
             On(lcs_shop.Club_Membership_Info_REQ, ClubMembershipInfo);
             On(lcs_shop.Club_Membership_Purchase_Step1_REQ, ClubMembershipPurchaseStep1);
             On(lcs_shop.Club_Membership_Purchase_REQ, ClubMembershipPurchase);
@@ -87,16 +88,23 @@ namespace Server
         #endregion
 
         #region player membership (subscription)
+        /// <summary>The account's membership while it lasts (the stand-in's are gifts, as coupons give them).</summary>
+        private (_e_user_membership grade, long expire) MembershipOf(Account a_)
+        {
+            return a_ != null && _memberships.TryGetValue(a_.UserNo, out var m) && m.expire > Now() ? m : (_e_user_membership.none, 0);
+        }
+
         private void SubscriptionBefore(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_shop.P_Purchase_Subscription_Before_REQ();
             if (!Read(req, po_)) return;
+            var m = MembershipOf(s_.Account);
             s_.Link.Send(new lcs_shop.P_Purchase_Subscription_Before_RES
             {
                 err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
                 product_id = "",
-                membership = _e_user_membership.none,
-                membership_expire = 0,
+                membership = m.grade,
+                membership_expire = m.expire,
                 is_paused = false,
                 sbsc_purchased_token = "",
                 is_unable_pruchase = false,
@@ -129,6 +137,25 @@ namespace Server
             if (!Read(req, po_)) return;
             if (s_.Account != null) _state.Shop.SubscriptionSteps.Remove(s_.Account.UserNo);
             s_.Link.Send(new lcs_shop.P_Purchase_Subscription_StepReset_RES { err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error }, req.request_uid);
+        }
+
+        /// <summary>The client's membership ran out: the server's own record says what is left.</summary>
+        private void MembershipExpireCheck(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_User_Membership_Expire_Check_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_sys.P_User_Membership_Expire_Check_RES();
+            var m = MembershipOf(s_.Account);
+            if (s_.Account == null) res.err_cd = _e_err_t.not_login;
+            else
+            {
+                res.err_cd = _e_err_t.no_error;
+                res.membership_ty = m.grade == _e_user_membership.none ? _e_membership.none : _e_membership.gift;
+                res.user_membership = m.grade;
+                res.expire_dt = m.expire;
+                res.user_img = res.user_img_prev = s_.Account.Img;
+            }
+            s_.Link.Send(res, req.request_uid);
         }
         #endregion
 
@@ -185,7 +212,8 @@ namespace Server
                 res.err_cd = _e_err_t.no_error;
                 res.curr_membership_level = cur.level;
                 res.remain_days = cur.level == 0 ? 0 : (int)Math.Ceiling((cur.expire - Now()) / 86400.0);
-                res.add_days = lv.day;
+                // the days left carry over: a purchase runs on from the current expiry
+                res.add_days = res.remain_days;
             }
             s_.Link.Send(res, req.request_uid);
         }

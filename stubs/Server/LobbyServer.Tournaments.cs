@@ -51,6 +51,16 @@ namespace Server
             On(lcs_mtt.My_Ticket_List_REQ, MyTicketList);
             On(lcs_sys.Pub_Hnd_Hst_Main_REQ, PubHandHistoryMain);
             On(lcs_sys.Pub_Hnd_Hst_List_REQ, PubHandHistoryList);
+            On(lcs_sys.ME_TDollar_History_REQ, TDollarHistory);
+            On(lcs_sys.ME_TDollar_Redeem_REQ, TDollarRedeem);
+            On(lcs_mtt.Live_Tour_Redeem_Before_REQ, RedeemBefore);
+            On(lcs_mtt.Live_Tour_Redeem_Amazon_REQ, RedeemAmazon);
+            On(lcs_mtt.Live_Tour_Redeem_Luxonpay_REQ, RedeemLuxon);
+            On(lcs_mtt.Live_Tour_Luxonpay_Autho_INFO, LuxonAuthorized);
+            On(lcs_sys.ME_Ticket_History_REQ, TicketHistory);
+            On(lcs_sys.ME_Live_Ticket_History_REQ, LiveTicketHistory);
+            On(lcs_msg.BRAVONOR_Draw_Event_Apply_REQ, LuckyDrawApply);
+            On(lcs_msg.Refer_Friend_Event_Referrer_Reward_REQ, ReferrerReward);
             SeedCoupons();
         }
 
@@ -860,6 +870,7 @@ namespace Server
                     if (t.TicketCurrency != 0)
                     {
                         s_.Account.Balances[t.TicketCurrency] = Balance(s_.Account, t.TicketCurrency) - 1;
+                        LogBalance(s_.Account, t.TicketCurrency, -1, "label_registration", t.Name);
                         res.balance = s_.Account.Balances[t.TicketCurrency];
                         res.change_balance = -1;
                     }
@@ -885,7 +896,7 @@ namespace Server
             Console.WriteLine("[ls] " + s_.Account.UserNo + " registered for tournament " + t.TourNo + " (entry " + entries + ")");
             s_.Link.Send(new lcs_mtt.P_MTT_Registration_INFO
             {
-                data = new lcs._s_tour_and_table_no { club_no = t.ClubNo, tour_no = t.TourNo, entry_no = entries, state = Tour._e_reg_state.none },
+                data = new lcs._s_tour_and_table_no { club_no = t.ClubNo, tour_no = t.TourNo, entry_no = entries, state = Tour._e_reg_state.registed },
                 is_baro_enter = res.is_baro_enter,
             });
         }
@@ -920,7 +931,10 @@ namespace Server
                     if (entries <= 1) t.Entries.Remove(s_.Account.UserNo); else t.Entries[s_.Account.UserNo] = (byte)(entries - 1);
                     Club club;
                     if (t.TicketCurrency != 0)
+                    {
                         s_.Account.Balances[t.TicketCurrency] = Balance(s_.Account, t.TicketCurrency) + 1;
+                        LogBalance(s_.Account, t.TicketCurrency, 1, "label_unregistration", t.Name);
+                    }
                     else if (t.ClubNo != 0 && _state.Clubs.TryGetValue(t.ClubNo, out club) && club.Members.ContainsKey(s_.Account.UserNo))
                     {
                         returned = t.BuyIn + t.Fee;
@@ -1007,6 +1021,12 @@ namespace Server
             return _liveTours;
         }
 
+        // the brands whose passport page redeems T-dollars instead of listing tours
+        private static readonly lcs.P_Live_Brand[] RedeemBrands =
+        {
+            new lcs.P_Live_Brand { brand = "Amazon", brand_2 = "amazon" }, new lcs.P_Live_Brand { brand = "Luxon Pay", brand_2 = "luxonpay" },
+        };
+
         private LiveTour FindLiveTour(int no_) => LiveTours().FirstOrDefault(x => x.No == no_);
 
         private static lcs.P_Live_Tour_Item LiveItem(LiveTour t_)
@@ -1036,7 +1056,7 @@ namespace Server
                 is_req_register_tour_list = req.is_req_register_tour_list,
                 only_register_tour = req.only_register_tour,
                 ft_brand_list = req.is_req_filter_brand_list
-                    ? LiveTours().GroupBy(t => t.Brand2).Select(g => new lcs.P_Live_Brand { brand = g.First().Brand, brand_2 = g.Key }).ToList()
+                    ? LiveTours().GroupBy(t => t.Brand2).Select(g => new lcs.P_Live_Brand { brand = g.First().Brand, brand_2 = g.Key }).Concat(RedeemBrands).ToList()
                     : new List<lcs.P_Live_Brand>(),
                 register_tour_list = req.is_req_register_tour_list ? LiveTours().Where(t => t.Registered.Contains(user)).Select(t => t.No).ToList() : new List<int>(),
             }, req.request_uid);
@@ -1095,6 +1115,7 @@ namespace Server
             {
                 if (!t.EnableRegister) err = _e_err_t.db_mtt_already_stop_2;
                 else if (t.Registered.Contains(s_.Account.UserNo)) err = _e_err_t.db_mtt_already_registered;
+                else if (!IsMember(s_.Account)) err = _e_err_t.no_error_value_2;
                 else if (Balance(s_.Account, curr) < cost) err = _e_err_t.tour_balance_not_enough;
             }
             var res = new lcs_mtt.P_Live_Tour_Register_RES
@@ -1105,12 +1126,14 @@ namespace Server
             if (err == _e_err_t.no_error)
             {
                 s_.Account.Balances[curr] = Balance(s_.Account, curr) - cost;
+                LogBalance(s_.Account, curr, -cost, "title_live_register", t.Name);
                 t.Registered.Add(s_.Account.UserNo);
                 res.currency_value = s_.Account.Balances[curr];
                 res.reg_dt = Unix(DateTime.UtcNow);
                 res.enable_cancel = true;
             }
             s_.Link.Send(res, req.request_uid);
+            if (err == _e_err_t.no_error && !req.buyin_ticket) TellTDollarChanged(s_);
         }
 
         // a cancel gives the T-dollar buy-in back
@@ -1125,14 +1148,16 @@ namespace Server
             {
                 t.Registered.Remove(s_.Account.UserNo);
                 s_.Account.Balances[(byte)_e_currency.tdollar] = Balance(s_.Account, (byte)_e_currency.tdollar) + t.Buyin;
+                LogBalance(s_.Account, (byte)_e_currency.tdollar, t.Buyin, "title_live_unregister", t.Name);
                 res.tdollar = s_.Account.Balances[(byte)_e_currency.tdollar];
             }
             s_.Link.Send(res, req.request_uid);
+            if (err == _e_err_t.no_error) TellTDollarChanged(s_);
         }
         #endregion
 
         #region coupons
-        // one coupon that gives a stage 2 ticket, and one whose time is over
+        // one coupon that gives a stage 2 ticket, one whose time is over, one of T-dollars and one of a membership
         private void SeedCoupons()
         {
             var ticket = new CouponConf();
@@ -1141,6 +1166,12 @@ namespace Server
             var old = new CouponConf { ExpireUtc = DateTime.UtcNow.AddDays(-1) };
             old.Rewards.Add(((byte)_e_currency.generic_ticket, "Stage 2 Ticket", 1, (byte)_e_user_membership.none, (byte)_e_currency.stage_2_ticket));
             _state.Coupons["SPRING2024"] = old;
+            var cash = new CouponConf();
+            cash.Rewards.Add(((byte)_e_currency.generic_ticket, "T$ 3,000", 300000, (byte)_e_user_membership.none, (byte)_e_currency.tdollar));
+            _state.Coupons["TDOLLAR3000"] = cash;
+            var member = new CouponConf();
+            member.Rewards.Add(((byte)_e_currency.membership, "Standard Membership", 30, (byte)_e_user_membership.standard, 0));
+            _state.Coupons["MEMBER30"] = member;
         }
 
         private void CouponReward(LobbySession s_, PacketObject po_)
@@ -1148,6 +1179,7 @@ namespace Server
             var req = new lcs_sys.P_ME_Coupon_Reward_REQ();
             if (!Read(req, po_)) return;
             var res = new lcs_sys.P_ME_Coupon_Reward_RES { coupon_code = req.coupon_code };
+            (_e_user_membership grade, int days) grant = (_e_user_membership.none, 0);
             CouponConf c;
             if (!_state.Coupons.TryGetValue((req.coupon_code ?? "").Trim().ToUpperInvariant(), out c)) res.err_cd = _e_err_t.coupon_no_number;
             else if (c.Closed) res.err_cd = _e_err_t.me_coupon_closed;
@@ -1158,12 +1190,159 @@ namespace Server
                 c.UsedBy.Add(s_.Account.UserNo);
                 foreach (var r in c.Rewards)
                 {
-                    if (r.balance != 0) s_.Account.Balances[r.balance] = Balance(s_.Account, r.balance) + r.amount;
+                    if (r.balance != 0)
+                    {
+                        s_.Account.Balances[r.balance] = Balance(s_.Account, r.balance) + r.amount;
+                        LogBalance(s_.Account, r.balance, r.amount, "label_coupon", req.coupon_code);
+                    }
+                    if (r.ty == (byte)_e_currency.membership) grant = ((_e_user_membership)r.grade, r.amount);
                     res.reward_list.Add(new lcs.P_Coupon_Reward { reward_ty = (_e_currency)r.ty, reward_txt = r.txt, reward_amount = r.amount, reward_grade = (_e_user_membership)r.grade });
                 }
                 Console.WriteLine("[ls] " + s_.Account.UserNo + " redeemed coupon " + req.coupon_code);
             }
             s_.Link.Send(res);
+            if (res.err_cd == _e_err_t.no_error && c.Rewards.Any(r => r.balance == (byte)_e_currency.tdollar)) TellTDollarChanged(s_);
+            if (grant.grade == _e_user_membership.none) return;
+            // a membership a coupon gives is a gift of that many days, told to the player at once
+            var m = (grant.grade, Unix(DateTime.UtcNow.AddDays(grant.days)));
+            _memberships[s_.Account.UserNo] = m;
+            s_.Link.Send(new lcs_sys.P_User_Membership_Change_INFO
+            {
+                membership_ty = _e_membership.gift,
+                pur_sbsc = new lcs.P_Purchase_Subscription { membership = m.grade, membership_expire = m.Item2 },
+            });
+        }
+
+        /// <summary>Gift memberships by user_no: grade and expiry (unix seconds).</summary>
+        private readonly Dictionary<long, (_e_user_membership grade, long expire)> _memberships = new Dictionary<long, (_e_user_membership, long)>();
+        #endregion
+
+        private bool IsMember(Account a_)
+        {
+            (_e_user_membership grade, long expire) m;
+            return _memberships.TryGetValue(a_.UserNo, out m) && m.expire > Unix(DateTime.UtcNow);
+        }
+
+        #region T-dollar history and redeem
+        /// <summary>A change of an account's balance (T-dollars, tickets) as the me tab's histories list it, latest last.</summary>
+        private class BalanceLog
+        {
+            public long Time, Amount;
+            public byte Currency;
+            public string Title = "", Content = "";
+        }
+
+        private readonly Dictionary<long, List<BalanceLog>> _balanceLogs = new Dictionary<long, List<BalanceLog>>();
+
+        // the client asks for its T-dollars again when told they changed
+        private static void TellTDollarChanged(LobbySession s_)
+        {
+            s_.Link.Send(new lcs_sys.P_Balance_Update_Event_INFO { updateCurrencyList = new List<_e_currency> { _e_currency.tdollar }, club_no = 0 });
+        }
+
+        private void LogBalance(Account a_, byte curr_, long amount_, string title_, string content_)
+        {
+            List<BalanceLog> l;
+            if (!_balanceLogs.TryGetValue(a_.UserNo, out l)) _balanceLogs[a_.UserNo] = l = new List<BalanceLog>();
+            l.Add(new BalanceLog { Time = Unix(DateTime.UtcNow), Amount = amount_, Currency = curr_, Title = title_, Content = content_ ?? "" });
+        }
+
+        // latest first; the filter keeps what was paid out (redeemed) or what came in (awarded)
+        private void TDollarHistory(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_ME_TDollar_History_REQ();
+            if (!Read(req, po_)) return;
+            List<BalanceLog> l;
+            _balanceLogs.TryGetValue(s_.Account.UserNo, out l);
+            var all = (l ?? new List<BalanceLog>()).Where(x => x.Currency == (byte)_e_currency.tdollar
+                && (req.ft_history_ty != _e_filter_tdollar_history.redeemed || x.Amount < 0)
+                && (req.ft_history_ty != _e_filter_tdollar_history.awarded || x.Amount > 0)).Reverse().ToList();
+            int from = Math.Max(0, req.s_idx);
+            s_.Link.Send(new lcs_sys.P_ME_TDollar_History_RES
+            {
+                err_cd = _e_err_t.no_error,
+                view_uid = req.view_uid,
+                ft_history_ty = req.ft_history_ty,
+                s_idx = from,
+                page_size = req.page_size,
+                db_start_idx = req.db_start_idx,
+                total_cnt = all.Count,
+                verified_of_kyc = true,
+                datas = all.Skip(from).Take(Math.Max(0, req.page_size)).Select(x => new lcs.P_TDollar_History
+                {
+                    log_time = x.Time, title_multi_lang_code = x.Title, content = x.Content, tdollar_amount = x.Amount,
+                }).ToList(),
+            }, req.request_uid);
+        }
+
+        // before a redeem (of T-dollars, or at a passport brand): the account's T-dollars; the stand-in verifies every identity
+        private void RedeemBefore(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_Redeem_Before_REQ();
+            if (!Read(req, po_)) return;
+            s_.Link.Send(new lcs_mtt.P_Live_Tour_Redeem_Before_RES
+            {
+                err_cd = _e_err_t.no_error,
+                relay_client_val = req.relay_client_val,
+                tdollar = Balance(s_.Account, (byte)_e_currency.tdollar),
+                verified_of_kyc = true,
+                luxonpay_state = _luxonLinked.Contains(s_.Account.UserNo) ? _e_luxonpay_state.success : _e_luxonpay_state.none,
+            }, req.request_uid);
+        }
+
+        // an Amazon gift card of that many T-dollars, sent to the e-mail given; members only
+        private void RedeemAmazon(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_Redeem_Amazon_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_mtt.P_Live_Tour_Redeem_Amazon_RES { email = req.email ?? "", tdollar_amount = req.tdollar_amount };
+            res.err_cd = PayOut(s_.Account, req.tdollar_amount, "title_amazon_gift_redeem", res.email);
+            res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>The accounts that linked their Luxon Pay wallet (the web page's Connect, then Luxonpay_Autho_INFO).</summary>
+        private readonly HashSet<long> _luxonLinked = new HashSet<long>();
+
+        private void LuxonAuthorized(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_Luxonpay_Autho_INFO();
+            if (!Read(req, po_)) return;
+            _luxonLinked.Add(s_.Account.UserNo);
+        }
+
+        // T-dollars paid into the linked Luxon Pay wallet
+        private void RedeemLuxon(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_Redeem_Luxonpay_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_mtt.P_Live_Tour_Redeem_Luxonpay_RES { tdollar_amount = req.tdollar_amount, email = s_.Account.Email };
+            res.err_cd = _luxonLinked.Contains(s_.Account.UserNo) ? PayOut(s_.Account, req.tdollar_amount, "title_luxon_redeem", "Luxon Pay") : _e_err_t.common_no_found;
+            res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        // a redeem pays T-dollars out (logged with its title and where they went); members only, never more than held
+        private _e_err_t PayOut(Account a_, long amount_, string title_, string content_)
+        {
+            byte td = (byte)_e_currency.tdollar;
+            if (!IsMember(a_)) return _e_err_t.no_error_value_2;
+            if (amount_ <= 0 || amount_ > Balance(a_, td)) return _e_err_t.tour_balance_not_enough;
+            a_.Balances[td] = Balance(a_, td) - amount_;
+            LogBalance(a_, td, -amount_, title_, content_);
+            return _e_err_t.no_error;
+        }
+
+        // T-dollars redeemed to the account's e-mail
+        private void TDollarRedeem(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_ME_TDollar_Redeem_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_sys.P_ME_TDollar_Redeem_RES { tdollar_amount = req.tdollar_amount, email = s_.Account.Email };
+            res.err_cd = PayOut(s_.Account, req.tdollar_amount, "label_redeemed", s_.Account.Email);
+            res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
+            s_.Link.Send(res, req.request_uid);
+            if (res.err_cd == _e_err_t.no_error) TellTDollarChanged(s_);
         }
         #endregion
 
@@ -1198,6 +1377,156 @@ namespace Server
                 total_cnt = all.Count,
                 tickets = all.Skip(from).Take(Math.Max(0, req.page_size)).ToList(),
             });
+        }
+
+        /// <summary>A stage ticket's number (its currency), as balances and the ticket history give it; 0: not a ticket.</summary>
+        private static int TicketNo(byte currency_) => TicketKinds.Any(k => k.currency == currency_) ? currency_ : 0;
+
+        // the history of one stage ticket, latest first (the filter keeps what was used or what was earned); the list of
+        // the stage tickets (each a card of the popup) comes when asked for
+        private void TicketHistory(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_ME_Ticket_History_REQ();
+            if (!Read(req, po_)) return;
+            List<BalanceLog> l;
+            _balanceLogs.TryGetValue(s_.Account.UserNo, out l);
+            var all = (l ?? new List<BalanceLog>()).Where(x => x.Currency == req.ticket_no && TicketNo(x.Currency) != 0
+                && (req.ft_history_ty != _e_filter_ticket_history.used || x.Amount < 0)
+                && (req.ft_history_ty != _e_filter_ticket_history.earned || x.Amount > 0)).Reverse().ToList();
+            int from = Math.Max(0, req.s_idx);
+            s_.Link.Send(new lcs_sys.P_ME_Ticket_History_RES
+            {
+                err_cd = _e_err_t.no_error,
+                view_uid = req.view_uid,
+                ticket_no = req.ticket_no,
+                ft_history_ty = req.ft_history_ty,
+                s_idx = from,
+                page_size = req.page_size,
+                db_start_idx = req.db_start_idx,
+                is_request_ticket_list = req.is_request_ticket_list,
+                total_cnt = all.Count,
+                ticket_list = req.is_request_ticket_list
+                    ? TicketKinds.Select(k => new lcs.P_Ticket { ticket_no = k.currency, ticket_cnt = (int)Balance(s_.Account, k.currency), ticket_img = k.img }).ToList()
+                    : new List<lcs.P_Ticket>(),
+                datas = all.Skip(from).Take(Math.Max(0, req.page_size)).Select(x => new lcs.P_Ticket_History
+                {
+                    log_time = x.Time, title_multi_lang_code = x.Title, content = x.Content, ticket_amount = x.Amount,
+                }).ToList(),
+            }, req.request_uid);
+        }
+        #endregion
+
+        // live tickets (one kind, no brand) and their history, latest first; the stand-in's live events give none, so the
+        // list is empty unless the account holds some
+        private void LiveTicketHistory(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_ME_Live_Ticket_History_REQ();
+            if (!Read(req, po_)) return;
+            byte lt = (byte)_e_currency.live_ticket;
+            List<BalanceLog> l;
+            _balanceLogs.TryGetValue(s_.Account.UserNo, out l);
+            var all = (l ?? new List<BalanceLog>()).Where(x => x.Currency == lt).Reverse().ToList();
+            int from = Math.Max(0, req.s_idx);
+            s_.Link.Send(new lcs_sys.P_ME_Live_Ticket_History_RES
+            {
+                err_cd = _e_err_t.no_error,
+                view_uid = req.view_uid,
+                live_ticket_no = req.live_ticket_no,
+                ft_history_ty = req.ft_history_ty,
+                s_idx = from,
+                page_size = req.page_size,
+                db_start_idx = req.db_start_idx,
+                is_request_ticket_list = req.is_request_ticket_list,
+                total_cnt = all.Count,
+                ticket_list = req.is_request_ticket_list && Balance(s_.Account, lt) > 0
+                    ? new List<lcs.P_Live_Ticket> { new lcs.P_Live_Ticket { live_ticket_no = lt, ticket_cnt = (int)Balance(s_.Account, lt), brand_2 = "" } }
+                    : new List<lcs.P_Live_Ticket>(),
+                datas = all.Skip(from).Take(Math.Max(0, req.page_size)).Select(x => new lcs.P_Live_Ticket_History
+                {
+                    log_time = x.Time, title_multi_lang_code = x.Title, content = x.Content, ticket_amount = x.Amount,
+                }).ToList(),
+            }, req.request_uid);
+        }
+
+        #region lucky draw
+        /// <summary>The players who applied for the lucky draw (the server's --lucky-draw event).</summary>
+        private readonly HashSet<long> _luckyDrawApplied = new HashSet<long>();
+
+        // a log-in is told of the running lucky draw until the player has applied for it
+        private void SendLuckyDraw(LobbySession s_)
+        {
+            if (string.IsNullOrEmpty(_state.Config.LuckyDraw) || _luckyDrawApplied.Contains(s_.Account.UserNo)) return;
+            DateTime day = DateTime.UtcNow.Date;
+            s_.Link.Send(new lcs_msg.P_BRAVONOR_Draw_Event_CMD
+            {
+                event_start_dt = Unix(day.AddDays(-1)), event_end_dt = Unix(day.AddDays(6)), event_draw_dt = Unix(day.AddDays(7)), prize = _state.Config.LuckyDraw,
+            });
+        }
+
+        private void LuckyDrawApply(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_msg.P_BRAVONOR_Draw_Event_Apply_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err = string.IsNullOrEmpty(_state.Config.LuckyDraw) ? _e_err_t.common_no_found : _e_err_t.no_error;
+            if (err == _e_err_t.no_error) _luckyDrawApplied.Add(s_.Account.UserNo);
+            s_.Link.Send(new lcs_msg.P_BRAVONOR_Draw_Event_Apply_RES { err_cd = err }, req.request_uid);
+        }
+        #endregion
+
+        #region referrals
+        // the refer-a-friend steps, one a friend invited: the stage 2 tickets each gives (0: the gift card instead)
+        private static readonly int[] ReferStepTickets = { 1, 1, 0 };
+
+        /// <summary>The refer-a-friend reward (HTTP conf p=13): its ticket and the gift card of the last step.</summary>
+        internal static readonly Api.ReferAFriendInfo ReferReward = new Api.ReferAFriendInfo { num = 1, ticket_nm = "Stage 2 Ticket", ticket_cnt = 1, gift_nm = "Gift Card", gift_price = 50 };
+
+        /// <summary>Who invited whom: the referee's user_no to the referrer's; and the steps each referrer has claimed.</summary>
+        private readonly Dictionary<long, long> _referrers = new Dictionary<long, long>();
+        private readonly Dictionary<long, HashSet<int>> _referClaims = new Dictionary<long, HashSet<int>>();
+
+        // a new player's profile names the user ID of the friend who invited it (once; not itself)
+        private void NoteReferral(Account a_, string referrer_id_)
+        {
+            Account r = string.IsNullOrEmpty(referrer_id_) ? null : _state.Accounts.Values.FirstOrDefault(x => x.LoginId == referrer_id_);
+            if (r != null && r != a_ && !_referrers.ContainsKey(a_.UserNo)) _referrers[a_.UserNo] = r.UserNo;
+        }
+
+        private int Invited(Account a_) => _referrers.Values.Count(x => x == a_.UserNo);
+
+        // a step is claimable once that many friends joined, until claimed
+        private List<lcs.P_Refer_Friend_Event_Data> ReferEventData(Account a_)
+        {
+            HashSet<int> claimed;
+            _referClaims.TryGetValue(a_.UserNo, out claimed);
+            return ReferStepTickets.Select((t, i) => new lcs.P_Refer_Friend_Event_Data
+            {
+                friend_cnt = i + 1,
+                event_state = claimed != null && claimed.Contains(i + 1) ? _e_refer_friend_event_state.claimed
+                    : i + 1 <= Invited(a_) ? _e_refer_friend_event_state.enable_claim : _e_refer_friend_event_state.none,
+                reward_ticket_cnt = t,
+            }).ToList();
+        }
+
+        // a claimed step gives its stage 2 tickets (the last one's gift card goes to the e-mail given)
+        private void ReferrerReward(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_msg.P_Refer_Friend_Event_Referrer_Reward_REQ();
+            if (!Read(req, po_)) return;
+            var step = ReferEventData(s_.Account).FirstOrDefault(x => x.friend_cnt == req.friend_cnt);
+            _e_err_t err = step == null || step.event_state != _e_refer_friend_event_state.enable_claim ? _e_err_t.common_no_found : _e_err_t.no_error;
+            if (err == _e_err_t.no_error)
+            {
+                HashSet<int> claimed;
+                if (!_referClaims.TryGetValue(s_.Account.UserNo, out claimed)) _referClaims[s_.Account.UserNo] = claimed = new HashSet<int>();
+                claimed.Add(req.friend_cnt);
+                byte t2 = (byte)_e_currency.stage_2_ticket;
+                if (step.reward_ticket_cnt > 0)
+                {
+                    s_.Account.Balances[t2] = Balance(s_.Account, t2) + step.reward_ticket_cnt;
+                    LogBalance(s_.Account, t2, step.reward_ticket_cnt, "label_refer_a_friend", req.friend_cnt.ToString());
+                }
+            }
+            s_.Link.Send(new lcs_msg.P_Refer_Friend_Event_Referrer_Reward_RES { err_cd = err, friend_cnt = req.friend_cnt, email = req.email ?? "" }, req.request_uid);
         }
         #endregion
 

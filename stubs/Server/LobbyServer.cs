@@ -46,6 +46,8 @@ namespace Server
             RegisterTournaments();
             RegisterShop();
             RegisterClubAdmin();
+            RegisterTournamentTables();
+            RegisterMultiTable();
         }
 
         // each job area answers its own requests in a file of its own (LobbyServer.<Area>.cs)
@@ -54,6 +56,8 @@ namespace Server
         partial void RegisterClubs();
         partial void RegisterTournaments();
         partial void RegisterShop();
+        partial void RegisterTournamentTables();
+        partial void RegisterMultiTable();
 
         private void On(uint ptype_, Action<LobbySession, PacketObject> handler_)
         {
@@ -90,7 +94,7 @@ namespace Server
 
         private static List<lcs._s_balance> Balances(Account a_)
         {
-            return a_.Balances.Select(kv => new lcs._s_balance { curr_ty = (_e_currency)kv.Key, value = kv.Value, ticket_no = 0 }).ToList();
+            return a_.Balances.Select(kv => new lcs._s_balance { curr_ty = (_e_currency)kv.Key, value = kv.Value, ticket_no = TicketNo(kv.Key) }).ToList();
         }
 
         #region connection
@@ -214,6 +218,7 @@ namespace Server
                 res.refer_friend_referer_uid = "";
                 res.forced_update_app_version = "";
                 res.membership_product_id = "";
+                if (_memberships.TryGetValue(a.UserNo, out var gift)) { res.membership_ty = _e_membership.gift; res.membership = gift.grade; res.membership_expire = gift.expire; }
                 res.sbsc_purchased_token = "";
                 res.subdivision = a.Subdivision;
                 res.last_sbsc_purchase_key = "";
@@ -226,6 +231,7 @@ namespace Server
             if (a == null) return;
 
             Console.WriteLine("[ls] " + a.LoginId + " (" + a.UserNo + ") logged in");
+            SendLuckyDraw(s_);
             s_.Link.Send(new lcs_sys.P_CONN_Login_Lock_INFO { datas = LockList(a) });
             s_.Link.Send(new lcs_sys.P_CONN_Login_Complete_INFO());
         }
@@ -332,14 +338,17 @@ namespace Server
                     club_no = c.ClubNo,
                     club_id = ClubIdOf(c.ClubNo),
                     club_name = c.Name,
-                    role = Role(c, s_.Account.UserNo),
+                    role = RoleOf(c, s_.Account.UserNo),
                     club_chip = c.Members.TryGetValue(s_.Account.UserNo, out long chips) ? chips : 0,
                     club_game_cnt = ClubGameCount(c),
                     club_img = c.More.Img,
                     club_img_prev = c.More.Img,
                     club_cover_img = c.More.CoverImg,
                     club_cover_img_prev = c.More.CoverImg,
-                    union_name = "",
+                    // a club's union (joined, applied to or being created) shows the lobby's union button
+                    is_union_master = UnionOf(c.ClubNo, out _)?.OwnerClubNo == c.ClubNo,
+                    union_no = UnionOf(c.ClubNo, out _)?.UnionNo ?? 0,
+                    union_name = UnionOf(c.ClubNo, out _)?.Name ?? "",
                     players = c.Members.Count,
                     curr_symbol = (_e_currency_symbol)c.More.CurrencySymbol,
                 });
@@ -362,7 +371,7 @@ namespace Server
                 res.club_data = ClubInfo(c);
                 res.user_data = new lcs._s_club_user_info
                 {
-                    role = Role(c, s_.Account.UserNo),
+                    role = RoleOf(c, s_.Account.UserNo),
                     club_balance = c.Members[s_.Account.UserNo],
                     club_chip = c.Members[s_.Account.UserNo],
                     is_can_create_game = c.OwnerUserNo == s_.Account.UserNo,
@@ -440,10 +449,11 @@ namespace Server
         {
             var req = new lcs_sys.P_GS_Info_REQ();
             if (!Read(req, po_)) return;
+            if (req.tour_no != 0) { TourGsInfo(s_, req); return; }
             TableConf t;
             bool ok = s_.Account != null && req.gc_key_relay != 0 && _state.Tables.TryGetValue(req.table_no, out t) && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo)
                 && (t.Password == "" || t.PasswordOk.Contains(s_.Account.UserNo));
-            if (ok) _state.GcKeys[req.gc_key_relay] = new KeyValuePair<long, int>(s_.Account.UserNo, req.table_no);
+            if (ok) _state.GcKeys[(req.gc_key_relay, s_.Account.UserNo)] = req.table_no;
             s_.Link.Send(new lcs_sys.P_GS_Info_RES
             {
                 err_cd = s_.Account == null ? _e_err_t.not_login : ok ? _e_err_t.no_error : _e_err_t.common_no_found,
@@ -476,9 +486,9 @@ namespace Server
             s_.Link.Send(new lcs_msg.P_Refer_Friend_Event_Get_RES
             {
                 err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
-                invited_friend_cnt = 0,
+                invited_friend_cnt = s_.Account == null ? 0 : Invited(s_.Account),
                 invited_friend_cnt_of_purchased_membership = 0,
-                event_data_list = new List<lcs.P_Refer_Friend_Event_Data>(),
+                event_data_list = s_.Account == null ? new List<lcs.P_Refer_Friend_Event_Data>() : ReferEventData(s_.Account),
             }, req.request_uid);
         }
         #endregion

@@ -9,7 +9,7 @@ namespace Server
         private const string Usage =
             "usage: Server [--port N] [--force-version X] [--recommend-version X] [--maintenance] [--maintenance-msg TEXT]\n" +
             "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]... [--rum]\n" +
-            "              [--no-membership-catalog] [--union NAME]\n" +
+            "              [--no-membership-catalog] [--union NAME] [--lucky-draw PRIZE]\n" +
             "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
 
         public static int Main(string[] args)
@@ -40,6 +40,7 @@ namespace Server
                         case "--rum": config.Rum = true; break;
                         case "--no-membership-catalog": config.NoMembershipCatalog = true; break;
                         case "--union": config.Union = Next(); break;
+                        case "--lucky-draw": config.LuckyDraw = Next(); break;
                         case "-h":
                         case "--help": Console.WriteLine(Usage); return 0;
                         default: throw new ArgumentException("unknown option " + a);

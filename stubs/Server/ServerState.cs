@@ -39,6 +39,8 @@ namespace Server
         public bool NoMembershipCatalog = false;
         /// <summary>The house club heads an approved union of this name (ID 0501), so other clubs can apply to join one.</summary>
         public string Union;
+        /// <summary>A lucky draw event of this prize runs (started yesterday, ends in six days, drawn in seven); empty: none.</summary>
+        public string LuckyDraw = "";
 
         public int HttpPort => Port;
         public int LsPort => Port + 1;
@@ -92,8 +94,8 @@ namespace Server
         public int ClubNo;
         public int TourNo;
         public string Name = "";
-        /// <summary>si_no: 100 is no-limit hold'em ring.</summary>
-        public ushort SiNo = 100;
+        /// <summary>si_no: 101 is no-limit hold'em ring.</summary>
+        public ushort SiNo = 101;
         public byte MaxSeat = 6;
         public long SB = 100, BB = 200, Ante = 0;   // hundredths, as the client shows them
         public long BuyinMin = 4000, BuyinMax = 20000;
@@ -151,8 +153,8 @@ namespace Server
         public readonly Dictionary<string, PendingEmail> Emails = new Dictionary<string, PendingEmail>(StringComparer.OrdinalIgnoreCase);
         /// <summary>PC web log-in: c_key to the finished SNS log-in (provider id, token).</summary>
         public readonly Dictionary<string, KeyValuePair<string, string>> SnsLogins = new Dictionary<string, KeyValuePair<string, string>>();
-        /// <summary>Game-server link keys handed out by GS_Info: gc_key to (user_no, table_no).</summary>
-        public readonly Dictionary<long, KeyValuePair<long, int>> GcKeys = new Dictionary<long, KeyValuePair<long, int>>();
+        /// <summary>Game-server links granted by GS_Info: the client's gc_key and its user_no to the table_no.</summary>
+        public readonly Dictionary<(long gcKey, long userNo), int> GcKeys = new Dictionary<(long gcKey, long userNo), int>();
         public readonly Random Rng = new Random();
         /// <summary>Log-ins (account type, login id) of deleted accounts.</summary>
         public readonly HashSet<KeyValuePair<byte, string>> DeletedLogins = new HashSet<KeyValuePair<byte, string>>();
@@ -190,9 +192,9 @@ namespace Server
             Club house = NewClub("Stand-in Club", 0);
             HouseClubNo = house.ClubNo;
             // amounts in hundredths, as the client shows them (100 is 1.00)
-            NewTable(house, "NLH 1/2", 100, 6, 100, 200, 4000, 20000);
-            NewTable(house, "NLH 5/10", 100, 9, 500, 1000, 20000, 100000);
-            NewTable(house, "Private 1/2", 100, 6, 100, 200, 4000, 20000).Password = "1234";
+            NewTable(house, "NLH 1/2", 101, 6, 100, 200, 4000, 20000);
+            NewTable(house, "NLH 5/10", 101, 9, 500, 1000, 20000, 100000);
+            NewTable(house, "Private 1/2", 101, 6, 100, 200, 4000, 20000).Password = "1234";
         }
 
         public Club NewClub(string name_, long owner_)
@@ -267,13 +269,6 @@ namespace Server
             byte[] b = new byte[16];
             Rng.NextBytes(b);
             return Convert.ToHexString(b).ToLowerInvariant();
-        }
-
-        public long NewGcKey()
-        {
-            long k;
-            do { k = Rng.NextInt64(1, long.MaxValue); } while (GcKeys.ContainsKey(k));
-            return k;
         }
 
         #region CDN files
@@ -478,6 +473,12 @@ namespace Server
         public Dictionary<long, long> Credits = new Dictionary<long, long>();
         public int UnionNo;
         public List<ExportRecord> Exports = new List<ExportRecord>();
+        /// <summary>The user_no of the club's managers.</summary>
+        public HashSet<long> Managers = new HashSet<long>();
+        /// <summary>user_no to the end of the member's chat ban (seconds since 1970; 0: for good).</summary>
+        public Dictionary<long, long> ChatBlocks = new Dictionary<long, long>();
+        /// <summary>user_no to the club menus (p1-p9) an admin has turned off for that manager or agent.</summary>
+        public Dictionary<long, HashSet<string>> MenusOff = new Dictionary<long, HashSet<string>>();
     }
 
     public class TradeRecord
@@ -534,6 +535,8 @@ namespace Server
         public bool Closed;
         /// <summary>A template's saved form, as the client sent it.</summary>
         public RALVEREL.lcs.P_Club_TLB_Template Templ;
+        /// <summary>A leaderboard's form, as the client sent it.</summary>
+        public RALVEREL.lcs.P_Club_TLB_Data Data;
     }
 
     public class CouponConf

@@ -1,0 +1,67 @@
+// Stand-in for the game's game servers (GS), the player's options at the table: sitting out and back shown on the seat,
+// the wait list an observer sees, and the hands each sitting adds to the player's career.
+using System.Collections.Generic;
+using System.Linq;
+using RALVEREL;
+using RALVEREL.gs;
+
+namespace Server
+{
+    public partial class GameServer
+    {
+        /// <summary>Each sitting (a seat taken) is one game of the player's career, and when it began.</summary>
+        private readonly Dictionary<Seat, KeyValuePair<CareerGame, long>> _sittings = new Dictionary<Seat, KeyValuePair<CareerGame, long>>();
+
+        /// <summary>The seat sits out (the comeback shows) or is back in (is_add false ends the sit-out).</summary>
+        private void SitOutShown(Table t_, Seat s_)
+        {
+            Broadcast(t_, c => new gcs_play.P_Seat_INFO
+            {
+                seatIdx = (sbyte)s_.Idx,
+                is_add = s_.SitOut,
+                actSeatState = (uint)_e_seat_state_t.SD_SITOUT,
+                curSeatState = (uint)_e_seat_state_t.SD_SITDOWN | (s_.SitOut ? (uint)_e_seat_state_t.SD_SITOUT : 0),
+                userData = UserData(s_),
+            });
+        }
+
+        /// <summary>An observer hears the table's wait list: open while every seat is taken or players wait, and its place in it.</summary>
+        private void WaitListShown(GsClient c_, Table t_)
+        {
+            List<long> l = WaitList(t_);
+            if (l == null || c_.Account == null || MySeat(c_) != null) return;
+            Send(c_, new gcs_play.P_Wait_List_Update_Wait_INFO
+            {
+                wait_list_on = l.Count > 0 || t_.Seats.All(s => s != null),
+                wait_user_cnt = l.Count,
+                is_reg = l.Contains(c_.Account.UserNo),
+                reg_order_num = l.IndexOf(c_.Account.UserNo) + 1,
+            });
+        }
+
+        /// <summary>The end of a hand: who asked to sit out is out now; each player's hand goes to the career.</summary>
+        private void HandEndOptions(Table t_, List<Seat> all_, Dictionary<Seat, long> won_)
+        {
+            foreach (Seat s in t_.Seats.Where(s => s != null && s.SitOut)) SitOutShown(t_, s);
+            long now = Now();
+            foreach (Seat s in all_.Where(s => s.Account != null))
+            {
+                KeyValuePair<CareerGame, long> sitting;
+                if (!_sittings.TryGetValue(s, out sitting))
+                {
+                    TableConf conf = t_.Conf;
+                    var g = new CareerGame { ClubNo = conf.ClubNo, SiNo = conf.SiNo, Name = conf.Name, SB = conf.SB, BB = conf.BB, Ante = conf.Ante };
+                    s.Account.Profile.Career.Add(g);
+                    _sittings[s] = sitting = new KeyValuePair<CareerGame, long>(g, now);
+                }
+                CareerGame game = sitting.Key;
+                game.Hands++;
+                if (won_[s] > 0) game.HandsWon++;
+                if (s.Committed > (s.Idx == t_.BbSeat ? t_.Conf.BB : s.Idx == t_.SbSeat ? t_.Conf.SB : 0)) game.HandsVoluntary++;
+                game.Winnings += won_[s] - s.Committed;
+                game.PlaySeconds = (int)(now - sitting.Value);
+                game.EndTime = now;
+            }
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using Xunit;
+
+namespace Tests
+{
+    public class TableExtrasTests
+    {
+        // a guest enters the stand-in club's NLH 1/2 table, sits in the third seat, buys in 100.00 and checks the first hand down
+        private static string[] Played(params string[] more)
+        {
+            var all = new System.Collections.Generic.List<string>
+            {
+                "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 5",
+                "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck",
+            };
+            all.AddRange(more);
+            return all.ToArray();
+        }
+
+        [Fact]
+        public void FoldingOffersToShowTheCardsAndTheRabbitHuntOfTheFlop()
+        {
+            using var server = new ServerStandIn();
+            // on the button in the second hand the player folds: the house wins before the flop
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played(
+                "wait 9", "click _btnFold", "wait 6", "screen", "click ShowButton", "wait 1", "screen"));
+            var parts = screen.Split("RumManager");
+            // the player may show both cards or either one; the three flop cards that would have come lie under covers,
+            // the last one taking the tap that turns them
+            var offer = parts[1].Substring(parts[1].IndexOf("_goShowCard"));
+            Assert.Contains("_goHoldem\n                  ShowButton [button]", offer);
+            Assert.Contains("ShowLButton [button]", offer);
+            Assert.Contains("ShowRButton [button]", offer);
+            var board = parts[1].Substring(parts[1].IndexOf("board0"), parts[1].IndexOf("path0") - parts[1].IndexOf("board0"));
+            Assert.Equal(3, board.Split("RabbitHunt(Clone)").Length - 1);
+            Assert.Contains("card2\n                    _imageLargeCard\n                    RabbitHunt(Clone)\n                      _button [button]", board);
+            // shown, the offer is gone
+            Assert.DoesNotContain("_goShowCard\n", parts[2]);
+        }
+
+        [Fact]
+        public void TheTableInformationButtonShowsTheRealTimeResultsOfThePlayedHand()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 4", "click _detail_info_popup_btn", "wait 2", "screen"));
+            var popup = screen.Split("RumManager")[1];
+            popup = popup.Substring(popup.IndexOf("popup_instantiate_Real_Time_Result(Clone)"));
+            // the table, its blinds and the player's buy-in; the first hand's row names its winner and what the winner took
+            Assert.Contains("_table_name_text \"NLH 1/2\"", popup);
+            Assert.Contains("_blinds_text \"1/2\"", popup);
+            Assert.Contains("_buyin_text \"100\"", popup);
+            Assert.Contains("_stage_no_text \"#1\"", popup);
+            Assert.Matches("_nickname_text \"(House|Player100001)\"\n *_win_money_text \"<color=#1DA660>\\+[24]</color>\"", popup);
+            Assert.Contains("_showdownObj", popup);
+        }
+        [Fact]
+        public void TappingTheSeatsOpensTheProfilesWithTheHandsPlayedAtTheTable()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 3",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "screen", "click _cancelButton", "wait 1",
+                "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "screen"));
+            var parts = screen.Split("RumManager");
+            // the player's own profile: the club balance left after the buy-in, one hand played, seen to the showdown
+            var mine = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_ProfilePopup_Me(Clone)"));
+            Assert.Contains("_nicname_text \"Player100001\"", mine);
+            Assert.Contains("_user_chips_text \"0\"", mine);
+            Assert.Contains("_total_hand_text \"1\"", mine);
+            Assert.Contains("_total_wtsd_text \"100%\"", mine);
+            Assert.Contains("_hand_text \"1\"", mine);
+            // the house player's profile in its place
+            Assert.DoesNotContain("ProfilePopup_Me(Clone)", parts[2]);
+            var other = parts[2].Substring(parts[2].IndexOf("popup_instantiate_layer_ProfilePopup(Clone)"));
+            Assert.Contains("_nicname_text \"House\"", other);
+            Assert.Contains("_hand_text \"0\"", other);
+        }
+        [Fact]
+        public void TheHandHistoryReplaysThePlayedHandWithItsSeatsBlindsAndPot()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 4", "click _handHistoryBtn", "wait 3", "screen"));
+            var popup = screen.Split("RumManager")[1];
+            popup = popup.Substring(popup.IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
+            // the first of one hand, both players in their seats with the chips they ended with (the pot of 4.00 won by one)
+            Assert.Contains("_stage_no_text \"#1\"", popup);
+            Assert.Contains("_hand_step_text \"<color=#00ff71>1</color> / 1\"", popup);
+            Assert.Matches("_textName \"House\"\n *_textChips \"(198|202|200)\"", popup);
+            Assert.Matches("_textName \"Player100001\"\n *_textChips \"(98|102|100)\"", popup);
+            // the blinds posted before the flop, the house's small blind and the player's big blind, and the pot they made
+            Assert.Contains("_nickname_text \"House\"\n                        btn\n                          _position_text \"\"\n                        other\n                          _action_text \"SB\"\n                          _amount_text \"1\"", popup);
+            Assert.Contains("_nickname_text \"Player100001\"\n                        btn\n                          _position_text \"\"\n                        mine\n                          _action_text \"BB\"\n                          _amount_text \"2\"", popup);
+            Assert.Contains("_pot_preflop_text \"3\"", popup);
+            // one hand: neither an earlier nor a later one to step to
+            Assert.Contains("_prev_button [button off]", popup);
+            Assert.Contains("_next_button [button off]", popup);
+        }
+        [Fact]
+        public void AfterTheShowdownAnEmojiIsRecommendedAndTappingItShowsItOnThePlayersSeat()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 3", "screen", "click emoji1", "wait 1", "screen"));
+            var parts = screen.Split("RumManager");
+            // three emojis to answer the hand with, none yet on a seat
+            Assert.Contains("_recommand_emoji_parent_obj\n              emoji0 [button]\n              emoji1 [button]\n              emoji2 [button]", parts[1]);
+            Assert.DoesNotContain("_image_script", parts[1]);
+            // sent, the choice is gone and the emoji shows on the player's seat (the third) alone
+            Assert.DoesNotContain("_recommand_emoji_parent_obj", parts[2]);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(parts[2], "_image_script"));
+            var before = parts[2].Substring(0, parts[2].IndexOf("_image_script"));
+            Assert.StartsWith(" Seat2\n", before.Substring(before.LastIndexOf(" Seat")));
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System.Linq;
+using Xunit;
+
+namespace Tests
+{
+    public class TableOptionsTests
+    {
+        // a guest enters the stand-in club's NLH 1/2 table, takes the third seat and buys in at 100.00
+        private static readonly string[] Seated =
+        {
+            "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+            "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 5",
+        };
+
+        private static string[] Then(params string[] more) => Seated.Concat(more).ToArray();
+
+        // job 13.5, at the heads-up table (the 4th row): one guest sits out from the multi-table tab's menu (ignored while it
+        // only watches; asked while buying in, no hand is dealt: the tab says sitting out, the bottom menu offers to come back),
+        // comes back (the next hand deals it in) and leaves from the tab for the club's lobby; with its seat and the house
+        // player's the table is full, so a second guest watching it may join its wait list (first in line) and cancel
+        [Fact]
+        public void SittingOutKeepsThePlayerOutUntilBackLeavingClosesTheTableAndAFullTablesWatcherJoinsTheWaitList()
+        {
+            using var server = new ServerStandIn();
+            string[] guest = { "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button" };
+            var seated = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), guest.Concat(new[]
+            {
+                "wait 4", "click _enter_button#4", "wait 4", "click table0/_menuButton", "click table0/_sitOutButton", "wait 1", "screen",
+                "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click table0/_sitOutButton", "wait 1",
+                "click _max_btn", "click _confirmButton", "wait 4", "screen", "wait 20",
+                "click _bottomMenu/_backGo/_backButton", "wait 4", "screen", "click table0/_leaveButton", "wait 3", "screen",
+            }).ToArray()));
+            var watcher = StartRun.Run(server, StartRun.NewDataDir(), guest.Concat(new[]
+            {
+                "wait 20", "click _enter_button#4", "wait 4", "screen", "click _join_waiting", "wait 2", "screen",
+                "click _cancel_waiting", "wait 2", "screen",
+            }).ToArray()).Split("--\n");
+            var parts = seated.Result.Split("--\n");
+            Assert.Contains("_statesText \"Observing\"", parts[0]);
+            var tab = parts[1].Substring(parts[1].IndexOf("    table0"));
+            Assert.Contains("_statesText \"Sitting Out\"", tab);
+            Assert.Contains("_playGo", tab);
+            Assert.Contains("_backGo\n        _backButton", tab);
+            Assert.DoesNotContain("_textAction", parts[1]);
+            Assert.Contains("Raise</color>", parts[2]);
+            Assert.Contains("_sittingOutGo", parts[2]);
+            Assert.Contains("_sitOutGo\n        _sitOutButton", parts[2]);
+            Assert.Contains("Lobby_Club_View(Clone)", parts[3]);
+            Assert.DoesNotContain("NHPLOGameTable(Clone)", parts[3]);
+            Assert.Contains("_join_waiting [button]", watcher[0]);
+            Assert.Contains("_cancel_waiting [button]\n              _cancel_waiting_text \"My position: 1st\"", watcher[1]);
+            Assert.DoesNotContain("_join_waiting [button]", watcher[1]);
+            Assert.Contains("_join_waiting [button]", watcher[2]);
+            Assert.DoesNotContain("_cancel_waiting [button]", watcher[2]);
+        }
+
+        // job 10.6: the dealer records the hand the player folded as the big blind; back in the club (leaving the table),
+        // the career (club admin) shows one game of one hand: the table, its blinds and the 2.00 lost; the PLO tab has none
+        [Fact]
+        public void CareerShowsTheGamePlayedAtTheTableWithItsHandsAndResult()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
+                "click _btnFold", "wait 2", "click table0/_leaveButton", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _careerButton", "wait 3", "screen",
+                "click _tabs/plo", "wait 2", "screen"));
+            var parts = screen.Split("--\n");
+            var career = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_Career(Clone)"));
+            Assert.Contains("_total_game_count_text \"1\"", career);
+            Assert.Contains("_total_hands_count_text \"1\"", career);
+            Assert.Contains("_label \"NLH 1/2\"", career);
+            Assert.Contains("_game_blind_text \"1/2\"", career);
+            Assert.Contains("_game_hand_text \"1 hands\"", career);
+            Assert.Contains("_game_balance_text \"<color=#E42A05>-2</color>\"", career);
+            Assert.DoesNotContain("_noDataPrefab(Clone)", career);
+            Assert.Contains("_total_game_count_text \"0\"", parts[1]);
+            Assert.Contains("_noDataPrefab(Clone)", parts[1]);
+            Assert.DoesNotContain("_itemPrefab(Clone)", parts[1]);
+        }
+
+        // job 13.6: from the table, the multi-table bar's free slot opens the club's game list in the table; entering its
+        // NLH 5/10 row opens a second table (nine seats) beside the first and the next slot offers a third; the first table's
+        // tab switches back to it (its menu stays shut); choosing the open NLH 5/10 again opens no third table but says so and
+        // shows it: its tab, tapped once, opens its menu; the heads-up and the private table (after its password) make four
+        [Fact]
+        public void ASecondTableOpensFromTheMultiTableBarAndTheTabsSwitchBetweenThem()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(),
+                "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click table1/_addTableButton", "wait 3", "screen", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 5",
+                "click table0/_menuButton", "wait 1", "screen", "click table2/_addTableButton", "wait 3",
+                "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 2", "click table1/_menuButton", "wait 1", "screen",
+                "click table2/_addTableButton", "wait 3", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#4", "wait 5",
+                "click table3/_addTableButton", "wait 3", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#3", "wait 2",
+                "type _password_inputfield 1234", "click _confirm_btn", "wait 2", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#3", "wait 5",
+                "screen");
+            var parts = screen.Split("--\n");
+            Assert.Contains("_game_title_text \"NLH 5/10\"", parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)")));
+            Assert.DoesNotContain("WB_MultiTable", parts[1]);
+            Assert.Equal(2, parts[1].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("SixMax", parts[1]);
+            Assert.Contains("FullRing", parts[1]);
+            var bar = parts[1].Substring(parts[1].IndexOf("    table0"));
+            Assert.Contains("table1\n      _goState", bar);
+            Assert.Contains("table2\n      _goEmpty", bar);
+            Assert.DoesNotContain("_menuGo", bar);
+            Assert.Contains("_infoText \"You are already at this table.\"", parts[2]);
+            Assert.Equal(2, parts[2].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("table1\n      _goState\n      _menuGo", parts[2]);
+            Assert.Contains("table2\n      _goEmpty", parts[2]);
+            // the heads-up table and, its password given, the private one make four: no slot offers another
+            Assert.Equal(4, parts[3].Split("NHPLOGameTable(Clone)").Length - 1);
+            var full = parts[3].Substring(parts[3].IndexOf("    table0"));
+            Assert.Contains("table3\n      _goState", full);
+            Assert.DoesNotContain("_goEmpty", full);
+        }
+    }
+}
