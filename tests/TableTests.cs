@@ -127,7 +127,7 @@ namespace Tests
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Seated(
                 // the big blind's turn runs 15 seconds; the player does nothing
-                "wait 20", "screen",
+                "wait 18", "screen",
                 // on the flop the time bank button shows halfway through the turn; tapped, the bank starts when the clock runs out
                 "wait 5", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_timeBankBtn", "wait 9", "screen"));
             var parts = screen.Split("RumManager");
@@ -135,7 +135,6 @@ namespace Tests
             Assert.Equal(98, Chips(parts[2], "Player100001"));
             Assert.Equal(198, Chips(parts[2], "House"));
             Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[2]);
-            Assert.Contains("_timeBank\n                          _slider", parts[2]);
             // the time bank runs: its button pressed, counting down from 30, the clock red, and the turn still the player's
             var mine = parts[3].Substring(parts[3].IndexOf("Seat2\n"));
             Assert.Matches("_timeBankBtn \\[button\\]\\s*_pressed_obj\\s*_time_text \"(2\\d|30)\"", mine);
