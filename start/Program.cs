@@ -129,8 +129,18 @@ static class Program
                     else Console.WriteLine($"start: {go.name} has no InputField");
                 });
                 break;
+            case "slide":
+                var to = arg.Split(' ', 2);
+                Act(to[0], go =>
+                {
+                    // as a drag of the handle: only a slider the player can move, to the value given
+                    if (!go.TryGetComponent<Slider>(out var slider)) Console.WriteLine($"start: {go.name} has no Slider");
+                    else if (!slider.enabled || !slider.interactable) Console.WriteLine($"start: {go.name} can't be moved");
+                    else slider.value = float.Parse(to.Length > 1 ? to[1] : "0", System.Globalization.CultureInfo.InvariantCulture);
+                });
+                break;
             default:
-                Console.WriteLine("start: commands are screen, click NAME|PATH, type NAME|PATH TEXT, toggle NAME|PATH, wait SECONDS, quit");
+                Console.WriteLine("start: commands are screen, click NAME|PATH, type NAME|PATH TEXT, toggle NAME|PATH, slide NAME|PATH VALUE, wait SECONDS, quit");
                 break;
         }
         return true;

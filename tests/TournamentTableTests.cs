@@ -34,12 +34,12 @@ namespace Tests
         }
 
         // Job 10: the tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next
-        // break); then the player bets the pot on every street, the house calls, and the all-in leaves one of them out: the
-        // prize popup gives the player's place among the two.
+        // break); then the player bets the pot on every street, the house calls, and the all-in leaves one of them out (the
+        // dealer's shuffle is seeded, so the pot is never split): the prize popup gives the player's place among the two.
         [Fact]
         public void TheTournamentsPushesShowAtTheTableAndItsEndGivesThePrizePopup()
         {
-            using var server = new ServerStandIn();
+            using var server = new ServerStandIn("--deal-seed", "1");
             var screen = StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen", "click act3", "wait 2", "click act3", "wait 2",
                 "click act3", "wait 2", "click act3", "wait 10", "screen"));
             var screens = screen.Split("RumManager");

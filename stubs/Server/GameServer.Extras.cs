@@ -129,6 +129,7 @@ namespace Server
             List<Seat> live = InHand(t_).Where(s => !s.Folded).ToList();
             Seat human = live.FirstOrDefault(s => s.Client != null);
             if (human == null || t_.Board.Count >= 5) return false;
+            if (RunOutFeatures(t_, x, live)) return true;
             if (t_.Conf.Rit && !x.RitOffered && live.Count == 2)
             {
                 x.RitOffered = true;
@@ -343,14 +344,12 @@ namespace Server
             Seat s = MySeat(c_);
             var res = new gcs_co.P_AII_Propose_RES { potIdx = req.potIdx, buy_ty = req.buy_ty };
             if (s == null || !s.InHand || s.Folded) res.err_cd = _e_err_t.invalid_player;
-            else if (req.buy_ty == _e_aii_buy.buy && (req.premium <= 0 || req.premium > s.Chips)) res.err_cd = _e_err_t.insufficient_chip;
+            else if (req.buy_ty == _e_aii_buy.buy && (req.premium <= 0 || req.premium > s.Committed)) res.err_cd = _e_err_t.insufficient_chip;
             else res.err_cd = _e_err_t.no_error;
             Send(c_, res, req.request_uid);
             if (res.err_cd != _e_err_t.no_error) return;
-            bool buy = req.buy_ty == _e_aii_buy.buy;
-            if (buy) s.Chips -= req.premium;
-            sbyte idx = (sbyte)s.Idx;
-            Broadcast(c_.Table, c => new gcs_co.P_AII_Propose_INFO { seatIdx = idx, potIdx = req.potIdx, isBuy = buy, premium = buy ? req.premium : 0, isCompletionSelect = true });
+            // the premium is taken from what the seat wins (an all-in seat has no chips left): see AiiSettle
+            if (req.buy_ty != _e_aii_buy.buying) AiiAnswered(c_.Table, s, req.buy_ty == _e_aii_buy.buy, req.premium, req.excludeCardValList);
         }
 
         private void SqueezeEnd(GsClient c_, PacketObject po_)

@@ -52,7 +52,7 @@ namespace Server
                 _tourPlays[t] = new TourPlay { Tour = tour, Started = Now(), LevelEnd = Now() + LevelSeconds };
             }
             Seat s = t.Seats.FirstOrDefault(x => x != null && x.Account == c_.Account);
-            if (s == null && !_tourPlays[t].Out.Contains(c_.Account.UserNo))
+            if (s == null && (!_tourPlays[t].Out.Contains(c_.Account.UserNo) || tour.Registered.Contains(c_.Account.UserNo)))
             {
                 s = Sit(t, c_.Account, c_.Account.Nickname);
                 if (t.Seats.All(x => x == null || !x.IsHouse) && t.Seats.Count(x => x != null) == 1) Sit(t, null, "House");
@@ -211,7 +211,8 @@ namespace Server
             return false;
         }
 
-        /// <summary>After a hand: who has no chips left is out, in the place of the players still in; the last one wins.</summary>
+        /// <summary>After a hand: who has no chips left is out, in the place of the players still in (and told to the lobby,
+        /// which then takes their re-entry); the last one wins when none of those out may re-enter.</summary>
         private void TourHandEnd(Table t_)
         {
             TourPlay p = _tourPlays[t_];
@@ -221,11 +222,12 @@ namespace Server
             {
                 Reward(t_, s, place--);
                 if (s.Account != null) p.Out.Add(s.Account.UserNo);
+                if (s.Account != null) _state.TourBustOut?.Invoke(p.Tour, s.Account.UserNo);
                 StandUp(t_, s);
             }
             if (busted.Count == 0) { SendStanding(t_); return; }
             List<Seat> alive = t_.Seats.Where(s => s != null && s.Chips > 0).ToList();
-            if (alive.Count == 1)
+            if (alive.Count == 1 && !busted.Any(s => CanReEnter(p, s)))
             {
                 // the winner takes the prize (a ticket to the next stage, or the buy-ins to the club balance); the tournament is over
                 Seat w = alive[0];
@@ -264,6 +266,7 @@ namespace Server
                 play_seconds = (int)(Now() - p.Started),
                 start_chip = p.Tour.StartChip,
                 split_data = new gcs.P_Split(),
+                re_entry_yn = rank_ != 1 && CanReEnter(p, s_),
             });
         }
     }

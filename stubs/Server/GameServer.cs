@@ -92,6 +92,7 @@ namespace Server
             On(gcs_play.App_Background_INFO, AppBackground);
             _state.SeatsOf = n => _tables.TryGetValue(n, out Table t) ? t.Seats.Where(x => x != null).Select(x => (x.Idx, x.Account?.UserNo ?? 0, x.Name, x.Chips)).ToList() : new List<(int, long, string, long)>();
             RegisterTableExtras();
+            RegisterSeats();
         }
 
         // what else a table offers is answered in GameServer.Extras.cs (the table options' and a tournament's parts:
@@ -219,13 +220,14 @@ namespace Server
                 buyinMaxChip = conf.BuyinMax,
             });
             if (conf.ClubNo != 0)
-                Send(c_, new gcs_play.P_Club_Data_INFO
+                Send(c_, SeatsClubData(conf, new gcs_play.P_Club_Data_INFO
                 {
                     clubNo = conf.ClubNo,
                     my_club_no = conf.ClubNo,
                     auto_start_player_cnt = 2,
                     rit_yn = conf.Rit,
-                });
+                    aii_yn = conf.Aii,
+                }));
             Send(c_, TableData(t_, c_));
             foreach (Seat s in t_.Seats.Where(s => s != null))
                 Send(c_, SeatInfo(s, true));
@@ -262,9 +264,11 @@ namespace Server
                 }
                 StandUp(t, s);
             }
-            // the house player leaves with the last person
-            if (t.Seats.All(s => s == null || s.IsHouse))
+            // the house player leaves a ring table with the last person (a tournament keeps its stack)
+            if (t.Conf.TourNo == 0 && t.Seats.All(s => s == null || s.IsHouse))
                 foreach (Seat s in t.Seats.Where(s => s != null).ToList()) StandUp(t, s);
+            // a hand the house players were left to play ends as they leave
+            if (t.Seats.All(s => s == null)) t.HandRunning = false;
         }
 
         private void StandUp(Table t_, Seat s_)
@@ -474,6 +478,7 @@ namespace Server
                     Broadcast(t, x => SeatInfo(house, true));
                 }
             }
+            SeatHouse(t);
             if (!t.HandRunning) Schedule(t, 1000, StartHand);
         }
         #endregion
@@ -666,7 +671,7 @@ namespace Server
                 s.Cards = new ushort[0];
             }
             // shuffle a fresh deck: card = suit * 13 + number (number 0 is the ace), as PokerDll reads it
-            t_.Deck = Enumerable.Range(0, PokerDll._e_card.CARD_DECK_TOTAL).Select(x => (ushort)x).OrderBy(x => _state.Rng.Next()).ToList();
+            t_.Deck = Enumerable.Range(0, PokerDll._e_card.CARD_DECK_TOTAL).Select(x => (ushort)x).OrderBy(x => _state.DealRng.Next()).ToList();
 
             t_.Dealer = NextSeat(t_, t_.Dealer, s => s.InHand);
             bool heads_up = InHand(t_).Count == 2;
@@ -676,9 +681,10 @@ namespace Server
             Broadcast(t_, c => new gcs_co.P_Dealer_Seat_INFO { dealerSeatIdx = (sbyte)t_.Dealer });
 
             t_.TopStakes = 0;
-            Post(t_, t_.Seats[t_.SbSeat], t_.Conf.SB, _e_blind_type.SMALL);
-            Post(t_, t_.Seats[t_.BbSeat], t_.Conf.BB, _e_blind_type.BIG);
-            t_.TopStakes = t_.Conf.BB;
+            bool bomb_pot = BombPotAntes(t_);
+            if (!bomb_pot) Post(t_, t_.Seats[t_.SbSeat], t_.Conf.SB, _e_blind_type.SMALL);
+            if (!bomb_pot) Post(t_, t_.Seats[t_.BbSeat], t_.Conf.BB, _e_blind_type.BIG);
+            t_.TopStakes = bomb_pot ? 0 : t_.Conf.BB;
             t_.LastRaise = t_.Conf.BB;
 
             foreach (Seat s in InHand(t_))
@@ -691,6 +697,9 @@ namespace Server
             });
             t_.State = (uint)_e_table_state_t.CO_STATE_BET_FIRST;
             Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": dealer " + t_.Dealer + ", " + InHand(t_).Count + " players");
+            // a bomb pot goes to the flop at once; a straddle is asked before the turns
+            if (bomb_pot) { Advance(t_); return; }
+            if (StraddleAsked(t_)) return;
             GiveTurn(t_, NextSeat(t_, t_.BbSeat, s => s.InHand && !s.Folded && !s.AllIn));
         }
 
@@ -882,9 +891,10 @@ namespace Server
             long total = all.Sum(s => s.Committed);
             Dictionary<Seat, long> won = all.ToDictionary(s => s, s => 0L);
             bool fold_win = live.Count == 1;
+            bool rit = !fold_win && RitRun(t_, all, live, won);
 
             if (fold_win) won[live[0]] = total;
-            else
+            else if (!rit)
             {
                 while (t_.Board.Count < 5) t_.Board.Add(Draw(t_));
                 Dictionary<Seat, PokerDll.CXPoker> hands = new Dictionary<Seat, PokerDll.CXPoker>();
@@ -916,15 +926,16 @@ namespace Server
                     won[best[0]] += pot - share * best.Count;
                 }
             }
+            AiiSettle(t_, won);
             foreach (Seat s in all) s.Chips += won[s];
 
-            if (!fold_win)
+            if (!fold_win && !rit)
             {
                 List<ushort> board = t_.Board.ToList();
                 Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = new List<gcs.Win_Prob_Seat_Data>() });
             }
             Seat winner = won.OrderByDescending(kv => kv.Value).First().Key;
-            Broadcast(t_, c => new gcs_co.P_Result_INFO
+            if (!rit) Broadcast(t_, c => new gcs_co.P_Result_INFO
             {
                 handCnt = 1,
                 potCount = 1,
@@ -948,6 +959,7 @@ namespace Server
             t_.State = (uint)_e_table_state_t.CO_STATE_END;
             foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }
             HandEndOptions(t_, all, won);
+            AutoTopUp(t_);
             // those who asked to stand up after the hand leave their seats now
             foreach (Seat s in t_.Seats.Where(s => s != null && s.StandUpNext).ToList()) StandUp(t_, s);
             // a house player that went broke buys in again

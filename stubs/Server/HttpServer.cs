@@ -204,6 +204,8 @@ namespace Server
                         case "/auth": SnsResult(ctx_, f); return;
                     }
                     if (path.StartsWith("/auth/")) { SnsLoginPage(ctx_, f, path.Substring(6)); return; }
+                    // the image of an NFT the stand-in's chain lists (LobbyServer.ConnectWallet): a blank 512 px picture
+                    if (path.StartsWith("/nft/") && _state.Accounts.Values.Any(x => x.Profile.Nfts.Any(n => n.ImgUrl == _state.Config.BaseUrl + path))) { Send(ctx_, 200, "image/png", new UnityEngine.Texture2D(512, 512).EncodeToPNG()); return; }
                     if (path.StartsWith("/csv/") || path.StartsWith("/assetbundle/") || path.StartsWith("/config/"))
                     {
                         byte[] data = _state.CdnFile(Uri.UnescapeDataString(path.Substring(1)));
@@ -298,7 +300,7 @@ namespace Server
                         return;
                     }
                 case 9:
-                    Json(ctx_, new Api.Conf.SendMembershipInfo.Response { result = 0, list = new List<Api.SendMembershipInfo>() });
+                    Json(ctx_, new Api.Conf.SendMembershipInfo.Response { result = 0, list = _state.Shop.GiftMemberships.ToList() });
                     return;
                 case 11:
                     Json(ctx_, new Api.Conf.LSInfo.Response { result = 0, ls_dns_yn = false, ls_ip = "127.0.0.1", ls_ip2 = "127.0.0.1", ls_port = c.LsPort, client_ip = ClientAddress(ctx_) });
@@ -497,6 +499,14 @@ namespace Server
                 a.Profile.KycAddress1 = f_.Str("address1");
                 a.Profile.KycAddress2 = f_.Str("address2");
                 a.Profile.KycBirthday = f_.Str("birth");
+                // the operator's review turns the documents down at once when the server was started with --kyc-reject
+                string[] reject = _state.Config.KycReject.Split('|');
+                if (reject[0].Length > 0)
+                {
+                    a.Profile.KycState = (byte)RALVEREL._e_kyc_state.reject;
+                    a.Profile.KycRejectReason = reject[0];
+                    a.Profile.KycRejectItems = reject.Skip(1).ToList();
+                }
             }
             Json(ctx_, new Api.Kyc.Upload.Response { result = result });
         }

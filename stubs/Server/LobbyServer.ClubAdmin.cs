@@ -549,10 +549,12 @@ namespace Server
             if (c != null && RoleOf(c, s_.Account.UserNo) == "R") err = _e_err_t.club_not_master;
             else if (c != null)
             {
-                var hands = c.Members.Keys.Where(u => _state.Accounts.ContainsKey(u))
+                // an agent's figures are those of its own tree (itself, its downline and its sub agents' downlines)
+                var hands = c.Members.Keys.Where(u => _state.Accounts.ContainsKey(u) && (IsClubAdmin(c, s_.Account.UserNo) || AgentTree(c, s_.Account.UserNo).Contains(u)))
                     .SelectMany(u => _state.Accounts[u].Profile.Career).Where(g => g.ClubNo == c.ClubNo && (req.game_ty == _e_gametype.all || g.GameType == req.game_ty));
                 res.time_zone_minute = c.More.TimeZoneMinute;
-                res.time = Book(c).Created;
+                // the master's panel shows the club's creation, the others' their joining
+                res.time = c.OwnerUserNo == s_.Account.UserNo ? Book(c).Created : c.Joined.TryGetValue(s_.Account.UserNo, out long joined) ? joined : 0;
                 res.game_cnt = GamesOfType(c, req.game_ty);
                 res.hand_cnt = hands.Sum(g => g.Hands);
                 res.revenue = -hands.Sum(g => g.Winnings);
@@ -650,8 +652,8 @@ namespace Server
                 else if (_state.ClubAdmin.Unions.Values.Any(u => u.Name == req.uinon_name)) err = _e_err_t.union_overlap_name;
                 else
                 {
-                    // a new union waits for the operator's approval (the creation pending state)
-                    var u = new UnionConf { UnionNo = _state.ClubAdmin.NextUnionNo++, Name = req.uinon_name ?? "", OwnerClubNo = c.ClubNo, Pending = true, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                    // a new union waits for the operator's approval (the creation pending state), unless the operator approves at once
+                    var u = new UnionConf { UnionNo = _state.ClubAdmin.NextUnionNo++, Name = req.uinon_name ?? "", OwnerClubNo = c.ClubNo, Pending = !_state.Config.ApproveUnions, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                     u.Clubs.Add(c.ClubNo);
                     _state.ClubAdmin.Unions[u.UnionNo] = u;
                 }

@@ -749,6 +749,7 @@ namespace Server
             if (c != null && !Enum.IsDefined(typeof(_e_currency_symbol), req.curr_symbol)) res.err_cd = _e_err_t.common_invalid_parameter;
             else if (c != null) c.More.CurrencySymbol = (byte)req.curr_symbol;
             s_.Link.Send(res, req.request_uid);
+            if (c != null && res.err_cd == _e_err_t.no_error) TellCurrencySymbol(c);
         }
 
         private void ClubTimeZoneEdit(LobbySession s_, PacketObject po_)
@@ -853,9 +854,11 @@ namespace Server
             var req = new lcs_club.P_Club_Create_Game_Before_REQ();
             if (!Read(req, po_)) return;
             var res = new lcs_club.P_Club_Create_Game_Before_RES { club_no = req.club_no, is_union = req.is_union };
-            MasterClub(s_, req.club_no, out res.err_cd);
-            // no club here belongs to a union
-            res.can_create_union_game = false;
+            Club c = MasterClub(s_, req.club_no, out res.err_cd);
+            // a union's own club, and a club of it the union gave the right to, may create the union's games
+            byte state = 0;
+            UnionConf u = c == null ? null : UnionOf(c.ClubNo, out state);
+            res.can_create_union_game = u != null && state == 1 && (u.OwnerClubNo == c.ClubNo || u.CreateTable.Contains(c.ClubNo));
             s_.Link.Send(res, req.request_uid);
         }
 
@@ -1053,7 +1056,14 @@ namespace Server
             lcs._s_club_ringgame_option o = req.data ?? new lcs._s_club_ringgame_option();
             Club c = MasterClub(s_, o.club_no, out res.err_cd);
             if (c != null && (!IsRing(o.si_no) || o.sb <= 0 || o.bb < o.sb)) res.err_cd = _e_err_t.common_invalid_parameter;
-            else if (c != null) res.option_no = NewRing(c, o.si_no, o.name, o.sb, o.bb, o.ante, o.min_buyin_multiply, o.max_buyin_multiply, o.max_players, o.action_time).TableNo;
+            else if (c != null)
+            {
+                TableConf ring = NewRing(c, o.si_no, o.name, o.sb, o.bb, o.ante, o.min_buyin_multiply, o.max_buyin_multiply, o.max_players, o.action_time);
+                // the host's run-it-twice and insurance options go to the table (Club_Data_INFO rit_yn, aii_yn)
+                ring.Rit = o.rit_yn;
+                ring.Aii = o.insurance_yn;
+                res.option_no = ring.TableNo;
+            }
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
         }
@@ -1204,6 +1214,7 @@ namespace Server
                     note = notes.Value ?? "",
                     club_name = c.Name,
                 };
+                AgentProfile(c, req.member_user_no, res.data);
             }
             s_.Link.Send(res, req.request_uid);
         }

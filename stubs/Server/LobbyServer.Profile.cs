@@ -144,6 +144,7 @@ namespace Server
             else
             {
                 a.Img = req.new_user_img;
+                a.Profile.NftAvatarImg = nft ? a.Img : "";
                 res.new_user_img = a.Img;
                 res.user_img_prev = a.Img;
             }
@@ -220,7 +221,8 @@ namespace Server
             else if (a != null)
             {
                 // an NFT avatar goes back to the first plain avatar
-                if (a.Profile.Nfts.Any(n => n.ImgUrl == a.Img)) a.Img = "";
+                if (a.Img == a.Profile.NftAvatarImg) a.Img = "";
+                a.Profile.NftAvatarImg = "";
                 a.Profile.Nfts.RemoveAll(n => n.Wallet == a.Profile.NftWallet);
                 a.Profile.NftWallet = "";
                 res.user_img = a.Img;

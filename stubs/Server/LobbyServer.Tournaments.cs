@@ -256,7 +256,7 @@ namespace Server
                 tour_no = req.tour_no,
                 entry_no = req.entry_no,
                 club_no = req.club_no,
-                is_view_host_setting = false,
+                is_view_host_setting = err == _e_err_t.no_error && req.is_club_manager && HostsTour(s_, t),
                 relay_gc_key = req.relay_gc_key,
                 view_uid = req.view_uid,
                 private_yn = false,
@@ -1247,16 +1247,22 @@ namespace Server
             l.Add(new BalanceLog { Time = Unix(DateTime.UtcNow), Amount = amount_, Currency = curr_, Title = title_, Content = content_ ?? "" });
         }
 
+        // the account's log of one currency, latest first; paid_ keeps only what was paid out (true) or what came in (false)
+        private List<BalanceLog> BalanceLogsOf(Account a_, byte curr_, bool? paid_)
+        {
+            List<BalanceLog> l;
+            _balanceLogs.TryGetValue(a_.UserNo, out l);
+            return (l ?? new List<BalanceLog>()).Where(x => x.Currency == curr_
+                && (paid_ != true || x.Amount < 0) && (paid_ != false || x.Amount > 0)).Reverse().ToList();
+        }
+
         // latest first; the filter keeps what was paid out (redeemed) or what came in (awarded)
         private void TDollarHistory(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_ME_TDollar_History_REQ();
             if (!Read(req, po_)) return;
-            List<BalanceLog> l;
-            _balanceLogs.TryGetValue(s_.Account.UserNo, out l);
-            var all = (l ?? new List<BalanceLog>()).Where(x => x.Currency == (byte)_e_currency.tdollar
-                && (req.ft_history_ty != _e_filter_tdollar_history.redeemed || x.Amount < 0)
-                && (req.ft_history_ty != _e_filter_tdollar_history.awarded || x.Amount > 0)).Reverse().ToList();
+            var all = BalanceLogsOf(s_.Account, (byte)_e_currency.tdollar, req.ft_history_ty == _e_filter_tdollar_history.redeemed ? true
+                : req.ft_history_ty == _e_filter_tdollar_history.awarded ? false : (bool?)null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_TDollar_History_RES
             {
@@ -1388,11 +1394,8 @@ namespace Server
         {
             var req = new lcs_sys.P_ME_Ticket_History_REQ();
             if (!Read(req, po_)) return;
-            List<BalanceLog> l;
-            _balanceLogs.TryGetValue(s_.Account.UserNo, out l);
-            var all = (l ?? new List<BalanceLog>()).Where(x => x.Currency == req.ticket_no && TicketNo(x.Currency) != 0
-                && (req.ft_history_ty != _e_filter_ticket_history.used || x.Amount < 0)
-                && (req.ft_history_ty != _e_filter_ticket_history.earned || x.Amount > 0)).Reverse().ToList();
+            var all = !TicketKinds.Any(k => k.currency == req.ticket_no) ? new List<BalanceLog>() : BalanceLogsOf(s_.Account, (byte)req.ticket_no,
+                req.ft_history_ty == _e_filter_ticket_history.used ? true : req.ft_history_ty == _e_filter_ticket_history.earned ? false : (bool?)null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_Ticket_History_RES
             {
@@ -1423,9 +1426,7 @@ namespace Server
             var req = new lcs_sys.P_ME_Live_Ticket_History_REQ();
             if (!Read(req, po_)) return;
             byte lt = (byte)_e_currency.live_ticket;
-            List<BalanceLog> l;
-            _balanceLogs.TryGetValue(s_.Account.UserNo, out l);
-            var all = (l ?? new List<BalanceLog>()).Where(x => x.Currency == lt).Reverse().ToList();
+            var all = BalanceLogsOf(s_.Account, lt, null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_Live_Ticket_History_RES
             {

@@ -48,6 +48,11 @@ namespace Server
             RegisterClubAdmin();
             RegisterTournamentTables();
             RegisterMultiTable();
+            RegisterUnions();
+            RegisterAgents();
+            RegisterTourExtras();
+            RegisterClubGames();
+            RegisterProfileExtras();
         }
 
         // each job area answers its own requests in a file of its own (LobbyServer.<Area>.cs)
@@ -58,6 +63,7 @@ namespace Server
         partial void RegisterShop();
         partial void RegisterTournamentTables();
         partial void RegisterMultiTable();
+        partial void RegisterTourExtras();
 
         private void On(uint ptype_, Action<LobbySession, PacketObject> handler_)
         {
@@ -232,6 +238,8 @@ namespace Server
 
             Console.WriteLine("[ls] " + a.LoginId + " (" + a.UserNo + ") logged in");
             SendLuckyDraw(s_);
+            SendInviteEarn(s_);
+            SendTourList(s_);
             s_.Link.Send(new lcs_sys.P_CONN_Login_Lock_INFO { datas = LockList(a) });
             s_.Link.Send(new lcs_sys.P_CONN_Login_Complete_INFO());
         }

@@ -37,10 +37,22 @@ namespace Server
         public int RumSec = 300;
         /// <summary>ClientInfo carries no membership (subscription) catalogue, so the client's store does not start.</summary>
         public bool NoMembershipCatalog = false;
+        /// <summary>The house club has a fourth table, NLH 1/2 RIT, that runs it multiple times, offers all-in insurance and squeezes the river.</summary>
+        public bool ExtrasTable = false;
+        /// <summary>The house club has a table, NLH 1/2 Straddle, with straddles and bomb pots on (two house players sit with a player).</summary>
+        public bool SeatsTable = false;
         /// <summary>The house club heads an approved union of this name (ID 0501), so other clubs can apply to join one.</summary>
         public string Union;
+        /// <summary>The operator approves each union a club creates at once (no creation pending state).</summary>
+        public bool ApproveUnions = false;
         /// <summary>A lucky draw event of this prize runs (started yesterday, ends in six days, drawn in seven); empty: none.</summary>
         public string LuckyDraw = "";
+        /// <summary>"REASON|ITEM|ITEM...": the review of each /kyc upload rejects it with that reason and those items; empty: it stays in review.</summary>
+        public string KycReject = "";
+        /// <summary>An invite-and-earn event of this brand runs until the house club's tournament starts (home banner, page); empty: none.</summary>
+        public string InviteEarn = "";
+        /// <summary>The dealer shuffles with this seed (the same cards each run, for tests); null: unseeded.</summary>
+        public int? DealSeed;
 
         public int HttpPort => Port;
         public int LsPort => Port + 1;
@@ -86,6 +98,8 @@ namespace Server
         public Dictionary<long, long> Members = new Dictionary<long, long>();
         public List<int> Tables = new List<int>();
         public ClubMore More = new ClubMore();
+        /// <summary>user_no to when the member joined (seconds since 1970).</summary>
+        public Dictionary<long, long> Joined = new Dictionary<long, long>();
     }
 
     public class TableConf
@@ -100,8 +114,8 @@ namespace Server
         public long SB = 100, BB = 200, Ante = 0;   // hundredths, as the client shows them
         public long BuyinMin = 4000, BuyinMax = 20000;
         public int ActionSeconds = 15;
-        /// <summary>Run it multiple times offered on an all-in run-out, and the river squeezed open by a player in it (table options, off by default).</summary>
-        public bool Rit, Squeeze;
+        /// <summary>Run it multiple times offered on an all-in run-out, all-in insurance offered on the turn, and the river squeezed open by a player in it (table options, off by default).</summary>
+        public bool Rit, Squeeze, Aii;
         /// <summary>A private game's password (empty: none), and the players who gave it.</summary>
         public string Password = "";
         public HashSet<long> PasswordOk = new HashSet<long>();
@@ -156,6 +170,8 @@ namespace Server
         /// <summary>Game-server links granted by GS_Info: the client's gc_key and its user_no to the table_no.</summary>
         public readonly Dictionary<(long gcKey, long userNo), int> GcKeys = new Dictionary<(long gcKey, long userNo), int>();
         public readonly Random Rng = new Random();
+        /// <summary>The dealer's shuffles (seeded by --deal-seed).</summary>
+        public readonly Random DealRng;
         /// <summary>Log-ins (account type, login id) of deleted accounts.</summary>
         public readonly HashSet<KeyValuePair<byte, string>> DeletedLogins = new HashSet<KeyValuePair<byte, string>>();
         /// <summary>System notices (conf p=5): number to (title, text).</summary>
@@ -174,6 +190,8 @@ namespace Server
         public Func<int, List<(int seat, long user_no, string name, long chips)>> SeatsOf = t => new List<(int, long, string, long)>();
         /// <summary>Raised by the game servers when a seat of a table (table_no) frees up.</summary>
         public Action<int> SeatFreed;
+        /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
+        public Action<Tournament, long> TourBustOut;
 
         private long _nextUserNo = 100001;
         private int _nextClubNo = 1001;
@@ -189,12 +207,18 @@ namespace Server
         public ServerState(ServerConfig config_)
         {
             Config = config_;
+            DealRng = config_.DealSeed.HasValue ? new Random(config_.DealSeed.Value) : new Random();
             Club house = NewClub("Stand-in Club", 0);
             HouseClubNo = house.ClubNo;
             // amounts in hundredths, as the client shows them (100 is 1.00)
             NewTable(house, "NLH 1/2", 101, 6, 100, 200, 4000, 20000);
             NewTable(house, "NLH 5/10", 101, 9, 500, 1000, 20000, 100000);
             NewTable(house, "Private 1/2", 101, 6, 100, 200, 4000, 20000).Password = "1234";
+            if (config_.ExtrasTable)
+            {
+                TableConf x = NewTable(house, "NLH 1/2 RIT", 101, 6, 100, 200, 4000, 20000);
+                x.Rit = x.Aii = x.Squeeze = true;
+            }
         }
 
         public Club NewClub(string name_, long owner_)
@@ -223,6 +247,7 @@ namespace Server
         public void Join(Club club_, long user_no_)
         {
             if (!club_.Members.ContainsKey(user_no_)) club_.Members[user_no_] = StartClubChips;
+            club_.Joined.TryAdd(user_no_, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             Account a;
             if (Accounts.TryGetValue(user_no_, out a) && !a.Clubs.Contains(club_.ClubNo)) a.Clubs.Add(club_.ClubNo);
         }
@@ -367,6 +392,12 @@ namespace Server
             new RALVEREL.Api.ClubMembershipInfo { lv = 2, jewel = 300, member = 200, day = 30 },
             new RALVEREL.Api.ClubMembershipInfo { lv = 3, jewel = 800, member = 1000, day = 30 },
         };
+        /// <summary>Memberships a club admin can gift a member: grade (_e_user_membership), days, diamonds.</summary>
+        public List<RALVEREL.Api.SendMembershipInfo> GiftMemberships = new List<RALVEREL.Api.SendMembershipInfo>
+        {
+            new RALVEREL.Api.SendMembershipInfo { grade = 1, day = 30, jewel = 300, gp_no = 1 },
+            new RALVEREL.Api.SendMembershipInfo { grade = 2, day = 30, jewel = 600, gp_no = 2 },
+        };
         /// <summary>Store order ids already credited (a repeat is refused).</summary>
         public HashSet<string> Orders = new HashSet<string>();
         /// <summary>user_no to the subscription purchase in progress (Step1): key, product id, buy type.</summary>
@@ -388,6 +419,8 @@ namespace Server
         public List<string> KycRejectItems = new List<string>();
         public string NftWallet = "";
         public List<NftItem> Nfts = new List<NftItem>();
+        /// <summary>The avatar image an NFT of the wallet was set as (Profile_Avatar_Change with its contract).</summary>
+        public string NftAvatarImg = "";
         /// <summary>label number to its name (the player's own label names).</summary>
         public Dictionary<byte, string> Labels = new Dictionary<byte, string>();
         /// <summary>Other players' user_no to the label and note this account gave them.</summary>
@@ -501,6 +534,9 @@ namespace Server
         public int Idx;
         public string Email = "";
         public long Time, From, To;
+        /// <summary>Who asked for it, when it was last sent again (0: not yet), and the request as the client sent it (its period and choices).</summary>
+        public long UserNo, LastSend;
+        public RALVEREL.lcs_club.P_Club_Data_Export_REQ Req;
     }
 
     public class UnionConf

@@ -1,0 +1,254 @@
+// Stand-in for the game's game servers (GS), a table's run-out features: the board run two or three times once both
+// players agreed (RIT_Result_INFO), and all-in insurance offered on the turn to the player ahead (AII_*), paid on the river.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RALVEREL;
+using RALVEREL.gs;
+
+namespace Server
+{
+    public partial class GameServer
+    {
+        /// <summary>This hand's insurance: the seat it was offered to, its outs, and what was bought.</summary>
+        private class AiiOffer
+        {
+            public Seat Seat;
+            public List<ushort> Outs = new List<ushort>();
+            public bool Answered, Bought;
+            public long Premium;
+            public List<ushort> Insured = new List<ushort>();
+        }
+
+        private readonly Dictionary<Table, AiiOffer> _aii = new Dictionary<Table, AiiOffer>();
+
+        private const int AiiSeconds = 15;
+
+        /// <summary>
+        /// Called on an all-in run-out before RunOutExtras' own offers: an agreed run-it-multiple-times ends the hand at
+        /// once (the boards come in RIT_Result_INFO); on the turn, the player ahead is offered insurance against the
+        /// river cards that beat or tie the hand. True when the run-out waits.
+        /// </summary>
+        private bool RunOutFeatures(Table t_, TableExtras x_, List<Seat> live_)
+        {
+            if (x_.RitOffered && x_.RitConfirmer == -1 && x_.RitTy != _e_rit.none && live_.Count == 2)
+            {
+                Finish(t_);
+                return true;
+            }
+            if (!t_.Conf.Aii || t_.Board.Count != 4 || live_.Count != 2 || _aii.ContainsKey(t_)) return false;
+            Seat a = live_[0], b = live_[1];
+            List<ushort> a_wins = new List<ushort>(), b_wins = new List<ushort>(), chop = new List<ushort>();
+            foreach (ushort river in t_.Deck)
+            {
+                int cmp = Compare(a.Cards, b.Cards, t_.Board.Concat(new[] { river }).ToList());
+                (cmp > 0 ? a_wins : cmp < 0 ? b_wins : chop).Add(river);
+            }
+            // the leader is the seat that wins on more rivers; the other's winning rivers are its outs
+            Seat leader = a_wins.Count >= b_wins.Count ? a : b;
+            List<ushort> outs_lose = leader == a ? b_wins : a_wins;
+            if (outs_lose.Count + chop.Count == 0) return false;
+            var offer = new AiiOffer { Seat = leader, Outs = outs_lose.Concat(chop).ToList() };
+            Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": insurance offered to " + leader.Name + " against " + offer.Outs.Count + " outs");
+            _aii[t_] = offer;
+            long pot = InHand(t_).Sum(s => s.Committed);
+            gcs_base._s_timer timer = Timer(AiiSeconds);
+            Broadcast(t_, c => new gcs_co.P_AII_Propose_CMD_INFO { selectingSeatList = new List<sbyte> { (sbyte)leader.Idx }, timer = Timer(AiiSeconds) });
+            if (leader.Client != null)
+            {
+                Send(leader.Client, new gcs_co.P_AII_Propose_CMD
+                {
+                    isTurnCard = true,
+                    timer = timer,
+                    insurDataList = new List<gcs_co.P_AII_Propose_CMD.InsuranceData>
+                    {
+                        new gcs_co.P_AII_Propose_CMD.InsuranceData
+                        {
+                            potIdx = 0,
+                            potChip = pot,
+                            collateral_chip = leader.Committed,
+                            investmentChip = leader.Committed,
+                            winProb10k = Bps(t_.Deck.Count - offer.Outs.Count, t_.Deck.Count),
+                            outsLoseCardValList = outs_lose,
+                            outsChopCardValList = chop,
+                        },
+                    },
+                });
+                // no answer in time: no insurance
+                Schedule(t_, AiiSeconds * 1000 + TimeOutGraceMs, tt => AiiAnswered(tt, leader, false, 0, null));
+            }
+            else
+                // the house player buys no insurance
+                Schedule(t_, HouseActMs, tt => AiiAnswered(tt, leader, false, 0, null));
+            return true;
+        }
+
+        /// <summary>The insured seat's answer (AII_Propose_REQ, or none in time): all see it, and the river comes.</summary>
+        private void AiiAnswered(Table t_, Seat s_, bool buy_, long premium_, List<ushort> excluded_)
+        {
+            AiiOffer offer;
+            if (t_ == null || !_aii.TryGetValue(t_, out offer) || offer.Seat != s_ || offer.Answered) return;
+            offer.Answered = true;
+            offer.Bought = buy_;
+            offer.Premium = buy_ ? premium_ : 0;
+            offer.Insured = offer.Outs.Where(c => excluded_ == null || !excluded_.Contains(c)).ToList();
+            sbyte idx = (sbyte)s_.Idx;
+            Broadcast(t_, c => new gcs_co.P_AII_Propose_INFO { seatIdx = idx, potIdx = 0, isBuy = buy_, premium = offer.Premium, isCompletionSelect = true });
+            Schedule(t_, 1000, Advance);
+        }
+
+        /// <summary>The insurance on the hand's river: the premium is taken from the insured seat, and an insured out pays it times the outs' multiple.</summary>
+        private void AiiSettle(Table t_, Dictionary<Seat, long> won_)
+        {
+            AiiOffer offer;
+            if (!_aii.TryGetValue(t_, out offer)) return;
+            _aii.Remove(t_);
+            if (!offer.Bought || !won_.ContainsKey(offer.Seat) || t_.Board.Count < 5) return;
+            bool hit = offer.Insured.Contains(t_.Board[4]);
+            long payout = hit ? (long)(offer.Premium * OutsMultiply(offer.Insured.Count)) : 0;
+            won_[offer.Seat] += payout - offer.Premium;
+            Seat s = offer.Seat;
+            long chips = s.Chips + won_[s];
+            Broadcast(t_, c => new gcs_co.P_AII_Payout_INFO
+            {
+                isTurnCard = true,
+                payoutsDataList = new List<gcs_co.P_AII_Payout_INFO.PayoutsData> { new gcs_co.P_AII_Payout_INFO.PayoutsData { potIdx = 0, seatIdx = (sbyte)s.Idx, changeChip = payout, userChip = chips } },
+            });
+        }
+
+        /// <summary>What an insured river pays per chip of premium, by the number of outs insured (hold'em).</summary>
+        private static decimal OutsMultiply(int outs_)
+        {
+            decimal[] m = { 0m, 30m, 16m, 10m, 8m, 6m, 5m, 4m, 3.5m, 3m, 2.5m, 2.2m, 2m, 1.8m, 1.6m, 1.4m, 1.2m, 1m, 0.8m, 0.6m };
+            return outs_ < m.Length ? m[outs_] : 0.5m;
+        }
+
+        /// <summary>
+        /// An agreed run-it-multiple-times: the rest of the board is dealt once per run, each run shares out its part of
+        /// every pot, and RIT_Result_INFO shows the boards. True when the hand was settled this way.
+        /// </summary>
+        private bool RitRun(Table t_, List<Seat> all_, List<Seat> live_, Dictionary<Seat, long> won_)
+        {
+            TableExtras x = Extras(t_);
+            int runs = x.RitTy == _e_rit.two_times ? 2 : x.RitTy == _e_rit.three_times ? 3 : 1;
+            if (runs == 1 || live_.Count != 2 || t_.Board.Count >= 5) return false;
+            List<ushort> common = t_.Board.ToList();
+            var info = new gcs_co.P_RIT_Result_INFO();
+            for (int r = 0; r < runs; ++r)
+            {
+                List<ushort> added = Enumerable.Range(0, 5 - common.Count).Select(_ => Draw(t_)).ToList();
+                List<ushort> board = common.Concat(added).ToList();
+                // this run's part of what each seat put in (the last run takes what does not divide)
+                Dictionary<Seat, long> part = all_.ToDictionary(s => s, s => r < runs - 1 ? s.Committed / runs : s.Committed - s.Committed / runs * (runs - 1));
+                Dictionary<Seat, long> won = Split(all_, live_, board, part);
+                foreach (Seat s in all_) won_[s] += won[s];
+                var hand = new gcs_co.P_RIT_Result_INFO.HAND_DATA
+                {
+                    totalPotChip = part.Values.Sum(),
+                    win_ty = _e_co_win.normal_win,
+                    resultList = all_.Select(s => new gcs.RIT_RESULT_DATA
+                    {
+                        seatIdx = (sbyte)s.Idx,
+                        returnChips = new List<gcs.RIT_RESULT_DATA.RETURN_CHIP_INFO> { new gcs.RIT_RESULT_DATA.RETURN_CHIP_INFO { is_high_card = true, returnChip = won[s], returnPotChip = won[s] } },
+                    }).ToList(),
+                    bCardList = added.Select((c, i) => new gcs.RIT_ADD_BCARD { posNum = (byte)(common.Count + i + 1), cardVal = c }).ToList(),
+                    winProbList = new List<gcs.RIT_WinProb>(),
+                    topCardHandList = new List<gcs.RIT_Card_Hand>(),
+                };
+                // the odds before the run and after each street of it
+                foreach (int shown in new[] { common.Count, 3, 4, 5 }.Where(n => n >= common.Count).Distinct())
+                    hand.winProbList.Add(new gcs.RIT_WinProb
+                    {
+                        bcardCnt = (byte)shown,
+                        userWinProbList = Equity(live_, board.Take(shown).ToList(), t_.Deck.Concat(board.Skip(shown)).ToList())
+                            .Select(kv => new gcs.RIT_WinProb.UserWinProb { seatIdx = (sbyte)kv.Key.Idx, winProb10k = kv.Value }).ToList(),
+                    });
+                hand.topCardHandList.Add(new gcs.RIT_Card_Hand
+                {
+                    bcardCnt = 5,
+                    user_list = live_.Select(s => new gcs.RIT_Card_Hand.User_Card_Hand
+                    {
+                        seatIdx = (sbyte)s.Idx,
+                        card_hands = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)Hand(s.Cards, board).GetCardHi().pkHand } },
+                    }).ToList(),
+                });
+                info.handDataList.Add(hand);
+            }
+            t_.Board = info.handDataList.Count > 0 ? common.Concat(info.handDataList[0].bCardList.Select(b => b.cardVal)).ToList() : t_.Board;
+            foreach (Seat s in all_)
+            {
+                PlayerStats st = s.Account == null ? new PlayerStats() : Stats(s.Account.UserNo);
+                info.userDataList.Add(new gcs_co.P_RIT_Result_INFO.UserData { seatIdx = (sbyte)s.Idx, userChip = s.Chips + won_[s], vpip_bps = Bps(st.Vpip, st.Hands), run_icon = RunIcon(st) });
+            }
+            Broadcast(t_, c => info);
+            return true;
+        }
+
+        /// <summary>Each live seat's share of the wins (in 10000ths) over the boards the unseen cards complete.</summary>
+        private Dictionary<Seat, ushort> Equity(List<Seat> live_, List<ushort> shown_, List<ushort> unseen_)
+        {
+            Dictionary<Seat, double> share = live_.ToDictionary(s => s, s => 0.0);
+            int need = 5 - shown_.Count, boards = 0;
+            IEnumerable<List<ushort>> completions;
+            if (need == 0) completions = new[] { shown_ };
+            else if (need == 1) completions = unseen_.Select(c => shown_.Concat(new[] { c }).ToList());
+            else if (need == 2) completions = unseen_.SelectMany((c, i) => unseen_.Skip(i + 1).Select(d => shown_.Concat(new[] { c, d }).ToList()));
+            // before the flop: a sample of the boards
+            else completions = Enumerable.Range(0, 300).Select(_ => shown_.Concat(unseen_.OrderBy(c => _state.Rng.Next()).Take(need)).ToList());
+            foreach (List<ushort> board in completions)
+            {
+                boards++;
+                List<Seat> best = new List<Seat> { live_[0] };
+                foreach (Seat s in live_.Skip(1))
+                {
+                    int cmp = Compare(s.Cards, best[0].Cards, board);
+                    if (cmp > 0) best = new List<Seat> { s };
+                    else if (cmp == 0) best.Add(s);
+                }
+                foreach (Seat s in best) share[s] += 1.0 / best.Count;
+            }
+            return share.ToDictionary(kv => kv.Key, kv => (ushort)Math.Round(kv.Value * 10000 / Math.Max(1, boards)));
+        }
+
+        /// <summary>The pots by commitment level (of the parts given), each won by the best live hand on this board that reached it.</summary>
+        private static Dictionary<Seat, long> Split(List<Seat> all_, List<Seat> live_, List<ushort> board_, Dictionary<Seat, long> part_)
+        {
+            Dictionary<Seat, long> won = all_.ToDictionary(s => s, s => 0L);
+            List<long> levels = all_.Select(s => part_[s]).Where(v => v > 0).Distinct().OrderBy(v => v).ToList();
+            long below = 0;
+            foreach (long level in levels)
+            {
+                long pot = all_.Sum(s => Math.Min(part_[s], level) - Math.Min(part_[s], below));
+                List<Seat> contenders = live_.Where(s => part_[s] >= level).ToList();
+                below = level;
+                if (contenders.Count == 0 || pot == 0) continue;
+                List<Seat> best = new List<Seat> { contenders[0] };
+                foreach (Seat s in contenders.Skip(1))
+                {
+                    int cmp = Compare(s.Cards, best[0].Cards, board_);
+                    if (cmp > 0) best = new List<Seat> { s };
+                    else if (cmp == 0) best.Add(s);
+                }
+                long share = pot / best.Count;
+                foreach (Seat s in best) won[s] += share;
+                won[best[0]] += pot - share * best.Count;
+            }
+            return won;
+        }
+
+        private static PokerDll.CXPoker Hand(ushort[] cards_, List<ushort> board_)
+        {
+            PokerDll.CXPoker p = new PokerDll.CXPoker();
+            p.PokerHand(cards_.Concat(board_).ToArray(), 7);
+            return p;
+        }
+
+        /// <summary>Above zero when the first two cards make the better hand with the five on the board.</summary>
+        private static int Compare(ushort[] a_, ushort[] b_, List<ushort> board_)
+        {
+            PokerDll.CXPoker a = Hand(a_, board_), b = Hand(b_, board_);
+            int kicker = 0;
+            return a.CompareHi(ref kicker, a.GetCardHi().cCardArrange, a.GetCardHi().pkHand, b.GetCardHi().cCardArrange, b.GetCardHi().pkHand, 5);
+        }
+    }
+}

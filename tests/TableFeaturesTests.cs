@@ -1,0 +1,111 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests
+{
+    public class TableFeaturesTests
+    {
+        // a guest enters the house club's fourth table (NLH 1/2 RIT: run it multiple times, all-in insurance and squeeze on),
+        // sits in the third seat, buys in 100.00 and, as the big blind, raises all of it on the key pad; the house calls
+        private static string[] AllIn(params string[] more)
+        {
+            var all = new System.Collections.Generic.List<string>
+            {
+                "wait 10", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button#4", "wait 4",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 5",
+                "click _goOriginBtn", "click _keypad/_back_pad_button", "click _keypad/1", "click _keypad/0", "click _keypad/0", "click _btnEnter",
+                "wait 3",
+            };
+            all.AddRange(more);
+            return all.ToArray();
+        }
+
+        private static string Section(string screen, string from, string to)
+        {
+            int i = screen.IndexOf(from);
+            Assert.True(i >= 0, from + " not on the screen");
+            int j = screen.IndexOf(to, i + from.Length);
+            return j < 0 ? screen.Substring(i) : screen.Substring(i, j - i);
+        }
+
+        // #14.2: the table says it runs it multiple times and insures all-ins; all-in before the flop, the player is asked to
+        // run it more than once and proposes twice; the house agrees, and the rest of the board is dealt twice, a row each.
+        // Without a membership the throwable items stay shut.
+        [Fact]
+        public void AnAllInRunsTheBoardTwiceOnceTheHouseAgrees()
+        {
+            using var server = new ServerStandIn("--extras-table");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("screen", "click _twice_button", "wait 1", "screen", "wait 10", "screen"));
+            var parts = screen.Split("RumManager");
+            Assert.Contains("_text \"Run It Multiple Times / All-in Insurance\"", parts[1]);
+            var ask = Section(parts[1], "popup_instantiate_layer_RunItMultiTime(Clone)", "_textStageNo");
+            Assert.Contains("_compose_panel", ask);
+            Assert.Contains("_twice_button [button]", ask);
+            Assert.DoesNotContain("splashInventory", parts[1]);
+            // the house's answer shows on its seat
+            Assert.Contains("_action_text \"<b>Let's do it!</b>\"", Section(parts[2], " Seat0\n", " Seat1\n"));
+            var boards = Section(parts[3], "            _rit\n", "            _aii");
+            Assert.Contains("board0", boards);
+            Assert.Contains("board2", boards);
+            Assert.Equal(10, Regex.Matches(boards, "card[0-4]\n").Count);
+        }
+
+        // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards
+        // that beat or tie the hand (with these cards, --deal-seed 1, the player: seven outs); the popup lists them and the
+        // premium, the player buys it and the seat says so.
+        [Fact]
+        public void OnTheTurnThePlayerAheadBuysInsurance()
+        {
+            using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click _buy_button", "wait 1", "screen"));
+            var parts = screen.Split("RumManager");
+            var offer = Section(parts[1], "popup_instantiate_layer_AllinInsurance(Clone)", "_textStageNo");
+            Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>7</color> / 7\"", offer);
+            Assert.Contains("_odds_text \"4\"", offer);
+            Assert.Contains("_premium_text \"25\"", offer);
+            Assert.DoesNotContain("popup_instantiate_layer_AllinInsurance(Clone)", parts[2]);
+            Assert.Contains("_action_text \"<b>Insured</b>\"", Section(parts[2], " Seat2\n", " Seat3\n"));
+        }
+
+        // #14.6: a membership the MEMBER30 coupon gives opens the throwable items at the table; an egg is picked and thrown at
+        // the house, which spends the ticket: the items close.
+        [Fact]
+        public void AMemberThrowsAnEggAndTheTicketIsSpent()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 10", "click _guest_login_button", "wait 6",
+                "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
+                "click _confirmButton", "click home", "wait 3", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 4",
+                "screen", "click egg", "wait 2", "screen", "click launchButton", "wait 3", "screen");
+            var parts = screen.Split("RumManager");
+            Assert.Contains("splashInventory\n                bucket [button]\n                egg [button]\n                cigarette [button]\n                punch [button]", parts[1]);
+            Assert.Contains("splashLauncher\n                launchButton [button]", parts[2]);
+            Assert.Contains("expireText \"Expires in 10 Hands\"", parts[2]);
+            Assert.DoesNotContain("splashInventory", parts[3]);
+            Assert.DoesNotContain("splashLauncher", parts[3]);
+        }
+
+        // #14.5: seated, the player opens the chat from the table's bottom menu (the portrait entry), types a line and sends it:
+        // it shows in a bubble on the player's seat; an emoji sent the same way shows there instead.
+        [Fact]
+        public void TheBottomMenusChatSendsALineToThePlayersSeat()
+        {
+            using var server = new ServerStandIn();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 10", "click _guest_login_button", "wait 6",
+                "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 3",
+                "click _bottomMenu/_chattingButton", "wait 2", "screen", "type _panel/_inputField hello table", "click _panel/_sendButton",
+                "wait 2", "screen", "click _bottomMenu/_chattingButton", "wait 2", "click chatEmoji5", "wait 2", "screen");
+            var parts = screen.Split("RumManager");
+            var popup = Section(parts[1], "popup_instantiate_Chat_Emoji(Clone)", "_textStageNo");
+            Assert.Contains("_inputField [input \"\"]", popup);
+            Assert.Contains("chatEmoji29 [button]", popup);
+            Assert.Contains("_action_text \"hello table\"", Section(parts[2], " Seat2\n", " Seat3\n"));
+            // then an emoji from the emoji buttons: it takes the bubble's place on the seat
+            var seat = Section(parts[3], " Seat2\n", " Seat3\n");
+            Assert.Contains("_image_script", seat);
+            Assert.DoesNotContain("hello table", seat);
+        }
+    }
+}
