@@ -819,7 +819,7 @@ namespace Server
                 case _e_templ_gametype.none: return true;
                 case _e_templ_gametype.mtt: return t_.Mtt != null;
                 case _e_templ_gametype.sng: return t_.Sng != null;
-                case _e_templ_gametype.nlh_ring: return t_.Ring != null && (t_.SiNo == (ushort)_e_si_no.RING || t_.SiNo == (ushort)_e_si_no.SHO_RING);
+                case _e_templ_gametype.nlh_ring: return t_.Ring != null && (t_.SiNo == (ushort)_e_si_no.RING || t_.SiNo == (ushort)_e_si_no.HO_RING);
                 case _e_templ_gametype.plo_ring: return t_.Ring != null && t_.SiNo != (ushort)_e_si_no.RING && t_.SiNo != (ushort)_e_si_no.SHO_RING && t_.SiNo != (ushort)_e_si_no.HO_RING;
                 case _e_templ_gametype.sho_ring: return t_.Ring != null && t_.SiNo == (ushort)_e_si_no.SHO_RING;
             }

@@ -53,6 +53,7 @@ namespace Server
             RegisterTourExtras();
             RegisterClubGames();
             RegisterProfileExtras();
+            RegisterRing();
         }
 
         // each job area answers its own requests in a file of its own (LobbyServer.<Area>.cs)

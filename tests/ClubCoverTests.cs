@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Tests
+{
+    public class ClubCoverTests
+    {
+        // #11.6: the owner picks a picture for the club in the club edit popup; it is cropped, uploaded (/image p=2) and
+        // sent with Club_Logo_Edit. A later log-in of the same account on a device without the picture (a new data folder
+        // with the same device id) gets the club's picture from the server: the popup offers it in the gallery slot.
+        [Fact]
+        public void APickedPictureIsUploadedAndTheServerGivesItBackAsTheClubsPicture()
+        {
+            using var server = new ServerStandIn();
+            var dir = StartRun.NewDataDir();
+            Directory.CreateDirectory(Path.Combine(dir, "file-dialog"));
+            File.WriteAllBytes(Path.Combine(dir, "file-dialog", "cover.png"), Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="));
+            var screen = StartRun.Run(server, dir,
+                "wait 8", "click _guest_login_button", "wait 6",
+                "click Create_Club_Button", "wait 2", "type _club_name_input_field Other Club", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Close_Button", "wait 1",
+                "click Enter_Club_Button#2", "wait 3", "click _club_name_change_button_obj", "wait 2", "screen",
+                "click Logos/Logo0", "wait 6", "screen");
+            // no picture of the club before the pick; the popup closes on the server's answer to the edit
+            Assert.DoesNotContain("_uploadGo", screen);
+            Assert.Equal(2, screen.Split("popup_instantiate_layer_Change_Name_Logo_Cover(Clone)").Length);
+
+            var again = StartRun.NewDataDir();
+            File.Copy(Path.Combine(dir, "playerprefs.json"), Path.Combine(again, "playerprefs.json"));
+            File.Copy(Path.Combine(dir, "device-id"), Path.Combine(again, "device-id"));
+            screen = StartRun.Run(server, again,
+                "wait 8", "click _guest_login_button", "wait 6",
+                "click Enter_Club_Button#2", "wait 3", "click _club_name_change_button_obj", "wait 2", "screen");
+            var popup = screen.Substring(screen.IndexOf("popup_instantiate_layer_Change_Name_Logo_Cover(Clone)"));
+            Assert.Contains("_uploadGo", popup);
+            Assert.Contains("Logo0 [button]\n          Image\n          Selected", popup);
+        }
+
+        // the owner of a club MTT opens its host settings from the tournament information and pins it to the top: the
+        // switch shows on once the server took it (Club_PinOfTop_Edit)
+        [Fact]
+        public void TheOwnerPinsAClubMttToTheTop()
+        {
+            using var server = new ServerStandIn();
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
+                "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
+                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
+                "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "click _mtt_panel/_create_game_button", "wait 3",
+                "click _enter_button", "wait 3", "click _host_setting_btn", "wait 2", "screen",
+                "click _pinToTheTopToggle", "wait 3", "screen").Split("\n--\n");
+            Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_off_obj", parts[0]);
+            Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_on_obj", parts[1]);
+        }
+    }
+}
