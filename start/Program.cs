@@ -139,8 +139,26 @@ static class Program
                     else slider.value = float.Parse(to.Length > 1 ? to[1] : "0", System.Globalization.CultureInfo.InvariantCulture);
                 });
                 break;
+            case "scroll":
+                var by = arg.Split(' ', 2);
+                Act(by[0], go =>
+                {
+                    // as a drag of the list by that many rows (up: later items), let go for it to settle
+                    var list = go.GetComponent<SuperScrollView.LoopListView2>();
+                    var first = list == null ? null : list.GetShownItemByIndex(0);
+                    if (first == null) Console.WriteLine($"start: {go.name} has no list items");
+                    else
+                    {
+                        var data = new PointerEventData(EventSystem.current);
+                        ExecuteEvents.Execute(go, data, ExecuteEvents.beginDragHandler);
+                        data.delta = new Vector2(0f, int.Parse(by.Length > 1 ? by[1] : "0") * ((RectTransform)first.transform).rect.height);
+                        ExecuteEvents.Execute(go, data, ExecuteEvents.dragHandler);
+                        ExecuteEvents.Execute(go, data, ExecuteEvents.endDragHandler);
+                    }
+                });
+                break;
             default:
-                Console.WriteLine("start: commands are screen, click NAME|PATH, type NAME|PATH TEXT, toggle NAME|PATH, slide NAME|PATH VALUE, wait SECONDS, quit");
+                Console.WriteLine("start: commands are screen, click NAME|PATH, type NAME|PATH TEXT, toggle NAME|PATH, slide NAME|PATH VALUE, scroll NAME|PATH ROWS, wait SECONDS, quit");
                 break;
         }
         return true;

@@ -8,7 +8,8 @@ namespace Tests
     {
         // #11.6: the owner picks a picture for the club in the club edit popup; it is cropped, uploaded (/image p=2) and
         // sent with Club_Logo_Edit. A later log-in of the same account on a device without the picture (a new data folder
-        // with the same device id) gets the club's picture from the server: the popup offers it in the gallery slot.
+        // with the same device id) gets the club's picture from the server: the popup offers it in the gallery slot, and the
+        // club image loader downloads the picture from the CDN (club/<name>.jpg) and keeps it in the device's club images.
         [Fact]
         public void APickedPictureIsUploadedAndTheServerGivesItBackAsTheClubsPicture()
         {
@@ -36,6 +37,35 @@ namespace Tests
             var popup = screen.Substring(screen.IndexOf("popup_instantiate_layer_Change_Name_Logo_Cover(Clone)"));
             Assert.Contains("_uploadGo", popup);
             Assert.Contains("Logo0 [button]\n          Image\n          Selected", popup);
+            Assert.Matches(@"AkamaiImage/Post Succeeded .*/club/100001_2_\d+\.png\.jpg", screen);
+            Assert.DoesNotMatch(@"Failed .*/club/", screen);
+            Assert.Single(Directory.GetFiles(Path.Combine(again, "club_image"), "100001_2_*.jpg"));
+        }
+
+        // #11.7: a member is online on the home list while the owner disbands the club (by its ID): the server tells the
+        // member (Club_Member_Del_INFO) and the member's home list no longer has the club
+        [Fact]
+        public async System.Threading.Tasks.Task AMembersHomeListLosesTheClubTheOwnerDisbands()
+        {
+            using var server = new ServerStandIn();
+            var owner = StartRun.NewDataDir();
+            var member = StartRun.NewDataDir();
+            StartRun.Run(server, owner, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
+                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2");
+            StartRun.Run(server, member, "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
+                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2");
+            var watching = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, member, "wait 12", "screen", "wait 75", "screen"));
+            await System.Threading.Tasks.Task.Delay(8000);
+            var disband = StartRun.Run(server, owner, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _admin_button", "wait 2",
+                "click _disbandClubButton", "wait 2", "click _num1", "click _num0", "click _num1", "click _num0", "click _num0", "click _num2",
+                "click _ok_button", "wait 3", "screen");
+            var parts = (await watching).Split("\n--\n");
+            Assert.Contains("The club has been disbanded.", disband);
+            Assert.Contains("_club_id_text \"ID: 101002\"", parts[0]);
+            Assert.DoesNotContain("_club_id_text \"ID: 101002\"", parts[1]);
+            Assert.Contains("_club_id_text \"ID: 101001\"", parts[1]);
         }
 
         // the owner of a club MTT opens its host settings from the tournament information and pins it to the top: the

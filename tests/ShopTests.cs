@@ -37,6 +37,39 @@ namespace Tests
             Assert.Contains("_descText \"Your membership is valid until <color=#000000>", screens[3]);
         }
 
+        // The operator's short gift membership and the card-payment notice: the notice's "try it" opens the membership
+        // check (a gift has no shop); once the gift runs out the game asks the server (User_Membership_Expire_Check),
+        // which has no membership left, so the same button then opens the membership shop.
+        [Fact]
+        public void BraintreeNoticeAndGiftMembershipExpiry()
+        {
+            using var server = new ServerStandIn("--push gift-membership:15", "--push braintree");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 7",
+                "click btn_ok", "wait 1", "screen", "click _try_button", "wait 2", "screen",
+                "click _closeButton", "wait 20", "click _membership_button", "wait 3", "screen").Split("\n--\n");
+            Assert.Contains("popup_instantiate_layer_Braintree_Notice_W(Clone)\n      _try_button [button]", screens[0]);
+            Assert.Contains("popup_instantiate_fullscreen_GetMemberShipCheck_W(Clone)", screens[1]);
+            Assert.DoesNotContain("Braintree_Notice_W(Clone)", screens[1]);
+            Assert.Contains("popup_instantiate_fullscreen_GetMemberShipBuy_W(Clone)", screens[2]);
+            Assert.DoesNotContain("GetMemberShipCheck_W(Clone)", screens[2]);
+        }
+
+        // A club membership near its end (--club-membership 2:3: a new club holds level 2 for 3 days, 2 whole days left): entering the club, its
+        // master is alerted (five days or fewer left); the alert's confirm opens the club's membership popup.
+        [Fact]
+        public void ClubMembershipExpiryAlert()
+        {
+            using var server = new ServerStandIn("--club-membership 2:3");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
+                "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3", "screen",
+                "click _confirm_button", "wait 2", "screen").Split("\n--\n");
+            Assert.Contains("popup_instantiate_layer_MemberShip_Expire_Alert(Clone)\n      _content_text \"The club membership expires in 2 day(s).", screens[0]);
+            Assert.Contains("popup_instantiate_fullscreen_Membership(Clone)", screens[1]);
+            Assert.Contains("_membershipExpireDateText \"" + System.DateTime.Now.AddDays(3).ToString("yyyy-MM-dd"), screens[1]);
+            Assert.DoesNotContain("MemberShip_Expire_Alert(Clone)", screens[1]);
+        }
+
         // Club membership: the master of a new club opens it from the club admin; the catalogue's three levels (conf p=7);
         // level 3 for 90 days costs more diamonds than the master holds and is refused; for 30 days it is bought: the
         // club takes 1,000 members until 30 days from now and the diamonds go down by 800.

@@ -28,36 +28,51 @@ namespace Tests
             return j < 0 ? screen.Substring(i) : screen.Substring(i, j - i);
         }
 
+        // a seat's chips: the nick name shown on it, then its chips
+        private static int Chips(string screen, string name)
+        {
+            var m = Regex.Match(screen, "_nickNameText \"" + name + "\"\\s*(?:.*\\n){0,12}?\\s*_textChips \"(\\d+)\"");
+            Assert.True(m.Success, name + " has no chips shown");
+            return int.Parse(m.Groups[1].Value);
+        }
+
         // #14.2: the table says it runs it multiple times and insures all-ins; all-in before the flop, the player is asked to
         // run it more than once and proposes twice; the house agrees, and the rest of the board is dealt twice, a row each.
-        // Without a membership the throwable items stay shut.
+        // Without a membership the throwable items stay shut. Once the run ends, the next hands show their main pot again.
         [Fact]
         public void AnAllInRunsTheBoardTwiceOnceTheHouseAgrees()
         {
             using var server = new ServerStandIn("--extras-table");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("screen", "click _twice_button", "wait 1", "screen", "wait 10", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("screen", "click _twice_button", "wait 1", "screen", "wait 10", "screen",
+                "wait 14", "screen", "wait 8", "screen"));
             var parts = screen.Split("RumManager");
             Assert.Contains("_text \"Run It Multiple Times / All-in Insurance\"", parts[1]);
             var ask = Section(parts[1], "popup_instantiate_layer_RunItMultiTime(Clone)", "_textStageNo");
             Assert.Contains("_compose_panel", ask);
             Assert.Contains("_twice_button [button]", ask);
             Assert.DoesNotContain("splashInventory", parts[1]);
+            // the betting round's main pot shows while the player is asked, and gives way to the boards' own pots once they run
+            Assert.Contains("_totalPot\n                _text \"200\"", parts[1]);
+            Assert.DoesNotContain("_totalPot", parts[3]);
             // the house's answer shows on its seat
             Assert.Contains("_action_text \"<b>Let's do it!</b>\"", Section(parts[2], " Seat0\n", " Seat1\n"));
             var boards = Section(parts[3], "            _rit\n", "            _aii");
             Assert.Contains("board0", boards);
             Assert.Contains("board2", boards);
             Assert.Equal(10, Regex.Matches(boards, "card[0-4]\n").Count);
+            Assert.True(parts[4].Contains("_totalPot") || parts[5].Contains("_totalPot"), "no main pot in the next hands");
         }
 
         // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards
         // that beat or tie the hand (with these cards, --deal-seed 1, the player: seven outs); the popup lists them and the
-        // premium, the player buys it and the seat says so.
+        // premium, the player buys it and the seat says so. The river misses the outs: the payout (none) plays and the hand
+        // ends, the player winning the pot less the premium (175.00, less the next hand's small blind once it is dealt).
         [Fact]
         public void OnTheTurnThePlayerAheadBuysInsurance()
         {
             using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click _buy_button", "wait 1", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click _buy_button", "wait 1", "screen",
+                "wait 20", "screen"));
             var parts = screen.Split("RumManager");
             var offer = Section(parts[1], "popup_instantiate_layer_AllinInsurance(Clone)", "_textStageNo");
             Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>7</color> / 7\"", offer);
@@ -65,6 +80,41 @@ namespace Tests
             Assert.Contains("_premium_text \"25\"", offer);
             Assert.DoesNotContain("popup_instantiate_layer_AllinInsurance(Clone)", parts[2]);
             Assert.Contains("_action_text \"<b>Insured</b>\"", Section(parts[2], " Seat2\n", " Seat3\n"));
+            Assert.Contains(Chips(parts[3], "Player100001"), new[] { 174, 175 });
+        }
+
+        // #14.4: the player declines to run it twice and the insurance (--deal-seed 1: the player leads and wins); before the
+        // river the player squeezes it: the card's view with its open button, the board's river face down beside it. The
+        // open button turns the card up and the view closes; the river turned on the board, the pot goes to the player
+        // (200.00, less the next hand's small blind once it is dealt).
+        [Fact]
+        public void ThePlayerSqueezesTheRiverOpenAndThePotIsPaid()
+        {
+            using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 5", "click _close_btn_obj", "wait 3",
+                "screen", "click _open_btn", "wait 5", "screen", "wait 12", "screen"));
+            var parts = screen.Split("RumManager");
+            var squeeze = Section(parts[1], "                  _squeeze\n", "                  card0\n");
+            Assert.Contains("_open_btn [button]", squeeze);
+            Assert.Contains("_squeeze_board_river", squeeze);
+            Assert.DoesNotContain("_open_btn", parts[2]);
+            Assert.DoesNotMatch("_squeeze\n", parts[2]);
+            Assert.DoesNotContain("_squeeze", parts[3]);
+            Assert.Contains(Chips(parts[3], "Player100001"), new[] { 199, 200 });
+        }
+
+        // #14.4, the squeeze's time runs out: the game server deals the river, and its state (the last betting round) turns
+        // the squeezed card up by itself; the views close and the pot is paid as above.
+        [Fact]
+        public void ASqueezeLeftAloneEndsWhenTheRiverIsDealt()
+        {
+            using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 5", "click _close_btn_obj", "wait 3",
+                "screen", "wait 16", "screen"));
+            var parts = screen.Split("RumManager");
+            Assert.Contains("_open_btn [button]", parts[1]);
+            Assert.DoesNotContain("_squeeze", parts[2]);
+            Assert.Contains(Chips(parts[2], "Player100001"), new[] { 199, 200 });
         }
 
         // #14.6: a membership the MEMBER30 coupon gives opens the throwable items at the table; an egg is picked and thrown at

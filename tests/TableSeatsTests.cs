@@ -76,8 +76,9 @@ namespace Tests
             Assert.Equal(196, Chips(parts[1], "House 2"));
             var mine = parts[1].Substring(parts[1].LastIndexOf("_textName \"Player100001\""));
             Assert.Contains("_straddleText \"4\"", mine.Substring(0, mine.IndexOf("_textName", 10)));
-            // the bomb pot: its animation plays
+            // the bomb pot: its animation plays; the straddle's bubble went with the flop of the hand before
             Assert.Matches("_bombPotController\\s*_bombPotAnim", parts[2]);
+            Assert.DoesNotContain("_straddleText \"4\"", parts[2]);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Tests
                 "wait 8", "click _guest_login_button", "wait 6", "click me", "wait 2", "click _coupon_obj", "wait 1",
                 "type _code_ip stage2pair", "click _confirm_btn", "wait 2", "click satellite_stage2", "wait 2", "click _normal",
                 "wait 3", "click _regist_btn", "wait 2", "click _confirmButton", "wait 2", "click _complete_registration_btn", "wait 5",
-                "click act3", "wait 2", "click act3", "wait 2", "click act3", "wait 2", "click act3", "wait 10",
+                "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 10",
             };
             all.AddRange(more);
             return all.ToArray();

@@ -20,6 +20,23 @@ namespace Tests
 
         private static string Table(string screen) => screen.Substring(screen.LastIndexOf("NHPLOGameTable(Clone)"));
 
+        // A guest makes a club, creates a free sit-and-go in it, registers from its information and is sent to its table,
+        // against the house player.
+        private static string[] AtTheClubSitAndGo(params string[] more)
+        {
+            var all = new System.Collections.Generic.List<string>
+            {
+                "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
+                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Friday SNG",
+                "click _create_game_button", "wait 3", "click _enter_button", "wait 3", "click _regist_btn", "wait 3",
+                "click _confirmButton", "wait 3", "click _ok_button",
+            };
+            all.AddRange(more);
+            return all.ToArray();
+        }
+
         // Job 4: entering a running tournament seats the player at its table with the start chips, against the house
         // player, and the first hand is dealt at the level's blinds: the player's turn.
         [Fact]
@@ -40,8 +57,8 @@ namespace Tests
         public void TheTournamentsPushesShowAtTheTableAndItsEndGivesThePrizePopup()
         {
             using var server = new ServerStandIn("--deal-seed", "1");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen", "click act3", "wait 2", "click act3", "wait 2",
-                "click act3", "wait 2", "click act3", "wait 10", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen", "click act3", "wait 4", "click act3", "wait 4",
+                "click act3", "wait 4", "click act3", "wait 10", "screen"));
             var screens = screen.Split("RumManager");
             var entered = Table(screens[^2]);
             Assert.Contains("_levelTitle \"Level 1\"", entered);
@@ -54,6 +71,44 @@ namespace Tests
             var prize = end.Substring(end.IndexOf("popup_instantiate_layer_TournamentPrize(Clone)"));
             Assert.Contains("_rankTotalText \"/2\"", prize);
             Assert.Contains("_tourTitleText \"Stage 2 Hyp...\"", prize);
+        }
+
+        // #14.9: a club sit-and-go starts at its table (the notice of its start shows first) and, its only table, is the final
+        // table: the final table's popup lists the two players and their stacks. The player bets the pot on every street
+        // and (the shuffle is seeded) wins the all-in: the tournament is over, and the result popup lists the places.
+        [Fact]
+        public void AClubSitAndGoPlaysItsFinalTableToItsResult()
+        {
+            using var server = new ServerStandIn("--deal-seed", "5");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AtTheClubSitAndGo("wait 4", "screen", "click act3", "wait 4",
+                "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 10", "screen"));
+            var screens = screen.Split("RumManager");
+            Assert.Contains("Popup/MessageNotice_PreStart/Open", screen);
+            var final = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_fullscreen_FinalTable(Clone)"));
+            Assert.Matches("_nicknameText \"Player100001\"\\s+_chipsText \"1,000\"\\s+_bbText \"5BB\"\\s+_percentText \"50%\"", final);
+            Assert.Contains("_titleText \"Friday SNG\"", final);
+            var result = screens[^1].Substring(screens[^1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
+            Assert.Contains("_titleText \"Tournament result\"", result);
+            Assert.Matches("_nicknameText \"Player100001\"(.|\\n)*_nicknameText \"House\"", result);
+        }
+
+        // #14.10: the player folds the first hand after the first level's time: the table breaks (with its count-down). The
+        // host stops its running sit-and-go from the table's host settings: the stopped popup gives the prize pool shared
+        // out, and the result that follows lists the players left by their stacks.
+        [Fact]
+        public void TheTableBreaksAndTheHostStopsItsClubSitAndGoAtTheTable()
+        {
+            using var server = new ServerStandIn();
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), AtTheClubSitAndGo("wait 7", "click _btnFold", "wait 6", "screen",
+                "click _hostOptionButton", "wait 2", "click _cancelTournament", "wait 1", "click _yes_button", "wait 4", "screen",
+                "click popup_instantiate_layer_InGameTournamentStoped(Clone)/_confirmButton", "wait 3", "screen")).Split("RumManager");
+            Assert.Contains("_nextBreak \"On Break\"", screens[^3]);
+            Assert.Contains("_msgText \"Break: 0m 0", screens[^3]);
+            var stopped = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_layer_InGameTournamentStoped(Clone)"));
+            Assert.Matches("_msg_text \"[1-9]", stopped);
+            var result = screens[^1].Substring(screens[^1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
+            Assert.Contains("_nicknameText \"Player100001\"", result);
+            Assert.Contains("_nicknameText \"House\"", result);
         }
     }
 }

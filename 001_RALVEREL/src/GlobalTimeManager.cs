@@ -120,13 +120,13 @@ namespace RALVEREL
         public static DateTime GetSVDeadLine(long sv_time_end_) => ToLocalTime(sv_time_end_, true);
 
         /// <summary>
-        /// Whole seconds left on a server timer, from its end time (a started second counts);
-        /// 0 when over or missing.
+        /// Whole seconds left on a server timer, from its end time (a started second counts), at most
+        /// its remain_secs (a timer zeroed by the client is over); 0 when over or missing.
         /// </summary>
         public static int GetSVRemainSecsByTimer(gcs_base._s_timer timer_)
         {
             if (timer_ == null) return 0;
-            return GetSVRemainSecs(Now, GetSVDeadLine(timer_));
+            return Math.Min(timer_.remain_secs, GetSVRemainSecs(Now, GetSVDeadLine(timer_)));
         }
 
         /// <summary>Share of the timer left (0..1) given its deadline and full length.</summary>

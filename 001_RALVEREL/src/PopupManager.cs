@@ -2670,7 +2670,7 @@ namespace RALVEREL
             string path = App.IsHorizontal()? "popup_instantiate_Buyin_Authorization_PC" : "popup_instantiate_Buyin_Authorization";
             panel.AppendString("path_prefab", path);
             panel.AppendInt("type", 1);
-            panel.AppendLong("gckey", gckey_);
+            panel.AppendLong("gcKey", gckey_);
 			panel.AppendInt("club_no", club_no_);
             panel.AppendInt("table_no", table_no_);
 

@@ -410,7 +410,7 @@ namespace RALVEREL
             public P_Club_Set_StartTime_REQ()
             {
                 _pk_type = hs_network._e_packet_type.PT_REQ;
-                set((ushort)lcs_club.Club_Set_StartTime_REQ);
+                set(lcs_club.Club_Set_StartTime_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -466,7 +466,7 @@ namespace RALVEREL
             public P_Club_Set_StartTime_RES()
             {
                 _pk_type = hs_network._e_packet_type.PT_RES;
-                set((ushort)lcs_club.Club_Set_StartTime_RES);
+                set(lcs_club.Club_Set_StartTime_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -607,7 +607,7 @@ namespace RALVEREL
             public P_Club_Stop_MTT_REQ()
             {
                 _pk_type = hs_network._e_packet_type.PT_REQ;
-                set((ushort)lcs_club.Club_Stop_MTT_REQ);
+                set(lcs_club.Club_Stop_MTT_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -651,7 +651,7 @@ namespace RALVEREL
             public P_Club_Stop_MTT_RES()
             {
                 _pk_type = hs_network._e_packet_type.PT_RES;
-                set((ushort)lcs_club.Club_Stop_MTT_RES);
+                set(lcs_club.Club_Stop_MTT_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {

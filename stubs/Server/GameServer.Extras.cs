@@ -91,7 +91,7 @@ namespace Server
         private TableExtras Extras(Table t_)
         {
             TableExtras x;
-            if (!_extras.TryGetValue(t_, out x)) _extras[t_] = x = new TableExtras();
+            if (!_extras.TryGetValue(t_, out x)) _extras[t_] = x = new TableExtras { AuthorizedBuyin = t_.Conf.AuthoBuyin };
             return x;
         }
 
@@ -170,6 +170,7 @@ namespace Server
         {
             TableExtras x = Extras(t_);
             x.BuyinSum[user_no_] = (x.BuyinSum.TryGetValue(user_no_, out long b) ? b : 0) + amount_;
+            GameBuyin(t_, user_no_, amount_);
             // seated, the player learns what is left of the throwable-item ticket
             PlayerStats st = Stats(user_no_);
             Send(t_.Clients.FirstOrDefault(c => c.Account?.UserNo == user_no_), new gcs_play.P_Splash_Ticket_Update_INFO { is_on = st.SplashHands > 0, remain_stage_cnt = st.SplashHands });

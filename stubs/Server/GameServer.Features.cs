@@ -1,5 +1,6 @@
-// Stand-in for the game's game servers (GS), a table's run-out features: the board run two or three times once both
-// players agreed (RIT_Result_INFO), and all-in insurance offered on the turn to the player ahead (AII_*), paid on the river.
+// Stand-in for the game's game servers (GS), a table's state told to the players (Table_State_INFO) and its run-out
+// features: the board run two or three times once both players agreed (RIT_Result_INFO), and all-in insurance offered on
+// the turn to the player ahead (AII_*), paid on the river.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +22,13 @@ namespace Server
         }
 
         private readonly Dictionary<Table, AiiOffer> _aii = new Dictionary<Table, AiiOffer>();
+
+        /// <summary>The table's new state, told to all at the table (Table_State_INFO), ahead of the pushes of that state.</summary>
+        private static void SetState(Table t_, _e_table_state_t state_)
+        {
+            t_.State = (uint)state_;
+            Broadcast(t_, c => new gcs_co.P_Table_State_INFO { tableState = (uint)state_ });
+        }
 
         private const int AiiSeconds = 15;
 

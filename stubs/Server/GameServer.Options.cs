@@ -50,7 +50,7 @@ namespace Server
                 if (!_sittings.TryGetValue(s, out sitting))
                 {
                     TableConf conf = t_.Conf;
-                    var g = new CareerGame { ClubNo = conf.ClubNo, SiNo = conf.SiNo, Name = conf.Name, SB = conf.SB, BB = conf.BB, Ante = conf.Ante };
+                    var g = new CareerGame { ClubNo = conf.ClubNo, GameType = RingGame.TypeOf(conf.SiNo), SiNo = conf.SiNo, Name = conf.Name, SB = conf.SB, BB = conf.BB, Ante = conf.Ante };
                     s.Account.Profile.Career.Add(g);
                     _sittings[s] = sitting = new KeyValuePair<CareerGame, long>(g, now);
                 }

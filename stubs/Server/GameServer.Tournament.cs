@@ -1,5 +1,6 @@
 // Stand-in for the game's game servers (GS), tournament tables: the seats of a running tournament, its blind levels and
-// breaks, the rebuy and add-on offers, ranks and prizes, answered with the game's gcs packet classes.
+// breaks, the rebuy and add-on offers, ranks and prizes, the notice of its start and its final table, answered with the
+// game's gcs packet classes.
 using System.Collections.Generic;
 using System.Linq;
 using RALVEREL;
@@ -22,6 +23,10 @@ namespace Server
         public bool Over;
         /// <summary>Entries so far: the registered players and the house player.</summary>
         public int Entries;
+        /// <summary>Whether the players were told that this table is the tournament's final one.</summary>
+        public bool FinalTable;
+        /// <summary>Whether the table's first hand was dealt (until then the players are told when it starts).</summary>
+        public bool Begun;
     }
 
     public partial class GameServer
@@ -100,6 +105,8 @@ namespace Server
             SendStanding(t_, c_);
             Send(c_, new gcs_tco.P_TGM_Rebuy_CMD { use = p.Level <= BreakAfterLevel, type = _e_mtt_rebuy_type.play_rebuy_single, add_chips = p.Tour.StartChip, buyins = 1, avg_stacks = Average(t_), sv_end_times = p.Started + LevelSeconds * BreakAfterLevel });
             Send(c_, new gcs_tco.P_TGM_Addon_CMD { use = p.Addon, type = p.Addon ? _e_mtt_addon_type.s_addon : _e_mtt_addon_type.none });
+            // before the first hand (dealt two seconds after the table opens): when the tournament starts
+            if (!p.Begun) Send(c_, new gcs_tco.P_TGM_GameStart_NOTI { isStart = false, time_start = Now() + 2, time_reg_start = new System.DateTimeOffset(p.Tour.StartUtc, System.TimeSpan.Zero).ToUnixTimeSeconds() });
         }
 
         private static gcs_tco.P_TGM_Tour_Level_INFO LevelInfo(TourPlay p_)
@@ -183,10 +190,21 @@ namespace Server
         {
             TourPlay p = _tourPlays[t_];
             if (p.Over || p.BreakEnd > Now()) return true;
+            if (!p.FinalTable && _tourTables.Keys.Count(k => k.tour == p.Tour.TourNo) == 1)
+            {
+                // the tournament's last table in play is its final table
+                p.FinalTable = true;
+                Broadcast(t_, c => FinalTableInfo(t_));
+            }
             if (p.Addon && p.BreakEnd != 0)
             {
                 p.Addon = false;
                 Broadcast(t_, c => new gcs_tco.P_TGM_Addon_CMD { use = false, type = _e_mtt_addon_type.none });
+            }
+            if (!p.Begun)
+            {
+                p.Begun = true;
+                Broadcast(t_, c => new gcs_tco.P_TGM_GameStart_NOTI { isStart = true });
             }
             if (Now() < p.LevelEnd) return false;
             if (p.Level == BreakAfterLevel && p.BreakEnd == 0)
@@ -241,6 +259,7 @@ namespace Server
                 Reward(t_, w, 1);
                 p.Over = true;
                 Broadcast(t_, c => new gcs_tco.P_TGM_Notice_NOTI { tournament_id = p.Tour.TourNo, code = Tour.e_notice_type.game_end, str1 = "" });
+                if (p.Tour.ClubNo != 0) Broadcast(t_, c => ResultFinal(p, false));
                 _tourTables.Remove((p.Tour.TourNo, t_.Conf.TableNo));
                 return;
             }
@@ -251,9 +270,10 @@ namespace Server
         {
             TourPlay p = _tourPlays[t_];
             System.Console.WriteLine("[gs] tournament " + p.Tour.TourNo + ": " + s_.Name + " finishes " + rank_);
-            if (s_.Client == null) return;
             _e_currency ty;
             long prize = Prize(p, out ty);
+            p.Tour.Places.Add((s_.Account?.UserNo ?? 0, s_.Name, rank_, rank_ == 1 ? prize : 0));
+            if (s_.Client == null) return;
             Send(s_.Client, new gcs_tco.P_TGM_Reward_NOTI
             {
                 club_no = p.Tour.ClubNo,

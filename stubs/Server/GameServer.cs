@@ -93,6 +93,8 @@ namespace Server
             _state.SeatsOf = n => _tables.TryGetValue(n, out Table t) ? t.Seats.Where(x => x != null).Select(x => (x.Idx, x.Account?.UserNo ?? 0, x.Name, x.Chips)).ToList() : new List<(int, long, string, long)>();
             RegisterTableExtras();
             RegisterSeats();
+            RegisterApproval();
+            RegisterTourExtras();
         }
 
         // what else a table offers is answered in GameServer.Extras.cs (the table options' and a tournament's parts:
@@ -225,6 +227,8 @@ namespace Server
                     clubNo = conf.ClubNo,
                     my_club_no = conf.ClubNo,
                     auto_start_player_cnt = 2,
+                    authorized_buyin_on = Extras(t_).AuthorizedBuyin,
+                    authorized_buyin_waiting_approve = BuyinWaiting(t_, c_),
                     rit_yn = conf.Rit,
                     aii_yn = conf.Aii,
                 }));
@@ -278,6 +282,7 @@ namespace Server
                 club.Members[s_.Account.UserNo] += s_.Chips;
             s_.Chips = 0;
             t_.Seats[s_.Idx] = null;
+            if (!s_.IsHouse) GameSeatLeft(t_);
             Broadcast(t_, x => SeatInfo(s_, false));
             if (!s_.IsHouse) _state.SeatFreed?.Invoke(t_.Conf.TableNo);
         }
@@ -405,6 +410,8 @@ namespace Server
             }
             else if (mine != null || req.seatIdx < 0 || req.seatIdx >= t.Seats.Length || t.Seats[req.seatIdx] != null)
                 res.err_cd = _e_err_t.common_invalid_parameter;
+            else if (HeldForApproval(c_, t, req.seatIdx))
+                res.err_cd = _e_err_t.must_authorized_buyin;
             else
             {
                 res.err_cd = _e_err_t.no_error;
@@ -658,7 +665,7 @@ namespace Server
         private void StartHand(Table t_)
         {
             if (t_.HandRunning || (t_.Conf.TourNo != 0 && TourHold(t_))) return;
-            if (t_.Seats.Count(s => s != null && s.Chips > 0 && !s.SitOut) < 2) { t_.State = (uint)_e_table_state_t.CO_STATE_NONE; return; }
+            if (t_.Seats.Count(s => s != null && s.Chips > 0 && !s.SitOut) < 2) { SetState(t_, _e_table_state_t.CO_STATE_NONE); return; }
             t_.HandRunning = true;
             t_.StageNo++;
             t_.Board.Clear();
@@ -677,7 +684,7 @@ namespace Server
             bool heads_up = InHand(t_).Count == 2;
             t_.SbSeat = heads_up ? t_.Dealer : NextSeat(t_, t_.Dealer, s => s.InHand);
             t_.BbSeat = NextSeat(t_, t_.SbSeat, s => s.InHand);
-            t_.State = (uint)_e_table_state_t.CO_STATE_BLIND;
+            SetState(t_, _e_table_state_t.CO_STATE_BLIND);
             Broadcast(t_, c => new gcs_co.P_Dealer_Seat_INFO { dealerSeatIdx = (sbyte)t_.Dealer });
 
             t_.TopStakes = 0;
@@ -695,7 +702,7 @@ namespace Server
             {
                 seatPCardList = InHand(t_).Select(s => new gcs_co.P_PCard_INFO.SEAT_PCARD { seatIdx = (sbyte)s.Idx, rPCards = new gcs.P_PCard { cards = CardsFor(s, c) } }).ToList(),
             });
-            t_.State = (uint)_e_table_state_t.CO_STATE_BET_FIRST;
+            SetState(t_, _e_table_state_t.CO_STATE_BET_FIRST);
             Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": dealer " + t_.Dealer + ", " + InHand(t_).Count + " players");
             // a bomb pot goes to the flop at once; a straddle is asked before the turns
             if (bomb_pot) { Advance(t_); return; }
@@ -874,7 +881,7 @@ namespace Server
             if (live.Count(s => !s.AllIn) <= 1 && RunOutExtras(t_)) return;
             int deal = t_.Board.Count == 0 ? 3 : 1;
             for (int i = 0; i < deal; ++i) t_.Board.Add(Draw(t_));
-            t_.State = t_.Board.Count == 3 ? (uint)_e_table_state_t.CO_STATE_BET_SECOND : t_.Board.Count == 4 ? (uint)_e_table_state_t.CO_STATE_BET_THIRD : (uint)_e_table_state_t.CO_STATE_BET_LAST;
+            SetState(t_, t_.Board.Count == 3 ? _e_table_state_t.CO_STATE_BET_SECOND : t_.Board.Count == 4 ? _e_table_state_t.CO_STATE_BET_THIRD : _e_table_state_t.CO_STATE_BET_LAST);
             List<ushort> board = t_.Board.ToList();
             Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = new List<gcs.Win_Prob_Seat_Data>() });
             if (live.Count(s => !s.AllIn) <= 1) { Schedule(t_, 1000, Advance); return; }
@@ -885,7 +892,7 @@ namespace Server
         private void Finish(Table t_)
         {
             t_.Turn = -1;
-            t_.State = (uint)_e_table_state_t.CO_STATE_SHOW;
+            SetState(t_, _e_table_state_t.CO_STATE_SHOW);
             List<Seat> all = t_.Seats.Where(s => s != null && s.InHand).ToList();
             List<Seat> live = all.Where(s => !s.Folded).ToList();
             long total = all.Sum(s => s.Committed);
@@ -956,9 +963,10 @@ namespace Server
             HandEndExtras(t_, all, won, fold_win);
             if (t_.Conf.TourNo != 0) TourHandEnd(t_);
             t_.HandRunning = false;
-            t_.State = (uint)_e_table_state_t.CO_STATE_END;
+            SetState(t_, _e_table_state_t.CO_STATE_END);
             foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }
             HandEndOptions(t_, all, won);
+            GameHandEnd(t_, all, won);
             AutoTopUp(t_);
             // those who asked to stand up after the hand leave their seats now
             foreach (Seat s in t_.Seats.Where(s => s != null && s.StandUpNext).ToList()) StandUp(t_, s);

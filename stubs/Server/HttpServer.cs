@@ -17,6 +17,8 @@ namespace Server
     {
         private readonly ServerState _state;
         private readonly HttpListener _listener = new HttpListener();
+        /// <summary>The club pictures uploaded (/image p=1 logo, p=2 cover) by the name the upload gave back.</summary>
+        private readonly Dictionary<string, byte[]> _clubImages = new Dictionary<string, byte[]>();
 
         public HttpServer(ServerState state_)
         {
@@ -206,6 +208,8 @@ namespace Server
                     if (path.StartsWith("/auth/")) { SnsLoginPage(ctx_, f, path.Substring(6)); return; }
                     // the image of an NFT the stand-in's chain lists (LobbyServer.ConnectWallet): a blank 512 px picture
                     if (path.StartsWith("/nft/") && _state.Accounts.Values.Any(x => x.Profile.Nfts.Any(n => n.ImgUrl == _state.Config.BaseUrl + path))) { Send(ctx_, 200, "image/png", new UnityEngine.Texture2D(512, 512).EncodeToPNG()); return; }
+                    // an uploaded club picture, where the game's club image loader asks for it: the CDN's club/<name>.jpg
+                    if (path.StartsWith("/club/") && path.EndsWith(".jpg") && _clubImages.TryGetValue(Uri.UnescapeDataString(path.Substring(6, path.Length - 10)), out byte[] club)) { Send(ctx_, 200, "application/octet-stream", club); return; }
                     if (path.StartsWith("/csv/") || path.StartsWith("/assetbundle/") || path.StartsWith("/config/"))
                     {
                         byte[] data = _state.CdnFile(Uri.UnescapeDataString(path.Substring(1)));
@@ -466,6 +470,7 @@ namespace Server
                 File.WriteAllBytes(Path.Combine(_state.Config.CdnDir, "image", name), data);
             }
             if (p == 4) a.Img = name;
+            if (p <= 2) _clubImages[name] = data;
             Json(ctx_, new Dictionary<string, object> { ["result"] = 0, ["filenm"] = name });
         }
 

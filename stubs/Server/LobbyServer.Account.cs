@@ -245,7 +245,8 @@ namespace Server
         /// One notice: notice:TEXT, wide:TEXT, wide-cancel, maintenance-reserve, maintenance-start[:TEXT], block,
         /// reload-config, force-update:VERSION, bundle-update:VERSION, system-notice:TITLE|TEXT (shown through conf p=5),
         /// drop (the lobby link is cut), trial (a membership trial offer), loyalty:TICKETS (a membership loyalty bonus) or
-        /// nft:WALLET (the NFT web page linked that wallet).
+        /// nft:WALLET (the NFT web page linked that wallet), braintree (the card-payment notice) or gift-membership:SECONDS
+        /// (an operator's standard membership gift that ends in that many seconds).
         /// </summary>
         private void Push(LobbySession s_, string push_)
         {
@@ -333,6 +334,10 @@ namespace Server
                     {
                         datas = new List<lcs_base.P_User_Config> { new lcs_base.P_User_Config { conf_ty = _e_user_config.sbsc_royalty_bonus_popup, value = int.TryParse(text, out int n) ? n.ToString() : "1" } },
                     });
+                    break;
+                case "braintree":
+                case "gift-membership":
+                    PushShop(s_, kind, text);
                     break;
                 default:
                     Console.WriteLine("[ls] unknown push " + kind);

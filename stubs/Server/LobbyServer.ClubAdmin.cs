@@ -563,7 +563,7 @@ namespace Server
             s_.Link.Send(res, req.request_uid);
         }
 
-        /// <summary>The club's finished games between from_date and to_date (local times), newest first, with the players'
+        /// <summary>The club's games started between from_date and to_date (local times), newest first, with the players'
         /// winnings.</summary>
         private void ClubDataList(LobbySession s_, PacketObject po_)
         {
@@ -577,15 +577,16 @@ namespace Server
                 DateTime from, to;
                 long lo = DateTime.TryParse(req.from_date, out from) ? new DateTimeOffset(from).ToUnixTimeSeconds() : 0;
                 long hi = DateTime.TryParse(req.to_date, out to) ? new DateTimeOffset(to).ToUnixTimeSeconds() : long.MaxValue;
-                var games = c.Members.Keys.Where(u => _state.Accounts.ContainsKey(u)).SelectMany(u => _state.Accounts[u].Profile.Career)
-                    .Where(g => g.ClubNo == c.ClubNo && g.EndTime >= lo && g.EndTime < hi).OrderByDescending(g => g.EndTime).ToList();
+                // the games the game servers keep (GameServer.ClubData.cs), by their start
+                var games = _state.Games.Where(g => g.ClubNo == c.ClubNo && g.Start >= lo && g.Start < hi).OrderByDescending(g => g.Start).ToList();
                 res.time_zone_minute = c.More.TimeZoneMinute;
                 res.total_cnt = games.Count;
-                res.player_winnings = games.Sum(g => g.Winnings);
+                res.player_winnings = games.Sum(g => g.Players.Sum(p => p.Winnings));
                 res.data_list = Page(games, req.s_idx, req.page_size).Select(g =>
                 {
-                    DateTime at = DateTimeOffset.FromUnixTimeSeconds(g.EndTime).LocalDateTime;
-                    return new lcs.P_Data_Game { date = at.ToString("yyyy-MM-dd"), time = at.ToString("HH:mm"), game_cnt = 1, si_no = (_e_si_no)g.SiNo, name = g.Name, sb = (int)g.SB, bb = (int)g.BB, ante = (int)g.Ante };
+                    DateTime at = DateTimeOffset.FromUnixTimeSeconds(g.Start).LocalDateTime;
+                    return new lcs.P_Data_Game { date = at.ToString("yyyy-MM-dd"), time = at.ToString("HH:mm"), game_cnt = 1, si_no = (_e_si_no)g.SiNo, game_option_no = g.GameNo,
+                        state = (byte)(g.End == 0 ? _e_game_state.progress : _e_game_state.end), name = g.Name, sb = (int)g.SB, bb = (int)g.BB, ante = (int)g.Ante, buy_in = g.Players.Sum(p => p.BuyIn) };
                 }).ToList();
             }
             s_.Link.Send(res, req.request_uid);
@@ -880,15 +881,16 @@ namespace Server
             s_.Link.Send(info, 0);
         }
 
-        /// <summary>The ranking of a leaderboard: no club games are scored by the stand-in, so it has no rows.</summary>
+        /// <summary>A page of a leaderboard's ranking for its club's master (the same ranking its members see).</summary>
         private void ClubTlbManageViewRankingStart(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_club.P_Club_TLB_Manage_View_Ranking_Start_REQ();
             if (!Read(req, po_)) return;
-            ManagedLeaderboard(s_, req.club_no, req.lb_no, out _e_err_t err);
+            LeaderboardConf l = ManagedLeaderboard(s_, req.club_no, req.lb_no, out _e_err_t err);
             s_.Link.Send(new lcs_club.P_Club_TLB_Manage_View_Ranking_Start_RES { err_cd = err, view_uid = req.view_uid, club_no = req.club_no, lb_no = req.lb_no, s_idx = req.s_idx, page_size = req.page_size }, req.request_uid);
-            if (err == _e_err_t.no_error)
-                s_.Link.Send(new lcs_club.P_Club_TLB_Manage_View_Ranking_Update_INFO { view_uid = req.view_uid, club_no = req.club_no, lb_no = req.lb_no, s_idx = req.s_idx, page_size = req.page_size, datas = new List<lcs_base.P_Club_TLB_Rank>() }, 0);
+            if (l == null) return;
+            var rows = Ranking(l).Select(r => r.row).ToList();
+            s_.Link.Send(new lcs_club.P_Club_TLB_Manage_View_Ranking_Update_INFO { view_uid = req.view_uid, club_no = req.club_no, lb_no = req.lb_no, s_idx = req.s_idx, page_size = req.page_size, total_cnt = rows.Count, datas = Page(rows, req.s_idx, req.page_size) }, 0);
         }
 
         /// <summary>A club's leaderboard's form, for its edit.</summary>

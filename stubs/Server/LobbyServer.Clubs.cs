@@ -146,6 +146,8 @@ namespace Server
                 club_user_cnt = c_.Members.Count,
                 players = c_.Members.Count,
                 club_game_cnt = ClubGameCount(c_),
+                membership_level = ClubMembershipOf(c_.ClubNo).level,
+                membership_expire_time = ClubMembershipOf(c_.ClubNo).expire,
             };
         }
 
@@ -330,6 +332,7 @@ namespace Server
             c.More.Img = img_ ?? "";
             c.More.CoverImg = cover_ ?? "";
             c.More.Country = string.IsNullOrEmpty(s_.Account.Country) ? "US" : s_.Account.Country;
+            SeedClubMembership(c.ClubNo);
             Console.WriteLine("[ls] club " + c.ClubNo + " \"" + c.Name + "\" created by " + s_.Account.UserNo);
             return c;
         }
@@ -804,6 +807,10 @@ namespace Server
                 Console.WriteLine("[ls] club " + c.ClubNo + " disbanded");
             }
             s_.Link.Send(res, req.request_uid);
+            // the other members online are out of the club: they leave its lobby and their home list is asked again
+            if (c != null && res.err_cd == _e_err_t.no_error)
+                foreach (long u in c.Members.Keys.Where(x => x != s_.Account.UserNo))
+                    foreach (LobbySession m in SessionsOf(u)) m.Link.Send(new lcs_club.P_Club_Member_Del_INFO { club_no = c.ClubNo });
         }
         #endregion
 
@@ -1015,7 +1022,11 @@ namespace Server
             {
                 lcs._s_club_rg_templ r = tp.Ring;
                 for (int i = 0; i < Math.Max(1, req.create_cnt); ++i)
-                    res.option_no_list.Add(NewRing(c, (_e_si_no)tp.SiNo, r.name, r.sb, r.bb, r.ante, r.min_buyin_multiply, r.max_buyin_multiply, r.max_players, r.action_time).TableNo);
+                {
+                    TableConf ring = NewRing(c, (_e_si_no)tp.SiNo, r.name, r.sb, r.bb, r.ante, r.min_buyin_multiply, r.max_buyin_multiply, r.max_players, r.action_time);
+                    ring.AuthoBuyin = r.autho_buyin_yn;
+                    res.option_no_list.Add(ring.TableNo);
+                }
             }
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
@@ -1062,6 +1073,7 @@ namespace Server
                 // the host's run-it-twice and insurance options go to the table (Club_Data_INFO rit_yn, aii_yn)
                 ring.Rit = o.rit_yn;
                 ring.Aii = o.insurance_yn;
+                ring.AuthoBuyin = o.autho_buyin_yn;
                 res.option_no = ring.TableNo;
             }
             s_.Link.Send(res, req.request_uid);
@@ -1325,6 +1337,7 @@ namespace Server
             Tournament t = HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd);
             if (t == null) { s_.Link.Send(res, req.request_uid); return; }
             h.Stopped = true;
+            _state.TourStop?.Invoke(t);
             if (req.is_cancel)
             {
                 _state.Tournaments.Remove(t.TourNo);

@@ -157,6 +157,27 @@ namespace Server
             }
             s_.Link.Send(res, req.request_uid);
         }
+
+        /// <summary>The shop's pushes: braintree (the client is to show its card-payment notice) and
+        /// gift-membership:SECONDS (the operator gives a standard membership that ends in that many seconds).</summary>
+        private void PushShop(LobbySession s_, string kind_, string text_)
+        {
+            if (kind_ == "braintree")
+            {
+                s_.Link.Send(new lcs_msg.P_User_Config_List_INFO
+                {
+                    datas = new List<lcs_base.P_User_Config> { new lcs_base.P_User_Config { conf_ty = _e_user_config.braintree_popup, value = "1" } },
+                });
+                return;
+            }
+            var m = (grade: _e_user_membership.standard, expire: Now() + (long.TryParse(text_, out long secs) ? secs : 60));
+            _memberships[s_.Account.UserNo] = m;
+            s_.Link.Send(new lcs_sys.P_User_Membership_Change_INFO
+            {
+                membership_ty = _e_membership.gift,
+                pur_sbsc = new lcs.P_Purchase_Subscription { membership = m.grade, membership_expire = m.expire },
+            });
+        }
         #endregion
 
         #region club membership
@@ -169,6 +190,14 @@ namespace Server
         {
             if (_state.Shop.ClubMemberships.TryGetValue(club_no_, out var m) && m.expire > Now()) return m;
             return (0, 0);
+        }
+
+        /// <summary>--club-membership LEVEL:DAYS: a new club holds that level, ending in that many days.</summary>
+        private void SeedClubMembership(int club_no_)
+        {
+            string[] seed = _state.Config.ClubMembership.Split(':');
+            if (seed.Length == 2 && byte.TryParse(seed[0], out byte level) && int.TryParse(seed[1], out int days))
+                _state.Shop.ClubMemberships[club_no_] = (level, Now() + days * 86400L);
         }
 
         private void ClubMembershipInfo(LobbySession s_, PacketObject po_)

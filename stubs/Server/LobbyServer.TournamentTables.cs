@@ -1,5 +1,5 @@
 // Stand-in for the game's lobby server (LS), tournament tables: a running online satellite, and the game-server address
-// of a tournament's table (GS_Info with a tour_no).
+// of a tournament's table (GS_Info with a tour_no), and a tournament's result (its places).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +27,33 @@ namespace Server
                 _startedTours = new HashSet<int>(_state.Tournaments.Values.Where(t => t.StartUtc <= DateTime.UtcNow).Select(t => t.TourNo));
             }
             _tourClock = new System.Threading.Timer(_ => { lock (_state) TourStarts(); }, null, 1000, 1000);
+            On(lcs_club.Club_Game_Result_Detail_TG_REQ, ResultDetailTg);
+        }
+
+        /// <summary>A tournament's result: the places the game servers gave, best first, a page of them.</summary>
+        private void ResultDetailTg(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Game_Result_Detail_TG_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            var places = t == null ? new List<(long UserNo, string Name, int Rank, long Prize)>() : t.Places.OrderBy(x => x.Rank).ToList();
+            Club club;
+            string club_name = t != null && _state.Clubs.TryGetValue(t.ClubNo, out club) ? club.Name : "";
+            s_.Link.Send(new lcs_club.P_Club_Game_Result_Detail_TG_RES
+            {
+                err_cd = t == null ? _e_err_t.common_no_found : _e_err_t.no_error,
+                gc_key = req.gc_key,
+                tour_no = req.tour_no,
+                s_idx = req.s_idx,
+                page_size = req.page_size,
+                total_cnt = places.Count,
+                data_list = places.Skip(req.s_idx).Take(req.page_size).Select(x =>
+                {
+                    lcs_base.P_User_Data_A ud = UserA(x.UserNo);
+                    ud.nickname = x.Name;
+                    return new lcs.P_Game_Result_Tour { ud = ud, club_name = club_name, rank = x.Rank, prize = x.Prize, entry_no = 1 };
+                }).ToList(),
+            }, req.request_uid);
         }
 
         private HashSet<int> _startedTours;

@@ -54,6 +54,8 @@ namespace Server
             RegisterClubGames();
             RegisterProfileExtras();
             RegisterRing();
+            RegisterLeaderboards();
+            RegisterClubData();
         }
 
         // each job area answers its own requests in a file of its own (LobbyServer.<Area>.cs)
@@ -360,6 +362,8 @@ namespace Server
                     union_name = UnionOf(c.ClubNo, out _)?.Name ?? "",
                     players = c.Members.Count,
                     curr_symbol = (_e_currency_symbol)c.More.CurrencySymbol,
+                    membership_level = ClubMembershipOf(c.ClubNo).level,
+                    membership_expire_time = ClubMembershipOf(c.ClubNo).expire,
                 });
             }
             s_.Link.Send(res, req.request_uid);
@@ -387,6 +391,7 @@ namespace Server
                     curr_symbol = (_e_currency_symbol)c.More.CurrencySymbol,
                     is_applicant_noti = c.OwnerUserNo == s_.Account.UserNo && c.More.Applicants.Count > 0,
                 };
+                LeaderboardLobby(c, s_.Account.UserNo, res);
             }
             if (res.club_data == null) res.club_data = new lcs._s_club_info();
             if (res.user_data == null) res.user_data = new lcs._s_club_user_info();

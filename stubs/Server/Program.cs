@@ -10,7 +10,8 @@ namespace Server
             "usage: Server [--port N] [--force-version X] [--recommend-version X] [--maintenance] [--maintenance-msg TEXT]\n" +
             "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]... [--rum]\n" +
             "              [--no-membership-catalog] [--union NAME] [--approve-unions] [--lucky-draw PRIZE] [--deal-seed N]\n" +
-            "              [--extras-table] [--seats-table] [--kyc-reject REASON|ITEM...] [--invite-earn BRAND]\n" +
+            "              [--extras-table] [--seats-table] [--kyc-reject REASON|ITEM...] [--invite-earn BRAND] [--club-membership LEVEL:DAYS]\n" +
+            "              [--leaderboard TITLE] [--ended-leaderboard TITLE]\n" +
             "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
 
         public static int Main(string[] args)
@@ -43,11 +44,14 @@ namespace Server
                         case "--union": config.Union = Next(); break;
                         case "--approve-unions": config.ApproveUnions = true; break;
                         case "--lucky-draw": config.LuckyDraw = Next(); break;
+                        case "--leaderboard": config.Leaderboard = Next(); break;
+                        case "--ended-leaderboard": config.EndedLeaderboard = Next(); break;
                         case "--deal-seed": config.DealSeed = int.Parse(Next()); break;
                         case "--extras-table": config.ExtrasTable = true; break;
                         case "--seats-table": config.SeatsTable = true; break;
                         case "--kyc-reject": config.KycReject = Next(); break;
                         case "--invite-earn": config.InviteEarn = Next(); break;
+                        case "--club-membership": config.ClubMembership = Next(); break;
                         case "-h":
                         case "--help": Console.WriteLine(Usage); return 0;
                         default: throw new ArgumentException("unknown option " + a);

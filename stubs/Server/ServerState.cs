@@ -47,10 +47,16 @@ namespace Server
         public bool ApproveUnions = false;
         /// <summary>A lucky draw event of this prize runs (started yesterday, ends in six days, drawn in seven); empty: none.</summary>
         public string LuckyDraw = "";
+        /// <summary>The house club runs a leaderboard of this title (started an hour ago, ends in a day, 500.00 chips to its first); empty: none.</summary>
+        public string Leaderboard = "";
+        /// <summary>The house club has a leaderboard of this title that ended an hour ago (it ran a day); empty: none.</summary>
+        public string EndedLeaderboard = "";
         /// <summary>"REASON|ITEM|ITEM...": the review of each /kyc upload rejects it with that reason and those items; empty: it stays in review.</summary>
         public string KycReject = "";
         /// <summary>An invite-and-earn event of this brand runs until the house club's tournament starts (home banner, page); empty: none.</summary>
         public string InviteEarn = "";
+        /// <summary>"LEVEL:DAYS": each club a player makes holds that club membership level, ending in that many days; empty: none.</summary>
+        public string ClubMembership = "";
         /// <summary>The dealer shuffles with this seed (the same cards each run, for tests); null: unseeded.</summary>
         public int? DealSeed;
 
@@ -116,6 +122,8 @@ namespace Server
         public int ActionSeconds = 15;
         /// <summary>Run it multiple times offered on an all-in run-out, all-in insurance offered on the turn, and the river squeezed open by a player in it (table options, off by default).</summary>
         public bool Rit, Squeeze, Aii;
+        /// <summary>The club's host approves each buy-in (autho_buyin_yn of the game's option or template).</summary>
+        public bool AuthoBuyin;
         /// <summary>A private game's password (empty: none), and the players who gave it.</summary>
         public string Password = "";
         public HashSet<long> PasswordOk = new HashSet<long>();
@@ -144,6 +152,8 @@ namespace Server
         public byte ReEntries = 1;
         /// <summary>user_no to the entries the player bought (first entry and re-entries).</summary>
         public Dictionary<long, byte> Entries = new Dictionary<long, byte>();
+        /// <summary>The places the game servers gave, in the order the players finished (user_no 0: the house player).</summary>
+        public List<(long UserNo, string Name, int Rank, long Prize)> Places = new List<(long, string, int, long)>();
     }
 
     public class PendingEmail
@@ -164,6 +174,8 @@ namespace Server
         public readonly Dictionary<int, Club> Clubs = new Dictionary<int, Club>();
         public readonly Dictionary<int, TableConf> Tables = new Dictionary<int, TableConf>();
         public readonly Dictionary<int, Tournament> Tournaments = new Dictionary<int, Tournament>();
+        /// <summary>The runs of the club ring tables (a game each), oldest first: kept by the game servers (GameServer.ClubData.cs).</summary>
+        public readonly List<RingGame> Games = new List<RingGame>();
         public readonly Dictionary<string, PendingEmail> Emails = new Dictionary<string, PendingEmail>(StringComparer.OrdinalIgnoreCase);
         /// <summary>PC web log-in: c_key to the finished SNS log-in (provider id, token).</summary>
         public readonly Dictionary<string, KeyValuePair<string, string>> SnsLogins = new Dictionary<string, KeyValuePair<string, string>>();
@@ -192,6 +204,8 @@ namespace Server
         public Action<int> SeatFreed;
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
+        /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
+        public Action<Tournament> TourStop;
 
         private long _nextUserNo = 100001;
         private int _nextClubNo = 1001;

@@ -1,8 +1,10 @@
 // Stand-in for SuperScrollView's LoopListView2, LoopListViewItem2 and LoopListViewInitParam (the enums are the game's own).
 // Every item is made (no recycling) through the game's callback and stacked top to bottom in the container.
+// A drag (begin, drag, end) moves the list by whole rows and settles on the item at the snap slot, as item snap does.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace SuperScrollView
 {
@@ -19,8 +21,12 @@ namespace SuperScrollView
         public LoopListView2 ParentListView { get; set; }
     }
 
-    public class LoopListView2 : MonoBehaviour
+    public class LoopListView2 : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
+        // the row of the viewport that item snap settles on, counted from its top row (what the editor's viewport
+        // height and snap pivot give: a three-row wheel settles on its middle row, 1)
+        public int mSnapRow;
+
         // the item templates, by name (what the editor's item prefab list holds)
         public List<GameObject> ItemPrefabDataList = new List<GameObject>();
 
@@ -34,6 +40,9 @@ namespace SuperScrollView
         RectTransform _container;
         int _itemCount;
         bool _inited;
+        int _top, _nearest = -1;
+        bool _dragging;
+        float _dragY;
 
         public RectTransform ContainerTrans
         {
@@ -55,7 +64,7 @@ namespace SuperScrollView
         }
 
         public float ViewPortHeight => ((RectTransform)transform).rect.height;
-        public bool IsDraging => false;
+        public bool IsDraging => _dragging;
         public int ShownItemCount => _shown.Count;
 
         public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex, LoopListViewInitParam initParam = null)
@@ -165,17 +174,60 @@ namespace SuperScrollView
         public int GetIndexInShownItemList(LoopListViewItem2 item) => item == null ? -1 : _shown.IndexOf(item);
 
         // All items are shown; moving to an item reports the scroll change and the snap to it.
+        // The item goes to the top row; the list settles on the item at the snap row.
         public void MovePanelToItemIndex(int itemIndex, float offset)
         {
             if (_itemCount == 0) return;
-            itemIndex = Math.Max(0, Math.Min(itemIndex, _itemCount - 1));
-            mOnScrollChangedAction?.Invoke(itemIndex);
-            LoopListViewItem2 item = GetShownItemByItemIndex(itemIndex);
+            _top = Math.Max(0, Math.Min(itemIndex, _itemCount - 1));
+            mOnScrollChangedAction?.Invoke(_top);
+            _nearest = -1;
+            Settle();
+        }
+
+        void Settle()
+        {
+            LoopListViewItem2 item = GetShownItemByItemIndex(Math.Min(_top + mSnapRow, _itemCount - 1));
             if (item != null)
             {
-                mOnSnapNearestChanged?.Invoke(this, item);
+                if (item.ItemIndex != _nearest) mOnSnapNearestChanged?.Invoke(this, item);
+                _nearest = item.ItemIndex;
                 mOnSnapItemFinished?.Invoke(this, item);
             }
+        }
+
+        // the rows a drag moved the list by (up: later items), the top row kept within the list's ends
+        int DraggedTop()
+        {
+            LoopListViewItem2 first = GetShownItemByIndex(0);
+            float step = first == null ? 0f : ((RectTransform)first.transform).rect.height;
+            int rows = step > 0f ? (int)Math.Round(_dragY / step) : 0;
+            return Math.Max(0, Math.Min(_top + rows, _itemCount - 1 - 2 * mSnapRow));
+        }
+
+        public void OnBeginDrag(PointerEventData eventData)
+        {
+            _dragging = true;
+            _dragY = 0f;
+        }
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            if (!_dragging || _itemCount == 0) return;
+            _dragY += eventData.delta.y;
+            LoopListViewItem2 item = GetShownItemByItemIndex(Math.Min(DraggedTop() + mSnapRow, _itemCount - 1));
+            if (item == null || item.ItemIndex == _nearest) return;
+            _nearest = item.ItemIndex;
+            mOnSnapNearestChanged?.Invoke(this, item);
+        }
+
+        public void OnEndDrag(PointerEventData eventData)
+        {
+            if (!_dragging) return;
+            _dragging = false;
+            if (_itemCount == 0) return;
+            _top = DraggedTop();
+            mOnScrollChangedAction?.Invoke(_top);
+            Settle();
         }
     }
 }

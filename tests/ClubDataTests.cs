@@ -1,0 +1,78 @@
+using System.Linq;
+using Xunit;
+
+namespace Tests
+{
+    public class ClubDataTests
+    {
+        // a guest makes a club (it is the master), creates a ring game from the operator's first NLH template (NLH 1/2),
+        // sits at it with 100.00, folds its big blind to the house player and leaves the table for the club's lobby
+        private static readonly string[] MasterPlayedAHand =
+        {
+            "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
+            "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+            "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+            "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2", "click _nlh_select_toggle", "wait 1",
+            "click start_create_button", "wait 4", "click _enter_button", "wait 5",
+            "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 6",
+            "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 4",
+        };
+
+        // job 14 (issue 11): the dealer keeps the game the master played; the admin's game history lists it as ended, its
+        // result shows the player's buy-in and the 2.00 lost; the club data lists it and its detail shows the game's
+        // buy-in limits and one player, whom the ranks list with the loss
+        [Fact]
+        public void TheMasterSeesThePlayedGameInTheHistoryItsResultAndTheDataRanks()
+        {
+            using var server = new ServerStandIn();
+            var steps = new System.Collections.Generic.List<string>(MasterPlayedAHand)
+            {
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 3", "click _gameDataButton", "wait 3", "screen",
+                "click Admin_GameData_Item(Clone)/_button", "wait 3", "screen",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 3", "click ClubData_Item(Clone)/_detailButton", "wait 3", "screen",
+            };
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray()).Split("--\n");
+            var history = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_GameData(Clone)"));
+            Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""NLH 1/2""\s+_blindMainText ""Blinds""\s+_blindText ""1/2""", history);
+            var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
+            Assert.Contains("_nameText \"<color=#10CB78>NLH</color> - NLH 1/2\"", result);
+            Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_totalBuyinText ""100""\s+_winMoneyText ""<color=#E42A05>-2</color>""", result);
+            var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
+            Assert.Contains("_buyInText \"40 ~ 200\"", detail);
+            Assert.Contains("_totalPlayerText \"1\"", detail);
+            Assert.Contains("_stateText \"Ended\"", detail);
+            Assert.Matches(@"ClubData_Detail_Item\(Clone\)[\s\S]*_nickNameText ""Player100001""[\s\S]*_winningsText ""<color=#E42A05>-2</color>""", detail);
+        }
+
+        // job 14 (issue 11.12): a member of the master's club plays a hand at its ring game (folds its big blind) and is
+        // made a super agent; its statistics count that hand for all games; filtered to PLO they show none, to NLH the
+        // hand and the 2.00 lost; the super agent's own club admin is the super agent panel with the hand and the club's
+        // 2.00 revenue
+        [Fact]
+        public void ASuperAgentsPanelAndItsStatisticsFilteredByGameTypeShowItsHand()
+        {
+            using var server = new ServerStandIn();
+            string master = StartRun.NewDataDir(), member = StartRun.NewDataDir();
+            StartRun.Run(server, master, MasterPlayedAHand[..20].Concat(new[] { "click _member_button", "wait 3", "click _applicationTab", "wait 2",
+                "click _autoApproveToggle", "wait 2" }).ToArray());
+            StartRun.Run(server, member, "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
+                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2");
+            StartRun.Run(server, member, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 5",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 6",
+                "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 3");
+            const string stats = "popup_instantiate_fullscreen_Club_Agent_Statistics(Clone)";
+            var parts = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _member_button", "wait 3",
+                "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3", "click _playerPanel/_holder/_roleFilterButton", "wait 2",
+                "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 1", "click _changeButton", "wait 3",
+                "click _manageGroup/Statistics/Button", "wait 3", "screen",
+                "click " + stats + "/_filterButton", "wait 2", "toggle _prefab(Clone)/_toggle#3", "click _completeButton", "wait 3", "screen",
+                "click " + stats + "/_filterButton", "wait 2", "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 3", "screen").Split("--\n");
+            Assert.Matches(@"_titleText ""Super Agent Statistics""[\s\S]*_handsText ""1""\s+_feeText ""0""\s+_winningText ""<color=#E42A05>-2</color>""[\s\S]*_filterText ""All""", parts[0]);
+            Assert.Matches(@"_handsText ""0""\s+_feeText ""0""\s+_winningText ""0""[\s\S]*_filterText ""PLO""", parts[1]);
+            Assert.Matches(@"_handsText ""1""\s+_feeText ""0""\s+_winningText ""<color=#E42A05>-2</color>""[\s\S]*_filterText ""NLH""", parts[2]);
+            var panel = StartRun.Run(server, member, "wait 10", "click Enter_Club_Button#2", "wait 3", "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 3", "screen");
+            Assert.Matches(@"_superAgentPanel\s+_holder[\s\S]*_handDataText ""1""[\s\S]*_revenueDataText ""2""", panel);
+            Assert.DoesNotContain("_masterPanel", panel);
+        }
+    }
+}
