@@ -11,13 +11,10 @@ namespace Tests
         {
             first = null;
             string master = StartRun.NewDataDir();
-            StartRun.Run(server, master, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
-                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2");
+            StartRun.Run(server, master, [.. StartRun.GuestMakesAClub,
+                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2"]);
             for (int i = 0; i < 2; i++)
-                StartRun.Run(server, i == 0 ? first = StartRun.NewDataDir() : StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
-                    "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2");
+                StartRun.Run(server, i == 0 ? first = StartRun.NewDataDir() : StartRun.NewDataDir(), StartRun.GuestAsksToJoinClub101002);
             return new[] { master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _member_button", "wait 3" }.Concat(more).ToArray();
         }
 
@@ -66,15 +63,13 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             const string export = "popup_instantiate_fullscreen_ClubData_Export(Clone)";
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
-                "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub,
                 "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 2", "click popup_instantiate_fullscreen_ClubData(Clone)/_exportButton", "wait 2",
                 "click " + export + "/_dataPanel/_items/_tradeRecord/_button", "type " + export + "/_dataPanel/_eMailInput boss@club.example",
                 "click " + export + "/_dataPanel/_exportButton", "wait 3", "screen",
                 "click popup_instantiate_fullscreen_ClubData(Clone)/_exportButton", "wait 2", "click " + export + "/_historyTab", "wait 2", "screen",
                 "type ClubData_Export_History_Item(Clone)/_emailInput other@club.example", "click ClubData_Export_History_Item(Clone)/_resendButton", "wait 2", "screen",
-                "click " + export + "/_closeButton", "wait 1", "click popup_instantiate_fullscreen_ClubData(Clone)/_exportButton", "wait 2", "screen").Split("--\n");
+                "click " + export + "/_closeButton", "wait 1", "click popup_instantiate_fullscreen_ClubData(Clone)/_exportButton", "wait 2", "screen"]).Split("--\n");
             var today = System.DateTime.Now.ToString("yyyy-MM-dd");
             Assert.Contains("_infoText \"The data will be sent to your e-mail.\"", parts[0]);
             Assert.DoesNotContain(export, parts[0]);

@@ -6,12 +6,7 @@ namespace Tests
     public class ClubAdminTests
     {
         // a guest creates a club of its own and enters its lobby, where it is the master
-        private static readonly string[] OwnClub =
-        {
-            "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
-            "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-            "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-        };
+        private static readonly string[] OwnClub = StartRun.GuestMakesAClub;
 
         private static string[] Then(params string[] more) => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(OwnClub, more));
 
@@ -21,8 +16,7 @@ namespace Tests
         {
             string master = StartRun.NewDataDir();
             StartRun.Run(server, master, Then("click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2"));
-            StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
-                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2");
+            StartRun.Run(server, StartRun.NewDataDir(), StartRun.GuestAsksToJoinClub101002);
             var steps = new System.Collections.Generic.List<string> { "wait 10", "click Enter_Club_Button#2", "wait 3", "click _member_button", "wait 3",
                 "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3" };
             steps.AddRange(more);

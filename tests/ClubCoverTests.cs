@@ -50,12 +50,9 @@ namespace Tests
             using var server = new ServerStandIn();
             var owner = StartRun.NewDataDir();
             var member = StartRun.NewDataDir();
-            StartRun.Run(server, owner, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
-                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2");
-            StartRun.Run(server, member, "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
-                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2");
+            StartRun.Run(server, owner, [.. StartRun.GuestMakesAClub,
+                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2"]);
+            StartRun.Run(server, member, StartRun.GuestAsksToJoinClub101002);
             var watching = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, member, "wait 12", "screen", "wait 75", "screen"));
             await System.Threading.Tasks.Task.Delay(8000);
             var disband = StartRun.Run(server, owner, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _admin_button", "wait 2",
@@ -74,14 +71,9 @@ namespace Tests
         public void TheOwnerPinsAClubMttToTheTop()
         {
             using var server = new ServerStandIn();
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
-                "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
-                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
-                "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "click _mtt_panel/_create_game_button", "wait 3",
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, .. StartRun.OwnerMakesAnMtt,
                 "click _enter_button", "wait 3", "click _host_setting_btn", "wait 2", "screen",
-                "click _pinToTheTopToggle", "wait 3", "screen").Split("\n--\n");
+                "click _pinToTheTopToggle", "wait 3", "screen"]).Split("\n--\n");
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_off_obj", parts[0]);
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_on_obj", parts[1]);
         }

@@ -8,15 +8,13 @@ namespace Tests
         // a guest makes a club (it is the master), creates a ring game from the operator's first NLH template (NLH 1/2),
         // sits at it with 100.00, folds its big blind to the house player and leaves the table for the club's lobby
         private static readonly string[] MasterPlayedAHand =
-        {
-            "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
-            "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-            "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+        [
+            .. StartRun.GuestMakesAClub,
             "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2", "click _nlh_select_toggle", "wait 1",
             "click start_create_button", "wait 4", "click _enter_button", "wait 5",
             "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 6",
             "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 4",
-        };
+        ];
 
         // job 14 (issue 11): the dealer keeps the game the master played; the admin's game history lists it as ended, its
         // result shows the player's buy-in and the 2.00 lost; the club data lists it and its detail shows the game's
@@ -55,8 +53,7 @@ namespace Tests
             string master = StartRun.NewDataDir(), member = StartRun.NewDataDir();
             StartRun.Run(server, master, MasterPlayedAHand[..20].Concat(new[] { "click _member_button", "wait 3", "click _applicationTab", "wait 2",
                 "click _autoApproveToggle", "wait 2" }).ToArray());
-            StartRun.Run(server, member, "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
-                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2");
+            StartRun.Run(server, member, StartRun.GuestAsksToJoinClub101002);
             StartRun.Run(server, member, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 5",
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 6",
                 "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 3");
@@ -73,6 +70,35 @@ namespace Tests
             var panel = StartRun.Run(server, member, "wait 10", "click Enter_Club_Button#2", "wait 3", "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 3", "screen");
             Assert.Matches(@"_superAgentPanel\s+_holder[\s\S]*_handDataText ""1""[\s\S]*_revenueDataText ""2""", panel);
             Assert.DoesNotContain("_masterPanel", panel);
+        }
+
+        // job 14 (issue 11): a guest makes a club, creates a sit-and-go in it (buy-in 90) and plays it against the house
+        // player to its end (the shuffle is seeded: it wins the all-in). In the next run the master's game history lists it as
+        // ended with its buy-in; its result lists the winner's 180 prize and the house player's none; the club data lists it,
+        // and its detail gives the total buy-in and ranks both players with their prizes
+        [Fact]
+        public void TheMasterSeesAnEndedSitAndGoInTheHistoryItsResultAndTheDataRanks()
+        {
+            using var server = new ServerStandIn("--deal-seed", "5");
+            string master = StartRun.NewDataDir();
+            StartRun.Run(server, master, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
+                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Friday SNG",
+                "click _create_game_button", "wait 3", "click _enter_button", "wait 3", "click _regist_btn", "wait 3",
+                "click _confirmButton", "wait 3", "click _ok_button", "wait 4", "click act3", "wait 4", "click act3", "wait 4",
+                "click act3", "wait 4", "click act3", "wait 10");
+            var parts = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 3", "click _gameDataButton", "wait 3", "screen",
+                "click Admin_GameData_Item(Clone)/_button", "wait 3", "screen",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 3", "click ClubData_Item(Clone)/_detailButton", "wait 3", "screen").Split("--\n");
+            var history = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_GameData(Clone)"));
+            Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+0""\s+_dateMainText ""End Date""", history);
+            var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
+            Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_prizeText ""<b>180</b>""[\s\S]*_nicknameText ""House""\s+_userIDText """"\s+_prizeText ""-""", result);
+            var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
+            Assert.Contains("_totalBuyInText \"180\"", detail);
+            Assert.Matches(@"ClubData_Detail_Item\(Clone\)[\s\S]*_nickNameText ""Player100001""[\s\S]*_winningsText ""<color=#1DA660>\+180</color>""[\s\S]*_nickNameText ""House""[\s\S]*_winningsText ""0""", detail);
         }
     }
 }

@@ -10,12 +10,9 @@ namespace Tests
         private static string[] MasterWithAMember(ServerStandIn server, params string[] more)
         {
             string master = StartRun.NewDataDir();
-            StartRun.Run(server, master, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
-                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2");
-            StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
-                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2");
+            StartRun.Run(server, master, [.. StartRun.GuestMakesAClub,
+                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2"]);
+            StartRun.Run(server, StartRun.NewDataDir(), StartRun.GuestAsksToJoinClub101002);
             var steps = new System.Collections.Generic.List<string> { "wait 12", "click Enter_Club_Button#2", "wait 3", "click _member_button", "wait 3",
                 "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3" };
             steps.AddRange(more);
@@ -59,11 +56,9 @@ namespace Tests
         {
             using var server = new ServerStandIn("--union", "Alliance", "--approve-unions");
             string data = StartRun.NewDataDir();
-            StartRun.Run(server, data, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
-                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+            StartRun.Run(server, data, [.. StartRun.GuestMakesAClub,
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _joinUnionButton", "wait 2",
-                "click _num0", "click _num5", "click _num0", "click _num1", "click _ok_button", "wait 2", "click _join_button", "wait 2");
+                "click _num0", "click _num5", "click _num0", "click _num1", "click _ok_button", "wait 2", "click _join_button", "wait 2"]);
             StartRun.Run(server, data, "wait 12", "click Enter_Club_Button#2", "wait 3", "click _union_button_obj", "wait 2",
                 "click _cancel_application_button", "click _panel_second_obj/_confirm_button", "click _panel_third_obj/_confirm_button", "wait 2",
                 "click _union_button_obj", "wait 2", "click _create_union_button", "wait 2", "type _create_union_name_input_field Pokers", "click _ok_btn", "wait 2");
@@ -90,13 +85,11 @@ namespace Tests
         public void MasterChangesTheHostSettingsOfASitAndGoAndStopsIt()
         {
             using var server = new ServerStandIn();
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
-                "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub,
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Friday SNG",
                 "click _total_buy_in_textfield", "type _total_buy_in_inputfield 20", "click _create_game_button", "wait 3",
                 "click _enter_button", "wait 3", "screen", "click _host_setting_btn", "wait 2", "click _autho_toggle", "click _auto_create_toggle", "wait 2", "screen",
-                "click _cancelTournament", "wait 1", "screen", "click _yes_button", "wait 3", "screen").Split("--\n");
+                "click _cancelTournament", "wait 1", "screen", "click _yes_button", "wait 3", "screen"]).Split("--\n");
             Assert.Contains("popup_instantiate_fullscreen_Tournament_MTT_Information(Clone)", parts[0]);
             Assert.Contains("_title_text \"Friday SNG\"", parts[0]);
             Assert.Contains("_host_setting_btn [button]", parts[0]);

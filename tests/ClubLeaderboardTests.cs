@@ -58,15 +58,10 @@ namespace Tests
         public void MasterPicksTheMttANewSatelliteFeeds()
         {
             using var server = new ServerStandIn();
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
-                "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
-                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
-                "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "click _mtt_panel/_create_game_button", "wait 3",
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, .. StartRun.OwnerMakesAnMtt,
                 "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2", "click _mtt_panel/_satellite/_off#2", "wait 3", "screen",
                 "click popup_instantiate_layer_SatelliteTarget(Clone)/_panel/_scroll/Viewport/Content/Lobby_Club_Game_List_Item(Clone)", "wait 2",
-                "screen").Split("--\n");
+                "screen"]).Split("--\n");
             var picker = parts[0].Substring(parts[0].IndexOf("popup_instantiate_layer_SatelliteTarget(Clone)"));
             Assert.Matches(@"^popup_instantiate_layer_SatelliteTarget\(Clone\)\s+_panel\s+_scroll\s+Viewport\s+Content\s+Lobby_Club_Game_List_Item\(Clone\) \[button\][\s\S]*?_text ""MTT""[\s\S]*?_label ""Big MTT""", picker);
             Assert.DoesNotContain("popup_instantiate_layer_SatelliteTarget(Clone)", parts[1]);

@@ -60,10 +60,8 @@ namespace Tests
         public void ClubMembershipExpiryAlert()
         {
             using var server = new ServerStandIn("--club-membership 2:3");
-            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
-                "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3", "screen",
-                "click _confirm_button", "wait 2", "screen").Split("\n--\n");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, "screen",
+                "click _confirm_button", "wait 2", "screen"]).Split("\n--\n");
             Assert.Contains("popup_instantiate_layer_MemberShip_Expire_Alert(Clone)\n      _content_text \"The club membership expires in 2 day(s).", screens[0]);
             Assert.Contains("popup_instantiate_fullscreen_Membership(Clone)", screens[1]);
             Assert.Contains("_membershipExpireDateText \"" + System.DateTime.Now.AddDays(3).ToString("yyyy-MM-dd"), screens[1]);
@@ -77,14 +75,12 @@ namespace Tests
         public void ClubMembershipIsBoughtWithDiamonds()
         {
             using var server = new ServerStandIn();
-            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
-                "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2", "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub,
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _clubMembershipButton", "wait 2",
                 "click _level3/_buyButton", "wait 2", "click _buy_days_r_btn", "click _buy_days_r_btn",
                 "click popup_instantiate_layer_MemberShip_Purchase_Confirm(Clone)/_confirmButton", "wait 1", "screen",
                 "click _no_button", "click _buy_days_l_btn", "click _buy_days_l_btn",
-                "click popup_instantiate_layer_MemberShip_Purchase_Confirm(Clone)/_confirmButton", "wait 2", "screen").Split("\n--\n");
+                "click popup_instantiate_layer_MemberShip_Purchase_Confirm(Clone)/_confirmButton", "wait 2", "screen"]).Split("\n--\n");
             Assert.Contains("_memberLimitText \"200\"\n          _dayText \"30 days\"\n          _priceText \"300\"", screens[0]);
             Assert.Contains("_membershipExpireDateText \"Unlimited\"", screens[0]);
             Assert.Contains("_diamond_text \"2,400\"", screens[0]);

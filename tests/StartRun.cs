@@ -57,6 +57,29 @@ namespace Tests
     /// <summary>Runs the game's start as a user does: typed commands on standard input, the screen on standard output.</summary>
     public static class StartRun
     {
+        /// <summary>A guest logs in, makes the club "MyClub" and enters its lobby, where it is the master.</summary>
+        public static readonly string[] GuestMakesAClub =
+        {
+            "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
+            "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
+            "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+        };
+
+        /// <summary>In its club's lobby the owner makes the MTT "Big MTT" with a start time and a registration time.</summary>
+        public static readonly string[] OwnerMakesAnMtt =
+        {
+            "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
+            "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
+            "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "click _mtt_panel/_create_game_button", "wait 3",
+        };
+
+        /// <summary>A guest logs in, finds the club 101002 by its number and asks to join it.</summary>
+        public static readonly string[] GuestAsksToJoinClub101002 =
+        {
+            "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
+            "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2",
+        };
+
         public static string NewDataDir()
         {
             var dir = Path.Combine(Path.GetTempPath(), "ralverel-test-" + Guid.NewGuid().ToString("N"));

@@ -56,7 +56,7 @@ namespace Tests
             Assert.Contains("_authorizationBtn [button]\n    _authorizationExclamationObj", hostParts[0]);
             var list = hostParts[1].Substring(hostParts[1].IndexOf("popup_instantiate_Buyin_Authorization(Clone)"));
             Assert.Contains("_nicknameText \"Player100002\"", list);
-            // rejected: the host is told, the member's request popup is gone and the seat still empty
+            // rejected: the host is told, the member's request popup is gone and no buy-in opens; asked again, the popup is back
             Assert.Contains("The buy-in request has been rejected.", hostParts[2]);
             Assert.DoesNotContain("popup_instantiate_Buyin_Authorization(Clone)", hostParts[2]);
             Assert.DoesNotContain("Buyin_Authorization_Request(Clone)", parts[1]);

@@ -38,13 +38,14 @@ namespace Tests
 
         // #14.2: the table says it runs it multiple times and insures all-ins; all-in before the flop, the player is asked to
         // run it more than once and proposes twice; the house agrees, and the rest of the board is dealt twice, a row each.
-        // Without a membership the throwable items stay shut. Once the run ends, the next hands show their main pot again.
+        // Without a membership the throwable items stay shut. Once the run ends (--deal-seed 1: the player wins both runs),
+        // the next hands show their main pot again.
         [Fact]
         public void AnAllInRunsTheBoardTwiceOnceTheHouseAgrees()
         {
-            using var server = new ServerStandIn("--extras-table");
+            using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
             var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("screen", "click _twice_button", "wait 1", "screen", "wait 10", "screen",
-                "wait 14", "screen", "wait 8", "screen"));
+                "wait 16", "screen"));
             var parts = screen.Split("RumManager");
             Assert.Contains("_text \"Run It Multiple Times / All-in Insurance\"", parts[1]);
             var ask = Section(parts[1], "popup_instantiate_layer_RunItMultiTime(Clone)", "_textStageNo");
@@ -60,7 +61,7 @@ namespace Tests
             Assert.Contains("board0", boards);
             Assert.Contains("board2", boards);
             Assert.Equal(10, Regex.Matches(boards, "card[0-4]\n").Count);
-            Assert.True(parts[4].Contains("_totalPot") || parts[5].Contains("_totalPot"), "no main pot in the next hands");
+            Assert.Contains("_totalPot", parts[4]);
         }
 
         // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards

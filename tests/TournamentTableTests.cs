@@ -24,15 +24,13 @@ namespace Tests
         // against the house player.
         private static string[] AtTheClubSitAndGo(params string[] more)
         {
-            var all = new System.Collections.Generic.List<string>
-            {
-                "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
-                "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+            System.Collections.Generic.List<string> all =
+            [
+                .. StartRun.GuestMakesAClub,
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Friday SNG",
                 "click _create_game_button", "wait 3", "click _enter_button", "wait 3", "click _regist_btn", "wait 3",
                 "click _confirmButton", "wait 3", "click _ok_button",
-            };
+            ];
             all.AddRange(more);
             return all.ToArray();
         }

@@ -604,6 +604,20 @@ namespace Server
             x.Started = true;
             x.ExpireTime = Now() + 60 * 60;
             Broadcast(t, c => new gcs_play.P_Club_Game_Start_INFO { expireTime = x.ExpireTime, isAutoStart = false, isAutoExtension = x.AutoExtensionRemain > 0 });
+            if (!t.HandRunning) Schedule(t, 1000, StartHand);
+        }
+
+        /// <summary>A club ring table that does not start itself (auto_start_player_cnt 0) deals no hand until its host starts it.</summary>
+        private bool WaitsForHost(Table t_) => t_.Conf.ClubNo != 0 && t_.Conf.TourNo == 0 && t_.Conf.AutoStartCnt == 0 && !Extras(t_).Started;
+
+        /// <summary>A club ring table starts itself at its first hand (auto start at two players): its hour runs from then.</summary>
+        private void ClubGameAutoStart(Table t_)
+        {
+            TableExtras x = Extras(t_);
+            if (t_.Conf.ClubNo == 0 || t_.Conf.TourNo != 0 || x.Started) return;
+            x.Started = true;
+            x.ExpireTime = Now() + 60 * 60;
+            Broadcast(t_, c => new gcs_play.P_Club_Game_Start_INFO { expireTime = x.ExpireTime, isAutoStart = true, isAutoExtension = x.AutoExtensionRemain > 0 });
         }
 
         private void ClubOption(GsClient c_, PacketObject po_)

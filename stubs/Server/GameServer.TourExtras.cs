@@ -69,6 +69,7 @@ namespace Server
             }
             System.Console.WriteLine("[gs] tournament " + p.Tour.TourNo + " stopped by its host");
             p.Over = true;
+            p.Tour.End = Now();
             t_.TimerGen++;
             Broadcast(t_, c => ResultFinal(p, true));
             _tourTables.Remove((p.Tour.TourNo, t_.Conf.TableNo));

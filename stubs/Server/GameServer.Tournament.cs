@@ -258,6 +258,7 @@ namespace Server
                     club.Members[w.Account.UserNo] += prize;
                 Reward(t_, w, 1);
                 p.Over = true;
+                p.Tour.End = Now();
                 Broadcast(t_, c => new gcs_tco.P_TGM_Notice_NOTI { tournament_id = p.Tour.TourNo, code = Tour.e_notice_type.game_end, str1 = "" });
                 if (p.Tour.ClubNo != 0) Broadcast(t_, c => ResultFinal(p, false));
                 _tourTables.Remove((p.Tour.TourNo, t_.Conf.TableNo));

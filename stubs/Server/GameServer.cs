@@ -226,8 +226,10 @@ namespace Server
                 {
                     clubNo = conf.ClubNo,
                     my_club_no = conf.ClubNo,
-                    auto_start_player_cnt = 2,
+                    auto_start_player_cnt = conf.AutoStartCnt,
+                    IsCanMakeUnionGame = IsHost(c_),
                     authorized_buyin_on = Extras(t_).AuthorizedBuyin,
+                    expire_time = Extras(t_).ExpireTime,
                     authorized_buyin_waiting_approve = BuyinWaiting(t_, c_),
                     rit_yn = conf.Rit,
                     aii_yn = conf.Aii,
@@ -664,9 +666,10 @@ namespace Server
 
         private void StartHand(Table t_)
         {
-            if (t_.HandRunning || (t_.Conf.TourNo != 0 && TourHold(t_))) return;
+            if (t_.HandRunning || (t_.Conf.TourNo != 0 && TourHold(t_)) || WaitsForHost(t_)) return;
             if (t_.Seats.Count(s => s != null && s.Chips > 0 && !s.SitOut) < 2) { SetState(t_, _e_table_state_t.CO_STATE_NONE); return; }
             t_.HandRunning = true;
+            ClubGameAutoStart(t_);
             t_.StageNo++;
             t_.Board.Clear();
             foreach (Seat s in t_.Seats.Where(s => s != null))

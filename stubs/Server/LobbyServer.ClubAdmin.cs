@@ -579,14 +579,19 @@ namespace Server
                 long hi = DateTime.TryParse(req.to_date, out to) ? new DateTimeOffset(to).ToUnixTimeSeconds() : long.MaxValue;
                 // the games the game servers keep (GameServer.ClubData.cs), by their start
                 var games = _state.Games.Where(g => g.ClubNo == c.ClubNo && g.Start >= lo && g.Start < hi).OrderByDescending(g => g.Start).ToList();
+                // and the club's ended tournaments (LobbyServer.ClubData.cs), by their start
+                var rows = games.Select(g => (g.Start, new lcs.P_Data_Game { game_cnt = 1, si_no = (_e_si_no)g.SiNo, game_option_no = g.GameNo,
+                        state = (byte)(g.End == 0 ? _e_game_state.progress : _e_game_state.end), name = g.Name, sb = (int)g.SB, bb = (int)g.BB, ante = (int)g.Ante, buy_in = g.Players.Sum(p => p.BuyIn) }))
+                    .Concat(TourDataRows(c, lo, hi)).OrderByDescending(x => x.Item1).ToList();
                 res.time_zone_minute = c.More.TimeZoneMinute;
-                res.total_cnt = games.Count;
+                res.total_cnt = rows.Count;
                 res.player_winnings = games.Sum(g => g.Players.Sum(p => p.Winnings));
-                res.data_list = Page(games, req.s_idx, req.page_size).Select(g =>
+                res.data_list = Page(rows, req.s_idx, req.page_size).Select(x =>
                 {
-                    DateTime at = DateTimeOffset.FromUnixTimeSeconds(g.Start).LocalDateTime;
-                    return new lcs.P_Data_Game { date = at.ToString("yyyy-MM-dd"), time = at.ToString("HH:mm"), game_cnt = 1, si_no = (_e_si_no)g.SiNo, game_option_no = g.GameNo,
-                        state = (byte)(g.End == 0 ? _e_game_state.progress : _e_game_state.end), name = g.Name, sb = (int)g.SB, bb = (int)g.BB, ante = (int)g.Ante, buy_in = g.Players.Sum(p => p.BuyIn) };
+                    DateTime at = DateTimeOffset.FromUnixTimeSeconds(x.Item1).LocalDateTime;
+                    x.Item2.date = at.ToString("yyyy-MM-dd");
+                    x.Item2.time = at.ToString("HH:mm");
+                    return x.Item2;
                 }).ToList();
             }
             s_.Link.Send(res, req.request_uid);

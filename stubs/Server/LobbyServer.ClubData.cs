@@ -1,6 +1,7 @@
 // Stand-in for the game's lobby server (LS), club data part: the admin's game history, a ring game's result detail and
-// the club data's game header and player ranks. Every answer is computed from the games the game servers keep
-// (ServerState.Games, GameServer.ClubData.cs), in the field order of the game's packet classes.
+// the club data's game header and player ranks, of ring games and of ended tournaments. Every answer is computed from the
+// games the game servers keep (ServerState.Games, GameServer.ClubData.cs) and the places they give a tournament
+// (Tournament.Places, its End), in the field order of the game's packet classes.
 using System.Collections.Generic;
 using System.Linq;
 using hs_network;
@@ -19,6 +20,8 @@ namespace Server
             On(lcs_club.Club_Game_Result_Detail_RG_REQ, ClubGameResultDetailRG);
             On(lcs_club.Club_Data_RG_Game_REQ, ClubDataRGGame);
             On(lcs_club.Club_Data_RG_Rank_REQ, ClubDataRGRank);
+            On(lcs_club.Club_Data_TG_Game_REQ, ClubDataTGGame);
+            On(lcs_club.Club_Data_TG_Rank_REQ, ClubDataTGRank);
         }
 
         /// <summary>A game of a club, for one of its admins or agents (a player gets club_not_master).</summary>
@@ -32,7 +35,8 @@ namespace Server
             return g;
         }
 
-        /// <summary>The club's games of a type, newest first: running (progress) or ended (end, its result shown).</summary>
+        /// <summary>The club's games of a type, newest first: running (progress) or ended (end, its result shown); and its
+        /// ended tournaments (their buy-in and fee, and the prizes paid as their prize pool).</summary>
         private void ClubAdminGameHistory(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_club.P_Club_Admin_Game_History_REQ();
@@ -42,15 +46,21 @@ namespace Server
             if (c != null && RoleOf(c, s_.Account.UserNo) == "R") res.err_cd = _e_err_t.club_not_master;
             else if (c != null)
             {
-                List<RingGame> games = _state.Games.Where(g => g.ClubNo == c.ClubNo && (req.game_ty == _e_gametype.all || RingGame.TypeOf(g.SiNo) == req.game_ty))
-                    .OrderByDescending(g => g.Start).ToList();
+                List<lcs.P_Admin_Game_Info> games = _state.Games.Where(g => g.ClubNo == c.ClubNo && (req.game_ty == _e_gametype.all || RingGame.TypeOf(g.SiNo) == req.game_ty))
+                    .Select(g => new lcs.P_Admin_Game_Info
+                    {
+                        si_no = (_e_si_no)g.SiNo, name = g.Name, game_option_no = g.GameNo, sb = (int)g.SB, bb = g.BB, ante = (int)g.Ante,
+                        state = (byte)(g.End == 0 ? _e_game_state.progress : _e_game_state.end), start_time = g.Start, end_time = g.End,
+                    })
+                    .Concat(EndedTours(c).Where(t => req.game_ty == _e_gametype.all || RingGame.TypeOf(t.SiNo) == req.game_ty).Select(t => new lcs.P_Admin_Game_Info
+                    {
+                        si_no = (_e_si_no)t.SiNo, name = t.Name, game_option_no = t.TourNo, sb = (int)t.BuyIn, bb = t.Places.Sum(x => x.Prize), ante = (int)t.Fee,
+                        state = (byte)_e_game_state.end, start_time = TourStart(t), end_time = t.End,
+                    }))
+                    .OrderByDescending(g => g.start_time).ToList();
                 res.time_zone_minute = c.More.TimeZoneMinute;
                 res.total_cnt = games.Count;
-                res.datas = Page(games, req.s_idx, req.page_size).Select(g => new lcs.P_Admin_Game_Info
-                {
-                    si_no = (_e_si_no)g.SiNo, name = g.Name, game_option_no = g.GameNo, sb = (int)g.SB, bb = g.BB, ante = (int)g.Ante,
-                    state = (byte)(g.End == 0 ? _e_game_state.progress : _e_game_state.end), start_time = g.Start, end_time = g.End,
-                }).ToList();
+                res.datas = Page(games, req.s_idx, req.page_size);
             }
             s_.Link.Send(res, req.request_uid);
         }
@@ -116,6 +126,89 @@ namespace Server
                 res.total_cnt = players.Count;
                 res.data_list = Page(players, req.s_idx, req.page_size)
                     .Select(p => new lcs.P_Data_Game_RG_Rank { ud = UserA(p.UserNo), order_field_value = value(p), winnings = p.Winnings }).ToList();
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>A club's tournaments that have ended (the game servers gave their places), in their start order.</summary>
+        private List<Tournament> EndedTours(Club c_) =>
+            _state.Tournaments.Values.Where(t => t.ClubNo == c_.ClubNo && t.End != 0).OrderBy(t => t.StartUtc).ToList();
+
+        private static long TourStart(Tournament t_) => new System.DateTimeOffset(t_.StartUtc).ToUnixTimeSeconds();
+
+        /// <summary>The club data's rows of a club's ended tournaments started from lo_ to before hi_: the buy-in and fee of an
+        /// entry, and the buy-ins and fees the entries paid.</summary>
+        private IEnumerable<(long Start, lcs.P_Data_Game Row)> TourDataRows(Club c_, long lo_, long hi_) =>
+            EndedTours(c_).Where(t => TourStart(t) >= lo_ && TourStart(t) < hi_).Select(t =>
+            {
+                int entries = t.Places.Select(x => x.UserNo).Distinct().Sum(u => EntriesOf(t, u));
+                return (TourStart(t), new lcs.P_Data_Game { game_cnt = 1, si_no = (_e_si_no)t.SiNo, game_option_no = t.TourNo, state = (byte)_e_game_state.end,
+                    name = t.Name, sb = (int)t.Fee, buy_in = t.BuyIn, fee = t.Fee * entries });
+            });
+
+        /// <summary>The entries a player of a tournament bought (the house player, not registered, one).</summary>
+        private static int EntriesOf(Tournament t_, long user_no_) => t_.Entries.TryGetValue(user_no_, out byte e) ? e : 1;
+
+        /// <summary>An ended tournament of a club, for one of its admins or agents (a player gets club_not_master).</summary>
+        private Tournament ClubTour(LobbySession s_, int club_no_, int tour_no_, out Club c_, out _e_err_t err_)
+        {
+            c_ = MemberClub(s_, club_no_, out err_);
+            if (c_ == null) return null;
+            if (RoleOf(c_, s_.Account.UserNo) == "R") { err_ = _e_err_t.club_not_master; return null; }
+            Tournament t = EndedTours(c_).FirstOrDefault(x => x.TourNo == tour_no_);
+            if (t == null) err_ = _e_err_t.common_no_found;
+            return t;
+        }
+
+        /// <summary>A tournament's header in the club data: its time, creator (the club's master), buy-in, fee and entries.</summary>
+        private void ClubDataTGGame(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Data_TG_Game_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Data_TG_Game_RES { club_no = req.club_no, tour_no = req.tour_no };
+            Tournament t = ClubTour(s_, req.club_no, req.tour_no, out Club c, out res.err_cd);
+            if (t != null)
+            {
+                lcs_base.P_User_Data_A creator = UserA(c.OwnerUserNo);
+                List<long> players = t.Places.Select(x => x.UserNo).Distinct().ToList();
+                int entries = players.Sum(u => EntriesOf(t, u));
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.start_time = TourStart(t);
+                res.end_time = t.End;
+                res.creator_name = creator.nickname;
+                res.creator_user_id = creator.user_id;
+                res.buy_in = t.BuyIn;
+                res.fee = t.Fee;
+                res.total_buy_in = t.BuyIn * players.Count;
+                res.total_re_entry = t.BuyIn * (entries - players.Count);
+                res.total_fee = t.Fee * entries;
+                res.entries = entries;
+                res.state = (byte)_e_game_state.end;
+                res.name = t.Name;
+            }
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>A tournament's players ranked by the sort field (fee or buy-in paid, or prize; the hands of a tournament are
+        /// not kept, so 0), their prizes as winnings.</summary>
+        private void ClubDataTGRank(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Data_TG_Rank_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Data_TG_Rank_RES { club_no = req.club_no, tour_no = req.tour_no, order_field = req.order_field, s_idx = req.s_idx, page_size = req.page_size, data_list = new List<lcs.P_Data_Game_TG_Rank>() };
+            Tournament t = ClubTour(s_, req.club_no, req.tour_no, out Club c, out res.err_cd);
+            if (t != null)
+            {
+                System.Func<(long UserNo, string Name, int Rank, long Prize), long> value = req.order_field == "fee" ? x => t.Fee * EntriesOf(t, x.UserNo)
+                    : req.order_field == "buyin" ? x => t.BuyIn * EntriesOf(t, x.UserNo) : req.order_field == "prize" ? x => x.Prize : x => 0L;
+                var places = t.Places.OrderByDescending(value).ThenBy(x => x.Rank).ToList();
+                res.total_cnt = places.Count;
+                res.data_list = Page(places, req.s_idx, req.page_size).Select(x =>
+                {
+                    lcs_base.P_User_Data_A ud = UserA(x.UserNo);
+                    ud.nickname = x.Name;
+                    return new lcs.P_Data_Game_TG_Rank { ud = ud, order_field_value = value(x), winnings = x.Prize };
+                }).ToList();
             }
             s_.Link.Send(res, req.request_uid);
         }

@@ -1025,6 +1025,7 @@ namespace Server
                 {
                     TableConf ring = NewRing(c, (_e_si_no)tp.SiNo, r.name, r.sb, r.bb, r.ante, r.min_buyin_multiply, r.max_buyin_multiply, r.max_players, r.action_time);
                     ring.AuthoBuyin = r.autho_buyin_yn;
+                    ring.AutoStartCnt = r.auto_start_player_cnt;
                     res.option_no_list.Add(ring.TableNo);
                 }
             }

@@ -12,11 +12,12 @@ namespace Server
     {
         partial void RegisterRing();
 
-        /// <summary>The operator's ring templates: NLH 1/2 with free buy-in, and one whose buy-ins the host approves.</summary>
+        /// <summary>The operator's ring templates: NLH 1/2 with free buy-in, and one whose buy-ins the host approves, and one its host starts by hand.</summary>
         private static lcs._s_club_rg_templ[] OperatorRingTemplates() => new[]
         {
             new lcs._s_club_rg_templ { name = "NLH 1/2", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = false, private_pwd = "" },
             new lcs._s_club_rg_templ { name = "NLH 1/2 Approval", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = true, private_pwd = "" },
+            new lcs._s_club_rg_templ { name = "NLH 1/2 Manual", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 0, autho_buyin_yn = false, private_pwd = "" },
         };
 
         /// <summary>The clubs that already hold the operator's ring templates.</summary>

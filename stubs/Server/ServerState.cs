@@ -124,6 +124,8 @@ namespace Server
         public bool Rit, Squeeze, Aii;
         /// <summary>The club's host approves each buy-in (autho_buyin_yn of the game's option or template).</summary>
         public bool AuthoBuyin;
+        /// <summary>The players at which the club table starts itself (auto_start_player_cnt of the template); 0: its host starts it.</summary>
+        public int AutoStartCnt = 2;
         /// <summary>A private game's password (empty: none), and the players who gave it.</summary>
         public string Password = "";
         public HashSet<long> PasswordOk = new HashSet<long>();
@@ -154,6 +156,8 @@ namespace Server
         public Dictionary<long, byte> Entries = new Dictionary<long, byte>();
         /// <summary>The places the game servers gave, in the order the players finished (user_no 0: the house player).</summary>
         public List<(long UserNo, string Name, int Rank, long Prize)> Places = new List<(long, string, int, long)>();
+        /// <summary>When the tournament ended (Unix seconds; 0 while it has not).</summary>
+        public long End;
     }
 
     public class PendingEmail

@@ -1,0 +1,92 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Tests
+{
+    public class TableHostTests
+    {
+        // #14.9, the club host's table options: the host of "Ring Club" sits at its NLH 1/2 table; a member sits too and
+        // the table starts itself (its hour runs). The host opens the host settings from the table's menu: buy-in approval
+        // turns on (the approval button shows), the table is extended by 3 hours (the table's information shows the later
+        // end), a disband asked and cancelled leaves the settings open, and a disband confirmed closes them
+        [Fact]
+        public async Task TheHostTurnsOnApprovalExtendsTheTableAndDisbandsIt()
+        {
+            using var server = new ServerStandIn();
+            string host = StartRun.NewDataDir();
+            StartRun.Run(server, host, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
+                "click Create_Club_Button", "wait 2", "type _club_name_input_field Ring Club", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2",
+                "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2",
+                "click _nlh_select_toggle#1", "wait 1", "click start_create_button", "wait 4");
+            // the host enters and sits (about 24 s in); the member sits about 33 s in
+            var hostRun = Task.Run(() => StartRun.Run(server, host, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
+                "click Seat1/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 22",
+                "click _detail_info_popup_btn", "wait 3", "screen", "click popup_instantiate_Real_Time_Result(Clone)/_closeButton", "wait 1",
+                "click _hostOptionButton", "wait 3", "screen", "click _autho", "wait 2",
+                "slide _extend_table_slider 3", "click popup_instantiate_layer_TableHostSetting(Clone)/_confirmButton", "wait 3", "screen",
+                "click _detail_info_popup_btn", "wait 3", "screen", "click popup_instantiate_Real_Time_Result(Clone)/_closeButton", "wait 1",
+                "click _hostOptionButton", "wait 3", "click _disbandButton", "wait 1", "screen",
+                "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_cancelButton", "wait 1", "screen",
+                "click _disbandButton", "wait 1", "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3", "screen"));
+            StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
+                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2",
+                "click buttonJoinObj", "wait 3", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 60");
+            var parts = (await hostRun).Split("\n--\n");
+            Assert.Equal(8, parts.Length);
+            // started: the table's hour runs
+            Assert.Matches("_remaining_time_text \"00:5[0-9]:", parts[0]);
+            // the settings as the server has them: approval off, nothing added yet
+            Assert.Matches(@"TableHostSetting\(Clone\)\s+_disbandButton \[button\]\s+_autho\s+_handle_obj\s+_off_obj", parts[1]);
+            Assert.Contains("_extend_table_text \"0 hour\"", parts[1]);
+            Assert.DoesNotContain("_authorizationBtn", parts[1]);
+            // approval on: the host's approval button shows; confirmed, the settings close and the table ends 3 hours later
+            Assert.Contains("_authorizationBtn [button]", parts[2]);
+            Assert.DoesNotContain("TableHostSetting(Clone)", parts[2]);
+            Assert.Matches("_remaining_time_text \"03:5[0-9]:", parts[3]);
+            // the disband is asked first; cancelled, the settings (approval now on) stay open
+            Assert.Contains("_title_text \"Disband table\"", parts[4]);
+            Assert.DoesNotContain("InGameMessageBoxPopup(Clone)", parts[5]);
+            Assert.Matches(@"TableHostSetting\(Clone\)\s+_disbandButton \[button\]\s+_autho\s+_handle_obj\s+_on_obj", parts[5]);
+            // confirmed, the settings close
+            Assert.DoesNotContain("InGameMessageBoxPopup(Clone)", parts[6]);
+            Assert.DoesNotContain("TableHostSetting(Clone)", parts[6]);
+        }
+
+        // #14.9, the club host's start-game: "Ring Club" makes a table from the operator's "NLH 1/2 Manual" template (it does
+        // not start itself). The host sits and sees the start button; a member sits and no hand is dealt. The host taps
+        // start: a hand is dealt and the button is gone
+        [Fact]
+        public async Task TheHostStartsATableThatDoesNotStartItself()
+        {
+            using var server = new ServerStandIn();
+            string host = StartRun.NewDataDir();
+            StartRun.Run(server, host, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
+                "click Create_Club_Button", "wait 2", "type _club_name_input_field Ring Club", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2",
+                "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2",
+                "click _nlh_select_toggle#3", "wait 1", "click start_create_button", "wait 4");
+            var hostRun = Task.Run(() => StartRun.Run(server, host, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
+                "click Seat1/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 22",
+                "screen", "click _auto_start_obj", "wait 6", "screen"));
+            string member = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
+                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2",
+                "click buttonJoinObj", "wait 3", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 8", "screen", "wait 30");
+            var parts = (await hostRun).Split("\n--\n");
+            Assert.Equal(3, parts.Length);
+            // two seated and nothing dealt: the host's start button shows
+            Assert.Contains("_auto_start_obj [button]", parts[0]);
+            Assert.DoesNotContain("card0", parts[0]);
+            Assert.DoesNotContain("card0", member);
+            // started: the hole cards are dealt, the blinds posted, and the button is gone
+            Assert.Contains("card0", parts[1]);
+            Assert.Contains("_pot_text \"2\"", parts[1]);
+            Assert.DoesNotContain("_auto_start_obj", parts[1]);
+        }
+    }
+}
