@@ -7,8 +7,8 @@ namespace Tests
     public class TableApprovalTests
     {
         // a guest makes "Ring Club" (ID 101002), lets members in at once and makes a ring game from an operator template (the
-        // first: NLH 1/2, the second: NLH 1/2 Approval); returns the host's data
-        private static string ClubWithAGame(ServerStandIn server, int template)
+        // first: NLH 1/2, the second: NLH 1/2 Approval, the third: NLH 1/2 Manual); returns the host's data
+        internal static string ClubWithAGame(ServerStandIn server, int template)
         {
             string host = StartRun.NewDataDir();
             StartRun.Run(server, host, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
@@ -21,11 +21,11 @@ namespace Tests
         }
 
         // the host logs in again and enters Ring Club's table (the second club of the home list), about 18 s in
-        private static string[] Host(params string[] more) =>
+        internal static string[] Host(params string[] more) =>
             new[] { "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4" }.Concat(more).ToArray();
 
         // a second guest joins Ring Club by its ID (let in at once) and enters its table, about 29 s in
-        private static string[] Member(params string[] more) =>
+        internal static string[] Member(params string[] more) =>
             new[] { "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
                 "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2",
                 "click buttonJoinObj", "wait 3", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4" }.Concat(more).ToArray();

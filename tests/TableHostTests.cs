@@ -14,15 +14,9 @@ namespace Tests
         public async Task TheHostTurnsOnApprovalExtendsTheTableAndDisbandsIt()
         {
             using var server = new ServerStandIn();
-            string host = StartRun.NewDataDir();
-            StartRun.Run(server, host, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
-                "click Create_Club_Button", "wait 2", "type _club_name_input_field Ring Club", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2",
-                "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2",
-                "click _nlh_select_toggle#1", "wait 1", "click start_create_button", "wait 4");
+            string host = TableApprovalTests.ClubWithAGame(server, 1);
             // the host enters and sits (about 24 s in); the member sits about 33 s in
-            var hostRun = Task.Run(() => StartRun.Run(server, host, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
+            var hostRun = Task.Run(() => StartRun.Run(server, host, TableApprovalTests.Host(
                 "click Seat1/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 22",
                 "click _detail_info_popup_btn", "wait 3", "screen", "click popup_instantiate_Real_Time_Result(Clone)/_closeButton", "wait 1",
                 "click _hostOptionButton", "wait 3", "screen", "click _autho", "wait 2",
@@ -30,11 +24,9 @@ namespace Tests
                 "click _detail_info_popup_btn", "wait 3", "screen", "click popup_instantiate_Real_Time_Result(Clone)/_closeButton", "wait 1",
                 "click _hostOptionButton", "wait 3", "click _disbandButton", "wait 1", "screen",
                 "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_cancelButton", "wait 1", "screen",
-                "click _disbandButton", "wait 1", "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3", "screen"));
-            StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
-                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2",
-                "click buttonJoinObj", "wait 3", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
-                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 60");
+                "click _disbandButton", "wait 1", "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3", "screen")));
+            StartRun.Run(server, StartRun.NewDataDir(), TableApprovalTests.Member(
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 60"));
             var parts = (await hostRun).Split("\n--\n");
             Assert.Equal(8, parts.Length);
             // started: the table's hour runs
@@ -63,20 +55,12 @@ namespace Tests
         public async Task TheHostStartsATableThatDoesNotStartItself()
         {
             using var server = new ServerStandIn();
-            string host = StartRun.NewDataDir();
-            StartRun.Run(server, host, "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "wait 1",
-                "click Create_Club_Button", "wait 2", "type _club_name_input_field Ring Club", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
-                "click _member_button", "wait 3", "click _applicationTab", "wait 2", "click _autoApproveToggle", "wait 2",
-                "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2",
-                "click _nlh_select_toggle#3", "wait 1", "click start_create_button", "wait 4");
-            var hostRun = Task.Run(() => StartRun.Run(server, host, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
+            string host = TableApprovalTests.ClubWithAGame(server, 3);
+            var hostRun = Task.Run(() => StartRun.Run(server, host, TableApprovalTests.Host(
                 "click Seat1/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 22",
-                "screen", "click _auto_start_obj", "wait 6", "screen"));
-            string member = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Search_Club_Button", "wait 2",
-                "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2",
-                "click buttonJoinObj", "wait 3", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4",
-                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 8", "screen", "wait 30");
+                "screen", "click _auto_start_obj", "wait 6", "screen")));
+            string member = StartRun.Run(server, StartRun.NewDataDir(), TableApprovalTests.Member(
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 8", "screen", "wait 30"));
             var parts = (await hostRun).Split("\n--\n");
             Assert.Equal(3, parts.Length);
             // two seated and nothing dealt: the host's start button shows
