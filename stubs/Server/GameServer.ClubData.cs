@@ -3,6 +3,7 @@
 // hands and winnings, as the lobby's game history, result details and data ranks show them.
 using System.Collections.Generic;
 using System.Linq;
+using RALVEREL;
 
 namespace Server
 {
@@ -72,14 +73,13 @@ namespace Server
         public int Hands;
         public readonly List<RingPlayer> Players = new List<RingPlayer>();
 
-        /// <summary>The game type a si_no falls under (the filters of the history, the career and the statistics).</summary>
-        public static RALVEREL._e_gametype TypeOf(ushort si_no_)
+        /// <summary>The game type a si_no falls under (the filters of the history, the career and the statistics), by the
+        /// game's own table of games (ModuleGameType).</summary>
+        public static _e_gametype TypeOf(ushort si_no_)
         {
-            // 1xx ring, 2xx MTT, 3xx SNG; within each, xx 04 is short deck and 02, 03, 05 to 08 the Omaha games
-            if (si_no_ >= 300) return RALVEREL._e_gametype.sng;
-            if (si_no_ >= 200) return RALVEREL._e_gametype.mtt;
-            int game = si_no_ % 100;
-            return game == 4 ? RALVEREL._e_gametype.sho : game >= 2 && game <= 8 ? RALVEREL._e_gametype.plo : RALVEREL._e_gametype.nlh;
+            var si = (_e_si_no)si_no_;
+            return si.IsSng() ? _e_gametype.sng : si.IsMtt() ? _e_gametype.mtt
+                : si.IsSixPlusHo() ? _e_gametype.sho : si.IsOmaha() ? _e_gametype.plo : _e_gametype.nlh;
         }
     }
 

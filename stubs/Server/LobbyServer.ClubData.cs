@@ -55,7 +55,7 @@ namespace Server
                     .Concat(EndedTours(c).Where(t => req.game_ty == _e_gametype.all || RingGame.TypeOf(t.SiNo) == req.game_ty).Select(t => new lcs.P_Admin_Game_Info
                     {
                         si_no = (_e_si_no)t.SiNo, name = t.Name, game_option_no = t.TourNo, sb = (int)t.BuyIn, bb = t.Places.Sum(x => x.Prize), ante = (int)t.Fee,
-                        state = (byte)_e_game_state.end, start_time = TourStart(t), end_time = t.End,
+                        state = (byte)_e_game_state.end, start_time = Unix(t.StartUtc), end_time = t.End,
                     }))
                     .OrderByDescending(g => g.start_time).ToList();
                 res.time_zone_minute = c.More.TimeZoneMinute;
@@ -134,15 +134,13 @@ namespace Server
         private List<Tournament> EndedTours(Club c_) =>
             _state.Tournaments.Values.Where(t => t.ClubNo == c_.ClubNo && t.End != 0).OrderBy(t => t.StartUtc).ToList();
 
-        private static long TourStart(Tournament t_) => new System.DateTimeOffset(t_.StartUtc).ToUnixTimeSeconds();
-
         /// <summary>The club data's rows of a club's ended tournaments started from lo_ to before hi_: the buy-in and fee of an
         /// entry, and the buy-ins and fees the entries paid.</summary>
         private IEnumerable<(long Start, lcs.P_Data_Game Row)> TourDataRows(Club c_, long lo_, long hi_) =>
-            EndedTours(c_).Where(t => TourStart(t) >= lo_ && TourStart(t) < hi_).Select(t =>
+            EndedTours(c_).Where(t => Unix(t.StartUtc) >= lo_ && Unix(t.StartUtc) < hi_).Select(t =>
             {
                 int entries = t.Places.Select(x => x.UserNo).Distinct().Sum(u => EntriesOf(t, u));
-                return (TourStart(t), new lcs.P_Data_Game { game_cnt = 1, si_no = (_e_si_no)t.SiNo, game_option_no = t.TourNo, state = (byte)_e_game_state.end,
+                return (Unix(t.StartUtc), new lcs.P_Data_Game { game_cnt = 1, si_no = (_e_si_no)t.SiNo, game_option_no = t.TourNo, state = (byte)_e_game_state.end,
                     name = t.Name, sb = (int)t.Fee, buy_in = t.BuyIn, fee = t.Fee * entries });
             });
 
@@ -173,7 +171,7 @@ namespace Server
                 List<long> players = t.Places.Select(x => x.UserNo).Distinct().ToList();
                 int entries = players.Sum(u => EntriesOf(t, u));
                 res.time_zone_minute = c.More.TimeZoneMinute;
-                res.start_time = TourStart(t);
+                res.start_time = Unix(t.StartUtc);
                 res.end_time = t.End;
                 res.creator_name = creator.nickname;
                 res.creator_user_id = creator.user_id;

@@ -47,7 +47,7 @@ namespace Server
                 s_idx = req.s_idx,
                 page_size = req.page_size,
                 total_cnt = places.Count,
-                data_list = places.Skip(req.s_idx).Take(req.page_size).Select(x =>
+                data_list = Page(places, req.s_idx, req.page_size).Select(x =>
                 {
                     lcs_base.P_User_Data_A ud = UserA(x.UserNo);
                     ud.nickname = x.Name;
