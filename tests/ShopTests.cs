@@ -6,15 +6,46 @@ namespace Tests
     {
         // The diamond shop from the lobby's top bar: the catalogue's packs with their prices; buying one as a guest
         // asks first, then meets the billing stand-in, which takes no payment: the game shows its purchase-failed box.
+        // The shop opens without its loading overlay.
         [Fact]
         public void UnpaidDiamondPurchaseShowsTheFailPopup()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
-                "click _diamond_shop_button", "wait 2", "click _item_2", "wait 1", "click _yes_button", "wait 2", "screen");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
+                "click _diamond_shop_button", "wait 2", "screen", "click _item_2", "wait 1", "click _yes_button", "wait 2", "screen").Split("\n--\n");
+            Assert.DoesNotContain("_loading_obj", screens[0]);
+            var screen = screens[1];
             Assert.Contains("popup_instantiate_fullscreen_Shop(Clone)", screen);
             Assert.Contains("_purchase_money_arr_text \"$4.99\"", screen);
             Assert.Contains("_msg_text \"The purchase failed.\"", screen);
+
+            // Without store products the store does not start: a pack's tap shows the init-failed box, whose confirm closes it.
+            using var bare = new ServerStandIn("--no-membership-catalog");
+            screens = StartRun.Run(bare, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
+                "click _diamond_shop_button", "wait 2", "click _item_2", "wait 1", "click _yes_button", "wait 2", "screen",
+                "click _confirm_button", "wait 1", "screen").Split("\n--\n");
+            Assert.Contains("_weblink [button]\n      _confirm_button [button]", screens[0].Substring(screens[0].IndexOf("Iap_InitFailed_Message_Box(Clone)")));
+            Assert.DoesNotContain("Iap_InitFailed_Message_Box(Clone)", screens[1]);
+        }
+
+        // The membership buy as the Android player: a tab tapped twice stays on and only the "none" status objects show;
+        // standard and platinum each run Step1 and the store, which takes no payment: the game's purchase-failed box;
+        // restore answers as the store does (nothing to restore).
+        [Fact]
+        public void MembershipBuyAsTheAndroidPlayerIsRefused()
+        {
+            using var server = new ServerStandIn();
+            var screens = StartRun.RunOn("Android", server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "click btn_ok", "wait 1", "click me", "wait 2", "click _membership_button", "wait 3",
+                "click _standardTrans", "click _standardTrans", "wait 1", "screen", "click _confirmButton", "wait 4", "screen",
+                "click _ok_button", "wait 1", "click _platinumTrans", "wait 1", "click _confirmButton", "wait 4", "screen",
+                "click _ok_button", "wait 1", "click _restoreGo", "wait 3", "screen").Split("\n--\n");
+            Assert.Contains("_standardTrans [toggle on]", screens[0]);
+            Assert.Contains("_standard\n        _none\n      _platinum\n        _none\n", screens[0]);
+            Assert.Contains("_msg_text \"The membership purchase failed.\"", screens[1]);
+            Assert.Contains("_selectText \"Platinum Benefits\"", screens[2]);
+            Assert.Contains("_msg_text \"The membership purchase failed.\"", screens[2]);
+            Assert.Contains("_msg_text \"Your purchases have been checked and restored.\"", screens[3]);
         }
 
         // Player membership: the server's trial offer leads to the membership shop (platinum first; the standard tab
@@ -61,11 +92,13 @@ namespace Tests
         {
             using var server = new ServerStandIn("--club-membership 2:3");
             var screens = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, "screen",
-                "click _confirm_button", "wait 2", "screen"]).Split("\n--\n");
+                "click _confirm_button", "wait 2", "screen", "click _level3/_buyButton", "wait 2", "screen"]).Split("\n--\n");
             Assert.Contains("popup_instantiate_layer_MemberShip_Expire_Alert(Clone)\n      _content_text \"The club membership expires in 2 day(s).", screens[0]);
             Assert.Contains("popup_instantiate_fullscreen_Membership(Clone)", screens[1]);
             Assert.Contains("_membershipExpireDateText \"" + System.DateTime.Now.AddDays(3).ToString("yyyy-MM-dd"), screens[1]);
             Assert.DoesNotContain("MemberShip_Expire_Alert(Clone)", screens[1]);
+            // level 3 over level 2: the confirm shows the club's current limit, the catalogue's 200 for level 2
+            Assert.Contains("_cur_membership_user_cnt_text \"200\"", screens[2]);
         }
 
         // Club membership: the master of a new club opens it from the club admin; the catalogue's three levels (conf p=7);

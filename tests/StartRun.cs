@@ -88,9 +88,12 @@ namespace Tests
         }
 
         /// <summary>Runs the start with these commands (and quit) against the server; returns what it printed.</summary>
-        public static string Run(ServerStandIn server, string dataDir, params string[] commands)
+        public static string Run(ServerStandIn server, string dataDir, params string[] commands) => RunOn(null, server, dataDir, commands);
+
+        /// <summary>Runs the start as the player of that platform (GAME_PLATFORM: Android or IPhonePlayer; null: the Linux player).</summary>
+        public static string RunOn(string platform, ServerStandIn server, string dataDir, params string[] commands)
         {
-            using var process = Dotnet("Start.dll", "", ("GAME_SERVER", server.Url), ("GAME_DATA_DIR", dataDir));
+            using var process = Dotnet("Start.dll", "", ("GAME_SERVER", server.Url), ("GAME_DATA_DIR", dataDir), ("GAME_PLATFORM", platform ?? ""));
             var output = new System.Text.StringBuilder();
             var reader = new Thread(() => { string line; while ((line = process.StandardOutput.ReadLine()) != null) lock (output) output.AppendLine(line); });
             reader.Start();

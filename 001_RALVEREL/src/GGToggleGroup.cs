@@ -26,7 +26,9 @@ namespace RALVEREL
                 if (_toggles[i] == null) continue;
                 _toggles[i].onValueChanged.AddListener(on =>
                 {
-                    if (on && !_setting) SetSelect(idx, true);
+                    if (_setting) return;
+                    if (on) SetSelect(idx, true);
+                    else if (idx == _select) Display(); // the selected tab stays on
                 });
             }
             Display();

@@ -798,7 +798,7 @@ namespace RALVEREL
             }
         }
 
-        /// <summary>Sends the user to the app's store page for the update, then quits.</summary>
+        /// <summary>Sends the user to the app's store page for the update (the Windows player starts its launcher, which updates it), then quits.</summary>
         public static void ProcessUpdate()
         {
             switch (Application.platform)
@@ -808,6 +808,9 @@ namespace RALVEREL
                     break;
                 case RuntimePlatform.IPhonePlayer:
                     Application.OpenURL($"itms-apps://itunes.apple.com/app/{Application.identifier}");
+                    break;
+                case RuntimePlatform.WindowsPlayer:
+                    MultiProcessHelper.StartLauncher();
                     break;
                 default:
                     Api.OpenBrowser($"{Api.Domains.ExternalWebUrl}");

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Localization;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -45,10 +47,12 @@ namespace RALVEREL
 
             LazySingleton<SystemManager>.Instance.Sound.PlayOneShot(SoundService._e_effect.buttun_click);
 
-            // The relay fields come back in the step-1 answer for the confirm popup; the client
-            // keeps no current member limit of the club, so 0 is relayed for it.
+            // The relay fields come back in the step-1 answer for the confirm popup; the current
+            // member limit is the catalogue's for the club's level (0 without a membership).
+            int curLevel = LazySingleton<ClubManager>.Instance.GetMemberShipLevel(_data.clubNo);
+            var cur = JsonConvert.DeserializeObject<List<Api.ClubMembershipInfo>>(PlayerPrefs.GetString("MemberShip_info")).Find(x => x.lv == curLevel);
             LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Membership_Purchase_Step1_REQ(
-                _data.clubNo, (byte)_data.level, 0, _data.price, _data.memberLimit, _data.day);
+                _data.clubNo, (byte)_data.level, cur?.member ?? 0, _data.price, _data.memberLimit, _data.day);
         }
     }
 }

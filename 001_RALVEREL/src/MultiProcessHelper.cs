@@ -70,6 +70,9 @@ namespace RALVEREL
 
         public static void CloseAllTables() => _service?.CloseAllTables();
 
+        /// <summary>The launcher beside the game updates the PC edition (an update's start).</summary>
+        public static void StartLauncher() => _service?.StartLauncher();
+
         /// <summary>A table process opens the table its command line names.</summary>
         public static void AddTable() => _service?.AddTable();
 

@@ -31,7 +31,14 @@ namespace UnityEngine
     {
         private static string s_DataDir;
 
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        // GAME_PLATFORM (Android or IPhonePlayer) makes it the mobile player; the Linux player by default.
+        public static RuntimePlatform platform { get; } =
+            Environment.GetEnvironmentVariable("GAME_PLATFORM") switch
+            {
+                "Android" => RuntimePlatform.Android,
+                "IPhonePlayer" => RuntimePlatform.IPhonePlayer,
+                _ => RuntimePlatform.LinuxPlayer
+            };
         public static bool isPlaying => true;
         public static bool isEditor => false;
         public static string version => "2.1.800";
