@@ -67,7 +67,7 @@ namespace Tests
             Assert.Contains("Please tick the box to agree", screen);
             var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
             Assert.Contains("_guest_login_button", last);
-            Assert.Contains("This account has been deleted.", last);
+            Assert.Contains("This account has been deleted or blocked", last);
         }
 
         // job 3: web log-in (the web view shows the server's /login page; its form leads to /login_res); later an e-mail
