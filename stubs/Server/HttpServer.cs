@@ -293,6 +293,14 @@ namespace Server
                 case 8:
                     {
                         var r = new Api.Conf.BrandInfoList.Response { result = 0, list = new List<Api.BrandInfo>() };
+                        // the bundles the CDN folder holds (assetbundle/NAME, fetched from /assetbundle/NAME and saved as NAME)
+                        string bundles = string.IsNullOrEmpty(c.CdnDir) ? "" : Path.Combine(c.CdnDir, "assetbundle");
+                        if (bundles != "" && Directory.Exists(bundles))
+                            foreach (string file in Directory.GetFiles(bundles).OrderBy(x => x, StringComparer.Ordinal))
+                            {
+                                byte[] data = File.ReadAllBytes(file);
+                                r.list.Add(new Api.BrandInfo { filenm = Path.GetFileName(file), filenm_cdn = Path.GetFileName(file), size_byte = data.Length, hash = ServerState.Sha256(data) });
+                            }
                         byte[] color = _state.CdnFile("csv/Color.csv");
                         if (color != null)
                         {
@@ -431,7 +439,7 @@ namespace Server
                         int result = 0;
                         if (a == null) result = (int)RALVEREL.ls._e_err_t.not_login;
                         else if (string.IsNullOrWhiteSpace(email)) result = (int)RALVEREL.ls._e_err_t.common_invalid_parameter;
-                        else if (_state.FindByEmail(email) != null) result = 1;
+                        else if (_state.FindByEmail(email) != null) result = (int)RALVEREL.ls._e_err_t.register_join_id;
                         else NewPending(email, f_.Str("key"), "bind", a.UserNo);
                         Json(ctx_, new Api.ForgotPw.BindEmail.Response { result = result });
                         return;

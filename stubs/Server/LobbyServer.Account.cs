@@ -27,7 +27,21 @@ namespace Server
             {
                 if (RefuseLogin(s, po)) return;
                 login(s, po);
-                if (s.Account != null) SendPushesLater(s);
+                if (s.Account == null) return;
+                SendBindEmailNoti(s, po);
+                SendPushesLater(s);
+            });
+        }
+
+        /// <summary>A guest or SNS account with no e-mail bound is asked to bind one (the e-mail binding popup at each log-in).</summary>
+        private void SendBindEmailNoti(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_CONN_Login_REQ();
+            Account a = s_.Account;
+            if (!req.read(po_) || req.login_ty == _e_login.relogin || a.AccType == (byte)_e_account.email || !string.IsNullOrEmpty(a.Email)) return;
+            s_.Link.Send(new lcs_msg.P_User_Config_List_INFO
+            {
+                datas = new List<lcs_base.P_User_Config> { new lcs_base.P_User_Config { conf_ty = _e_user_config.email_bind_recommend_popup, value = "1" } },
             });
         }
 
