@@ -66,7 +66,7 @@ namespace Tests
         }
 
         // the owner of a club MTT opens its host settings from the tournament information and pins it to the top: the
-        // switch shows on once the server took it (Club_PinOfTop_Edit)
+        // switch shows on once the server took it (Club_PinOfTop_Edit), and the club's game list behind shows the MTT pinned
         [Fact]
         public void TheOwnerPinsAClubMttToTheTop()
         {
@@ -76,6 +76,8 @@ namespace Tests
                 "click _pinToTheTopToggle", "wait 3", "screen"]).Split("\n--\n");
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_off_obj", parts[0]);
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_on_obj", parts[1]);
+            Assert.DoesNotContain("_pin\n", parts[0]);
+            Assert.Matches(@"_tourGameLabel\s+_image\s+_text ""MTT""\s+_satelliteText """"\s+_pin\n", parts[1]);
         }
     }
 }

@@ -67,7 +67,7 @@ namespace RALVEREL
                 // Marks this as an INFO packet, a server-pushed notice and not a reply, which is
                 // how the dispatcher tells it apart from a RES with the same fields.
                 _pk_type = hs_network._e_packet_type.PT_INFO;
-                set((ushort)lcs_club.Club_Satellite_Upcoming_Update_INFO);
+                set(lcs_club.Club_Satellite_Upcoming_Update_INFO);
 
                 // Starts with an empty list so that WriteContent and read_list never see a null
                 // datas on a freshly built packet.
@@ -139,7 +139,7 @@ namespace RALVEREL
             public P_Club_Satellite_Upcoming_End_INFO()
             {
                 _pk_type = hs_network._e_packet_type.PT_INFO;
-                set((ushort)lcs_club.Club_Satellite_Upcoming_End_INFO);
+                set(lcs_club.Club_Satellite_Upcoming_End_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -184,7 +184,7 @@ namespace RALVEREL
             public P_Club_Multiday_Day1_Start_REQ()
             {
                 _pk_type = hs_network._e_packet_type.PT_REQ;
-                set((ushort)lcs_club.Club_Multiday_Day1_Start_REQ);
+                set(lcs_club.Club_Multiday_Day1_Start_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -242,7 +242,7 @@ namespace RALVEREL
             public P_Club_Multiday_Day1_Start_RES()
             {
                 _pk_type = hs_network._e_packet_type.PT_RES;
-                set((ushort)lcs_club.Club_Multiday_Day1_Start_RES);
+                set(lcs_club.Club_Multiday_Day1_Start_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -304,7 +304,7 @@ namespace RALVEREL
             public P_Club_Multiday_Day1_Update_INFO()
             {
                 _pk_type = hs_network._e_packet_type.PT_INFO;
-                set((ushort)lcs_club.Club_Multiday_Day1_Update_INFO);
+                set(lcs_club.Club_Multiday_Day1_Update_INFO);
 
                 datas = new List<lcs._s_club_game_data>();
             }
@@ -370,7 +370,7 @@ namespace RALVEREL
             public P_Club_Multiday_Day1_End_INFO()
             {
                 _pk_type = hs_network._e_packet_type.PT_INFO;
-                set((ushort)lcs_club.Club_Multiday_Day1_End_INFO);
+                set(lcs_club.Club_Multiday_Day1_End_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -519,7 +519,7 @@ namespace RALVEREL
             public P_Club_PinOfTop_Edit_REQ()
             {
                 _pk_type = hs_network._e_packet_type.PT_REQ;
-                set((ushort)lcs_club.Club_PinOfTop_Edit_REQ);
+                set(lcs_club.Club_PinOfTop_Edit_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -562,7 +562,7 @@ namespace RALVEREL
             public P_Club_PinOfTop_Edit_RES()
             {
                 _pk_type = hs_network._e_packet_type.PT_RES;
-                set((ushort)lcs_club.Club_PinOfTop_Edit_RES);
+                set(lcs_club.Club_PinOfTop_Edit_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -696,7 +696,7 @@ namespace RALVEREL
             public P_Club_Blind_Struct_REQ()
             {
                 _pk_type = hs_network._e_packet_type.PT_REQ;
-                set((ushort)lcs_club.Club_Blind_Struct_REQ);
+                set(lcs_club.Club_Blind_Struct_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -746,7 +746,7 @@ namespace RALVEREL
             public P_Club_Blind_Struct_RES()
             {
                 _pk_type = hs_network._e_packet_type.PT_RES;
-                set((ushort)lcs_club.Club_Blind_Struct_RES);
+                set(lcs_club.Club_Blind_Struct_RES);
 
                 // The list starts out non-null, so read_list gets a list to fill even before
                 // anything has been received.

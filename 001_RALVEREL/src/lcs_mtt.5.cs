@@ -15,7 +15,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.client_to_server;
 
-                base.set((ushort)lcs_mtt.Tour_Auto_Payout_Latest_REQ);
+                base.set(lcs_mtt.Tour_Auto_Payout_Latest_REQ);
             }
             /// <summary>
             /// Fields must be read in the same order and with the same widths as WriteContent
@@ -92,7 +92,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client;
 
-                base.set((ushort)lcs_mtt.Tour_Auto_Payout_Latest_RES);
+                base.set(lcs_mtt.Tour_Auto_Payout_Latest_RES);
 
                 // The list starts empty, so read_list and write_list always get a list object,
                 // even when nothing was received.
@@ -190,7 +190,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.client_to_server;
 
-                base.set((ushort)lcs_mtt.Tour_Auto_Payout_Detail_REQ);
+                base.set(lcs_mtt.Tour_Auto_Payout_Detail_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -241,7 +241,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client;
 
-                base.set((ushort)lcs_mtt.Tour_Auto_Payout_Detail_RES);
+                base.set(lcs_mtt.Tour_Auto_Payout_Detail_RES);
 
                 list = new System.Collections.Generic.List<lcs.P_Auto_Payout_Step1>();
             }
@@ -323,7 +323,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.client_to_server;
 
-                base.set((ushort)lcs_mtt.Tour_Auto_Payout_Detail_Step2_REQ);
+                base.set(lcs_mtt.Tour_Auto_Payout_Detail_Step2_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -392,7 +392,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client;
 
-                base.set((ushort)lcs_mtt.Tour_Auto_Payout_Detail_Step2_RES);
+                base.set(lcs_mtt.Tour_Auto_Payout_Detail_Step2_RES);
 
                 list = new System.Collections.Generic.List<lcs.P_Auto_Payout_Step2_Range>();
             }
@@ -488,7 +488,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client_push;
 
-                base.set((ushort)lcs_mtt.Tour_Apply_INFO);
+                base.set(lcs_mtt.Tour_Apply_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -566,7 +566,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client_push;
 
-                base.set((ushort)lcs_mtt.Tour_Stop_INFO);
+                base.set(lcs_mtt.Tour_Stop_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -629,7 +629,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.client_to_server;
 
-                base.set((ushort)lcs_mtt.Result_Rank_INFO_REQ);
+                base.set(lcs_mtt.Result_Rank_INFO_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -707,7 +707,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client;
 
-                base.set((ushort)lcs_mtt.Result_Rank_INFO_RES);
+                base.set(lcs_mtt.Result_Rank_INFO_RES);
 
                 // The name starts as an empty string rather than null, so it is always set before
                 // a read or write.
@@ -993,7 +993,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.client_to_server;
 
-                base.set((ushort)lcs_mtt.Result_Rank_REQ);
+                base.set(lcs_mtt.Result_Rank_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -1087,7 +1087,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client;
 
-                base.set((ushort)lcs_mtt.Result_Rank_RES);
+                base.set(lcs_mtt.Result_Rank_RES);
 
                 list = new System.Collections.Generic.List<lcs.P_Tour_User_Result>();
             }
@@ -1223,7 +1223,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.client_to_server;
 
-                base.set((ushort)lcs_mtt.MTT_Tables_Detail_REQ);
+                base.set(lcs_mtt.MTT_Tables_Detail_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -1301,7 +1301,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client;
 
-                base.set((ushort)lcs_mtt.MTT_Tables_Detail_RES);
+                base.set(lcs_mtt.MTT_Tables_Detail_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -1389,7 +1389,7 @@ namespace RALVEREL
             {
                 _pk_type = hs_network._e_packet_type.server_to_client_push;
 
-                base.set((ushort)lcs_mtt.MTT_Tables_Detail_Change_INFO);
+                base.set(lcs_mtt.MTT_Tables_Detail_Change_INFO);
 
                 // datas starts empty, so a push with no changes still has a list to read into and
                 // to write from.

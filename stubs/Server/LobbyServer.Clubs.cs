@@ -214,6 +214,7 @@ namespace Server
                     max_seat = t.MaxSeat,
                     min = t.Registered.Count,
                     state = start <= Now() ? RALVEREL.tour._e_state.play : RALVEREL.tour._e_state.reg,
+                    pin_of_top = _state.ClubAdmin.Hosts.TryGetValue(t.TourNo, out HostConf h) && h.PinOfTop,
                 });
             }
             int size = page_size_ > 0 ? page_size_ : games.Count;
@@ -1300,7 +1301,7 @@ namespace Server
             var req = new lcs_club.P_Club_PinOfTop_Edit_REQ();
             if (!Read(req, po_)) return;
             var res = new lcs_club.P_Club_PinOfTop_Edit_RES { club_no = req.club_no, tour_no = req.tour_no, pin_of_top = req.pin_of_top };
-            if (HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd) != null) h.PinOfTop = req.pin_of_top;
+            if (HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd) != null) { h.PinOfTop = req.pin_of_top; ClubChanged(_state.Clubs[req.club_no]); }
             s_.Link.Send(res, req.request_uid);
         }
 
