@@ -231,8 +231,9 @@ namespace Server
             };
         }
 
-        /// <summary>A club's games or size changed: the club's lounge, its game-list watchers and the home lists hear of it.</summary>
-        private void ClubChanged(Club c_)
+        /// <summary>A club's games or size changed: the club's lounge, its game-list watchers and the home lists hear of it
+        /// (not the members just joined (new_): their approval asks for their whole list, which holds the club).</summary>
+        private void ClubChanged(Club c_, List<long> new_ = null)
         {
             foreach (var kv in _gameListViews.Where(x => x.Value.Key == c_.ClubNo).ToList())
                 kv.Key.Link.Send(GameListInfo(c_.ClubNo, 0, 0, kv.Value.Value, true));
@@ -243,7 +244,7 @@ namespace Server
             {
                 list = new List<lcs._s_club_lobby_update_data> { new lcs._s_club_lobby_update_data { club_no = c_.ClubNo, club_game_cnt = ClubGameCount(c_), players = c_.Members.Count } },
             };
-            foreach (LobbySession s in _sessions.Where(x => x.Account != null && c_.Members.ContainsKey(x.Account.UserNo)).ToList())
+            foreach (LobbySession s in _sessions.Where(x => x.Account != null && c_.Members.ContainsKey(x.Account.UserNo) && new_?.Contains(x.Account.UserNo) != true).ToList())
                 s.Link.Send(home);
         }
 
@@ -427,7 +428,7 @@ namespace Server
                     _state.Join(c, s_.Account.UserNo);
                     s_.Link.Send(res, req.request_uid);
                     s_.Link.Send(new lcs_club.P_Club_Join_Approve_INFO { club_no = c.ClubNo, is_approve = true });
-                    ClubChanged(c);
+                    ClubChanged(c, new List<long> { s_.Account.UserNo });
                     return;
                 }
                 c.More.Applicants.Add(new KeyValuePair<long, KeyValuePair<string, string>>(s_.Account.UserNo, new KeyValuePair<string, string>(req.club_Apply_memo ?? "", req.referrer_user_id ?? "")));
@@ -1169,7 +1170,7 @@ namespace Server
             foreach (long u in done)
                 foreach (LobbySession m in SessionsOf(u))
                     m.Link.Send(new lcs_club.P_Club_Join_Approve_INFO { club_no = c.ClubNo, is_approve = req.approve_ty == _e_approve.approve });
-            if (done.Count > 0 && req.approve_ty == _e_approve.approve) ClubChanged(c);
+            if (done.Count > 0 && req.approve_ty == _e_approve.approve) ClubChanged(c, done);
         }
 
         private void ClubSetAutoApprove(LobbySession s_, PacketObject po_)
