@@ -21,7 +21,7 @@ namespace Tests
         // job 11.12: the master makes Player100002 an agent; the agent's downline edit offers Player100003 (not the master),
         // ticked and saved it is the agent's one downline player; the agent's statistics count it and the chips of both;
         // Player100003's detail shows its upline agent; unlinked, the detail offers a link, and linking it to the agent
-        // chosen from the club's agent list shows the upline again; the agent's club admin is the agent panel, from its joining
+        // chosen from the club's agent list shows the upline again; the agent's club admin is the agent panel, from its joining; the master sends out to all three at once
         [Fact]
         public void MasterBuildsAnAgentsDownlineAndLinksAndUnlinksAnUpline()
         {
@@ -54,6 +54,11 @@ namespace Tests
             Assert.Matches(@"UplineAgent[\s\S]*TextNickname ""Player100002""[\s\S]*LinkedObj", parts[6]);
             var panel = StartRun.Run(server, agent, "wait 10", "click Enter_Club_Button#2", "wait 3", "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen");
             Assert.Matches(@"_agentPanel\s+_holder[\s\S]*_dateMainText ""Club Join Date""\s+_dateText """ + System.DateTime.Now.ToString("yyyy-MM-dd") + @"""\s+_gameDataText ""0""", panel);
+            // the master's counter sends out to all three members at once: the popup lists the three rows
+            var counter = StartRun.Run(server, run[0], "wait 10", "click Enter_Club_Button#2", "wait 3", "click Lobby_Club_View(Clone)/_bottom_btn/_cashier_button", "wait 3",
+                "toggle _selectToggle#1", "toggle _selectToggle#2", "toggle _selectToggle#3", "click _sendButton", "wait 2", "screen");
+            Assert.Equal(4, counter.Split("Counter_SendOut(Clone)")[1].Split("_goItem(Clone)").Length);
+            Assert.Contains("_selectCountText \"3\"", counter);
         }
         // job 11.14: the master exports its club's data of today with the trade record to an address: the export is sent
         // and listed in the export history with its period, contents and address; resent to another address it must wait

@@ -150,7 +150,8 @@ namespace Tests
         // job 16: the master's club leaderboards: a leaderboard made from the form (a title and a 500-chip reward) shows
         // in the manage list as announced; its detail shows the form and the reward of rank 1; renamed in its edit form it
         // shows the new title in the list and the detail; deleting it empties the list; saving a template with no title is
-        // refused; a titled one is saved and then listed among the club's templates with its title and total prize
+        // refused; a titled one is saved and then listed among the club's templates with its title and total prize; opened,
+        // it fills the form (a reward row added), and deleted it leaves the list
         [Fact]
         public void MasterCreatesViewsEditsAndDeletesALeaderboardAndSavesATemplate()
         {
@@ -163,7 +164,10 @@ namespace Tests
                 "type _title_input_field Daily", "click _confirm_button", "wait 3", "screen", "click _delete_button", "wait 1", "click _yes_button", "wait 2", "screen",
                 "click _create_button", "wait 2", "click _save_template_button", "wait 1", "screen",
                 "type _title_input_field Monthly", "click _reward_chips_inputfield/_btn", "type _reward_chips_inputfield/_inputfield 500",
-                "click _save_template_button", "wait 2", "click _template_button", "wait 2", "screen"));
+                "click _save_template_button", "wait 2", "click _template_button", "wait 2", "screen",
+                "click _createButton", "wait 3", "click _reward_add_1", "wait 1", "screen",
+                "click popup_instantiate_fullscreen_Admin_Leaderboard_Create_New(Clone)/_closeButton", "wait 1",
+                "click _deleteButton", "wait 1", "click _yes_button", "wait 2", "screen"));
             var parts = screen.Split("--\n");
             Assert.Contains("_infoText \"The leaderboard has been created.\"", parts[0]);
             Assert.Matches(@"_list_scroll\s+Viewport\s+Content\s+_item\(Clone\) \[button\]\s+_title_text ""Weekly""", parts[0]);
@@ -178,6 +182,8 @@ namespace Tests
             Assert.DoesNotContain("Leaderboard_Create_New", parts[5]);
             Assert.Contains("_titleText \"Monthly\"", parts[5]);
             Assert.Contains("_text \"500\"", parts[5]);
+            Assert.Matches(@"Leaderboard_Create_New\(Clone\)[\s\S]*_title_input_field \[input ""Monthly""\][\s\S]*_reward_item\(Clone\)[\s\S]*_text ""500""[\s\S]*_reward_item\(Clone\)\s+_rank_text ""2""", parts[6]);
+            Assert.DoesNotContain("_titleText \"Monthly\"", parts[7]);
         }
     }
 }

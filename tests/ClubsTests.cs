@@ -166,6 +166,7 @@ namespace Tests
             Assert.Equal(4, parts.Length);
             Assert.Contains("_playerNicknameText \"Player100002\"", parts[1]);
             Assert.Contains("_aliasInputField [input \"\"]", parts[1]);
+            Assert.Matches(@"_playerLastLoginText ""20\d\d-", parts[1]);
             Assert.Contains("_aliasInputField [input \"Bob\"]", parts[2]);
             Assert.Contains("_noteInputField [input \"Plays late\"]", parts[2]);
             Assert.Contains("The member has been removed from the club.", parts[3]);

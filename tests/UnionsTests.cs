@@ -80,7 +80,7 @@ namespace Tests
 
         // job 15: the master approves the club that applied (the union then counts two clubs and lists both); on that
         // club's detail it suspends the club (the toggle turns on, the list marks it), lets it create union tables, and
-        // removes it by typing its ID: the list then holds only the master's club
+        // removes it by typing its ID (a wrong ID is refused with its message): the list then holds only the master's club
         [Fact]
         public void MasterApprovesAnApplicantSuspendsItAndRemovesIt()
         {
@@ -89,6 +89,8 @@ namespace Tests
             var parts = StartRun.Run(server, master, With(approve, "click _membersButton", "wait 3", "click _clubDetailButton#2", "wait 3",
                 "click _suspendClubToggle", "wait 1", "click _yes_button", "wait 2", "screen",
                 "click _authCreateToggle", "wait 1", "click _yes_button", "wait 2", "screen", "click _removalButton", "wait 2",
+                "click _num1", "click _num0", "click _num1", "click _num0", "click _num0", "click _num9", "click _ok_button", "wait 2", "screen",
+                "click _back_button", "click _back_button", "click _back_button", "click _back_button", "click _back_button", "click _back_button",
                 "click _num1", "click _num0", "click _num1", "click _num0", "click _num0", "click _num3", "click _ok_button", "wait 3", "screen")).Split("--\n");
             Assert.Matches(@"Applicants_Union\(Clone\)[\s\S]*_clubNameText ""OtherClub""", parts[0]);
             Assert.Contains("_infoText \"The club has joined the union.\"", parts[1]);
@@ -97,9 +99,10 @@ namespace Tests
             Assert.Matches(@"_clubNameText ""OtherClub""[\s\S]*_suspendMarkObj[\s\S]*Club_List_Detail_Union\(Clone\)[\s\S]*_suspendClubToggle\s+_handle_obj\s+_on_obj", parts[2]);
             Assert.Contains("_infoText \"The club can now create union tables.\"", parts[3]);
             Assert.Matches(@"_authCreateToggle\s+_handle_obj\s+_on_obj", parts[3]);
-            Assert.Contains("_infoText \"The club has been removed from the union.\"", parts[4]);
-            Assert.DoesNotContain("OtherClub", parts[4]);
-            Assert.DoesNotContain("Club_List_Detail_Union", parts[4]);
+            Assert.Contains("The club ID you entered is not correct.", parts[4]);
+            Assert.Contains("_infoText \"The club has been removed from the union.\"", parts[5]);
+            Assert.DoesNotContain("OtherClub", parts[5]);
+            Assert.DoesNotContain("Club_List_Detail_Union", parts[5]);
         }
 
         // jobs 15 and 16: once the applicant is approved, the master's new leaderboard can be the union's: its clubs are

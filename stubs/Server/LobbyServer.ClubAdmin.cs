@@ -46,6 +46,8 @@ namespace Server
             On(lcs_club.Club_TLB_Manage_List_Start_REQ, ClubTlbManageListStart);
             On(lcs_club.Club_TLB_Template_List_REQ, ClubTlbTemplateList);
             On(lcs_club.Club_TLB_Template_Edit_REQ, ClubTlbTemplateEdit);
+            On(lcs_club.Club_TLB_Template_View_REQ, ClubTlbTemplateView);
+            On(lcs_club.Club_TLB_Template_Del_REQ, ClubTlbTemplateDel);
             On(lcs_club.Club_TLB_Manage_Edit_REQ, ClubTlbManageEdit);
             On(lcs_club.Club_TLB_Manage_View_Detail_Start_REQ, ClubTlbManageViewDetailStart);
             On(lcs_club.Club_TLB_Manage_View_Ranking_Start_REQ, ClubTlbManageViewRankingStart);
@@ -334,7 +336,7 @@ namespace Server
                     {
                         ud = ClubUser(c, u),
                         order_field_value = c.Members[u],
-                        alias = "",
+                        alias = _memberNotes.TryGetValue(new KeyValuePair<int, long>(c.ClubNo, u), out var n) ? n.Key ?? "" : "",
                         upline_agent_ty = Book(c).Uplines.TryGetValue(u, out long up) && Book(c).Agents.TryGetValue(up, out byte ty) ? (_e_agent)ty : _e_agent.none,
                         upline_agent_user_name = Book(c).Uplines.TryGetValue(u, out long up2) && _state.Accounts.TryGetValue(up2, out Account ua) ? ua.Nickname : "",
                     }).ToList();
@@ -820,6 +822,33 @@ namespace Server
                     l.Templ = req.templ;
                 }
             }
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>The club's template tmp_no as it was saved.</summary>
+        private void ClubTlbTemplateView(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Template_View_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_TLB_Template_View_RES { club_no = req.club_no, tmp_no = req.tmp_no, templ = new lcs.P_Club_TLB_Template() };
+            Club c = MemberClub(s_, req.club_no, out _e_err_t err);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) { err = _e_err_t.club_counter_no_power; c = null; }
+            LeaderboardConf l = c == null ? null : _state.ClubAdmin.Leaderboards.FirstOrDefault(x => x.Template && x.ClubNo == c.ClubNo && x.No == req.tmp_no);
+            if (c != null && l == null) err = _e_err_t.common_no_found;
+            else if (l != null) res.templ = l.Templ;
+            res.err_cd = err;
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        private void ClubTlbTemplateDel(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_TLB_Template_Del_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_TLB_Template_Del_RES { club_no = req.club_no, tmp_no = req.tmp_no };
+            Club c = MemberClub(s_, req.club_no, out _e_err_t err);
+            if (c != null && !IsClubAdmin(c, s_.Account.UserNo)) { err = _e_err_t.club_counter_no_power; c = null; }
+            if (c != null && _state.ClubAdmin.Leaderboards.RemoveAll(x => x.Template && x.ClubNo == c.ClubNo && x.No == req.tmp_no) == 0) err = _e_err_t.common_no_found;
             res.err_cd = err;
             s_.Link.Send(res, req.request_uid);
         }

@@ -288,7 +288,7 @@ namespace Server
                     name = t.Name,
                     name_color = "",
                     time_start = new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds(),
-                    buyin_txt = t.BuyIn.ToString(),
+                    buyin_txt = (t.BuyIn / 100m).ToString("#,0.##", System.Globalization.CultureInfo.InvariantCulture),
                     satellite_stage = req.link_stage,
                 });
             }
@@ -1228,6 +1228,8 @@ namespace Server
                     alias = notes.Key ?? "",
                     note = notes.Value ?? "",
                     club_name = c.Name,
+                    last_login = _state.Accounts[req.member_user_no].LastLogin,
+                    overall_data = MemberStatistics(c, _state.Accounts[req.member_user_no], 0, long.MaxValue),
                 };
                 AgentProfile(c, req.member_user_no, res.data);
             }
@@ -1239,9 +1241,34 @@ namespace Server
             var req = new lcs_club.P_Club_Member_Detail_Statistics_REQ();
             if (!Read(req, po_)) return;
             var res = new lcs_club.P_Club_Member_Detail_Statistics_RES { club_no = req.club_no, member_user_no = req.member_user_no, period = req.period, from_date = req.from_date ?? "", to_date = req.to_date ?? "" };
-            // no hands are played through the stand-in's club records, so the figures stay zero
-            DetailClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            Club c = DetailClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            if (c != null && _state.Accounts.TryGetValue(req.member_user_no, out Account a))
+            {
+                // the period: all, the last 7 days, or custom: from_date to to_date (yyyyMMdd)
+                long from = req.period == _e_club_stat_period.all ? 0 : Now() - 7 * 86400, to = long.MaxValue;
+                if (req.period == _e_club_stat_period.custom && DateTime.TryParseExact(req.from_date, "yyyyMMdd", null, System.Globalization.DateTimeStyles.AssumeUniversal, out DateTime f)
+                    && DateTime.TryParseExact(req.to_date, "yyyyMMdd", null, System.Globalization.DateTimeStyles.AssumeUniversal, out DateTime t))
+                {
+                    from = new DateTimeOffset(f.ToUniversalTime()).ToUnixTimeSeconds();
+                    to = new DateTimeOffset(t.ToUniversalTime()).ToUnixTimeSeconds() + 86400;
+                }
+                res.statistics = MemberStatistics(c, a, from, to);
+            }
             s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>A member's recorded games and trades in the club, from and to (seconds since 1970).</summary>
+        private lcs_base._s_club_statistics MemberStatistics(Club c_, Account a_, long from_, long to_)
+        {
+            var games = a_.Profile.Career.Where(g => g.ClubNo == c_.ClubNo && g.EndTime >= from_ && g.EndTime < to_).ToList();
+            var trades = Book(c_).Trades.Where(x => x.MemberNo == a_.UserNo && x.Time >= from_ && x.Time < to_).ToList();
+            return new lcs_base._s_club_statistics
+            {
+                hands = games.Sum(g => g.Hands),
+                winnings = games.Sum(g => g.Winnings),
+                send_out = trades.Where(x => x.Type == 1).Sum(x => x.Amount),
+                claim_back = trades.Where(x => x.Type == 2).Sum(x => x.Amount),
+            };
         }
 
         private void ClubMemberAliasNoteEdit(LobbySession s_, PacketObject po_)

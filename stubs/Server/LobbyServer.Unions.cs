@@ -203,7 +203,8 @@ namespace Server
             var res = new lcs_club.P_Club_Union_Remove_Club_RES { club_no = req.club_no, target_club_no = req.target_club_no };
             Club t = LedUnionClub(s_, req.club_no, req.target_club_no, out UnionConf u, out _e_err_t err);
             // the club is named again by its ID as a check; the union's own club cannot be removed
-            if (t != null && (t.ClubNo == u.OwnerClubNo || ClubIdOf(t.ClubNo) != req.target_club_id)) err = _e_err_t.union_no_master_removeclub;
+            if (t != null && t.ClubNo == u.OwnerClubNo) err = _e_err_t.union_no_master_removeclub;
+            else if (t != null && ClubIdOf(t.ClubNo) != req.target_club_id) err = _e_err_t.club_club_id;
             else if (t != null) LeaveUnion(u, t.ClubNo, _e_union_info_type.remove_union);
             res.err_cd = err;
             s_.Link.Send(res, req.request_uid);

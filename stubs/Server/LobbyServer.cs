@@ -213,6 +213,7 @@ namespace Server
                     a.AutoLoginPw = _state.NewKey();
                 }
                 a.Lang = (byte)req.lang;
+                a.LastLogin = Now();
                 s_.Account = a;
                 res.err_cd = _e_err_t.no_error;
                 res.login_id_relay = a.LoginId;

@@ -91,6 +91,8 @@ namespace Server
         public string EmailPwHash = "";
         /// <summary>Blocked by the operator (SYS_Block_INFO): its log-ins are refused.</summary>
         public bool Blocked;
+        /// <summary>The account's last lobby log-in (seconds since 1970).</summary>
+        public long LastLogin;
         public ProfileData Profile = new ProfileData();
     }
 
