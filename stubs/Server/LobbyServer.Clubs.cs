@@ -214,6 +214,7 @@ namespace Server
                     max_seat = t.MaxSeat,
                     min = t.Registered.Count,
                     state = start <= Now() ? RALVEREL.tour._e_state.play : RALVEREL.tour._e_state.reg,
+                    pin_of_top = _state.ClubAdmin.Hosts.TryGetValue(t.TourNo, out HostConf h) && h.PinOfTop,
                 });
             }
             int size = page_size_ > 0 ? page_size_ : games.Count;
@@ -230,8 +231,9 @@ namespace Server
             };
         }
 
-        /// <summary>A club's games or size changed: the club's lounge, its game-list watchers and the home lists hear of it.</summary>
-        private void ClubChanged(Club c_)
+        /// <summary>A club's games or size changed: the club's lounge, its game-list watchers and the home lists hear of it
+        /// (not the members just joined (new_): their approval asks for their whole list, which holds the club).</summary>
+        private void ClubChanged(Club c_, List<long> new_ = null)
         {
             foreach (var kv in _gameListViews.Where(x => x.Value.Key == c_.ClubNo).ToList())
                 kv.Key.Link.Send(GameListInfo(c_.ClubNo, 0, 0, kv.Value.Value, true));
@@ -242,7 +244,7 @@ namespace Server
             {
                 list = new List<lcs._s_club_lobby_update_data> { new lcs._s_club_lobby_update_data { club_no = c_.ClubNo, club_game_cnt = ClubGameCount(c_), players = c_.Members.Count } },
             };
-            foreach (LobbySession s in _sessions.Where(x => x.Account != null && c_.Members.ContainsKey(x.Account.UserNo)).ToList())
+            foreach (LobbySession s in _sessions.Where(x => x.Account != null && c_.Members.ContainsKey(x.Account.UserNo) && new_?.Contains(x.Account.UserNo) != true).ToList())
                 s.Link.Send(home);
         }
 
@@ -286,7 +288,7 @@ namespace Server
                     name = t.Name,
                     name_color = "",
                     time_start = new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds(),
-                    buyin_txt = t.BuyIn.ToString(),
+                    buyin_txt = (t.BuyIn / 100m).ToString("#,0.##", System.Globalization.CultureInfo.InvariantCulture),
                     satellite_stage = req.link_stage,
                 });
             }
@@ -426,7 +428,7 @@ namespace Server
                     _state.Join(c, s_.Account.UserNo);
                     s_.Link.Send(res, req.request_uid);
                     s_.Link.Send(new lcs_club.P_Club_Join_Approve_INFO { club_no = c.ClubNo, is_approve = true });
-                    ClubChanged(c);
+                    ClubChanged(c, new List<long> { s_.Account.UserNo });
                     return;
                 }
                 c.More.Applicants.Add(new KeyValuePair<long, KeyValuePair<string, string>>(s_.Account.UserNo, new KeyValuePair<string, string>(req.club_Apply_memo ?? "", req.referrer_user_id ?? "")));
@@ -1168,7 +1170,7 @@ namespace Server
             foreach (long u in done)
                 foreach (LobbySession m in SessionsOf(u))
                     m.Link.Send(new lcs_club.P_Club_Join_Approve_INFO { club_no = c.ClubNo, is_approve = req.approve_ty == _e_approve.approve });
-            if (done.Count > 0 && req.approve_ty == _e_approve.approve) ClubChanged(c);
+            if (done.Count > 0 && req.approve_ty == _e_approve.approve) ClubChanged(c, done);
         }
 
         private void ClubSetAutoApprove(LobbySession s_, PacketObject po_)
@@ -1226,6 +1228,8 @@ namespace Server
                     alias = notes.Key ?? "",
                     note = notes.Value ?? "",
                     club_name = c.Name,
+                    last_login = _state.Accounts[req.member_user_no].LastLogin,
+                    overall_data = MemberStatistics(c, _state.Accounts[req.member_user_no], 0, long.MaxValue),
                 };
                 AgentProfile(c, req.member_user_no, res.data);
             }
@@ -1237,9 +1241,34 @@ namespace Server
             var req = new lcs_club.P_Club_Member_Detail_Statistics_REQ();
             if (!Read(req, po_)) return;
             var res = new lcs_club.P_Club_Member_Detail_Statistics_RES { club_no = req.club_no, member_user_no = req.member_user_no, period = req.period, from_date = req.from_date ?? "", to_date = req.to_date ?? "" };
-            // no hands are played through the stand-in's club records, so the figures stay zero
-            DetailClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            Club c = DetailClub(s_, req.club_no, req.member_user_no, out res.err_cd);
+            if (c != null && _state.Accounts.TryGetValue(req.member_user_no, out Account a))
+            {
+                // the period: all, the last 7 days, or custom: from_date to to_date (yyyyMMdd)
+                long from = req.period == _e_club_stat_period.all ? 0 : Now() - 7 * 86400, to = long.MaxValue;
+                if (req.period == _e_club_stat_period.custom && DateTime.TryParseExact(req.from_date, "yyyyMMdd", null, System.Globalization.DateTimeStyles.AssumeUniversal, out DateTime f)
+                    && DateTime.TryParseExact(req.to_date, "yyyyMMdd", null, System.Globalization.DateTimeStyles.AssumeUniversal, out DateTime t))
+                {
+                    from = new DateTimeOffset(f.ToUniversalTime()).ToUnixTimeSeconds();
+                    to = new DateTimeOffset(t.ToUniversalTime()).ToUnixTimeSeconds() + 86400;
+                }
+                res.statistics = MemberStatistics(c, a, from, to);
+            }
             s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>A member's recorded games and trades in the club, from and to (seconds since 1970).</summary>
+        private lcs_base._s_club_statistics MemberStatistics(Club c_, Account a_, long from_, long to_)
+        {
+            var games = a_.Profile.Career.Where(g => g.ClubNo == c_.ClubNo && g.EndTime >= from_ && g.EndTime < to_).ToList();
+            var trades = Book(c_).Trades.Where(x => x.MemberNo == a_.UserNo && x.Time >= from_ && x.Time < to_).ToList();
+            return new lcs_base._s_club_statistics
+            {
+                hands = games.Sum(g => g.Hands),
+                winnings = games.Sum(g => g.Winnings),
+                send_out = trades.Where(x => x.Type == 1).Sum(x => x.Amount),
+                claim_back = trades.Where(x => x.Type == 2).Sum(x => x.Amount),
+            };
         }
 
         private void ClubMemberAliasNoteEdit(LobbySession s_, PacketObject po_)
@@ -1300,7 +1329,7 @@ namespace Server
             var req = new lcs_club.P_Club_PinOfTop_Edit_REQ();
             if (!Read(req, po_)) return;
             var res = new lcs_club.P_Club_PinOfTop_Edit_RES { club_no = req.club_no, tour_no = req.tour_no, pin_of_top = req.pin_of_top };
-            if (HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd) != null) h.PinOfTop = req.pin_of_top;
+            if (HostedTour(s_, req.club_no, req.tour_no, out HostConf h, out res.err_cd) != null) { h.PinOfTop = req.pin_of_top; ClubChanged(_state.Clubs[req.club_no]); }
             s_.Link.Send(res, req.request_uid);
         }
 
