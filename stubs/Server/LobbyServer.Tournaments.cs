@@ -632,7 +632,7 @@ namespace Server
         private static lcs.P_Blind Blind(int level_)
         {
             int bb = (int)(100 * Math.Pow(1.5, level_ - 1) / 50) * 50;
-            return new lcs.P_Blind { sb = bb / 2, bb = bb, ante = level_ >= 4 ? bb / 4 : 0, interval = 10 };
+            return new lcs.P_Blind { sb = bb / 2, bb = bb, ante = level_ >= 4 ? bb / 4 : 0, interval = 10 * 60 };
         }
 
         private void TourBlindsInfo(LobbySession s_, PacketObject po_)

@@ -139,8 +139,8 @@ namespace Server
         public long BuyIn;
         public DateTime StartUtc;
         public List<long> Registered = new List<long>();
-        /// <summary>si_no: 200 MTT, 300 SNG (and their variants).</summary>
-        public ushort SiNo = 200;
+        /// <summary>si_no: the game's code, 2xx MTT, 3xx SNG (the online satellites play Hold'em MTT, 201).</summary>
+        public ushort SiNo = 201;
         public byte MaxSeat = 9;
         public long StartChip = 10000;
         /// <summary>Online satellite stage (tour._e_satellite_stage); 0 for a club tournament.</summary>
