@@ -15,6 +15,13 @@ namespace Server
         {
             // the host stopped a tournament: its tables in play end it
             _state.TourStop += t => { foreach (Table x in _tourTables.Where(k => k.Key.tour == t.TourNo).Select(k => k.Value).ToList()) TourStopped(x); };
+            // the lobby's tournament detail and players: the level and the stacks of the tables in play
+            _state.TourTablesOf = n =>
+            {
+                List<Table> tables = _tourTables.Where(k => k.Key.tour == n).Select(k => k.Value).ToList();
+                return (tables.Select(x => _tourPlays[x].Level).DefaultIfEmpty(0).Max(),
+                        tables.SelectMany(x => x.Seats).Where(x => x != null && x.Chips > 0).Select(x => (x.Account?.UserNo ?? 0, x.Chips)).ToList());
+            };
         }
 
         /// <summary>A player knocked out may re-enter while the entries bought stay within the tournament's re-entries.</summary>
@@ -48,7 +55,7 @@ namespace Server
             return new gcs_tco.P_TGM_Realtime_Result_Final_CMD
             {
                 is_club_game = p_.Tour.ClubNo != 0, tour_no = p_.Tour.TourNo, icm_prize_pool = pool, prize_pool = pool,
-                first_prize_ty = ty, first_prize_name = PrizeName(p_), first_prize_amount = pool, process_stage_yn = true, is_stop_by_host = stopped_,
+                first_prize_ty = ty, first_prize_name = PrizeName(p_.Tour), first_prize_amount = pool, process_stage_yn = true, is_stop_by_host = stopped_,
             };
         }
 

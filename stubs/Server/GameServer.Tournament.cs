@@ -132,9 +132,10 @@ namespace Server
             return p_.Tour.PrizeTicket != 0 ? 1 : p_.Tour.BuyIn * p_.Entries;
         }
 
-        private static string PrizeName(TourPlay p_)
+        /// <summary>The name of the ticket the winner gets (the lobby's prize lines too).</summary>
+        internal static string PrizeName(Tournament t_)
         {
-            switch ((_e_currency)p_.Tour.PrizeTicket)
+            switch ((_e_currency)t_.PrizeTicket)
             {
                 case _e_currency.stage_2_ticket: return "Stage 2 Ticket";
                 case _e_currency.stage_final_ticket: return "Final Ticket";
@@ -172,14 +173,16 @@ namespace Server
                 {
                     award_ty = p.Tour.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
                     total_prize_amount = pool,
-                    total_prize_name = PrizeName(p),
+                    total_prize_name = PrizeName(p.Tour),
                     total_curr_symbol = _e_currency_symbol.USD,
                     total_prize_is_same_all = true,
-                    top_3_prizes = new List<gcs.P_Rank_Prize> { new gcs.P_Rank_Prize { ty = ty, amount = pool, name = PrizeName(p) } },
+                    top_3_prizes = new List<gcs.P_Rank_Prize> { new gcs.P_Rank_Prize { ty = ty, amount = pool, name = PrizeName(p.Tour) } },
                     itm_rank = 1,
                 });
-                int rank = alive.FindIndex(s => s.Client == c);
-                if (rank >= 0) Send(c, new gcs_tco.P_TGM_Rank_INFO { rank = rank + 1 });
+                // a player still in: the place by chips; one knocked out: the place finished in
+                int rank = alive.FindIndex(s => s.Client == c) + 1;
+                if (rank == 0 && c.Account != null && p.Out.Contains(c.Account.UserNo)) rank = p.Tour.Places.LastOrDefault(x => x.UserNo == c.Account.UserNo).Rank;
+                if (rank > 0) Send(c, new gcs_tco.P_TGM_Rank_INFO { rank = rank });
                 Send(c, new gcs_tco.P_TGM_Stack_INFO { average = Average(t_), min = alive.Count > 0 ? alive.Min(s => s.Chips) : 0, max = alive.Count > 0 ? alive.Max(s => s.Chips) : 0 });
             }
         }
@@ -282,7 +285,7 @@ namespace Server
                 rank = rank_,
                 prize_currency_ty = rank_ == 1 ? ty : _e_currency.none,
                 prize_amount = rank_ == 1 ? prize : 0,
-                prize_name = rank_ == 1 ? PrizeName(p) : "",
+                prize_name = rank_ == 1 ? PrizeName(p.Tour) : "",
                 game_end_yn = rank_ == 1,
                 play_seconds = (int)(Now() - p.Started),
                 start_chip = p.Tour.StartChip,

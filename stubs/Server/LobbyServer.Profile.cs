@@ -76,9 +76,9 @@ namespace Server
             if (!Read(req, po_)) return;
             var res = new lcs_sys.P_Profile_Avatar_Nick_Edit_RES { err_cd = LoginErr(s_), new_user_img = req.new_user_img ?? "", user_img_prev = "", subdivision = req.subdivision ?? "" };
             Account a = s_.Account;
-            if (a != null)
+            if (a != null && !NoteReferral(a, req.refer_friend_referer_uid)) res.err_cd = _e_err_t.account_not_in_db;
+            else if (a != null)
             {
-                NoteReferral(a, req.refer_friend_referer_uid);
                 res.is_avatar_change = !string.IsNullOrEmpty(req.new_user_img) && req.new_user_img != a.Img;
                 res.is_subdivision_change = req.subdivision != null && req.subdivision != a.Subdivision;
                 if (res.is_avatar_change) a.Img = req.new_user_img;

@@ -145,7 +145,7 @@ namespace Server
                 max_players = t_.MaxPlayers,
                 award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
                 total_prize_amount = TotalPrize(t_),
-                total_prize_name = t_.PrizeTicket != 0 ? ((_e_currency)t_.PrizeTicket).ToString() : "",
+                total_prize_name = GameServer.PrizeName(t_),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
                 total_prize_is_same_all = true,
                 multi_prize_list = new List<lcs_base.P_MTT_Multi_Pirze>(),
@@ -278,7 +278,7 @@ namespace Server
                 state = TourState(t_),
                 lr_state = Tour._e_lr_state.time,
                 re_entrys = Math.Max(0, entries - 1),
-                decided_my_rank = 0,
+                decided_my_rank = PlaceOf(t_, s_.Account.UserNo),
                 relay_gc_key = relay_gc_key_,
                 curr_blind_level = TourState(t_) == Tour._e_state.play ? 1 : 0,
                 satellite_next_tour_no = 0,
@@ -343,7 +343,7 @@ namespace Server
                 authorized = false,
                 re_entry_cost = t_.BuyIn,
                 award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
-                total_prize_name = t_.PrizeTicket != 0 ? ((_e_currency)t_.PrizeTicket).ToString() : "",
+                total_prize_name = GameServer.PrizeName(t_),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
                 total_prize_is_same_all = true,
                 multi_prize_list = new List<lcs_base.P_MTT_Multi_Pirze>(),
@@ -366,15 +366,33 @@ namespace Server
             };
         }
 
+        // the place the player finished in (0 while still in)
+        private int PlaceOf(Tournament t_, long user_no_)
+        {
+            return _state.TourTablesOf(t_.TourNo).seats.Any(x => x.user_no == user_no_) ? 0 : t_.Places.LastOrDefault(x => x.UserNo == user_no_).Rank;
+        }
+
+        // a player's chips: at the tournament's tables, else the start chips while registered and not out
+        private long StackOf(Tournament t_, List<(long user_no, long chips)> seats_, long user_no_)
+        {
+            int seat = seats_.FindIndex(x => x.user_no == user_no_);
+            return seat >= 0 ? seats_[seat].chips : t_.Registered.Contains(user_no_) && PlaceOf(t_, user_no_) == 0 ? t_.StartChip : 0;
+        }
+
         private lcs.P_MTT_Lobby_Detail_Update_Data DetailUpdate(LobbySession s_, Tournament t_)
         {
             int n = t_.Registered.Count;
             bool playing = TourState(t_) == Tour._e_state.play;
+            var play = _state.TourTablesOf(t_.TourNo);
+            int level = Math.Max(1, play.level);
+            long my_stack = StackOf(t_, play.seats, s_.Account.UserNo);
+            List<long> stacks = play.seats.Count > 0 ? play.seats.Select(x => x.chips).ToList() : t_.Registered.Select(u => t_.StartChip).ToList();
+            lcs.P_Blind curr = Blind(level), next = Blind(level + 1);
             return new lcs.P_MTT_Lobby_Detail_Update_Data
             {
                 remain_user_cnt = n,
                 join_user_cnt = n,
-                curr_level = playing ? 1 : 0,
+                curr_level = playing ? level : 0,
                 blind_interval = 10,
                 blind_up_time = playing ? Unix(t_.StartUtc.AddMinutes(10)) : 0,
                 break_time_in_yn = false,
@@ -386,18 +404,18 @@ namespace Server
                 lr_state = Tour._e_lr_state.time,
                 lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
                 standby_end_time = 0,
-                my_rank = 0,
-                my_stack = t_.Registered.Contains(s_.Account.UserNo) ? t_.StartChip : 0,
-                avgerage = n > 0 ? t_.StartChip : 0,
-                largest = n > 0 ? t_.StartChip : 0,
-                smallest = n > 0 ? t_.StartChip : 0,
-                curr_blind_sb = 50,
-                curr_blind_bb = 100,
-                curr_blind_ante = 0,
+                my_rank = my_stack > 0 && playing ? 1 + stacks.Count(c => c > my_stack) : PlaceOf(t_, s_.Account.UserNo),
+                my_stack = my_stack,
+                avgerage = stacks.Count > 0 ? (long)stacks.Average() : 0,
+                largest = stacks.Count > 0 ? stacks.Max() : 0,
+                smallest = stacks.Count > 0 ? stacks.Min() : 0,
+                curr_blind_sb = curr.sb,
+                curr_blind_bb = curr.bb,
+                curr_blind_ante = curr.ante,
                 curr_blind_stop_time = 0,
-                next_blind_sb = 100,
-                next_blind_bb = 200,
-                next_blind_ante = 25,
+                next_blind_sb = next.sb,
+                next_blind_bb = next.bb,
+                next_blind_ante = next.ante,
                 total_prize_amount = TotalPrize(t_),
                 total_bounty_amount = 0,
                 top_3_prizes = new List<lcs_base.P_Rank_Prize> { new lcs_base.P_Rank_Prize { ty = t_.PrizeTicket != 0 ? (_e_currency)t_.PrizeTicket : _e_currency.club_chip, amount = 1, name = "" } },
@@ -450,7 +468,8 @@ namespace Server
             }, req.request_uid);
             if (err != _e_err_t.no_error) return;
             int rank = 0;
-            var rows = t.Registered.Select(u =>
+            var seats = _state.TourTablesOf(t.TourNo).seats;
+            var rows = t.Registered.OrderByDescending(u => StackOf(t, seats, u)).Select(u =>
             {
                 Account a;
                 _state.Accounts.TryGetValue(u, out a);
@@ -461,9 +480,9 @@ namespace Server
                     nickname = a?.Nickname ?? "",
                     country_code = a?.Country ?? "",
                     entry_no = entries,
-                    game_end = false,
+                    game_end = PlaceOf(t, u) > 0,
                     ranking = ++rank,
-                    stack = t.StartChip,
+                    stack = StackOf(t, seats, u),
                     prize_ty = _e_currency.none,
                     prize_amount = 0,
                     prize_name = "",
@@ -597,7 +616,7 @@ namespace Server
                 prizes.Add(new lcs._s_prize_info { ranking = 3, ranking_end = 3, prize_ty = ty, prize_amount = total / 5, prize_name = "", prize_curr_symbol = _e_currency_symbol.USD });
             }
             else
-                prizes.Add(new lcs._s_prize_info { ranking = 1, ranking_end = (int)total, prize_ty = ty, prize_amount = 1, prize_name = ty.ToString(), prize_curr_symbol = _e_currency_symbol.none });
+                prizes.Add(new lcs._s_prize_info { ranking = 1, ranking_end = (int)total, prize_ty = ty, prize_amount = 1, prize_name = GameServer.PrizeName(t), prize_curr_symbol = _e_currency_symbol.none });
             s_.Link.Send(new lcs_mtt.P_MTT_Prize_Change_INFO
             {
                 err_cd = _e_err_t.no_error,
@@ -606,7 +625,7 @@ namespace Server
                 award_ty = award,
                 total_prize_amount = total,
                 total_bounty_amount = 0,
-                total_prize_name = t.PrizeTicket != 0 ? ty.ToString() : "",
+                total_prize_name = GameServer.PrizeName(t),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
                 total_prize_is_same_all = true,
                 multi_prize_list = new List<lcs_base.P_MTT_Multi_Pirze>(),
@@ -1196,7 +1215,8 @@ namespace Server
                         LogBalance(s_.Account, r.balance, r.amount, "label_coupon", req.coupon_code);
                     }
                     if (r.ty == (byte)_e_currency.membership) grant = ((_e_user_membership)r.grade, r.amount);
-                    res.reward_list.Add(new lcs.P_Coupon_Reward { reward_ty = (_e_currency)r.ty, reward_txt = r.txt, reward_amount = r.amount, reward_grade = (_e_user_membership)r.grade });
+                    // the popup puts a ticket reward's count before its text: T-dollars are one line whose text names the sum
+                    res.reward_list.Add(new lcs.P_Coupon_Reward { reward_ty = (_e_currency)r.ty, reward_txt = r.txt, reward_amount = r.balance == (byte)_e_currency.tdollar ? 1 : r.amount, reward_grade = (_e_user_membership)r.grade });
                 }
                 Console.WriteLine("[ls] " + s_.Account.UserNo + " redeemed coupon " + req.coupon_code);
             }
@@ -1486,10 +1506,12 @@ namespace Server
         private readonly Dictionary<long, HashSet<int>> _referClaims = new Dictionary<long, HashSet<int>>();
 
         // a new player's profile names the user ID of the friend who invited it (once; not itself)
-        private void NoteReferral(Account a_, string referrer_id_)
+        // false: a code that names no other player (refused, the referral stays unused)
+        private bool NoteReferral(Account a_, string referrer_id_)
         {
             Account r = string.IsNullOrEmpty(referrer_id_) ? null : _state.Accounts.Values.FirstOrDefault(x => x.LoginId == referrer_id_);
             if (r != null && r != a_ && !_referrers.ContainsKey(a_.UserNo)) _referrers[a_.UserNo] = r.UserNo;
+            return string.IsNullOrEmpty(referrer_id_) || (r != null && r != a_);
         }
 
         private int Invited(Account a_) => _referrers.Values.Count(x => x == a_.UserNo);

@@ -206,6 +206,8 @@ namespace Server
         public Func<int, List<(int seat, long user_no, string name, long chips)>> SeatsOf = t => new List<(int, long, string, long)>();
         /// <summary>Raised by the game servers when a seat of a table (table_no) frees up.</summary>
         public Action<int> SeatFreed;
+        /// <summary>Set by the game servers: a running tournament's (tour_no) blind level and the players at its tables.</summary>
+        public Func<int, (int level, List<(long user_no, long chips)> seats)> TourTablesOf = t => (0, new List<(long, long)>());
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
