@@ -141,8 +141,8 @@ namespace Server
         public long BuyIn;
         public DateTime StartUtc;
         public List<long> Registered = new List<long>();
-        /// <summary>si_no: 200 MTT, 300 SNG (and their variants).</summary>
-        public ushort SiNo = 200;
+        /// <summary>si_no: the game's code, 2xx MTT, 3xx SNG (the online satellites play Hold'em MTT, 201).</summary>
+        public ushort SiNo = 201;
         public byte MaxSeat = 9;
         public long StartChip = 10000;
         /// <summary>Online satellite stage (tour._e_satellite_stage); 0 for a club tournament.</summary>
@@ -208,6 +208,8 @@ namespace Server
         public Func<int, List<(int seat, long user_no, string name, long chips)>> SeatsOf = t => new List<(int, long, string, long)>();
         /// <summary>Raised by the game servers when a seat of a table (table_no) frees up.</summary>
         public Action<int> SeatFreed;
+        /// <summary>Set by the game servers: a running tournament's (tour_no) blind level and the players at its tables.</summary>
+        public Func<int, (int level, List<(long user_no, long chips)> seats)> TourTablesOf = t => (0, new List<(long, long)>());
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
