@@ -9,8 +9,7 @@ namespace Tests
 
         private static string[] Steps(params string[] more) => Guest.Concat(more).ToArray();
 
-        // a seat's name and chips: "_textName "X"" followed by its "_textChips "N"" (the last seat shown: the seat tapped to sit
-        // keeps the name it showed before the seats turned the player's to the front)
+        // a seat's name and chips: "_textName "X"" followed by its "_textChips "N"" (the last seat shown)
         private static int Chips(string screen, string name)
         {
             var m = System.Text.RegularExpressions.Regex.Matches(screen, "_textName \"" + name + "\"\\s*_textChips \"(\\d+)\"");
@@ -69,6 +68,8 @@ namespace Tests
             Assert.Matches("_straddleButton \\[button\\]\\s*_allinButton \\[button off\\]", ask);
             Assert.Contains("_straddleText \"4\"", ask);
             Assert.Equal(40, Chips(parts[0], "Player100001"));
+            // the seats turned the player's to the front: the seat tapped (Seat0) is left empty, with no copy of the player
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(parts[0], "_textName \"Player100001\""));
             Assert.DoesNotContain("_bombPotAnim", parts[0]);
             Assert.DoesNotContain("_straddleControls", parts[1]);
             Assert.Equal(36, Chips(parts[1], "Player100001"));

@@ -129,7 +129,7 @@ namespace Tests
                 // the big blind's turn runs 15 seconds; the player does nothing
                 "wait 18", "screen",
                 // on the flop the time bank button shows halfway through the turn; tapped, the bank starts when the clock runs out
-                "wait 5", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_timeBankBtn", "wait 9", "screen"));
+                "wait 5", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState/_timeBankBtn", "wait 9", "screen"));
             var parts = screen.Split("RumManager");
             // timed out, the player checked: the blinds stay as they were and the flop comes to the player (check or bet)
             Assert.Equal(98, Chips(parts[2], "Player100001"));

@@ -968,7 +968,7 @@ namespace Server
             t_.HandRunning = false;
             SetState(t_, _e_table_state_t.CO_STATE_END);
             foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }
-            HandEndOptions(t_, all, won);
+            if (t_.Conf.TourNo == 0) HandEndOptions(t_, all, won);
             GameHandEnd(t_, all, won);
             AutoTopUp(t_);
             // those who asked to stand up after the hand leave their seats now
