@@ -95,7 +95,7 @@ namespace Tests
 
         // job 9: the server cuts the lobby link; the client logs in again with its session (relogin) and the server's next
         // notice arrives; the player then sits at a table. The same device, started again while that table is in progress,
-        // logs in and is taken back to the table (CONN_Login_Lock_INFO).
+        // logs in and is taken back to the table (CONN_Login_Lock_INFO), and so is a start after both have ended.
         [Fact]
         public async System.Threading.Tasks.Task LobbyLinkDropIsRestoredByReloginAndATableInProgressIsRejoined()
         {
@@ -108,10 +108,13 @@ namespace Tests
             await System.Threading.Tasks.Task.Delay(42000);
             var again = StartRun.Run(server, device, "wait 12", "screen");
             var screen = await first;
+            // both starts ended (their game links dropped): the seat is kept, and a third start is taken back to it too
+            var third = StartRun.Run(server, device, "wait 12", "screen");
             Assert.Contains("_msg_text \"Welcome back\"", screen);
             Assert.Contains("MePanel(Clone)", screen);
             Assert.Contains("NHPLOGameTable(Clone)", again);
             Assert.Contains("_textName \"Player100001\"", again.Substring(again.IndexOf("NHPLOGameTable(Clone)")));
+            Assert.Contains("_textName \"Player100001\"", third.Substring(third.IndexOf("NHPLOGameTable(Clone)")));
         }
 
         // job 10: server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message (its

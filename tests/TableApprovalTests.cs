@@ -67,7 +67,7 @@ namespace Tests
             Assert.DoesNotContain("Buyin_Authorization_Request(Clone)", parts[3]);
             Assert.Contains("popup_instantiate_layer_BuyIn(Clone)", parts[3]);
             Assert.DoesNotContain("popup_instantiate_layer_BuyIn(Clone)", parts[4]);
-            Assert.Contains("_textName \"Player100002\"\n                          _textChips", parts[4]);
+            Assert.Contains("_textName \"Player100002\"\n                            _textChips", parts[4]);
         }
 
         // the seat block Seat2 of a screen (up to Seat3)

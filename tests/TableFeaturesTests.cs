@@ -66,22 +66,24 @@ namespace Tests
 
         // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards
         // that beat or tie the hand (with these cards, --deal-seed 1, the player: seven outs); the popup lists them and the
-        // premium, the player buys it and the seat says so. The river misses the outs: the payout (none) plays and the hand
+        // premium (an out tapped is dropped from it), the player buys it and the seat says so. The river misses the outs: the payout (none) plays and the hand
         // ends, the player winning the pot less the premium (175.00, less the next hand's small blind once it is dealt).
         [Fact]
         public void OnTheTurnThePlayerAheadBuysInsurance()
         {
             using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click _buy_button", "wait 1", "screen",
-                "wait 20", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click card0", "wait 1", "screen",
+                "click card0", "wait 1", "click _buy_button", "wait 1", "screen", "wait 20", "screen"));
             var parts = screen.Split("RumManager");
             var offer = Section(parts[1], "popup_instantiate_layer_AllinInsurance(Clone)", "_textStageNo");
             Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>7</color> / 7\"", offer);
             Assert.Contains("_odds_text \"4\"", offer);
             Assert.Contains("_premium_text \"25\"", offer);
-            Assert.DoesNotContain("popup_instantiate_layer_AllinInsurance(Clone)", parts[2]);
-            Assert.Contains("_action_text \"<b>Insured</b>\"", Section(parts[2], " Seat2\n", " Seat3\n"));
-            Assert.Contains(Chips(parts[3], "Player100001"), new[] { 174, 175 });
+            // an out tapped is dropped from the cover (tapped again, it is back)
+            Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>6</color> / 7\"", parts[2]);
+            Assert.DoesNotContain("popup_instantiate_layer_AllinInsurance(Clone)", parts[3]);
+            Assert.Contains("_action_text \"<b>Insured</b>\"", Section(parts[3], " Seat2\n", " Seat3\n"));
+            Assert.Contains(Chips(parts[4], "Player100001"), new[] { 174, 175 });
         }
 
         // #14.4: the player declines to run it twice and the insurance (--deal-seed 1: the player leads and wins); before the

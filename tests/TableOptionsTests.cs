@@ -93,6 +93,7 @@ namespace Tests
                 "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 2", "click table1/_menuButton", "wait 1", "screen",
                 "click table2/_addTableButton", "wait 3", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#4", "wait 5",
                 "click table3/_addTableButton", "wait 3", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#3", "wait 2",
+                "type _password_inputfield 98", "screen", "type _password_inputfield 9876", "click _confirm_btn", "wait 2", "screen",
                 "type _password_inputfield 1234", "click _confirm_btn", "wait 2", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#3", "wait 5",
                 "screen");
             var parts = screen.Split("--\n");
@@ -109,9 +110,13 @@ namespace Tests
             Assert.Equal(2, parts[2].Split("NHPLOGameTable(Clone)").Length - 1);
             Assert.Contains("table1\n      _goState\n      _menuGo", parts[2]);
             Assert.Contains("table2\n      _goEmpty", parts[2]);
+            // the private table's password: two digits can't be confirmed; a wrong one shows the wrong-password message
+            Assert.Contains("_confirm_btn [button off]", parts[3]);
+            Assert.Contains("_err2_obj", parts[4]);
+            Assert.DoesNotContain("_err1_obj", parts[4]);
             // the heads-up table and, its password given, the private one make four: no slot offers another
-            Assert.Equal(4, parts[3].Split("NHPLOGameTable(Clone)").Length - 1);
-            var full = parts[3].Substring(parts[3].IndexOf("    table0"));
+            Assert.Equal(4, parts[5].Split("NHPLOGameTable(Clone)").Length - 1);
+            var full = parts[5].Substring(parts[5].IndexOf("    table0"));
             Assert.Contains("table3\n      _goState", full);
             Assert.DoesNotContain("_goEmpty", full);
         }

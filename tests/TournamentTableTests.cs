@@ -42,8 +42,8 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             var table = Table(StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen")));
-            Assert.Contains("_textName \"Player100001\"\n                          _textChips \"9,900\"", table);
-            Assert.Contains("_textName \"House\"\n                          _textChips \"9,800\"", table);
+            Assert.Contains("_textName \"Player100001\"\n                            _textChips \"9,900\"", table);
+            Assert.Contains("_textName \"House\"\n                            _textChips \"9,800\"", table);
             Assert.Contains("_curBlinds \"100/200\"", table);
             Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", table);
         }

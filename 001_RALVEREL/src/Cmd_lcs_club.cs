@@ -743,7 +743,7 @@ namespace RALVEREL
                     {
                         // A wrong password keeps the popup open and shows the error inside it
                         // rather than as a general error popup.
-                        popup.ShowErrorMsg();
+                        popup.ShowErrorMsg(false, true);
                     }
                 }
                 return true;

@@ -21,6 +21,8 @@ namespace Server
         public byte AutoExtensionRemain = 3;
         public const byte AutoExtensionMax = 3;
         public bool Started;
+        /// <summary>The host disbanded the table: it ends after the hand being played.</summary>
+        public bool Disbanded;
         public long ExpireTime;
         /// <summary>Run it multiple times: the seat asked to propose, the seat asked to confirm, the count agreed.</summary>
         public int RitProposer = -1, RitConfirmer = -1;
@@ -654,6 +656,7 @@ namespace Server
             if (req.auto_extension_update) x.AutoExtensionRemain = req.auto_extension_cnt;
             if (req.extend_duration_add_minute > 0) x.ExpireTime = Math.Max(x.ExpireTime, Now()) + req.extend_duration_add_minute * 60L;
             Broadcast(t, c => new gcs_play.P_Club_Option_Change_INFO { table_disband = req.table_disband, authorized_buyin = x.AuthorizedBuyin, expire_time = x.ExpireTime, sng_auto_create_yn = false, pin_of_top = false });
+            if (req.table_disband) { x.Disbanded = true; if (!t.HandRunning) EndTable(t); }
         }
         #endregion
 

@@ -39,6 +39,19 @@ namespace Server
             });
         }
 
+        /// <summary>A disbanded table ends: its players hear that its game is over (Realtime_Result_Final_CMD: the game's
+        /// result, or with no hand played the empty table's notice), all stand up with their chips back to the club, and the
+        /// table leaves the club's list (no one is called from its wait list).</summary>
+        private void EndTable(Table t_)
+        {
+            RingGame g = RunningGame(t_);
+            Broadcast(t_, c => new gcs_play.P_Realtime_Result_Final_CMD { game_option_no = g?.GameNo ?? 0, start_time = g?.Start ?? Now(), process_stage_yn = g != null && g.Hands > 0 });
+            _state.Tables.Remove(t_.Conf.TableNo);
+            if (_state.Clubs.TryGetValue(t_.Conf.ClubNo, out Club club)) club.Tables.Remove(t_.Conf.TableNo);
+            _tables.Remove(t_.Conf.TableNo);
+            foreach (Seat s in t_.Seats.Where(s => s != null).ToList()) StandUp(t_, s);
+        }
+
         /// <summary>The end of a hand: who asked to sit out is out now; each player's hand goes to the career.</summary>
         private void HandEndOptions(Table t_, List<Seat> all_, Dictionary<Seat, long> won_)
         {

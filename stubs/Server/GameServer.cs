@@ -129,7 +129,7 @@ namespace Server
                 }
                 lock (_state) h(c, po);
             };
-            link_.OnClosed = l => { lock (_state) Leave(c); };
+            link_.OnClosed = l => { lock (_state) Leave(c, true); };
         }
 
         private static bool Read(pk_encoder req_, PacketObject po_)
@@ -181,6 +181,8 @@ namespace Server
                 t.Clients.Remove(old);
                 old.Link.Close();
             }
+            // the seat kept for a player whose link dropped is the new link's
+            foreach (Seat s in t.Seats.Where(s => s != null && s.Client == null && s.Account == c_.Account)) s.Client = c_;
             c_.Table = t;
             t.Clients.Add(c_);
             Send(c_, new gcs_conn.P_Login_INFO { err_cd = _e_err_t.no_error });
@@ -251,8 +253,9 @@ namespace Server
             Leave(c_);
         }
 
-        /// <summary>The player's link is gone: the seat is given up (chips back to the club) once out of the hand.</summary>
-        private void Leave(GsClient c_)
+        /// <summary>The player leaves: the seat is given up (chips back to the club) once out of the hand. A link that dropped
+        /// keeps the seat: the turns time out until the player is back.</summary>
+        private void Leave(GsClient c_, bool dropped_ = false)
         {
             Table t = c_.Table;
             if (t == null) return;
@@ -261,7 +264,7 @@ namespace Server
             foreach (Seat s in t.Seats.Where(s => s != null && s.Client == c_).ToList())
             {
                 // a tournament keeps the seat of a player who left: the turns time out until the player is back
-                if (t.Conf.TourNo != 0) { s.Client = null; continue; }
+                if (t.Conf.TourNo != 0 || dropped_) { s.Client = null; continue; }
                 if (s.InHand && !s.Folded && t.HandRunning)
                 {
                     s.Folded = true;
@@ -287,6 +290,8 @@ namespace Server
             if (!s_.IsHouse) GameSeatLeft(t_);
             Broadcast(t_, x => SeatInfo(s_, false));
             if (!s_.IsHouse) _state.SeatFreed?.Invoke(t_.Conf.TableNo);
+            // the watchers hear the wait list as it is now (the first in line was called to the seat)
+            foreach (GsClient x in t_.Clients.ToList()) WaitListShown(x, t_);
         }
         #endregion
 
@@ -666,6 +671,7 @@ namespace Server
 
         private void StartHand(Table t_)
         {
+            if (t_.Conf.TourNo == 0 && Extras(t_).Disbanded) { EndTable(t_); return; }
             if (t_.HandRunning || (t_.Conf.TourNo != 0 && TourHold(t_)) || WaitsForHost(t_)) return;
             if (t_.Seats.Count(s => s != null && s.Chips > 0 && !s.SitOut) < 2) { SetState(t_, _e_table_state_t.CO_STATE_NONE); return; }
             t_.HandRunning = true;
