@@ -51,9 +51,25 @@ namespace Tests
                 "wait 2", "screen", "wait 2", "screen", "wait 2", "screen"));
             // the toast stays about three seconds: one of the screens two seconds apart shows it
             Assert.Contains("_infoText \"Your avatar has been changed.\"", screen);
+            // once set, the avatar popup closes
+            Assert.DoesNotContain("popup_instantiate_layer_Choose_Avatar_W(Clone)", screen.Split("\n--\n")[^2]);
             var saved = File.ReadAllBytes(Directory.GetFiles(Path.Combine(dataDir, "persistent"), "*.png").Single());
             Assert.Equal(440, (saved[16] << 24) | (saved[17] << 16) | (saved[18] << 8) | saved[19]);
             Assert.Equal(440, (saved[20] << 24) | (saved[21] << 16) | (saved[22] << 8) | saved[23]);
+        }
+
+        // job 13: a member picks a picture of its own (the file dialog's PNG) as the avatar: it is uploaded (/image p=4), kept
+        // under the server's file name and set; the popup closes. (Job 13's test in ProfileTests runs as a guest, who may not.)
+        [Fact]
+        public void OwnPictureIsSetAsTheAvatar()
+        {
+            using var server = new ServerStandIn();
+            var dataDir = DataDirWithDocument();
+            var screen = StartRun.Run(server, dataDir, Steps(
+                "click btn_change_avatar", "wait 2", "toggle type5", "wait 1", "click _buttonAddImage", "wait 1", "screen", "wait 2", "screen"));
+            Assert.Contains("_infoText \"Your avatar has been changed.\"", screen);
+            Assert.DoesNotContain("popup_instantiate_layer_Choose_Avatar_W(Clone)", screen.Split("\n--\n")[^2]);
+            Assert.Single(Directory.GetFiles(Path.Combine(dataDir, "persistent"), "*_4_*.png"));
         }
 
         // job 15: each step refuses to go on without its part; the country is picked from the list (the 40th row, Canada);
@@ -99,7 +115,10 @@ namespace Tests
         {
             using var server = new ServerStandIn("--invite-earn", "Bahama");
             var screen = StartRun.Run(server, StartRun.NewDataDir(),
-                "wait 8", "click _guest_login_button", "wait 5", "click Home_Club_Banner_Scroll_Item(Clone)#4", "wait 4", "screen");
+                "wait 8", "click _guest_login_button", "wait 5", "click btn_ok", "toggle satellite_stage1", "wait 2", "screen",
+                "click Home_Club_Banner_Scroll_Item(Clone)#4", "wait 4", "screen");
+            // the event's badge is on until its page is opened (the Notification answer's flag)
+            Assert.Contains("_inviteEarnAlert", screen.Substring(0, screen.IndexOf("\n--\n", StringComparison.Ordinal)));
             var page = screen.Substring(screen.IndexOf("popup_instantiate_fullscreen_InviteNEarn(Clone)"));
             Assert.Contains("_friendCountText \"Friends with a membership: 0 of 0 invited\"", page);
             Assert.Contains("_startChipText \"Starting chips: 10,000\"", page);

@@ -27,7 +27,15 @@ namespace Tests
                 "click btn_change_nickname", "wait 2",
                 "type _nickname_inputfield Ace_Two", "click _change_btn", "wait 2", "screen",
                 "type _nickname_inputfield KingQueen", "click _change_btn", "wait 2", "screen",
-                "click btn_change_avatar", "wait 2", "toggle type1", "wait 1", "click item2", "click _buttonSave", "wait 2", "screen"));
+                "click btn_change_avatar", "wait 2", "toggle type1", "wait 1", "click item2", "click _buttonSave", "wait 2", "screen",
+                "click btn_change_state", "wait 2", "click _item(Clone)#5", "wait 1", "screen"));
+            var screens = screen.Split("\n--\n");
+            var saved = screens[2];
+            var last = screens[3];
+            // the avatar popup closes once saved; a state picked from the list shows on the profile and the list closes
+            Assert.DoesNotContain("popup_instantiate_layer_Choose_Avatar_W(Clone)", saved);
+            Assert.Contains("_state_text \"California\"", last);
+            Assert.DoesNotContain("W_State_Select_Popup(Clone)", last);
             Assert.Contains("A nickname cannot contain special characters.", screen);
             Assert.Contains("Your nickname has been changed.", screen);
             Assert.Contains("_user_nickname_text \"KingQueen\"", screen);
@@ -37,11 +45,14 @@ namespace Tests
         [Fact]
         public void InboxListsTheSystemNoticesAndOpensOne()
         {
-            using var server = new ServerStandIn();
+            // the operator posts a system message after the log-in (--push inbox:TITLE|TEXT)
+            using var server = new ServerStandIn("--push", "\"inbox:Tonight|A freeroll at nine.\"");
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Steps(
-                "click btn_inbox", "wait 2", "click _detailButton", "wait 2", "screen"));
+                "click btn_inbox", "wait 2", "screen", "click _detailButton", "wait 2", "screen"));
+            // listed newest first beside the server's notices; the first opens
             Assert.Contains("_titleText \"Server notice\"", screen);
-            Assert.Contains("_bodyText \"Your account is ready. Join a table from the club list.\"", screen);
+            Assert.Contains("_titleText \"Tonight\"", screen);
+            Assert.Contains("_bodyText \"A freeroll at nine.\"", screen);
         }
 
         [Fact]
@@ -55,14 +66,39 @@ namespace Tests
             Assert.DoesNotContain("_me_inbox_alert", screens[1]);
         }
 
+        // job 23/24: a player asks to join a club and reads the inbox; the owner approves while the player is in the lobby:
+        // the inbox badge comes on at once and the club tab holds the club's message
+        [Fact]
+        public async System.Threading.Tasks.Task ClubInboxTellsOfTheApprovedJoinAndLightsTheBadgeAtOnce()
+        {
+            using var server = new ServerStandIn();
+            // the owner makes the club, waits in its lobby for the application and approves it
+            var owner = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), StartRun.GuestMakesAClub.Concat(new[] {
+                "wait 40", "click _member_button", "wait 3", "click _applicationTab", "wait 2",
+                "click LobbyClubMemberListApplicationItem(Clone)/_approveButton", "wait 2" }).ToArray()));
+            await System.Threading.Tasks.Task.Delay(28000);
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), StartRun.GuestAsksToJoinClub101002.Concat(new[] {
+                "click btn_ok", "click me", "wait 1", "click btn_inbox", "wait 2", "click popup_instantiate_fullscreen_InBox_W(Clone)/_closeButton",
+                "wait 2", "screen", "wait 28", "screen", "click btn_inbox", "wait 2", "click _tab_club", "wait 3", "screen" }).ToArray()).Split("\n--\n");
+            await owner;
+            Assert.DoesNotContain("_me_inbox_alert", screens[0]);
+            Assert.Contains("_me_inbox_alert", screens[1]);
+            Assert.Contains("_from_text \"MyClub\"", screens[2]);
+        }
+
         [Fact]
         public void AutoTopUpIsKeptByTheServerForTheNextStart()
         {
             using var server = new ServerStandIn();
             var dataDir = StartRun.NewDataDir();
-            StartRun.Run(server, dataDir, Steps(
+            var settings = StartRun.Run(server, dataDir, Steps(
                 "click btn_game_setting", "wait 1", "click _autoTopUpButton", "wait 2",
-                "click _use_toggle", "click popup_instantiate_layer_W_Auto_Top_Up(Clone)/_confirmButton", "wait 2"));
+                "click _use_toggle", "click popup_instantiate_layer_W_Auto_Top_Up(Clone)/_confirmButton", "wait 2",
+                "click _customizeBettingButton", "wait 2", "screen"));
+            // the card style list shows its three sets; customize betting opens with its presets
+            Assert.Contains("_indexText \"Set 3\"", settings);
+            Assert.Contains("popup_instantiate_layer_Customize_Setting_W(Clone)", settings);
+            Assert.Contains("_text \"75%\"", settings);
             var screen = StartRun.Run(server, dataDir,
                 "wait 10", "click btn_game_setting", "wait 1", "click _autoTopUpButton", "wait 2", "screen");
             var popup = screen.Substring(screen.IndexOf("popup_instantiate_layer_W_Auto_Top_Up(Clone)"));
@@ -73,7 +109,8 @@ namespace Tests
         [Fact]
         public void QrCodeIsSentToAValidAddressOnly()
         {
-            using var server = new ServerStandIn();
+            var cdn = StartRun.NewDataDir();
+            using var server = new ServerStandIn("--cdn", cdn);
             var screens = StartRun.Run(server, StartRun.NewDataDir(), Steps(
                 "click btn_qrcode", "wait 3", "click btn_send_email", "wait 2",
                 "type _email_input not-an-address", "click _change_btn", "wait 2", "screen",
@@ -81,6 +118,22 @@ namespace Tests
             Assert.Contains("_change_btn [button off]", screens[0]);
             Assert.DoesNotContain("Your QR code has been sent to your e-mail.", screens[0]);
             Assert.Contains("_infoText \"Your QR code has been sent to your e-mail.\"", screens[1]);
+            // the server took the QR image it was given (kept on its CDN folder, p=3)
+            Assert.Single(Directory.GetFiles(Path.Combine(cdn, "image"), "*_3_*.png"));
+        }
+
+        // job 21: the swipe guide opens as the table starts and closes on its button; the straddle guide lists its lines
+        [Fact]
+        public void TableGuidesOpenAndClose()
+        {
+            using var server = new ServerStandIn("--seats-table");
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "click Enter_Club_Button", "wait 4", "click _enter_button#5", "wait 5", "screen", "click Btn_Cancel", "wait 1",
+                "click _straddleGuideButton", "wait 2", "screen", "click popup_instantiate_layer_Guide_InGame(Clone)/_closeButton", "wait 1", "screen").Split("\n--\n");
+            Assert.Contains("popup_instantiate_layer_Swipe_Guide(Clone)", screens[0]);
+            Assert.DoesNotContain("popup_instantiate_layer_Swipe_Guide(Clone)", screens[1]);
+            Assert.Equal(4, screens[1].Split("_descItem(Clone)").Length - 1);
+            Assert.DoesNotContain("popup_instantiate_layer_Guide_InGame(Clone)", screens[2]);
         }
 
         [Fact]

@@ -461,7 +461,7 @@ namespace Server
             if (a == null) { Json(ctx_, Result((int)RALVEREL.ls._e_err_t.not_login)); return; }
             int p = f_.Int("p");
             byte[] data = f_.Files.Values.FirstOrDefault();
-            if (p < 1 || p > 4 || (p != 3 && data == null)) { Json(ctx_, Result((int)RALVEREL.ls._e_err_t.common_invalid_parameter)); return; }
+            if (p < 1 || p > 4 || data == null || (p == 3 && f_.Str("email").Length == 0)) { Json(ctx_, Result((int)RALVEREL.ls._e_err_t.common_invalid_parameter)); return; }
             // the image is kept on the CDN folder when there is one, under image/<user>_<p>_<n>.png
             string name = a.UserNo + "_" + p + "_" + DateTime.UtcNow.Ticks + ".png";
             if (data != null && !string.IsNullOrEmpty(_state.Config.CdnDir))
@@ -471,6 +471,8 @@ namespace Server
             }
             if (p == 4) a.Img = name;
             if (p <= 2) _clubImages[name] = data;
+            // p=3: the player's QR code mailed to the address given (printed, as the sign-up check's link is)
+            if (p == 3) Console.WriteLine("[mail] to " + f_.Str("email") + ": your QR code, attached " + name + " (" + data.Length + " bytes)");
             Json(ctx_, new Dictionary<string, object> { ["result"] = 0, ["filenm"] = name });
         }
 

@@ -243,7 +243,7 @@ namespace Server
 
         /// <summary>
         /// One notice: notice:TEXT, wide:TEXT, wide-cancel, maintenance-reserve, maintenance-start[:TEXT], block,
-        /// reload-config, force-update:VERSION, bundle-update:VERSION, system-notice:TITLE|TEXT (shown through conf p=5),
+        /// reload-config, force-update:VERSION, bundle-update:VERSION, system-notice:TITLE|TEXT (shown through conf p=5), inbox:TITLE|TEXT (a system inbox message),
         /// drop (the lobby link is cut), trial (a membership trial offer), loyalty:TICKETS (a membership loyalty bonus) or
         /// nft:WALLET (the NFT web page linked that wallet), braintree (the card-payment notice) or gift-membership:SECONDS
         /// (an operator's standard membership gift that ends in that many seconds).
@@ -310,6 +310,10 @@ namespace Server
                         });
                         break;
                     }
+                case "inbox":
+                    // a system message in every inbox (TITLE|TEXT); the logged-in are told (Notification_INFO)
+                    PostSystemInbox(text.Split('|')[0], text.Substring(text.IndexOf('|') + 1));
+                    break;
                 case "drop":
                     s_.Link.Close();
                     break;

@@ -148,6 +148,7 @@ namespace Server
                 if (res.is_del_agent)
                     foreach (long u in b.Uplines.Where(x => x.Value == req.member_user_no).Select(x => x.Key).ToList()) b.Uplines.Remove(u);
                 SendToMember(req.member_user_no, new lcs_club.P_Club_Member_Role_Change_INFO { club_no = c.ClubNo, member_user_no = req.member_user_no, role = res.role, is_del_agent = res.is_del_agent });
+                PostClubInbox(req.member_user_no, c, InboxRoleChanged, res.role);
             }
             s_.Link.Send(res, req.request_uid);
         }
@@ -187,6 +188,7 @@ namespace Server
             {
                 if (req.period == _e_chat_block_period.unblock) Book(c).ChatBlocks.Remove(req.member_user_no);
                 else Book(c).ChatBlocks[req.member_user_no] = req.period == _e_chat_block_period.permenent ? 0 : Now() + (long)req.period * 86400;
+                if (req.period != _e_chat_block_period.unblock) PostClubInbox(req.member_user_no, c, InboxChatBan, ((byte)req.period).ToString());
                 ChatBlockClub(s_, req.club_no, req.member_user_no, out res.is_chat_block, out res.chat_block_expire_dt, out _);
             }
             s_.Link.Send(res, req.request_uid);

@@ -426,6 +426,7 @@ namespace Server
                     _state.Join(c, s_.Account.UserNo);
                     s_.Link.Send(res, req.request_uid);
                     s_.Link.Send(new lcs_club.P_Club_Join_Approve_INFO { club_no = c.ClubNo, is_approve = true });
+                    PostClubInbox(s_.Account.UserNo, c, InboxJoinApproved);
                     ClubChanged(c);
                     return;
                 }
@@ -811,6 +812,7 @@ namespace Server
             if (c != null && res.err_cd == _e_err_t.no_error)
                 foreach (long u in c.Members.Keys.Where(x => x != s_.Account.UserNo))
                     foreach (LobbySession m in SessionsOf(u)) m.Link.Send(new lcs_club.P_Club_Member_Del_INFO { club_no = c.ClubNo });
+            if (c != null && res.err_cd == _e_err_t.no_error) foreach (long u in c.Members.Keys.Where(x => x != s_.Account.UserNo)) PostClubInbox(u, c, InboxClubDisbanded);
         }
         #endregion
 
@@ -1168,6 +1170,7 @@ namespace Server
             foreach (long u in done)
                 foreach (LobbySession m in SessionsOf(u))
                     m.Link.Send(new lcs_club.P_Club_Join_Approve_INFO { club_no = c.ClubNo, is_approve = req.approve_ty == _e_approve.approve });
+            foreach (long u in done) PostClubInbox(u, c, req.approve_ty == _e_approve.approve ? InboxJoinApproved : InboxJoinRefused);
             if (done.Count > 0 && req.approve_ty == _e_approve.approve) ClubChanged(c);
         }
 

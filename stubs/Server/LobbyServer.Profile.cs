@@ -528,7 +528,7 @@ namespace Server
                 res.total_cnt = list.Count;
                 foreach (ClubInboxMessage m in list.Skip(Math.Max(0, req.s_idx)).Take(req.page_size > 0 ? req.page_size : list.Count))
                 {
-                    string club_name = _state.Clubs.TryGetValue(m.ClubNo, out Club c) ? c.Name : "";
+                    string club_name = _state.Clubs.TryGetValue(m.ClubNo, out Club c) ? c.Name : m.Params.FirstOrDefault() ?? "";
                     res.datas.Add(new lcs.P_Inbox_Club_info
                     {
                         sender_ty = _e_inbox_sender.club,
@@ -562,8 +562,8 @@ namespace Server
                 only_refresh_bravonor_event_bahama = req.only_refresh_bravonor_event_bahama,
                 inbox_sys_new_yn = a != null && _state.SystemInbox.Any(m => m.Seq > a.Profile.InboxSysSeen),
                 inbox_club_new_yn = a != null && a.Profile.ClubInbox.Count > a.Profile.InboxClubSeen,
-                is_enable_refer_friend_referrer_reward = false,
-                is_bravonor_event_bahama = false,
+                is_enable_refer_friend_referrer_reward = a != null && ReferEventData(a).Any(x => x.event_state == _e_refer_friend_event_state.enable_claim),
+                is_bravonor_event_bahama = a != null && InviteEarnNews(a),
             }, req.request_uid);
         }
 
@@ -573,6 +573,18 @@ namespace Server
             _state.SystemInbox.Add(new InboxMessage { Seq = _state.SystemInbox.Count + 1, Title = title_, Body = body_, Time = Now() });
             foreach (LobbySession s in _sessions.Where(x => x.Account != null))
                 s.Link.Send(new lcs_sys.P_Notification_INFO());
+        }
+
+        /// <summary>The club inbox's string codes of the club events (texts inbox_title_N / inbox_msg_N; {0} is the club's
+        /// name, {1} the new role or the ban's days, 255 for good).</summary>
+        public const int InboxJoinApproved = 3, InboxJoinRefused = 4, InboxRoleChanged = 5, InboxChatBan = 6, InboxClubDisbanded = 7;
+
+        /// <summary>Puts a club event in the player's club inbox and pushes Notification_INFO to the player's lobby links.</summary>
+        private void PostClubInbox(long user_no_, Club c_, int string_code_, string param_ = "")
+        {
+            if (!_state.Accounts.TryGetValue(user_no_, out Account a)) return;
+            a.Profile.ClubInbox.Add(new ClubInboxMessage { ClubNo = c_.ClubNo, StringCode = string_code_, Params = new List<string> { c_.Name, param_ }, Time = Now() });
+            foreach (LobbySession s in SessionsOf(user_no_)) s.Link.Send(new lcs_sys.P_Notification_INFO());
         }
         #endregion
     }

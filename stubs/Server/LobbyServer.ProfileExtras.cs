@@ -43,6 +43,13 @@ namespace Server
             });
         }
 
+        /// <summary>The invited friends each player counted when last opening the event's page.</summary>
+        private readonly Dictionary<long, int> _inviteEarnSeen = new Dictionary<long, int>();
+
+        /// <summary>The event runs and its page has news for the player: never opened, or friends invited since.</summary>
+        private bool InviteEarnNews(Account a_) =>
+            !string.IsNullOrEmpty(_state.Config.InviteEarn) && InviteEarnTour() != null && (!_inviteEarnSeen.TryGetValue(a_.UserNo, out int n) || n != Invited(a_));
+
         private void InviteEarnGet(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_msg.P_Refer_Friend_Event_Bahama_Get_REQ();
@@ -54,6 +61,7 @@ namespace Server
             {
                 List<long> friends = _referrers.Where(kv => kv.Value == s_.Account.UserNo).Select(kv => kv.Key).ToList();
                 res.invited_friend_cnt = friends.Count;
+                _inviteEarnSeen[s_.Account.UserNo] = friends.Count;
                 res.invited_friend_cnt_of_criteria = friends.Count(f => _memberships.TryGetValue(f, out var m) && m.expire > Now());
                 res.starting_chips = (int)t.StartChip + InviteEarnChipsPerFriend * res.invited_friend_cnt_of_criteria;
                 res.tour_info.Add(OpenTourBase(t));
