@@ -94,10 +94,13 @@ namespace Tests
             var settings = StartRun.Run(server, dataDir, Steps(
                 "click btn_game_setting", "wait 1", "click _autoTopUpButton", "wait 2",
                 "click _use_toggle", "click popup_instantiate_layer_W_Auto_Top_Up(Clone)/_confirmButton", "wait 2",
+                "click _customizeBettingButton", "wait 2", "click _normal0/_keypadButton", "wait 1", "click _num4", "click _num0",
+                "click _ok_button", "wait 1", "click popup_instantiate_layer_Customize_Setting_W(Clone)/_confirmButton", "wait 1",
                 "click _customizeBettingButton", "wait 2", "screen"));
-            // the card style list shows its three sets; customize betting opens with its presets
+            // the card style list shows its three sets; customize betting keeps a preset typed on its number pad
             Assert.Contains("_indexText \"Set 3\"", settings);
             Assert.Contains("popup_instantiate_layer_Customize_Setting_W(Clone)", settings);
+            Assert.Contains("_text \"40%\"", settings);
             Assert.Contains("_text \"75%\"", settings);
             var screen = StartRun.Run(server, dataDir,
                 "wait 10", "click btn_game_setting", "wait 1", "click _autoTopUpButton", "wait 2", "screen");
