@@ -44,7 +44,7 @@ namespace Tests
         }
 
         // #12.3 from the lobby: the knocked-out player starts the game again; the log-in's tournament list says the player is
-        // out, so the satellite's information offers to register again, which opens the satellite re-entry popup; its confirm
+        // out, so the satellite's information (its detail with the table's stacks) offers to register again, which opens the satellite re-entry popup; its confirm
         // buys the re-entry with the ticket left, and the registration's "enter" seats the player at the table again.
         [Fact]
         public void AKnockedOutPlayerReEntersFromTheSatellitesInformation()
@@ -53,8 +53,10 @@ namespace Tests
             var player = StartRun.NewDataDir();
             StartRun.Run(server, player, KnockedOut());
             var screens = StartRun.Run(server, player, "wait 10", "click satellite_stage2", "wait 2", "click _normal", "wait 3",
-                "click _regist_btn", "wait 3", "screen", "click _reentry_confirm_btn", "wait 3", "click _complete_registration_btn",
+                "screen", "click _regist_btn", "wait 3", "screen", "click _reentry_confirm_btn", "wait 3", "click _complete_registration_btn",
                 "wait 8", "screen").Split("RumManager");
+            // the detail gives the stacks at the tournament's table: the house holds all the chips
+            Assert.Matches("_lastest_stack_text \"[^\"]*\n20,000\"", screens[^3].Replace("\r", ""));
             var reentry = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_layer_ReEntry_W(Clone)"));
             Assert.Contains("_reentry_info_text \"<color=#08a555>1</color>/1\"", reentry);
             Assert.Contains("_my_tickets \"My Stage 2 Tickets: 1\"", reentry);

@@ -36,7 +36,7 @@ namespace Tests
         }
 
         // Job 4: entering a running tournament seats the player at its table with the start chips, against the house
-        // player, and the first hand is dealt at the level's blinds: the player's turn.
+        // player, and the first hand is dealt at the level's blinds (the player's hole cards, a Hold'em game's): the player's turn.
         [Fact]
         public void RegisteringForARunningSatelliteSeatsThePlayerAtItsTable()
         {
@@ -46,16 +46,19 @@ namespace Tests
             Assert.Contains("_textName \"House\"\n                          _textChips \"9,800\"", table);
             Assert.Contains("_curBlinds \"100/200\"", table);
             Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", table);
+            Assert.Contains("pos0(Clone)", table);
         }
 
         // Job 10: the tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next
         // break); then the player bets the pot on every street, the house calls, and the all-in leaves one of them out (the
-        // dealer's shuffle is seeded, so the pot is never split): the prize popup gives the player's place among the two.
+        // dealer's shuffle is seeded, so the pot is never split): the prize popup and the header give the player's place among
+        // the two; the me tab's tournaments list the place and the hand, whose history opens.
         [Fact]
         public void TheTournamentsPushesShowAtTheTableAndItsEndGivesThePrizePopup()
         {
             using var server = new ServerStandIn("--deal-seed", "1");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen", "click act3", "wait 4", "click act3", "wait 4",
+            var player = StartRun.NewDataDir();
+            var screen = StartRun.Run(server, player, AtTheTable("screen", "click act3", "wait 4", "click act3", "wait 4",
                 "click act3", "wait 4", "click act3", "wait 10", "screen"));
             var screens = screen.Split("RumManager");
             var entered = Table(screens[^2]);
@@ -69,6 +72,13 @@ namespace Tests
             var prize = end.Substring(end.IndexOf("popup_instantiate_layer_TournamentPrize(Clone)"));
             Assert.Contains("_rankTotalText \"/2\"", prize);
             Assert.Contains("_tourTitleText \"Stage 2 Hyp...\"", prize);
+            Assert.Contains("_myRank \"2nd\"", end);
+            // the me tab's tournaments: the place and the hand played, whose history opens
+            var mine = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click btn_hand_history", "wait 3", "screen",
+                "click _showHandHistoryButton", "wait 3", "screen").Replace("\r", "");
+            Assert.Contains("_statusText \"2nd\"\n                _myHandText \"1 hands\"", mine);
+            Assert.Contains("popup_instantiate_fullscreen_HandHistory(Clone)", mine);
+            Assert.Contains("_textName \"Player100001\"", mine.Substring(mine.LastIndexOf("HandHistory(Clone)")));
         }
 
         // #14.9: a club sit-and-go starts at its table (the notice of its start shows first) and, its only table, is the final

@@ -26,30 +26,36 @@ namespace Tests
             Assert.Contains("_tour_eligible_text \"Free\"", screen);
         }
 
-        // Job 2: a tap on a listed satellite opens its information with the tournament's tabs.
+        // Job 2: a tap on a listed satellite opens its information with the tournament's tabs: the detail gives its state and
+        // time, the prizes tab its prize by name; the close takes the popup away.
         [Fact]
         public void TappingASatelliteOpensItsInformation()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
-                "click _normal", "wait 3", "screen");
-            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screen);
-            Assert.Contains("_title_text \"Stage 1 Dai", screen);
-            Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screen);
+            var screens = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
+                "click _normal", "wait 3", "screen", "click tab_prizes", "wait 2", "screen", "click _close_btn", "wait 2", "screen")
+                .Replace("\r", "").Split("RumManager");
+            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^3]);
+            Assert.Contains("_title_text \"Stage 1 Dai", screens[^3]);
+            Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screens[^3]);
+            Assert.Contains("_time_head_text \"Registering\"", screens[^3]);
+            Assert.Contains("tab_prizes [button]\n        on", screens[^2]);
+            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *noIcon\n *Text \"Stage 2 Ticket\"", screens[^2]);
+            Assert.DoesNotContain("OnlineSatellite_Information(Clone)", screens[^1]);
         }
 
-        // Job 5: the passport tab lists the live events from the server; a tap opens the event's detail. A member (by a
-        // coupon) with no T-dollars who asks to register is told the buy-in is short (the register button stays off); with
-        // T-dollars from another coupon the registration is made (the popup confirms it), then cancelled; the Amazon passport
-        // then redeems T$20 of them for a gift card sent to the e-mail typed, and the Luxon Pay one T$1,000 into the wallet,
-        // which it first asks to connect (through the Luxon web page).
+        // Job 5: the passport tab lists the live events from the server (three, and the list's last row shows nothing); a tap
+        // opens the event's detail. A member (by a coupon) with no T-dollars who asks to register is told the buy-in is short
+        // (the register button stays off); with T-dollars from another coupon the registration is made (the popup confirms
+        // it), then cancelled; the Amazon passport then redeems T$20 of them for a gift card sent to the e-mail typed, and the
+        // Luxon Pay one T$1,000 into the wallet, which it first asks to connect (through the Luxon web page).
         [Fact]
         public void PassportLiveEventsAndRedeems()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
-                "click passport", "wait 3", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen",
+                "click passport", "wait 3", "screen", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen",
                 "click _close_btn", "wait 1", "click me", "wait 1", "click _coupon_obj", "wait 1", "type _code_ip tdollar3000",
                 "click _confirm_btn", "wait 2", "click passport", "wait 2", "click _item(Clone)", "wait 2", "click _register_btn",
                 "wait 1", "click _register_btn", "wait 2", "screen", "click _register_btn", "wait 1", "click _unregister_btn",
@@ -64,6 +70,9 @@ namespace Tests
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen");
             Assert.Contains("_live_title_text \"Spring Main Event\"", screen);
             Assert.Contains("_list_venue_text \"Harbour Resort\"", screen);
+            var list = screen.Substring(0, screen.IndexOf("RumManager", screen.IndexOf("_live_title_text"))).Replace("\r", "");
+            Assert.Equal(3, Regex.Matches(list, "_item\\(Clone\\) \\[button\\]\n *_panel_obj").Count);
+            Assert.Equal(4, Regex.Matches(list, "_item\\(Clone\\) \\[button\\]").Count);
             Assert.Contains("_eligible_amount \"1,500\"", screen);
             Assert.Contains("_notice_msg_text \"You do not have enough T$ for this buy-in.\"", screen);
             Assert.Contains("_register_btn [button off]", screen);
@@ -81,16 +90,18 @@ namespace Tests
 
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
 
-        // Job 3: a free satellite is registered for from its information (the registration popup confirms it and the
-        // information then offers to unregister), and the unregistration is confirmed and done.
+        // Job 3: a free satellite is registered for from its information (the registration popup confirms it, the players tab
+        // lists the player with the start chips, and the information offers to unregister), and the unregistration is confirmed
+        // and done.
         [Fact]
         public void RegisteringAndUnregisteringForASatellite()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
                 "click _normal", "wait 3", "click _regist_btn", "wait 2", "click _confirmButton", "wait 2",
-                "click _complete_registration_btn", "wait 1", "click _unreg_btn", "wait 1", "click _buttonUnRegisterObj",
-                "wait 2", "screen");
+                "click _complete_registration_btn", "wait 1", "click tab_players", "wait 2", "screen", "click _unreg_btn", "wait 1",
+                "click _buttonUnRegisterObj", "wait 2", "screen");
+            Assert.Matches("_player_text \"Player100001\"\n *_chips_text\n *_layout\n *noIcon\n *Text \"10,000\"", screen.Replace("\r", ""));
             Assert.Contains("popup_instantiate_bottom_W_Satellite_UnRegistration_W(Clone)", screen);
             Assert.Contains("_unregistration_complete_obj", screen);
             Assert.Contains("_regist_btn [button]", screen);
@@ -98,8 +109,8 @@ namespace Tests
 
         // Job 7: the server's lucky draw is offered at log-in and entered; a coupon typed on the me tab: an unknown code is
         // refused under the field, the server's welcome code gives its ticket in the reward popup. A friend who joins with
-        // the player's user ID as referral code opens the first refer-a-friend step (of three, the last a gift card), which
-        // the player then claims.
+        // the player's user ID as referral code (after one naming no player, refused) opens the first refer-a-friend step (of
+        // three, the last a gift card), which the player then claims.
         [Fact]
         public void LuckyDrawCouponAndReferAFriend()
         {
@@ -115,8 +126,10 @@ namespace Tests
             Assert.Contains("popup_instantiate_layer_coupon_reward_W(Clone)", screen);
             Assert.Contains("_rewardText \"Stage 2 Ticket\"", screen);
             var id = Regex.Match(screen, "_user_id_text \"ID: ([^\"]+)\"").Groups[1].Value;
-            StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+            var friend = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "type _refer_code_inputfield NOSUCH123", "click btn_ok", "wait 2", "screen",
                 "type _refer_code_inputfield " + id, "click btn_ok", "wait 2");
+            Assert.Contains("The account does not exist.", friend);
             screen = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click _refer_a_friend_btn_obj", "wait 2", "screen",
                 "click _claimButton", "wait 1", "screen", "click _confirmButton", "wait 2", "screen");
             Assert.Contains("_friendText \"1\"", screen);
@@ -127,8 +140,8 @@ namespace Tests
             Assert.Contains("_recvGo", last);
         }
 
-        // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave);
-        // on the me tab a tap on the stage 2 tickets lists the stage tickets and that ticket's history, one on the T-dollars
+        // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave;
+        // the T-dollar coupon's reward reads as its sum); on the me tab a tap on the stage 2 tickets lists the stage tickets and that ticket's history, one on the T-dollars
         // their history; a member redeems T$1,000 of them (the keypad first asks for at least T$100), and the history then
         // lists the redeem above the coupon's T-dollars; the live tickets' history opens too (none held).
         [Fact]
@@ -138,13 +151,14 @@ namespace Tests
             var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip welcome2025", "click _confirm_btn", "wait 2",
                 "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
-                "click _coupon_obj", "wait 1", "type _code_ip tdollar3000", "click _confirm_btn", "wait 2",
+                "click _coupon_obj", "wait 1", "type _code_ip tdollar3000", "click _confirm_btn", "wait 2", "screen",
                 "click satellite_stage1", "wait 2", "click _my_ticket_btn", "wait 2", "screen", "click me", "wait 1",
                 "click _currency_stage_2_tickets_text", "wait 2", "screen", "click _currency_dollar_text", "wait 2",
                 "click _redeemBtnObj", "wait 2", "click _showKeypadButton", "wait 1", "screen", "click _add_1000_btn", "wait 1",
                 "click " + Keypad + "/_confirm_btn", "wait 1",
                 "click _confirmButton", "wait 2", "click _redeemButton", "wait 2", "screen",
                 "click _currency_livetickets_text", "wait 2", "screen");
+            Assert.Contains("_rewardText \"T$ 3,000\"", screen);
             Assert.Contains("popup_instantiate_bottom_W_MyTicket(Clone)", screen);
             Assert.Contains("_ticket_eligibilly_text \"Stage 2\"", screen);
             Assert.Contains("_ticket_expire_text \"Unlimited\"", screen);

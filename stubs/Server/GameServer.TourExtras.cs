@@ -22,6 +22,9 @@ namespace Server
                 return (tables.Select(x => _tourPlays[x].Level).DefaultIfEmpty(0).Max(),
                         tables.SelectMany(x => x.Seats).Where(x => x != null && x.Chips > 0).Select(x => (x.Account?.UserNo ?? 0, x.Chips)).ToList());
             };
+            // the lobby's hand history of a tournament: the hands its tables (in play or ended) dealt the player
+            _state.TourHandsOf = (n, a) => _tourPlays.Where(k => k.Value.Tour.TourNo == n).SelectMany(k => Extras(k.Key).Hands)
+                .Where(h => h.UserNo.ContainsValue(a.UserNo)).Select(h => HandLog(h, new GsClient { Account = a })).ToList();
         }
 
         /// <summary>A player knocked out may re-enter while the entries bought stay within the tournament's re-entries.</summary>

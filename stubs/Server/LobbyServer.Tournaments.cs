@@ -51,6 +51,7 @@ namespace Server
             On(lcs_mtt.My_Ticket_List_REQ, MyTicketList);
             On(lcs_sys.Pub_Hnd_Hst_Main_REQ, PubHandHistoryMain);
             On(lcs_sys.Pub_Hnd_Hst_List_REQ, PubHandHistoryList);
+            On(lcs_sys.Hnd_Hst_Detail_REQ, HandHistoryDetail);
             On(lcs_sys.ME_TDollar_History_REQ, TDollarHistory);
             On(lcs_sys.ME_TDollar_Redeem_REQ, TDollarRedeem);
             On(lcs_mtt.Live_Tour_Redeem_Before_REQ, RedeemBefore);
@@ -280,7 +281,7 @@ namespace Server
                 re_entrys = Math.Max(0, entries - 1),
                 decided_my_rank = PlaceOf(t_, s_.Account.UserNo),
                 relay_gc_key = relay_gc_key_,
-                curr_blind_level = TourState(t_) == Tour._e_state.play ? 1 : 0,
+                curr_blind_level = TourState(t_) == Tour._e_state.play ? Math.Max(1, _state.TourTablesOf(t_.TourNo).level) : 0,
                 satellite_next_tour_no = 0,
                 satellite_stage = (Tour._e_satellite_stage)t_.Stage,
                 multiday_no = 0,
@@ -1554,26 +1555,30 @@ namespace Server
         #endregion
 
         #region my tournaments
-        // the tournaments the account has entered, latest start first; none of the stand-in's tournaments has ended,
-        // so each is still in play (rank -1) with no prize and no hands kept
+        // the tournaments the account has entered, latest start first; the place the game servers gave the player (none
+        // while still in) and the prize with it
         private List<Tournament> EnteredTours(LobbySession s_)
         {
             return _state.Tournaments.Values.Where(t => t.Entries.ContainsKey(s_.Account.UserNo)).OrderByDescending(t => t.StartUtc).ToList();
         }
 
+        private long PrizeOf(Tournament t_, long user_no_) => PlaceOf(t_, user_no_) == 0 ? 0 : t_.Places.LastOrDefault(x => x.UserNo == user_no_).Prize;
+
         private void PubHandHistoryMain(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_Pub_Hnd_Hst_Main_REQ();
             if (!Read(req, po_)) return;
-            s_.Link.Send(new lcs_sys.P_Pub_Hnd_Hst_Main_RES { err_cd = _e_err_t.no_error, played_cnt = EnteredTours(s_).Count, win_cnt = 0, itm_cnt = 0 });
+            s_.Link.Send(new lcs_sys.P_Pub_Hnd_Hst_Main_RES { err_cd = _e_err_t.no_error, played_cnt = EnteredTours(s_).Count,
+                win_cnt = EnteredTours(s_).Count(t => PlaceOf(t, s_.Account.UserNo) == 1), itm_cnt = EnteredTours(s_).Count(t => PrizeOf(t, s_.Account.UserNo) > 0) });
         }
 
         private void PubHandHistoryList(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_Pub_Hnd_Hst_List_REQ();
             if (!Read(req, po_)) return;
-            // in the money: only tournaments that paid the player, which none of the running ones has yet
-            var all = req.itm_only ? new List<Tournament>() : EnteredTours(s_);
+            // in the money: only tournaments that paid the player
+            long me = s_.Account.UserNo;
+            var all = EnteredTours(s_).Where(t => !req.itm_only || PrizeOf(t, me) > 0).ToList();
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_Pub_Hnd_Hst_List_RES
             {
@@ -1587,15 +1592,41 @@ namespace Server
                     si_no = (_e_si_no)t.SiNo,
                     tour_no = t.TourNo,
                     name = t.Name,
-                    end_time = 0,
-                    hand_cnt = 0,
-                    rank = -1,
-                    my_prize = "",
+                    end_time = t.End,
+                    hand_cnt = _state.TourHandsOf(t.TourNo, s_.Account).Count,
+                    rank = PlaceOf(t, me) > 0 ? PlaceOf(t, me) : -1,
+                    my_prize = PrizeOf(t, me) == 0 ? "" : t.PrizeTicket != 0 ? GameServer.PrizeName(t) : PrizeOf(t, me).ToString("N0"),
                     is_final_satellite_stage = t.Stage == (byte)Tour._e_satellite_stage.stage_final,
                     brand = "",
                     max_seat = t.MaxSeat,
                 }).ToList(),
             });
+        }
+
+        // a hand of a tournament the player played (game_option_no: the tour; the stage, or else the hand's place), with the
+        // stage numbers of the page asked for
+        private void HandHistoryDetail(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_Hnd_Hst_Detail_REQ();
+            if (!Read(req, po_)) return;
+            List<gcs.P_Hnd_Hst_Data> hands = _state.TourHandsOf(req.game_option_no, s_.Account);
+            int idx = req.stage_no != 0 ? hands.FindIndex(h => h.stage_no == req.stage_no) : req.hand_idx;
+            var res = new lcs_sys.P_Hnd_Hst_Detail_RES
+            {
+                err_cd = idx >= 0 && idx < hands.Count ? _e_err_t.no_error : _e_err_t.common_no_found,
+                si_no = req.si_no, game_option_no = req.game_option_no, hand_idx = idx, s_idx = req.s_idx, page_size = req.page_size, relay_gc_key = req.relay_gc_key,
+            };
+            if (res.err_cd == _e_err_t.no_error)
+            {
+                res.stage_no = hands[idx].stage_no;
+                res.stage_list = hands.Skip(Math.Max(0, req.s_idx)).Take(Math.Max(0, req.page_size)).Select(h => h.stage_no).ToList();
+                res.split_data = new lcs.P_Split { sent_total_cnt = 1, is_list_end = true };
+                res.datas = hands[idx].data_list.Select(d => new lcs.P_Hnd_Hst_Game_Data
+                {
+                    logCode = d.logCode, subCode_1 = d.subCode_1, subCode_2 = d.subCode_2, str_1 = d.str_1, str_2 = d.str_2, str_3 = d.str_3, str_4 = d.str_4, str_5 = d.str_5,
+                }).ToList();
+            }
+            s_.Link.Send(res, req.request_uid);
         }
         #endregion
     }

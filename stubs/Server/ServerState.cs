@@ -208,6 +208,8 @@ namespace Server
         public Action<int> SeatFreed;
         /// <summary>Set by the game servers: a running tournament's (tour_no) blind level and the players at its tables.</summary>
         public Func<int, (int level, List<(long user_no, long chips)> seats)> TourTablesOf = t => (0, new List<(long, long)>());
+        /// <summary>Set by the game servers: the hands of a tournament (tour_no) a player played, oldest first, as that player sees them.</summary>
+        public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> TourHandsOf = (t, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
