@@ -1115,7 +1115,7 @@ namespace Server
                 res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
                 res.created_live_ticket = false;
                 res.live_ticket = 0;
-                res.verified_of_kyc = true;
+                res.verified_of_kyc = Verified(s_.Account);
                 res.enable_register = t.EnableRegister;
                 res.cant_register_by_remain_time = false;
             }
@@ -1294,7 +1294,7 @@ namespace Server
                 page_size = req.page_size,
                 db_start_idx = req.db_start_idx,
                 total_cnt = all.Count,
-                verified_of_kyc = true,
+                verified_of_kyc = Verified(s_.Account),
                 datas = all.Skip(from).Take(Math.Max(0, req.page_size)).Select(x => new lcs.P_TDollar_History
                 {
                     log_time = x.Time, title_multi_lang_code = x.Title, content = x.Content, tdollar_amount = x.Amount,
@@ -1302,7 +1302,10 @@ namespace Server
             }, req.request_uid);
         }
 
-        // before a redeem (of T-dollars, or at a passport brand): the account's T-dollars; the stand-in verifies every identity
+        // whether the player's identity check (KYC) was verified
+        private static bool Verified(Account a_) => a_.Profile.KycState == (byte)_e_kyc_state.verify;
+
+        // before a redeem (of T-dollars, or at a passport brand): the account's T-dollars and whether the identity is verified
         private void RedeemBefore(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_mtt.P_Live_Tour_Redeem_Before_REQ();
@@ -1312,7 +1315,7 @@ namespace Server
                 err_cd = _e_err_t.no_error,
                 relay_client_val = req.relay_client_val,
                 tdollar = Balance(s_.Account, (byte)_e_currency.tdollar),
-                verified_of_kyc = true,
+                verified_of_kyc = Verified(s_.Account),
                 luxonpay_state = _luxonLinked.Contains(s_.Account.UserNo) ? _e_luxonpay_state.success : _e_luxonpay_state.none,
             }, req.request_uid);
         }
