@@ -24,6 +24,10 @@ namespace Tests
             var lobby = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
             Assert.Contains("MePanel(Clone)", lobby);
             Assert.Contains("_nickNameText \"Player", lobby);
+            Assert.DoesNotContain("W_BindEmail_Noti", lobby);
+            var taken = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 5",
+                "click _bind_email_button", "wait 1", "type _emailInputField bound@b.example", "click _continueButton", "wait 1.5", "screen");
+            Assert.Contains("This e-mail address is already in use.", taken);
         }
 
         // job 7: change the password of an e-mail account (a wrong current password is refused), then log in with the new one
@@ -65,6 +69,7 @@ namespace Tests
                 "click _guest_login_button", "wait 1.5",
                 "screen");
             Assert.Contains("Please tick the box to agree", screen);
+            Assert.DoesNotContain("[ERROR KEY", screen);
             var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
             Assert.Contains("_guest_login_button", last);
             Assert.Contains("This account has been deleted or blocked", last);
@@ -83,10 +88,13 @@ namespace Tests
                 "click _logout_button", "wait 1", "click _logout_confirm_button", "wait 6",
                 "type _login_id_input fb@b.example", "type _login_pw_input secret123", "click _login_button", "wait 3",
                 "screen",
-                "click _facebook_button", "wait 2", "type id fb-user", "click Log in", "wait 5",
+                "click _facebook_button", "wait 2", "type id fb-user", "click Log in", "wait 5", "screen",
                 "type _new_password_inputField secret123", "type _new_password_confirm_inputField secret123", "click _change_btn", "wait 2",
                 "screen");
             Assert.Contains("This e-mail is linked to a Facebook account.", screen);
+            var setPassword = screen.Split("--\n")[1];
+            Assert.Contains("popup_instantiate_layer_W_Set_Password(Clone)", setPassword);
+            Assert.Contains("_email_text \"fb@b.example\"", setPassword.Substring(setPassword.IndexOf("W_Set_Password(Clone)")));
             var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
             Assert.Contains("popup_instantiate_layer_W_Set_Password_Complete(Clone)", last);
             Assert.Contains("_email_text \"fb@b.example\"", last);
@@ -129,11 +137,23 @@ namespace Tests
             Assert.Contains("_msg_text \"Tables close at midnight\"", screen);
             Assert.Contains("_content_text \"Double points\"", screen);
             Assert.Contains("  _wide_notice_popup", screen);
+            Assert.Contains("popup_instantiate_layer_W_BindEmail_Noti(Clone)", screen);
             Assert.Contains("Games cannot be created during maintenance.", screen);
             Assert.DoesNotContain("popup_instantiate_layer_W_Update", screen);
             var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
             Assert.Contains("This account has been blocked.", last);
             Assert.Contains("_guest_login_button", last);
+        }
+
+        // job 10: the server's maintenance start: the OK of its box quits the game
+        [Fact]
+        public void MaintenanceStartOkQuitsTheGame()
+        {
+            using var server = new ServerStandIn("--push maintenance-start");
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+                "click _guest_login_button", "wait 5", "screen", "click _ok_button", "wait 2", "screen").Split("--\n");
+            Assert.Contains("The server maintenance is about to start.", parts[0]);
+            Assert.Equal(2, parts.Length);
         }
 
         // job 11: with rum_yn on, the lobby's network checks (API, then socket look-up, connect and ping; the check pair
