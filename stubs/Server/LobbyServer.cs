@@ -80,6 +80,8 @@ namespace Server
             link_.OnPacket = (l, high, low, po) =>
             {
                 Action<LobbySession, PacketObject> h;
+                // INFOs that need no answer stay unanswered: Live_Tour_List_End_INFO (91/2186, the passport list closed;
+                // the stand-in streams no list updates)
                 if (!_handlers.TryGetValue(Macro.PTYPE_DECLARE(high, low), out h))
                 {
                     Console.WriteLine("[ls] no handler for " + high + "/" + low + " (left unanswered)");
