@@ -18,17 +18,17 @@ namespace Tests
         private static string[] Steps(params string[] more) => MemberOnProfile.Concat(more).ToArray();
 
         // the identity check filled in and sent: name, address, birth date on the key pad, one document typed as a passport
-        private static readonly string[] Kyc = {
+        internal static readonly string[] Kyc = {
             "type _fullname_inputfield Jane Doe", "type _address1_inputfield 1 Main Street",
             "click _birth_date_button", "wait 1", "click Key0", "click Key1", "click Key0", "click Key2", "click Key1", "click Key9",
             "click Key9", "click Key0", "click _enter_button", "wait 1", "click _next1_button", "wait 1" };
 
-        private static readonly string[] UploadAndSend = {
+        internal static readonly string[] UploadAndSend = {
             "click _upload_button", "wait 1", "click _type_button", "click passport", "click _next2_button", "wait 1", "screen",
             "click _submit_button", "wait 4", "screen", "click popup_instantiate_layer_W_KYCReviewingDocuments(Clone)/_close_button", "wait 3" };
 
         /// <summary>A data folder whose file dialog offers one small PNG (the user's scan of a document).</summary>
-        private static string DataDirWithDocument()
+        internal static string DataDirWithDocument()
         {
             var dir = StartRun.NewDataDir();
             Directory.CreateDirectory(Path.Combine(dir, "file-dialog"));

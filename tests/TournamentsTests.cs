@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -46,18 +47,32 @@ namespace Tests
 
         // Job 5: the passport tab lists the live events from the server (three, and the list's last row shows nothing); a tap
         // opens the event's detail. A member (by a coupon) with no T-dollars who asks to register is told the buy-in is short
-        // (the register button stays off); with T-dollars from another coupon the registration stops at the identity check,
-        // which the player has not passed (the T-dollars stay).
+        // (the register button stays off); with T-dollars from another coupon the registration first stops at the identity
+        // check, which the player then sends from its prompt (the review verifies it); reopened, the event registers (the
+        // popup confirms it), then cancels; the Amazon passport then redeems T$20 of them for a gift card sent to the e-mail
+        // typed, and the Luxon Pay one T$1,000 into the wallet, which it first asks to connect (through the Luxon web page).
         [Fact]
         public void PassportLiveEventsAndRedeems()
         {
-            using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+            using var server = new ServerStandIn("--kyc-verify");
+            var screen = StartRun.Run(server, ProfileExtrasTests.DataDirWithDocument(), new[] { "wait 8", "click _guest_login_button", "wait 6",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
                 "click passport", "wait 3", "screen", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen",
                 "click _close_btn", "wait 1", "click me", "wait 1", "click _coupon_obj", "wait 1", "type _code_ip tdollar3000",
                 "click _confirm_btn", "wait 2", "click passport", "wait 2", "click _item(Clone)", "wait 2", "click _register_btn",
-                "wait 1", "click _register_btn", "wait 2", "screen");
+                "wait 1", "click _register_btn", "wait 2", "screen", "click _yes_button", "wait 2" }
+                .Concat(ProfileExtrasTests.Kyc).Concat(ProfileExtrasTests.UploadAndSend).Concat(new[] {
+                "click _close_btn", "wait 1", "click _item(Clone)", "wait 2", "click _register_btn",
+                "wait 1", "click _register_btn", "wait 2", "screen", "click _register_btn", "wait 1", "click _unregister_btn",
+                "wait 1", "click _yes_button", "wait 2", "screen", "click _next_btn", "wait 1", "click _next_btn", "wait 1",
+                "click _next_btn", "wait 2", "type _emailInput me@mail.example", "click _redeemButton", "wait 2",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_completePanel/_confirmButton", "click _next_btn", "wait 1",
+                "click _keypadButton", "wait 1", "click _add_1000_btn", "click " + Keypad + "/_confirm_btn", "wait 1",
+                "click _redeemButton", "wait 1", "screen", "click _yes_button", "wait 2", "click Connect Luxon Pay", "wait 2",
+                "click _ok_button", "click _keypadButton", "wait 1", "click _add_1000_btn", "click " + Keypad + "/_confirm_btn", "wait 1",
+                "click _redeemButton", "wait 1",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen" }).ToArray());
             Assert.Contains("_live_title_text \"Spring Main Event\"", screen);
             Assert.Contains("_list_venue_text \"Harbour Resort\"", screen);
             var list = screen.Substring(0, screen.IndexOf("RumManager", screen.IndexOf("_live_title_text"))).Replace("\r", "");
@@ -66,9 +81,17 @@ namespace Tests
             Assert.Contains("_eligible_amount \"1,500\"", screen);
             Assert.Contains("_notice_msg_text \"You do not have enough T$ for this buy-in.\"", screen);
             Assert.Contains("_register_btn [button off]", screen);
-            var last = screen.Substring(screen.LastIndexOf("RumManager"));
-            Assert.Contains("Your identity has not been verified yet.", last);
-            Assert.DoesNotContain("_tdollar_text \"1,500\"", screen);
+            Assert.Contains("Your identity has not been verified yet.", screen);
+            Assert.Contains("_tdollar_text \"1,500\"", screen);
+            Assert.Contains("_infoText \"Your registration has been cancelled.\"", screen);
+            Assert.Contains("_tdollar_text \"3,000\"", screen);
+            var last = screen.Substring(screen.LastIndexOf("popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)"));
+            Assert.Contains("_completePanel", last);
+            Assert.Contains("_emailText \"me@mail.example\"", screen);
+            Assert.Contains("_tdollar_text \"2,980\"", screen);
+            Assert.Contains("_msg_text \"Connect your Luxon account to redeem.\"", screen);
+            Assert.Contains("_luxon\n          _emailText \"\"\n          _amount_text \"1,000\"", last.Replace("\r", ""));
+            Assert.Contains("_tdollar_text \"1,980\"", last);
         }
 
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
@@ -125,22 +148,25 @@ namespace Tests
 
         // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave;
         // the T-dollar coupon's reward reads as its sum); on the me tab a tap on the stage 2 tickets lists the stage tickets and
-        // that ticket's history, one on the T-dollars their history (the coupon's T-dollars); a member's redeem of T$1,000 of
-        // them (the keypad first asks for at least T$100) stops at the identity check, not passed; the live tickets' history
+        // that ticket's history, one on the T-dollars their history; a member redeems T$1,000 of them (the keypad first asks
+        // for at least T$100; the redeem first stops at the identity check, which the player sends from its prompt and the
+        // review verifies), and the history then lists the redeem above the coupon's T-dollars; the live tickets' history
         // opens too (none held).
         [Fact]
         public void MyTicketsHistoriesAndTDollarRedeem()
         {
-            using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+            using var server = new ServerStandIn("--kyc-verify");
+            var screen = StartRun.Run(server, ProfileExtrasTests.DataDirWithDocument(), new[] { "wait 8", "click _guest_login_button", "wait 6",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip welcome2025", "click _confirm_btn", "wait 2",
                 "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
                 "click _coupon_obj", "wait 1", "type _code_ip tdollar3000", "click _confirm_btn", "wait 2", "screen",
                 "click satellite_stage1", "wait 2", "click _my_ticket_btn", "wait 2", "screen", "click me", "wait 1",
                 "click _currency_stage_2_tickets_text", "wait 2", "screen", "click _currency_dollar_text", "wait 2", "screen",
                 "click _redeemBtnObj", "wait 2", "click _showKeypadButton", "wait 1", "screen", "click _add_1000_btn", "wait 1",
-                "click " + Keypad + "/_confirm_btn", "wait 1", "click _confirmButton", "wait 2", "screen",
-                "click _currency_livetickets_text", "wait 2", "screen");
+                "click " + Keypad + "/_confirm_btn", "wait 1", "click _confirmButton", "wait 2", "screen", "click _yes_button", "wait 2" }
+                .Concat(ProfileExtrasTests.Kyc).Concat(ProfileExtrasTests.UploadAndSend).Concat(new[] {
+                "click _confirmButton", "wait 2", "click _redeemButton", "wait 2", "screen",
+                "click _currency_livetickets_text", "wait 2", "screen" }).ToArray());
             Assert.Contains("_rewardText \"T$ 3,000\"", screen);
             Assert.Contains("popup_instantiate_bottom_W_MyTicket(Clone)", screen);
             Assert.Contains("_ticket_eligibilly_text \"Stage 2\"", screen);
@@ -152,7 +178,11 @@ namespace Tests
             Assert.Contains("_amount_text \"L$3,000\"", screen);
             Assert.Contains("_error_msg_text \"The minimum redeem amount is T$100.\"", screen);
             Assert.Contains("Your identity has not been verified yet.", screen);
-            Assert.DoesNotContain("_amount_text \"L$-1,000\"", screen);
+            Assert.Contains("popup_instantiate_fullscreen_Me_Tdollar_Redeem_W(Clone)\n      _completePanel", screen.Replace("\r", ""));
+            Assert.Contains("_tdollar_text \"2,000\"", screen);
+            var history = screen.Substring(screen.LastIndexOf("Me_Tdollar_detail_W(Clone)"));
+            int redeemed = history.IndexOf("_amount_text \"L$-1,000\""), awarded = history.IndexOf("_amount_text \"L$3,000\"");
+            Assert.True(redeemed >= 0 && redeemed < awarded);
             Assert.Contains("popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)", screen);
         }
 

@@ -514,7 +514,8 @@ namespace Server
                 a.Profile.KycAddress1 = f_.Str("address1");
                 a.Profile.KycAddress2 = f_.Str("address2");
                 a.Profile.KycBirthday = f_.Str("birth");
-                // the operator's review turns the documents down at once when the server was started with --kyc-reject
+                // the operator's review verifies the documents at once (--kyc-verify) or turns them down (--kyc-reject)
+                if (_state.Config.KycVerify) a.Profile.KycState = (byte)RALVEREL._e_kyc_state.verify;
                 string[] reject = _state.Config.KycReject.Split('|');
                 if (reject[0].Length > 0)
                 {

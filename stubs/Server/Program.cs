@@ -11,7 +11,7 @@ namespace Server
             "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]... [--rum]\n" +
             "              [--no-membership-catalog] [--union NAME] [--approve-unions] [--lucky-draw PRIZE] [--deal-seed N]\n" +
             "              [--extras-table] [--seats-table] [--kyc-reject REASON|ITEM...] [--invite-earn BRAND] [--club-membership LEVEL:DAYS]\n" +
-            "              [--leaderboard TITLE] [--ended-leaderboard TITLE]\n" +
+            "              [--leaderboard TITLE] [--ended-leaderboard TITLE] [--kyc-verify]\n" +
             "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
 
         public static int Main(string[] args)
@@ -50,6 +50,7 @@ namespace Server
                         case "--extras-table": config.ExtrasTable = true; break;
                         case "--seats-table": config.SeatsTable = true; break;
                         case "--kyc-reject": config.KycReject = Next(); break;
+                        case "--kyc-verify": config.KycVerify = true; break;
                         case "--invite-earn": config.InviteEarn = Next(); break;
                         case "--club-membership": config.ClubMembership = Next(); break;
                         case "-h":

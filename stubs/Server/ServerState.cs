@@ -53,6 +53,8 @@ namespace Server
         public string EndedLeaderboard = "";
         /// <summary>"REASON|ITEM|ITEM...": the review of each /kyc upload rejects it with that reason and those items; empty: it stays in review.</summary>
         public string KycReject = "";
+        /// <summary>The review of each /kyc upload verifies it at once; false: it stays in review (or --kyc-reject rejects it).</summary>
+        public bool KycVerify;
         /// <summary>An invite-and-earn event of this brand runs until the house club's tournament starts (home banner, page); empty: none.</summary>
         public string InviteEarn = "";
         /// <summary>"LEVEL:DAYS": each club a player makes holds that club membership level, ending in that many days; empty: none.</summary>
