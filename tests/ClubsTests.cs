@@ -210,7 +210,8 @@ namespace Tests
         public void TheOwnerRenamesTheClubAndEditsItsNoticePopupNoticeAndTimeZoneAndATakenNameIsRefused()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
+            string owner = StartRun.NewDataDir();
+            var screen = StartRun.Run(server, owner, InTheOwnClub(
                 "click _club_name_change_button_obj", "wait 2", "type _club_name_input_field Stand-in Club", "click _change_btn", "wait 2", "screen",
                 "type _club_name_input_field Ace Club", "click Logos/Logo3", "click _change_btn", "wait 2",
                 "type _club_message_input Games nightly", "wait 1", "screen",
@@ -227,6 +228,9 @@ namespace Tests
             // the popup notice opened again shows what was posted
             Assert.Contains("_noticeTitleText [input \"Tonight\"]", screen);
             Assert.Contains("_noticeContentText [input \"Final table at nine\"]", screen);
+            // entering the club later, the popup notice opens
+            screen = StartRun.Run(server, owner, "wait 10", "click Enter_Club_Button#2", "wait 5", "screen");
+            Assert.Matches(@"popup_instantiate_layer_PopupNotice\(Clone\)\s+_titleText ""Tonight""\s+_contentText ""Final table at nine""", screen);
         }
 
         [Fact]
