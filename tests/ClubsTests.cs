@@ -29,10 +29,24 @@ namespace Tests
         public void CreatingAClubShowsItInTheHomeListAndATakenNameIsRefused()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
-                "click Create_Club_Button", "wait 2",
+            // the club's logo is a picture picked from the device's gallery: it is uploaded (/image p=1) with the creation
+            var dir = StartRun.NewDataDir();
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "file-dialog"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(dir, "file-dialog", "logo.png"), System.Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="));
+            var screen = StartRun.Run(server, dir, Then(
+                "click Create_Club_Button", "wait 2", "click _gallery_btn", "wait 3",
                 "type _club_name_input_field Stand-in Club", "click _change_btn", "wait 0.5", "screen",
-                "type _club_name_input_field My Club", "click _change_btn", "wait 3", "screen"));
+                "type _club_name_input_field My Club", "click _change_btn", "wait 3", "screen",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Close_Button", "wait 1",
+                "click Create_Club_Button", "wait 2", "type _club_name_input_field Second Club", "click _change_btn", "wait 3", "screen"));
+            // a second own club (its creation's step 2): the completion popup shows it, the create popup is closed
+            var parts = screen.Split("--\n");
+            var second = parts[parts.Length - 2];
+            Assert.Contains("_club_name_text \"Second Club\"", second);
+            Assert.DoesNotContain("W_Create_Club_New", second);
+            Assert.Matches(@"Logo0 \[button\]\s+Image\s+Selected", screen);
+            Assert.Matches(@"AkamaiImage/Post Succeeded .*/club/100001_1_\d+\.png\.jpg", screen);
             Assert.Contains("This club name is already in use.", screen);
             Assert.Contains("_club_name_text \"My Club\"", screen);
             Assert.Contains("_club_id_text \"(ID : 101002)\"", screen);

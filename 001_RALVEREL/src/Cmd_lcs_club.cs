@@ -161,6 +161,11 @@ namespace RALVEREL
             {
                 if (_pk.err_cd == _e_err_t.no_error)
                 {
+                    var popup = (Lobby_Create_Club_Popup)PopupManager.Instance.GetPopupByGCKey(PopupController.PopupType.ClubCreate);
+                    if (null != popup)
+                    {
+                        popup.OnClickClose();
+                    }
                     PopupManager.Instance.ShowCreateCompleteClubPopup(_pk.club_info.club_no);
                 }
                 else

@@ -172,7 +172,7 @@ namespace Server
         }
 
         /// <summary>One page of a club's games: its ring tables, then its tournaments.</summary>
-        private lcs_club.P_Club_Game_List_Update_INFO GameListInfo(int club_no_, int s_idx_, int page_size_, int view_uid_, bool is_reg_)
+        private lcs_club.P_Club_Game_List_Update_INFO GameListInfo(int club_no_, int s_idx_, int page_size_, int view_uid_, bool is_reg_, Func<lcs._s_club_game_data, bool> keep_ = null)
         {
             Club c = _state.Clubs[club_no_];
             var games = new List<lcs._s_club_game_data>();
@@ -217,6 +217,7 @@ namespace Server
                     pin_of_top = _state.ClubAdmin.Hosts.TryGetValue(t.TourNo, out HostConf h) && h.PinOfTop,
                 });
             }
+            if (keep_ != null) games = games.Where(keep_).ToList();
             int size = page_size_ > 0 ? page_size_ : games.Count;
             return new lcs_club.P_Club_Game_List_Update_INFO
             {
@@ -364,6 +365,8 @@ namespace Server
                     s_.Account.Balances[(byte)_e_currency.jewel] = Jewels(s_.Account) - cost;
                     res.club_create_cost = cost;
                     res.club_info = ClubInfo(NewClubOf(s_, req.club_name, req.club_notice, req.club_img, req.club_cover_img));
+                    // the account's club list goes first: the completion popup reads the new club from it
+                    SendClubList(s_, new lcs_club.P_Club_Main_Lobby_Start_REQ { is_requset_club_list = true });
                 }
             }
             if (s_.Account != null) res.jewel = Jewels(s_.Account);

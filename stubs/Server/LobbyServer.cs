@@ -336,6 +336,12 @@ namespace Server
         {
             var req = new lcs_club.P_Club_Main_Lobby_Start_REQ();
             if (!Read(req, po_)) return;
+            SendClubList(s_, req);
+        }
+
+        /// <summary>The account's clubs (Club_Main_Lobby_Start); also sent before the answer to a second club's creation.</summary>
+        private void SendClubList(LobbySession s_, lcs_club.P_Club_Main_Lobby_Start_REQ req)
+        {
             var res = new lcs_club.P_Club_Main_Lobby_Start_RES
             {
                 err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
@@ -418,10 +424,27 @@ namespace Server
                 is_req_rg_blind_list = req.is_req_rg_blind_list,
                 rg_blind_list = new List<lcs.P_Ring_Blind>(),
             };
+            // the blinds of the club's ring tables, for the stake filters
+            if (ok && req.is_req_rg_blind_list)
+                res.rg_blind_list = _state.Clubs[req.club_no].Tables.Select(n => _state.Tables[n]).Select(t => (sb: (int)t.SB, bb: (int)t.BB)).Distinct().OrderBy(b => b.bb)
+                    .Select(b => new lcs.P_Ring_Blind { sb = b.sb, bb = b.bb }).ToList();
             s_.Link.Send(res, req.request_uid);
             if (!ok) return;
             WatchGameList(s_, req);
-            s_.Link.Send(GameListInfo(req.club_no, req.s_idx, req.page_size, req.view_uid, req.is_reg_view_list));
+            // the game-type tab (all: every game), the ring tables' hide and stake filters, the tournaments' hide filter
+            Func<lcs._s_club_game_data, bool> keep = g =>
+            {
+                var si = g.si_no;
+                bool tour = g.table_no == 0;
+                _e_filter_club_gametype bit = si.IsSng() ? _e_filter_club_gametype.sng : si.IsMtt() ? _e_filter_club_gametype.mtt
+                    : si.IsSixPlusHo() ? _e_filter_club_gametype.sho : si.IsOmaha() ? _e_filter_club_gametype.plo_group : _e_filter_club_gametype.nlh;
+                if (req.gametype != _e_filter_club_gametype.none && (req.gametype & _e_filter_club_gametype.all) == 0 && (req.gametype & bit) == 0) return false;
+                if (tour) return req.tg_hide == _e_filter_tour_hide.none || !g.is_start;
+                if ((req.hide & _e_filter_ring_hide.hide_full_table) != 0 && g.min >= g.max) return false;
+                if ((req.hide & _e_filter_ring_hide.hide_empty_table) != 0 && g.min == 0) return false;
+                return req.rg_stake_bb_list == null || req.rg_stake_bb_list.Count == 0 || req.rg_stake_bb_list.Contains(bit == _e_filter_club_gametype.sho ? g.sb : g.bb);
+            };
+            s_.Link.Send(GameListInfo(req.club_no, req.s_idx, req.page_size, req.view_uid, req.is_reg_view_list, keep));
         }
 
         private void GsInfoBefore(LobbySession s_, PacketObject po_)
