@@ -83,7 +83,10 @@ namespace Tests
         public void EnteringAClubOpensItsLobbyWithTheClubAndItsGameRows()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 4", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 4", "screen",
+                "toggle _running_table_toggle", "wait 2", "screen", "click _tabs/_mtt", "wait 3", "screen"));
+            var parts = screen.Split("--\n");
+            screen = parts[0];
             // the view sits in the lobby layout's club view, the club header first, then a row per game
             var view = screen.Substring(screen.IndexOf("    ClubView\n      Lobby_Club_View(Clone)"));
             Assert.Contains("_club_name_text \"Stand-in Club\"", view);
@@ -94,6 +97,13 @@ namespace Tests
             var lines = view.Split('\n');
             var locked = System.Array.FindIndex(lines, l => l.Trim() == "_private_game_yn");
             Assert.Contains("\"Private 1/2\"", System.Array.FindLast(lines[..locked], l => l.Contains("_game_title_text")));
+            Assert.DoesNotContain("_parent", view);
+            // running tables only: the empty ring tables go, the MTT stays; the MTT tab lists the MTT alone
+            Assert.DoesNotContain("_game_title_text \"NLH 1/2\"", parts[1]);
+            Assert.Contains("_label \"Stand-in Club MTT\"", parts[1]);
+            Assert.Matches(@"_mtt_filter\s+_off_button_obj\s+_running_mtt_toggle", parts[2]);
+            Assert.DoesNotContain("_game_title_text \"NLH", parts[2]);
+            Assert.Contains("_label \"Stand-in Club MTT\"", parts[2]);
         }
 
         // a new account makes "Other Club" (ID 101002), then leaves the stand-in club, so its own club is the one to enter
