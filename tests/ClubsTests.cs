@@ -29,10 +29,24 @@ namespace Tests
         public void CreatingAClubShowsItInTheHomeListAndATakenNameIsRefused()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
-                "click Create_Club_Button", "wait 2",
+            // the club's logo is a picture picked from the device's gallery: it is uploaded (/image p=1) with the creation
+            var dir = StartRun.NewDataDir();
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "file-dialog"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(dir, "file-dialog", "logo.png"), System.Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="));
+            var screen = StartRun.Run(server, dir, Then(
+                "click Create_Club_Button", "wait 2", "click _gallery_btn", "wait 3",
                 "type _club_name_input_field Stand-in Club", "click _change_btn", "wait 0.5", "screen",
-                "type _club_name_input_field My Club", "click _change_btn", "wait 3", "screen"));
+                "type _club_name_input_field My Club", "click _change_btn", "wait 3", "screen",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Close_Button", "wait 1",
+                "click Create_Club_Button", "wait 2", "type _club_name_input_field Second Club", "click _change_btn", "wait 3", "screen"));
+            // a second own club (its creation's step 2): the completion popup shows it, the create popup is closed
+            var parts = screen.Split("--\n");
+            var second = parts[parts.Length - 2];
+            Assert.Contains("_club_name_text \"Second Club\"", second);
+            Assert.DoesNotContain("W_Create_Club_New", second);
+            Assert.Matches(@"Logo0 \[button\]\s+Image\s+Selected", screen);
+            Assert.Matches(@"AkamaiImage/Post Succeeded .*/club/100001_1_\d+\.png\.jpg", screen);
             Assert.Contains("This club name is already in use.", screen);
             Assert.Contains("_club_name_text \"My Club\"", screen);
             Assert.Contains("_club_id_text \"(ID : 101002)\"", screen);
@@ -69,7 +83,10 @@ namespace Tests
         public void EnteringAClubOpensItsLobbyWithTheClubAndItsGameRows()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 4", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 4", "screen",
+                "toggle _running_table_toggle", "wait 2", "screen", "click _tabs/_mtt", "wait 3", "screen"));
+            var parts = screen.Split("--\n");
+            screen = parts[0];
             // the view sits in the lobby layout's club view, the club header first, then a row per game
             var view = screen.Substring(screen.IndexOf("    ClubView\n      Lobby_Club_View(Clone)"));
             Assert.Contains("_club_name_text \"Stand-in Club\"", view);
@@ -80,6 +97,13 @@ namespace Tests
             var lines = view.Split('\n');
             var locked = System.Array.FindIndex(lines, l => l.Trim() == "_private_game_yn");
             Assert.Contains("\"Private 1/2\"", System.Array.FindLast(lines[..locked], l => l.Contains("_game_title_text")));
+            Assert.DoesNotContain("_parent", view);
+            // running tables only: the empty ring tables go, the MTT stays; the MTT tab lists the MTT alone
+            Assert.DoesNotContain("_game_title_text \"NLH 1/2\"", parts[1]);
+            Assert.Contains("_label \"Stand-in Club MTT\"", parts[1]);
+            Assert.Matches(@"_mtt_filter\s+_off_button_obj\s+_running_mtt_toggle", parts[2]);
+            Assert.DoesNotContain("_game_title_text \"NLH", parts[2]);
+            Assert.Contains("_label \"Stand-in Club MTT\"", parts[2]);
         }
 
         // a new account makes "Other Club" (ID 101002), then leaves the stand-in club, so its own club is the one to enter
@@ -210,7 +234,8 @@ namespace Tests
         public void TheOwnerRenamesTheClubAndEditsItsNoticePopupNoticeAndTimeZoneAndATakenNameIsRefused()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
+            string owner = StartRun.NewDataDir();
+            var screen = StartRun.Run(server, owner, InTheOwnClub(
                 "click _club_name_change_button_obj", "wait 2", "type _club_name_input_field Stand-in Club", "click _change_btn", "wait 2", "screen",
                 "type _club_name_input_field Ace Club", "click Logos/Logo3", "click _change_btn", "wait 2",
                 "type _club_message_input Games nightly", "wait 1", "screen",
@@ -227,6 +252,9 @@ namespace Tests
             // the popup notice opened again shows what was posted
             Assert.Contains("_noticeTitleText [input \"Tonight\"]", screen);
             Assert.Contains("_noticeContentText [input \"Final table at nine\"]", screen);
+            // entering the club later, the popup notice opens
+            screen = StartRun.Run(server, owner, "wait 10", "click Enter_Club_Button#2", "wait 5", "screen");
+            Assert.Matches(@"popup_instantiate_layer_PopupNotice\(Clone\)\s+_titleText ""Tonight""\s+_contentText ""Final table at nine""", screen);
         }
 
         [Fact]
