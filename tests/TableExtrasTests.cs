@@ -23,7 +23,7 @@ namespace Tests
             using var server = new ServerStandIn();
             // on the button in the second hand the player folds: the house wins before the flop
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Played(
-                "wait 9", "click _btnFold", "wait 6", "screen", "click ShowButton", "wait 1", "screen"));
+                "wait 13", "click _btnFold", "wait 8", "screen", "click ShowButton", "wait 1", "screen"));
             var parts = screen.Split("RumManager");
             // the player may show both cards or either one; the three flop cards that would have come lie under covers,
             // the last one taking the tap that turns them
@@ -57,7 +57,7 @@ namespace Tests
         public void TappingTheSeatsOpensTheProfilesWithTheHandsPlayedAtTheTable()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 3",
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 6",
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "screen", "click _cancelButton", "wait 1",
                 "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "screen"));
             var parts = screen.Split("RumManager");
@@ -78,7 +78,7 @@ namespace Tests
         public void TheHandHistoryReplaysThePlayedHandWithItsSeatsBlindsAndPot()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 4", "click _handHistoryBtn", "wait 3", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 6", "click _handHistoryBtn", "wait 3", "screen"));
             var popup = screen.Split("RumManager")[1];
             popup = popup.Substring(popup.IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
             // the first of one hand, both players in their seats with the chips they ended with (the pot of 4.00 won by one)
@@ -86,10 +86,14 @@ namespace Tests
             Assert.Contains("_hand_step_text \"<color=#00ff71>1</color> / 1\"", popup);
             Assert.Matches("_textName \"House\"\n *_textChips \"(198|202|200)\"", popup);
             Assert.Matches("_textName \"Player100001\"\n *_textChips \"(98|102|100)\"", popup);
-            // the blinds posted before the flop, the house's small blind and the player's big blind, and the pot they made
+            // the blinds posted before the flop, the house's small blind and the player's big blind
             Assert.Contains("_nickname_text \"House\"\n                        btn\n                          _position_text \"\"\n                        other\n                          _action_text \"SB\"\n                          _amount_text \"1\"", popup);
             Assert.Contains("_nickname_text \"Player100001\"\n                        btn\n                          _position_text \"\"\n                        mine\n                          _action_text \"BB\"\n                          _amount_text \"2\"", popup);
+            // the pot going into each street: the blinds, then with the house's call before the flop, the checks after
             Assert.Contains("_pot_preflop_text \"3\"", popup);
+            Assert.Contains("_nickname_text \"House\"\n                        btn\n                          _position_text \"\"\n                        other\n                          _action_text \"Call\"\n                          _amount_text \"1\"", popup);
+            Assert.Contains("_pot_flop_text \"4\"", popup);
+            Assert.Contains("_pot_river_text \"4\"", popup);
             // one hand: neither an earlier nor a later one to step to
             Assert.Contains("_prev_button [button off]", popup);
             Assert.Contains("_next_button [button off]", popup);
@@ -98,7 +102,7 @@ namespace Tests
         public void AfterTheShowdownAnEmojiIsRecommendedAndTappingItShowsItOnThePlayersSeat()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 3", "screen", "click emoji1", "wait 1", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), Played("wait 4", "screen", "click emoji1", "wait 1", "screen"));
             var parts = screen.Split("RumManager");
             // three emojis to answer the hand with, none yet on a seat
             Assert.Contains("_recommand_emoji_parent_obj\n              emoji0 [button]\n              emoji1 [button]\n              emoji2 [button]", parts[1]);

@@ -39,7 +39,7 @@ namespace Tests
         // #14.2: the table says it runs it multiple times and insures all-ins; all-in before the flop, the player is asked to
         // run it more than once and proposes twice; the house agrees, and the rest of the board is dealt twice, a row each.
         // Without a membership the throwable items stay shut. Once the run ends (--deal-seed 1: the player wins both runs),
-        // the next hands show their main pot again.
+        // the next hand is dealt and shows its main pot again.
         [Fact]
         public void AnAllInRunsTheBoardTwiceOnceTheHouseAgrees()
         {
@@ -62,6 +62,9 @@ namespace Tests
             Assert.Contains("board2", boards);
             Assert.Equal(10, Regex.Matches(boards, "card[0-4]\n").Count);
             Assert.Contains("_totalPot", parts[4]);
+            // the next hand waited for the boards: each seat holds what the runs paid it, less its blind
+            Assert.Equal(199, Chips(parts[4], "Player100001"));
+            Assert.Equal(98, Chips(parts[4], "House"));
         }
 
         // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards

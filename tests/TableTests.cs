@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
@@ -90,35 +91,51 @@ namespace Tests
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Seated(
                 // as the big blind, raise to 10 on the key pad; the house calls
-                "click _goOriginBtn", "click _keypad/_back_pad_button", "click _keypad/1", "click _keypad/0", "click _btnEnter", "wait 3", "screen",
+                "click _goOriginBtn", "click _keypad/_back_pad_button", "click _keypad/1", "click _keypad/0", "click _btnEnter", "wait 4", "screen",
                 // on the flop type a bet of 10 and confirm it in the raise popup; the house calls
-                "type _bet_amount_inputfield 10", "wait 1", "screen", "click popup_instantiate_layer_Raise_PC(Clone)/_confirmButton", "wait 3",
+                "type _bet_amount_inputfield 10", "wait 1", "screen", "click popup_instantiate_layer_Raise_PC(Clone)/_confirmButton", "wait 4",
                 // on the turn bet half the pot (20) with the second bet button; the house calls
-                "click act1", "wait 3", "screen",
+                "click act1", "wait 4", "screen",
                 // check the river to the showdown; the next hand deals the player the button
-                "click _btnCheck", "wait 8", "screen",
-                "click _btnFold", "wait 3", "screen"));
+                "click _btnCheck", "wait 4", "screen", "wait 9", "screen",
+                "click _btnFold", "wait 5", "screen"));
             var parts = screen.Split("RumManager");
             Assert.Equal(90, Chips(parts[2], "Player100001"));
             Assert.Equal(190, Chips(parts[2], "House"));
-            // the flop: no bet yet, so check or bet
+            // the flop: no bet yet, so check or bet; the raise and the call are in the pot
             Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[2]);
             Assert.DoesNotContain("Raise</color>", parts[2]);
+            Assert.Contains("_totalPot\n                _text \"20\"", parts[2]);
             var popup = parts[3].Substring(parts[3].IndexOf("popup_instantiate_layer_Raise_PC(Clone)"));
             Assert.Contains("_btn_msg_text \"Bet 10\"", popup);
             Assert.Equal(60, Chips(parts[4], "Player100001"));
             Assert.Equal(160, Chips(parts[4], "House"));
+            // the river: the pot label is the pot, the turn's bets moved into it, none left in front of the seats
+            Assert.Contains("_totalPot\n                _text \"80\"", parts[4]);
+            Assert.Equal(5, Regex.Matches(Board(parts[4]), "card\\d\n").Count);
+            Assert.DoesNotContain("_pot_obj\n                        _pot_text", parts[4]);
+            // the showdown: both hands turn up and the better one (both, split) shows it won
+            Assert.Contains("_winEffect", parts[5]);
             // the pot of 80 went to the better hand (or was split), then the blinds of the next hand (1 from the player on
-            // the button, 2 from the house): fold, call the big blind or raise
-            int mine = Chips(parts[5], "Player100001"), house = Chips(parts[5], "House");
+            // the button, 2 from the house): fold, call the big blind or raise; the last hand's board is gone
+            int mine = Chips(parts[6], "Player100001"), house = Chips(parts[6], "House");
             Assert.Contains(mine, new[] { 59, 99, 139 });
             Assert.Equal(297, mine + house);
-            Assert.Contains("_btnCall [button]\n                  _textAction \"<color=#FFFFFF>Call</color>\"", parts[5]);
-            Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", parts[5]);
-            Assert.Contains("_textAction \"<color=#FFFFFF>Raise</color>\"", parts[5]);
-            // folded, the house takes the blinds
-            Assert.Equal(mine, Chips(parts[6], "Player100001"));
-            Assert.Equal(house + 3, Chips(parts[6], "House"));
+            Assert.Contains("_btnCall [button]\n                  _textAction \"<color=#FFFFFF>Call</color>\"", parts[6]);
+            Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", parts[6]);
+            Assert.Contains("_textAction \"<color=#FFFFFF>Raise</color>\"", parts[6]);
+            Assert.DoesNotContain("card0", Board(parts[6]));
+            Assert.Contains("_totalPot\n                _text \"3\"", parts[6]);
+            // folded, the house takes the blinds (its uncalled big blind back, then the pot) once the pot is paid
+            Assert.Equal(mine, Chips(parts[7], "Player100001"));
+            Assert.Equal(house + 3, Chips(parts[7], "House"));
+        }
+
+        // the table's community cards: what lies between the card controller and the chips
+        private static string Board(string screen)
+        {
+            int i = screen.IndexOf("_communityCardController");
+            return screen.Substring(i, screen.IndexOf("_chipsController", i) - i);
         }
 
         [Fact]

@@ -29,11 +29,15 @@ namespace Server
         public int SqueezeSeat = -1;
         /// <summary>This hand's run-out already offered to run it more than once, and the river already squeezed.</summary>
         public bool RitOffered, Squeezed;
+        /// <summary>This hand's blinds, actions and returned bets so far (the street: 0 before the flop to 3 on the river).</summary>
+        public readonly List<(int Street, _e_game_log_code Code, int Seat, long Chips)> Actions = new List<(int, _e_game_log_code, int, long)>();
         /// <summary>Each finished hand: its number and who won what, newest last.</summary>
         public readonly List<HandRecord> Hands = new List<HandRecord>();
         /// <summary>user_no to what the player bought in and won at this table.</summary>
         public readonly Dictionary<long, long> BuyinSum = new Dictionary<long, long>();
         public readonly Dictionary<long, long> Winnings = new Dictionary<long, long>();
+        /// <summary>user_no to the player's statistics at this table (the profile's current game).</summary>
+        public readonly Dictionary<long, PlayerStats> Current = new Dictionary<long, PlayerStats>();
     }
 
     public class HandRecord
@@ -47,6 +51,8 @@ namespace Server
         /// <summary>Each seat's user_no (0 for the house player).</summary>
         public Dictionary<int, long> UserNo = new Dictionary<int, long>();
         public List<ushort> Board = new List<ushort>();
+        /// <summary>The blinds, actions and returned bets, in order: street, log code, seat, chips put in (or returned).</summary>
+        public List<(int Street, _e_game_log_code Code, int Seat, long Chips)> Actions = new List<(int, _e_game_log_code, int, long)>();
         public List<(int Seat, string Name, long Won, long Committed, List<ushort> Cards, bool Folded)> Seats = new List<(int, string, long, long, List<ushort>, bool)>();
     }
 
@@ -54,6 +60,9 @@ namespace Server
     public class PlayerStats
     {
         public int Hands, Vpip, Wins, Showdowns, ShowdownWins;
+        /// <summary>Hands raised before the flop; flops where the last raiser before it could bet first, and did; hands where
+        /// a raise before the flop came to the player, and the player raised again.</summary>
+        public int Pfr, CbetChances, Cbets, ThreeBetChances, ThreeBets;
         public readonly List<long> Recent = new List<long>();
         public int Level = 1;
         /// <summary>Hands left on the throwable-item ticket.</summary>
@@ -119,6 +128,12 @@ namespace Server
             Send(c_, new gcs_play.P_Hnd_Hst_Enter_INFO { total_hnd_hst_cnt = x.Hands.Count, last_stage_no = x.Hands.Count > 0 ? x.Hands[x.Hands.Count - 1].StageNo : 0 });
         }
 
+        /// <summary>A blind, an action or a returned bet, for the hand's log (the street from the board dealt so far).</summary>
+        private void Logged(Table t_, _e_game_log_code code_, Seat s_, long chips_)
+        {
+            Extras(t_).Actions.Add((t_.Board.Count == 0 ? 0 : t_.Board.Count - 2, code_, s_.Idx, chips_));
+        }
+
         /// <summary>
         /// All but one live player are all-in before the river: the all-in leader may propose to run the board more than once.
         /// True when the run-out waits for that answer.
@@ -136,12 +151,14 @@ namespace Server
                 Seat other = live.First(s => s != human);
                 x.RitProposer = human.Idx;
                 x.RitConfirmer = other.Idx;
+                // each seat's chance to win on the boards the rest of the deck completes
+                Dictionary<Seat, ushort> eq = Equity(live, t_.Board.ToList(), t_.Deck);
                 Send(human.Client, new gcs_co.P_RIT_PROPOSE_CMD
                 {
                     proposeSeatIdx = (sbyte)human.Idx,
-                    proposeProb10k = 5000,
+                    proposeProb10k = eq[human],
                     confirmSeatIdx = (sbyte)other.Idx,
-                    confirmProb10k = 5000,
+                    confirmProb10k = eq[other],
                     timer = Timer(t_.Conf.ActionSeconds),
                     jewelForAddTime = 0,
                     addTimeCount = 0,
@@ -186,7 +203,8 @@ namespace Server
             x.RitTy = _e_rit.none;
             x.RitOffered = x.Squeezed = false;
             x.SqueezeSeat = -1;
-            var rec = new HandRecord { StageNo = t_.StageNo, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB };
+            var rec = new HandRecord { StageNo = t_.StageNo, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList() };
+            x.Actions.Clear();
             foreach (Seat s in all_)
             {
                 rec.Start[s.Idx] = s.Chips - won_[s] + s.Committed;
@@ -196,11 +214,9 @@ namespace Server
                 long net = won_[s] - s.Committed;
                 x.Winnings[s.Account.UserNo] = (x.Winnings.TryGetValue(s.Account.UserNo, out long w) ? w : 0) + net;
                 PlayerStats st = Stats(s.Account.UserNo);
-                st.Hands++;
+                if (!x.Current.TryGetValue(s.Account.UserNo, out PlayerStats cur)) x.Current[s.Account.UserNo] = cur = new PlayerStats();
                 bool voluntary = s.Committed > (s.Idx == t_.BbSeat ? t_.Conf.BB : s.Idx == t_.SbSeat ? t_.Conf.SB : 0);
-                if (voluntary) st.Vpip++;
-                if (won_[s] > 0) st.Wins++;
-                if (!fold_win_ && !s.Folded) { st.Showdowns++; if (won_[s] > 0) st.ShowdownWins++; }
+                foreach (PlayerStats c in new[] { st, cur }) CountHand(c, rec, s.Idx, voluntary, won_[s] > 0, !fold_win_ && !s.Folded);
                 st.Recent.Add(net);
                 if (st.Recent.Count > 10) st.Recent.RemoveAt(0);
                 if (st.SplashHands > 0) st.SplashHands--;
@@ -243,6 +259,28 @@ namespace Server
                     rabbitCardList = new List<gcs.P_RabbitCard> { new gcs.P_RabbitCard { handIdx = 0, cardList = cards.ToList() } },
                 });
             }
+        }
+
+        /// <summary>One hand counted into a player's statistics, the betting ones read from the hand's actions.</summary>
+        private static void CountHand(PlayerStats st_, HandRecord h_, int seat_, bool voluntary_, bool won_, bool showdown_)
+        {
+            st_.Hands++;
+            if (voluntary_) st_.Vpip++;
+            if (won_) st_.Wins++;
+            if (showdown_) { st_.Showdowns++; if (won_) st_.ShowdownWins++; }
+            bool Raise(_e_game_log_code c_) => c_ == _e_game_log_code.bet_raise_info || c_ == _e_game_log_code.bet_allin_raise_info;
+            bool Bet(_e_game_log_code c_) => c_ == _e_game_log_code.bet_bet_info || c_ == _e_game_log_code.bet_allin_info;
+            var pre = h_.Actions.Where(a => a.Street == 0 && a.Code != _e_game_log_code.small_blind_info && a.Code != _e_game_log_code.big_blind_info).ToList();
+            if (pre.Any(a => a.Seat == seat_ && Raise(a.Code))) st_.Pfr++;
+            // the player's first action after one raise by another: a three-bet when it raises again
+            var raises = pre.Where(a => Raise(a.Code)).ToList();
+            int first = raises.Count == 0 ? -1 : pre.IndexOf(raises[0]);
+            int answer = first < 0 || raises[0].Seat == seat_ ? -1 : pre.FindIndex(first + 1, a => a.Seat == seat_);
+            if (answer >= 0 && !pre.Skip(first + 1).Take(answer - first - 1).Any(a => Raise(a.Code))) { st_.ThreeBetChances++; if (Raise(pre[answer].Code)) st_.ThreeBets++; }
+            // the last raiser before the flop, first to bet on it: a continuation bet when it bets
+            var flop = h_.Actions.Where(a => a.Street == 1).ToList();
+            int mine = flop.FindIndex(a => a.Seat == seat_);
+            if (raises.Count > 0 && raises[raises.Count - 1].Seat == seat_ && mine >= 0 && !flop.Take(mine).Any(a => Bet(a.Code))) { st_.CbetChances++; if (Bet(flop[mine].Code)) st_.Cbets++; }
         }
 
         private static _e_run_icon_t RunIcon(PlayerStats st_)
@@ -312,7 +350,8 @@ namespace Server
                 return;
             }
             x.RitTy = req.ritTy;
-            Send(other.Client, new gcs_co.P_RIT_CONFIRM_CMD { proposeSeatIdx = p, proposeProb10k = 5000, confirmSeatIdx = q, confirmProb10k = 5000, timer = Timer(t.Conf.ActionSeconds), ritTy = req.ritTy });
+            Dictionary<Seat, ushort> eq = Equity(new List<Seat> { s, other }, t.Board.ToList(), t.Deck);
+            Send(other.Client, new gcs_co.P_RIT_CONFIRM_CMD { proposeSeatIdx = p, proposeProb10k = eq[s], confirmSeatIdx = q, confirmProb10k = eq[other], timer = Timer(t.Conf.ActionSeconds), ritTy = req.ritTy });
             Schedule(t, t.Conf.ActionSeconds * 1000, tt => Agree(tt, Extras(tt), Extras(tt).RitTy, false));
         }
 
@@ -391,7 +430,7 @@ namespace Server
                 seat_idx = (sbyte)(s?.Idx ?? -1),
                 user_no = c_.Account.UserNo,
                 nickname = c_.Account.Nickname,
-                user_membership = _e_user_membership.none,
+                user_membership = _state.MembershipOf(c_.Account),
                 user_img = c_.Account.Img,
                 user_img_prev = c_.Account.Img,
                 msg = req.msg,
@@ -459,7 +498,7 @@ namespace Server
             res.club_chip = _state.Clubs.TryGetValue(c_.Table.Conf.ClubNo, out club) && club.Members.ContainsKey(c_.Account.UserNo) ? club.Members[c_.Account.UserNo] : 0;
             PlayerStats st = Stats(c_.Account.UserNo);
             res.overall = SelfStats(st);
-            res.current_game = SelfStats(st);
+            res.current_game = SelfStats(Extras(c_.Table).Current.TryGetValue(c_.Account.UserNo, out PlayerStats cur) ? cur : new PlayerStats());
             Send(c_, res, req.request_uid);
         }
 
@@ -469,10 +508,10 @@ namespace Server
             {
                 hand_cnt = st_.Hands,
                 vpip_bps = Bps(st_.Vpip, st_.Hands),
-                per_bps = 0,
+                per_bps = Bps(st_.Pfr, st_.Hands),
                 win_bps = Bps(st_.Wins, st_.Hands),
-                cbet_bps = 0,
-                n3bet_bps = 0,
+                cbet_bps = Bps(st_.Cbets, st_.CbetChances),
+                n3bet_bps = Bps(st_.ThreeBets, st_.ThreeBetChances),
                 wtsd_bps = Bps(st_.Showdowns, st_.Hands),
                 wmsd_bps = Bps(st_.ShowdownWins, st_.Showdowns),
             };
@@ -489,7 +528,7 @@ namespace Server
             {
                 PlayerStats st = Stats(req.user_no);
                 res.err_cd = _e_err_t.no_error;
-                res.stat = new gcs.P_Profile_Player_Statistics { hand_cnt = st.Hands, run_icon = RunIcon(st), vpip_bps = Bps(st.Vpip, st.Hands), per_bps = 0, win_bps = Bps(st.Wins, st.Hands) };
+                res.stat = new gcs.P_Profile_Player_Statistics { hand_cnt = st.Hands, run_icon = RunIcon(st), vpip_bps = Bps(st.Vpip, st.Hands), per_bps = Bps(st.Pfr, st.Hands), win_bps = Bps(st.Wins, st.Hands) };
                 // the note the viewer keeps on this player (Profile_Game_Player_Note_Edit)
                 if (c_.Account != null && c_.Account.Profile.Marks.TryGetValue(req.user_no, out PlayerMark mark)) res.note = mark.Note;
             }
@@ -527,7 +566,7 @@ namespace Server
             Send(c_, res, req.request_uid);
         }
 
-        /// <summary>The hand as the game's log rows (HandHistoryCOParser): seats, blinds, the viewer's cards (all live cards at a showdown), board, winners.</summary>
+        /// <summary>The hand as the game's log rows (HandHistoryCOParser): seats, the viewer's cards (all live cards at a showdown), each street's blinds and actions, board, winners.</summary>
         private gcs.P_Hnd_Hst_Data HandLog(HandRecord h_, GsClient viewer_)
         {
             var d = new gcs.P_Hnd_Hst_Data { stage_no = h_.StageNo };
@@ -539,12 +578,19 @@ namespace Server
             long me = viewer_.Account?.UserNo ?? -1;
             foreach (var s in h_.Seats)
                 Row(_e_game_log_code.stage_start_gamer_info, s.Seat, s.Name, h_.Start[s.Seat].ToString(), h_.UserNo[s.Seat].ToString());
-            Row(_e_game_log_code.small_blind_info, h_.SbSeat, h_.SB.ToString(), "0");
-            Row(_e_game_log_code.big_blind_info, h_.BbSeat, h_.BB.ToString(), "0");
-            Row(_e_game_log_code.table_state_1, -1, sub1_: _e_game_log_subcode.table_state_bet_first);
             foreach (var s in h_.Seats)
                 if (h_.UserNo[s.Seat] == me || (h_.Showdown && !s.Folded))
                     Row(_e_game_log_code.deal_pocket_info, s.Seat, "[" + Cards(s.Cards) + "]");
+            // the blinds come before the first betting round; then each street the board reached, with its actions and
+            // returned bets (what each put in, in str_1)
+            bool Blind(_e_game_log_code c_) => c_ == _e_game_log_code.small_blind_info || c_ == _e_game_log_code.big_blind_info;
+            foreach (var a in h_.Actions.Where(a => Blind(a.Code))) Row(a.Code, a.Seat, a.Chips.ToString(), "0");
+            _e_game_log_subcode[] streets = { _e_game_log_subcode.table_state_bet_first, _e_game_log_subcode.table_state_bet_second, _e_game_log_subcode.table_state_bet_third, _e_game_log_subcode.table_state_bet_last };
+            for (int street = 0; street < streets.Length && (street == 0 || h_.Board.Count >= street + 2); ++street)
+            {
+                Row(_e_game_log_code.table_state_1, -1, sub1_: streets[street]);
+                foreach (var a in h_.Actions.Where(a => a.Street == street && !Blind(a.Code))) Row(a.Code, a.Seat, a.Chips.ToString());
+            }
             if (h_.Board.Count > 0) Row(_e_game_log_code.board_card_info, -1, Cards(h_.Board), "0", "0");
             foreach (var s in h_.Seats.Where(s => s.Won > 0))
             {
@@ -671,10 +717,14 @@ namespace Server
                 res.current_chips = s.Chips;
                 res.require_gold = (int)tour.BuyIn;
                 res.add_chips = (int)c_.Table.Conf.BuyinMax;
+                TourPlay p = _tourPlays[c_.Table];
                 res.buyins = tour.Registered.Count;
+                // no add-on is taken at the stand-in's tables (nothing answers TGM_Addon_REQ), so none counts yet
                 res.addons = 0;
                 res.avg_stacks = (long)c_.Table.Seats.Where(o => o != null).Average(o => o.Chips);
-                res.sv_end_time = Now() + 60;
+                // the add-on is offered through the break, and closes with it
+                res.type = p.Addon ? _e_mtt_addon_type.s_addon : _e_mtt_addon_type.none;
+                res.sv_end_time = p.Addon ? p.BreakEnd : Now();
             }
             Send(c_, res, req.request_uid);
         }

@@ -56,6 +56,8 @@ namespace Server
         public List<ushort> Deck = new List<ushort>();
         public List<ushort> Board = new List<ushort>();
         public bool HandRunning;
+        /// <summary>The players whose game still shows the last hand's result (each sends Stage_End_Complete_REQ once done).</summary>
+        public readonly HashSet<GsClient> ResultShowing = new HashSet<GsClient>();
         public Timer Timer;
         public int TimerGen;
     }
@@ -66,7 +68,10 @@ namespace Server
         private readonly Dictionary<uint, Action<GsClient, PacketObject>> _handlers = new Dictionary<uint, Action<GsClient, PacketObject>>();
         private readonly Dictionary<int, Table> _tables = new Dictionary<int, Table>();
 
+        // the next hand is dealt a while after each player's game has shown the result (Stage_End_Complete_REQ), at the latest
+        // after the time the result takes: its pots paid one after another, or a run-it hand's boards dealt street by street
         private const int NextHandDelayMs = 3000;
+        private const int ResultMs = 4000, ResultPotMs = 2000, RitStreetMs = 1000, RitBoardMs = 3000;
         private const int HouseActMs = 800;
         private const int TimeBankSeconds = 30;
         private const int TimeOutGraceMs = 2000;
@@ -669,9 +674,12 @@ namespace Server
             if (t_.HandRunning || (t_.Conf.TourNo != 0 && TourHold(t_)) || WaitsForHost(t_)) return;
             if (t_.Seats.Count(s => s != null && s.Chips > 0 && !s.SitOut) < 2) { SetState(t_, _e_table_state_t.CO_STATE_NONE); return; }
             t_.HandRunning = true;
+            Extras(t_).Actions.Clear();
             ClubGameAutoStart(t_);
             t_.StageNo++;
             t_.Board.Clear();
+            // the hand's number: the game clears the last hand's board, bets and pots on it
+            Broadcast(t_, c => new gcs_play.P_Stage_No_INFO { stageNoTy = gcs_play.P_Stage_No_INFO.StageNo_t.StageNo_HandStart, stageNo = t_.StageNo });
             foreach (Seat s in t_.Seats.Where(s => s != null))
             {
                 s.InHand = s.Chips > 0 && !s.SitOut;
@@ -727,6 +735,7 @@ namespace Server
             s_.Bet += a;
             s_.Committed += a;
             if (s_.Chips == 0) s_.AllIn = true;
+            Logged(t_, type_ == _e_blind_type.SMALL ? _e_game_log_code.small_blind_info : _e_game_log_code.big_blind_info, s_, a);
             Broadcast(t_, c => new gcs_co.P_Blind_Seat_INFO { blindType = type_, seatIdx = (sbyte)s_.Idx });
             uint flag = type_ == _e_blind_type.SMALL ? (uint)_e_select_flag.CO_BTN_SMALL : (uint)_e_select_flag.CO_BTN_BIG;
             Broadcast(t_, c => SelectInfo(s_, flag, a));
@@ -820,7 +829,7 @@ namespace Server
         /// <summary>Applies an action (one button flag; bet_ is the seat's new total bet for a bet or raise).</summary>
         private void Act(Table t_, Seat s_, uint flags_, long bet_)
         {
-            long to_call = Math.Max(0, t_.TopStakes - s_.Bet);
+            long to_call = Math.Max(0, t_.TopStakes - s_.Bet), top = t_.TopStakes, before = s_.Bet;
             uint done;
             if ((flags_ & (uint)_e_select_flag.CO_BTN_FOLD) != 0) { s_.Folded = true; done = (uint)_e_select_flag.CO_BTN_FOLD; }
             else if ((flags_ & (uint)_e_select_flag.CO_BTN_CHECK) != 0 && to_call == 0) done = (uint)_e_select_flag.CO_BTN_CHECK;
@@ -830,7 +839,7 @@ namespace Server
                 long min_total = t_.TopStakes + Math.Max(t_.LastRaise, t_.Conf.BB);
                 long total = Math.Min(Math.Max(bet_, min_total), s_.Bet + s_.Chips);
                 Raise(t_, s_, total);
-                done = t_.TopStakes == 0 ? (uint)_e_select_flag.CO_BTN_BET : (uint)_e_select_flag.CO_BTN_RAISE;
+                done = top == 0 ? (uint)_e_select_flag.CO_BTN_BET : (uint)_e_select_flag.CO_BTN_RAISE;
             }
             else
             {
@@ -841,6 +850,9 @@ namespace Server
             s_.Acted = true;
             if (s_.Chips == 0 && !s_.Folded) s_.AllIn = true;
             long bet_now = s_.Bet;
+            Logged(t_, done == (uint)_e_select_flag.CO_BTN_FOLD ? _e_game_log_code.bet_fold_info : done == (uint)_e_select_flag.CO_BTN_CHECK ? _e_game_log_code.bet_check_info
+                : done == (uint)_e_select_flag.CO_BTN_CALL ? _e_game_log_code.bet_call_info : done == (uint)_e_select_flag.CO_BTN_BET ? _e_game_log_code.bet_bet_info
+                : done == (uint)_e_select_flag.CO_BTN_RAISE ? _e_game_log_code.bet_raise_info : top > 0 && bet_now > top ? _e_game_log_code.bet_allin_raise_info : _e_game_log_code.bet_allin_info, s_, bet_now - before);
             Broadcast(t_, c => SelectInfo(s_, done, bet_now));
             Advance(t_);
         }
@@ -877,7 +889,7 @@ namespace Server
                 return;
             }
             // next street
-            foreach (Seat s in t_.Seats.Where(s => s != null)) { s.Bet = 0; s.Acted = false; }
+            ChipTable(t_);
             t_.TopStakes = 0;
             t_.LastRaise = t_.Conf.BB;
             if (t_.Board.Count >= 5) { Finish(t_); return; }
@@ -891,49 +903,90 @@ namespace Server
             GiveTurn(t_, NextSeat(t_, t_.Dealer, s => s.InHand && !s.Folded && !s.AllIn));
         }
 
-        /// <summary>Showdown (or fold win): pots by commitment level, PokerDll's hand compare, Result_INFO.</summary>
+        /// <summary>
+        /// A betting round ends (ChipTable_INFO): the part of the top bet nobody called goes back to its seat, and the bets
+        /// move into the pots.
+        /// </summary>
+        private void ChipTable(Table t_)
+        {
+            List<Seat> bets = t_.Seats.Where(s => s != null && s.Bet > 0).OrderByDescending(s => s.Bet).ToList();
+            var info = new gcs_co.P_ChipTable_INFO();
+            long uncalled = bets.Count == 0 ? 0 : bets[0].Bet - (bets.Count > 1 ? bets[1].Bet : 0);
+            if (uncalled > 0)
+            {
+                Seat top = bets[0];
+                top.Bet -= uncalled;
+                top.Committed -= uncalled;
+                top.Chips += uncalled;
+                top.AllIn = top.Chips == 0;
+                info.returnDataList.Add(new gcs_co.P_ChipTable_INFO.ReturnData { returnChip = uncalled, returnSeatIdx = (sbyte)top.Idx, returnSeatUserChip = top.Chips });
+                Logged(t_, _e_game_log_code.return_info, top, uncalled);
+            }
+            info.rPot = Pot(t_);
+            info.rPot.totalPot = t_.Seats.Where(s => s != null).Sum(s => s.Committed);
+            info.rPot.curPotList = Pots(t_).Select(p => p.Chips).ToList();
+            Broadcast(t_, c => info);
+            foreach (Seat s in t_.Seats.Where(s => s != null)) { s.Bet = 0; s.Acted = false; }
+        }
+
+        /// <summary>The main pot and a side pot above each live all-in stake, with the live seats that contest each.</summary>
+        private static List<(long Chips, List<Seat> Contenders)> Pots(Table t_)
+        {
+            List<Seat> all = InHand(t_), live = all.Where(s => !s.Folded).ToList();
+            List<long> levels = live.Select(s => s.Committed).Distinct().OrderBy(x => x).ToList();
+            var pots = new List<(long, List<Seat>)>();
+            long below = 0;
+            foreach (long level in levels)
+            {
+                // the last pot also takes what folded seats put in above the top live stake
+                long pot = all.Sum(s => (level == levels[levels.Count - 1] ? s.Committed : Math.Min(s.Committed, level)) - Math.Min(s.Committed, below));
+                pots.Add((pot, live.Where(s => s.Committed >= level).ToList()));
+                below = level;
+            }
+            return pots;
+        }
+
+        /// <summary>Showdown (or fold win): the bets in, the cards shown, each pot won by PokerDll's hand compare, Result_INFO.</summary>
         private void Finish(Table t_)
         {
             t_.Turn = -1;
+            if (t_.Seats.Any(s => s != null && s.Bet > 0)) ChipTable(t_);
             SetState(t_, _e_table_state_t.CO_STATE_SHOW);
             List<Seat> all = t_.Seats.Where(s => s != null && s.InHand).ToList();
             List<Seat> live = all.Where(s => !s.Folded).ToList();
             long total = all.Sum(s => s.Committed);
             Dictionary<Seat, long> won = all.ToDictionary(s => s, s => 0L);
             bool fold_win = live.Count == 1;
+            int streets = t_.Board.Count == 0 ? 3 : 5 - t_.Board.Count;
             bool rit = !fold_win && RitRun(t_, all, live, won);
+            int runs = Extras(t_).RitTy == _e_rit.three_times ? 3 : 2;
 
-            if (fold_win) won[live[0]] = total;
-            else if (!rit)
+            Dictionary<Seat, PokerDll.CXPoker> hands = new Dictionary<Seat, PokerDll.CXPoker>();
+            List<gcs.P_ResultPotReturn> returns = new List<gcs.P_ResultPotReturn>();
+            if (!rit)
             {
-                while (t_.Board.Count < 5) t_.Board.Add(Draw(t_));
-                Dictionary<Seat, PokerDll.CXPoker> hands = new Dictionary<Seat, PokerDll.CXPoker>();
-                foreach (Seat s in live)
+                if (!fold_win) while (t_.Board.Count < 5) t_.Board.Add(Draw(t_));
+                if (!fold_win) foreach (Seat s in live) hands[s] = Hand(s.Cards, t_.Board);
+                // each pot is won by the best live hand that reached it
+                foreach (var pot in Pots(t_))
                 {
-                    PokerDll.CXPoker p = new PokerDll.CXPoker();
-                    p.PokerHand(s.Cards.Concat(t_.Board).ToArray(), 7);
-                    hands[s] = p;
-                }
-                // side pots: each level of commitment is won by the best live hand that reached it
-                List<long> levels = all.Select(s => s.Committed).Where(x => x > 0).Distinct().OrderBy(x => x).ToList();
-                long below = 0;
-                foreach (long level in levels)
-                {
-                    long pot = all.Sum(s => Math.Min(s.Committed, level) - Math.Min(s.Committed, below));
-                    List<Seat> contenders = live.Where(s => s.Committed >= level).ToList();
-                    below = level;
-                    if (contenders.Count == 0 || pot == 0) continue;
-                    List<Seat> best = new List<Seat> { contenders[0] };
-                    foreach (Seat s in contenders.Skip(1))
+                    List<Seat> best = new List<Seat> { pot.Contenders[0] };
+                    foreach (Seat s in pot.Contenders.Skip(1))
                     {
                         int kicker = 0;
                         int cmp = hands[s].CompareHi(ref kicker, hands[s].GetCardHi().cCardArrange, hands[s].GetCardHi().pkHand, hands[best[0]].GetCardHi().cCardArrange, hands[best[0]].GetCardHi().pkHand, 5);
                         if (cmp > 0) best = new List<Seat> { s };
                         else if (cmp == 0) best.Add(s);
                     }
-                    long share = pot / best.Count;
-                    foreach (Seat s in best) won[s] += share;
-                    won[best[0]] += pot - share * best.Count;
+                    long share = pot.Chips / best.Count;
+                    var ret = new gcs.P_ResultPotReturn { potChip = pot.Chips };
+                    foreach (Seat s in best)
+                    {
+                        long w = share + (s == best[0] ? pot.Chips - share * best.Count : 0);
+                        won[s] += w;
+                        ret.returnChipList.Add(new gcs.P_ResultPotReturn.ReturnChip { seatIdx = (sbyte)s.Idx, chip_hi = w });
+                    }
+                    returns.Add(ret);
                 }
             }
             AiiSettle(t_, won);
@@ -943,12 +996,14 @@ namespace Server
             {
                 List<ushort> board = t_.Board.ToList();
                 Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = new List<gcs.Win_Prob_Seat_Data>() });
+                // the showdown: the live seats' cards turn up
+                Broadcast(t_, c => new gcs_co.P_Show_INFO { showDataList = live.Select(s => new gcs_co.P_Show_INFO.Show_Data { seatIdx = (sbyte)s.Idx, btnFlags = _e_select_flag.CO_BTN_SHOWCARDS, rPCard = new gcs.P_PCard { cards = s.Cards.ToList() } }).ToList() });
             }
             Seat winner = won.OrderByDescending(kv => kv.Value).First().Key;
             if (!rit) Broadcast(t_, c => new gcs_co.P_Result_INFO
             {
                 handCnt = 1,
-                potCount = 1,
+                potCount = (byte)returns.Count,
                 resultList = all.Select(s => new gcs.P_ResultSeatInfo { seatIdx = (sbyte)s.Idx, returnHiChip = won[s], returnLoChip = 0, userChip = s.Chips, isFold = s.Folded }).ToList(),
                 handList = new List<gcs_co.P_Result_INFO.HAND_DATA>
                 {
@@ -957,8 +1012,13 @@ namespace Server
                         totalPotChip = total,
                         win_ty = fold_win ? _e_co_win.fold_win : _e_co_win.normal_win,
                         winner_seat_at_fold_win = fold_win ? (sbyte)winner.Idx : (sbyte)-1,
-                        potReturnList = new List<gcs.P_ResultPotReturn>(),
-                        topCardHands = new List<gcs.P_SeatCardHand>(),
+                        potReturnList = returns,
+                        // each live seat's best five: its rank and the cards' places (hole cards, then the board)
+                        topCardHands = hands.Select(kv => new gcs.P_SeatCardHand
+                        {
+                            seat = (sbyte)kv.Key.Idx,
+                            cardHands = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)kv.Value.GetCardHi().pkHand, CardPos = kv.Value.GetCardHi().cCardOrgPos.Take(5).Select(x => (byte)x).ToList() } },
+                        }).ToList(),
                     },
                 },
             });
@@ -975,7 +1035,9 @@ namespace Server
             foreach (Seat s in t_.Seats.Where(s => s != null && s.StandUpNext).ToList()) StandUp(t_, s);
             // a house player that went broke buys in again
             foreach (Seat s in t_.Seats.Where(s => s != null && s.IsHouse && s.Chips == 0)) s.Chips = t_.Conf.BuyinMax;
-            Schedule(t_, NextHandDelayMs, StartHand);
+            t_.ResultShowing.Clear();
+            t_.ResultShowing.UnionWith(t_.Seats.Where(s => s != null && s.Client != null).Select(s => s.Client));
+            Schedule(t_, NextHandDelayMs + ResultMs + (rit ? runs * (streets * RitStreetMs + RitBoardMs) : ResultPotMs * returns.Count), StartHand);
         }
 
         private void StageEndComplete(GsClient c_, PacketObject po_)
@@ -983,6 +1045,9 @@ namespace Server
             var req = new gcs_play.P_Stage_End_Complete_REQ();
             if (!Read(req, po_)) return;
             Send(c_, new gcs_play.P_Stage_End_Complete_RES { err_cd = _e_err_t.no_error }, req.request_uid);
+            Table t = c_.Table;
+            if (t != null && !t.HandRunning && req.stageNo == t.StageNo && t.ResultShowing.Remove(c_) && t.ResultShowing.Count == 0)
+                Schedule(t, NextHandDelayMs, StartHand);
         }
         #endregion
     }

@@ -12,6 +12,7 @@ namespace Server
     {
         partial void RegisterShop()
         {
+            _state.MembershipOf = a => MembershipOf(a).grade;
             On(lcs_shop.Purchase_Before_REQ, PurchaseBefore);
             On(lcs_shop.Purchase_AOS_REQ, PurchaseAos);
             On(lcs_shop.IOS_Purchase_REQ, PurchaseIos);

@@ -210,6 +210,8 @@ namespace Server
         public Action<Tournament, long> TourBustOut;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
         public Action<Tournament> TourStop;
+        /// <summary>Set by the lobby: a player's membership grade while it lasts (none otherwise).</summary>
+        public Func<Account, RALVEREL._e_user_membership> MembershipOf = a => RALVEREL._e_user_membership.none;
 
         private long _nextUserNo = 100001;
         private int _nextClubNo = 1001;
