@@ -98,7 +98,9 @@ namespace Tests
                 "click act1", "wait 4", "screen",
                 // check the river to the showdown; the next hand deals the player the button
                 "click _btnCheck", "wait 4", "screen", "wait 9", "screen",
-                "click _btnFold", "wait 5", "screen"));
+                "click _btnFold", "wait 5", "screen",
+                // the player's own profile: the hands played at this table and overall
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 3", "screen"));
             var parts = screen.Split("RumManager");
             Assert.Equal(90, Chips(parts[2], "Player100001"));
             Assert.Equal(190, Chips(parts[2], "House"));
@@ -129,6 +131,13 @@ namespace Tests
             // folded, the house takes the blinds (its uncalled big blind back, then the pot) once the pot is paid
             Assert.Equal(mine, Chips(parts[7], "Player100001"));
             Assert.Equal(house + 3, Chips(parts[7], "House"));
+            // two hands, one raised before the flop and its flop bet first: a continuation bet
+            var profile = parts[8].Substring(parts[8].IndexOf("popup_instantiate_layer_ProfilePopup_Me(Clone)"));
+            Assert.Contains("_total_hand_text \"2\"", profile);
+            Assert.Contains("_total_per_text \"50%\"", profile);
+            Assert.Contains("_total_cbet_text \"100%\"", profile);
+            Assert.Matches("\n *_hand_text \"2\"", profile);
+            Assert.Matches("\n *_per_text \"50%\"", profile);
         }
 
         // the table's community cards: what lies between the card controller and the chips
