@@ -72,8 +72,8 @@ namespace Tests
         public void OnTheTurnThePlayerAheadBuysInsurance()
         {
             using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click card0", "wait 1", "screen",
-                "click card0", "wait 1", "click _buy_button", "wait 1", "screen", "wait 20", "screen"));
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click _item_go/card0", "wait 1", "screen",
+                "click _item_go/card0", "wait 1", "click _buy_button", "wait 1", "screen", "wait 20", "screen"));
             var parts = screen.Split("RumManager");
             var offer = Section(parts[1], "popup_instantiate_layer_AllinInsurance(Clone)", "_textStageNo");
             Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>7</color> / 7\"", offer);

@@ -9,8 +9,8 @@ namespace Tests
         // #14.9, the club host's table options: the host of "Ring Club" sits at its NLH 1/2 table; a member sits too and
         // the table starts itself (its hour runs). The host opens the host settings from the table's menu: buy-in approval
         // turns on (the approval button shows), the table is extended by 3 hours (the table's information shows the later
-        // end), a disband asked and cancelled leaves the settings open, and a disband confirmed closes them; after the hand
-        // being played the table ends (its result shows)
+        // end), a disband asked and cancelled leaves the settings open, and a disband confirmed closes them; the hand being
+        // played ends (both fold on their turns) and with it the table: its result shows and its seats empty
         [Fact]
         public async Task TheHostTurnsOnApprovalExtendsTheTableAndDisbandsIt()
         {
@@ -26,9 +26,12 @@ namespace Tests
                 "click _hostOptionButton", "wait 3", "click _disbandButton", "wait 1", "screen",
                 "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_cancelButton", "wait 1", "screen",
                 "click _disbandButton", "wait 1", "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3", "screen",
-                "wait 30", "screen")));
+                "click _btnFold", "wait 4", "click _btnFold", "wait 4", "click _btnFold", "wait 4", "click _btnFold", "wait 4",
+                "click _btnFold", "wait 4", "click _btnFold", "wait 4", "wait 5", "screen")));
             StartRun.Run(server, StartRun.NewDataDir(), TableApprovalTests.Member(
-                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 60"));
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 30",
+                "click _btnFold", "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5", "click _btnFold",
+                "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5"));
             var parts = (await hostRun).Split("\n--\n");
             Assert.Equal(9, parts.Length);
             // started: the table's hour runs
@@ -48,9 +51,9 @@ namespace Tests
             // confirmed, the settings close
             Assert.DoesNotContain("InGameMessageBoxPopup(Clone)", parts[6]);
             Assert.DoesNotContain("TableHostSetting(Clone)", parts[6]);
-            // the hand played out, the table ends: its result shows and no one sits at it any more
-            Assert.Contains("Game_Result(Clone)", parts[8]);
-            Assert.DoesNotContain("_textName \"Player", parts[8]);
+            // the hand over, the table ends: its result shows and no one sits at it any more
+            Assert.Contains("Game_Result(Clone)", parts[7]);
+            Assert.DoesNotContain("_textName \"Player", parts[7]);
         }
 
         // #14.9, the club host's start-game: "Ring Club" makes a table from the operator's "NLH 1/2 Manual" template (it does

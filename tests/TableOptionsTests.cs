@@ -17,7 +17,8 @@ namespace Tests
         // job 13.5, at the heads-up table (the 4th row): one guest sits out from the multi-table tab's menu (ignored while it
         // only watches; asked while buying in, no hand is dealt: the tab says sitting out, the bottom menu offers to come back),
         // comes back (the next hand deals it in) and leaves from the tab for the club's lobby; with its seat and the house
-        // player's the table is full, so a second guest watching it may join its wait list (first in line) and cancel
+        // player's the table is full, so a second guest watching it may join its wait list (first in line) and cancel; in line
+        // again, it is called to the seat the first guest leaves
         [Fact]
         public void SittingOutKeepsThePlayerOutUntilBackLeavingClosesTheTableAndAFullTablesWatcherJoinsTheWaitList()
         {
@@ -33,7 +34,7 @@ namespace Tests
             var watcher = StartRun.Run(server, StartRun.NewDataDir(), guest.Concat(new[]
             {
                 "wait 20", "click _enter_button#4", "wait 4", "screen", "click _join_waiting", "wait 2", "screen",
-                "click _cancel_waiting", "wait 2", "screen",
+                "click _cancel_waiting", "wait 2", "screen", "click _join_waiting", "wait 16", "screen",
             }).ToArray()).Split("--\n");
             var parts = seated.Result.Split("--\n");
             Assert.Contains("_statesText \"Observing\"", parts[0]);
@@ -52,6 +53,11 @@ namespace Tests
             Assert.DoesNotContain("_join_waiting [button]", watcher[1]);
             Assert.Contains("_join_waiting [button]", watcher[2]);
             Assert.DoesNotContain("_cancel_waiting [button]", watcher[2]);
+            // in line again when the player leaves: the watcher is called to the seat that emptied (its buy-in opens) and sees
+            // nobody else seated there
+            Assert.Contains("popup_instantiate_layer_BuyIn(Clone)", watcher[3]);
+            Assert.DoesNotContain("_cancel_waiting [button]", watcher[3]);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(watcher[3], "_textName \"Player"));
         }
 
         // job 10.6: the dealer records the hand the player folded as the big blind; back in the club (leaving the table),

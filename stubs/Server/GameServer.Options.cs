@@ -39,6 +39,18 @@ namespace Server
             });
         }
 
+        /// <summary>The first of the wait list, watching at the table, is told to take the seat that emptied (Seat_CMD: the game
+        /// asks for the seat and buys in); false when that player is not at the table (the lobby calls it).</summary>
+        private bool CallWatcher(Table t_, int seat_)
+        {
+            List<long> l = WaitList(t_);
+            GsClient c = l == null || l.Count == 0 ? null : t_.Clients.FirstOrDefault(x => x.Account?.UserNo == l[0] && MySeat(x) == null);
+            if (c == null) return false;
+            l.RemoveAt(0);
+            Send(c, new gcs_play.P_Seat_CMD { seat_cmd_ty = _e_seat_cmd.wait_list, seatIdx = (sbyte)seat_, isAdd = true, actSeatState = (uint)_e_seat_state_t.SD_SITDOWN });
+            return true;
+        }
+
         /// <summary>A disbanded table ends: its players hear that its game is over (Realtime_Result_Final_CMD: the game's
         /// result, or with no hand played the empty table's notice), all stand up with their chips back to the club, and the
         /// table leaves the club's list (no one is called from its wait list).</summary>

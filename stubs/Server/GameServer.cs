@@ -289,7 +289,7 @@ namespace Server
             t_.Seats[s_.Idx] = null;
             if (!s_.IsHouse) GameSeatLeft(t_);
             Broadcast(t_, x => SeatInfo(s_, false));
-            if (!s_.IsHouse) _state.SeatFreed?.Invoke(t_.Conf.TableNo);
+            if (!s_.IsHouse && !CallWatcher(t_, s_.Idx)) _state.SeatFreed?.Invoke(t_.Conf.TableNo);
             // the watchers hear the wait list as it is now (the first in line was called to the seat)
             foreach (GsClient x in t_.Clients.ToList()) WaitListShown(x, t_);
         }
