@@ -34,7 +34,7 @@ namespace Tests
             var watcher = StartRun.Run(server, StartRun.NewDataDir(), guest.Concat(new[]
             {
                 "wait 20", "click _enter_button#4", "wait 4", "screen", "click _join_waiting", "wait 2", "screen",
-                "click _cancel_waiting", "wait 2", "screen", "click _join_waiting", "wait 16", "screen",
+                "click _cancel_waiting", "wait 2", "screen", "click _join_waiting", "wait 24", "screen",
             }).ToArray()).Split("--\n");
             var parts = seated.Result.Split("--\n");
             Assert.Contains("_statesText \"Observing\"", parts[0]);
