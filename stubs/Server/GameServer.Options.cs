@@ -61,6 +61,7 @@ namespace Server
             _state.Tables.Remove(t_.Conf.TableNo);
             if (_state.Clubs.TryGetValue(t_.Conf.ClubNo, out Club club)) club.Tables.Remove(t_.Conf.TableNo);
             _tables.Remove(t_.Conf.TableNo);
+            WaitList(t_)?.Clear();
             foreach (Seat s in t_.Seats.Where(s => s != null).ToList()) StandUp(t_, s);
         }
 
