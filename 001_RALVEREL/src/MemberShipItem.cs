@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using Localization;
-using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -50,7 +48,7 @@ namespace RALVEREL
             // The relay fields come back in the step-1 answer for the confirm popup; the current
             // member limit is the catalogue's for the club's level (0 without a membership).
             int curLevel = LazySingleton<ClubManager>.Instance.GetMemberShipLevel(_data.clubNo);
-            var cur = JsonConvert.DeserializeObject<List<Api.ClubMembershipInfo>>(PlayerPrefs.GetString("MemberShip_info")).Find(x => x.lv == curLevel);
+            var cur = ModuleClub.GetClubMembershipInfos().Find(x => x.lv == curLevel);
             LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Membership_Purchase_Step1_REQ(
                 _data.clubNo, (byte)_data.level, cur?.member ?? 0, _data.price, _data.memberLimit, _data.day);
         }
