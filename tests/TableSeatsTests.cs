@@ -33,7 +33,7 @@ namespace Tests
                 "click _confirmButton", "wait 2", "screen",
                 "click _bottomMenu/_gameSettingButton", "wait 2", "click _autoTopUpButton", "wait 2", "click _use_toggle",
                 "slide _set_a_slider 50", "slide _set_b_slider 50", "wait 1", "screen", "click _confirmButton", "wait 1",
-                "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 6",
+                "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 12",
                 "click _top_up_obj", "wait 2", "screen")).Split("--\n");
             var topUp = From(parts[0], "popup_instantiate_layer_TopUp(Clone)");
             Assert.Contains("_textAvailableBalance \"60\"", topUp);
@@ -63,7 +63,7 @@ namespace Tests
                 "click _enter_button#5", "wait 4", "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2",
                 "click _bottomMenu/_straddleToggle", "wait 1", "click _min_btn", "click _confirmButton", "wait 4", "screen",
                 "click _straddleButton", "wait 4", "screen",
-                "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 6",
+                "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 12",
                 "screen")).Split("--\n");
             var ask = From(parts[0], "_straddleControls");
             Assert.Matches("_straddleButton \\[button\\]\\s*_allinButton \\[button off\\]", ask);

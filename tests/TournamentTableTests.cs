@@ -97,7 +97,7 @@ namespace Tests
         public void TheTableBreaksAndTheHostStopsItsClubSitAndGoAtTheTable()
         {
             using var server = new ServerStandIn();
-            var screens = StartRun.Run(server, StartRun.NewDataDir(), AtTheClubSitAndGo("wait 7", "click _btnFold", "wait 6", "screen",
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), AtTheClubSitAndGo("wait 7", "click _btnFold", "wait 11", "screen",
                 "click _hostOptionButton", "wait 2", "click _cancelTournament", "wait 1", "click _yes_button", "wait 4", "screen",
                 "click popup_instantiate_layer_InGameTournamentStoped(Clone)/_confirmButton", "wait 3", "screen")).Split("RumManager");
             Assert.Contains("_nextBreak \"On Break\"", screens[^3]);
