@@ -75,6 +75,7 @@ namespace Tests
                 "click _enter_button", "wait 3", "click _host_setting_btn", "wait 2", "screen",
                 "click _pinToTheTopToggle", "wait 3", "screen"]).Split("\n--\n");
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_off_obj", parts[0]);
+            Assert.DoesNotContain("CreateGame_NewTable", parts[0]);
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_on_obj", parts[1]);
             Assert.DoesNotContain("_pin\n", parts[0]);
             Assert.Matches(@"_tourGameLabel\s+_image\s+_text ""MTT""\s+_satelliteText """"\s+_pin\n", parts[1]);

@@ -84,7 +84,8 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 4", "screen",
-                "toggle _running_table_toggle", "wait 2", "screen", "click _tabs/_mtt", "wait 3", "screen"));
+                "toggle _running_table_toggle", "wait 2", "screen", "click _tabs/_mtt", "wait 3", "screen",
+                "click _tabs/_all", "wait 3", "toggle _running_table_toggle", "wait 3", "screen"));
             var parts = screen.Split("--\n");
             screen = parts[0];
             // the view sits in the lobby layout's club view, the club header first, then a row per game
@@ -104,6 +105,9 @@ namespace Tests
             Assert.Matches(@"_mtt_filter\s+_off_button_obj\s+_running_mtt_toggle", parts[2]);
             Assert.DoesNotContain("_game_title_text \"NLH", parts[2]);
             Assert.Contains("_label \"Stand-in Club MTT\"", parts[2]);
+            // back on all games, the rows reused for ring tables show no tournament texts
+            Assert.Contains("_game_title_text \"NLH 1/2\"", parts[3]);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(parts[3], "_label \"Stand-in Club MTT\""));
         }
 
         // a new account makes "Other Club" (ID 101002), then leaves the stand-in club, so its own club is the one to enter

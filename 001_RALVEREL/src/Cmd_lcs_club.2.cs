@@ -206,8 +206,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
-        // On success only the game list popup is closed here; the new-table popup is not closed in
-        // this handler.
+        // On success the game list popup and the new-table popup are closed, as for a sit-and-go.
         if (_pk.err_cd != ls._e_err_t.no_error)
         {
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
@@ -219,9 +218,14 @@ namespace RALVEREL
                   Lobby_Create_Game_Popup;
           if (null != popupByGckey)
             popupByGckey.ClosePopup(false);
+          Lobby_Create_Game_New_Table_Popup popupByGckey2 =
+              FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType
+                  .ClubCreateGameNewTable) as Lobby_Create_Game_New_Table_Popup;
+          if (null != popupByGckey2)
+            popupByGckey2.ClosePopup(false);
         }
-        // This publish runs on both success and failure, so the new-table popup always receives
-        // the result, for example to re-enable its inputs after an error.
+        // After a failure the new-table popup, still open, receives the result, for example to
+        // re-enable its inputs.
         FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
             PopupController.PopupType.ClubCreateGameNewTable);
         return true;
