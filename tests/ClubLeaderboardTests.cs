@@ -53,13 +53,13 @@ namespace Tests
 
         // job 11.11: a guest's own club has "Big MTT" (made from the MTT form); in a new MTT form the satellite switch opens
         // the picker of the MTTs a satellite may feed, which lists Big MTT; picking it turns satellite on with Big MTT as the
-        // target (the first form stays open behind, so the new form's switch is the second one)
+        // target (the first form closed once its MTT was made)
         [Fact]
         public void MasterPicksTheMttANewSatelliteFeeds()
         {
             using var server = new ServerStandIn();
             var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, .. StartRun.OwnerMakesAnMtt,
-                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2", "click _mtt_panel/_satellite/_off#2", "wait 3", "screen",
+                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2", "click _mtt_panel/_satellite/_off", "wait 3", "screen",
                 "click popup_instantiate_layer_SatelliteTarget(Clone)/_panel/_scroll/Viewport/Content/Lobby_Club_Game_List_Item(Clone)", "wait 2",
                 "screen"]).Split("--\n");
             var picker = parts[0].Substring(parts[0].IndexOf("popup_instantiate_layer_SatelliteTarget(Clone)"));

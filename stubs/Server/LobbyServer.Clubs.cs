@@ -24,6 +24,8 @@ namespace Server
         /// <summary>Sessions in a club's lounge (Club_Lounge_Join_INFO) and the game lists they watch (view_uid).</summary>
         private readonly Dictionary<LobbySession, int> _lounge = new Dictionary<LobbySession, int>();
         private readonly Dictionary<LobbySession, KeyValuePair<int, int>> _gameListViews = new Dictionary<LobbySession, KeyValuePair<int, int>>();
+        /// <summary>The filters of each registered game-list view (Club_Game_List_Start): its later updates keep them.</summary>
+        private readonly Dictionary<LobbySession, Func<lcs._s_club_game_data, bool>> _gameListKeeps = new Dictionary<LobbySession, Func<lcs._s_club_game_data, bool>>();
         private readonly Dictionary<LobbySession, int> _rgDetail = new Dictionary<LobbySession, int>();
 
         partial void RegisterClubs()
@@ -237,7 +239,7 @@ namespace Server
         private void ClubChanged(Club c_, List<long> new_ = null)
         {
             foreach (var kv in _gameListViews.Where(x => x.Value.Key == c_.ClubNo).ToList())
-                kv.Key.Link.Send(GameListInfo(c_.ClubNo, 0, 0, kv.Value.Value, true));
+                kv.Key.Link.Send(GameListInfo(c_.ClubNo, 0, 0, kv.Value.Value, true, _gameListKeeps.TryGetValue(kv.Key, out var keep) ? keep : null));
             var view = new lcs_club.P_Club_Lobby_View_Update_INFO { club_no = c_.ClubNo, players = c_.Members.Count, club_game_cnt = ClubGameCount(c_) };
             foreach (LobbySession s in _lounge.Where(x => x.Value == c_.ClubNo).Select(x => x.Key).ToList())
                 s.Link.Send(view);
@@ -253,6 +255,7 @@ namespace Server
         {
             _lounge.Remove(s_);
             _gameListViews.Remove(s_);
+            _gameListKeeps.Remove(s_);
             _rgDetail.Remove(s_);
         }
         #endregion
@@ -452,9 +455,11 @@ namespace Server
         }
 
         /// <summary>Called by Club_Game_List_Start: a registered view hears of later changes until its end.</summary>
-        private void WatchGameList(LobbySession s_, lcs_club.P_Club_Game_List_Start_REQ req_)
+        private void WatchGameList(LobbySession s_, lcs_club.P_Club_Game_List_Start_REQ req_, Func<lcs._s_club_game_data, bool> keep_)
         {
-            if (req_.is_reg_view_list) _gameListViews[s_] = new KeyValuePair<int, int>(req_.club_no, req_.view_uid);
+            if (!req_.is_reg_view_list) return;
+            _gameListViews[s_] = new KeyValuePair<int, int>(req_.club_no, req_.view_uid);
+            _gameListKeeps[s_] = keep_;
         }
 
         private void ClubGameListEnd(LobbySession s_, PacketObject po_)

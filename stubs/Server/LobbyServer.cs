@@ -430,7 +430,6 @@ namespace Server
                     .Select(b => new lcs.P_Ring_Blind { sb = b.sb, bb = b.bb }).ToList();
             s_.Link.Send(res, req.request_uid);
             if (!ok) return;
-            WatchGameList(s_, req);
             // the game-type tab (all: every game), the ring tables' hide and stake filters, the tournaments' hide filter
             Func<lcs._s_club_game_data, bool> keep = g =>
             {
@@ -444,6 +443,7 @@ namespace Server
                 if ((req.hide & _e_filter_ring_hide.hide_empty_table) != 0 && g.min == 0) return false;
                 return req.rg_stake_bb_list == null || req.rg_stake_bb_list.Count == 0 || req.rg_stake_bb_list.Contains(bit == _e_filter_club_gametype.sho ? g.sb : g.bb);
             };
+            WatchGameList(s_, req, keep);
             s_.Link.Send(GameListInfo(req.club_no, req.s_idx, req.page_size, req.view_uid, req.is_reg_view_list, keep));
         }
 
