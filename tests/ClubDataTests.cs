@@ -59,14 +59,16 @@ namespace Tests
                 "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 3");
             const string stats = "popup_instantiate_fullscreen_Club_Agent_Statistics(Clone)";
             var parts = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _member_button", "wait 3",
-                "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3", "click _playerPanel/_holder/_roleFilterButton", "wait 2",
+                "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3", "screen", "click _playerPanel/_holder/_roleFilterButton", "wait 2",
                 "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 1", "click _changeButton", "wait 3",
                 "click _manageGroup/Statistics/Button", "wait 3", "screen",
                 "click " + stats + "/_filterButton", "wait 2", "toggle _prefab(Clone)/_toggle#3", "click _completeButton", "wait 3", "screen",
                 "click " + stats + "/_filterButton", "wait 2", "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 3", "screen").Split("--\n");
-            Assert.Matches(@"_titleText ""Super Agent Statistics""[\s\S]*_handsText ""1""\s+_feeText ""0""\s+_winningText ""<color=#E42A05>-2</color>""[\s\S]*_filterText ""All""", parts[0]);
-            Assert.Matches(@"_handsText ""0""\s+_feeText ""0""\s+_winningText ""0""[\s\S]*_filterText ""PLO""", parts[1]);
-            Assert.Matches(@"_handsText ""1""\s+_feeText ""0""\s+_winningText ""<color=#E42A05>-2</color>""[\s\S]*_filterText ""NLH""", parts[2]);
+            // the member's detail counts its recorded hand
+            Assert.Contains("_statHandsText \"1 hands\"", parts[0]);
+            Assert.Matches(@"_titleText ""Super Agent Statistics""[\s\S]*_handsText ""1""\s+_feeText ""0""\s+_winningText ""<color=#E42A05>-2</color>""[\s\S]*_filterText ""All""", parts[1]);
+            Assert.Matches(@"_handsText ""0""\s+_feeText ""0""\s+_winningText ""0""[\s\S]*_filterText ""PLO""", parts[2]);
+            Assert.Matches(@"_handsText ""1""\s+_feeText ""0""\s+_winningText ""<color=#E42A05>-2</color>""[\s\S]*_filterText ""NLH""", parts[3]);
             var panel = StartRun.Run(server, member, "wait 10", "click Enter_Club_Button#2", "wait 3", "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 3", "screen");
             Assert.Matches(@"_superAgentPanel\s+_holder[\s\S]*_handDataText ""1""[\s\S]*_revenueDataText ""2""", panel);
             Assert.DoesNotContain("_masterPanel", panel);
