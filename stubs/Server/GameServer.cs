@@ -192,6 +192,9 @@ namespace Server
             t.Clients.Add(c_);
             Send(c_, new gcs_conn.P_Login_INFO { err_cd = _e_err_t.no_error });
             Enter(c_, t);
+            // a player back at the table on its turn is asked again
+            Seat turn = t.HandRunning && t.Turn >= 0 ? t.Seats[t.Turn] : null;
+            if (turn != null && turn.Client == c_ && turn.InHand && !turn.Folded && !turn.AllIn) Send(c_, SelectCmd(t, turn));
         }
 
         private Table GetTable(TableConf conf_)
@@ -762,37 +765,40 @@ namespace Server
             return f;
         }
 
+        /// <summary>The seat's turn: its buttons, the bet to call and the raise limits.</summary>
+        private gcs_co.P_Select_CMD SelectCmd(Table t_, Seat s)
+        {
+            long to_call;
+            uint flags = Buttons(t_, s, out to_call);
+            long min_raise = Math.Min(s.Chips + s.Bet, t_.TopStakes + Math.Max(t_.LastRaise, t_.Conf.BB));
+            long pot = t_.Seats.Where(x => x != null).Sum(x => x.Committed);
+            return new gcs_co.P_Select_CMD
+            {
+                seatIdx = (sbyte)s.Idx,
+                userChip = s.Chips,
+                betPotChip = pot + to_call,
+                halfBetPotChip = (pot + to_call) / 2,
+                topStakes = t_.TopStakes,
+                curBets = s.Bet,
+                curTotalPot = pot,
+                is_raise_of_preflop = t_.Board.Count == 0 && t_.TopStakes > t_.Conf.BB,
+                rSelect = new gcs.P_Select { btnFlags = (_e_select_flag)flags, betChip = to_call, raiseChip = min_raise, maxRaiseChip = s.Chips + s.Bet },
+                time_bank_remain_time = s.TimeBankUsed ? (byte)0 : (byte)TimeBankSeconds,
+            };
+        }
+
         private void GiveTurn(Table t_, int seat_)
         {
             // nobody left who can act (all-in by the blinds): the streets run out by themselves
             if (seat_ < 0) { Schedule(t_, 1000, Advance); return; }
             t_.Turn = seat_;
             Seat s = t_.Seats[seat_];
-            long to_call;
-            uint flags = Buttons(t_, s, out to_call);
-            long min_raise = Math.Min(s.Chips + s.Bet, t_.TopStakes + Math.Max(t_.LastRaise, t_.Conf.BB));
-            long pot = t_.Seats.Where(x => x != null).Sum(x => x.Committed);
             int secs = t_.Conf.ActionSeconds;
             // the others still in the hand may pick their action ahead: fold when facing a bet, else check or fold
             foreach (Seat o in t_.Seats.Where(o => o != null && o != s && o.Client != null && o.InHand && !o.Folded && !o.AllIn))
                 Send(o.Client, new gcs_co.P_Select_Reserve_INFO { revBtnFlags = o.Bet < t_.TopStakes ? RevBtn_t.FOLD : RevBtn_t.check_fold, isShow = true });
             Broadcast(t_, c => new gcs_play.P_Time_INFO { rTTD = new gcs.P_Turn_Time_Data { timeTy = _e_time.turnWaitTime, timer = Timer(secs), seatIdx = (sbyte)seat_, seat_list = new List<sbyte>() } });
-            if (s.Client != null)
-            {
-                Send(s.Client, new gcs_co.P_Select_CMD
-                {
-                    seatIdx = (sbyte)s.Idx,
-                    userChip = s.Chips,
-                    betPotChip = pot + to_call,
-                    halfBetPotChip = (pot + to_call) / 2,
-                    topStakes = t_.TopStakes,
-                    curBets = s.Bet,
-                    curTotalPot = pot,
-                    is_raise_of_preflop = t_.Board.Count == 0 && t_.TopStakes > t_.Conf.BB,
-                    rSelect = new gcs.P_Select { btnFlags = (_e_select_flag)flags, betChip = to_call, raiseChip = min_raise, maxRaiseChip = s.Chips + s.Bet },
-                    time_bank_remain_time = s.TimeBankUsed ? (byte)0 : (byte)TimeBankSeconds,
-                });
-            }
+            if (s.Client != null) Send(s.Client, SelectCmd(t_, s));
             if (s.Reserve != RevBtn_t.none)
             {
                 // an action picked ahead of the turn: fold, or check when free and fold otherwise
