@@ -88,8 +88,10 @@ namespace Tests
         public void AClubSitAndGoPlaysItsFinalTableToItsResult()
         {
             using var server = new ServerStandIn("--deal-seed", "5");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AtTheClubSitAndGo("wait 4", "screen", "click act3", "wait 4",
-                "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 10", "screen"));
+            // the final table's popup is read before the registration box's OK, which enters the tournament again (the table
+            // reconnects and closes its popups)
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), [.. AtTheClubSitAndGo()[..^1], "wait 4", "screen", "click _ok_button",
+                "wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 10", "screen"]);
             var screens = screen.Split("RumManager");
             Assert.Contains("Popup/MessageNotice_PreStart/Open", screen);
             var final = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_fullscreen_FinalTable(Clone)"));
