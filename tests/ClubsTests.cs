@@ -322,14 +322,15 @@ namespace Tests
                 "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
                 "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
                 "click _confirmButton", "wait 1", "screen",
-                "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1",
+                "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "screen",
                 "click _mtt_panel/_create_game_button", "wait 3", "screen")).Split("\n--\n");
-            Assert.Equal(3, parts.Length);
+            Assert.Equal(4, parts.Length);
             Assert.Contains("Please set the registration time.", parts[0]);
-            // the picked start shows on the form and on the new tournament's row
+            // the picked start shows on the form and on the new tournament's row (the form closes once the MTT is made)
             var start = System.Text.RegularExpressions.Regex.Match(parts[1], "_start_time_text \"([^\"]+)\"").Groups[1].Value;
             Assert.NotEqual("Select a time", start);
-            Assert.Contains("_tour_start_text \"" + start + "\"", parts[1]);
+            Assert.Contains("_tour_start_text \"" + start + "\"", parts[2]);
+            Assert.DoesNotContain("_mtt_panel", parts[2]);
         }
     }
 }
