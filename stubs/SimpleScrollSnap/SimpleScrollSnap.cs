@@ -9,6 +9,8 @@ namespace DanielLochner.Assets.SimpleScrollSnap
     {
         public int startingPanel;
         public float automaticLayoutSpacing = 0.25f;
+        // the panels out of view are made inactive (one panel is in view once a move ends)
+        public bool useOcclusionCulling;
 
         RectTransform _content;
         bool _started;
@@ -55,6 +57,13 @@ namespace DanielLochner.Assets.SimpleScrollSnap
             _started = true;
             CurrentPanel = Clamp(startingPanel);
             Layout();
+            HandleOcclusionCulling();
+        }
+
+        void HandleOcclusionCulling()
+        {
+            if (!useOcclusionCulling) return;
+            for (int i = 0; i < NumberOfPanels; i++) Content.GetChild(i).gameObject.SetActive(i == CurrentPanel);
         }
 
         int Clamp(int panel) => NumberOfPanels == 0 ? 0 : Math.Max(0, Math.Min(panel, NumberOfPanels - 1));
@@ -83,6 +92,7 @@ namespace DanielLochner.Assets.SimpleScrollSnap
         {
             if (!_moving) return;
             _moving = false;
+            HandleOcclusionCulling();
             onPanelSelected.Invoke();
         }
 
