@@ -37,11 +37,21 @@ namespace Tests
 
         // Job 4: entering a running tournament seats the player at its table with the start chips, against the house
         // player, and the first hand is dealt at the level's blinds (the player's hole cards, a Hold'em game's): the player's turn.
+        // The tournament's detail, opened from the table, reads the table: the two players, its level's blinds and the next
+        // ones, its first prize.
         [Fact]
         public void RegisteringForARunningSatelliteSeatsThePlayerAtItsTable()
         {
             using var server = new ServerStandIn();
-            var table = Table(StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen")));
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen", "click _detail_info_popup_btn", "wait 3", "screen"))
+                .Replace("\r", "").Split("RumManager");
+            var table = Table(screens[^2]);
+            var detail = screens[^1].Substring(screens[^1].IndexOf("SatelliteDetailPanel(Clone)"));
+            Assert.Matches("_play_players_left_text \"<color=#6DCA1B>(1st|2nd)</color> / 2\"", detail);
+            Assert.Matches("_play_1st_prize_text\n *_layout\n *noIcon\n *PlusText \"\"\n *Icon\n *Text \"Final Ticket\"", detail);
+            int level = int.Parse(System.Text.RegularExpressions.Regex.Match(detail, "_level_text \"Level (\\d+)\"").Groups[1].Value);
+            Assert.Contains($"<color=#1BC0CA>{100 * level} / {200 * level}</color>", detail.Substring(detail.IndexOf("_current_blind_text")));
+            Assert.Contains($"<color=#1BC0CA>{100 * level + 100} / {200 * level + 200}</color>", detail.Substring(detail.IndexOf("_next_blind_text")));
             Assert.Contains("_textName \"Player100001\"\n                            _textChips \"9,900\"", table);
             Assert.Contains("_textName \"House\"\n                            _textChips \"9,800\"", table);
             Assert.Contains("_curBlinds \"100/200\"", table);
@@ -77,6 +87,8 @@ namespace Tests
             var mine = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click btn_hand_history", "wait 3", "screen",
                 "click _showHandHistoryButton", "wait 3", "screen").Replace("\r", "");
             Assert.Contains("_statusText \"2nd\"\n                _myHandText \"1 hands\"", mine);
+            // the row ends when the player was knocked out
+            Assert.Matches("_endDateText \"[A-Z][a-z]{2} \\d+, \\d{4} \\d\\d:\\d\\d\"\n *_statusText \"2nd\"", mine);
             Assert.Contains("popup_instantiate_fullscreen_HandHistory(Clone)", mine);
             Assert.Contains("_textName \"Player100001\"", mine.Substring(mine.LastIndexOf("HandHistory(Clone)")));
         }

@@ -28,20 +28,26 @@ namespace Tests
         }
 
         // Job 2: a tap on a listed satellite opens its information with the tournament's tabs: the detail gives its state and
-        // time, the prizes tab its prize by name; the close takes the popup away.
+        // time, the prizes tab its prize by name, the satellites tab the event its ticket enters and the satellites that lead
+        // to it; the close takes the popup away.
         [Fact]
         public void TappingASatelliteOpensItsInformation()
         {
             using var server = new ServerStandIn();
             var screens = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
-                "click _normal", "wait 3", "screen", "click tab_prizes", "wait 2", "screen", "click _close_btn", "wait 2", "screen")
+                "click _normal", "wait 3", "screen", "click tab_prizes", "wait 2", "screen", "click tab_satellite", "wait 2", "screen",
+                "click _close_btn", "wait 2", "screen")
                 .Replace("\r", "").Split("RumManager");
-            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^3]);
-            Assert.Contains("_title_text \"Stage 1 Dai", screens[^3]);
+            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^4]);
+            Assert.Contains("_title_text \"Stage 1 Dai", screens[^4]);
+            Assert.Contains("_time_head_text \"Registering\"", screens[^4]);
+            Assert.Contains("tab_prizes [button]\n        on", screens[^3]);
             Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screens[^3]);
-            Assert.Contains("_time_head_text \"Registering\"", screens[^3]);
-            Assert.Contains("tab_prizes [button]\n        on", screens[^2]);
-            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *noIcon\n *Text \"Stage 2 Ticket\"", screens[^2]);
+            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *noIcon\n *Text \"Stage 2 Ticket\"", screens[^3]);
+            var satellites = screens[^2].Substring(screens[^2].IndexOf("SatelliteDetail_SatellitePanel(Clone)"));
+            Assert.Contains("_target_event_title_text \"Stage 2 Daily Satellite\"", satellites);
+            Assert.Contains("_upcomming_title_text \"Stage 1 Dai", satellites);
+            Assert.Contains("_upcomming_title_text \"Stage 1 Tur", satellites);
             Assert.DoesNotContain("OnlineSatellite_Information(Clone)", screens[^1]);
         }
 
@@ -96,15 +102,16 @@ namespace Tests
 
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
 
-        // Job 3: a free satellite is registered for from its information (the registration popup confirms it, the players tab
-        // lists the player with the start chips, and the information offers to unregister), and the unregistration is confirmed
-        // and done.
+        // Job 3: a free satellite is registered for from its information (the registration popup confirms it, the players tab,
+        // opened once while it was empty, lists the player with the start chips, and the information offers to unregister),
+        // and the unregistration is confirmed and done.
         [Fact]
         public void RegisteringAndUnregisteringForASatellite()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
-                "click _normal", "wait 3", "click _regist_btn", "wait 2", "click _confirmButton", "wait 2",
+                "click _normal", "wait 3", "click tab_players", "wait 2", "click tab_detail", "wait 1", "click _regist_btn", "wait 2",
+                "click _confirmButton", "wait 2",
                 "click _complete_registration_btn", "wait 1", "click tab_players", "wait 2", "screen", "click _unreg_btn", "wait 1",
                 "click _buttonUnRegisterObj", "wait 2", "screen");
             Assert.Matches("_player_text \"Player100001\"\n *_chips_text\n *_layout\n *noIcon\n *Text \"10,000\"", screen.Replace("\r", ""));

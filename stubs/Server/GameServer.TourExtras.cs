@@ -22,6 +22,15 @@ namespace Server
                 return (tables.Select(x => _tourPlays[x].Level).DefaultIfEmpty(0).Max(),
                         tables.SelectMany(x => x.Seats).Where(x => x != null && x.Chips > 0).Select(x => (x.Account?.UserNo ?? 0, x.Chips)).ToList());
             };
+            // the lobby's tournament detail: the clock, the entries and the prize of its table in play
+            _state.TourClockOf = n =>
+            {
+                TourPlay p = _tourTables.Where(k => k.Key.tour == n).Select(k => _tourPlays[k.Value]).FirstOrDefault();
+                if (p == null) return (null, 0, 0, 0, 0, 0);
+                long start = p.BreakEnd != 0 ? p.BreakEnd - BreakSeconds : p.Started + LevelSeconds * BreakAfterLevel;
+                bool over = p.BreakEnd != 0 && p.BreakEnd <= Now();
+                return (LevelInfo(p), LevelSeconds, over ? 0 : start, over ? 0 : start + BreakSeconds, p.Entries, Prize(p, out _));
+            };
             // the lobby's hand history of a tournament: the hands its tables (in play or ended) dealt the player
             _state.TourHandsOf = (n, a) => _tourPlays.Where(k => k.Value.Tour.TourNo == n).SelectMany(k => Extras(k.Key).Hands)
                 .Where(h => h.UserNo.ContainsValue(a.UserNo)).Select(h => HandLog(h, new GsClient { Account = a })).ToList();

@@ -15,6 +15,7 @@ namespace Server
         partial void RegisterTournaments()
         {
             SeedSatellites();
+            _state.TourBustOut += (t, u) => t.Finished[u] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             On(lcs_mtt.MTT_Lists_Start_REQ, TourListsStart);
             On(lcs_mtt.MTT_Lists_End_REQ, TourListsEnd);
             On(lcs_mtt.MTT_State_Start_REQ, TourStateStart);
@@ -385,20 +386,25 @@ namespace Server
             int n = t_.Registered.Count;
             bool playing = TourState(t_) == Tour._e_state.play;
             var play = _state.TourTablesOf(t_.TourNo);
-            int level = Math.Max(1, play.level);
+            // a table in play: its clock, blinds, players left, entries (the house player's too) and prize, as the table reads them
+            var clock = _state.TourClockOf(t_.TourNo);
+            bool running = clock.level != null;
+            int level = running ? clock.level.curr_level : Math.Max(1, play.level);
             long my_stack = StackOf(t_, play.seats, s_.Account.UserNo);
             List<long> stacks = play.seats.Count > 0 ? play.seats.Select(x => x.chips).ToList() : t_.Registered.Select(u => t_.StartChip).ToList();
-            lcs.P_Blind curr = Blind(level), next = Blind(level + 1);
+            lcs.P_Blind curr = running ? new lcs.P_Blind { sb = (int)clock.level.curr_sb, bb = (int)clock.level.curr_bb, ante = (int)clock.level.curr_ante } : Blind(level);
+            lcs.P_Blind next = running ? new lcs.P_Blind { sb = (int)clock.level.next_sb, bb = (int)clock.level.next_bb, ante = (int)clock.level.next_ante } : Blind(level + 1);
+            var first = new lcs_base.P_Rank_Prize { ty = t_.PrizeTicket != 0 ? (_e_currency)t_.PrizeTicket : _e_currency.club_chip, amount = running ? clock.prize : TotalPrize(t_), name = GameServer.PrizeName(t_) };
             return new lcs.P_MTT_Lobby_Detail_Update_Data
             {
-                remain_user_cnt = n,
-                join_user_cnt = n,
+                remain_user_cnt = running ? play.seats.Count : n,
+                join_user_cnt = running ? clock.entries : n,
                 curr_level = playing ? level : 0,
-                blind_interval = 10,
-                blind_up_time = playing ? Unix(t_.StartUtc.AddMinutes(10)) : 0,
-                break_time_in_yn = false,
-                next_break_time_start = Unix(t_.StartUtc.AddMinutes(55)),
-                next_break_time_end = Unix(t_.StartUtc.AddMinutes(60)),
+                blind_interval = running ? clock.level_seconds : 10,
+                blind_up_time = running ? clock.level.curr_blind_end_time : playing ? Unix(t_.StartUtc.AddMinutes(10)) : 0,
+                break_time_in_yn = running && clock.level.curr_break_time_in_yn,
+                next_break_time_start = running ? clock.break_start : Unix(t_.StartUtc.AddMinutes(55)),
+                next_break_time_end = running ? clock.break_end : Unix(t_.StartUtc.AddMinutes(60)),
                 buyins = n,
                 re_entrys = t_.Entries.Values.Sum(e => Math.Max(0, e - 1)),
                 state = TourState(t_),
@@ -417,11 +423,12 @@ namespace Server
                 next_blind_sb = next.sb,
                 next_blind_bb = next.bb,
                 next_blind_ante = next.ante,
-                total_prize_amount = TotalPrize(t_),
+                total_prize_amount = first.amount,
                 total_bounty_amount = 0,
-                top_3_prizes = new List<lcs_base.P_Rank_Prize> { new lcs_base.P_Rank_Prize { ty = t_.PrizeTicket != 0 ? (_e_currency)t_.PrizeTicket : _e_currency.club_chip, amount = 1, name = "" } },
-                next_rank = 0,
-                next_rank_prize = new lcs_base.P_Rank_Prize { name = "" },
+                // the winner takes the prize: the first place is the next one paid
+                top_3_prizes = new List<lcs_base.P_Rank_Prize> { first },
+                next_rank = 1,
+                next_rank_prize = first,
                 start_time = Unix(t_.StartUtc),
                 time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
                 end_time = 0,
@@ -713,14 +720,16 @@ namespace Server
             if (!Read(req, po_)) return;
             Tournament t = FindTour(req.source_tour_no);
             _e_err_t err = TourErr(s_, t);
-            List<Tournament> feeders = t == null ? new List<Tournament>() : FeederTours(t);
+            // the events the tournament's prize enters, and the satellites still to end that lead to them (it among them)
+            List<Tournament> targets = t == null ? new List<Tournament>() : _state.Tournaments.Values.Where(o => o.TicketCurrency != 0 && o.TicketCurrency == t.PrizeTicket).ToList();
+            List<Tournament> feeders = targets.Count == 0 ? new List<Tournament>() : FeederTours(targets[0]).Where(o => o.End == 0).ToList();
             s_.Link.Send(new lcs_mtt.P_Satellite_Upcoming_List_Start_RES
             {
                 err_cd = err,
                 source_tour_no = req.source_tour_no,
                 s_idx = req.s_idx,
                 page_size = req.page_size,
-                target_tour_info = t == null ? new List<lcs_base._s_open_tour_base>() : _state.Tournaments.Values.Where(o => o.TicketCurrency != 0 && o.TicketCurrency == t.PrizeTicket).Select(OpenTourBase).ToList(),
+                target_tour_info = targets.Select(OpenTourBase).ToList(),
                 view_uid = req.view_uid,
                 relay_gc_index = req.relay_gc_index,
                 re_entry_cnt = t?.ReEntries ?? 0,
@@ -1595,7 +1604,8 @@ namespace Server
                     si_no = (_e_si_no)t.SiNo,
                     tour_no = t.TourNo,
                     name = t.Name,
-                    end_time = t.End,
+                    // the player's end: when it was knocked out, else the tournament's end (0 while still in)
+                    end_time = PlaceOf(t, me) == 0 ? 0 : t.Finished.TryGetValue(me, out long end) ? end : t.End,
                     hand_cnt = _state.TourHandsOf(t.TourNo, s_.Account).Count,
                     rank = PlaceOf(t, me) > 0 ? PlaceOf(t, me) : -1,
                     my_prize = PrizeOf(t, me) == 0 ? "" : t.PrizeTicket != 0 ? GameServer.PrizeName(t) : PrizeOf(t, me).ToString("N0"),

@@ -162,6 +162,8 @@ namespace Server
         public List<(long UserNo, string Name, int Rank, long Prize)> Places = new List<(long, string, int, long)>();
         /// <summary>When the tournament ended (Unix seconds; 0 while it has not).</summary>
         public long End;
+        /// <summary>user_no to when the game servers last knocked the player out (Unix seconds).</summary>
+        public Dictionary<long, long> Finished = new Dictionary<long, long>();
     }
 
     public class PendingEmail
@@ -212,6 +214,10 @@ namespace Server
         public Action<int> SeatFreed;
         /// <summary>Set by the game servers: a running tournament's (tour_no) blind level and the players at its tables.</summary>
         public Func<int, (int level, List<(long user_no, long chips)> seats)> TourTablesOf = t => (0, new List<(long, long)>());
+        /// <summary>Set by the game servers: the clock of a running tournament's (tour_no) table as the table plays it (level, blinds
+        /// and the level's end; null while no table plays), the level's length in seconds, the next break or the one on (0 once
+        /// over), the entries (the house player's too) and the winner's prize.</summary>
+        public Func<int, (RALVEREL.gcs_tco.P_TGM_Tour_Level_INFO level, int level_seconds, long break_start, long break_end, int entries, long prize)> TourClockOf = t => (null, 0, 0, 0, 0, 0);
         /// <summary>Set by the game servers: the hands of a tournament (tour_no) a player played, oldest first, as that player sees them.</summary>
         public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> TourHandsOf = (t, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
