@@ -594,6 +594,14 @@ namespace Server
                 foreach (var a in h_.Actions.Where(a => a.Street == street && !Blind(a.Code))) Row(a.Code, a.Seat, a.Chips.ToString());
             }
             if (h_.Board.Count > 0) Row(_e_game_log_code.board_card_info, -1, Cards(h_.Board), "0", "0");
+            // a showdown: the live seats show their cards (muck "0"), each winner its best five and their places (hole cards, then the board)
+            foreach (var s in h_.Seats.Where(s => h_.Showdown && !s.Folded))
+                Row(_e_game_log_code.show_card_info, s.Seat, "[" + Cards(s.Cards) + "]", "0");
+            foreach (var s in h_.Seats.Where(s => h_.Showdown && s.Won > 0 && h_.Board.Count == 5))
+            {
+                List<int> pos = Hand(s.Cards.ToArray(), h_.Board).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList();
+                Row(_e_game_log_code.win_info, s.Seat, Cards(pos.Select(p => p < 2 ? s.Cards[p] : h_.Board[p - 2])), string.Join(" ", pos), s.Won.ToString());
+            }
             foreach (var s in h_.Seats.Where(s => s.Won > 0))
             {
                 Row(_e_game_log_code.showdown_show_info_5, s.Seat, s.Won.ToString());
