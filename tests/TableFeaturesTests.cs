@@ -143,25 +143,47 @@ namespace Tests
         }
 
         // #14.5: seated, the player opens the chat from the table's bottom menu (the portrait entry), types a line and sends it:
-        // it shows in a bubble on the player's seat; an emoji sent the same way shows there instead.
+        // it shows in a bubble on the player's seat and in the chat's list as the player's own; an emoji sent the same way shows
+        // there instead, and in the list as the player's own too. Another player sitting at the table sees both in its chat's
+        // list, under the sender's nickname.
         [Fact]
-        public void TheBottomMenusChatSendsALineToThePlayersSeat()
+        public async System.Threading.Tasks.Task TheBottomMenusChatSendsALineToThePlayersSeat()
         {
             using var server = new ServerStandIn();
+            var other = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), "wait 10", "click _guest_login_button",
+                "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _min_btn", "click _confirmButton", "wait 30",
+                "click _bottomMenu/_chattingButton", "wait 3", "screen"));
             var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 10", "click _guest_login_button", "wait 6",
                 "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 3",
                 "click _bottomMenu/_chattingButton", "wait 2", "screen", "type _panel/_inputField hello table", "click _panel/_sendButton",
-                "wait 2", "screen", "click _bottomMenu/_chattingButton", "wait 2", "click chatEmoji5", "wait 2", "screen");
+                "wait 2", "screen", "click chatEmoji5", "wait 2", "screen", "click _bottomMenu/_chattingButton", "wait 2", "screen");
             var parts = screen.Split("RumManager");
             var popup = Section(parts[1], "popup_instantiate_Chat_Emoji(Clone)", "_textStageNo");
             Assert.Contains("_inputField [input \"\"]", popup);
             Assert.Contains("chatEmoji29 [button]", popup);
             Assert.Contains("_action_text \"hello table\"", Section(parts[2], " Seat2\n", " Seat3\n"));
-            // then an emoji from the emoji buttons: it takes the bubble's place on the seat
+            var me = Regex.Match(Section(parts[2], " Seat2\n", " Seat3\n"), "_textName \"(Player\\d+)\"").Groups[1].Value;
+            // the line in the chat's list, as the player's own (no nickname over it)
+            var list = Section(parts[2], "popup_instantiate_Chat_Emoji(Clone)", "_sendButton");
+            Assert.Matches("textMine\\(Clone\\)\n *_msgText \"hello table\"\n *_timeText \"\\d\\d:\\d\\d\"", list);
+            Assert.DoesNotContain("textPlayer(Clone)", list);
+            Assert.DoesNotContain("_nicknameText", list);
+            // then an emoji from the emoji buttons: it takes the bubble's place on the seat (and the chat closes)
+            Assert.DoesNotContain("popup_instantiate_Chat_Emoji(Clone)", parts[3]);
             var seat = Section(parts[3], " Seat2\n", " Seat3\n");
             Assert.Contains("_image_script", seat);
             Assert.DoesNotContain("hello table", seat);
+            // opened again, the list holds the line and the emoji, both the player's own
+            list = Section(parts[4], "popup_instantiate_Chat_Emoji(Clone)", "_sendButton");
+            Assert.Matches("textMine\\(Clone\\)\n *_msgText \"hello table\"\n(.*\n)* *imageMine\\(Clone\\)\n *_emojiImage\n", list);
+            Assert.DoesNotContain("Player(Clone)", list);
+            // the other player's list: the line and the emoji under the sender's nickname
+            var theirs = Section((await other).Split("RumManager")[1], "popup_instantiate_Chat_Emoji(Clone)", "_sendButton");
+            Assert.Matches("textPlayer\\(Clone\\)\n(.*\n)*? *_nicknameText \"" + me + "\"\n *_msgText \"hello table\"\n", theirs);
+            Assert.Matches("imagePlayer\\(Clone\\)\n(.*\n)*? *_nicknameText \"" + me + "\"\n *_emojiImage\n", theirs);
+            Assert.DoesNotContain("Mine(Clone)", theirs);
         }
     }
 }
