@@ -84,7 +84,8 @@ namespace Tests
             Assert.DoesNotContain("_itemPrefab(Clone)", parts[1]);
         }
 
-        // job 13.6: from the table, the multi-table bar's free slot opens the club's game list in the table; entering its
+        // job 13.6: from the table, the multi-table bar's free slot opens the club's game list in the table (its system games tab
+        // shows the tournaments' panel instead, its club games tab the list again); entering its
         // NLH 5/10 row opens a second table (nine seats) beside the first and the next slot offers a third; the first table's
         // tab switches back to it (its menu stays shut); choosing the open NLH 5/10 again opens no third table but says so and
         // shows it: its tab, tapped once, opens its menu; the heads-up and the private table (after its password) make four
@@ -94,7 +95,8 @@ namespace Tests
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(),
                 "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
-                "click table1/_addTableButton", "wait 3", "screen", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 5",
+                "click table1/_addTableButton", "wait 3", "screen", "click _system_game_btn", "wait 2", "screen", "click _club_game_btn", "wait 1", "screen",
+                "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 5",
                 "click table0/_menuButton", "wait 1", "screen", "click table2/_addTableButton", "wait 3",
                 "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 2", "click table1/_menuButton", "wait 1", "screen",
                 "click table2/_addTableButton", "wait 3", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#4", "wait 5",
@@ -103,26 +105,40 @@ namespace Tests
                 "type _password_inputfield 1234", "click _confirm_btn", "wait 2", "click Lobby_Club_Game_List_Item(Clone)/_enter_button#3", "wait 5",
                 "screen");
             var parts = screen.Split("--\n");
-            Assert.Contains("_game_title_text \"NLH 5/10\"", parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)")));
-            Assert.DoesNotContain("WB_MultiTable", parts[1]);
-            Assert.Equal(2, parts[1].Split("NHPLOGameTable(Clone)").Length - 1);
-            Assert.Contains("SixMax", parts[1]);
-            Assert.Contains("FullRing", parts[1]);
-            var bar = parts[1].Substring(parts[1].IndexOf("    table0"));
+            var add = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            Assert.Contains("_game_title_text \"NLH 5/10\"", add);
+            // the add-table popup opens on its club games tab (selected), the system games panel hidden; the system tab shows that
+            // panel instead and the club tab brings the club's games back
+            Assert.Contains("_tabs\n        _club_game_btn [button]\n          _selected\n        _system_game_btn [button]\n", add);
+            Assert.DoesNotContain("_system_game_panel", add);
+            var system = parts[1].Substring(parts[1].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            Assert.Contains("\n      _system_game_panel\n        _panel\n", system);
+            Assert.DoesNotContain("_club_game_panel", system);
+            Assert.DoesNotContain("NLH 5/10", system);
+            Assert.Contains("_tabs\n        _club_game_btn [button]\n        _system_game_btn [button]\n          _selected\n", system);
+            var club = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            Assert.Contains("_game_title_text \"NLH 5/10\"", club);
+            Assert.DoesNotContain("_system_game_panel", club);
+            Assert.Contains("_tabs\n        _club_game_btn [button]\n          _selected\n        _system_game_btn [button]\n", club);
+            Assert.DoesNotContain("WB_MultiTable", parts[3]);
+            Assert.Equal(2, parts[3].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("SixMax", parts[3]);
+            Assert.Contains("FullRing", parts[3]);
+            var bar = parts[3].Substring(parts[3].IndexOf("    table0"));
             Assert.Contains("table1\n      _goState", bar);
             Assert.Contains("table2\n      _goEmpty", bar);
             Assert.DoesNotContain("_menuGo", bar);
-            Assert.Contains("_infoText \"You are already at this table.\"", parts[2]);
-            Assert.Equal(2, parts[2].Split("NHPLOGameTable(Clone)").Length - 1);
-            Assert.Contains("table1\n      _goState\n      _menuGo", parts[2]);
-            Assert.Contains("table2\n      _goEmpty", parts[2]);
+            Assert.Contains("_infoText \"You are already at this table.\"", parts[4]);
+            Assert.Equal(2, parts[4].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("table1\n      _goState\n      _menuGo", parts[4]);
+            Assert.Contains("table2\n      _goEmpty", parts[4]);
             // the private table's password: two digits can't be confirmed; a wrong one shows the wrong-password message
-            Assert.Contains("_confirm_btn [button off]", parts[3]);
-            Assert.Contains("_err2_obj", parts[4]);
-            Assert.DoesNotContain("_err1_obj", parts[4]);
+            Assert.Contains("_confirm_btn [button off]", parts[5]);
+            Assert.Contains("_err2_obj", parts[6]);
+            Assert.DoesNotContain("_err1_obj", parts[6]);
             // the heads-up table and, its password given, the private one make four: no slot offers another
-            Assert.Equal(4, parts[5].Split("NHPLOGameTable(Clone)").Length - 1);
-            var full = parts[5].Substring(parts[5].IndexOf("    table0"));
+            Assert.Equal(4, parts[7].Split("NHPLOGameTable(Clone)").Length - 1);
+            var full = parts[7].Substring(parts[7].IndexOf("    table0"));
             Assert.Contains("table3\n      _goState", full);
             Assert.DoesNotContain("_goEmpty", full);
         }
