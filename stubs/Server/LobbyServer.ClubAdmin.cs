@@ -126,6 +126,11 @@ namespace Server
         #endregion
 
         #region member roles
+        /// <summary>A role's name as the game shows it (ModuleClub.GetString_RoleName: label_manager, label_super_agent, label_agent,
+        /// label_player); a chat ban's period reads as ModuleClub.GetString_ChatBlockPeriod gives it (label_chat_ban_option,
+        /// label_chat_ban_option_permanent).</summary>
+        private static readonly Dictionary<string, string> RoleNames = new Dictionary<string, string> { ["M"] = "Manager", ["X"] = "Super Agent", ["A"] = "Agent", ["R"] = "Player" };
+
         /// <summary>An admin gives a member (not the master) a role: M manager (the master only), X super agent, A agent or R
         /// player; a member who stops being an agent loses its downline.</summary>
         private void ClubMemberRoleEdit(LobbySession s_, PacketObject po_)
@@ -150,7 +155,7 @@ namespace Server
                 if (res.is_del_agent)
                     foreach (long u in b.Uplines.Where(x => x.Value == req.member_user_no).Select(x => x.Key).ToList()) b.Uplines.Remove(u);
                 SendToMember(req.member_user_no, new lcs_club.P_Club_Member_Role_Change_INFO { club_no = c.ClubNo, member_user_no = req.member_user_no, role = res.role, is_del_agent = res.is_del_agent });
-                PostClubInbox(req.member_user_no, c, InboxRoleChanged, res.role);
+                PostClubInbox(req.member_user_no, c, InboxRoleChanged, RoleNames[res.role]);
             }
             s_.Link.Send(res, req.request_uid);
         }
@@ -190,7 +195,8 @@ namespace Server
             {
                 if (req.period == _e_chat_block_period.unblock) Book(c).ChatBlocks.Remove(req.member_user_no);
                 else Book(c).ChatBlocks[req.member_user_no] = req.period == _e_chat_block_period.permenent ? 0 : Now() + (long)req.period * 86400;
-                if (req.period != _e_chat_block_period.unblock) PostClubInbox(req.member_user_no, c, InboxChatBan, ((byte)req.period).ToString());
+                if (req.period != _e_chat_block_period.unblock) PostClubInbox(req.member_user_no, c, InboxChatBan,
+                    req.period == _e_chat_block_period.permenent ? "Permanent" : (byte)req.period + " day(s)");
                 ChatBlockClub(s_, req.club_no, req.member_user_no, out res.is_chat_block, out res.chat_block_expire_dt, out _);
             }
             s_.Link.Send(res, req.request_uid);
