@@ -203,6 +203,8 @@ namespace Server
             foreach (Tournament t in _state.Tournaments.Values.Where(x => x.ClubNo == club_no_).OrderBy(x => x.StartUtc))
             {
                 long start = new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds();
+                // a sit-and-go starts when its seats fill (until then its row counts the players in max)
+                bool sng = IsSng((_e_si_no)t.SiNo), started = sng ? t.Registered.Count >= t.MaxSeat : start <= Now();
                 games.Add(new lcs._s_club_game_data
                 {
                     si_no = (_e_si_no)t.SiNo,
@@ -210,15 +212,20 @@ namespace Server
                     tour_no = t.TourNo,
                     name = t.Name,
                     buyin = t.BuyIn,
-                    is_start = start <= Now(),
+                    is_start = started,
                     start_time = start,
                     start_reg_time = Now(),
                     max_seat = t.MaxSeat,
                     min = t.Registered.Count,
-                    state = start <= Now() ? RALVEREL.tour._e_state.play : RALVEREL.tour._e_state.reg,
+                    max = sng ? t.Registered.Count : 0,
+                    state = started ? RALVEREL.tour._e_state.play : RALVEREL.tour._e_state.reg,
                     pin_of_top = _state.ClubAdmin.Hosts.TryGetValue(t.TourNo, out HostConf h) && h.PinOfTop,
                 });
             }
+            // pinned games first (a stable sort: the rest keep their order)
+            games = games.OrderByDescending(g => g.pin_of_top).ToList();
+            // the game opens its filters only while is_view_none is set ("There are no tables." otherwise): the club has games
+            bool any = games.Count > 0;
             if (keep_ != null) games = games.Where(keep_).ToList();
             int size = page_size_ > 0 ? page_size_ : games.Count;
             return new lcs_club.P_Club_Game_List_Update_INFO
@@ -228,7 +235,7 @@ namespace Server
                 club_no = club_no_,
                 s_idx = s_idx_,
                 total_cnt = games.Count,
-                is_view_none = games.Count == 0,
+                is_view_none = any,
                 is_reg_view_list = is_reg_,
                 datas = games.Skip(Math.Max(0, s_idx_)).Take(size).ToList(),
             };
