@@ -17,20 +17,21 @@ namespace RALVEREL.ClubGameList
         public override void UpdateViews(H_BaseModel model)
         {
             base.UpdateViews(model);
-            Show(model as ModelHeader2);
+            Show(model as ModelHeader2, _parent);
         }
 
         void IHierarchyNodeViewsHolder.UpdateViews(H_BaseModel model, IOSAExpand osa_expand_)
         {
-            Show(model as ModelHeader2);
+            Show(model as ModelHeader2, osa_expand_ as Lobby_Club_Game_List_Scroll);
         }
 
-        private void Show(ModelHeader2 model)
+        /// <summary>The filter's panel shows while the list has the filter row expanded (or expanding).</summary>
+        private void Show(ModelHeader2 model, Lobby_Club_Game_List_Scroll scroll_)
         {
             if (model == null)
                 return;
 
-            root.GetComponent<Lobby_Club_Game_List_filter_Item>().InitFilterItem(model, model.ExpandYn);
+            root.GetComponent<Lobby_Club_Game_List_filter_Item>().InitFilterItem(model, scroll_ != null ? scroll_.IsFilterExpand() : model.ExpandYn);
         }
     }
 
