@@ -65,20 +65,26 @@ namespace Tests
             Assert.Contains("_club_id_text \"ID: 101001\"", parts[1]);
         }
 
-        // the owner of a club MTT opens its host settings from the tournament information and pins it to the top: the
-        // switch shows on once the server took it (Club_PinOfTop_Edit), and the club's game list behind shows the MTT pinned
+        // the owner of a club MTT (made after a sit-and-go) opens its host settings from the tournament information and pins it
+        // to the top: the switch shows on once the server took it (Club_PinOfTop_Edit), and the club's game list behind shows
+        // the MTT pinned, first
         [Fact]
         public void TheOwnerPinsAClubMttToTheTop()
         {
             using var server = new ServerStandIn();
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, .. StartRun.OwnerMakesAnMtt,
-                "click _enter_button", "wait 3", "click _host_setting_btn", "wait 2", "screen",
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub,
+                "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Early SNG",
+                "click _create_game_button", "wait 3", .. StartRun.OwnerMakesAnMtt,
+                "click _enter_button#2", "wait 3", "click _host_setting_btn", "wait 2", "screen",
                 "click _pinToTheTopToggle", "wait 3", "screen"]).Split("\n--\n");
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_off_obj", parts[0]);
             Assert.DoesNotContain("CreateGame_NewTable", parts[0]);
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_on_obj", parts[1]);
             Assert.DoesNotContain("_pin\n", parts[0]);
             Assert.Matches(@"_tourGameLabel\s+_image\s+_text ""MTT""\s+_satelliteText """"\s+_pin\n", parts[1]);
+            // the list starts with the sit-and-go (it starts first), and with the MTT once it is pinned
+            Assert.True(parts[0].IndexOf("_label \"Early SNG\"") < parts[0].IndexOf("_label \"Big MTT\""));
+            Assert.True(parts[1].IndexOf("_label \"Big MTT\"") < parts[1].IndexOf("_label \"Early SNG\""));
         }
     }
 }

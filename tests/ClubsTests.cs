@@ -85,7 +85,8 @@ namespace Tests
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 4", "screen",
                 "toggle _running_table_toggle", "wait 2", "screen", "click _tabs/_mtt", "wait 3", "screen",
-                "click _tabs/_all", "wait 3", "toggle _running_table_toggle", "wait 3", "screen"));
+                "click _tabs/_all", "wait 3", "toggle _running_table_toggle", "wait 3", "screen",
+                "click _off_button_obj", "wait 3", "click _stake2/_all_range_off_button", "wait 3", "screen"));
             var parts = screen.Split("--\n");
             screen = parts[0];
             // the view sits in the lobby layout's club view, the club header first, then a row per game
@@ -102,12 +103,17 @@ namespace Tests
             // running tables only: the empty ring tables go, the MTT stays; the MTT tab lists the MTT alone
             Assert.DoesNotContain("_game_title_text \"NLH 1/2\"", parts[1]);
             Assert.Contains("_label \"Stand-in Club MTT\"", parts[1]);
-            Assert.Matches(@"_mtt_filter\s+_off_button_obj\s+_running_mtt_toggle", parts[2]);
+            Assert.Matches(@"_mtt_filter\s+_off_button_obj \[button\]\s+_running_mtt_toggle", parts[2]);
             Assert.DoesNotContain("_game_title_text \"NLH", parts[2]);
             Assert.Contains("_label \"Stand-in Club MTT\"", parts[2]);
             // back on all games, the rows reused for ring tables show no tournament texts
             Assert.Contains("_game_title_text \"NLH 1/2\"", parts[3]);
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(parts[3], "_label \"Stand-in Club MTT\""));
+            // the filter button opens the stakes of the club's ring tables; the second picked, the list holds its tables alone
+            Assert.Matches(@"_stake1\s+_all_range_off_button \[button\]\s+Text ""1/2""\s+_stake2\s+_all_range_on_button \[button\]\s+Text ""5/10""", parts[4]);
+            Assert.Contains("_game_title_text \"NLH 5/10\"", parts[4]);
+            Assert.DoesNotContain("_game_title_text \"NLH 1/2", parts[4]);
+            Assert.DoesNotContain("_game_title_text \"Private 1/2\"", parts[4]);
         }
 
         // a new account makes "Other Club" (ID 101002), then leaves the stand-in club, so its own club is the one to enter
@@ -306,6 +312,9 @@ namespace Tests
             // both games join the club's list; the deleted template's tab is empty
             Assert.Contains("_label \"Friday SNG\"", parts[2]);
             Assert.Contains("_label \"Sunday SNG\"", parts[2]);
+            // a sit-and-go starts when its seats fill: none of its players yet, it is registering
+            Assert.Matches(@"_tour_state_text ""Registering""\s+_tourGameLabel\s+_image\s+_text ""SNG""\s+_satelliteText """"\s+_tour_state_bg_image\s+_tour_state_time_text ""0/9""\s+_tour_title_layout\s+_tour_title_text """"\s+_label ""Friday SNG""", parts[2]);
+            Assert.DoesNotContain("_tour_state_text \"Running\"", parts[2]);
             Assert.Contains("_no_data_content_base", parts[3]);
             Assert.DoesNotContain("_goItem(Clone)", parts[3]);
             // an MTT saved as a template and made from it at the picked time joins the list too

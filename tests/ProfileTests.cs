@@ -66,8 +66,9 @@ namespace Tests
             Assert.DoesNotContain("_me_inbox_alert", screens[1]);
         }
 
-        // job 23/24: a player asks to join a club and reads the inbox; the owner approves while the player is in the lobby:
-        // the inbox badge comes on at once and the club tab holds the club's message
+        // job 23/24: a player asks to join a club and reads the inbox; the owner approves while the player is in the lobby,
+        // makes it an agent and bans its chat for 7 days: the inbox badge comes on at once and the club tab holds the club's
+        // messages, with the role and the period as the game names them
         [Fact]
         public async System.Threading.Tasks.Task ClubInboxTellsOfTheApprovedJoinAndLightsTheBadgeAtOnce()
         {
@@ -75,15 +76,21 @@ namespace Tests
             // the owner makes the club, waits in its lobby for the application and approves it
             var owner = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), StartRun.GuestMakesAClub.Concat(new[] {
                 "wait 40", "click _member_button", "wait 3", "click _applicationTab", "wait 2",
-                "click LobbyClubMemberListApplicationItem(Clone)/_approveButton", "wait 2" }).ToArray()));
+                "click LobbyClubMemberListApplicationItem(Clone)/_approveButton", "wait 2",
+                "click _memberTab", "wait 2", "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3",
+                "click _playerPanel/_holder/_roleFilterButton", "wait 2", "toggle _prefab(Clone)/_toggle#3", "click _completeButton", "wait 1",
+                "click _changeButton", "wait 3", "click _agentPanel/_holder/_manageGroup/BanChat/Button", "wait 2",
+                "click _items/_7day/_button", "click _buttonConfirm", "wait 2" }).ToArray()));
             await System.Threading.Tasks.Task.Delay(28000);
             var screens = StartRun.Run(server, StartRun.NewDataDir(), StartRun.GuestAsksToJoinClub101002.Concat(new[] {
                 "click btn_ok", "click me", "wait 1", "click btn_inbox", "wait 2", "click popup_instantiate_fullscreen_InBox_W(Clone)/_closeButton",
-                "wait 2", "screen", "wait 28", "screen", "click btn_inbox", "wait 2", "click _tab_club", "wait 3", "screen" }).ToArray()).Split("\n--\n");
+                "wait 2", "screen", "wait 45", "screen", "click btn_inbox", "wait 2", "click _tab_club", "wait 3", "screen" }).ToArray()).Split("\n--\n");
             await owner;
             Assert.DoesNotContain("_me_inbox_alert", screens[0]);
             Assert.Contains("_me_inbox_alert", screens[1]);
             Assert.Contains("_from_text \"MyClub\"", screens[2]);
+            Assert.Contains("_msg_text \"Your role in MyClub has been changed to Agent.\"", screens[2]);
+            Assert.Contains("_msg_text \"Your chat in MyClub has been restricted (7 day(s)).\"", screens[2]);
         }
 
         [Fact]
