@@ -110,17 +110,19 @@ namespace Tests
         }
 
         // #14.4, the squeeze's time runs out: the game server deals the river, and its state (the last betting round) turns
-        // the squeezed card up by itself; the views close and the pot is paid as above.
+        // the squeezed card up by itself; the views close and the pot is paid. With these cards (--deal-seed 6) every river
+        // splits the pot: no one leads, so no insurance is offered, and the pot is split (100.00 back to the player, less the
+        // next hand's small blind once it is dealt).
         [Fact]
         public void ASqueezeLeftAloneEndsWhenTheRiverIsDealt()
         {
-            using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 5", "click _close_btn_obj", "wait 3",
-                "screen", "wait 16", "screen"));
+            using var server = new ServerStandIn("--extras-table", "--deal-seed", "6");
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 5", "screen", "wait 16", "screen"));
             var parts = screen.Split("RumManager");
+            Assert.DoesNotContain("popup_instantiate_layer_AllinInsurance(Clone)", parts[1]);
             Assert.Contains("_open_btn [button]", parts[1]);
             Assert.DoesNotContain("_squeeze", parts[2]);
-            Assert.Contains(Chips(parts[2], "Player100001"), new[] { 199, 200 });
+            Assert.Contains(Chips(parts[2], "Player100001"), new[] { 99, 100 });
         }
 
         // #14.6: a membership the MEMBER30 coupon gives opens the throwable items at the table; an egg is picked and thrown at

@@ -52,8 +52,9 @@ namespace Server
                 int cmp = Compare(a.Cards, b.Cards, t_.Board.Concat(new[] { river }).ToList());
                 (cmp > 0 ? a_wins : cmp < 0 ? b_wins : chop).Add(river);
             }
-            // the leader is the seat that wins on more rivers; the other's winning rivers are its outs
-            Seat leader = a_wins.Count >= b_wins.Count ? a : b;
+            // the leader is the seat that wins on more rivers; the other's winning rivers are its outs (none leads on as many)
+            if (a_wins.Count == b_wins.Count) return false;
+            Seat leader = a_wins.Count > b_wins.Count ? a : b;
             List<ushort> outs_lose = leader == a ? b_wins : a_wins;
             if (outs_lose.Count + chop.Count == 0) return false;
             var offer = new AiiOffer { Seat = leader, Outs = outs_lose.Concat(chop).ToList() };
