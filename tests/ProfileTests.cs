@@ -196,7 +196,8 @@ namespace Tests
         }
 
         // job 4: one player sits at the club's table; another, watching it, opens that player's profile, writes a note, names
-        // label 1 "Shark" and gives it to the player; reopened, the profile shows both from the server
+        // label 1 "Shark" and gives it to the player; reopened, the profile shows both from the server. Opened before the
+        // flop, the watcher's table shows the pot as the blinds called (4.00), not with the bets counted twice
         [Fact]
         public async System.Threading.Tasks.Task PlayerLabelAndNoteAreKeptForAnotherPlayer()
         {
@@ -207,12 +208,13 @@ namespace Tests
             // the stand-in's game server tells two players' table links apart by their gc_key only, so the second comes later
             await System.Threading.Tasks.Task.Delay(8000);
             var screen = StartRun.Run(server, StartRun.NewDataDir(), enter.Concat(new[] {
-                "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "type _note_input Bluffs a lot",
+                "wait 4", "screen", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "type _note_input Bluffs a lot",
                 "click _labelSettingButton", "wait 1", "type _label1/_inputField Shark", "toggle _label1/_toggle",
                 "click popup_instantiate_layer_ProfileEditLabelPopup(Clone)/_confirmButton", "wait 2",
                 "click popup_instantiate_layer_ProfilePopup(Clone)/_cancelButton", "wait 2",
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 2", "screen" }).ToArray());
             await seated;
+            Assert.Contains("_totalPot\n                _text \"4\"", screen.Substring(0, screen.IndexOf("\n--\n")));
             var profile = screen.Substring(screen.LastIndexOf("popup_instantiate_layer_ProfilePopup(Clone)"));
             Assert.Contains("_label_text \"Shark\"", profile);
             Assert.Contains("_note_input [input \"Bluffs a lot\"]", profile);

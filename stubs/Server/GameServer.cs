@@ -371,14 +371,15 @@ namespace Server
             return s_.Cards.Select(x => (ushort)PokerDll._e_card.CARD_BACK).ToList();
         }
 
+        /// <summary>The pot without this round's bets (the game adds the seats' bets to totalPot itself), and the bets.</summary>
         private gcs.P_TablePot Pot(Table t_)
         {
-            long total = t_.Seats.Where(s => s != null).Sum(s => s.Committed);
+            long pot = t_.Seats.Where(s => s != null).Sum(s => s.Committed - s.Bet);
             return new gcs.P_TablePot
             {
-                totalPot = total,
+                totalPot = pot,
                 topStakes = t_.TopStakes,
-                curPotList = new List<long> { total - t_.Seats.Where(s => s != null).Sum(s => s.Bet) },
+                curPotList = new List<long> { pot },
                 playerBetChipList = t_.Seats.Where(s => s != null && s.Bet > 0).Select(s => new gcs.P_TablePot.BET_CHIP { seatIdx = (sbyte)s.Idx, table_chip_list = new List<long> { s.Bet } }).ToList(),
             };
         }
