@@ -58,7 +58,9 @@ namespace Tests
 
         // #14.9, the club host's start-game: "Ring Club" makes a table from the operator's "NLH 1/2 Manual" template (it does
         // not start itself). The host sits and sees the start button; a member sits and no hand is dealt. The host taps
-        // start: a hand is dealt and the button is gone
+        // start: a hand is dealt (the house player joined the host) and the button is gone. The member, the big blind, leaves the
+        // table while the host acts; the host folds, the member's seat folds on its turn and the house player takes the pot
+        // with the member's blind in it (5.00); the member's seat empties once the hand is over
         [Fact]
         public async Task TheHostStartsATableThatDoesNotStartItself()
         {
@@ -66,11 +68,12 @@ namespace Tests
             string host = TableApprovalTests.ClubWithAGame(server, 3);
             var hostRun = Task.Run(() => StartRun.Run(server, host, TableApprovalTests.Host(
                 "click Seat1/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 22",
-                "screen", "click _auto_start_obj", "wait 6", "screen")));
+                "screen", "click _auto_start_obj", "wait 6", "screen", "wait 4", "click _btnFold", "wait 3", "screen", "wait 5", "screen")));
             string member = StartRun.Run(server, StartRun.NewDataDir(), TableApprovalTests.Member(
-                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 8", "screen", "wait 30"));
+                "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 8", "screen",
+                "wait 11", "click table0/_leaveButton", "wait 19"));
             var parts = (await hostRun).Split("\n--\n");
-            Assert.Equal(3, parts.Length);
+            Assert.Equal(5, parts.Length);
             // two seated and nothing dealt: the host's start button shows
             Assert.Contains("_auto_start_obj [button]", parts[0]);
             Assert.DoesNotContain("card0", parts[0]);
@@ -79,6 +82,11 @@ namespace Tests
             Assert.Contains("card0", parts[1]);
             Assert.Contains("_pot_text \"2\"", parts[1]);
             Assert.DoesNotContain("_auto_start_obj", parts[1]);
+            var house = parts[2].Substring(parts[2].IndexOf("_textName \"House\""));
+            house = house.Substring(0, house.IndexOf("_textName \"Player100001\""));
+            Assert.Contains("_winEffect", house);
+            Assert.Matches("GainChip\\s*Pot\\(Clone\\)[\\s\\S]*_pot_text \"5\"", house);
+            Assert.DoesNotContain("_textName \"Player100002\"", parts[3]);
         }
     }
 }

@@ -273,19 +273,29 @@ namespace Server
             {
                 // a tournament keeps the seat of a player who left: the turns time out until the player is back
                 if (t.Conf.TourNo != 0 || dropped_) { s.Client = null; continue; }
-                if (s.InHand && !s.Folded && t.HandRunning)
-                {
-                    s.Folded = true;
-                    Broadcast(t, x => SelectInfo(s, (uint)_e_select_flag.CO_BTN_FOLD, 0));
-                    if (t.Turn == s.Idx) Advance(t);
-                }
-                StandUp(t, s);
+                if (s.InHand && t.HandRunning) { s.Client = null; FoldToStandUp(t, s); }
+                else StandUp(t, s);
             }
-            // the house player leaves a ring table with the last person (a tournament keeps its stack)
-            if (t.Conf.TourNo == 0 && t.Seats.All(s => s == null || s.IsHouse))
-                foreach (Seat s in t.Seats.Where(s => s != null).ToList()) StandUp(t, s);
+            HouseLeaves(t);
             // a hand the house players were left to play ends as they leave
             if (t.Seats.All(s => s == null)) t.HandRunning = false;
+        }
+
+        /// <summary>The house player leaves a ring table with the last person (a tournament keeps its stack).</summary>
+        private void HouseLeaves(Table t_)
+        {
+            if (t_.Conf.TourNo == 0 && t_.Seats.All(s => s == null || s.IsHouse))
+                foreach (Seat s in t_.Seats.Where(s => s != null).ToList()) StandUp(t_, s);
+        }
+
+        /// <summary>A seat given up during its hand stays, its bets in the pot, to the hand's end, then stands up; it folds on its
+        /// turn (at once when the turn is its own), as a fold picked ahead of the turn does.</summary>
+        private void FoldToStandUp(Table t_, Seat s_)
+        {
+            s_.StandUpNext = true;
+            if (s_.Folded || s_.AllIn) return;
+            if (t_.Turn == s_.Idx) Act(t_, s_, (uint)_e_select_flag.CO_BTN_FOLD, 0);
+            else s_.Reserve = RevBtn_t.FOLD;
         }
 
         private void StandUp(Table t_, Seat s_)
@@ -414,13 +424,8 @@ namespace Server
                 Send(c_, res, req.request_uid);
                 if (mine != null)
                 {
-                    if (mine.InHand && !mine.Folded && t.HandRunning)
-                    {
-                        mine.Folded = true;
-                        Broadcast(t, x => SelectInfo(mine, (uint)_e_select_flag.CO_BTN_FOLD, 0));
-                        if (t.Turn == mine.Idx) Advance(t);
-                    }
-                    StandUp(t, mine);
+                    if (mine.InHand && t.HandRunning) FoldToStandUp(t, mine);
+                    else StandUp(t, mine);
                 }
                 return;
             }
@@ -1044,8 +1049,10 @@ namespace Server
             if (t_.Conf.TourNo == 0) HandEndOptions(t_, all, won);
             GameHandEnd(t_, all, won);
             AutoTopUp(t_);
-            // those who asked to stand up after the hand leave their seats now
-            foreach (Seat s in t_.Seats.Where(s => s != null && s.StandUpNext).ToList()) StandUp(t_, s);
+            // those who asked to stand up after the hand leave their seats now (and the house player, after the last who left)
+            List<Seat> up = t_.Seats.Where(s => s != null && s.StandUpNext).ToList();
+            foreach (Seat s in up) StandUp(t_, s);
+            if (up.Any(s => s.Client == null)) HouseLeaves(t_);
             // a house player that went broke buys in again
             foreach (Seat s in t_.Seats.Where(s => s != null && s.IsHouse && s.Chips == 0)) s.Chips = t_.Conf.BuyinMax;
             t_.ResultShowing.Clear();
