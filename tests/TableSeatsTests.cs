@@ -81,5 +81,25 @@ namespace Tests
             Assert.Matches("_bombPotController\\s*_bombPotAnim", parts[2]);
             Assert.DoesNotContain("_straddleText \"4\"", parts[2]);
         }
+
+        // #29.6, at the VPIP table (--vpip-table, the 5th row, the only one marked VPIP in the club's list): a seat tapped shows
+        // the VPIP notice (20%, 10 hands); confirmed, the seat is asked for and refused, as the new player has no VPIP
+        // recorded: the toast says so and no buy-in opens
+        [Fact]
+        public void AVpipTablesSeatShowsTheNoticeAndAPlayerUnderItsVpipIsRefused()
+        {
+            using var server = new ServerStandIn("--vpip-table");
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), Steps("screen",
+                "click _enter_button#5", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "screen",
+                "click popup_instantiate_layer_VPIPNotice(Clone)/_confirmButton", "wait 2", "screen")).Split("--\n");
+            Assert.Matches("_vpip_obj\\s*_ringGameLabel\\s*_image\\s*_text \"NLH\"\\s*_satelliteText \"\"\\s*_game_title_text \"NLH 1/2 VPIP\"", parts[0]);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(parts[0], "_vpip_obj"));
+            var notice = From(parts[1], "popup_instantiate_layer_VPIPNotice(Clone)");
+            Assert.Contains("_Required_vip_text \"20%\"", notice);
+            Assert.Contains("_hand_threshold_text \"10 hands\"", notice);
+            Assert.DoesNotContain("popup_instantiate_layer_VPIPNotice(Clone)", parts[2]);
+            Assert.Contains("_infoText \"This table needs a VPIP of at least 20%.\"", parts[2]);
+            Assert.DoesNotContain("popup_instantiate_layer_BuyIn(Clone)", parts[2]);
+        }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the game servers' seat services: the auto top-up a player sets in the table settings (atu_use, atu_set1, atu_set2),
-// and a straddle table (--seats-table): the first player after the big blind may straddle, and every second hand is a bomb pot.
+// and a straddle table (--seats-table): the first player after the big blind may straddle, and every second hand is a bomb pot;
+// a VPIP table (--vpip-table) seats only players whose recorded VPIP is at least its restriction.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +15,8 @@ namespace Server
         private const int BombPotEvery = 2;        // hands
         private const byte BombPotAnteBB = 2;      // each player's ante in a bomb pot, in big blinds
         private const int StraddleWaitSeconds = 10;
+        private const ushort VpipTableBps = 2000;   // 20%
+        private const byte VpipTableHands = 10;
 
         /// <summary>Tables (table_no) with straddles and bomb pots on.</summary>
         private readonly HashSet<int> _straddleTables = new HashSet<int>();
@@ -26,6 +29,19 @@ namespace Server
             Club house;
             if (_state.Config.SeatsTable && _state.Clubs.TryGetValue(_state.HouseClubNo, out house))
                 _straddleTables.Add(_state.NewTable(house, "NLH 1/2 Straddle", 101, 6, 100, 200, 4000, 20000).TableNo);
+            if (_state.Config.VpipTable && _state.Clubs.TryGetValue(_state.HouseClubNo, out house))
+            {
+                TableConf v = _state.NewTable(house, "NLH 1/2 VPIP", 101, 6, 100, 200, 4000, 20000);
+                v.VpipBps = VpipTableBps;
+                v.VpipHands = VpipTableHands;
+            }
+        }
+
+        /// <summary>A VPIP table refuses a player whose recorded VPIP (none recorded: 0%) is under its restriction.</summary>
+        private bool UnderVpip(GsClient c_, Table t_)
+        {
+            PlayerStats st = Stats(c_.Account.UserNo);
+            return t_.Conf.VpipBps > 0 && Bps(st.Vpip, st.Hands) < t_.Conf.VpipBps;
         }
 
         /// <summary>The table's straddle and bomb pot options as the club data tells them.</summary>

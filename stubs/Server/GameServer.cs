@@ -243,6 +243,8 @@ namespace Server
                     authorized_buyin_waiting_approve = BuyinWaiting(t_, c_),
                     rit_yn = conf.Rit,
                     aii_yn = conf.Aii,
+                    restrict_vpip_bps = conf.VpipBps,
+                    restrict_vpip_hand = conf.VpipHands,
                 }));
             Send(c_, TableData(t_, c_));
             foreach (Seat s in t_.Seats.Where(s => s != null))
@@ -433,6 +435,8 @@ namespace Server
                 res.err_cd = _e_err_t.common_invalid_parameter;
             else if (HeldForApproval(c_, t, req.seatIdx))
                 res.err_cd = _e_err_t.must_authorized_buyin;
+            else if (UnderVpip(c_, t))
+                res.err_cd = _e_err_t.restrict_vpip;
             else
             {
                 res.err_cd = _e_err_t.no_error;

@@ -198,6 +198,7 @@ namespace Server
                     max_seat = t.MaxSeat,
                     start_time = Now(),
                     private_yn = t.Password != "",
+                    vpip = t.VpipBps,
                 });
             }
             foreach (Tournament t in _state.Tournaments.Values.Where(x => x.ClubNo == club_no_).OrderBy(x => x.StartUtc))

@@ -41,6 +41,8 @@ namespace Server
         public bool ExtrasTable = false;
         /// <summary>The house club has a table, NLH 1/2 Straddle, with straddles and bomb pots on (two house players sit with a player).</summary>
         public bool SeatsTable = false;
+        /// <summary>The house club has a table, NLH 1/2 VPIP, that seats only players whose recorded VPIP is 20% or more.</summary>
+        public bool VpipTable = false;
         /// <summary>The house club heads an approved union of this name (ID 0501), so other clubs can apply to join one.</summary>
         public string Union;
         /// <summary>The operator approves each union a club creates at once (no creation pending state).</summary>
@@ -128,6 +130,9 @@ namespace Server
         public bool Rit, Squeeze, Aii;
         /// <summary>The club's host approves each buy-in (autho_buyin_yn of the game's option or template).</summary>
         public bool AuthoBuyin;
+        /// <summary>The VPIP a player must have to sit (basis points; 0: none) and the restriction's hand count (restrict_vpip_bps, restrict_vpip_hand).</summary>
+        public ushort VpipBps;
+        public byte VpipHands;
         /// <summary>The players at which the club table starts itself (auto_start_player_cnt of the template); 0: its host starts it.</summary>
         public int AutoStartCnt = 2;
         /// <summary>A private game's password (empty: none), and the players who gave it.</summary>
