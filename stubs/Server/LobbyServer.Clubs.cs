@@ -204,8 +204,9 @@ namespace Server
             foreach (Tournament t in _state.Tournaments.Values.Where(x => x.ClubNo == club_no_).OrderBy(x => x.StartUtc))
             {
                 long start = new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds();
-                // a sit-and-go starts when its seats fill (until then its row counts the players in max)
-                bool sng = IsSng((_e_si_no)t.SiNo), started = sng ? t.Registered.Count >= t.MaxSeat : start <= Now();
+                // a sit-and-go starts when its seats fill, or when the game server's table fills them with the house player
+                // (until then its row counts the players in max)
+                bool sng = IsSng((_e_si_no)t.SiNo), started = sng ? t.Registered.Count >= t.MaxSeat || _state.TourTablesOf(t.TourNo).seats.Count > 0 : start <= Now();
                 games.Add(new lcs._s_club_game_data
                 {
                     si_no = (_e_si_no)t.SiNo,
