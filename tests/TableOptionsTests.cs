@@ -115,6 +115,8 @@ namespace Tests
             Assert.Contains("\n      _system_game_panel\n        _panel\n", system);
             Assert.DoesNotContain("_club_game_panel", system);
             Assert.DoesNotContain("NLH 5/10", system);
+            // its list shows the stage-1 satellites (the "my tournaments" filter starts off)
+            Assert.Contains("_tour_title_text \"Stage 1 Dai...\"", system);
             Assert.Contains("_tabs\n        _club_game_btn [button]\n        _system_game_btn [button]\n          _selected\n", system);
             var club = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
             Assert.Contains("_game_title_text \"NLH 5/10\"", club);
