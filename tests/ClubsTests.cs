@@ -86,7 +86,9 @@ namespace Tests
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 4", "screen",
                 "toggle _running_table_toggle", "wait 2", "screen", "click _tabs/_mtt", "wait 3", "screen",
                 "click _tabs/_all", "wait 3", "toggle _running_table_toggle", "wait 3", "screen",
-                "click _off_button_obj", "wait 3", "click _stake2/_all_range_off_button", "wait 3", "screen"));
+                "click _off_button_obj", "wait 3", "click _stake2/_all_range_off_button", "wait 3", "screen",
+                "click _tabs/_plo", "wait 3", "click _plo_filter/_off_button_obj", "wait 2", "screen",
+                "click _tabs/_mtt", "wait 3", "click _mtt_filter/_off_button_obj", "wait 2", "click _freeroll_off_button", "wait 3", "screen"));
             var parts = screen.Split("--\n");
             screen = parts[0];
             // the view sits in the lobby layout's club view, the club header first, then a row per game
@@ -114,6 +116,10 @@ namespace Tests
             Assert.Contains("_game_title_text \"NLH 5/10\"", parts[4]);
             Assert.DoesNotContain("_game_title_text \"NLH 1/2", parts[4]);
             Assert.DoesNotContain("_game_title_text \"Private 1/2\"", parts[4]);
+            // the PLO filter lists the stakes of PLO tables alone (the club has none); freeroll picked, the 1.00 MTT goes
+            Assert.Matches(@"_plo_filter_scroll\s+Viewport\s+Content\s+_close_button", parts[5]);
+            Assert.Contains("_freeroll_on_button", parts[6]);
+            Assert.DoesNotContain("_label \"Stand-in Club MTT\"", parts[6]);
         }
 
         // a new account makes "Other Club" (ID 101002), then leaves the stand-in club, so its own club is the one to enter

@@ -426,20 +426,30 @@ namespace Server
                 is_req_rg_blind_list = req.is_req_rg_blind_list,
                 rg_blind_list = new List<lcs.P_Ring_Blind>(),
             };
-            // the blinds of the club's ring tables, for the stake filters
+            // the game-type tab (all: every game) a game falls under
+            Func<_e_si_no, _e_filter_club_gametype> bitOf = si => si.IsSng() ? _e_filter_club_gametype.sng : si.IsMtt() ? _e_filter_club_gametype.mtt
+                : si.IsSixPlusHo() ? _e_filter_club_gametype.sho : si.IsOmaha() ? _e_filter_club_gametype.plo_group : _e_filter_club_gametype.nlh;
+            Func<_e_si_no, bool> inTab = si => req.gametype == _e_filter_club_gametype.none || (req.gametype & _e_filter_club_gametype.all) != 0 || (req.gametype & bitOf(si)) != 0;
+            // the blinds of the club's ring tables of the asked game type, for its stake filter
             if (ok && req.is_req_rg_blind_list)
-                res.rg_blind_list = _state.Clubs[req.club_no].Tables.Select(n => _state.Tables[n]).Select(t => (sb: (int)t.SB, bb: (int)t.BB)).Distinct().OrderBy(b => b.bb)
+                res.rg_blind_list = _state.Clubs[req.club_no].Tables.Select(n => _state.Tables[n]).Where(t => inTab((_e_si_no)t.SiNo)).Select(t => (sb: (int)t.SB, bb: (int)t.BB)).Distinct().OrderBy(b => b.bb)
                     .Select(b => new lcs.P_Ring_Blind { sb = b.sb, bb = b.bb }).ToList();
             s_.Link.Send(res, req.request_uid);
             if (!ok) return;
-            // the game-type tab (all: every game), the ring tables' hide and stake filters, the tournaments' hide filter
+            // the game-type tab, the ring tables' hide and stake filters, the tournaments' hide, game-type and buy-in filters
             Func<lcs._s_club_game_data, bool> keep = g =>
             {
                 var si = g.si_no;
                 bool tour = g.table_no == 0;
-                _e_filter_club_gametype bit = si.IsSng() ? _e_filter_club_gametype.sng : si.IsMtt() ? _e_filter_club_gametype.mtt
-                    : si.IsSixPlusHo() ? _e_filter_club_gametype.sho : si.IsOmaha() ? _e_filter_club_gametype.plo_group : _e_filter_club_gametype.nlh;
-                if (req.gametype != _e_filter_club_gametype.none && (req.gametype & _e_filter_club_gametype.all) == 0 && (req.gametype & bit) == 0) return false;
+                _e_filter_club_gametype bit = bitOf(si);
+                if (!inTab(si)) return false;
+                // a tournament's game type: _e_filter_club_tour_gametype's bits follow the si_no order (nlh 1 .. plo6_hl 8);
+                // its buy-in level: freeroll, then the game's own lobby buy-in bands (1-100, 100-500, 500-5000, 5000-) in club money
+                var tourType = (_e_filter_club_tour_gametype)(1 << ((int)si % 100 - 1));
+                var level = g.buyin == 0 ? _e_filter_club_tour_buyin.freeroll : g.buyin < 10000 ? _e_filter_club_tour_buyin.micro
+                    : g.buyin < 50000 ? _e_filter_club_tour_buyin.low : g.buyin < 500000 ? _e_filter_club_tour_buyin.medium : _e_filter_club_tour_buyin.high;
+                if (tour && req.tour_gametype != _e_filter_club_tour_gametype.none && (req.tour_gametype & tourType) == 0) return false;
+                if (tour && req.tour_buyin != _e_filter_club_tour_buyin.none && (req.tour_buyin & level) == 0) return false;
                 if (tour) return req.tg_hide == _e_filter_tour_hide.none || !g.is_start;
                 if ((req.hide & _e_filter_ring_hide.hide_full_table) != 0 && g.min >= g.max) return false;
                 if ((req.hide & _e_filter_ring_hide.hide_empty_table) != 0 && g.min == 0) return false;
