@@ -1,5 +1,6 @@
 // Stand-in for Optimized ScrollView Adapter (OSA): the adapter base OSA<TParams,TItemViewsHolder> and IOSA.
-// Every item gets its own views holder (no recycling): each is made from the item prefab under Content and
+// Every item gets its own views holder: each is made from the item prefab under Content, or, as OSA does, is one
+// that a reset or a removal recycled (kept inactive, then given to a new item the adapter finds it recyclable for);
 // laid out top to bottom by its size.
 using System;
 using System.Collections.Generic;
@@ -40,6 +41,7 @@ namespace Com.TheFallenGames.OSA.Core
         public event Action<double> ScrollPositionChanged;
 
         readonly List<TItemViewsHolder> _visible = new List<TItemViewsHolder>();
+        readonly List<TItemViewsHolder> _recycled = new List<TItemViewsHolder>();
         readonly ItemsDescriptor _itemsDesc = new ItemsDescriptor();
         readonly LayoutInfo _layoutInfo = new LayoutInfo();
         int _itemsCount;
@@ -127,7 +129,7 @@ namespace Com.TheFallenGames.OSA.Core
             switch (changeMode)
             {
                 case ItemCountChangeMode.RESET:
-                    ClearVisibleItems();
+                    foreach (TItemViewsHolder vh in _visible.ToArray()) RecycleViewsHolder(vh);
                     _itemsCount = itemsCount;
                     _itemsDesc.Reset(itemsCount);
                     CollectItemsSizes(changeMode, itemsCount, -1, _itemsDesc);
@@ -160,7 +162,7 @@ namespace Com.TheFallenGames.OSA.Core
                     CollectItemsSizes(changeMode, n, at, _itemsDesc);
                     foreach (TItemViewsHolder vh in _visible.ToArray())
                     {
-                        if (vh.ItemIndex >= at && vh.ItemIndex < at + n) DestroyViewsHolder(vh);
+                        if (vh.ItemIndex >= at && vh.ItemIndex < at + n) RecycleViewsHolder(vh);
                         else if (vh.ItemIndex >= at + n)
                         {
                             int old = vh.ItemIndex;
@@ -176,7 +178,10 @@ namespace Com.TheFallenGames.OSA.Core
 
         void AddViewsHolder(int itemIndex, int position)
         {
-            TItemViewsHolder vh = CreateViewsHolder(itemIndex);
+            double size = itemIndex < _itemsDesc.Count ? _itemsDesc[itemIndex] : _Params.DefaultItemSize;
+            TItemViewsHolder vh = _recycled.Find(r => r.root != null && IsRecyclable(r, itemIndex, size));
+            if (vh != null) _recycled.Remove(vh);
+            else vh = CreateViewsHolder(itemIndex);
             vh.ItemIndex = itemIndex;
             int pos = Math.Min(position, _visible.Count);
             _visible.Insert(pos, vh);
@@ -186,6 +191,14 @@ namespace Com.TheFallenGames.OSA.Core
                 if (!vh.root.gameObject.activeSelf) vh.root.gameObject.SetActive(true);
             }
             UpdateViewsHolder(vh);
+        }
+
+        void RecycleViewsHolder(TItemViewsHolder vh)
+        {
+            _visible.Remove(vh);
+            if (vh.root == null) return;
+            vh.root.gameObject.SetActive(false);
+            _recycled.Add(vh);
         }
 
         void DestroyViewsHolder(TItemViewsHolder vh)
