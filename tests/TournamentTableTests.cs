@@ -77,6 +77,7 @@ namespace Tests
             Assert.Contains("_playersLeft \"<color=\"#FFD65A\">2</color> / 2\"", entered);
             Assert.Contains("_myRank \"1st\"", entered);
             Assert.Contains("_prize1Value \"Final Ticket\"", entered);
+            Assert.Matches("_prize3Title \"Next Prize\"\r?\n *_prize3Value \"Final Ticket\"", entered);
             Assert.Contains("_nextBreak \"Next Break 00:0", entered);
             var end = Table(screens[^1]);
             var prize = end.Substring(end.IndexOf("popup_instantiate_layer_TournamentPrize(Clone)"));

@@ -168,7 +168,7 @@ namespace Server
             long pool = Prize(p, out ty);
             foreach (GsClient c in t_.Clients.Where(x => only_ == null || x == only_).ToList())
             {
-                Send(c, new gcs_tco.P_TGM_Player_Info { reg_players = p.Entries, remain_players = alive.Count, is_itm = alive.Count <= 1, itm_next_rank_prize_ty = ty, itm_next_rank_prize_amount = pool });
+                Send(c, new gcs_tco.P_TGM_Player_Info { reg_players = p.Entries, remain_players = alive.Count, is_itm = alive.Count <= 1, itm_next_rank_prize_ty = ty, itm_next_rank_prize_amount = pool, itm_next_rank_prize_name = PrizeName(p.Tour) });
                 Send(c, new gcs_tco.P_TGM_Prize_INFO
                 {
                     award_ty = p.Tour.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
