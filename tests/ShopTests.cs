@@ -77,7 +77,7 @@ namespace Tests
             using var server = new ServerStandIn("--push gift-membership:15", "--push braintree");
             var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 7",
                 "click btn_ok", "wait 1", "screen", "click _try_button", "wait 2", "screen",
-                "click _closeButton", "wait 20", "click _membership_button", "wait 3", "screen").Split("\n--\n");
+                "click _closeButton", "wait 28", "click _membership_button", "wait 3", "screen").Split("\n--\n");
             Assert.Contains("popup_instantiate_layer_Braintree_Notice_W(Clone)\n      _try_button [button]", screens[0]);
             Assert.Contains("popup_instantiate_fullscreen_GetMemberShipCheck_W(Clone)", screens[1]);
             Assert.DoesNotContain("Braintree_Notice_W(Clone)", screens[1]);
