@@ -67,7 +67,7 @@ namespace Tests
 
         // the owner of a club MTT (made after a sit-and-go) opens its host settings from the tournament information and pins it
         // to the top: the switch shows on once the server took it (Club_PinOfTop_Edit), and the club's game list behind shows
-        // the MTT pinned, first
+        // the MTT pinned, first; closed and opened again from the list, the host settings show the pin on (#35 item 2)
         [Fact]
         public void TheOwnerPinsAClubMttToTheTop()
         {
@@ -76,10 +76,13 @@ namespace Tests
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Early SNG",
                 "click _create_game_button", "wait 3", .. StartRun.OwnerMakesAnMtt,
                 "click _enter_button#2", "wait 3", "click _host_setting_btn", "wait 2", "screen",
-                "click _pinToTheTopToggle", "wait 3", "screen"]).Split("\n--\n");
+                "click _pinToTheTopToggle", "wait 3", "screen", "click popup_instantiate_layer_MTT_HostSetting(Clone)/_cancelButton", "wait 1",
+                "click popup_instantiate_fullscreen_Tournament_MTT_Information(Clone)/_closeButton", "wait 2",
+                "click _enter_button", "wait 3", "click _host_setting_btn", "wait 2", "screen"]).Split("\n--\n");
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_off_obj", parts[0]);
             Assert.DoesNotContain("CreateGame_NewTable", parts[0]);
             Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_on_obj", parts[1]);
+            Assert.Matches(@"MTT_HostSetting\(Clone\)\s+_pinToTheTopToggle\s+_handle_obj\s+_on_obj", parts[2]);
             Assert.DoesNotContain("_pin\n", parts[0]);
             Assert.Matches(@"_tourGameLabel\s+_image\s+_text ""MTT""\s+_satelliteText """"\s+_pin\n", parts[1]);
             // the list starts with the sit-and-go (it starts first), and with the MTT once it is pinned

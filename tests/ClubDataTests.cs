@@ -74,10 +74,11 @@ namespace Tests
             Assert.DoesNotContain("_masterPanel", panel);
         }
 
-        // job 14 (issue 11): a guest makes a club, creates a sit-and-go in it (buy-in 90) and plays it against the house
-        // player to its end (the shuffle is seeded: it wins the all-in). In the next run the master's game history lists it as
-        // ended with its buy-in; its result lists the winner's 180 prize and the house player's none; the club data lists it,
-        // and its detail gives the total buy-in and ranks both players with their prizes
+        // job 14 (issue 11): a guest makes a club, creates a sit-and-go in it (buy-in 90, a new table made when it fills) and
+        // plays it against the house player to its end (the shuffle is seeded: it wins the all-in). In the next run the club's
+        // games list only the new sit-and-go, registering, whose host settings show the new table on (#35 items 2-4); the
+        // master's game history lists the ended one as ended with its buy-in; its result lists the winner's 180 prize and the
+        // house player's none; the club data lists it, and its detail gives the total buy-in and ranks both players with their prizes
         [Fact]
         public void TheMasterSeesAnEndedSitAndGoInTheHistoryItsResultAndTheDataRanks()
         {
@@ -87,13 +88,19 @@ namespace Tests
                 "type _club_name_input_field MyClub", "click _change_btn", "wait 3",
                 "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Friday SNG",
-                "click _create_game_button", "wait 3", "click _enter_button", "wait 3", "click _regist_btn", "wait 3",
+                "click _is_auto_create_table", "click _create_game_button", "wait 3", "click _enter_button", "wait 3", "click _regist_btn", "wait 3",
                 "click _confirmButton", "wait 3", "click _ok_button", "wait 4", "click act3", "wait 4", "click act3", "wait 4",
                 "click act3", "wait 4", "click act3", "wait 10");
-            var parts = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3",
+            var all = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "screen",
+                "click _enter_button", "wait 3", "click _host_setting_btn", "wait 2", "screen", "click popup_instantiate_layer_SNG_HostSetting(Clone)/_cancelButton",
+                "wait 1", "click popup_instantiate_fullscreen_Tournament_MTT_Information(Clone)/_closeButton", "wait 2",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 3", "click _gameDataButton", "wait 3", "screen",
                 "click Admin_GameData_Item(Clone)/_button", "wait 3", "screen",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 3", "click ClubData_Item(Clone)/_detailButton", "wait 3", "screen").Split("--\n");
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(all[0], "_label \"Friday SNG\""));
+            Assert.Matches(@"_tour_state_text ""Registering""[^(]*_tour_state_time_text ""0/9""\s+_tour_title_layout\s+_tour_title_text """"\s+_label ""Friday SNG""", all[0]);
+            Assert.Matches(@"SNG_HostSetting\(Clone\)\s+_autho_toggle\s+_handle_obj\s+_off_obj\s+_auto_create_toggle\s+_handle_obj\s+_on_obj", all[1]);
+            var parts = all[2..];
             var history = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_GameData(Clone)"));
             Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+0""\s+_dateMainText ""End Date""", history);
             var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));

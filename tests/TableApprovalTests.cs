@@ -70,6 +70,45 @@ namespace Tests
             Assert.Contains("_textName \"Player100002\"\n                            _textChips", parts[4]);
         }
 
+        // #35 item 1, a club MTT made with buy-in approval on (the creation form's switch): a member's registration is held (the
+        // approval's cancel shows) and the member withdraws it; asked again, the host's information marks the request, its list
+        // names the member and the host rejects it: the member's registration is gone; asked a third time, the host approves and
+        // the member is registered (one entry, its unregister shows)
+        [Fact]
+        public async Task AMembersTournamentRegistrationWaitsForTheHostWhoRejectsItThenApprovesIt()
+        {
+            using var server = new ServerStandIn();
+            string host = StartRun.NewDataDir(), member = StartRun.NewDataDir();
+            StartRun.Run(server, host, [.. StartRun.GuestMakesAClub, "click _member_button", "wait 3", "click _applicationTab", "wait 2",
+                "click _autoApproveToggle", "wait 2", .. StartRun.OwnerMakesAnMtt[..^2], "click _mtt_panel/_authorized_register", .. StartRun.OwnerMakesAnMtt[^2..]]);
+            StartRun.Run(server, member, StartRun.GuestAsksToJoinClub101002);
+            var hostRun = Task.Run(() => StartRun.Run(server, host, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button",
+                "wait 24", "click _autho_btn_obj", "wait 3", "screen", "click _item(Clone)/_rejectButton", "wait 2", "screen",
+                "wait 20", "click _autho_btn_obj", "wait 3", "click _item(Clone)/_acceptButton", "wait 2", "screen"));
+            var parts = StartRun.Run(server, member, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 3",
+                "click _regist_btn", "wait 3", "click _confirmButton", "wait 3", "screen", "click _unreg_autho_btn", "wait 3", "screen",
+                "click _regist_btn", "wait 3", "click _confirmButton", "wait 23", "screen",
+                "click _regist_btn", "wait 3", "click _confirmButton", "wait 25", "screen").Split("\n--\n");
+            var hostParts = (await hostRun).Split("\n--\n");
+            Assert.Equal(5, parts.Length);
+            Assert.Equal(4, hostParts.Length);
+            // held, then withdrawn
+            Assert.Contains("_unreg_autho_btn [button]", parts[0]);
+            Assert.DoesNotContain("_regist_btn [button]", parts[0]);
+            Assert.Contains("_regist_btn [button]", parts[1]);
+            Assert.DoesNotContain("_unreg_autho_btn [button]", parts[1]);
+            // the host's information marks the request and its list names the member; rejected, the member may ask again
+            Assert.Contains("_autho_btn_obj [button]\n      _autho_exclamation_mark_obj", hostParts[0]);
+            Assert.Contains("_nicknameText \"Player100002\"", hostParts[0].Substring(hostParts[0].IndexOf("popup_instantiate_Buyin_Authorization(Clone)")));
+            Assert.Contains("The buy-in request has been rejected.", hostParts[1]);
+            Assert.Contains("_regist_btn [button]", parts[2]);
+            Assert.DoesNotContain("_unreg_autho_btn [button]", parts[2]);
+            // approved: registered, one entry
+            Assert.Contains("The buy-in request has been approved.", hostParts[2]);
+            Assert.Contains("_unreg_btn [button]", parts[3]);
+            Assert.Contains("_entries_text \"1\"", parts[3]);
+        }
+
         // the seat block Seat2 of a screen (up to Seat3)
         private static string Seat2(string screen)
         {

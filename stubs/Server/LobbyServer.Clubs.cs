@@ -155,7 +155,7 @@ namespace Server
 
         private int ClubGameCount(Club c_)
         {
-            return c_.Tables.Count + _state.Tournaments.Values.Count(t => t.ClubNo == c_.ClubNo);
+            return c_.Tables.Count + _state.Tournaments.Values.Count(t => t.ClubNo == c_.ClubNo && t.End == 0);
         }
 
         private IEnumerable<LobbySession> SessionsOf(long user_no_)
@@ -201,7 +201,8 @@ namespace Server
                     vpip = t.VpipBps,
                 });
             }
-            foreach (Tournament t in _state.Tournaments.Values.Where(x => x.ClubNo == club_no_).OrderBy(x => x.StartUtc))
+            // an ended tournament (End set, as the club's game data reads it) is no longer one of the club's games: the row has no ended state
+            foreach (Tournament t in _state.Tournaments.Values.Where(x => x.ClubNo == club_no_ && x.End == 0).OrderBy(x => x.StartUtc))
             {
                 long start = new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds();
                 // a sit-and-go starts when its seats fill, or when the game server's table fills them with the house player
@@ -1110,7 +1111,7 @@ namespace Server
             var res = new lcs_club.P_Club_Sng_Create_Game_RES { club_no = o.club_no };
             Club c = MasterClub(s_, o.club_no, out res.err_cd);
             if (c != null && (!IsSng(o.si_no) || string.IsNullOrWhiteSpace(o.name))) res.err_cd = _e_err_t.common_invalid_parameter;
-            else if (c != null) NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, 0, o.table_max_seat, o.start_chip);
+            else if (c != null) _state.ClubAdmin.Hosts[NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, 0, o.table_max_seat, o.start_chip).TourNo] = new HostConf { AuthoBuyin = o.autho_buyin_yn, AutoCreate = o.auto_create_yn };
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
         }
@@ -1129,7 +1130,7 @@ namespace Server
                 // a multi-day tournament makes one day-1 flight per start time
                 List<long> starts = o.multiday_day1_start_dt_list != null && o.multiday_day1_start_dt_list.Count > 0 ? o.multiday_day1_start_dt_list : new List<long> { o.start_dt };
                 foreach (long start in starts)
-                    NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, start, o.table_max_seat, o.start_chip);
+                    _state.ClubAdmin.Hosts[NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, start, o.table_max_seat, o.start_chip).TourNo] = new HostConf { PinOfTop = o.pin_of_top, AuthoBuyin = o.autho_buyin_yn };
                 res.create_tour_cnt = starts.Count;
             }
             s_.Link.Send(res, req.request_uid);
@@ -1362,6 +1363,18 @@ namespace Server
             if (t != null && !IsSng((_e_si_no)t.SiNo)) res.err_cd = _e_err_t.common_invalid_parameter;
             else if (t != null) h.AutoCreate = req.auto_create_yn;
             s_.Link.Send(res, req.request_uid);
+        }
+
+        /// <summary>A club sit-and-go whose host set auto-create (HostConf.AutoCreate) is listed again: a new one like it, with the
+        /// same host settings.</summary>
+        private void AutoCreateSng(Tournament t_)
+        {
+            if (!_state.ClubAdmin.Hosts.TryGetValue(t_.TourNo, out HostConf h) || !h.AutoCreate || !_state.Clubs.TryGetValue(t_.ClubNo, out Club c)) return;
+            Tournament n = NewTour(c, (_e_si_no)t_.SiNo, t_.Name, t_.BuyIn, 0, t_.MaxSeat, (int)t_.StartChip);
+            n.Fee = t_.Fee;
+            n.ReEntries = t_.ReEntries;
+            _state.ClubAdmin.Hosts[n.TourNo] = new HostConf { AuthoBuyin = h.AuthoBuyin, PinOfTop = h.PinOfTop, AutoCreate = true };
+            ClubChanged(c);
         }
 
         /// <summary>A tournament that has not started takes a new start (and registration start) time, not in the past.</summary>

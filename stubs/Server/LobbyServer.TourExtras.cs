@@ -25,7 +25,7 @@ namespace Server
                 s.Link.Send(new lcs_mtt.P_MTT_Tour_Bust_Out_INFO { club_no = t_.ClubNo, tour_no = t_.TourNo });
         }
 
-        /// <summary>At log-in: the tournaments the player has entered, registered or knocked out.</summary>
+        /// <summary>At log-in: the tournaments the player has entered, registered or knocked out, or asked to enter (held).</summary>
         private void SendTourList(LobbySession s_)
         {
             long u = s_.Account.UserNo;
@@ -37,7 +37,12 @@ namespace Server
                     tour_no = t.TourNo,
                     entry_no = t.Entries[u],
                     state = t.Registered.Contains(u) ? Tour._e_reg_state.registed : Tour._e_reg_state.bust_out,
-                }).ToList(),
+                })
+                // and the requests that wait for their host's approval
+                .Concat(_authoAsks.Where(kv => kv.Value.Contains(u) && _state.Tournaments.ContainsKey(kv.Key)).Select(kv => new lcs._s_tour_and_table_no
+                {
+                    club_no = _state.Tournaments[kv.Key].ClubNo, tour_no = kv.Key, state = Tour._e_reg_state.authorized_buyin,
+                })).ToList(),
             });
         }
     }

@@ -310,7 +310,7 @@ namespace Server
                 club_no = req.club_no,
                 entry_no = req.entry_no,
                 manager_yn = false,
-                autho_list_yn = false,
+                autho_list_yn = AuthoAsks(req.tour_no).Count > 0,
                 baseData = err == _e_err_t.no_error ? DetailData(t) : new lcs.P_MTT_Lobby_Detail_Data(),
                 updateData = err == _e_err_t.no_error ? DetailUpdate(s_, t) : new lcs.P_MTT_Lobby_Detail_Update_Data(),
                 relay_gc_key = req.relay_gc_key,
@@ -395,6 +395,8 @@ namespace Server
             lcs.P_Blind curr = running ? new lcs.P_Blind { sb = (int)clock.level.curr_sb, bb = (int)clock.level.curr_bb, ante = (int)clock.level.curr_ante } : Blind(level);
             lcs.P_Blind next = running ? new lcs.P_Blind { sb = (int)clock.level.next_sb, bb = (int)clock.level.next_bb, ante = (int)clock.level.next_ante } : Blind(level + 1);
             var first = new lcs_base.P_Rank_Prize { ty = t_.PrizeTicket != 0 ? (_e_currency)t_.PrizeTicket : _e_currency.club_chip, amount = running ? clock.prize : TotalPrize(t_), name = GameServer.PrizeName(t_) };
+            // the host's settings as saved (the host settings reopen with them)
+            _state.ClubAdmin.Hosts.TryGetValue(t_.TourNo, out HostConf host);
             return new lcs.P_MTT_Lobby_Detail_Update_Data
             {
                 remain_user_cnt = running ? play.seats.Count : n,
@@ -432,14 +434,14 @@ namespace Server
                 start_time = Unix(t_.StartUtc),
                 time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
                 end_time = 0,
-                authorized = false,
-                clubSng_autoCreate_yn = false,
+                authorized = host?.AuthoBuyin == true,
+                clubSng_autoCreate_yn = host?.AutoCreate == true,
                 satellite_stage = (Tour._e_satellite_stage)t_.Stage,
                 satellite_next_tour_no = 0,
                 target_tour = _state.Tournaments.Values.Where(o => o.TicketCurrency != 0 && o.TicketCurrency == t_.PrizeTicket).Select(OpenTourBase).ToList(),
                 multiday_day1_players = 0,
                 multiday_day1_players_unique = 0,
-                pin_of_top = false,
+                pin_of_top = host?.PinOfTop == true,
             };
         }
 
@@ -857,7 +859,7 @@ namespace Server
                 res.last_entry_no = entries;
                 res.re_entry_cnt = t.ReEntries;
                 res.start_chip = t.StartChip;
-                res.do_autho_buyin_register = false;
+                res.do_autho_buyin_register = AuthoHeld(s_, t);
                 res.enable_buyin_ty = has_ticket ? Tour._e_enable_buyin.enable : Tour._e_enable_buyin.disable_by_satelite_ticket;
                 res.buyin_grade = _e_user_membership.none;
                 res.buyin_txt = BuyinText(t);
@@ -874,6 +876,12 @@ namespace Server
         {
             var req = new lcs_mtt.P_MTT_Registration_REQ();
             if (!Read(req, po_)) return;
+            TourRegister(s_, req, false);
+        }
+
+        /// <summary>Registers the session's player (asked, or approved by the club's host: autho_); the buy-in is taken.</summary>
+        private void TourRegister(LobbySession s_, lcs_mtt.P_MTT_Registration_REQ req, bool autho_)
+        {
             Tournament t = FindTour(req.tour_no);
             _e_err_t err = TourErr(s_, t);
             var res = new lcs_mtt.P_MTT_Registration_RES { club_no = req.club_no, tour_no = req.tour_no, buyin_cnt = req.buyin_cnt, relay_gc_index = req.relay_gc_index, tour_name = t?.Name ?? "" };
@@ -915,7 +923,7 @@ namespace Server
                 }
             }
             res.err_cd = err;
-            res.is_autho_buyin = false;
+            res.is_autho_buyin = autho_;
             res.entry_no = entries;
             res.start_time = t == null ? 0 : Unix(t.StartUtc);
             res.is_baro_enter = err == _e_err_t.no_error && TourState(t) == Tour._e_state.play;
@@ -928,17 +936,8 @@ namespace Server
                 data = new lcs._s_tour_and_table_no { club_no = t.ClubNo, tour_no = t.TourNo, entry_no = entries, state = Tour._e_reg_state.registed },
                 is_baro_enter = res.is_baro_enter,
             });
-        }
-
-        private void TourAuthoBuyinRegistration(LobbySession s_, PacketObject po_)
-        {
-            var req = new lcs_mtt.P_MTT_Autho_Buyin_Registration_REQ();
-            if (!Read(req, po_)) return;
-            Tournament t = FindTour(req.tour_no);
-            _e_err_t err = TourErr(s_, t);
-            // no tournament of the stand-in asks its host to authorise a buy-in
-            if (err == _e_err_t.no_error) err = t.Registered.Contains(s_.Account.UserNo) ? _e_err_t.db_mtt_already_registered : _e_err_t.can_not_buyin_ticket;
-            s_.Link.Send(new lcs_mtt.P_MTT_Autho_Buyin_Registration_RES { err_cd = err, club_no = req.club_no, tour_no = req.tour_no, relay_gc_index = req.relay_gc_index }, req.request_uid);
+            // a club sit-and-go is filled by its first entry (the house player sits in against it): one with auto-create is listed again
+            if (IsSng((_e_si_no)t.SiNo) && t.Entries.Count == 1 && entries == 1) AutoCreateSng(t);
         }
 
         private void TourRegistrationCancel(LobbySession s_, PacketObject po_)
@@ -973,17 +972,6 @@ namespace Server
                 }
             }
             s_.Link.Send(new lcs_mtt.P_MTT_Registration_Cancel_RES { err_cd = err, tour_no = req.tour_no, club_no = req.club_no, return_club_chip = returned, relay_gc_index = req.relay_gc_index }, req.request_uid);
-        }
-
-        private void TourAuthoBuyinCancel(LobbySession s_, PacketObject po_)
-        {
-            var req = new lcs_club.P_Club_Autho_Buyin_Cancel_REQ();
-            if (!Read(req, po_)) return;
-            Tournament t = FindTour(req.tour_no);
-            _e_err_t err = TourErr(s_, t);
-            // no buy-in of the stand-in waits for a host, so there is none to withdraw
-            if (err == _e_err_t.no_error) err = _e_err_t.common_no_found;
-            s_.Link.Send(new lcs_club.P_Club_Autho_Buyin_Cancel_RES { err_cd = err, tour_no = req.tour_no, club_no = req.club_no }, req.request_uid);
         }
 
         private void TourEnter(LobbySession s_, PacketObject po_)

@@ -56,6 +56,7 @@ namespace Server
             RegisterRing();
             RegisterLeaderboards();
             RegisterClubData();
+            RegisterTourApproval();
         }
 
         // each job area answers its own requests in a file of its own (LobbyServer.<Area>.cs)
@@ -67,6 +68,7 @@ namespace Server
         partial void RegisterTournamentTables();
         partial void RegisterMultiTable();
         partial void RegisterTourExtras();
+        partial void RegisterTourApproval();
 
         private void On(uint ptype_, Action<LobbySession, PacketObject> handler_)
         {
