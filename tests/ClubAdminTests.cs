@@ -25,7 +25,7 @@ namespace Tests
 
         // job 11: the master makes a member an agent (the role menu's third choice, then confirm): the detail turns to the
         // agent's panel; it bans the agent from the club's chat for 7 days, and the ban menu then offers to lift it; it
-        // turns the agent's chat-ban menu off, which the agent's permissions then show
+        // turns the agent's chat-ban menu off, which the agent's permissions then show (the detail, asked again, shows the ban's end)
         [Fact]
         public void MasterMakesAMemberAnAgentAndBansItsChat()
         {
@@ -43,6 +43,7 @@ namespace Tests
             Assert.DoesNotContain("_playerPanel", parts[1]);
             var until = System.DateTime.UtcNow.AddDays(7).ToString("yyyy-MM-dd");
             Assert.Contains("_infoText \"This member is banned from chat until <color=#ED270C>" + until, parts[2]);
+            Assert.Matches(@"BanChat[\s\S]*?TextStatus """ + until, parts[3]);
             Assert.Matches(@"_contentText ""Member removal""\s+_toggle\s+_handle_obj\s+_on_obj\s+\S+\s+_contentText ""Ban chat""\s+_toggle\s+_handle_obj\s+_off_obj", parts[3]);
         }
 

@@ -1239,6 +1239,7 @@ namespace Server
             {
                 KeyValuePair<string, string> notes;
                 _memberNotes.TryGetValue(new KeyValuePair<int, long>(c.ClubNo, req.member_user_no), out notes);
+                long ban; // a chat ban's end (0: for good)
                 res.data = new lcs._s_club_profile
                 {
                     admin_role = RoleOf(c, s_.Account.UserNo),
@@ -1247,6 +1248,8 @@ namespace Server
                     member_club_chip = c.Members[req.member_user_no],
                     alias = notes.Key ?? "",
                     note = notes.Value ?? "",
+                    is_chat_block = Book(c).ChatBlocks.TryGetValue(req.member_user_no, out ban) && (ban == 0 || ban > Now()),
+                    chat_block_expire_time = ban,
                     club_name = c.Name,
                     last_login = _state.Accounts[req.member_user_no].LastLogin,
                     overall_data = MemberStatistics(c, _state.Accounts[req.member_user_no], 0, long.MaxValue),
