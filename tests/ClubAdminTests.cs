@@ -25,7 +25,8 @@ namespace Tests
 
         // job 11: the master makes a member an agent (the role menu's third choice, then confirm): the detail turns to the
         // agent's panel; it bans the agent from the club's chat for 7 days, and the ban menu then offers to lift it; it
-        // turns the agent's chat-ban menu off, which the agent's permissions then show (the detail, asked again, shows the ban's end)
+        // turns the agent's chat-ban menu off, which the agent's permissions then show (the detail, asked again, shows the ban's end);
+        // the restrict-access guide opens
         [Fact]
         public void MasterMakesAMemberAnAgentAndBansItsChat()
         {
@@ -35,7 +36,8 @@ namespace Tests
                 "click _agentPanel/_holder/_manageGroup/BanChat/Button", "wait 2", "click _items/_7day/_button", "click _buttonConfirm", "wait 2",
                 "click _agentPanel/_holder/_manageGroup/BanChat/Button", "wait 2", "screen",
                 "click _agentPanel/_holder/_manageGroup/Permission/Button", "wait 2", "click LobbyClubMemberPermissionItem(Clone)/_toggle#5",
-                "click _buttonConfirm", "wait 2", "click _agentPanel/_holder/_manageGroup/Permission/Button", "wait 2", "screen");
+                "click _buttonConfirm", "wait 2", "click _agentPanel/_holder/_manageGroup/Permission/Button", "wait 2", "screen",
+                "click _agentPanel/_holder/_manageGroup/Restrict/Button", "wait 3", "click ButtonGuideRing", "wait 1", "screen");
             var parts = StartRun.Run(server, run[0], run[1..]).Split("--\n");
             Assert.Matches(@"_fieldText ""Manager""[\s\S]*_fieldText ""Super Agent""[\s\S]*_fieldText ""Agent""[\s\S]*_toggle \[toggle on\]\s+_fieldText ""Player""", parts[0]);
             Assert.Contains("_infoText \"The member's role has been changed.\"", parts[1]);
@@ -45,6 +47,7 @@ namespace Tests
             Assert.Contains("_infoText \"This member is banned from chat until <color=#ED270C>" + until, parts[2]);
             Assert.Matches(@"BanChat[\s\S]*?TextStatus """ + until, parts[3]);
             Assert.Matches(@"_contentText ""Member removal""\s+_toggle\s+_handle_obj\s+_on_obj\s+\S+\s+_contentText ""Ban chat""\s+_toggle\s+_handle_obj\s+_off_obj", parts[3]);
+            Assert.Matches(@"popup_instantiate_layer_RestrictAccess_Guide\(Clone\)\s+_titleText ""Restrict Access""\s+_contentText ""Restricted members cannot join tables or tournaments.""", parts[4]);
         }
 
         // job 12: the master makes a member an agent and grants it credit: 40 sent out; claiming back 99 (more than it
