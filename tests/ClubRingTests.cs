@@ -20,7 +20,7 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             var parts = StartRun.Run(server, StartRun.NewDataDir(), MasterOnTheTemplateTab("screen",
-                "click _nlh_select_toggle#2", "wait 1", "click start_create_button", "wait 4", "screen")).Split("\n--\n");
+                "click _nlh_select_toggle#2", "wait 1", "click start_create_button", "wait 4", "click _club_share_button_obj", "wait 1", "screen")).Split("\n--\n");
             Assert.Equal(3, parts.Length);
             // the operator's NLH templates are on the NLH tab
             Assert.Contains("_game_title_text \"NLH 1/2\"", parts[0]);
@@ -31,6 +31,11 @@ namespace Tests
             Assert.Contains("Lobby_Club_Game_List_Item(Clone)", parts[1]);
             Assert.Contains("_game_title_text \"NLH 1/2 App...\"", parts[1]);
             Assert.Contains("_game_player_text \"0/6\"", parts[1]);
+            // the template lock covered the screen while the table was made, and closed with the answer
+            Assert.Contains("Popup/ClubCreateTempleteLock/Close Succeeded", parts[1]);
+            Assert.DoesNotContain("popup_instantiate_layer_Create_Templete_Lock", parts[1]);
+            // the club's share button asks the link service (its stand-in has none) for the club's link
+            Assert.Contains("Short link creation failed", parts[1]);
         }
     }
 }
