@@ -151,32 +151,47 @@ namespace Tests
             Assert.Contains("popup_instantiate_fullscreen_Union_Description(Clone)", parts[3]);
             Assert.DoesNotContain("Create_Pending_Union", parts[3]);
         }
-        // job 16: the master's club leaderboards: a leaderboard made from the form (a title and a 500-chip reward) shows
-        // in the manage list as announced; its detail shows the form and the reward of rank 1; renamed in its edit form it
+        // job 16: the master's club leaderboards (the club's time zone information and the period's help open on the way): a
+        // leaderboard made from the form (a title, a period picked a day and two days on, MTT, NLH and PLO, a 500-chip reward and
+        // a membership for rank 2) shows in the manage list as announced with that period; its detail shows the form as picked
+        // and the rewards of ranks 1 and 2; renamed in its edit form it
         // shows the new title in the list and the detail; deleting it empties the list; saving a template with no title is
         // refused; a titled one is saved and then listed among the club's templates with its title and total prize; opened,
-        // it fills the form (a reward row added), and deleted it leaves the list
+        // it fills the form (a reward row added) and asks for the period, and deleted it leaves the list
         [Fact]
         public void MasterCreatesViewsEditsAndDeletesALeaderboardAndSavesATemplate()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
-                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _leaderboardButton", "wait 2",
-                "click _create_button", "wait 2", "type _title_input_field Weekly", "click _reward_chips_inputfield/_btn",
-                "type _reward_chips_inputfield/_inputfield 500", "click _confirm_button", "wait 3", "screen",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _timeZoneButton", "wait 2", "click _buttonInfo", "wait 1",
+                "click popup_instantiate_fullscreen_Admin_TimeZone_Info(Clone)/_closeButton", "click popup_instantiate_fullscreen_Admin_TimeZone(Clone)/_closeButton",
+                "wait 1", "click _leaderboardButton", "wait 2", "click _create_button", "wait 2", "click _help_time_btn", "wait 1",
+                "click popup_instantiate_layer_Leaderboard_Guide(Clone)/_closeButton", "type _title_input_field Weekly", "click _reward_chips_inputfield/_btn",
+                "type _reward_chips_inputfield/_inputfield 500", "click _start_time_btn", "wait 2", "scroll _date/_view 1", "click _confirmButton", "wait 1",
+                "click _end_time_btn", "wait 2", "scroll _date/_view 2", "click _confirmButton", "wait 1", "toggle _tour_types/_mtt", "toggle _game_types/_nlh",
+                "toggle _game_types/_plo4", "click _reward_add_1", "wait 1", "click _reward_type_btn#2", "wait 1", "toggle _prefab(Clone)/_toggle#2",
+                "click _completeButton", "wait 1", "click _reward_membership_btn", "wait 1", "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 1",
+                "click _confirm_button", "wait 3", "screen",
                 "click _list_scroll/Viewport/Content/_item(Clone)", "wait 2", "screen", "click _edit_button", "wait 2",
                 "type _title_input_field Daily", "click _confirm_button", "wait 3", "screen", "click _delete_button", "wait 1", "click _yes_button", "wait 2", "screen",
                 "click _create_button", "wait 2", "click _save_template_button", "wait 1", "screen",
                 "type _title_input_field Monthly", "click _reward_chips_inputfield/_btn", "type _reward_chips_inputfield/_inputfield 500",
                 "click _save_template_button", "wait 2", "click _template_button", "wait 2", "screen",
                 "click _createButton", "wait 3", "click _reward_add_1", "wait 1", "screen",
+                "click popup_instantiate_layer_Leaderboard_TimeSetting(Clone)/_closeButton", "wait 1",
                 "click popup_instantiate_fullscreen_Admin_Leaderboard_Create_New(Clone)/_closeButton", "wait 1",
                 "click _deleteButton", "wait 1", "click _yes_button", "wait 2", "screen"));
             var parts = screen.Split("--\n");
             Assert.Contains("_infoText \"The leaderboard has been created.\"", parts[0]);
             Assert.Matches(@"_list_scroll\s+Viewport\s+Content\s+_item\(Clone\) \[button\]\s+_title_text ""Weekly""", parts[0]);
             Assert.Contains("_announced", parts[0]);
+            Assert.Contains("Popup/ClubTimeZoneInfo/Open Succeeded", parts[0]);
+            Assert.Contains("Popup/ClubLeaderBoardGuide/Open Succeeded", parts[0]);
+            string period = System.DateTime.Now.AddMinutes(65).AddDays(1).ToString("yyyy.MM.dd") + " ~ " + System.DateTime.Now.AddMinutes(65).AddDays(3).ToString("yyyy.MM.dd");
+            Assert.Contains("_pariod_text \"" + period + "\"", parts[0]);
             Assert.Matches(@"Leaderboard_detail\(Clone\)[\s\S]*_rank_text ""1""\s+_currency\s+_chip\s+_text ""500""[\s\S]*_title_text ""Weekly""", parts[1]);
+            Assert.Matches(@"_rank_text ""2""\s+_currency\s+_membership\s+_text ""Membership 30 days""", parts[1]);
+            Assert.Matches(@"_period_text """ + period + @"""\s+_tourtype_text ""MTT""\s+_gametype_text ""NLH, PLO""", parts[1]);
             Assert.Contains("_infoText \"The leaderboard has been changed.\"", parts[2]);
             Assert.Matches(@"_item\(Clone\) \[button\]\s+_title_text ""Daily""[\s\S]*Leaderboard_detail\(Clone\)[\s\S]*_title_text ""Daily""", parts[2]);
             Assert.Contains("_infoText \"The leaderboard has been deleted.\"", parts[3]);
@@ -186,6 +201,7 @@ namespace Tests
             Assert.DoesNotContain("Leaderboard_Create_New", parts[5]);
             Assert.Contains("_titleText \"Monthly\"", parts[5]);
             Assert.Contains("_text \"500\"", parts[5]);
+            Assert.Contains("popup_instantiate_layer_Leaderboard_TimeSetting(Clone)", parts[6]);
             Assert.Matches(@"Leaderboard_Create_New\(Clone\)[\s\S]*_title_input_field \[input ""Monthly""\][\s\S]*_reward_item\(Clone\)[\s\S]*_text ""500""[\s\S]*_reward_item\(Clone\)\s+_rank_text ""2""", parts[6]);
             Assert.DoesNotContain("_titleText \"Monthly\"", parts[7]);
         }

@@ -6,8 +6,9 @@ namespace Tests
     {
         // job 11.16: the house club runs "Weekly" (500.00 chips to its first) and "Daily" has ended. Entering the club, a guest
         // gets Daily's result (not placed) and closes it; the club's header shows the leaderboard button. The guest folds a hand
-        // at NLH 1/2 (2.00 lost) and opens the leaderboards: Weekly runs with the guest first on -2 points for the 500 prize, one
-        // player; its detail shows the same place and the ranking row; the ended tab lists Daily, where the guest has no place
+        // at NLH 1/2 (2.00 lost) and opens the leaderboards (and their help, the player's guide): Weekly runs with the guest first
+        // on -2 points for the 500 prize, one player; its detail shows the same place and the ranking row; the ended tab lists
+        // Daily, where the guest has no place
         [Fact]
         public void AMemberSeesTheRunningLeaderboardItsDetailAndRankingAndClosesAnEndedOnesResult()
         {
@@ -17,14 +18,15 @@ namespace Tests
                 "click popup_instantiate_layer_Leaderboard_Result(Clone)/_closeButton", "wait 2",
                 "click _enter_button", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn",
                 "click _confirmButton", "wait 5", "click _btnFold", "wait 2", "click table0/_leaveButton", "wait 3",
-                "click _club_leaderboard_button_obj", "wait 3", "screen",
-                "click _inProgressPanel/_list_scroll/Viewport/Content/_item(Clone)", "wait 3", "screen",
+                "click _club_leaderboard_button_obj", "wait 3", "click _helpButton", "wait 1", "screen",
+                "click popup_instantiate_layer_Leaderboard_Guide(Clone)/_closeButton", "wait 1", "click _inProgressPanel/_list_scroll/Viewport/Content/_item(Clone)", "wait 3", "screen",
                 "click popup_instantiate_fullscreen_Leaderboard_Main_detail(Clone)/_closeButton", "wait 2", "click _endedTab", "wait 3", "screen").Split("--\n");
             Assert.Matches(@"popup_instantiate_layer_Leaderboard_Result\(Clone\)\s+_title_text ""Daily""\s+_rank_text ""-""\s+_point_text ""0""\s+_no_reward", parts[0]);
             Assert.Contains("_club_leaderboard_button_obj [button]", parts[0]);
             Assert.DoesNotContain("popup_instantiate_layer_Leaderboard_Result(Clone)", parts[1]);
             Assert.Matches(@"_inprogress_my_rank_text ""1""\s+_inprogress_my_points_text ""-2""\s+_inprogress_my_prize\s+_chip\s+_text ""500""", parts[1]);
             Assert.Matches(@"_in_progress\s+_title_text ""Weekly""[\s\S]*_text ""500""\s+_participants_text ""1""", parts[1]);
+            Assert.Matches(@"popup_instantiate_layer_Leaderboard_Guide\(Clone\)\s+_lean_snap\s+_player\s+_closeButton", parts[1]);
             var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_Leaderboard_Main_detail(Clone)"));
             Assert.Matches(@"_club\s+_rank_text ""1""\s+_nickname_text ""Player100001""\s+_point_text ""-2""\s+_currency\s+_chip\s+_text ""500""", detail);
             Assert.Contains("_title_text \"Weekly\"", detail);
