@@ -34,8 +34,8 @@ namespace Tests
             // the template lock covered the screen while the table was made, and closed with the answer
             Assert.Contains("Popup/ClubCreateTempleteLock/Close Succeeded", parts[1]);
             Assert.DoesNotContain("popup_instantiate_layer_Create_Templete_Lock", parts[1]);
-            // the club's share button asks the link service (its stand-in has none) for the club's link
-            Assert.Contains("Short link creation failed", parts[1]);
+            // the club's share button hands the club's link to the share sheet
+            Assert.Contains("[NativeShare] no share sheet on this player: Ring Club (", parts[1]);
         }
     }
 }

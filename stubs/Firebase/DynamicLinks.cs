@@ -1,4 +1,4 @@
-// Stand-in for the Firebase Unity SDK dynamic links (Firebase.DynamicLinks): long links are built locally; no link is ever received and shortening fails (no service).
+// Stand-in for the Firebase Unity SDK dynamic links (Firebase.DynamicLinks): long links are built locally; no link is ever received, and with no shortening service a link is handed back in its long form.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -136,10 +136,10 @@ namespace Firebase.DynamicLinks
         /// <summary>Never raised: no link service delivers links to this player.</summary>
         public static event EventHandler<ReceivedDynamicLinkEventArgs> DynamicLinkReceived;
 
-        /// <summary>Fails: shortening needs the link service, which is not reachable.</summary>
+        /// <summary>No shortening service is reachable: the link comes back in its long form.</summary>
         public static Task<ShortDynamicLink> GetShortLinkAsync(DynamicLinkComponents components, DynamicLinkOptions dynamicLinkOptions)
         {
-            return Task.FromException<ShortDynamicLink>(new InvalidOperationException("Dynamic link service is not available"));
+            return Task.FromResult(new ShortDynamicLink { Url = components.LongDynamicLink });
         }
     }
 }
