@@ -106,7 +106,8 @@ namespace Tests
 
         // job 11.13: "MyClub" leaves its application to the house union and creates the union "Pokers" (0502, approved at
         // once), which "OtherClub" applies to and the master approves; the master's union credit grant lists OtherClub
-        // with no credit; 50 sent out to it shows as its credit and the union's; 20 claimed back leaves 30
+        // with no credit; 50 sent out to it shows as its credit and the union's; 20 claimed back leaves 30; the record tab
+        // lists both trades, newest first, and its filter's claim-back type the claim alone; OtherClub's trade record lists both from its side
         [Fact]
         public void UnionMasterGrantsCreditToAMemberClubAndClaimsSomeBack()
         {
@@ -116,17 +117,26 @@ namespace Tests
             StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _union_button_obj", "wait 2",
                 "click _cancel_application_button", "click _panel_second_obj/_confirm_button", "click _panel_third_obj/_confirm_button", "wait 2",
                 "click _union_button_obj", "wait 2", "click _create_union_button", "wait 2", "type _create_union_name_input_field Pokers", "click _ok_btn", "wait 3");
-            StartRun.Run(server, StartRun.NewDataDir(), OwnClubApplyingTo("OtherClub", "2"));
+            string other = StartRun.NewDataDir();
+            StartRun.Run(server, other, OwnClubApplyingTo("OtherClub", "2"));
             var parts = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _union_button_obj", "wait 3",
                 "click _applicationButton", "wait 3", "click _approveButton", "wait 3", "click popup_instantiate_layer_Applicants_Union(Clone)/_closeButton", "wait 1",
                 "click _creditGrantButton", "wait 3", "screen", "toggle Union_Grant_Credit_Item(Clone)/_toggle", "click _sendOutBtn", "wait 2",
                 "click _num5", "click _num0", "click _ok_button", "wait 3", "screen", "toggle Union_Grant_Credit_Item(Clone)/_toggle", "click _claimBackBtn", "wait 2",
-                "click _num2", "click _num0", "click _ok_button", "wait 3", "screen").Split("--\n");
+                "click _num2", "click _num0", "click _ok_button", "wait 3", "screen", "click _recordTab", "wait 3", "screen",
+                "click _recodePanel/_filter/_button", "wait 2", "toggle _typeGroup/_claimBack", "click _completeButton", "wait 3", "screen").Split("--\n");
+            string member = StartRun.Run(server, other, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _union_button_obj", "wait 3",
+                "click _tradeRecordButton", "wait 3", "screen");
             Assert.Matches(@"Union_Grant_Credit_Item\(Clone\)[\s\S]*_textChip ""0""\s+_info1Club\s+_text ""OtherClub""", parts[0]);
             Assert.Contains("_infoText \"The credit has been sent out.\"", parts[1]);
             Assert.Matches(@"_textChip ""50""\s+_info1Club\s+_text ""OtherClub""[\s\S]*_unionMemberCreditText ""50""", parts[1]);
             Assert.Contains("_infoText \"The credit has been claimed back from the club.\"", parts[2]);
             Assert.Matches(@"_textChip ""30""\s+_info1Club\s+_text ""OtherClub""[\s\S]*_unionMemberCreditText ""30""", parts[2]);
+            Assert.Matches(@"_nickNameText ""Player100002""[\s\S]*_recordChipsText ""<color=#1DA660>\+20</color>""[\s\S]*_recordChipsText ""<color=#E42A05>50</color>""", parts[3]);
+            Assert.Contains("_text \"Today,Claim Back,Newest\"", parts[4]);
+            Assert.Contains("_recordChipsText \"<color=#1DA660>+20</color>\"", parts[4]);
+            Assert.DoesNotContain("50</color>", parts[4]);
+            Assert.Matches(@"_memberBalanceText ""30""[\s\S]*_unionMemberRecordChipsText ""<color=#E42A05>20</color>""[\s\S]*_unionMemberRecordChipsText ""<color=#1DA660>\+50</color>""", member);
         }
     }
 }

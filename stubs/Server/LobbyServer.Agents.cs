@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using hs_network;
 using RALVEREL;
+using RALVEREL.club;
 using RALVEREL.ls;
 
 namespace Server
@@ -28,6 +29,7 @@ namespace Server
             On(lcs_club.Club_Union_Credit_Check_REQ, ClubUnionCreditCheck);
             On(lcs_club.Club_Union_Send_Out_REQ, ClubUnionSendOut);
             On(lcs_club.Club_Union_Claim_Back_REQ, ClubUnionClaimBack);
+            On(lcs_club.Club_Union_Trade_Record_REQ, ClubUnionTradeRecord);
             On(lcs_club.Club_Data_Export_EMail_REQ, ClubDataExportEMail);
             On(lcs_club.Club_Data_Export_REQ, ClubDataExport);
             On(lcs_club.Club_Data_Export_History_REQ, ClubDataExportHistory);
@@ -348,6 +350,8 @@ namespace Server
                 long delta = send_out_ ? chip_ : -chip_;
                 u.Credits[x] = (u.Credits.TryGetValue(x, out long have) ? have : 0) + delta;
                 b.Vault -= delta;
+                _state.Clubs.TryGetValue(x, out Club mc);
+                u.Trades.Add(new TradeRecord { ManagerNo = s_.Account.UserNo, MemberNo = mc?.OwnerUserNo ?? 0, ClubNo = x, Time = Now(), Amount = chip_, Type = (byte)(send_out_ ? _e_trade.send_out : _e_trade.claim_back) });
             }
             return _e_err_t.no_error;
         }
@@ -364,6 +368,41 @@ namespace Server
             var req = new lcs_club.P_Club_Union_Claim_Back_REQ();
             if (!Read(req, po_)) return;
             s_.Link.Send(new lcs_club.P_Club_Union_Claim_Back_RES { err_cd = UnionTrade(s_, req.club_no, req.club_list, req.club_chip, false), club_no = req.club_no }, req.request_uid);
+        }
+
+        /// <summary>The union's credit trades in the period: the head club's admins see each club's (or the one searched),
+        /// a member club its own.</summary>
+        private void ClubUnionTradeRecord(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Union_Trade_Record_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_club.P_Club_Union_Trade_Record_RES { club_no = req.club_no, start_time = req.start_time, end_time = req.end_time, trade_ty = req.trade_ty, order = req.order, s_idx = req.s_idx, page_size = req.page_size };
+            Club c = MemberClub(s_, req.club_no, out res.err_cd);
+            UnionConf u = c == null ? null : UnionOf(c.ClubNo, out byte state);
+            if (c != null && (u == null || u.Pending)) res.err_cd = _e_err_t.union_have_none;
+            else if (c != null)
+            {
+                bool head = u.OwnerClubNo == c.ClubNo;
+                _state.Clubs.TryGetValue(u.OwnerClubNo, out Club hc);
+                var rows = u.Trades.Where(t => head ? req.search_club_no == 0 || t.ClubNo == req.search_club_no : t.ClubNo == c.ClubNo)
+                    .Where(t => req.trade_ty == _e_filter_trade.all || req.trade_ty == _e_filter_trade.none || (byte)req.trade_ty == t.Type)
+                    .Where(t => (req.start_time == 0 || t.Time >= req.start_time) && (req.end_time == 0 || t.Time <= req.end_time)).ToList();
+                rows = req.order == 1 ? rows.OrderBy(t => t.Time).ToList() : rows.AsEnumerable().Reverse().ToList();
+                res.total_cnt = rows.Count;
+                res.club_balance = head ? Book(c).Vault : u.Credits.TryGetValue(c.ClubNo, out long x) ? x : 0;
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.datas = Page(rows, req.s_idx, req.page_size).Select(t =>
+                {
+                    lcs_base.P_User_Data_A m = UserA(t.MemberNo);
+                    return new lcs.P_Union_Trade_Data
+                    {
+                        manager = ClubViewUser(hc, t.ManagerNo), member_club_name = _state.Clubs.TryGetValue(t.ClubNo, out Club mc) ? mc.Name : "",
+                        member_user_id = m.user_id, member_user_name = m.nickname, member_country_code = m.country_code, member_user_img = m.user_img,
+                        member_user_img_prev = m.user_img_prev, date = t.Time, trade_ty = (_e_trade)t.Type, change_balance = t.Amount,
+                    };
+                }).ToList();
+            }
+            s_.Link.Send(res, req.request_uid);
         }
         #endregion
 

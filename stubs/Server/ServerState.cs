@@ -559,6 +559,8 @@ namespace Server
         /// <summary>_e_trade: 1 send out, 2 claim back.</summary>
         public byte Type;
         public bool Agent;
+        /// <summary>A union's credit trade: the member club (MemberNo is its master).</summary>
+        public int ClubNo;
     }
 
     public class ChipRequest
@@ -588,6 +590,8 @@ namespace Server
         public HashSet<int> Suspended = new HashSet<int>();
         public HashSet<int> CreateTable = new HashSet<int>();
         public Dictionary<int, long> Credits = new Dictionary<int, long>();
+        /// <summary>The credit sent out to and claimed back from the member clubs.</summary>
+        public List<TradeRecord> Trades = new List<TradeRecord>();
         public long CreateTime;
         /// <summary>Created but not yet approved by the operator.</summary>
         public bool Pending;
