@@ -83,13 +83,25 @@ namespace Tests
             Assert.Matches(@"_resendButton \[button off\]\s+_resendText ""30:00""", parts[2]);
             Assert.Contains("_eMailInput [input \"other@club.example\"]", parts[3]);
         }
-        // job 11.14: a player's club admin is the player panel: its joining date (today) and its own games by game type (none)
+        // job 11.14: a player's club admin is the player panel: its joining date (today) and its own games by game type (none);
+        // with a hand played at the club's table (--deal-seed 12: raised to 8.00, bet 6.00, lost at the showdown), the admin's
+        // hand history lists that game, and its row opens the hand as the table's hand history shows it
         [Fact]
         public void PlayerSeesItsOwnFiguresInTheClubAdmin()
         {
-            using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 3",
-                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen");
+            using var server = new ServerStandIn("--deal-seed", "12");
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen",
+                "click _enter_button", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 5",
+                "click _goOriginBtn", "click _keypad/_back_pad_button", "click _keypad/8", "click _btnEnter", "wait 4",
+                "type _bet_amount_inputfield 6", "wait 1", "click popup_instantiate_layer_Raise_PC(Clone)/_confirmButton", "wait 4",
+                "click _btnCheck", "wait 4", "click _btnCheck", "wait 10", "click table0/_leaveButton", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _playerPanel/_holder/_handHistoryButton", "wait 3", "screen", "click Admin_Hand_History_Item(Clone)/_detailButton", "wait 4", "screen").Split("--\n");
+            var screen = parts[0];
+            Assert.Matches(@"Admin_Hand_History_Item\(Clone\)[\s\S]*_label ""NLH 1/2""[\s\S]*_gameHandText ""1 hands""[\s\S]*_gameWinningText ""<color=#E42A05>-14</color>""", parts[1]);
+            var hand = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
+            Assert.Contains("_stage_no_text \"#1\"", hand);
+            Assert.Matches("_textName \"House\"\n *_textChips \"214\"", hand);
             Assert.Matches(@"_playerPanel[\s\S]*_dateMainText ""Club Join Date""\s+_dateText """ + System.DateTime.Now.ToString("yyyy-MM-dd") + @"""", screen);
             Assert.Matches(@"_nlhData\s+_gameText ""0""\s+_handText ""0""", screen);
             Assert.DoesNotContain("_masterPanel", screen);

@@ -45,6 +45,8 @@ namespace Server
     public class HandRecord
     {
         public long StageNo;
+        /// <summary>The club ring game the hand was dealt in (RingGame.GameNo; 0 at a tournament table).</summary>
+        public int GameNo;
         public bool Showdown;
         public int Dealer, SbSeat, BbSeat;
         public long SB, BB;
@@ -97,6 +99,9 @@ namespace Server
             On(gcs_play.Club_Option_REQ, ClubOption);
             On(gcs_play.Club_Option_Change_REQ, ClubOptionChange);
             On(gcs_tco.TGM_AddonCheck_REQ, AddonCheck);
+            // the lobby's hand history of a club ring game: the hands its table dealt the player in that game
+            _state.RingHandsOf = (n, a) => _extras.Values.SelectMany(x => x.Hands).Where(h => h.GameNo == n && h.UserNo.ContainsValue(a.UserNo))
+                .Select(h => HandLog(h, new GsClient { Account = a })).ToList();
         }
 
         private TableExtras Extras(Table t_)
@@ -205,7 +210,7 @@ namespace Server
             x.RitTy = _e_rit.none;
             x.RitOffered = x.Squeezed = false;
             x.SqueezeSeat = -1;
-            var rec = new HandRecord { StageNo = t_.StageNo, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList() };
+            var rec = new HandRecord { StageNo = t_.StageNo, GameNo = RunningGame(t_)?.GameNo ?? 0, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList() };
             x.Actions.Clear();
             foreach (Seat s in all_)
             {

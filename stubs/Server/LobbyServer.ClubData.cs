@@ -22,6 +22,38 @@ namespace Server
             On(lcs_club.Club_Data_RG_Rank_REQ, ClubDataRGRank);
             On(lcs_club.Club_Data_TG_Game_REQ, ClubDataTGGame);
             On(lcs_club.Club_Data_TG_Rank_REQ, ClubDataTGRank);
+            On(lcs_sys.Hnd_Hst_Main_REQ, HandHistoryMain);
+        }
+
+        /// <summary>The club admin's hand history: the club's ring games (of the type asked) the player played and the club's
+        /// tournaments it entered, newest first, with the hands the game servers logged for it and what it won.</summary>
+        private void HandHistoryMain(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_sys.P_Hnd_Hst_Main_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_sys.P_Hnd_Hst_Main_RES { club_no = req.club_no, game_ty = req.game_ty, s_idx = req.s_idx, page_size = req.page_size, datas = new List<lcs.P_Hnd_Hst_Game>() };
+            Club c = MemberClub(s_, req.club_no, out res.err_cd);
+            if (c != null)
+            {
+                long me = s_.Account.UserNo;
+                var rows = _state.Games.Where(g => g.ClubNo == c.ClubNo && g.Players.Any(p => p.UserNo == me)).Select(g => (g.Start, new lcs.P_Hnd_Hst_Game
+                    {
+                        si_no = (_e_si_no)g.SiNo, game_option_no = g.GameNo, game_name = g.Name, sb = (int)g.SB, bb = (int)g.BB, ante = (int)g.Ante,
+                        hand_cnt = _state.RingHandsOf(g.GameNo, s_.Account).Count, winnings = g.Players.First(p => p.UserNo == me).Winnings, end_time = g.End,
+                        max_seat = _state.Tables.TryGetValue(g.TableNo, out TableConf tc) ? tc.MaxSeat : (byte)0, state = (byte)(g.End == 0 ? _e_game_state.progress : _e_game_state.end),
+                    }))
+                    .Concat(_state.Tournaments.Values.Where(t => t.ClubNo == c.ClubNo && t.Entries.ContainsKey(me)).Select(t => (Unix(t.StartUtc), new lcs.P_Hnd_Hst_Game
+                    {
+                        si_no = (_e_si_no)t.SiNo, game_option_no = t.TourNo, game_name = t.Name, sb = (int)t.BuyIn, hand_cnt = _state.TourHandsOf(t.TourNo, s_.Account).Count,
+                        winnings = PrizeOf(t, me), end_time = t.Finished.TryGetValue(me, out long end) ? end : t.End, max_seat = t.MaxSeat,
+                        state = (byte)(t.End == 0 ? _e_game_state.progress : _e_game_state.end),
+                    })))
+                    .Where(x => req.game_ty == _e_gametype.all || RingGame.TypeOf((ushort)x.Item2.si_no) == req.game_ty).OrderByDescending(x => x.Item1).Select(x => x.Item2).ToList();
+                res.time_zone_minute = c.More.TimeZoneMinute;
+                res.total_cnt = rows.Count;
+                res.datas = Page(rows, req.s_idx, req.page_size);
+            }
+            s_.Link.Send(res, req.request_uid);
         }
 
         /// <summary>A game of a club, for one of its admins or agents (a player gets club_not_master).</summary>

@@ -1616,13 +1616,13 @@ namespace Server
             });
         }
 
-        // a hand of a tournament the player played (game_option_no: the tour; the stage, or else the hand's place), with the
+        // a hand of a tournament or club ring game the player played (game_option_no: the tour or the game; the stage, or else the hand's place), with the
         // stage numbers of the page asked for
         private void HandHistoryDetail(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_Hnd_Hst_Detail_REQ();
             if (!Read(req, po_)) return;
-            List<gcs.P_Hnd_Hst_Data> hands = _state.TourHandsOf(req.game_option_no, s_.Account);
+            List<gcs.P_Hnd_Hst_Data> hands = req.si_no.IsSng() || req.si_no.IsMtt() ? _state.TourHandsOf(req.game_option_no, s_.Account) : _state.RingHandsOf(req.game_option_no, s_.Account);
             int idx = req.stage_no != 0 ? hands.FindIndex(h => h.stage_no == req.stage_no) : req.hand_idx;
             var res = new lcs_sys.P_Hnd_Hst_Detail_RES
             {

@@ -225,6 +225,8 @@ namespace Server
         public Func<int, (RALVEREL.gcs_tco.P_TGM_Tour_Level_INFO level, int level_seconds, long break_start, long break_end, int entries, long prize)> TourClockOf = t => (null, 0, 0, 0, 0, 0);
         /// <summary>Set by the game servers: the hands of a tournament (tour_no) a player played, oldest first, as that player sees them.</summary>
         public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> TourHandsOf = (t, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
+        /// <summary>Set by the game servers: the hands of a club ring game (RingGame.GameNo) a player played, oldest first, as that player sees them.</summary>
+        public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> RingHandsOf = (g, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
