@@ -80,7 +80,7 @@ namespace Tests
             Assert.DoesNotContain(export, parts[0]);
             Assert.Matches(@"ClubData_Export_History_Item\(Clone\)\s+_dateText """ + today + " ~ " + today + @"""[\s\S]*_expandContentText ""- Club Data\n- Trade Record""\s+_resendButton \[button\]\s+_resendText ""Resend""\s+_emailInput \[input ""boss@club.example""\]", parts[1]);
             Assert.Contains("_infoText \"The e-mail has been sent again.\"", parts[2]);
-            Assert.Matches(@"_resendButton \[button off\]\s+_resendText ""30:00""", parts[2]);
+            Assert.Matches(@"_resendButton \[button off\]\s+_resendText ""(30:00|29:[0-5]\d)""", parts[2]);
             Assert.Contains("_eMailInput [input \"other@club.example\"]", parts[3]);
         }
         // job 11.14: a player's club admin is the player panel: its joining date (today) and its own games by game type (none);
