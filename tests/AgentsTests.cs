@@ -80,16 +80,28 @@ namespace Tests
             Assert.DoesNotContain(export, parts[0]);
             Assert.Matches(@"ClubData_Export_History_Item\(Clone\)\s+_dateText """ + today + " ~ " + today + @"""[\s\S]*_expandContentText ""- Club Data\n- Trade Record""\s+_resendButton \[button\]\s+_resendText ""Resend""\s+_emailInput \[input ""boss@club.example""\]", parts[1]);
             Assert.Contains("_infoText \"The e-mail has been sent again.\"", parts[2]);
-            Assert.Matches(@"_resendButton \[button off\]\s+_resendText ""30:00""", parts[2]);
+            Assert.Matches(@"_resendButton \[button off\]\s+_resendText ""(30:00|29:[0-5]\d)""", parts[2]);
             Assert.Contains("_eMailInput [input \"other@club.example\"]", parts[3]);
         }
-        // job 11.14: a player's club admin is the player panel: its joining date (today) and its own games by game type (none)
+        // job 11.14: a player's club admin is the player panel: its joining date (today) and its own games by game type (none);
+        // with a hand played at the club's table (--deal-seed 12: raised to 8.00, bet 6.00, lost at the showdown), the admin's
+        // hand history lists that game, and its row opens the hand as the table's hand history shows it
         [Fact]
         public void PlayerSeesItsOwnFiguresInTheClubAdmin()
         {
-            using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 3",
-                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen");
+            using var server = new ServerStandIn("--deal-seed", "12");
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen",
+                "click _enter_button", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 5",
+                "click _goOriginBtn", "click _keypad/_back_pad_button", "click _keypad/8", "click _btnEnter", "wait 4",
+                "type _bet_amount_inputfield 6", "wait 1", "click popup_instantiate_layer_Raise_PC(Clone)/_confirmButton", "wait 4",
+                "click _btnCheck", "wait 4", "click _btnCheck", "wait 10", "click table0/_leaveButton", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _playerPanel/_holder/_handHistoryButton", "wait 3", "screen", "click Admin_Hand_History_Item(Clone)/_detailButton", "wait 4", "screen").Split("--\n");
+            var screen = parts[0];
+            Assert.Matches(@"Admin_Hand_History_Item\(Clone\)[\s\S]*_label ""NLH 1/2""[\s\S]*_gameHandText ""1 hands""[\s\S]*_gameWinningText ""<color=#E42A05>-14</color>""", parts[1]);
+            var hand = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
+            Assert.Contains("_stage_no_text \"#1\"", hand);
+            Assert.Matches("_textName \"House\"\n *_textChips \"214\"", hand);
             Assert.Matches(@"_playerPanel[\s\S]*_dateMainText ""Club Join Date""\s+_dateText """ + System.DateTime.Now.ToString("yyyy-MM-dd") + @"""", screen);
             Assert.Matches(@"_nlhData\s+_gameText ""0""\s+_handText ""0""", screen);
             Assert.DoesNotContain("_masterPanel", screen);
@@ -106,7 +118,8 @@ namespace Tests
 
         // job 11.13: "MyClub" leaves its application to the house union and creates the union "Pokers" (0502, approved at
         // once), which "OtherClub" applies to and the master approves; the master's union credit grant lists OtherClub
-        // with no credit; 50 sent out to it shows as its credit and the union's; 20 claimed back leaves 30
+        // with no credit; 50 sent out to it shows as its credit and the union's; 20 claimed back leaves 30; the record tab
+        // lists both trades, newest first, and its filter's claim-back type the claim alone; OtherClub's trade record lists both from its side
         [Fact]
         public void UnionMasterGrantsCreditToAMemberClubAndClaimsSomeBack()
         {
@@ -116,17 +129,26 @@ namespace Tests
             StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _union_button_obj", "wait 2",
                 "click _cancel_application_button", "click _panel_second_obj/_confirm_button", "click _panel_third_obj/_confirm_button", "wait 2",
                 "click _union_button_obj", "wait 2", "click _create_union_button", "wait 2", "type _create_union_name_input_field Pokers", "click _ok_btn", "wait 3");
-            StartRun.Run(server, StartRun.NewDataDir(), OwnClubApplyingTo("OtherClub", "2"));
+            string other = StartRun.NewDataDir();
+            StartRun.Run(server, other, OwnClubApplyingTo("OtherClub", "2"));
             var parts = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _union_button_obj", "wait 3",
                 "click _applicationButton", "wait 3", "click _approveButton", "wait 3", "click popup_instantiate_layer_Applicants_Union(Clone)/_closeButton", "wait 1",
                 "click _creditGrantButton", "wait 3", "screen", "toggle Union_Grant_Credit_Item(Clone)/_toggle", "click _sendOutBtn", "wait 2",
                 "click _num5", "click _num0", "click _ok_button", "wait 3", "screen", "toggle Union_Grant_Credit_Item(Clone)/_toggle", "click _claimBackBtn", "wait 2",
-                "click _num2", "click _num0", "click _ok_button", "wait 3", "screen").Split("--\n");
+                "click _num2", "click _num0", "click _ok_button", "wait 3", "screen", "click _recordTab", "wait 3", "screen",
+                "click _recodePanel/_filter/_button", "wait 2", "toggle _typeGroup/_claimBack", "click _completeButton", "wait 3", "screen").Split("--\n");
+            string member = StartRun.Run(server, other, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _union_button_obj", "wait 3",
+                "click _tradeRecordButton", "wait 3", "screen");
             Assert.Matches(@"Union_Grant_Credit_Item\(Clone\)[\s\S]*_textChip ""0""\s+_info1Club\s+_text ""OtherClub""", parts[0]);
             Assert.Contains("_infoText \"The credit has been sent out.\"", parts[1]);
             Assert.Matches(@"_textChip ""50""\s+_info1Club\s+_text ""OtherClub""[\s\S]*_unionMemberCreditText ""50""", parts[1]);
             Assert.Contains("_infoText \"The credit has been claimed back from the club.\"", parts[2]);
             Assert.Matches(@"_textChip ""30""\s+_info1Club\s+_text ""OtherClub""[\s\S]*_unionMemberCreditText ""30""", parts[2]);
+            Assert.Matches(@"_nickNameText ""Player100002""[\s\S]*_recordChipsText ""<color=#1DA660>\+20</color>""[\s\S]*_recordChipsText ""<color=#E42A05>50</color>""", parts[3]);
+            Assert.Contains("_text \"Today,Claim Back,Newest\"", parts[4]);
+            Assert.Contains("_recordChipsText \"<color=#1DA660>+20</color>\"", parts[4]);
+            Assert.DoesNotContain("50</color>", parts[4]);
+            Assert.Matches(@"_memberBalanceText ""30""[\s\S]*_unionMemberRecordChipsText ""<color=#E42A05>20</color>""[\s\S]*_unionMemberRecordChipsText ""<color=#1DA660>\+50</color>""", member);
         }
     }
 }

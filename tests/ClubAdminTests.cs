@@ -72,7 +72,7 @@ namespace Tests
 
         // job 13: the club counter lists the members with their chips; send out with nothing chosen does nothing;
         // the master sends 50 chips out to itself and claims 20 back (each after its pretest), the record tab lists both
-        // trades; a chip request of 30, approved on the request tab, adds to the member's chips
+        // trades; a chip request of 30, approved on the request tab, adds to the member's chips; the record's filter picks claims back
         [Fact]
         public void CounterSendsOutClaimsBackRecordsAndApprovesAChipRequest()
         {
@@ -82,7 +82,8 @@ namespace Tests
                 "toggle _selectToggle", "click _sendButton", "wait 2", "click _num5", "click _num0", "click _ok_button", "wait 2",
                 "toggle _selectToggle", "click _claimButton", "wait 2", "click _num2", "click _num0", "click _ok_button", "wait 2", "screen",
                 "click _recordTab", "wait 2", "screen", "click _applicationButton", "wait 1", "click _num3", "click _num0", "click _ok_button",
-                "wait 1", "click _requestTab", "wait 2", "click Counter_Request_Item(Clone)/_approveButton", "wait 2", "click _tradeTab", "wait 2", "screen"));
+                "wait 1", "click _requestTab", "wait 2", "click Counter_Request_Item(Clone)/_approveButton", "wait 2", "click _tradeTab", "wait 2", "screen",
+                "click _recordTab", "wait 2", "click _recodePanel/_filter/_button", "wait 1", "toggle _typeGroup/_claimBack", "click _completeButton", "wait 2", "screen"));
             var parts = screen.Split("--\n");
             Assert.Contains("_textChip \"100\"", parts[0]);
             Assert.DoesNotContain("Counter_SendOut", parts[0]);
@@ -90,24 +91,34 @@ namespace Tests
             Assert.Contains("_infoText \"The chips have been claimed back.\"", parts[1]);
             Assert.Matches(@"_recordChipsText ""<color=#E42A05>20</color>""[\s\S]*_recordChipsText ""<color=#1DA660>\+50</color>""", parts[2]);
             Assert.Contains("_textChip \"160\"", parts[3]);
+            Assert.Contains("_text \"Today,Claim Back,Newest\"", parts[4]);
+            Assert.Contains("_recordChipsText \"<color=#E42A05>20</color>\"", parts[4]);
+            Assert.DoesNotContain("+50</color>", parts[4]);
         }
-        // job 14: the club data of a new club: the server's list of its games (none yet) in the club's time zone; the club
-        // admin of a master shows the master panel: the club's creation date (today) and its all-games figures
+        // job 14: the club data of a new club: the server's list of its games (none yet) in the club's time zone, and the
+        // range picked in its date picker; the club admin of a master shows the master panel: the club's creation date (today) and its all-games figures
         [Fact]
         public void ClubDataAndTheMastersAdminPanelShowTheClubFigures()
         {
             using var server = new ServerStandIn();
+            // the date picker opens on last month; today's is next: yesterday (today on the 1st), then today are tapped
+            var today = System.DateTime.Today;
+            var from = today.Day > 1 ? today.AddDays(-1) : today;
+            string Tap(System.DateTime d) { int i = (int)today.AddDays(1 - today.Day).DayOfWeek + d.Day - 1; return $"click _origin(Clone)/_w{i / 7}/_d{i % 7}/_button"; }
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
                 "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 2", "screen",
+                "click _datePickButton", "wait 2", "click _buttonNext", "wait 1", Tap(from), Tap(today), "click _confirmButton", "wait 2", "screen",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen"));
             var parts = screen.Split("--\n");
             Assert.Contains("_utcZoneText \"UTC+00:00\"", parts[0]);
             Assert.Contains("_gameDataText \"0\"", parts[0]);
-            Assert.Contains("popup_instantiate_fullscreen_Admin_ClubAdmin(Clone)", parts[1]);
-            Assert.Contains("_dateMainText \"Club Creation Date\"", parts[1]);
-            Assert.Contains("_dateText \"" + System.DateTime.Now.ToString("yyyy-MM-dd") + "\"", parts[1]);
-            Assert.Contains("_gameTitleText \"All\"", parts[1]);
-            Assert.DoesNotContain("_playerPanel", parts[1]);
+            Assert.Contains("_dateText \"" + from.ToString("yyyy-MM-dd") + " ~ " + today.ToString("yyyy-MM-dd") + "\"", parts[1]);
+            Assert.DoesNotContain("DatePicker(Clone)", parts[1]);
+            Assert.Contains("popup_instantiate_fullscreen_Admin_ClubAdmin(Clone)", parts[2]);
+            Assert.Contains("_dateMainText \"Club Creation Date\"", parts[2]);
+            Assert.Contains("_dateText \"" + System.DateTime.Now.ToString("yyyy-MM-dd") + "\"", parts[2]);
+            Assert.Contains("_gameTitleText \"All\"", parts[2]);
+            Assert.DoesNotContain("_playerPanel", parts[2]);
         }
         // job 15: the master joins a union from the club admin: an ID no union has is refused; the house club's union
         // (ID 0501) is found by its ID and shown, and joining it sends the application

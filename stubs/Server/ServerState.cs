@@ -225,6 +225,8 @@ namespace Server
         public Func<int, (RALVEREL.gcs_tco.P_TGM_Tour_Level_INFO level, int level_seconds, long break_start, long break_end, int entries, long prize)> TourClockOf = t => (null, 0, 0, 0, 0, 0);
         /// <summary>Set by the game servers: the hands of a tournament (tour_no) a player played, oldest first, as that player sees them.</summary>
         public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> TourHandsOf = (t, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
+        /// <summary>Set by the game servers: the hands of a club ring game (RingGame.GameNo) a player played, oldest first, as that player sees them.</summary>
+        public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> RingHandsOf = (g, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
@@ -559,6 +561,8 @@ namespace Server
         /// <summary>_e_trade: 1 send out, 2 claim back.</summary>
         public byte Type;
         public bool Agent;
+        /// <summary>A union's credit trade: the member club (MemberNo is its master).</summary>
+        public int ClubNo;
     }
 
     public class ChipRequest
@@ -588,6 +592,8 @@ namespace Server
         public HashSet<int> Suspended = new HashSet<int>();
         public HashSet<int> CreateTable = new HashSet<int>();
         public Dictionary<int, long> Credits = new Dictionary<int, long>();
+        /// <summary>The credit sent out to and claimed back from the member clubs.</summary>
+        public List<TradeRecord> Trades = new List<TradeRecord>();
         public long CreateTime;
         /// <summary>Created but not yet approved by the operator.</summary>
         public bool Pending;
