@@ -299,6 +299,8 @@ namespace Tests
             var screen = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2",
                 "type _table_name_input_field F", "click _total_buy_in_textfield", "type _total_buy_in_inputfield 20", "click _create_game_button", "wait 1", "screen",
+                "click _sng_panel/_payout_structure_guide_button", "wait 2", "toggle _navigator/_1", "wait 2", "screen",
+                "click popup_instantiate_layout_SNG_PayOuts(Clone)/_closeButton", "wait 1",
                 "type _table_name_input_field Friday SNG", "click _create_game_button", "wait 3",
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2",
                 "type _table_name_input_field Sunday SNG", "click _total_buy_in_textfield", "type _total_buy_in_inputfield 50", "click _save_templete_button", "wait 2",
@@ -311,8 +313,11 @@ namespace Tests
                 "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_save_templete_button", "wait 2",
                 "click _mtt_select_toggle", "click start_create_button", "wait 2", "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 3", "screen"));
             var parts = screen.Split("\n--\n");
-            Assert.Equal(6, parts.Length);
+            Assert.Equal(7, parts.Length);
             Assert.Contains("The name must be 2 to 40 characters long.", parts[0]);
+            // the payout guide: the second scheme pays two places of the 2 to 10 entries
+            Assert.Matches(@"popup_instantiate_layout_SNG_PayOuts\(Clone\)[\s\S]*?_range ""2 ~ 10""\s+_1st ""65%""\s+_2nd ""35%""", parts[1]);
+            parts = parts[1..];
             // the saved template is listed on the template tab
             Assert.Contains("_mtt_title_text \"Sunday SNG\"", parts[1]);
             // both games join the club's list; the deleted template's tab is empty
@@ -335,11 +340,33 @@ namespace Tests
             using var server = new ServerStandIn();
             var parts = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
                 "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
-                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
+                "type _mtt_panel/_table_name_input_field Big MTT",
+                "click _mtt_panel/_total_buy_in_textfield", "type _mtt_panel/_total_buy_in_inputfield 50", "click _mtt_panel/_fee_textfield", "type _mtt_panel/_fee_inputfield 4",
+                "click _mtt_panel/_guarantee_on_toggle", "click _mtt_panel/_guarantee_text_field", "type _mtt_panel/_guarantee_input_field 1000",
+                "slide _mtt_panel/_late_registration_slider 3", "click _mtt_panel/_reentry_on_toggle", "click _mtt_panel/_reentry_diffenrent_buyin_off_toggle",
+                "click _mtt_panel/_reentry/_0/_total_field", "type _mtt_panel/_reentry/_0/_total_input 30",
+                "click _mtt_panel/_reentry/_0/_fee_field", "type _mtt_panel/_reentry/_0/_fee_input 5",
+                "click _mtt_panel/_blind_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_Blinds(Clone)/_closeButton", "wait 1",
+                "click _mtt_panel/_payout_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_PayOuts(Clone)/_closeButton", "wait 1",
+                "click _mtt_panel/_start_time_text", "wait 2",
                 "click _confirmButton", "wait 1", "screen",
                 "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "screen",
-                "click _mtt_panel/_create_game_button", "wait 3", "screen")).Split("\n--\n");
-            Assert.Equal(4, parts.Length);
+                "click _mtt_panel/_create_game_button", "wait 3", "screen",
+                "click _enter_button", "wait 3", "screen", "click tab_prizes", "wait 2", "click _btn_obj", "wait 3", "screen")).Split("\n--\n");
+            Assert.Equal(8, parts.Length);
+            // the form keeps the typed buy-in, fee, guarantee and the first re-entry's own buy-in (30 less a fee of 5);
+            // its guides open the blind levels and the payouts
+            Assert.Contains("_fee_text \"4\"", parts[0]);
+            Assert.Contains("_guarantee_text \"1,000\"", parts[0]);
+            Assert.Contains("_buyin_text \"25\"", parts[0]);
+            Assert.Matches(@"popup_instantiate_layout_MTT_Blinds\(Clone\)[\s\S]*?_level_text ""2""\s+_blind_text ""75/150""", parts[0]);
+            Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""7""[\s\S]*?_prize_text ""100%""", parts[1]);
+            // the information gives them back; its prize tab's payout button opens the payouts
+            Assert.Contains("_prize_text \"1,000\"", parts[5]);
+            Assert.Contains("_valueText \"46 + 4\"", parts[5]);
+            Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 30\"", parts[5]);
+            Assert.Contains("popup_instantiate_layout_MTT_PayOuts(Clone)", parts[6]);
+            parts = parts[2..];
             Assert.Contains("Please set the registration time.", parts[0]);
             // the picked start shows on the form and on the new tournament's row (the form closes once the MTT is made)
             var start = System.Text.RegularExpressions.Regex.Match(parts[1], "_start_time_text \"([^\"]+)\"").Groups[1].Value;

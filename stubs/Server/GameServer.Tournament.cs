@@ -259,6 +259,12 @@ namespace Server
                     w.Account.Balances[p.Tour.PrizeTicket] = (w.Account.Balances.TryGetValue(p.Tour.PrizeTicket, out long held) ? held : 0) + prize;
                 else if (w.Account != null && _state.Clubs.TryGetValue(p.Tour.ClubNo, out club) && club.Members.ContainsKey(w.Account.UserNo))
                     club.Members[w.Account.UserNo] += prize;
+                // a club satellite's winner is registered for the MTT it feeds
+                if (w.Account != null && _state.Tournaments.TryGetValue(p.Tour.SatTarget, out Tournament next) && !next.Registered.Contains(w.Account.UserNo))
+                {
+                    next.Registered.Add(w.Account.UserNo);
+                    next.Entries[w.Account.UserNo] = 1;
+                }
                 Reward(t_, w, 1);
                 p.Over = true;
                 p.Tour.End = Now();

@@ -222,6 +222,10 @@ namespace Server
                     max = sng ? t.Registered.Count : 0,
                     state = started ? RALVEREL.tour._e_state.play : RALVEREL.tour._e_state.reg,
                     pin_of_top = _state.ClubAdmin.Hosts.TryGetValue(t.TourNo, out HostConf h) && h.PinOfTop,
+                    multiday_no = t.MultidayNo,
+                    mutiday_step = (RALVEREL.tour._e_multiday_step)t.MultidayStep,
+                    satellite_next_tour_no = t.SatTarget,
+                    satellite_stage = (RALVEREL.tour._e_satellite_stage)t.ClubStage,
                 });
             }
             // pinned games first (a stable sort: the rest keep their order)
@@ -1110,7 +1114,7 @@ namespace Server
             var res = new lcs_club.P_Club_Sng_Create_Game_RES { club_no = o.club_no };
             Club c = MasterClub(s_, o.club_no, out res.err_cd);
             if (c != null && (!IsSng(o.si_no) || string.IsNullOrWhiteSpace(o.name))) res.err_cd = _e_err_t.common_invalid_parameter;
-            else if (c != null) NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, 0, o.table_max_seat, o.start_chip);
+            else if (c != null) NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, 0, o.table_max_seat, o.start_chip).Fee = o.buyin_cost?.fee ?? 0;
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
         }
@@ -1128,8 +1132,36 @@ namespace Server
             {
                 // a multi-day tournament makes one day-1 flight per start time
                 List<long> starts = o.multiday_day1_start_dt_list != null && o.multiday_day1_start_dt_list.Count > 0 ? o.multiday_day1_start_dt_list : new List<long> { o.start_dt };
-                foreach (long start in starts)
-                    NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, start, o.table_max_seat, o.start_chip);
+                // and then its later days (the last is the final day); each keeps the event's number and its step
+                bool multiday = o.multiday_day1_start_dt_list?.Count > 0;
+                var more = o.multiday_day2_more_list ?? new List<lcs_base.P_Multiday_Day2_More>();
+                int multiday_no = 0;
+                Tournament target;
+                _state.Tournaments.TryGetValue(o.satellite_next_tour_no, out target);
+                for (int i = 0; i < starts.Count + (multiday ? more.Count : 0); ++i)
+                {
+                    long start = i < starts.Count ? starts[i] : more[i - starts.Count].start_dt;
+                    Tournament t = NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, start, o.table_max_seat, o.start_chip);
+                    if (multiday)
+                    {
+                        multiday_no = multiday_no == 0 ? t.TourNo : multiday_no;
+                        t.MultidayNo = multiday_no;
+                        t.MultidayStep = (byte)(i < starts.Count ? 1 + i : i == starts.Count + more.Count - 1 ? (int)RALVEREL.tour._e_multiday_step.day_final : 20 + 10 * (i - starts.Count));
+                        t.MultidayEndLevel = i < starts.Count ? o.multiday_day1_end_blind_level : more[i - starts.Count].end_blind_level;
+                    }
+                    // a satellite feeds the picked MTT (which then shows its satellites)
+                    if (target != null)
+                    {
+                        t.SatTarget = target.TourNo;
+                        t.ClubStage = (byte)RALVEREL.tour._e_satellite_stage.stage_1;
+                        target.ClubStage = (byte)RALVEREL.tour._e_satellite_stage.stage_final;
+                    }
+                    // the form's fee, guarantee and re-entries (a re-entry's own cost: the first row's)
+                    t.Fee = o.buyin_cost?.fee ?? 0;
+                    t.Guarantee = o.guaranteed;
+                    t.ReEntries = o.re_entry_cnt;
+                    t.ReEntryCost = o.re_entry_diff_buyin_yn && o.re_entry_cost_list?.Count > 0 ? o.re_entry_cost_list[0].buyin + o.re_entry_cost_list[0].fee : 0;
+                }
                 res.create_tour_cnt = starts.Count;
             }
             s_.Link.Send(res, req.request_uid);

@@ -35,6 +35,10 @@ namespace Server
             On(lcs_mtt.Tour_Blinds_Latest_REQ, TourBlindsLatest);
             On(lcs_mtt.Satellite_Upcoming_List_Start_REQ, SatelliteUpcomingStart);
             On(lcs_mtt.Satellite_Upcoming_List_End_REQ, SatelliteUpcomingEnd);
+            On(lcs_club.Club_Satellite_Upcoming_Start_REQ, ClubSatelliteUpcomingStart);
+            On(lcs_club.Club_Satellite_Upcoming_End_INFO, (s, po) => { });
+            On(lcs_club.Club_Multiday_Day1_Start_REQ, ClubMultidayDay1Start);
+            On(lcs_club.Club_Multiday_Day1_End_INFO, (s, po) => { });
             On(lcs_mtt.Tour_Auto_Payout_Latest_REQ, PayoutLatest);
             On(lcs_mtt.Tour_Auto_Payout_Detail_REQ, PayoutDetail);
             On(lcs_mtt.Tour_Auto_Payout_Detail_Step2_REQ, PayoutDetailStep2);
@@ -122,7 +126,7 @@ namespace Server
 
         private static long TotalPrize(Tournament t_)
         {
-            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : Math.Max(1, t_.Registered.Count / 10);
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : Math.Max(Math.Max(1, t_.Guarantee), t_.Registered.Count / 10);
         }
 
         private static lcs._s_open_tour_info OpenTourInfo(Tournament t_)
@@ -283,10 +287,10 @@ namespace Server
                 decided_my_rank = PlaceOf(t_, s_.Account.UserNo),
                 relay_gc_key = relay_gc_key_,
                 curr_blind_level = TourState(t_) == Tour._e_state.play ? Math.Max(1, _state.TourTablesOf(t_.TourNo).level) : 0,
-                satellite_next_tour_no = 0,
-                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
-                multiday_no = 0,
-                multiday_step = 0,
+                satellite_next_tour_no = t_.SatTarget,
+                satellite_stage = (Tour._e_satellite_stage)Math.Max(t_.Stage, t_.ClubStage),
+                multiday_no = t_.MultidayNo,
+                multiday_step = (Tour._e_multiday_step)t_.MultidayStep,
             });
         }
 
@@ -341,9 +345,9 @@ namespace Server
                 break_time_start_minute = 55,
                 break_time_interval_minute = 5,
                 re_entry_cnt = t_.ReEntries,
-                guaranteed = 0,
+                guaranteed = t_.Guarantee,
                 authorized = false,
-                re_entry_cost = t_.BuyIn,
+                re_entry_cost = t_.ReEntryCost > 0 ? t_.ReEntryCost : t_.BuyIn,
                 award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
                 total_prize_name = GameServer.PrizeName(t_),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
@@ -353,10 +357,10 @@ namespace Server
                 buyin_txt = BuyinText(t_),
                 satellite_no = t_.Stage != 0 ? 1 : 0,
                 satellite_group = t_.Stage != 0 ? Tour._e_satellite_group.group_3 : Tour._e_satellite_group.none,
-                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
-                multiday_no = 0,
-                multiday_step = 0,
-                multiday_blind_end_level = 0,
+                satellite_stage = (Tour._e_satellite_stage)Math.Max(t_.Stage, t_.ClubStage),
+                multiday_no = t_.MultidayNo,
+                multiday_step = (Tour._e_multiday_step)t_.MultidayStep,
+                multiday_blind_end_level = t_.MultidayEndLevel,
                 memo = "",
                 restrict_gps = false,
                 venue_event_yn = false,
@@ -434,8 +438,8 @@ namespace Server
                 end_time = 0,
                 authorized = false,
                 clubSng_autoCreate_yn = false,
-                satellite_stage = (Tour._e_satellite_stage)t_.Stage,
-                satellite_next_tour_no = 0,
+                satellite_stage = (Tour._e_satellite_stage)Math.Max(t_.Stage, t_.ClubStage),
+                satellite_next_tour_no = t_.SatTarget,
                 target_tour = _state.Tournaments.Values.Where(o => o.TicketCurrency != 0 && o.TicketCurrency == t_.PrizeTicket).Select(OpenTourBase).ToList(),
                 multiday_day1_players = 0,
                 multiday_day1_players_unique = 0,
@@ -710,7 +714,8 @@ namespace Server
             {
                 err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
                 si_no = req.si_no,
-                data_list = new List<lcs.P_Blind_Pair> { new lcs.P_Blind_Pair { speed = 0, blind_set_no = BlindSetNo, blind_interval = 10, last_blind_level = BlindLevels } },
+                // one blind set, listed for each speed a form or popup picks
+                data_list = Enumerable.Range(0, 5).Select(sp => new lcs.P_Blind_Pair { speed = (_e_bliend_up_speed)sp, blind_set_no = BlindSetNo, blind_interval = 10, last_blind_level = BlindLevels }).ToList(),
             }, req.request_uid);
         }
 
@@ -747,6 +752,35 @@ namespace Server
             });
         }
 
+        // a club MTT's fifth tab: the satellites that feed it (for a satellite: those that feed its MTT), as the club's game rows
+        private void ClubSatelliteUpcomingStart(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Satellite_Upcoming_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            s_.Link.Send(new lcs_club.P_Club_Satellite_Upcoming_Start_RES { err_cd = err, club_no = req.club_no, union_no = req.union_no, tour_no = req.tour_no, s_idx = req.s_idx, page_size = req.page_size, view_uid = req.view_uid }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            int target = t.SatTarget != 0 ? t.SatTarget : t.TourNo;
+            List<lcs._s_club_game_data> rows = GameListInfo(t.ClubNo, 0, 0, 0, true).datas.Where(g => FindTour(g.tour_no)?.SatTarget == target && g.table_no == 0).ToList();
+            s_.Link.Send(new lcs_club.P_Club_Satellite_Upcoming_Update_INFO { err_cd = _e_err_t.no_error, club_no = req.club_no, union_no = req.union_no, tour_no = req.tour_no, s_idx = req.s_idx, page_size = req.page_size, view_uid = req.view_uid,
+                total_cnt = rows.Count, datas = rows.Skip(Math.Max(0, req.s_idx)).Take(req.page_size > 0 ? req.page_size : rows.Count).ToList() });
+        }
+
+        // a multi-day event's later day's fifth tab: the event's day-1 flights, as the club's game rows
+        private void ClubMultidayDay1Start(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_club.P_Club_Multiday_Day1_Start_REQ();
+            if (!Read(req, po_)) return;
+            Tournament t = FindTour(req.tour_no);
+            _e_err_t err = TourErr(s_, t);
+            s_.Link.Send(new lcs_club.P_Club_Multiday_Day1_Start_RES { err_cd = err, club_no = req.club_no, union_no = req.union_no, tour_no = req.tour_no, s_idx = req.s_idx, page_size = req.page_size, view_uid = req.view_uid }, req.request_uid);
+            if (err != _e_err_t.no_error) return;
+            List<lcs._s_club_game_data> rows = GameListInfo(t.ClubNo, 0, 0, 0, true).datas.Where(g => t.MultidayNo != 0 && g.table_no == 0 && g.multiday_no == t.MultidayNo && ((Tour._e_multiday_step)g.mutiday_step).GetDay() == 1).ToList();
+            s_.Link.Send(new lcs_club.P_Club_Multiday_Day1_Update_INFO { err_cd = _e_err_t.no_error, club_no = req.club_no, union_no = req.union_no, tour_no = req.tour_no, s_idx = req.s_idx, page_size = req.page_size, view_uid = req.view_uid,
+                total_cnt = rows.Count, datas = rows.Skip(Math.Max(0, req.s_idx)).Take(req.page_size > 0 ? req.page_size : rows.Count).ToList() });
+        }
+
         private void SatelliteUpcomingEnd(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_mtt.P_Satellite_Upcoming_List_End_REQ();
@@ -756,6 +790,8 @@ namespace Server
 
         // payout sets: award_set_no n pays the top n*10 percent of the entries
         private static readonly Tour._e_auto_payout_type[] PayoutTypes = { Tour._e_auto_payout_type.percent_10, Tour._e_auto_payout_type.percent_12, Tour._e_auto_payout_type.percent_15, Tour._e_auto_payout_type.percent_20 };
+        // a club sit-and-go's schemes: club_sng_type_n pays n places
+        private static readonly Tour._e_auto_payout_type[] SngPayoutTypes = { Tour._e_auto_payout_type.club_sng_type_1, Tour._e_auto_payout_type.club_sng_type_2, Tour._e_auto_payout_type.club_sng_type_3 };
 
         private void PayoutLatest(LobbySession s_, PacketObject po_)
         {
@@ -765,7 +801,7 @@ namespace Server
             {
                 err_cd = s_.Account == null ? _e_err_t.not_login : _e_err_t.no_error,
                 is_club_sng = req.is_club_sng,
-                list = PayoutTypes.Select(p => new lcs.P_Auto_Payout_Pair { payout_ty = p, award_set_no = (int)p }).ToList(),
+                list = (req.is_club_sng ? SngPayoutTypes : PayoutTypes).Select(p => new lcs.P_Auto_Payout_Pair { payout_ty = p, award_set_no = (int)p }).ToList(),
                 relay_gc_key = req.relay_gc_key,
             }, req.request_uid);
         }
@@ -774,6 +810,7 @@ namespace Server
         private static List<lcs.P_Auto_Payout_Step1> PayoutSteps(int percent_)
         {
             var list = new List<lcs.P_Auto_Payout_Step1>();
+            if (percent_ > 200) return new List<lcs.P_Auto_Payout_Step1> { new lcs.P_Auto_Payout_Step1 { enroll_start = 2, enroll_end = 10, prize_cnt = (ushort)(percent_ - 200) } };
             foreach (var (from, to) in new[] { (2, 9), (10, 49), (50, 99), (100, 500) })
                 list.Add(new lcs.P_Auto_Payout_Step1 { enroll_start = (ushort)from, enroll_end = (ushort)to, prize_cnt = (ushort)Math.Max(1, to * percent_ / 100) });
             return list;
@@ -783,7 +820,7 @@ namespace Server
         {
             var req = new lcs_mtt.P_Tour_Auto_Payout_Detail_REQ();
             if (!Read(req, po_)) return;
-            bool known = PayoutTypes.Any(p => (int)p == req.award_set_no);
+            bool known = PayoutTypes.Concat(SngPayoutTypes).Any(p => (int)p == req.award_set_no);
             s_.Link.Send(new lcs_mtt.P_Tour_Auto_Payout_Detail_RES
             {
                 err_cd = s_.Account == null ? _e_err_t.not_login : known ? _e_err_t.no_error : _e_err_t.common_no_found,
@@ -796,17 +833,18 @@ namespace Server
         {
             var req = new lcs_mtt.P_Tour_Auto_Payout_Detail_Step2_REQ();
             if (!Read(req, po_)) return;
-            lcs.P_Auto_Payout_Step1 step = PayoutTypes.Any(p => (int)p == req.award_set_no) ? PayoutSteps(req.award_set_no).FirstOrDefault(x => x.enroll_start == req.enroll_start) : null;
+            lcs.P_Auto_Payout_Step1 step = PayoutTypes.Concat(SngPayoutTypes).Any(p => (int)p == req.award_set_no) ? PayoutSteps(req.award_set_no).FirstOrDefault(x => x.enroll_start == req.enroll_start) : null;
             var ranges = new List<lcs.P_Auto_Payout_Step2_Range>();
             if (step != null)
             {
                 // the first place takes the most; what is left is shared evenly by the other paid places
+                // (shares in thousandths of a percent, as the popups show them: 100000 is 100%)
                 int places = step.prize_cnt;
-                if (places == 1) ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 1, rank_end = 1, percent = 100 });
+                if (places == 1) ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 1, rank_end = 1, percent = 100000 });
                 else
                 {
-                    int first = places == 2 ? 65 : 40;
-                    int rest = (100 - first) / (places - 1);
+                    int first = places == 2 ? 65000 : 40000;
+                    int rest = (100000 - first) / (places - 1);
                     ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 1, rank_end = 1, percent = first });
                     ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 2, rank_end = (ushort)places, percent = rest });
                 }

@@ -161,6 +161,16 @@ namespace Server
         public long Fee;
         public int MaxPlayers = 100;
         public byte ReEntries = 1;
+        /// <summary>The host's guaranteed prize, and what one re-entry costs (buy-in and fee; 0: as the first entry).</summary>
+        public long Guarantee, ReEntryCost;
+        /// <summary>A club satellite: the MTT its winner is registered for (0: none); and the stage a club MTT answers
+        /// (stage_1 for a satellite, stage_final for the MTT satellites feed; 0: none).</summary>
+        public int SatTarget;
+        public byte ClubStage;
+        /// <summary>A club multi-day event: its number (its first day-1 flight's tour_no; 0: none), this day's step
+        /// (tour._e_multiday_step) and the blind level day 1 ends at.</summary>
+        public int MultidayNo, MultidayEndLevel;
+        public byte MultidayStep;
         /// <summary>user_no to the entries the player bought (first entry and re-entries).</summary>
         public Dictionary<long, byte> Entries = new Dictionary<long, byte>();
         /// <summary>The places the game servers gave, in the order the players finished (user_no 0: the house player).</summary>
