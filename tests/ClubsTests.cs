@@ -374,5 +374,28 @@ namespace Tests
             Assert.Contains("_tour_start_text \"" + start + "\"", parts[2]);
             Assert.DoesNotContain("_mtt_panel", parts[2]);
         }
+
+        // #35.6: the MTT form's multi-day switch shows day 1 and the final day; a start is picked for each (the final day's
+        // five hours on) and the event is made: the club's list shows its Day 1A flight and its Final Day, and the final
+        // day's information opens a fifth tab, "Day 1 Flights", listing the Day 1A flight
+        [Fact]
+        public void TheOwnerMakesAMultiDayMttAndItsFinalDayListsItsDay1Flights()
+        {
+            using var server = new ServerStandIn();
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
+                "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
+                "type _mtt_panel/_table_name_input_field Long Run", "click _mtt_panel/_multi_day/_off", "wait 2",
+                "click _day1/_flight/_timeButton", "wait 2", "click _confirmButton", "wait 1",
+                "click _day2/_flight/_timeButton", "wait 2", "scroll _hour/_view 5", "wait 1", "click _confirmButton", "wait 1",
+                "click _mtt_panel/_create_game_button", "wait 3", "screen",
+                "click _enter_button#2", "wait 3", "click tab_satellite", "wait 3", "screen")).Split("\n--\n");
+            Assert.Equal(3, parts.Length);
+            Assert.Matches(@"_label ""Long Run""[\s\S]*?_multiDayText ""Day 1A""[\s\S]*?_label ""Long Run""[\s\S]*?_multiDayText ""Final Day""", parts[0]);
+            Assert.Contains("_satelliteOnTabText \"Day 1 Flights\"", parts[1]);
+            var tab = parts[1].Substring(parts[1].IndexOf("Tournament_Information_SatellitePanel(Clone)"));
+            tab = tab.Substring(0, tab.IndexOf("_descText"));
+            Assert.Matches(@"^Tournament_Information_SatellitePanel\(Clone\)\s+_scroll\s+Viewport\s+Content\s+Lobby_Club_Game_List_Item\(Clone\)[\s\S]*?_multiDayText ""Day 1A""", tab);
+            Assert.DoesNotContain("Final Day", tab);
+        }
     }
 }
