@@ -95,7 +95,7 @@ namespace Tests
                 "click Admin_GameData_Item(Clone)/_button", "wait 3", "screen",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 3", "click ClubData_Item(Clone)/_detailButton", "wait 3", "screen").Split("--\n");
             var history = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_GameData(Clone)"));
-            Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+0""\s+_dateMainText ""End Date""", history);
+            Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+10""\s+_dateMainText ""End Date""", history);
             var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
             Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_prizeText ""<b>180</b>""[\s\S]*_nicknameText ""House""\s+_userIDText """"\s+_prizeText ""-""", result);
             var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
