@@ -102,7 +102,7 @@ namespace Tests
             Assert.Matches(@"SNG_HostSetting\(Clone\)\s+_autho_toggle\s+_handle_obj\s+_off_obj\s+_auto_create_toggle\s+_handle_obj\s+_on_obj", all[1]);
             var parts = all[2..];
             var history = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_GameData(Clone)"));
-            Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+0""\s+_dateMainText ""End Date""", history);
+            Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+10""\s+_dateMainText ""End Date""", history);
             var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
             Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_prizeText ""<b>180</b>""[\s\S]*_nicknameText ""House""\s+_userIDText """"\s+_prizeText ""-""", result);
             var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
