@@ -103,17 +103,20 @@ namespace Tests
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
 
         // Job 3: a free satellite is registered for from its information (the registration popup confirms it, the players tab,
-        // opened once while it was empty, lists the player with the start chips, and the information offers to unregister),
-        // and the unregistration is confirmed and done.
+        // opened once while it was empty, lists the player with the start chips, the blinds tab lists the levels on its first
+        // view and when opened again, and the information offers to unregister), and the unregistration is confirmed and done.
         [Fact]
         public void RegisteringAndUnregisteringForASatellite()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
-                "click _normal", "wait 3", "click tab_players", "wait 2", "click tab_detail", "wait 1", "click _regist_btn", "wait 2",
-                "click _confirmButton", "wait 2",
-                "click _complete_registration_btn", "wait 1", "click tab_players", "wait 2", "screen", "click _unreg_btn", "wait 1",
-                "click _buttonUnRegisterObj", "wait 2", "screen");
+                "click _normal", "wait 3", "click tab_blinds", "wait 2", "screen", "click tab_players", "wait 2", "click tab_detail",
+                "wait 1", "click _regist_btn", "wait 2", "click _confirmButton", "wait 2",
+                "click _complete_registration_btn", "wait 1", "click tab_players", "wait 2", "screen", "click tab_blinds", "wait 2",
+                "screen", "click _unreg_btn", "wait 1", "click _buttonUnRegisterObj", "wait 2", "screen");
+            var screens = screen.Split("RumManager");
+            Assert.Matches("_level_text \"1\"\r?\n *_blinds_text \"50/100\"", screens[^4]);
+            Assert.Matches("_level_text \"1\"\r?\n *_blinds_text \"50/100\"", screens[^2]);
             Assert.Matches("_player_text \"Player100001\"\n *_chips_text\n *_layout\n *noIcon\n *Text \"10,000\"", screen.Replace("\r", ""));
             Assert.Contains("popup_instantiate_bottom_W_Satellite_UnRegistration_W(Clone)", screen);
             Assert.Contains("_unregistration_complete_obj", screen);

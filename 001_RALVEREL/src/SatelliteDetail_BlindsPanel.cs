@@ -114,9 +114,8 @@ namespace RALVEREL
 		{
 			StopMovement();
 			Set_Signal_Manager(false);
-			// Resetting to -1 and clearing the list makes the next enable request the blinds again
-			// rather than showing stale rows.
-			_tour_no = -1;
+			// Clearing the list makes the next enable request the blinds again rather than showing
+			// stale rows; the tour number from Init is kept for that request.
 			_lists.Clear();
 		}
 
