@@ -20,15 +20,15 @@ namespace Tests
 
         private static string Table(string screen) => screen.Substring(screen.LastIndexOf("NHPLOGameTable(Clone)"));
 
-        // A guest makes a club, creates a free sit-and-go in it, registers from its information and is sent to its table,
-        // against the house player.
+        // A guest makes a club, creates a sit-and-go in it, registers from its information (read first) and is sent to its
+        // table, against the house player.
         private static string[] AtTheClubSitAndGo(params string[] more)
         {
             System.Collections.Generic.List<string> all =
             [
                 .. StartRun.GuestMakesAClub,
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2", "type _table_name_input_field Friday SNG",
-                "click _create_game_button", "wait 3", "click _enter_button", "wait 3", "click _regist_btn", "wait 3",
+                "click _create_game_button", "wait 3", "click _enter_button", "wait 3", "screen", "click _regist_btn", "wait 3",
                 "click _confirmButton", "wait 3", "click _ok_button",
             ];
             all.AddRange(more);
@@ -60,13 +60,14 @@ namespace Tests
         }
 
         // Job 10: the tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next
-        // break); then the player bets the pot on every street, the house calls, and the all-in leaves one of them out (the
-        // dealer's shuffle is seeded, so the pot is never split): the prize popup and the header give the player's place among
-        // the two; the me tab's tournaments list the place and the hand, whose history opens.
+        // break); then the player bets the pot on every street, the house calls, and the all-in knocks the house out (the
+        // dealer's shuffle is seeded, so the pot is never split): the prize popup gives the player's place among the two, the
+        // ticket won by its name and the player knocked out, the header the place; the me tab's tournaments list the place and
+        // the hand, whose history opens.
         [Fact]
         public void TheTournamentsPushesShowAtTheTableAndItsEndGivesThePrizePopup()
         {
-            using var server = new ServerStandIn("--deal-seed", "1");
+            using var server = new ServerStandIn("--deal-seed", "9");
             var player = StartRun.NewDataDir();
             var screen = StartRun.Run(server, player, AtTheTable("screen", "click act3", "wait 4", "click act3", "wait 4",
                 "click act3", "wait 4", "click act3", "wait 10", "screen"));
@@ -82,14 +83,16 @@ namespace Tests
             var end = Table(screens[^1]);
             var prize = end.Substring(end.IndexOf("popup_instantiate_layer_TournamentPrize(Clone)"));
             Assert.Contains("_rankTotalText \"/2\"", prize);
+            Assert.Matches("_prize\r?\n *_layout\r?\n *ticket\r?\n *PlusText \"\"\r?\n *Icon\r?\n *Text \"Final Ticket\"", prize);
+            Assert.Contains("_knock_out_player_count_text \"Players knocked out: <size=22>1</size>\"", prize);
             Assert.Contains("_tourTitleText \"Stage 2 Hyp...\"", prize);
-            Assert.Contains("_myRank \"2nd\"", end);
+            Assert.Contains("_myRank \"1st\"", end);
             // the me tab's tournaments: the place and the hand played, whose history opens
             var mine = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click btn_hand_history", "wait 3", "screen",
                 "click _showHandHistoryButton", "wait 3", "screen").Replace("\r", "");
-            Assert.Contains("_statusText \"2nd\"\n                _myHandText \"1 hands\"", mine);
-            // the row ends when the player was knocked out
-            Assert.Matches("_endDateText \"[A-Z][a-z]{2} \\d+, \\d{4} \\d\\d:\\d\\d\"\n *_statusText \"2nd\"", mine);
+            Assert.Contains("_statusText \"1st\"\n                _myHandText \"1 hands\"", mine);
+            // the row ends when the tournament ended
+            Assert.Matches("_endDateText \"[A-Z][a-z]{2} \\d+, \\d{4} \\d\\d:\\d\\d\"\n *_statusText \"1st\"", mine);
             Assert.Contains("popup_instantiate_fullscreen_HandHistory(Clone)", mine);
             Assert.Contains("_textName \"Player100001\"", mine.Substring(mine.LastIndexOf("HandHistory(Clone)")));
         }
@@ -115,9 +118,10 @@ namespace Tests
             Assert.Matches("_nicknameText \"Player100001\"(.|\\n)*_nicknameText \"House\"", result);
         }
 
-        // #14.10: the player folds the first hand after the first level's time: the table breaks (with its count-down). The
-        // host stops its running sit-and-go from the table's host settings: the stopped popup gives the prize pool shared
-        // out, and the result that follows lists the players left by their stacks.
+        // #14.10: the information's prize pool is the buy-ins taken (none before the registration). The player folds the first
+        // hand after the first level's time: the table breaks (with its count-down). The host stops its running sit-and-go
+        // from the table's host settings: the stopped popup gives the prize pool shared out, and the result that follows
+        // lists the players left by their stacks.
         [Fact]
         public void TheTableBreaksAndTheHostStopsItsClubSitAndGoAtTheTable()
         {
@@ -125,6 +129,7 @@ namespace Tests
             var screens = StartRun.Run(server, StartRun.NewDataDir(), AtTheClubSitAndGo("wait 7", "click _btnFold", "wait 11", "screen",
                 "click _hostOptionButton", "wait 2", "click _cancelTournament", "wait 1", "click _yes_button", "wait 4", "screen",
                 "click popup_instantiate_layer_InGameTournamentStoped(Clone)/_confirmButton", "wait 3", "screen")).Split("RumManager");
+            Assert.Contains("_prize1Text \"0\"", screens[^4]);
             Assert.Contains("_nextBreak \"On Break\"", screens[^3]);
             Assert.Contains("_msgText \"Break: 0m 0", screens[^3]);
             var stopped = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_layer_InGameTournamentStoped(Clone)"));

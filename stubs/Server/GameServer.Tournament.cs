@@ -27,6 +27,8 @@ namespace Server
         public bool FinalTable;
         /// <summary>Whether the table's first hand was dealt (until then the players are told when it starts).</summary>
         public bool Begun;
+        /// <summary>Each seat's knock-outs: the players it took the last chips of.</summary>
+        public readonly Dictionary<Seat, List<Seat>> KnockedOut = new Dictionary<Seat, List<Seat>>();
     }
 
     public partial class GameServer
@@ -234,13 +236,15 @@ namespace Server
 
         /// <summary>After a hand: who has no chips left is out, in the place of the players still in (and told to the lobby,
         /// which then takes their re-entry); the last one wins when none of those out may re-enter.</summary>
-        private void TourHandEnd(Table t_)
+        private void TourHandEnd(Table t_, Seat winner_)
         {
             TourPlay p = _tourPlays[t_];
             List<Seat> busted = t_.Seats.Where(s => s != null && s.Chips == 0).ToList();
             int place = Alive(t_) + busted.Count;
             foreach (Seat s in busted)
             {
+                if (!p.KnockedOut.ContainsKey(winner_)) p.KnockedOut[winner_] = new List<Seat>();
+                p.KnockedOut[winner_].Add(s);
                 Reward(t_, s, place--);
                 if (s.Account != null) p.Out.Add(s.Account.UserNo);
                 if (s.Account != null) _state.TourBustOut?.Invoke(p.Tour, s.Account.UserNo);
@@ -278,19 +282,22 @@ namespace Server
             long prize = Prize(p, out ty);
             p.Tour.Places.Add((s_.Account?.UserNo ?? 0, s_.Name, rank_, rank_ == 1 ? prize : 0));
             if (s_.Client == null) return;
+            List<Seat> ko = p.KnockedOut.TryGetValue(s_, out List<Seat> k) ? k : new List<Seat>();
             Send(s_.Client, new gcs_tco.P_TGM_Reward_NOTI
             {
                 club_no = p.Tour.ClubNo,
                 tournament_name = p.Tour.Name,
                 rank = rank_,
-                prize_currency_ty = rank_ == 1 ? ty : _e_currency.none,
+                // a ticket prize in a kind the game names (it shows the prize's name), club chips as cash
+                prize_currency_ty = rank_ != 1 ? _e_currency.none : p.Tour.PrizeTicket != 0 ? _e_currency.satellite_ticket : ty,
                 prize_amount = rank_ == 1 ? prize : 0,
                 prize_name = rank_ == 1 ? PrizeName(p.Tour) : "",
                 game_end_yn = rank_ == 1,
                 play_seconds = (int)(Now() - p.Started),
                 start_chip = p.Tour.StartChip,
-                split_data = new gcs.P_Split(),
+                split_data = new gcs.P_Split { sent_total_cnt = (ushort)ko.Count, is_list_end = true },
                 re_entry_yn = rank_ != 1 && CanReEnter(p, s_),
+                knock_out_list = ko.Select(x => new gcs.P_TG_Knock_Out_User_Data { nickname = x.Name, country_code = x.Account?.Country ?? "", user_img = x.Account?.Img ?? "" }).ToList(),
             });
         }
     }

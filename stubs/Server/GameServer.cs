@@ -1046,7 +1046,7 @@ namespace Server
             });
             Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": pot " + total + ", " + string.Join(", ", won.Where(kv => kv.Value > 0).Select(kv => kv.Key.Name + " +" + kv.Value)));
             HandEndExtras(t_, all, won, fold_win);
-            if (t_.Conf.TourNo != 0) TourHandEnd(t_);
+            if (t_.Conf.TourNo != 0) TourHandEnd(t_, winner);
             t_.HandRunning = false;
             SetState(t_, _e_table_state_t.CO_STATE_END);
             foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }

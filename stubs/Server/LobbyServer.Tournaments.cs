@@ -120,9 +120,10 @@ namespace Server
             return (t_.BuyIn + t_.Fee).ToString("N0");
         }
 
+        // as the game server's Prize pays the winner: a ticket prize one ticket, else the buy-ins taken (entries and re-entries)
         private static long TotalPrize(Tournament t_)
         {
-            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : Math.Max(1, t_.Registered.Count / 10);
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : t_.PrizeTicket != 0 ? 1 : t_.BuyIn * t_.Entries.Values.Sum(e => e);
         }
 
         private static lcs._s_open_tour_info OpenTourInfo(Tournament t_)
