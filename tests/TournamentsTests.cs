@@ -55,14 +55,16 @@ namespace Tests
         // opens the event's detail. A member (by a coupon) with no T-dollars who asks to register is told the buy-in is short
         // (the register button stays off); with T-dollars from another coupon the registration first stops at the identity
         // check, which the player then sends from its prompt (the review verifies it); reopened, the event registers (the
-        // popup confirms it), then cancels; the Amazon passport then redeems T$20 of them for a gift card sent to the e-mail
-        // typed, and the Luxon Pay one T$1,000 into the wallet, which it first asks to connect (through the Luxon web page).
+        // popup confirms it), then cancels; a live ticket (from a coupon) pays the High Roller Cup, chosen on its buy-in step;
+        // the Amazon passport then redeems T$20 of the T-dollars for a gift card sent to the e-mail typed, and the Luxon Pay one
+        // T$1,000 into the wallet, which it first asks to connect (through the Luxon web page).
         [Fact]
         public void PassportLiveEventsAndRedeems()
         {
             using var server = new ServerStandIn("--kyc-verify");
             var screen = StartRun.Run(server, ProfileExtrasTests.DataDirWithDocument(), new[] { "wait 8", "click _guest_login_button", "wait 6",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
+                "click _coupon_obj", "wait 1", "type _code_ip liveticket", "click _confirm_btn", "wait 2",
                 "click passport", "wait 3", "screen", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen",
                 "click _close_btn", "wait 1", "click me", "wait 1", "click _coupon_obj", "wait 1", "type _code_ip tdollar3000",
                 "click _confirm_btn", "wait 2", "click passport", "wait 2", "click _item(Clone)", "wait 2", "click _register_btn",
@@ -70,7 +72,10 @@ namespace Tests
                 .Concat(ProfileExtrasTests.Kyc).Concat(ProfileExtrasTests.UploadAndSend).Concat(new[] {
                 "click _close_btn", "wait 1", "click _item(Clone)", "wait 2", "click _register_btn",
                 "wait 1", "click _register_btn", "wait 2", "screen", "click _register_btn", "wait 1", "click _unregister_btn",
-                "wait 1", "click _yes_button", "wait 2", "screen", "click _next_btn", "wait 1", "click _next_btn", "wait 1",
+                "wait 1", "click _yes_button", "wait 2", "screen", "click _close_btn", "wait 1", "click _item(Clone)#2", "wait 2",
+                "click _register_btn", "wait 1", "toggle _live_ticket_toggle", "wait 1", "screen", "click _register_btn", "wait 2",
+                "click _close_btn", "wait 1", "click _item(Clone)#2", "wait 2", "screen", "click _close_btn", "wait 1", "click me", "wait 2",
+                "screen", "click passport", "wait 2", "click _next_btn", "wait 1", "click _next_btn", "wait 1",
                 "click _next_btn", "wait 2", "type _emailInput me@mail.example", "click _redeemButton", "wait 2",
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen",
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_completePanel/_confirmButton", "click _next_btn", "wait 1",
@@ -91,6 +96,12 @@ namespace Tests
             Assert.Contains("_tdollar_text \"1,500\"", screen);
             Assert.Contains("_infoText \"Your registration has been cancelled.\"", screen);
             Assert.Contains("_tdollar_text \"3,000\"", screen);
+            // the live ticket pays the High Roller Cup (T$5,000, more than the T-dollars held): registered, the ticket spent
+            var screens = screen.Split("RumManager");
+            int roller = System.Array.FindIndex(screens, x => x.Contains("_name_text \"High Roller Cup\""));
+            Assert.Matches("_lt_available_livetickets_text \"1 Ticket\"(.|\n)*_live_ticket_toggle \\[toggle on\\]\r?\n *_register_btn \\[button\\]\r?\n", screens[roller - 1]);
+            Assert.Matches("_name_text \"High Roller Cup\"(\r?\n +_[^\n]*){6}\r?\n *_unregister_btn \\[button\\]", screens[roller]);
+            Assert.Matches("_currency_livetickets_text \\[button\\]\r?\n *_text \"0\"", screens[roller + 1]);
             var last = screen.Substring(screen.LastIndexOf("popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)"));
             Assert.Contains("_completePanel", last);
             Assert.Contains("_emailText \"me@mail.example\"", screen);

@@ -16,6 +16,10 @@ namespace Server
             var pair = new CouponConf();
             pair.Rewards.Add(((byte)_e_currency.generic_ticket, "Stage 2 Ticket", 2, (byte)_e_user_membership.none, (byte)_e_currency.stage_2_ticket));
             _state.Coupons["STAGE2PAIR"] = pair;
+            // a live ticket: a live event's buy-in
+            var live = new CouponConf();
+            live.Rewards.Add(((byte)_e_currency.generic_ticket, "Live Ticket", 1, (byte)_e_user_membership.none, (byte)_e_currency.live_ticket));
+            _state.Coupons["LIVETICKET"] = live;
         }
 
         private void TourBustOut(Tournament t_, long user_no_)

@@ -1033,6 +1033,8 @@ namespace Server
             public long Buyin;
             public DateTime StartUtc;
             public bool EnableRegister = true;
+            /// <summary>Whether a live ticket pays its buy-in too (created_live_ticket).</summary>
+            public bool LiveTicket;
             public HashSet<long> Registered = new HashSet<long>();
         }
 
@@ -1045,7 +1047,7 @@ namespace Server
             _liveTours = new List<LiveTour>
             {
                 new LiveTour { No = 501, Name = "Spring Main Event", Brand = "WSOP", Brand2 = "wsop", Venue = "Grand Casino", Buyin = 150000, StartUtc = now.AddDays(10) },
-                new LiveTour { No = 502, Name = "High Roller Cup", Brand = "WSOP", Brand2 = "wsop", Venue = "Harbour Resort", Buyin = 500000, StartUtc = now.AddDays(20) },
+                new LiveTour { No = 502, Name = "High Roller Cup", Brand = "WSOP", Brand2 = "wsop", Venue = "Harbour Resort", Buyin = 500000, StartUtc = now.AddDays(20), LiveTicket = true },
                 new LiveTour { No = 503, Name = "Closed Classic", Brand = "APT", Brand2 = "apt", Venue = "City Club", Buyin = 30000, StartUtc = now.AddDays(3), EnableRegister = false },
             };
             return _liveTours;
@@ -1123,8 +1125,8 @@ namespace Server
                 res.start_time = Unix(t.StartUtc);
                 res.registered = t.Registered.Contains(s_.Account.UserNo);
                 res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
-                res.created_live_ticket = false;
-                res.live_ticket = 0;
+                res.created_live_ticket = t.LiveTicket;
+                res.live_ticket = (int)Balance(s_.Account, (byte)_e_currency.live_ticket);
                 res.verified_of_kyc = Verified(s_.Account);
                 res.enable_register = t.EnableRegister;
                 res.cant_register_by_remain_time = false;
