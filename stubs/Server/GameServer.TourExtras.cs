@@ -15,12 +15,14 @@ namespace Server
         {
             // the host stopped a tournament: its tables in play end it
             _state.TourStop += t => { foreach (Table x in _tourTables.Where(k => k.Key.tour == t.TourNo).Select(k => k.Value).ToList()) TourStopped(x); };
-            // the lobby's tournament detail and players: the level and the stacks of the tables in play
+            // the lobby's tournament detail and players: the level and the stacks of the tables in play (during a hand, as the
+            // hand began: the table ranks its players between hands)
             _state.TourTablesOf = n =>
             {
                 List<Table> tables = _tourTables.Where(k => k.Key.tour == n).Select(k => k.Value).ToList();
                 return (tables.Select(x => _tourPlays[x].Level).DefaultIfEmpty(0).Max(),
-                        tables.SelectMany(x => x.Seats).Where(x => x != null && x.Chips > 0).Select(x => (x.Account?.UserNo ?? 0, x.Chips)).ToList());
+                        tables.SelectMany(x => x.Seats).Where(x => x != null).Select(x => (x.Account?.UserNo ?? 0, x.Chips + (x.InHand ? x.Committed : 0)))
+                            .Where(x => x.Item2 > 0).ToList());
             };
             // the lobby's tournament detail: the clock, the entries and the prize of its table in play
             _state.TourClockOf = n =>
@@ -54,7 +56,7 @@ namespace Server
                 datas = alive.Select((s, i) => new gcs.P_MTT_Final_Table_Entry
                 {
                     user_nickname = s.Name, country_code = s.Account?.Country ?? "", user_img = s.Account?.Img ?? "", user_img_prev = s.Account?.Img ?? "",
-                    chip = s.Chips, rank = (short)(i + 1), bbs = s.Chips / t_.Conf.BB, chip_percent = (byte)(total == 0 ? 0 : s.Chips * 100 / total),
+                    chip = s.Chips, rank = (short)StackRank(alive.Select(x => x.Chips), s.Chips), bbs = s.Chips / t_.Conf.BB, chip_percent = (byte)(total == 0 ? 0 : s.Chips * 100 / total),
                 }).ToList(),
             };
         }

@@ -39,7 +39,11 @@ namespace Server
         // a hyper turbo's clock: short levels, a break (with the add-on) after the first
         private const int LevelSeconds = 6, BreakSeconds = 5, BreakAfterLevel = 1;
 
-        private static long LevelBB(int level_) => 200L * level_;
+        internal static long LevelBB(int level_) => 200L * level_;
+
+        /// <summary>A stack's rank among the stacks still in: one more than the stacks above it (equal stacks share the
+        /// rank); the table, the lobby's detail and its players list rank by it.</summary>
+        internal static int StackRank(IEnumerable<long> stacks_, long stack_) => 1 + stacks_.Count(x => x > stack_);
 
         /// <summary>The table of a running tournament that GS_Info gave the player: the player's seat (made with the start
         /// chips on the first visit) takes the link, and the house player sits in against a lone player.</summary>
@@ -182,7 +186,8 @@ namespace Server
                     itm_rank = 1,
                 });
                 // a player still in: the place by chips; one knocked out: the place finished in
-                int rank = alive.FindIndex(s => s.Client == c) + 1;
+                Seat mine = alive.FirstOrDefault(s => s.Client == c);
+                int rank = mine == null ? 0 : StackRank(alive.Select(s => s.Chips), mine.Chips);
                 if (rank == 0 && c.Account != null && p.Out.Contains(c.Account.UserNo)) rank = p.Tour.Places.LastOrDefault(x => x.UserNo == c.Account.UserNo).Rank;
                 if (rank > 0) Send(c, new gcs_tco.P_TGM_Rank_INFO { rank = rank });
                 Send(c, new gcs_tco.P_TGM_Stack_INFO { average = Average(t_), min = alive.Count > 0 ? alive.Min(s => s.Chips) : 0, max = alive.Count > 0 ? alive.Max(s => s.Chips) : 0 });

@@ -412,7 +412,7 @@ namespace Server
                 lr_state = Tour._e_lr_state.time,
                 lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
                 standby_end_time = 0,
-                my_rank = my_stack > 0 && playing ? 1 + stacks.Count(c => c > my_stack) : PlaceOf(t_, s_.Account.UserNo),
+                my_rank = my_stack > 0 && playing ? GameServer.StackRank(stacks, my_stack) : PlaceOf(t_, s_.Account.UserNo),
                 my_stack = my_stack,
                 avgerage = stacks.Count > 0 ? (long)stacks.Average() : 0,
                 largest = stacks.Count > 0 ? stacks.Max() : 0,
@@ -457,6 +457,9 @@ namespace Server
             if (!Read(req, po_)) return;
             Tournament t = FindTour(req.tour_no);
             _e_err_t err = TourErr(s_, t);
+            // the registered players and the players at the tables in play (the house player, user 0, too)
+            var seats = t == null ? new List<(long user_no, long chips)>() : _state.TourTablesOf(t.TourNo).seats;
+            List<long> users = t == null ? new List<long>() : t.Registered.Union(seats.Select(x => x.user_no)).ToList();
             s_.Link.Send(new lcs_mtt.P_MTT_Players_Start_RES
             {
                 err_cd = err,
@@ -467,7 +470,7 @@ namespace Server
                 ended_tour_view = req.ended_tour_view,
                 is_reg_view_list = req.is_reg_view_list,
                 is_exist_data_in_res = false,
-                total_cnt = t == null ? 0 : t.Registered.Count,
+                total_cnt = users.Count,
                 state = t == null ? Tour._e_state.none : TourState(t),
                 lr_type = Tour._e_lr_state.time,
                 view_uid = req.view_uid,
@@ -476,9 +479,8 @@ namespace Server
                 bounty_ty = Tour._e_bounty.none,
             }, req.request_uid);
             if (err != _e_err_t.no_error) return;
-            int rank = 0;
-            var seats = _state.TourTablesOf(t.TourNo).seats;
-            var rows = t.Registered.OrderByDescending(u => StackOf(t, seats, u)).Select(u =>
+            List<long> stacks = users.Select(u => StackOf(t, seats, u)).Where(x => x > 0).ToList();
+            var rows = users.OrderByDescending(u => StackOf(t, seats, u)).Select(u =>
             {
                 Account a;
                 _state.Accounts.TryGetValue(u, out a);
@@ -486,11 +488,12 @@ namespace Server
                 t.Entries.TryGetValue(u, out entries);
                 return new lcs.P_MTT_InGame_Rank_Change
                 {
-                    nickname = a?.Nickname ?? "",
+                    nickname = a?.Nickname ?? (u == 0 ? "House" : ""),
                     country_code = a?.Country ?? "",
                     entry_no = entries,
                     game_end = PlaceOf(t, u) > 0,
-                    ranking = ++rank,
+                    // a player still in: the rank by stacks, as the table gives it; one out: the place finished in
+                    ranking = PlaceOf(t, u) > 0 ? PlaceOf(t, u) : GameServer.StackRank(stacks, StackOf(t, seats, u)),
                     stack = StackOf(t, seats, u),
                     prize_ty = _e_currency.none,
                     prize_amount = 0,
@@ -511,7 +514,7 @@ namespace Server
                 total_cnt = rows.Count,
                 state = TourState(t),
                 lr_type = Tour._e_lr_state.time,
-                curr_blind_bb = 100,
+                curr_blind_bb = (int)(_state.TourClockOf(t.TourNo).level?.curr_bb ?? Blind(1).bb),
                 datas = rows.Skip(Math.Max(0, req.s_idx)).Take(req.page_size <= 0 ? rows.Count : req.page_size).ToList(),
             });
         }
@@ -653,8 +656,9 @@ namespace Server
             s_.Link.Send(new lcs_mtt.P_MTT_Prize_End_RES { err_cd = _e_err_t.no_error, relay_gc_key = req.relay_gc_key, view_uid = req.view_uid }, req.request_uid);
         }
 
-        // one blind structure: level n has the big blind 100 * 2^(n/2) rounded, ante from level 4, 10 minutes a level
-        private const int BlindSetNo = 1;
+        // one blind structure: level n has the big blind 100 * 2^(n/2) rounded, ante from level 4, 10 minutes a level; a
+        // tournament whose table is in play lists the table's levels (GameServer.LevelBB) as its own set
+        private const int BlindSetNo = 1, TableBlindSetNo = 2;
         private const int BlindLevels = 20;
 
         private static lcs.P_Blind Blind(int level_)
@@ -669,14 +673,15 @@ namespace Server
             if (!Read(req, po_)) return;
             Tournament t = FindTour(req.tour_no);
             _e_err_t err = TourErr(s_, t);
+            var clock = _state.TourClockOf(req.tour_no);
             s_.Link.Send(new lcs_mtt.P_Tour_Blinds_Info_RES
             {
                 err_cd = err,
                 tour_no = req.tour_no,
                 start_chips = t?.StartChip ?? 0,
-                current_level = t != null && TourState(t) == Tour._e_state.play ? 1 : 0,
+                current_level = clock.level != null ? clock.level.curr_level : t != null && TourState(t) == Tour._e_state.play ? 1 : 0,
                 multiday_end_blind_level = 0,
-                blind_set_no = BlindSetNo,
+                blind_set_no = clock.level != null ? TableBlindSetNo : BlindSetNo,
                 relay_gc_key = req.relay_gc_key,
                 re_entry_cnt = t?.ReEntries ?? 0,
             }, req.request_uid);
@@ -686,7 +691,8 @@ namespace Server
         {
             var req = new lcs_mtt.P_Tour_Blinds_Detail_Info_REQ();
             if (!Read(req, po_)) return;
-            _e_err_t err = s_.Account == null ? _e_err_t.not_login : req.blind_set_no != BlindSetNo ? _e_err_t.common_no_found : _e_err_t.no_error;
+            _e_err_t err = s_.Account == null ? _e_err_t.not_login : req.blind_set_no != BlindSetNo && req.blind_set_no != TableBlindSetNo ? _e_err_t.common_no_found : _e_err_t.no_error;
+            int seconds = _state.TourClockOf(req.tour_no).level_seconds;
             s_.Link.Send(new lcs_mtt.P_Tour_Blinds_Detail_Info_RES
             {
                 err_cd = err,
@@ -699,7 +705,8 @@ namespace Server
                 multiday_no = 0,
                 multiday_step = 0,
                 multiday_end_blind_level = 0,
-                datas = err == _e_err_t.no_error ? Enumerable.Range(1, BlindLevels).Select(Blind).ToList() : new List<lcs.P_Blind>(),
+                datas = err != _e_err_t.no_error ? new List<lcs.P_Blind>() : req.blind_set_no == BlindSetNo ? Enumerable.Range(1, BlindLevels).Select(Blind).ToList()
+                    : Enumerable.Range(1, BlindLevels).Select(n => new lcs.P_Blind { sb = (int)GameServer.LevelBB(n) / 2, bb = (int)GameServer.LevelBB(n), interval = seconds }).ToList(),
             }, req.request_uid);
         }
 
