@@ -293,8 +293,8 @@ namespace Server
                 club_no = p.Tour.ClubNo,
                 tournament_name = p.Tour.Name,
                 rank = rank_,
-                // a ticket prize in a kind the game names (it shows the prize's name), club chips as cash
-                prize_currency_ty = rank_ != 1 ? _e_currency.none : p.Tour.PrizeTicket != 0 ? _e_currency.satellite_ticket : ty,
+                // a stage ticket in a kind the game shows by its name, other prizes in their currency
+                prize_currency_ty = rank_ != 1 ? _e_currency.none : PrizeName(p.Tour) != "" ? _e_currency.satellite_ticket : ty,
                 prize_amount = rank_ == 1 ? prize : 0,
                 prize_name = rank_ == 1 ? PrizeName(p.Tour) : "",
                 game_end_yn = rank_ == 1,
