@@ -28,23 +28,24 @@ namespace Tests
         }
 
         // Job 2: a tap on a listed satellite opens its information with the tournament's tabs: the detail gives its state and
-        // time, the prizes tab its prize by name, the satellites tab the event its ticket enters and the satellites that lead
-        // to it; the close takes the popup away.
+        // time, the prizes tab its prize by name, the satellites tab the event its ticket enters (a tap opens its information)
+        // and the satellites that lead to it; the closes take the popups away.
         [Fact]
         public void TappingASatelliteOpensItsInformation()
         {
             using var server = new ServerStandIn();
             var screens = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
                 "click _normal", "wait 3", "screen", "click tab_prizes", "wait 2", "screen", "click tab_satellite", "wait 2", "screen",
-                "click _close_btn", "wait 2", "screen")
+                "click _target_event_obj", "wait 3", "screen", "click _close_btn", "wait 1", "click _close_btn", "wait 2", "screen")
                 .Replace("\r", "").Split("RumManager");
-            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^4]);
-            Assert.Contains("_title_text \"Stage 1 Dai", screens[^4]);
-            Assert.Contains("_time_head_text \"Registering\"", screens[^4]);
-            Assert.Contains("tab_prizes [button]\n        on", screens[^3]);
-            Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screens[^3]);
-            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *noIcon\n *Text \"Stage 2 Ticket\"", screens[^3]);
-            var satellites = screens[^2].Substring(screens[^2].IndexOf("SatelliteDetail_SatellitePanel(Clone)"));
+            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^5]);
+            Assert.Contains("_title_text \"Stage 1 Dai", screens[^5]);
+            Assert.Contains("_time_head_text \"Registering\"", screens[^5]);
+            Assert.Contains("tab_prizes [button]\n        on", screens[^4]);
+            Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screens[^4]);
+            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *noIcon\n *Text \"Stage 2 Ticket\"", screens[^4]);
+            Assert.Contains("_title_text \"Stage 2 Dai", screens[^2]);
+            var satellites = screens[^3].Substring(screens[^3].IndexOf("SatelliteDetail_SatellitePanel(Clone)"));
             Assert.Contains("_target_event_title_text \"Stage 2 Daily Satellite\"", satellites);
             Assert.Contains("_upcomming_title_text \"Stage 1 Dai", satellites);
             Assert.Contains("_upcomming_title_text \"Stage 1 Tur", satellites);
