@@ -1043,6 +1043,8 @@ namespace Server
             /// <summary>Whether a live ticket pays its buy-in too (created_live_ticket).</summary>
             public bool LiveTicket;
             public HashSet<long> Registered = new HashSet<long>();
+            /// <summary>The registered players whose live ticket paid the buy-in.</summary>
+            public HashSet<long> ByTicket = new HashSet<long>();
         }
 
         private List<LiveTour> _liveTours;
@@ -1167,6 +1169,7 @@ namespace Server
                 s_.Account.Balances[curr] = Balance(s_.Account, curr) - cost;
                 LogBalance(s_.Account, curr, -cost, "title_live_register", t.Name);
                 t.Registered.Add(s_.Account.UserNo);
+                if (req.buyin_ticket) t.ByTicket.Add(s_.Account.UserNo);
                 res.currency_value = s_.Account.Balances[curr];
                 res.reg_dt = Unix(DateTime.UtcNow);
                 res.enable_cancel = true;
@@ -1175,7 +1178,7 @@ namespace Server
             if (err == _e_err_t.no_error && !req.buyin_ticket) TellTDollarChanged(s_);
         }
 
-        // a cancel gives the T-dollar buy-in back
+        // a cancel gives the buy-in back as it was paid: the live ticket, or the T-dollars
         private void LiveTourCancel(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_mtt.P_Live_Tour_Cancel_REQ();
@@ -1186,9 +1189,11 @@ namespace Server
             if (err == _e_err_t.no_error)
             {
                 t.Registered.Remove(s_.Account.UserNo);
-                s_.Account.Balances[(byte)_e_currency.tdollar] = Balance(s_.Account, (byte)_e_currency.tdollar) + t.Buyin;
-                LogBalance(s_.Account, (byte)_e_currency.tdollar, t.Buyin, "title_live_unregister", t.Name);
-                res.tdollar = s_.Account.Balances[(byte)_e_currency.tdollar];
+                byte curr = t.ByTicket.Remove(s_.Account.UserNo) ? (byte)_e_currency.live_ticket : (byte)_e_currency.tdollar;
+                long back = curr == (byte)_e_currency.tdollar ? t.Buyin : 1;
+                s_.Account.Balances[curr] = Balance(s_.Account, curr) + back;
+                LogBalance(s_.Account, curr, back, "title_live_unregister", t.Name);
+                res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
             }
             s_.Link.Send(res, req.request_uid);
             if (err == _e_err_t.no_error) TellTDollarChanged(s_);
