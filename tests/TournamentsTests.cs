@@ -28,23 +28,24 @@ namespace Tests
         }
 
         // Job 2: a tap on a listed satellite opens its information with the tournament's tabs: the detail gives its state and
-        // time, the prizes tab its prize by name, the satellites tab the event its ticket enters and the satellites that lead
-        // to it; the close takes the popup away.
+        // time, the prizes tab its prize by name, the satellites tab the event its ticket enters (a tap opens its information)
+        // and the satellites that lead to it; the closes take the popups away.
         [Fact]
         public void TappingASatelliteOpensItsInformation()
         {
             using var server = new ServerStandIn();
             var screens = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
                 "click _normal", "wait 3", "screen", "click tab_prizes", "wait 2", "screen", "click tab_satellite", "wait 2", "screen",
-                "click _close_btn", "wait 2", "screen")
+                "click _target_event_obj", "wait 3", "screen", "click _close_btn", "wait 1", "click _close_btn", "wait 2", "screen")
                 .Replace("\r", "").Split("RumManager");
-            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^4]);
-            Assert.Contains("_title_text \"Stage 1 Dai", screens[^4]);
-            Assert.Contains("_time_head_text \"Registering\"", screens[^4]);
-            Assert.Contains("tab_prizes [button]\n        on", screens[^3]);
-            Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screens[^3]);
-            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *noIcon\n *Text \"Stage 2 Ticket\"", screens[^3]);
-            var satellites = screens[^2].Substring(screens[^2].IndexOf("SatelliteDetail_SatellitePanel(Clone)"));
+            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^5]);
+            Assert.Contains("_title_text \"Stage 1 Dai", screens[^5]);
+            Assert.Contains("_time_head_text \"Registering\"", screens[^5]);
+            Assert.Contains("tab_prizes [button]\n        on", screens[^4]);
+            Assert.Contains("SatelliteDetail_PrizePanel(Clone)", screens[^4]);
+            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *noIcon\n *Text \"Stage 2 Ticket\"", screens[^4]);
+            Assert.Contains("_title_text \"Stage 2 Dai", screens[^2]);
+            var satellites = screens[^3].Substring(screens[^3].IndexOf("SatelliteDetail_SatellitePanel(Clone)"));
             Assert.Contains("_target_event_title_text \"Stage 2 Daily Satellite\"", satellites);
             Assert.Contains("_upcomming_title_text \"Stage 1 Dai", satellites);
             Assert.Contains("_upcomming_title_text \"Stage 1 Tur", satellites);
@@ -55,14 +56,16 @@ namespace Tests
         // opens the event's detail. A member (by a coupon) with no T-dollars who asks to register is told the buy-in is short
         // (the register button stays off); with T-dollars from another coupon the registration first stops at the identity
         // check, which the player then sends from its prompt (the review verifies it); reopened, the event registers (the
-        // popup confirms it), then cancels; the Amazon passport then redeems T$20 of them for a gift card sent to the e-mail
-        // typed, and the Luxon Pay one T$1,000 into the wallet, which it first asks to connect (through the Luxon web page).
+        // popup confirms it), then cancels; a live ticket (from a coupon) pays the High Roller Cup, chosen on its buy-in step;
+        // the Amazon passport then redeems T$20 of the T-dollars for a gift card sent to the e-mail typed, and the Luxon Pay one
+        // T$1,000 into the wallet, which it first asks to connect (through the Luxon web page).
         [Fact]
         public void PassportLiveEventsAndRedeems()
         {
             using var server = new ServerStandIn("--kyc-verify");
             var screen = StartRun.Run(server, ProfileExtrasTests.DataDirWithDocument(), new[] { "wait 8", "click _guest_login_button", "wait 6",
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
+                "click _coupon_obj", "wait 1", "type _code_ip liveticket", "click _confirm_btn", "wait 2",
                 "click passport", "wait 3", "screen", "click _item(Clone)", "wait 2", "click _register_btn", "wait 1", "screen",
                 "click _close_btn", "wait 1", "click me", "wait 1", "click _coupon_obj", "wait 1", "type _code_ip tdollar3000",
                 "click _confirm_btn", "wait 2", "click passport", "wait 2", "click _item(Clone)", "wait 2", "click _register_btn",
@@ -70,7 +73,10 @@ namespace Tests
                 .Concat(ProfileExtrasTests.Kyc).Concat(ProfileExtrasTests.UploadAndSend).Concat(new[] {
                 "click _close_btn", "wait 1", "click _item(Clone)", "wait 2", "click _register_btn",
                 "wait 1", "click _register_btn", "wait 2", "screen", "click _register_btn", "wait 1", "click _unregister_btn",
-                "wait 1", "click _yes_button", "wait 2", "screen", "click _next_btn", "wait 1", "click _next_btn", "wait 1",
+                "wait 1", "click _yes_button", "wait 2", "screen", "click _close_btn", "wait 1", "click _item(Clone)#2", "wait 2",
+                "click _register_btn", "wait 1", "toggle _live_ticket_toggle", "wait 1", "screen", "click _register_btn", "wait 2",
+                "click _close_btn", "wait 1", "click _item(Clone)#2", "wait 2", "screen", "click _close_btn", "wait 1", "click me", "wait 2",
+                "screen", "click passport", "wait 2", "click _next_btn", "wait 1", "click _next_btn", "wait 1",
                 "click _next_btn", "wait 2", "type _emailInput me@mail.example", "click _redeemButton", "wait 2",
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen",
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_completePanel/_confirmButton", "click _next_btn", "wait 1",
@@ -91,6 +97,12 @@ namespace Tests
             Assert.Contains("_tdollar_text \"1,500\"", screen);
             Assert.Contains("_infoText \"Your registration has been cancelled.\"", screen);
             Assert.Contains("_tdollar_text \"3,000\"", screen);
+            // the live ticket pays the High Roller Cup (T$5,000, more than the T-dollars held): registered, the ticket spent
+            var screens = screen.Split("RumManager");
+            int roller = System.Array.FindIndex(screens, x => x.Contains("_name_text \"High Roller Cup\""));
+            Assert.Matches("_lt_available_livetickets_text \"1 Ticket\"(.|\n)*_live_ticket_toggle \\[toggle on\\]\r?\n *_register_btn \\[button\\]\r?\n", screens[roller - 1]);
+            Assert.Matches("_name_text \"High Roller Cup\"(\r?\n +_[^\n]*){6}\r?\n *_unregister_btn \\[button\\]", screens[roller]);
+            Assert.Matches("_currency_livetickets_text \\[button\\]\r?\n *_text \"0\"", screens[roller + 1]);
             var last = screen.Substring(screen.LastIndexOf("popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)"));
             Assert.Contains("_completePanel", last);
             Assert.Contains("_emailText \"me@mail.example\"", screen);
@@ -103,17 +115,20 @@ namespace Tests
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
 
         // Job 3: a free satellite is registered for from its information (the registration popup confirms it, the players tab,
-        // opened once while it was empty, lists the player with the start chips, and the information offers to unregister),
-        // and the unregistration is confirmed and done.
+        // opened once while it was empty, lists the player with the start chips, the blinds tab lists the levels on its first
+        // view and when opened again, and the information offers to unregister), and the unregistration is confirmed and done.
         [Fact]
         public void RegisteringAndUnregisteringForASatellite()
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
-                "click _normal", "wait 3", "click tab_players", "wait 2", "click tab_detail", "wait 1", "click _regist_btn", "wait 2",
-                "click _confirmButton", "wait 2",
-                "click _complete_registration_btn", "wait 1", "click tab_players", "wait 2", "screen", "click _unreg_btn", "wait 1",
-                "click _buttonUnRegisterObj", "wait 2", "screen");
+                "click _normal", "wait 3", "click tab_blinds", "wait 2", "screen", "click tab_players", "wait 2", "click tab_detail",
+                "wait 1", "click _regist_btn", "wait 2", "click _confirmButton", "wait 2",
+                "click _complete_registration_btn", "wait 1", "click tab_players", "wait 2", "screen", "click tab_blinds", "wait 2",
+                "screen", "click _unreg_btn", "wait 1", "click _buttonUnRegisterObj", "wait 2", "screen");
+            var screens = screen.Split("RumManager");
+            Assert.Matches("_level_text \"1\"\r?\n *_blinds_text \"50/100\"", screens[^4]);
+            Assert.Matches("_level_text \"1\"\r?\n *_blinds_text \"50/100\"", screens[^2]);
             Assert.Matches("_player_text \"Player100001\"\n *_chips_text\n *_layout\n *noIcon\n *Text \"10,000\"", screen.Replace("\r", ""));
             Assert.Contains("popup_instantiate_bottom_W_Satellite_UnRegistration_W(Clone)", screen);
             Assert.Contains("_unregistration_complete_obj", screen);

@@ -27,6 +27,8 @@ namespace Server
         public bool FinalTable;
         /// <summary>Whether the table's first hand was dealt (until then the players are told when it starts).</summary>
         public bool Begun;
+        /// <summary>Each seat's knock-outs: the players it took the last chips of.</summary>
+        public readonly Dictionary<Seat, List<Seat>> KnockedOut = new Dictionary<Seat, List<Seat>>();
     }
 
     public partial class GameServer
@@ -37,7 +39,11 @@ namespace Server
         // a hyper turbo's clock: short levels, a break (with the add-on) after the first
         private const int LevelSeconds = 6, BreakSeconds = 5, BreakAfterLevel = 1;
 
-        private static long LevelBB(int level_) => 200L * level_;
+        internal static long LevelBB(int level_) => 200L * level_;
+
+        /// <summary>A stack's rank among the stacks still in: one more than the stacks above it (equal stacks share the
+        /// rank); the table, the lobby's detail and its players list rank by it.</summary>
+        internal static int StackRank(IEnumerable<long> stacks_, long stack_) => 1 + stacks_.Count(x => x > stack_);
 
         /// <summary>The table of a running tournament that GS_Info gave the player: the player's seat (made with the start
         /// chips on the first visit) takes the link, and the house player sits in against a lone player.</summary>
@@ -129,7 +135,7 @@ namespace Server
         private static long Prize(TourPlay p_, out _e_currency ty_)
         {
             ty_ = p_.Tour.PrizeTicket != 0 ? (_e_currency)p_.Tour.PrizeTicket : _e_currency.club_chip;
-            return p_.Tour.PrizeTicket != 0 ? 1 : p_.Tour.BuyIn * p_.Entries;
+            return p_.Tour.PrizeTicket != 0 ? 1 : Math.Max(p_.Tour.Guarantee, p_.Tour.BuyIn * p_.Entries);
         }
 
         /// <summary>The name of the ticket the winner gets (the lobby's prize lines too).</summary>
@@ -180,7 +186,8 @@ namespace Server
                     itm_rank = 1,
                 });
                 // a player still in: the place by chips; one knocked out: the place finished in
-                int rank = alive.FindIndex(s => s.Client == c) + 1;
+                Seat mine = alive.FirstOrDefault(s => s.Client == c);
+                int rank = mine == null ? 0 : StackRank(alive.Select(s => s.Chips), mine.Chips);
                 if (rank == 0 && c.Account != null && p.Out.Contains(c.Account.UserNo)) rank = p.Tour.Places.LastOrDefault(x => x.UserNo == c.Account.UserNo).Rank;
                 if (rank > 0) Send(c, new gcs_tco.P_TGM_Rank_INFO { rank = rank });
                 Send(c, new gcs_tco.P_TGM_Stack_INFO { average = Average(t_), min = alive.Count > 0 ? alive.Min(s => s.Chips) : 0, max = alive.Count > 0 ? alive.Max(s => s.Chips) : 0 });
@@ -234,13 +241,15 @@ namespace Server
 
         /// <summary>After a hand: who has no chips left is out, in the place of the players still in (and told to the lobby,
         /// which then takes their re-entry); the last one wins when none of those out may re-enter.</summary>
-        private void TourHandEnd(Table t_)
+        private void TourHandEnd(Table t_, Seat winner_)
         {
             TourPlay p = _tourPlays[t_];
             List<Seat> busted = t_.Seats.Where(s => s != null && s.Chips == 0).ToList();
             int place = Alive(t_) + busted.Count;
             foreach (Seat s in busted)
             {
+                if (!p.KnockedOut.ContainsKey(winner_)) p.KnockedOut[winner_] = new List<Seat>();
+                p.KnockedOut[winner_].Add(s);
                 Reward(t_, s, place--);
                 if (s.Account != null) p.Out.Add(s.Account.UserNo);
                 if (s.Account != null) _state.TourBustOut?.Invoke(p.Tour, s.Account.UserNo);
@@ -284,19 +293,22 @@ namespace Server
             long prize = Prize(p, out ty);
             p.Tour.Places.Add((s_.Account?.UserNo ?? 0, s_.Name, rank_, rank_ == 1 ? prize : 0));
             if (s_.Client == null) return;
+            List<Seat> ko = p.KnockedOut.TryGetValue(s_, out List<Seat> k) ? k : new List<Seat>();
             Send(s_.Client, new gcs_tco.P_TGM_Reward_NOTI
             {
                 club_no = p.Tour.ClubNo,
                 tournament_name = p.Tour.Name,
                 rank = rank_,
-                prize_currency_ty = rank_ == 1 ? ty : _e_currency.none,
+                // a stage ticket in a kind the game shows by its name, other prizes in their currency
+                prize_currency_ty = rank_ != 1 ? _e_currency.none : PrizeName(p.Tour) != "" ? _e_currency.satellite_ticket : ty,
                 prize_amount = rank_ == 1 ? prize : 0,
                 prize_name = rank_ == 1 ? PrizeName(p.Tour) : "",
                 game_end_yn = rank_ == 1,
                 play_seconds = (int)(Now() - p.Started),
                 start_chip = p.Tour.StartChip,
-                split_data = new gcs.P_Split(),
+                split_data = new gcs.P_Split { sent_total_cnt = (ushort)ko.Count, is_list_end = true },
                 re_entry_yn = rank_ != 1 && CanReEnter(p, s_),
+                knock_out_list = ko.Select(x => new gcs.P_TG_Knock_Out_User_Data { nickname = x.Name, country_code = x.Account?.Country ?? "", user_img = x.Account?.Img ?? "" }).ToList(),
             });
         }
     }

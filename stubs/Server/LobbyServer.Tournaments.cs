@@ -124,9 +124,10 @@ namespace Server
             return (t_.BuyIn + t_.Fee).ToString("N0");
         }
 
+        // as the game server's Prize pays the winner: a ticket prize one ticket, else the buy-ins taken (entries and re-entries), at least the guarantee
         private static long TotalPrize(Tournament t_)
         {
-            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : Math.Max(Math.Max(1, t_.Guarantee), t_.Registered.Count / 10);
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : t_.PrizeTicket != 0 ? 1 : Math.Max(t_.Guarantee, t_.BuyIn * t_.Entries.Values.Sum(e => e));
         }
 
         private static lcs._s_open_tour_info OpenTourInfo(Tournament t_)
@@ -417,7 +418,7 @@ namespace Server
                 lr_state = Tour._e_lr_state.time,
                 lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
                 standby_end_time = 0,
-                my_rank = my_stack > 0 && playing ? 1 + stacks.Count(c => c > my_stack) : PlaceOf(t_, s_.Account.UserNo),
+                my_rank = my_stack > 0 && playing ? GameServer.StackRank(stacks, my_stack) : PlaceOf(t_, s_.Account.UserNo),
                 my_stack = my_stack,
                 avgerage = stacks.Count > 0 ? (long)stacks.Average() : 0,
                 largest = stacks.Count > 0 ? stacks.Max() : 0,
@@ -462,6 +463,9 @@ namespace Server
             if (!Read(req, po_)) return;
             Tournament t = FindTour(req.tour_no);
             _e_err_t err = TourErr(s_, t);
+            // the registered players and the players at the tables in play (the house player, user 0, too)
+            var seats = t == null ? new List<(long user_no, long chips)>() : _state.TourTablesOf(t.TourNo).seats;
+            List<long> users = t == null ? new List<long>() : t.Registered.Union(seats.Select(x => x.user_no)).ToList();
             s_.Link.Send(new lcs_mtt.P_MTT_Players_Start_RES
             {
                 err_cd = err,
@@ -472,7 +476,7 @@ namespace Server
                 ended_tour_view = req.ended_tour_view,
                 is_reg_view_list = req.is_reg_view_list,
                 is_exist_data_in_res = false,
-                total_cnt = t == null ? 0 : t.Registered.Count,
+                total_cnt = users.Count,
                 state = t == null ? Tour._e_state.none : TourState(t),
                 lr_type = Tour._e_lr_state.time,
                 view_uid = req.view_uid,
@@ -481,9 +485,8 @@ namespace Server
                 bounty_ty = Tour._e_bounty.none,
             }, req.request_uid);
             if (err != _e_err_t.no_error) return;
-            int rank = 0;
-            var seats = _state.TourTablesOf(t.TourNo).seats;
-            var rows = t.Registered.OrderByDescending(u => StackOf(t, seats, u)).Select(u =>
+            List<long> stacks = users.Select(u => StackOf(t, seats, u)).Where(x => x > 0).ToList();
+            var rows = users.OrderByDescending(u => StackOf(t, seats, u)).Select(u =>
             {
                 Account a;
                 _state.Accounts.TryGetValue(u, out a);
@@ -491,11 +494,12 @@ namespace Server
                 t.Entries.TryGetValue(u, out entries);
                 return new lcs.P_MTT_InGame_Rank_Change
                 {
-                    nickname = a?.Nickname ?? "",
+                    nickname = a?.Nickname ?? (u == 0 ? "House" : ""),
                     country_code = a?.Country ?? "",
                     entry_no = entries,
                     game_end = PlaceOf(t, u) > 0,
-                    ranking = ++rank,
+                    // a player still in: the rank by stacks, as the table gives it; one out: the place finished in
+                    ranking = PlaceOf(t, u) > 0 ? PlaceOf(t, u) : GameServer.StackRank(stacks, StackOf(t, seats, u)),
                     stack = StackOf(t, seats, u),
                     prize_ty = _e_currency.none,
                     prize_amount = 0,
@@ -516,7 +520,7 @@ namespace Server
                 total_cnt = rows.Count,
                 state = TourState(t),
                 lr_type = Tour._e_lr_state.time,
-                curr_blind_bb = 100,
+                curr_blind_bb = (int)(_state.TourClockOf(t.TourNo).level?.curr_bb ?? Blind(1).bb),
                 datas = rows.Skip(Math.Max(0, req.s_idx)).Take(req.page_size <= 0 ? rows.Count : req.page_size).ToList(),
             });
         }
@@ -658,8 +662,9 @@ namespace Server
             s_.Link.Send(new lcs_mtt.P_MTT_Prize_End_RES { err_cd = _e_err_t.no_error, relay_gc_key = req.relay_gc_key, view_uid = req.view_uid }, req.request_uid);
         }
 
-        // one blind structure: level n has the big blind 100 * 2^(n/2) rounded, ante from level 4, 10 minutes a level
-        private const int BlindSetNo = 1;
+        // one blind structure: level n has the big blind 100 * 2^(n/2) rounded, ante from level 4, 10 minutes a level; a
+        // tournament whose table is in play lists the table's levels (GameServer.LevelBB) as its own set
+        private const int BlindSetNo = 1, TableBlindSetNo = 2;
         private const int BlindLevels = 20;
 
         private static lcs.P_Blind Blind(int level_)
@@ -674,14 +679,15 @@ namespace Server
             if (!Read(req, po_)) return;
             Tournament t = FindTour(req.tour_no);
             _e_err_t err = TourErr(s_, t);
+            var clock = _state.TourClockOf(req.tour_no);
             s_.Link.Send(new lcs_mtt.P_Tour_Blinds_Info_RES
             {
                 err_cd = err,
                 tour_no = req.tour_no,
                 start_chips = t?.StartChip ?? 0,
-                current_level = t != null && TourState(t) == Tour._e_state.play ? 1 : 0,
+                current_level = clock.level != null ? clock.level.curr_level : t != null && TourState(t) == Tour._e_state.play ? 1 : 0,
                 multiday_end_blind_level = 0,
-                blind_set_no = BlindSetNo,
+                blind_set_no = clock.level != null ? TableBlindSetNo : BlindSetNo,
                 relay_gc_key = req.relay_gc_key,
                 re_entry_cnt = t?.ReEntries ?? 0,
             }, req.request_uid);
@@ -691,7 +697,8 @@ namespace Server
         {
             var req = new lcs_mtt.P_Tour_Blinds_Detail_Info_REQ();
             if (!Read(req, po_)) return;
-            _e_err_t err = s_.Account == null ? _e_err_t.not_login : req.blind_set_no != BlindSetNo ? _e_err_t.common_no_found : _e_err_t.no_error;
+            _e_err_t err = s_.Account == null ? _e_err_t.not_login : req.blind_set_no != BlindSetNo && req.blind_set_no != TableBlindSetNo ? _e_err_t.common_no_found : _e_err_t.no_error;
+            int seconds = _state.TourClockOf(req.tour_no).level_seconds;
             s_.Link.Send(new lcs_mtt.P_Tour_Blinds_Detail_Info_RES
             {
                 err_cd = err,
@@ -704,7 +711,8 @@ namespace Server
                 multiday_no = 0,
                 multiday_step = 0,
                 multiday_end_blind_level = 0,
-                datas = err == _e_err_t.no_error ? Enumerable.Range(1, BlindLevels).Select(Blind).ToList() : new List<lcs.P_Blind>(),
+                datas = err != _e_err_t.no_error ? new List<lcs.P_Blind>() : req.blind_set_no == BlindSetNo ? Enumerable.Range(1, BlindLevels).Select(Blind).ToList()
+                    : Enumerable.Range(1, BlindLevels).Select(n => new lcs.P_Blind { sb = (int)GameServer.LevelBB(n) / 2, bb = (int)GameServer.LevelBB(n), interval = seconds }).ToList(),
             }, req.request_uid);
         }
 
@@ -1058,7 +1066,11 @@ namespace Server
             public long Buyin;
             public DateTime StartUtc;
             public bool EnableRegister = true;
+            /// <summary>Whether a live ticket pays its buy-in too (created_live_ticket).</summary>
+            public bool LiveTicket;
             public HashSet<long> Registered = new HashSet<long>();
+            /// <summary>The registered players whose live ticket paid the buy-in.</summary>
+            public HashSet<long> ByTicket = new HashSet<long>();
         }
 
         private List<LiveTour> _liveTours;
@@ -1070,7 +1082,7 @@ namespace Server
             _liveTours = new List<LiveTour>
             {
                 new LiveTour { No = 501, Name = "Spring Main Event", Brand = "WSOP", Brand2 = "wsop", Venue = "Grand Casino", Buyin = 150000, StartUtc = now.AddDays(10) },
-                new LiveTour { No = 502, Name = "High Roller Cup", Brand = "WSOP", Brand2 = "wsop", Venue = "Harbour Resort", Buyin = 500000, StartUtc = now.AddDays(20) },
+                new LiveTour { No = 502, Name = "High Roller Cup", Brand = "WSOP", Brand2 = "wsop", Venue = "Harbour Resort", Buyin = 500000, StartUtc = now.AddDays(20), LiveTicket = true },
                 new LiveTour { No = 503, Name = "Closed Classic", Brand = "APT", Brand2 = "apt", Venue = "City Club", Buyin = 30000, StartUtc = now.AddDays(3), EnableRegister = false },
             };
             return _liveTours;
@@ -1148,8 +1160,8 @@ namespace Server
                 res.start_time = Unix(t.StartUtc);
                 res.registered = t.Registered.Contains(s_.Account.UserNo);
                 res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
-                res.created_live_ticket = false;
-                res.live_ticket = 0;
+                res.created_live_ticket = t.LiveTicket;
+                res.live_ticket = (int)Balance(s_.Account, (byte)_e_currency.live_ticket);
                 res.verified_of_kyc = Verified(s_.Account);
                 res.enable_register = t.EnableRegister;
                 res.cant_register_by_remain_time = false;
@@ -1183,6 +1195,7 @@ namespace Server
                 s_.Account.Balances[curr] = Balance(s_.Account, curr) - cost;
                 LogBalance(s_.Account, curr, -cost, "title_live_register", t.Name);
                 t.Registered.Add(s_.Account.UserNo);
+                if (req.buyin_ticket) t.ByTicket.Add(s_.Account.UserNo);
                 res.currency_value = s_.Account.Balances[curr];
                 res.reg_dt = Unix(DateTime.UtcNow);
                 res.enable_cancel = true;
@@ -1191,7 +1204,7 @@ namespace Server
             if (err == _e_err_t.no_error && !req.buyin_ticket) TellTDollarChanged(s_);
         }
 
-        // a cancel gives the T-dollar buy-in back
+        // a cancel gives the buy-in back as it was paid: the live ticket, or the T-dollars
         private void LiveTourCancel(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_mtt.P_Live_Tour_Cancel_REQ();
@@ -1202,9 +1215,11 @@ namespace Server
             if (err == _e_err_t.no_error)
             {
                 t.Registered.Remove(s_.Account.UserNo);
-                s_.Account.Balances[(byte)_e_currency.tdollar] = Balance(s_.Account, (byte)_e_currency.tdollar) + t.Buyin;
-                LogBalance(s_.Account, (byte)_e_currency.tdollar, t.Buyin, "title_live_unregister", t.Name);
-                res.tdollar = s_.Account.Balances[(byte)_e_currency.tdollar];
+                byte curr = t.ByTicket.Remove(s_.Account.UserNo) ? (byte)_e_currency.live_ticket : (byte)_e_currency.tdollar;
+                long back = curr == (byte)_e_currency.tdollar ? t.Buyin : 1;
+                s_.Account.Balances[curr] = Balance(s_.Account, curr) + back;
+                LogBalance(s_.Account, curr, back, "title_live_unregister", t.Name);
+                res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
             }
             s_.Link.Send(res, req.request_uid);
             if (err == _e_err_t.no_error) TellTDollarChanged(s_);
