@@ -135,7 +135,7 @@ namespace Server
         private static long Prize(TourPlay p_, out _e_currency ty_)
         {
             ty_ = p_.Tour.PrizeTicket != 0 ? (_e_currency)p_.Tour.PrizeTicket : _e_currency.club_chip;
-            return p_.Tour.PrizeTicket != 0 ? 1 : Math.Max(p_.Tour.Guarantee, p_.Tour.BuyIn * p_.Entries);
+            return p_.Tour.PrizeTicket != 0 ? 1 : System.Math.Max(p_.Tour.Guarantee, p_.Tour.BuyIn * p_.Entries);
         }
 
         /// <summary>The name of the ticket the winner gets (the lobby's prize lines too).</summary>
