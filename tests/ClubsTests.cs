@@ -317,6 +317,8 @@ namespace Tests
             Assert.Contains("The name must be 2 to 40 characters long.", parts[0]);
             // the payout guide: the second scheme pays two places of the 2 to 10 entries
             Assert.Matches(@"popup_instantiate_layout_SNG_PayOuts\(Clone\)[\s\S]*?_range ""2 ~ 10""\s+_1st ""65%""\s+_2nd ""35%""", parts[1]);
+            // its three schemes are one group: picking the second turns the first off
+            Assert.Matches(@"_navigator\s+_0 \[toggle off\]\s+_1 \[toggle on\]\s+_2 \[toggle off\]", parts[1]);
             parts = parts[1..];
             // the saved template is listed on the template tab
             Assert.Contains("_mtt_title_text \"Sunday SNG\"", parts[1]);
