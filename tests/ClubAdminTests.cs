@@ -95,7 +95,7 @@ namespace Tests
             Assert.Contains("_recordChipsText \"<color=#E42A05>20</color>\"", parts[4]);
             Assert.DoesNotContain("+50</color>", parts[4]);
         }
-        // job 14: the club data of a new club: the server's list of its games (none yet) in the club's time zone, and the
+        // job 14: the bottom menu's inbox opens the club's inbox; the club data of a new club: the server's list of its games (none yet) in the club's time zone, and the
         // range picked in its date picker; the club admin of a master shows the master panel: the club's creation date (today) and its all-games figures
         [Fact]
         public void ClubDataAndTheMastersAdminPanelShowTheClubFigures()
@@ -106,10 +106,13 @@ namespace Tests
             var from = today.Day > 1 ? today.AddDays(-1) : today;
             string Tap(System.DateTime d) { int i = (int)today.AddDays(1 - today.Day).DayOfWeek + d.Day - 1; return $"click _origin(Clone)/_w{i / 7}/_d{i % 7}/_button"; }
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
+                "click Lobby_Club_View(Clone)/_bottom_btn/_inbox_button", "wait 2",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 2", "screen",
                 "click _datePickButton", "wait 2", "click _buttonNext", "wait 1", Tap(from), Tap(today), "click _confirmButton", "wait 2", "screen",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen"));
             var parts = screen.Split("--\n");
+            // the bottom menu's inbox button opens the club's inbox
+            Assert.Contains("popup_instantiate_fullscreen_InBox(Clone)", parts[0]);
             Assert.Contains("_utcZoneText \"UTC+00:00\"", parts[0]);
             Assert.Contains("_gameDataText \"0\"", parts[0]);
             Assert.Contains("_dateText \"" + from.ToString("yyyy-MM-dd") + " ~ " + today.ToString("yyyy-MM-dd") + "\"", parts[1]);
