@@ -273,6 +273,7 @@ namespace Server
                 {
                     next.Registered.Add(w.Account.UserNo);
                     next.Entries[w.Account.UserNo] = 1;
+                    _state.TourRegistered?.Invoke(next, w.Account.UserNo);
                 }
                 Reward(t_, w, 1);
                 p.Over = true;

@@ -12,6 +12,8 @@ namespace Server
         partial void RegisterTourExtras()
         {
             _state.TourBustOut += TourBustOut;
+            // a club satellite's winner is told its registration for the MTT it feeds
+            _state.TourRegistered += (t, u) => { foreach (LobbySession s in SessionsOf(u)) s.Link.Send(new lcs_mtt.P_MTT_Registration_INFO { data = new lcs._s_tour_and_table_no { club_no = t.ClubNo, tour_no = t.TourNo, entry_no = 1, state = Tour._e_reg_state.registed } }); };
             // two stage 2 tickets: an entry to the stage 2 satellite and a re-entry
             var pair = new CouponConf();
             pair.Rewards.Add(((byte)_e_currency.generic_ticket, "Stage 2 Ticket", 2, (byte)_e_user_membership.none, (byte)_e_currency.stage_2_ticket));

@@ -239,6 +239,8 @@ namespace Server
         public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> RingHandsOf = (g, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
+        /// <summary>Raised by the game servers when a club satellite's winner (user_no) is registered for the MTT it feeds.</summary>
+        public Action<Tournament, long> TourRegistered;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
         public Action<Tournament> TourStop;
         /// <summary>Set by the lobby: a player's membership grade while it lasts (none otherwise).</summary>
