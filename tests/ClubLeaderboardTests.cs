@@ -53,19 +53,20 @@ namespace Tests
             Assert.DoesNotContain("popup_instantiate_layer_Leaderboard_Result(Clone)", parts[1]);
         }
 
-        // job 11.11: a guest's own club has "Big MTT" (made from the MTT form); in a new MTT form the satellite switch opens
+        // job 11.11: a guest's own club has "Big MTT" (made from the MTT form, starting tomorrow); in a new MTT form the satellite switch opens
         // the picker of the MTTs a satellite may feed, which lists Big MTT; picking it turns satellite on with Big MTT as the
-        // target (the first form closed once its MTT was made). The satellite "Sat One" (a lower buy-in, an earlier start) is
+        // target (the first form closed once its MTT was made). The satellite "Sat One" (a lower buy-in, starting today) is
         // made: the list marks it "Stage 1" and Big MTT "Final", and Big MTT's information opens a fifth tab listing Sat One
         [Fact]
         public void MasterPicksTheMttANewSatelliteFeeds()
         {
             using var server = new ServerStandIn();
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, .. StartRun.OwnerMakesAnMtt,
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), [.. StartRun.GuestMakesAClub, .. StartRun.OwnerMakesAnMtt[..7],
+                "scroll _date/_view 1", "wait 1", .. StartRun.OwnerMakesAnMtt[7..],
                 "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2", "click _mtt_panel/_satellite/_off", "wait 3", "screen",
                 "click popup_instantiate_layer_SatelliteTarget(Clone)/_panel/_scroll/Viewport/Content/Lobby_Club_Game_List_Item(Clone)", "wait 2",
                 "screen", "type _mtt_panel/_table_name_input_field Sat One", "click _mtt_panel/_total_buy_in_textfield", "type _mtt_panel/_total_buy_in_inputfield 20",
-                "click _mtt_panel/_start_time_text", "wait 2", "scroll _minute/_view -3", "wait 1", "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1",
+                "click _mtt_panel/_start_time_text", "wait 2", "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1",
                 "click _mtt_panel/_create_game_button", "wait 3", "screen", "click _enter_button#2", "wait 3", "click tab_satellite", "wait 3", "screen"]).Split("--\n");
             var picker = parts[0].Substring(parts[0].IndexOf("popup_instantiate_layer_SatelliteTarget(Clone)"));
             Assert.Matches(@"^popup_instantiate_layer_SatelliteTarget\(Clone\)\s+_panel\s+_scroll\s+Viewport\s+Content\s+Lobby_Club_Game_List_Item\(Clone\) \[button\][\s\S]*?_text ""MTT""[\s\S]*?_label ""Big MTT""", picker);

@@ -377,8 +377,8 @@ namespace Tests
             Assert.DoesNotContain("_mtt_panel", parts[2]);
         }
 
-        // #35.6: the MTT form's multi-day switch shows day 1 and the final day; a start is picked for each (the final day's
-        // five hours on) and the event is made: the club's list shows its Day 1A flight and its Final Day, and the final
+        // #35.6: the MTT form's multi-day switch shows day 1 and the final day; a start is picked for each (the final day a
+        // day on) and the event is made: the club's list shows its Day 1A flight and its Final Day, and the final
         // day's information opens a fifth tab, "Day 1 Flights", listing the Day 1A flight
         [Fact]
         public void TheOwnerMakesAMultiDayMttAndItsFinalDayListsItsDay1Flights()
@@ -388,7 +388,7 @@ namespace Tests
                 "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
                 "type _mtt_panel/_table_name_input_field Long Run", "click _mtt_panel/_multi_day/_off", "wait 2",
                 "click _day1/_flight/_timeButton", "wait 2", "click _confirmButton", "wait 1",
-                "click _day2/_flight/_timeButton", "wait 2", "scroll _hour/_view 5", "wait 1", "click _confirmButton", "wait 1",
+                "click _day2/_flight/_timeButton", "wait 2", "scroll _date/_view 1", "wait 1", "click _confirmButton", "wait 1",
                 "click _mtt_panel/_create_game_button", "wait 3", "screen",
                 "click _enter_button#2", "wait 3", "click tab_satellite", "wait 3", "screen")).Split("\n--\n");
             Assert.Equal(3, parts.Length);
