@@ -138,7 +138,8 @@ namespace Tests
         // Job 7: the server's lucky draw is offered at log-in and entered; a coupon typed on the me tab: an unknown code is
         // refused under the field, the server's welcome code gives its ticket in the reward popup. A friend who joins with
         // the player's user ID as referral code (after one naming no player, refused) opens the first refer-a-friend step (of
-        // three, the last a gift card), which the player then claims.
+        // three, the last a gift card), which the player then claims; with two more friends the gift card is claimed too, to
+        // the e-mail typed on its first step and shown on its second.
         [Fact]
         public void LuckyDrawCouponAndReferAFriend()
         {
@@ -154,18 +155,25 @@ namespace Tests
             Assert.Contains("popup_instantiate_layer_coupon_reward_W(Clone)", screen);
             Assert.Contains("_rewardText \"Stage 2 Ticket\"", screen);
             var id = Regex.Match(screen, "_user_id_text \"ID: ([^\"]+)\"").Groups[1].Value;
+            var more = Enumerable.Range(0, 2).Select(_ => System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(),
+                "wait 8", "click _guest_login_button", "wait 6", "type _refer_code_inputfield " + id, "click btn_ok", "wait 2"))).ToArray();
             var friend = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
                 "type _refer_code_inputfield NOSUCH123", "click btn_ok", "wait 2", "screen",
                 "type _refer_code_inputfield " + id, "click btn_ok", "wait 2");
             Assert.Contains("The account does not exist.", friend);
+            System.Threading.Tasks.Task.WaitAll(more);
             screen = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click _refer_a_friend_btn_obj", "wait 2", "screen",
-                "click _claimButton", "wait 1", "screen", "click _confirmButton", "wait 2", "screen");
-            Assert.Contains("_friendText \"1\"", screen);
+                "click _claimButton", "wait 1", "screen", "click _confirmButton", "wait 2", "click _claimButton#3", "wait 1",
+                "type _input_user_id_inputField dara.voss@riverboard.example", "click _next_button", "wait 1", "screen",
+                "click _confirm_button", "wait 2", "screen");
+            Assert.Contains("_friendText \"3\"", screen);
+            Assert.Contains("_email_text \"dara.voss@riverboard.example\"", screen);
             Assert.Contains("_rankText \"3\"", screen);
             Assert.Contains("Gift Card($50)", screen);
             Assert.Contains("_rewardCountText \"1 Ticket(s)\"", screen);
             var last = screen.Substring(screen.LastIndexOf("Refer_A_Friend_Event(Clone)"));
-            Assert.Contains("_recvGo", last);
+            Assert.Matches("_recvGo\r?\n *_ticketGo", last);
+            Assert.Matches("_recvGo\r?\n *_amazonGo", last);
         }
 
         // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave;
