@@ -96,6 +96,14 @@ namespace Server
             On(gcs_co.Select_Reserve_Save_INFO, ReserveSave);
             On(gcs_play.App_Background_INFO, AppBackground);
             _state.SeatsOf = n => _tables.TryGetValue(n, out Table t) ? t.Seats.Where(x => x != null).Select(x => (x.Idx, x.Account?.UserNo ?? 0, x.Name, x.Chips)).ToList() : new List<(int, long, string, long)>();
+            // a seat left in progress: the minimum buy-in from the club's chips, no link (the turns time out until the player is back)
+            _state.SeatLeft = (n, a) =>
+            {
+                Table t = GetTable(_state.Tables[n]);
+                int idx = Array.IndexOf(t.Seats, null);
+                t.Seats[idx] = new Seat { Idx = idx, Account = a, Name = a.Nickname, Chips = t.Conf.BuyinMin };
+                _state.Clubs[t.Conf.ClubNo].Members[a.UserNo] -= t.Conf.BuyinMin;
+            };
             RegisterTableExtras();
             RegisterSeats();
             RegisterApproval();

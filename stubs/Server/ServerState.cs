@@ -63,6 +63,9 @@ namespace Server
         public string ClubMembership = "";
         /// <summary>The dealer shuffles with this seed (the same cards each run, for tests); null: unseeded.</summary>
         public int? DealSeed;
+        /// <summary>The house club has this many more tables, NLH 0.1/0.2 #1 and on, at each of which a new account holds a seat
+        /// (as tables left in progress on another device).</summary>
+        public int LeftTables;
 
         public int HttpPort => Port;
         public int LsPort => Port + 1;
@@ -243,6 +246,9 @@ namespace Server
         public Action<Tournament, long> TourRegistered;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
         public Action<Tournament> TourStop;
+        /// <summary>The tables of --left-tables, and (set by the game servers) the seat a new account takes at one of them.</summary>
+        public readonly List<int> LeftTables = new List<int>();
+        public Action<int, Account> SeatLeft;
         /// <summary>Set by the lobby: a player's membership grade while it lasts (none otherwise).</summary>
         public Func<Account, RALVEREL._e_user_membership> MembershipOf = a => RALVEREL._e_user_membership.none;
 
@@ -272,6 +278,8 @@ namespace Server
                 TableConf x = NewTable(house, "NLH 1/2 RIT", 101, 6, 100, 200, 4000, 20000);
                 x.Rit = x.Aii = x.Squeeze = true;
             }
+            for (int i = 1; i <= config_.LeftTables; i++)
+                LeftTables.Add(NewTable(house, "NLH 0.1/0.2 #" + i, 101, 6, 10, 20, 400, 2000).TableNo);
         }
 
         public Club NewClub(string name_, long owner_)
@@ -320,6 +328,7 @@ namespace Server
             Accounts[a.UserNo] = a;
             Club house;
             if (Clubs.TryGetValue(HouseClubNo, out house)) Join(house, a.UserNo);
+            foreach (int t in LeftTables) SeatLeft?.Invoke(t, a);
             return a;
         }
 
