@@ -125,6 +125,26 @@ namespace Tests
             Assert.Contains("_textName \"Player100001\"", third.Substring(third.IndexOf("NHPLOGameTable(Clone)")));
         }
 
+        // job 9, more than four tables in progress (#38 item 5): the log-in lists them (the club's row, then a row a table) to
+        // pick up to four; the three picked open, the fourth slot stays free
+        [Fact]
+        public void ALogInWithFiveTablesInProgressListsThemAndThePickedOnesOpen()
+        {
+            using var server = new ServerStandIn("--left-tables", "5");
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6", "click btn_ok", "wait 3",
+                "click _check/_button", "click _check/_button#3", "click _check/_button#5", "screen", "click _confirm_button", "wait 6",
+                "screen").Split("\n--\n");
+            var list = parts[0].Substring(parts[0].IndexOf("popup_instantiate_layer_W_Recovery_Multi_Table_List(Clone)"));
+            Assert.Contains("_name_text \"Stand-in Club\"", list);
+            Assert.Contains("_title_text \"NLH 0.1/0.2 #5\"", list);
+            Assert.Equal(3, list.Split("_check_obj").Length - 1);
+            Assert.Equal(2, list.Split("_uncheck_obj").Length - 1);
+            Assert.DoesNotContain("Recovery_Multi_Table_List", parts[1]);
+            Assert.Equal(3, parts[1].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Equal(3, parts[1].Split("_textName \"Player100001\"").Length - 1);
+            Assert.Contains("table3\n      _goEmpty", parts[1]);
+        }
+
         // job 10: server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message (its
         // banner) and its cancel, an older forced version (ignored), the maintenance reserve, then the block that sends
         // the player back to the login screen
