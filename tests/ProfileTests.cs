@@ -160,10 +160,12 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Steps(
-                "click _help_button", "wait 2", "click _privacy_button", "click _terms_button",
+                "click _help_button", "wait 2", "click _privacy_button", "click _terms_button", "click _faq_button", "click _help_mail_button",
                 "click _contact_us_button", "wait 3", "screen"));
             Assert.Contains("[Application.OpenURL] https://www.service.example/privacy", screen);
             Assert.Contains("[Application.OpenURL] https://www.service.example/terms", screen);
+            Assert.Contains("[Application.OpenURL] https://www.service.example/faq", screen);
+            Assert.Contains("[Application.OpenURL] mailto:help@support.example?subject=&body=", screen);
             Assert.Contains("Http/Api/ClientLog/Post Succeeded", screen);
             Assert.Contains("popup_instantiate_fullscreen_W_Live_Chat(Clone)", screen);
         }
