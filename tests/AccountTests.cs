@@ -30,12 +30,13 @@ namespace Tests
             Assert.Contains("This e-mail address is already in use.", taken);
         }
 
-        // job 7: change the password of an e-mail account (a wrong current password is refused), then log in with the new one
+        // job 7: change the password of an e-mail account (a wrong current password is refused; each typed password can be
+        // shown and hidden again), then log in with the new one; the account's deletion asks for it (shown and hidden too)
         [Fact]
         public void EmailAccountChangesItsPassword()
         {
             using var server = new ServerStandIn();
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
                 "click _guest_login_button", "wait 5",
                 "click _bind_email_button", "wait 1",
                 "type _emailInputField change@b.example", "click _continueButton", "wait 4",
@@ -44,15 +45,27 @@ namespace Tests
                 "click _change_password_button", "wait 1",
                 "type _current_password_inputField wrongpass1", "type _new_password_inputField secret456",
                 "type _new_password_confirm_inputField secret456", "click _change_btn", "wait 1",
+                "click _current_password_visible_button", "click _password_visible_button", "click _confirm_password_visible_button",
+                "screen",
+                "click _current_password_invisible_button", "click _password_invisible_button", "click _confirm_password_invisible_button",
                 "screen",
                 "type _current_password_inputField secret123", "click _change_btn", "wait 2",
                 "screen",
                 "click _ok_button", "click _logout_button", "wait 1", "click _logout_confirm_button", "wait 6",
                 "type _login_id_input change@b.example", "type _login_pw_input secret456", "click _login_button", "wait 5",
-                "screen");
-            Assert.Contains("The e-mail or password is incorrect.", screen);
-            Assert.Contains("popup_instantiate_layer_W_Change_Password_Complete(Clone)", screen);
-            Assert.Contains("MePanel(Clone)", screen.Substring(screen.LastIndexOf("LifeCycleSystem")));
+                "screen",
+                "click _help_button", "wait 1", "click _delete_account_button", "wait 1", "type _password_inputField secret456",
+                "click _password_visible_button", "screen", "click _password_invisible_button", "screen").Split("--\n");
+            Assert.Contains("The e-mail or password is incorrect.", screens[0]);
+            foreach (var (field, typed) in new[] { ("_current_password_inputField", "wrongpass1"), ("_new_password_inputField", "secret456"), ("_new_password_confirm_inputField", "secret456") })
+            {
+                Assert.Contains(field + " [input \"" + typed + "\"]\n        Text \"" + typed + "\"", screens[0]);
+                Assert.Contains(field + " [input \"" + typed + "\"]\n        Text \"" + new string('*', typed.Length) + "\"", screens[1]);
+            }
+            Assert.Contains("popup_instantiate_layer_W_Change_Password_Complete(Clone)", screens[2]);
+            Assert.Contains("MePanel(Clone)", screens[3]);
+            Assert.Contains("_password_inputField [input \"secret456\"]\n        Text \"secret456\"", screens[4]);
+            Assert.Contains("_password_inputField [input \"secret456\"]\n        Text \"*********\"", screens[5]);
         }
 
         // job 8: a guest deletes the account (the agreement box must be ticked) and is back on the login screen; it can't log in again
@@ -89,10 +102,18 @@ namespace Tests
                 "type _login_id_input fb@b.example", "type _login_pw_input secret123", "click _login_button", "wait 3",
                 "screen",
                 "click _facebook_button", "wait 2", "type id fb-user", "click Log in", "wait 5", "screen",
-                "type _new_password_inputField secret123", "type _new_password_confirm_inputField secret123", "click _change_btn", "wait 2",
+                "type _new_password_inputField secret123", "type _new_password_confirm_inputField secret123",
+                "click _password_invisible_button", "click _confirm_password_invisible_button", "screen",
+                "click _password_visible_button", "click _confirm_password_visible_button", "screen",
+                "click _change_btn", "wait 2",
                 "screen");
             Assert.Contains("This e-mail is linked to a Facebook account.", screen);
-            var setPassword = screen.Split("--\n")[1];
+            var parts = screen.Split("--\n");
+            Assert.Contains("_new_password_inputField [input \"secret123\"]\n        Text \"secret123\"", parts[2]);
+            Assert.Contains("_new_password_confirm_inputField [input \"secret123\"]\n        Text \"secret123\"", parts[2]);
+            Assert.Contains("_new_password_inputField [input \"secret123\"]\n        Text \"*********\"", parts[3]);
+            Assert.Contains("_new_password_confirm_inputField [input \"secret123\"]\n        Text \"*********\"", parts[3]);
+            var setPassword = parts[1];
             Assert.Contains("popup_instantiate_layer_W_Set_Password(Clone)", setPassword);
             Assert.Contains("_email_text \"fb@b.example\"", setPassword.Substring(setPassword.IndexOf("W_Set_Password(Clone)")));
             var last = screen.Substring(screen.LastIndexOf("LifeCycleSystem"));
