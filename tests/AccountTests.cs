@@ -146,6 +146,25 @@ namespace Tests
             Assert.Contains("_textName \"Player100001\"", third.Substring(third.IndexOf("NHPLOGameTable(Clone)")));
         }
 
+        // job 9: the lobby server is down past the reconnect window: the connection-failed popup shows to both players; one
+        // exits to the start, the other, once the server is back, reconnects from it (the club lists its tables again)
+        [Fact]
+        public async System.Threading.Tasks.Task LobbyServerDownShowsTheConnectionFailedPopup()
+        {
+            using var server = new ServerStandIn("--push down:45");
+            var exit = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+                "click _guest_login_button", "wait 42", "click _exit_button", "wait 8", "screen"));
+            var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8",
+                "click _guest_login_button", "wait 40", "screen", "wait 12", "click _reconnect_button", "wait 6",
+                "click Enter_Club_Button", "wait 4", "screen").Split("--\n");
+            var start = await exit;
+            Assert.Contains("_message \"Connection to the server failed.", screens[0]);
+            Assert.Contains("_reconnect_button [button]", screens[0]);
+            Assert.DoesNotContain("Connected_Failed", screens[1]);
+            Assert.Contains("NLH 1/2", screens[1]);
+            Assert.Contains("_guest_login_button", start.Substring(start.LastIndexOf("LifeCycleSystem")));
+        }
+
         // job 10: server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message (its
         // banner) and its cancel, an older forced version (ignored), the maintenance reserve, then the block that sends
         // the player back to the login screen

@@ -258,7 +258,7 @@ namespace Server
         /// <summary>
         /// One notice: notice:TEXT, wide:TEXT, wide-cancel, maintenance-reserve, maintenance-start[:TEXT], block,
         /// reload-config, force-update:VERSION, bundle-update:VERSION, system-notice:TITLE|TEXT (shown through conf p=5), inbox:TITLE|TEXT (a system inbox message),
-        /// drop (the lobby link is cut), trial (a membership trial offer), loyalty:TICKETS (a membership loyalty bonus) or
+        /// drop (the lobby link is cut), down:SECONDS (the lobby server is down that long), trial (a membership trial offer), loyalty:TICKETS (a membership loyalty bonus) or
         /// nft:WALLET (the NFT web page linked that wallet), braintree (the card-payment notice) or gift-membership:SECONDS
         /// (an operator's standard membership gift that ends in that many seconds).
         /// </summary>
@@ -330,6 +330,11 @@ namespace Server
                     break;
                 case "drop":
                     s_.Link.Close();
+                    break;
+                case "down":
+                    // the lobby server goes down for that many seconds: every link is cut and no link is kept till then
+                    _downUntil = DateTime.UtcNow.AddSeconds(int.Parse(text));
+                    foreach (LobbySession o in _sessions.ToList()) o.Link.Close();
                     break;
                 case "trial":
                     // a week's membership trial offer; its button leads to the membership shop

@@ -21,6 +21,8 @@ namespace Server
         private readonly ServerState _state;
         private readonly Dictionary<uint, Action<LobbySession, PacketObject>> _handlers = new Dictionary<uint, Action<LobbySession, PacketObject>>();
         private readonly List<LobbySession> _sessions = new List<LobbySession>();
+        /// <summary>Till then the lobby server is down (push down:SECONDS): each link is closed as it comes.</summary>
+        private DateTime _downUntil;
 
         public LobbyServer(ServerState state_)
         {
@@ -77,6 +79,7 @@ namespace Server
 
         public void Accept(Link link_)
         {
+            if (DateTime.UtcNow < _downUntil) { link_.Close(); return; }
             LobbySession s = new LobbySession { Link = link_ };
             link_.Tag = s;
             link_.OnPacket = (l, high, low, po) =>
