@@ -38,7 +38,8 @@ namespace Tests
         }
 
         // job 14: the linked wallet's NFT, searched by contract and token, is downloaded from the server, cropped to the
-        // avatar size (440 px of the 512 px image), uploaded and set as the avatar
+        // avatar size (440 px of the 512 px image), uploaded and set as the avatar; seated at a table, the player's own
+        // profile's avatar opens that NFT's details (#37 item 3)
         [Fact]
         public void NftIsSetAsTheAvatar()
         {
@@ -48,11 +49,16 @@ namespace Tests
             var screen = StartRun.Run(server, dataDir, Steps(
                 "click btn_change_avatar", "wait 2", "toggle type6", "wait 1",
                 "type _contact_address_input " + contract, "type _token_id_input 1", "click _buttonSearchNft",
-                "wait 2", "screen", "wait 2", "screen", "wait 2", "screen"));
+                "wait 2", "screen", "wait 2", "screen", "wait 2", "screen", "click home", "wait 3", "click Enter_Club_Button", "wait 4",
+                "click _enter_button", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn",
+                "click _confirmButton", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState", "wait 3",
+                "click popup_instantiate_layer_ProfilePopup_Me(Clone)/_avatarUi", "wait 3", "screen"));
             // the toast stays about three seconds: one of the screens two seconds apart shows it
             Assert.Contains("_infoText \"Your avatar has been changed.\"", screen);
             // once set, the avatar popup closes
-            Assert.DoesNotContain("popup_instantiate_layer_Choose_Avatar_W(Clone)", screen.Split("\n--\n")[^2]);
+            Assert.DoesNotContain("popup_instantiate_layer_Choose_Avatar_W(Clone)", screen.Split("\n--\n")[^3]);
+            Assert.Contains("popup_instantiate_layer_NFT_Detail(Clone)\n                  _title_text \"Stand-in NFT #1\"\n"
+                + "                  _owned_by_text \"0xW4LL3T\"\n                  _price_text \"\"\n                  _create_by_text \"" + contract + "\"", screen);
             var saved = File.ReadAllBytes(Directory.GetFiles(Path.Combine(dataDir, "persistent"), "*.png").Single());
             Assert.Equal(440, (saved[16] << 24) | (saved[17] << 16) | (saved[18] << 8) | saved[19]);
             Assert.Equal(440, (saved[20] << 24) | (saved[21] << 16) | (saved[22] << 8) | saved[23]);

@@ -19,6 +19,8 @@ namespace Server
         private readonly HttpListener _listener = new HttpListener();
         /// <summary>The club pictures uploaded (/image p=1 logo, p=2 cover) by the name the upload gave back.</summary>
         private readonly Dictionary<string, byte[]> _clubImages = new Dictionary<string, byte[]>();
+        /// <summary>The avatar pictures uploaded (/image p=4) by the name the upload gave back.</summary>
+        private readonly Dictionary<string, byte[]> _avatarImages = new Dictionary<string, byte[]>();
 
         public HttpServer(ServerState state_)
         {
@@ -208,6 +210,8 @@ namespace Server
                     if (path.StartsWith("/auth/")) { SnsLoginPage(ctx_, f, path.Substring(6)); return; }
                     // the image of an NFT the stand-in's chain lists (LobbyServer.ConnectWallet): a blank 512 px picture
                     if (path.StartsWith("/nft/") && _state.Accounts.Values.Any(x => x.Profile.Nfts.Any(n => n.ImgUrl == _state.Config.BaseUrl + path))) { Send(ctx_, 200, "image/png", new UnityEngine.Texture2D(512, 512).EncodeToPNG()); return; }
+                    // an uploaded avatar picture, where the game's avatar loader asks for it: the CDN's avatar/<name>
+                    if (path.StartsWith("/avatar/") && _avatarImages.TryGetValue(Uri.UnescapeDataString(path.Substring(8)), out byte[] avatar)) { Send(ctx_, 200, "application/octet-stream", avatar); return; }
                     // an uploaded club picture, where the game's club image loader asks for it: the CDN's club/<name>.jpg
                     if (path.StartsWith("/club/") && path.EndsWith(".jpg") && _clubImages.TryGetValue(Uri.UnescapeDataString(path.Substring(6, path.Length - 10)), out byte[] club)) { Send(ctx_, 200, "application/octet-stream", club); return; }
                     if (path.StartsWith("/csv/") || path.StartsWith("/assetbundle/") || path.StartsWith("/config/"))
@@ -471,13 +475,14 @@ namespace Server
             byte[] data = f_.Files.Values.FirstOrDefault();
             if (p < 1 || p > 4 || data == null || (p == 3 && f_.Str("email").Length == 0)) { Json(ctx_, Result((int)RALVEREL.ls._e_err_t.common_invalid_parameter)); return; }
             // the image is kept on the CDN folder when there is one, under image/<user>_<p>_<n>.png
-            string name = a.UserNo + "_" + p + "_" + DateTime.UtcNow.Ticks + ".png";
+            // an NFT's picture (img_ty 2) is named nft_..., as the game tells an NFT avatar (GlobalFunction.IsNftAvatarImage)
+            string name = (p == 4 && f_.Int("img_ty") == 2 ? "nft_" : "") + a.UserNo + "_" + p + "_" + DateTime.UtcNow.Ticks + ".png";
             if (data != null && !string.IsNullOrEmpty(_state.Config.CdnDir))
             {
                 Directory.CreateDirectory(Path.Combine(_state.Config.CdnDir, "image"));
                 File.WriteAllBytes(Path.Combine(_state.Config.CdnDir, "image", name), data);
             }
-            if (p == 4) a.Img = name;
+            if (p == 4) { a.Img = name; _avatarImages[name] = data; }
             if (p <= 2) _clubImages[name] = data;
             // p=3: the player's QR code mailed to the address given (printed, as the sign-up check's link is)
             if (p == 3) Console.WriteLine("[mail] to " + f_.Str("email") + ": your QR code, attached " + name + " (" + data.Length + " bytes)");
@@ -529,8 +534,10 @@ namespace Server
 
         private void Get(HttpListenerContext ctx_, Fields f_)
         {
-            // NFT profile: no account holds one
-            Json(ctx_, new Api.GetProfileNft.Response { result = (int)RALVEREL.ls._e_err_t.common_no_data });
+            // NFT profile (p=1): the NFT the player set as its avatar, as the stand-in's chain holds it (wallet as owner, contract as creator)
+            NftItem n = _state.Accounts.Values.FirstOrDefault(x => x.LoginId == f_.Str("user_id"))?.Profile.NftAvatar;
+            if (n == null) { Json(ctx_, new Api.GetProfileNft.Response { result = (int)RALVEREL.ls._e_err_t.common_no_data }); return; }
+            Json(ctx_, new Api.GetProfileNft.Response { result = 0, name = n.Name, image_url = n.ImgUrl, permalink = n.ImgUrl, creator = n.Contract, owner = n.Wallet, price = "" });
         }
         #endregion
 

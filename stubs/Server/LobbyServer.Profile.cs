@@ -145,6 +145,7 @@ namespace Server
             {
                 a.Img = req.new_user_img;
                 a.Profile.NftAvatarImg = nft ? a.Img : "";
+                a.Profile.NftAvatar = a.Profile.Nfts.FirstOrDefault(n => nft && n.Contract == req.nft_contract_address && n.TokenId == req.nft_token_id);
                 res.new_user_img = a.Img;
                 res.user_img_prev = a.Img;
             }
@@ -223,6 +224,7 @@ namespace Server
                 // an NFT avatar goes back to the first plain avatar
                 if (a.Img == a.Profile.NftAvatarImg) a.Img = "";
                 a.Profile.NftAvatarImg = "";
+                a.Profile.NftAvatar = null;
                 a.Profile.Nfts.RemoveAll(n => n.Wallet == a.Profile.NftWallet);
                 a.Profile.NftWallet = "";
                 res.user_img = a.Img;

@@ -474,6 +474,7 @@ namespace Server
         public List<NftItem> Nfts = new List<NftItem>();
         /// <summary>The avatar image an NFT of the wallet was set as (Profile_Avatar_Change with its contract).</summary>
         public string NftAvatarImg = "";
+        public NftItem NftAvatar;
         /// <summary>label number to its name (the player's own label names).</summary>
         public Dictionary<byte, string> Labels = new Dictionary<byte, string>();
         /// <summary>Other players' user_no to the label and note this account gave them.</summary>
