@@ -126,7 +126,8 @@ namespace Tests
         }
 
         // #14.6: a membership the MEMBER30 coupon gives opens the throwable items at the table; an egg is picked and thrown at
-        // the house, which spends the ticket: the items close.
+        // the house, which spends the ticket: the items close. Before the throw, the launcher's information button opens the
+        // throwables' information, whose more-info button opens the game's page (#37 item 4).
         [Fact]
         public void AMemberThrowsAnEggAndTheTicketIsSpent()
         {
@@ -135,13 +136,17 @@ namespace Tests
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
                 "click _confirmButton", "click home", "wait 3", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 4",
-                "screen", "click egg", "wait 2", "screen", "click launchButton", "wait 3", "screen");
+                "screen", "click egg", "wait 2", "screen", "click infoButton", "wait 2", "screen", "click _moreInfoButton", "wait 1",
+                "click popup_instantiate_layer_Splash_information(Clone)/_dimButton", "wait 1", "click launchButton", "wait 3", "screen");
             var parts = screen.Split("RumManager");
             Assert.Contains("splashInventory\n                bucket [button]\n                egg [button]\n                cigarette [button]\n                punch [button]", parts[1]);
             Assert.Contains("splashLauncher\n                launchButton [button]", parts[2]);
             Assert.Contains("expireText \"Expires in 10 Hands\"", parts[2]);
-            Assert.DoesNotContain("splashInventory", parts[3]);
-            Assert.DoesNotContain("splashLauncher", parts[3]);
+            Assert.Contains("popup_instantiate_layer_Splash_information(Clone)\n                  _moreInfoButton [button]", parts[3]);
+            Assert.Contains("[Application.OpenURL] https://www.service.example/", screen);
+            Assert.DoesNotContain("Splash_information", parts[4]);
+            Assert.DoesNotContain("splashInventory", parts[4]);
+            Assert.DoesNotContain("splashLauncher", parts[4]);
         }
 
         // #14.5: seated, the player opens the chat from the table's bottom menu (the portrait entry), types a line and sends it:
