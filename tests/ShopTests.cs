@@ -30,22 +30,27 @@ namespace Tests
 
         // The membership buy as the Android player: a tab tapped twice stays on and only the "none" status objects show;
         // standard and platinum each run Step1 and the store, which takes no payment: the game's purchase-failed box;
-        // restore answers as the store does (nothing to restore).
+        // restore answers as the store does (nothing to restore). The benefits button opens the loyalty bonus's levels, which
+        // close again (#38 item 6).
         [Fact]
         public void MembershipBuyAsTheAndroidPlayerIsRefused()
         {
             using var server = new ServerStandIn();
             var screens = StartRun.RunOn("Android", server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
-                "click btn_ok", "wait 1", "click me", "wait 2", "click _membership_button", "wait 3",
-                "click _standardTrans", "click _standardTrans", "wait 1", "screen", "click _confirmButton", "wait 4", "screen",
+                "click btn_ok", "wait 1", "click me", "wait 2", "click _membership_button", "wait 3", "click _benefitButton", "wait 2", "screen",
+                "click popup_instantiate_fullscreen_GetMemberShipBenefitInfo_W(Clone)/_closeButton", "wait 1", "click _standardTrans", "click _standardTrans", "wait 1", "screen", "click _confirmButton", "wait 4", "screen",
                 "click _ok_button", "wait 1", "click _platinumTrans", "wait 1", "click _confirmButton", "wait 4", "screen",
                 "click _ok_button", "wait 1", "click _restoreGo", "wait 3", "screen").Split("\n--\n");
-            Assert.Contains("_standardTrans [toggle on]", screens[0]);
-            Assert.Contains("_standard\n        _none\n      _platinum\n        _none\n", screens[0]);
-            Assert.Contains("_msg_text \"The membership purchase failed.\"", screens[1]);
-            Assert.Contains("_selectText \"Platinum Benefits\"", screens[2]);
+            Assert.Contains("GetMemberShipBenefitInfo_W(Clone)\n      _loyaltyBonusDetail \"Play with a membership to earn a loyalty bonus each month.\n\n"
+                + "Level 1: 1 month\n", screens[0]);
+            Assert.Contains("Level 6: 12 months\nThe bonus grows with your loyalty level.\n", screens[0]);
+            Assert.DoesNotContain("GetMemberShipBenefitInfo_W", screens[1]);
+            Assert.Contains("_standardTrans [toggle on]", screens[1]);
+            Assert.Contains("_standard\n        _none\n      _platinum\n        _none\n", screens[1]);
             Assert.Contains("_msg_text \"The membership purchase failed.\"", screens[2]);
-            Assert.Contains("_msg_text \"Your purchases have been checked and restored.\"", screens[3]);
+            Assert.Contains("_selectText \"Platinum Benefits\"", screens[3]);
+            Assert.Contains("_msg_text \"The membership purchase failed.\"", screens[3]);
+            Assert.Contains("_msg_text \"Your purchases have been checked and restored.\"", screens[4]);
         }
 
         // Player membership: the server's trial offer leads to the membership shop (platinum first; the standard tab
