@@ -475,8 +475,8 @@ namespace Server
             byte[] data = f_.Files.Values.FirstOrDefault();
             if (p < 1 || p > 4 || data == null || (p == 3 && f_.Str("email").Length == 0)) { Json(ctx_, Result((int)RALVEREL.ls._e_err_t.common_invalid_parameter)); return; }
             // the image is kept on the CDN folder when there is one, under image/<user>_<p>_<n>.png
-            // an NFT's picture (img_ty 2) is named nft_..., as the game tells an NFT avatar (GlobalFunction.IsNftAvatarImage)
-            string name = (p == 4 && f_.Int("img_ty") == 2 ? "nft_" : "") + a.UserNo + "_" + p + "_" + DateTime.UtcNow.Ticks + ".png";
+            // an avatar is named nft_... (img_ty 2) or custom_..., as the game tells them (GlobalFunction.IsNftAvatarImage, IsCustomAvatarImage)
+            string name = (p == 4 ? (f_.Int("img_ty") == 2 ? "nft_" : "custom_") : "") + a.UserNo + "_" + p + "_" + DateTime.UtcNow.Ticks + ".png";
             if (data != null && !string.IsNullOrEmpty(_state.Config.CdnDir))
             {
                 Directory.CreateDirectory(Path.Combine(_state.Config.CdnDir, "image"));
