@@ -33,6 +33,8 @@ namespace Server
         public bool RitOffered, Squeezed;
         /// <summary>This hand's blinds, actions and returned bets so far (the street: 0 before the flop to 3 on the river).</summary>
         public readonly List<(int Street, _e_game_log_code Code, int Seat, long Chips)> Actions = new List<(int, _e_game_log_code, int, long)>();
+        /// <summary>This hand's boards when it was run more than once, each with what each seat won on it.</summary>
+        public readonly List<(List<ushort> Board, Dictionary<int, long> Won)> Runs = new List<(List<ushort>, Dictionary<int, long>)>();
         /// <summary>Each finished hand: its number and who won what, newest last.</summary>
         public readonly List<HandRecord> Hands = new List<HandRecord>();
         /// <summary>user_no to what the player bought in and won at this table.</summary>
@@ -57,6 +59,8 @@ namespace Server
         public List<ushort> Board = new List<ushort>();
         /// <summary>The blinds, actions and returned bets, in order: street, log code, seat, chips put in (or returned).</summary>
         public List<(int Street, _e_game_log_code Code, int Seat, long Chips)> Actions = new List<(int, _e_game_log_code, int, long)>();
+        /// <summary>The boards of a hand run more than once, each with what each seat won on it (none: the board ran once).</summary>
+        public List<(List<ushort> Board, Dictionary<int, long> Won)> Runs = new List<(List<ushort>, Dictionary<int, long>)>();
         public List<(int Seat, string Name, long Won, long Committed, List<ushort> Cards, bool Folded)> Seats = new List<(int, string, long, long, List<ushort>, bool)>();
     }
 
@@ -210,8 +214,9 @@ namespace Server
             x.RitTy = _e_rit.none;
             x.RitOffered = x.Squeezed = false;
             x.SqueezeSeat = -1;
-            var rec = new HandRecord { StageNo = t_.StageNo, GameNo = RunningGame(t_)?.GameNo ?? 0, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList() };
+            var rec = new HandRecord { StageNo = t_.StageNo, GameNo = RunningGame(t_)?.GameNo ?? 0, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList(), Runs = x.Runs.ToList() };
             x.Actions.Clear();
+            x.Runs.Clear();
             foreach (Seat s in all_)
             {
                 rec.Start[s.Idx] = s.Chips - won_[s] + s.Committed;
@@ -578,8 +583,8 @@ namespace Server
         {
             var d = new gcs.P_Hnd_Hst_Data { stage_no = h_.StageNo };
             // subCode_1 names the seat (seat_1 is index 0) unless the row gives its own code
-            void Row(_e_game_log_code code_, int seat_, string s1_ = "", string s2_ = "", string s3_ = "", _e_game_log_subcode sub2_ = _e_game_log_subcode.none, _e_game_log_subcode sub1_ = _e_game_log_subcode.none) =>
-                d.data_list.Add(new gcs.P_Hnd_Hst_Data._s_data { logCode = code_, subCode_1 = seat_ < 0 ? sub1_ : _e_game_log_subcode.seat_1 + seat_, subCode_2 = sub2_, str_1 = s1_, str_2 = s2_, str_3 = s3_, str_4 = "", str_5 = "" });
+            void Row(_e_game_log_code code_, int seat_, string s1_ = "", string s2_ = "", string s3_ = "", _e_game_log_subcode sub2_ = _e_game_log_subcode.none, _e_game_log_subcode sub1_ = _e_game_log_subcode.none, string s4_ = "") =>
+                d.data_list.Add(new gcs.P_Hnd_Hst_Data._s_data { logCode = code_, subCode_1 = seat_ < 0 ? sub1_ : _e_game_log_subcode.seat_1 + seat_, subCode_2 = sub2_, str_1 = s1_, str_2 = s2_, str_3 = s3_, str_4 = s4_, str_5 = "" });
             string Cards(IEnumerable<ushort> cards_) => string.Join(" ", cards_.Select(c => "A23456789TJQK"[c % 13].ToString() + "cdhs"[c / 13]));
             Row(_e_game_log_code.stage_dealer_info, -1, "", (h_.Dealer + 1).ToString());
             long me = viewer_.Account?.UserNo ?? -1;
@@ -596,21 +601,35 @@ namespace Server
             for (int street = 0; street < streets.Length && (street == 0 || h_.Board.Count >= street + 2); ++street)
             {
                 Row(_e_game_log_code.table_state_1, -1, sub1_: streets[street]);
-                foreach (var a in h_.Actions.Where(a => a.Street == street && !Blind(a.Code))) Row(a.Code, a.Seat, a.Chips.ToString());
+                // an insurance's payout is its row's third string (the premium the first)
+                foreach (var a in h_.Actions.Where(a => a.Street == street && !Blind(a.Code)))
+                    if (a.Code == _e_game_log_code.aii_payout_info) Row(a.Code, a.Seat, s3_: a.Chips.ToString());
+                    else Row(a.Code, a.Seat, a.Chips.ToString());
             }
-            if (h_.Board.Count > 0) Row(_e_game_log_code.board_card_info, -1, Cards(h_.Board), "0", "0");
+            // what each seat took from the pots (its win less what its insurance paid, plus the premium it paid); a board run more
+            // than once: each run's board (the cards before the run, shared, counted in str_3) and what each seat won on it
+            long Pot(int seat_, long won_) => won_ + h_.Actions.Where(a => a.Seat == seat_).Sum(a => a.Code == _e_game_log_code.buy_insurance ? a.Chips : a.Code == _e_game_log_code.aii_payout_info ? -a.Chips : 0);
+            var runs = h_.Runs.Count > 0 ? h_.Runs : new List<(List<ushort> Board, Dictionary<int, long> Won)> { (h_.Board, h_.Seats.ToDictionary(s => s.Seat, s => Pot(s.Seat, s.Won))) };
+            int shared = h_.Runs.Count > 0 ? runs[0].Board.TakeWhile((c, i) => runs[1].Board[i] == c).Count() : 0;
+            for (int r = 0; r < runs.Count && runs[r].Board.Count > 0; ++r) Row(_e_game_log_code.board_card_info, -1, Cards(runs[r].Board), r.ToString(), shared.ToString());
             // a showdown: the live seats show their cards (muck "0"), each winner its best five and their places (hole cards, then the board)
             foreach (var s in h_.Seats.Where(s => h_.Showdown && !s.Folded))
                 Row(_e_game_log_code.show_card_info, s.Seat, "[" + Cards(s.Cards) + "]", "0");
-            foreach (var s in h_.Seats.Where(s => h_.Showdown && s.Won > 0 && h_.Board.Count == 5))
+            for (int r = 0; r < runs.Count; ++r)
             {
-                List<int> pos = Hand(s.Cards.ToArray(), h_.Board).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList();
-                Row(_e_game_log_code.win_info, s.Seat, Cards(pos.Select(p => p < 2 ? s.Cards[p] : h_.Board[p - 2])), string.Join(" ", pos), s.Won.ToString());
+                // a run's wins come after its number (the board it names in str_4)
+                if (h_.Runs.Count > 0) Row(_e_game_log_code.rit_hand_count_info, -1, (r + 1) + "/" + runs.Count);
+                List<ushort> board = runs[r].Board;
+                foreach (var s in h_.Seats.Where(s => h_.Showdown && runs[r].Won[s.Seat] > 0 && board.Count == 5))
+                {
+                    List<int> pos = Hand(s.Cards.ToArray(), board).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList();
+                    Row(_e_game_log_code.win_info, s.Seat, Cards(pos.Select(p => p < 2 ? s.Cards[p] : board[p - 2])), string.Join(" ", pos), runs[r].Won[s.Seat].ToString(), s4_: h_.Runs.Count > 0 ? (r + 1).ToString() : "");
+                }
             }
-            foreach (var s in h_.Seats.Where(s => s.Won > 0))
+            foreach (var s in h_.Seats.Where(s => Pot(s.Seat, s.Won) > 0))
             {
-                Row(_e_game_log_code.showdown_show_info_5, s.Seat, s.Won.ToString());
-                Row(_e_game_log_code.showdown_win_info, s.Seat, s.Won.ToString(), "", "", _e_game_log_subcode.win_scoop);
+                Row(_e_game_log_code.showdown_show_info_5, s.Seat, Pot(s.Seat, s.Won).ToString());
+                Row(_e_game_log_code.showdown_win_info, s.Seat, Pot(s.Seat, s.Won).ToString(), "", "", _e_game_log_subcode.win_scoop);
             }
             foreach (var s in h_.Seats)
                 Row(_e_game_log_code.stage_end_gamer_info, s.Seat, s.Name, (h_.Start[s.Seat] - s.Committed + s.Won).ToString());

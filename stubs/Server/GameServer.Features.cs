@@ -103,6 +103,7 @@ namespace Server
             offer.Insured = offer.Outs.Where(c => excluded_ == null || !excluded_.Contains(c)).ToList();
             sbyte idx = (sbyte)s_.Idx;
             Broadcast(t_, c => new gcs_co.P_AII_Propose_INFO { seatIdx = idx, potIdx = 0, isBuy = buy_, premium = offer.Premium, isCompletionSelect = true });
+            Logged(t_, buy_ ? _e_game_log_code.buy_insurance : _e_game_log_code.buy_insurance_cancel, s_, offer.Premium);
             Schedule(t_, 1000, Advance);
         }
 
@@ -116,6 +117,7 @@ namespace Server
             bool hit = offer.Insured.Contains(t_.Board[4]);
             long payout = hit ? (long)(offer.Premium * OutsMultiply(offer.Insured.Count)) : 0;
             won_[offer.Seat] += payout - offer.Premium;
+            Logged(t_, _e_game_log_code.aii_payout_info, offer.Seat, payout);
             Seat s = offer.Seat;
             long chips = s.Chips + won_[s];
             Broadcast(t_, c => new gcs_co.P_AII_Payout_INFO
@@ -151,6 +153,7 @@ namespace Server
                 Dictionary<Seat, long> part = all_.ToDictionary(s => s, s => r < runs - 1 ? s.Committed / runs : s.Committed - s.Committed / runs * (runs - 1));
                 Dictionary<Seat, long> won = Split(all_, live_, board, part);
                 foreach (Seat s in all_) won_[s] += won[s];
+                x.Runs.Add((board, all_.ToDictionary(s => s.Idx, s => won[s])));
                 var hand = new gcs_co.P_RIT_Result_INFO.HAND_DATA
                 {
                     totalPotChip = part.Values.Sum(),
