@@ -39,13 +39,13 @@ namespace Tests
         // #14.2: the table says it runs it multiple times and insures all-ins; all-in before the flop, the player is asked to
         // run it more than once and proposes twice; the house agrees, and the rest of the board is dealt twice, a row each.
         // Without a membership the throwable items stay shut. Once the run ends (--deal-seed 1: the player wins both runs),
-        // the next hand is dealt and shows its main pot again.
+        // the next hand is dealt and shows its main pot again. The hand history shows both boards and a win row for each.
         [Fact]
         public void AnAllInRunsTheBoardTwiceOnceTheHouseAgrees()
         {
             using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
             var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("screen", "click _twice_button", "wait 1", "screen", "wait 10", "screen",
-                "wait 16", "screen"));
+                "wait 16", "screen", "click _handHistoryBtn", "wait 3", "screen"));
             var parts = screen.Split("RumManager");
             Assert.Contains("_text \"Run It Multiple Times / All-in Insurance\"", parts[1]);
             var ask = Section(parts[1], "popup_instantiate_layer_RunItMultiTime(Clone)", "_textStageNo");
@@ -65,18 +65,23 @@ namespace Tests
             // the next hand waited for the boards: each seat holds what the runs paid it, less its blind
             Assert.Equal(199, Chips(parts[4], "Player100001"));
             Assert.Equal(98, Chips(parts[4], "House"));
+            var history = parts[5].Substring(parts[5].IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
+            Assert.Contains("board1\n", Section(history, "_boards\n", "blinds\n"));
+            Assert.DoesNotContain("board2", Section(history, "_boards\n", "blinds\n"));
+            Assert.Matches("_boardIndexText \"Board 1\"\n *_winTypeText \"Wins 100\"[\\s\\S]*_boardIndexText \"Board 2\"\n *_winTypeText \"Wins 100\"", history);
         }
 
         // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards
         // that beat or tie the hand (with these cards, --deal-seed 1, the player: seven outs); the popup lists them and the
         // premium (an out tapped is dropped from it), the player buys it and the seat says so. The river misses the outs: the payout (none) plays and the hand
-        // ends, the player winning the pot less the premium (175.00, less the next hand's small blind once it is dealt).
+        // ends, the player winning the pot less the premium (175.00, less the next hand's small blind once it is dealt). The hand
+        // history shows the insurance bought on the turn, its payout (none) on the river and the pot of 200.00 won.
         [Fact]
         public void OnTheTurnThePlayerAheadBuysInsurance()
         {
             using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
             var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("click _skip_button", "wait 3", "screen", "click _item_go/card0", "wait 1", "screen",
-                "click _item_go/card0", "wait 1", "click _buy_button", "wait 1", "screen", "wait 20", "screen"));
+                "click _item_go/card0", "wait 1", "click _buy_button", "wait 1", "screen", "wait 20", "screen", "click _handHistoryBtn", "wait 3", "screen"));
             var parts = screen.Split("RumManager");
             var offer = Section(parts[1], "popup_instantiate_layer_AllinInsurance(Clone)", "_textStageNo");
             Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>7</color> / 7\"", offer);
@@ -87,6 +92,11 @@ namespace Tests
             Assert.DoesNotContain("popup_instantiate_layer_AllinInsurance(Clone)", parts[3]);
             Assert.Contains("_action_text \"<b>Insured</b>\"", Section(parts[3], " Seat2\n", " Seat3\n"));
             Assert.Contains(Chips(parts[4], "Player100001"), new[] { 174, 175 });
+            var history = parts[5].Substring(parts[5].IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
+            Assert.Contains("_action_text \"Insurance\"\n                          _amount_text \"Insurance accepted\"", Section(history, "\n                    turn\n", "\n                    river\n"));
+            var river = Section(history, "\n                    river\n", "_hand_step_text");
+            Assert.Contains("_action_text \"Insurance\"\n                          _amount_text \"0\"", river);
+            Assert.Contains("_winTypeText \"Wins 200\"", river);
         }
 
         // #14.4: the player declines to run it twice and the insurance (--deal-seed 1: the player leads and wins); before the
