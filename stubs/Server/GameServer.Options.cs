@@ -25,6 +25,20 @@ namespace Server
             });
         }
 
+        /// <summary>A seated player not dealt in may choose to wait for the big blind (Wait_for_BB_INFO: the choice shows, and what it is).</summary>
+        private void WaitForBBShown(Table t_, Seat s_)
+        {
+            Send(s_.Client, new gcs_co.P_Wait_for_BB_INFO { btn_show = !(t_.HandRunning && s_.InHand), wait_for_bb = s_.WaitForBB });
+        }
+
+        /// <summary>The big blind came to a seat that waited for it: the seat is dealt in from this hand on. Each player hears whether it may still wait.</summary>
+        private void WaitForBBDealt(Table t_)
+        {
+            Seat bb = t_.Seats[t_.BbSeat];
+            if (bb.WaitForBB) { bb.InHand = true; bb.WaitForBB = false; }
+            foreach (Seat s in t_.Seats.Where(s => s?.Client != null)) WaitForBBShown(t_, s);
+        }
+
         /// <summary>An observer hears the table's wait list: open while every seat is taken or players wait, and its place in it.</summary>
         private void WaitListShown(GsClient c_, Table t_)
         {

@@ -498,6 +498,7 @@ namespace Server
             if (res.err_cd != _e_err_t.no_error) return;
             Broadcast(t, x => new gcs_play.P_Buyin_INFO { err_cd = _e_err_t.no_error, buyinTy = req.buyinTy, seatIdx = (sbyte)s.Idx, userChip = s.Chips, changeChip = want });
             BuyinExtras(t, c_.Account.UserNo, want);
+            WaitForBBShown(t, s);
 
             // A lone player gets the house player as opponent, so a hand can be dealt.
             if (t.Seats.Count(x => x != null && x.Chips > 0) == 1)
@@ -544,6 +545,7 @@ namespace Server
                 if (s.StandUpNext) { StandUp(t, s); return; }
                 if (req.changeTy == RALVEREL.gcd._e_user_option.sitout_next_turn) SitOutShown(t, s);
                 else Broadcast(t, x => SeatInfo(s, true));
+                WaitForBBShown(t, s);
                 if (!s.SitOut && !t.HandRunning) Schedule(t, 1000, StartHand);
             }
         }
@@ -701,7 +703,7 @@ namespace Server
             Broadcast(t_, c => new gcs_play.P_Stage_No_INFO { stageNoTy = gcs_play.P_Stage_No_INFO.StageNo_t.StageNo_HandStart, stageNo = t_.StageNo });
             foreach (Seat s in t_.Seats.Where(s => s != null))
             {
-                s.InHand = s.Chips > 0 && !s.SitOut;
+                s.InHand = s.Chips > 0 && !s.SitOut && !s.WaitForBB;
                 s.Folded = s.AllIn = s.Acted = s.TimeBankUsed = false;
                 s.Reserve = RevBtn_t.none;
                 s.Bet = s.Committed = 0;
@@ -713,7 +715,9 @@ namespace Server
             t_.Dealer = NextSeat(t_, t_.Dealer, s => s.InHand);
             bool heads_up = InHand(t_).Count == 2;
             t_.SbSeat = heads_up ? t_.Dealer : NextSeat(t_, t_.Dealer, s => s.InHand);
-            t_.BbSeat = NextSeat(t_, t_.SbSeat, s => s.InHand);
+            // a seat waiting for the big blind is dealt no cards until the big blind comes to it
+            t_.BbSeat = NextSeat(t_, t_.SbSeat, s => s.InHand || (s.WaitForBB && s.Chips > 0 && !s.SitOut));
+            WaitForBBDealt(t_);
             SetState(t_, _e_table_state_t.CO_STATE_BLIND);
             Broadcast(t_, c => new gcs_co.P_Dealer_Seat_INFO { dealerSeatIdx = (sbyte)t_.Dealer });
 
