@@ -25,10 +25,10 @@ namespace Server
             });
         }
 
-        /// <summary>A seated player not dealt in may choose to wait for the big blind (Wait_for_BB_INFO: the choice shows, and what it is).</summary>
+        /// <summary>A seated player not dealt in at a ring table may choose to wait for the big blind (Wait_for_BB_INFO: the choice shows, and what it is).</summary>
         private void WaitForBBShown(Table t_, Seat s_)
         {
-            Send(s_.Client, new gcs_co.P_Wait_for_BB_INFO { btn_show = !(t_.HandRunning && s_.InHand), wait_for_bb = s_.WaitForBB });
+            if (t_.Conf.TourNo == 0) Send(s_.Client, new gcs_co.P_Wait_for_BB_INFO { btn_show = !(t_.HandRunning && s_.InHand), wait_for_bb = s_.WaitForBB });
         }
 
         /// <summary>The big blind came to a seat that waited for it: the seat is dealt in from this hand on. Each player hears whether it may still wait.</summary>
