@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -145,6 +146,39 @@ namespace Tests
         {
             int i = screen.IndexOf("_communityCardController");
             return screen.Substring(i, screen.IndexOf("_chipsController", i) - i);
+        }
+
+        // a seat of the table as the screen shows it: from the seat to its speech bubble
+        private static string SeatOf(string screen, int seat)
+        {
+            int i = screen.IndexOf("Seat" + seat + "\n", screen.IndexOf("NHPLOGameTable(Clone)"));
+            return screen.Substring(i, screen.IndexOf("ChatEmoji", i) - i);
+        }
+
+        // #37.1, at PLO Hi-Lo 1/2 (--plo-sho-tables, the 4th row; --deal-seed 18 deals the house Kc Td 2c Kd and the player
+        // Ac 5d 6d As, the board 6h 9c 8d 9d 3d): each seat holds four cards; checked down, the house's king-high flush takes
+        // the high half of the pot of 4.00 and the player's 8-6-5-3-A the low half: the high winner's seat lights up, then the low's
+        [Fact]
+        public void AnOmahaHiLoHandDealsFourCardsEachAndSplitsThePotBetweenTheHighAndTheLowHand()
+        {
+            using var server = new ServerStandIn("--plo-sho-tables", "--deal-seed", "18");
+            var steps = new System.Collections.Generic.List<string>(AtTheTable);
+            steps[steps.IndexOf("click _enter_button")] = "click _enter_button#4";
+            steps.AddRange(SitAndBuyIn);
+            steps.AddRange(new[] { "screen", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck" });
+            for (int i = 0; i < 9; i++) steps.AddRange(new[] { "wait 1", "screen" });
+            var parts = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray()).Split("RumManager");
+            Assert.Equal(4, Regex.Matches(SeatOf(parts[2], 0), "card\\d\n").Count);
+            Assert.Equal(4, Regex.Matches(SeatOf(parts[2], 2), "card\\d\n").Count);
+            // the seats light up in turn: the house's (high) first, the player's (low) last; the player's hands read high, then low
+            var lit = Enumerable.Range(3, parts.Length - 3).Select(k => (SeatOf(parts[k], 0).Contains("_winEffect") ? "H" : "") + (SeatOf(parts[k], 2).Contains("_winEffect") ? "L" : ""))
+                .Where(x => x != "").ToList();
+            Assert.Equal("H", lit[0]);
+            Assert.Equal("L", lit[lit.Count - 1]);
+            Assert.Contains("_text \"Flush, 9 high\nLow: 8-6-5-3-A\"", SeatOf(parts[parts.Length - 1], 2));
+            // each took back the 2.00 put in
+            Assert.Equal(100, Chips(parts[parts.Length - 1], "Player100001"));
+            Assert.Equal(200, Chips(parts[parts.Length - 1], "House"));
         }
 
         [Fact]

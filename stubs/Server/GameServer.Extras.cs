@@ -159,7 +159,7 @@ namespace Server
                 x.RitProposer = human.Idx;
                 x.RitConfirmer = other.Idx;
                 // each seat's chance to win on the boards the rest of the deck completes
-                Dictionary<Seat, ushort> eq = Equity(live, t_.Board.ToList(), t_.Deck);
+                Dictionary<Seat, ushort> eq = Equity(live, t_.Board.ToList(), t_.Deck, Game(t_));
                 Send(human.Client, new gcs_co.P_RIT_PROPOSE_CMD
                 {
                     proposeSeatIdx = (sbyte)human.Idx,
@@ -357,7 +357,7 @@ namespace Server
                 return;
             }
             x.RitTy = req.ritTy;
-            Dictionary<Seat, ushort> eq = Equity(new List<Seat> { s, other }, t.Board.ToList(), t.Deck);
+            Dictionary<Seat, ushort> eq = Equity(new List<Seat> { s, other }, t.Board.ToList(), t.Deck, Game(t));
             Send(other.Client, new gcs_co.P_RIT_CONFIRM_CMD { proposeSeatIdx = p, proposeProb10k = eq[s], confirmSeatIdx = q, confirmProb10k = eq[other], timer = Timer(t.Conf.ActionSeconds), ritTy = req.ritTy });
             Schedule(t, t.Conf.ActionSeconds * 1000, tt => Agree(tt, Extras(tt), Extras(tt).RitTy, false));
         }
@@ -605,7 +605,7 @@ namespace Server
             foreach (var s in h_.Seats.Where(s => h_.Showdown && s.Won > 0 && h_.Board.Count == 5))
             {
                 List<int> pos = Hand(s.Cards.ToArray(), h_.Board).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList();
-                Row(_e_game_log_code.win_info, s.Seat, Cards(pos.Select(p => p < 2 ? s.Cards[p] : h_.Board[p - 2])), string.Join(" ", pos), s.Won.ToString());
+                Row(_e_game_log_code.win_info, s.Seat, Cards(pos.Select(p => p < s.Cards.Count ? s.Cards[p] : h_.Board[p - s.Cards.Count])), string.Join(" ", pos), s.Won.ToString());
             }
             foreach (var s in h_.Seats.Where(s => s.Won > 0))
             {

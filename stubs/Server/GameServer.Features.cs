@@ -49,7 +49,7 @@ namespace Server
             List<ushort> a_wins = new List<ushort>(), b_wins = new List<ushort>(), chop = new List<ushort>();
             foreach (ushort river in t_.Deck)
             {
-                int cmp = Compare(a.Cards, b.Cards, t_.Board.Concat(new[] { river }).ToList());
+                int cmp = Compare(a.Cards, b.Cards, t_.Board.Concat(new[] { river }).ToList(), Game(t_));
                 (cmp > 0 ? a_wins : cmp < 0 ? b_wins : chop).Add(river);
             }
             // the leader is the seat that wins on more rivers; the other's winning rivers are its outs (none leads on as many)
@@ -149,7 +149,7 @@ namespace Server
                 List<ushort> board = common.Concat(added).ToList();
                 // this run's part of what each seat put in (the last run takes what does not divide)
                 Dictionary<Seat, long> part = all_.ToDictionary(s => s, s => r < runs - 1 ? s.Committed / runs : s.Committed - s.Committed / runs * (runs - 1));
-                Dictionary<Seat, long> won = Split(all_, live_, board, part);
+                Dictionary<Seat, long> won = Split(all_, live_, board, part, Game(t_));
                 foreach (Seat s in all_) won_[s] += won[s];
                 var hand = new gcs_co.P_RIT_Result_INFO.HAND_DATA
                 {
@@ -169,7 +169,7 @@ namespace Server
                     hand.winProbList.Add(new gcs.RIT_WinProb
                     {
                         bcardCnt = (byte)shown,
-                        userWinProbList = Equity(live_, board.Take(shown).ToList(), t_.Deck.Concat(board.Skip(shown)).ToList())
+                        userWinProbList = Equity(live_, board.Take(shown).ToList(), t_.Deck.Concat(board.Skip(shown)).ToList(), Game(t_))
                             .Select(kv => new gcs.RIT_WinProb.UserWinProb { seatIdx = (sbyte)kv.Key.Idx, winProb10k = kv.Value }).ToList(),
                     });
                 hand.topCardHandList.Add(new gcs.RIT_Card_Hand
@@ -178,7 +178,7 @@ namespace Server
                     user_list = live_.Select(s => new gcs.RIT_Card_Hand.User_Card_Hand
                     {
                         seatIdx = (sbyte)s.Idx,
-                        card_hands = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)Hand(s.Cards, board).GetCardHi().pkHand } },
+                        card_hands = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)Hand(s.Cards, board, Game(t_)).GetCardHi().pkHand } },
                     }).ToList(),
                 });
                 info.handDataList.Add(hand);
@@ -194,7 +194,7 @@ namespace Server
         }
 
         /// <summary>Each live seat's share of the wins (in 10000ths) over the boards the unseen cards complete.</summary>
-        private Dictionary<Seat, ushort> Equity(List<Seat> live_, List<ushort> shown_, List<ushort> unseen_)
+        private Dictionary<Seat, ushort> Equity(List<Seat> live_, List<ushort> shown_, List<ushort> unseen_, _e_game game_)
         {
             Dictionary<Seat, double> share = live_.ToDictionary(s => s, s => 0.0);
             int need = 5 - shown_.Count, boards = 0;
@@ -210,7 +210,7 @@ namespace Server
                 List<Seat> best = new List<Seat> { live_[0] };
                 foreach (Seat s in live_.Skip(1))
                 {
-                    int cmp = Compare(s.Cards, best[0].Cards, board);
+                    int cmp = Compare(s.Cards, best[0].Cards, board, game_);
                     if (cmp > 0) best = new List<Seat> { s };
                     else if (cmp == 0) best.Add(s);
                 }
@@ -220,7 +220,7 @@ namespace Server
         }
 
         /// <summary>The pots by commitment level (of the parts given), each won by the best live hand on this board that reached it.</summary>
-        private static Dictionary<Seat, long> Split(List<Seat> all_, List<Seat> live_, List<ushort> board_, Dictionary<Seat, long> part_)
+        private static Dictionary<Seat, long> Split(List<Seat> all_, List<Seat> live_, List<ushort> board_, Dictionary<Seat, long> part_, _e_game game_)
         {
             Dictionary<Seat, long> won = all_.ToDictionary(s => s, s => 0L);
             List<long> levels = all_.Select(s => part_[s]).Where(v => v > 0).Distinct().OrderBy(v => v).ToList();
@@ -234,7 +234,7 @@ namespace Server
                 List<Seat> best = new List<Seat> { contenders[0] };
                 foreach (Seat s in contenders.Skip(1))
                 {
-                    int cmp = Compare(s.Cards, best[0].Cards, board_);
+                    int cmp = Compare(s.Cards, best[0].Cards, board_, game_);
                     if (cmp > 0) best = new List<Seat> { s };
                     else if (cmp == 0) best.Add(s);
                 }
@@ -245,19 +245,90 @@ namespace Server
             return won;
         }
 
-        private static PokerDll.CXPoker Hand(ushort[] cards_, List<ushort> board_)
+        /// <summary>The table's game by its si_no (hold'em for one that names none).</summary>
+        private static _e_game Game(Table t_)
         {
-            PokerDll.CXPoker p = new PokerDll.CXPoker();
-            p.PokerHand(cards_.Concat(board_).ToArray(), 7);
-            return p;
+            _e_game g = ((_e_si_no)t_.Conf.SiNo).ToGame();
+            return g == _e_game.none ? _e_game.Holdem : g;
         }
 
-        /// <summary>Above zero when the first two cards make the better hand with the five on the board.</summary>
-        private static int Compare(ushort[] a_, ushort[] b_, List<ushort> board_)
+        /// <summary>
+        /// The best five by the game, each five ranked by PokerDll: hold'em's of all seven cards; Omaha's (more than two hole
+        /// cards) of two hole cards and three of the board; six-plus's of any five in its order (A-6-7-8-9 its lowest
+        /// straight). cCardOrgPos gives the five's places: the hole cards, then the board.
+        /// </summary>
+        private static PokerDll.CXPoker Hand(ushort[] cards_, List<ushort> board_, _e_game game_ = _e_game.Holdem)
         {
-            PokerDll.CXPoker a = Hand(a_, board_), b = Hand(b_, board_);
+            ushort[] all = cards_.Concat(board_).ToArray();
+            PokerDll.CXPoker best = new PokerDll.CXPoker();
+            if (game_ != _e_game.SixPlusHo && cards_.Length <= 2) { best.PokerHand(all, all.Length); return best; }
+            int[] best_five = null;
+            foreach (int[] five in Fives(cards_.Length, board_.Count, cards_.Length > 2))
+            {
+                PokerDll.CXPoker p = new PokerDll.CXPoker();
+                p.PokerHand(five.Select(i => all[i]).ToArray(), 5);
+                if (game_ == _e_game.SixPlusHo) SixPlusStraight(p);
+                if (best_five == null || CompareHands(p, best, game_) > 0) { best = p; best_five = five; }
+            }
+            PokerDll.IXS_POKER_CARD hi = best.GetCardHi();
+            for (int i = 0; i < 5; ++i) hi.cCardOrgPos[i] = (ushort)best_five[hi.cCardOrgPos[i]];
+            return best;
+        }
+
+        /// <summary>The places of each five cards a hand may be made of: two hole cards and three of the board (Omaha), or any five.</summary>
+        private static IEnumerable<int[]> Fives(int hole_, int board_, bool omaha_)
+        {
+            int n = hole_ + board_;
+            for (int mask = 0; mask < 1 << n; ++mask)
+            {
+                int[] five = Enumerable.Range(0, n).Where(i => (mask >> i & 1) != 0).ToArray();
+                if (five.Length == 5 && (!omaha_ || five.Count(i => i < hole_) == 2)) yield return five;
+            }
+        }
+
+        /// <summary>Six-plus: A-6-7-8-9 is a straight (the ace low, so the lowest), a straight flush when suited.</summary>
+        private static void SixPlusStraight(PokerDll.CXPoker p_)
+        {
+            PokerDll.IXS_POKER_CARD hi = p_.GetCardHi();
+            if (!hi.cCard.Take(5).Select(c => c % 13).OrderBy(x => x).SequenceEqual(new[] { 0, 5, 6, 7, 8 })) return;
+            hi.pkHand = hi.pkHand == PokerDll._e_pkhand.CX_PKHAND_FLUSH ? PokerDll._e_pkhand.CX_PKHAND_STRAIGHTFLUSH : PokerDll._e_pkhand.CX_PKHAND_STRAIGHT;
+            int[] order = Enumerable.Range(0, 5).OrderByDescending(i => hi.cCard[i] % 13).ToArray();
+            for (int i = 0; i < 5; ++i) { hi.cCardOrgPos[i] = (ushort)order[i]; hi.cCardArrange[i] = hi.cCard[order[i]]; }
+        }
+
+        /// <summary>Above zero when the first hand is the better (six-plus: a flush beats a full house, three of a kind a straight).</summary>
+        private static int CompareHands(PokerDll.CXPoker a_, PokerDll.CXPoker b_, _e_game game_)
+        {
+            PokerDll._e_pkhand Order(PokerDll._e_pkhand h_) => game_ != _e_game.SixPlusHo ? h_
+                : h_ == PokerDll._e_pkhand.CX_PKHAND_FLUSH ? PokerDll._e_pkhand.CX_PKHAND_FULLHOUSE : h_ == PokerDll._e_pkhand.CX_PKHAND_FULLHOUSE ? PokerDll._e_pkhand.CX_PKHAND_FLUSH
+                : h_ == PokerDll._e_pkhand.CX_PKHAND_THREECARD ? PokerDll._e_pkhand.CX_PKHAND_STRAIGHT : h_ == PokerDll._e_pkhand.CX_PKHAND_STRAIGHT ? PokerDll._e_pkhand.CX_PKHAND_THREECARD : h_;
             int kicker = 0;
-            return a.CompareHi(ref kicker, a.GetCardHi().cCardArrange, a.GetCardHi().pkHand, b.GetCardHi().cCardArrange, b.GetCardHi().pkHand, 5);
+            PokerDll.IXS_POKER_CARD a = a_.GetCardHi(), b = b_.GetCardHi();
+            return a_.CompareHi(ref kicker, a.cCardArrange, Order(a.pkHand), b.cCardArrange, Order(b.pkHand), 5);
+        }
+
+        /// <summary>Above zero when the first cards make the better hand with the five on the board.</summary>
+        private static int Compare(ushort[] a_, ushort[] b_, List<ushort> board_, _e_game game_ = _e_game.Holdem)
+        {
+            return CompareHands(Hand(a_, board_, game_), Hand(b_, board_, game_), game_);
+        }
+
+        /// <summary>
+        /// Omaha hi-lo's low: of two hole cards and three of the board, five of different ranks, eight or under (the ace low),
+        /// whose highest cards are the lowest. Its places lowest card first, and its value (lower is better); null when none.
+        /// </summary>
+        private static (List<int> Pos, int Value) Low(ushort[] cards_, List<ushort> board_)
+        {
+            ushort[] all = cards_.Concat(board_).ToArray();
+            int Rank(int i_) => all[i_] % 13 + 1;
+            (List<int> Pos, int Value) best = (null, int.MaxValue);
+            foreach (int[] five in Fives(cards_.Length, board_.Count, true))
+            {
+                List<int> low = five.OrderBy(Rank).ToList();
+                int value = low.Select((p, i) => Rank(p) << (4 * i)).Sum();
+                if (low.Select(Rank).Distinct().Count() == 5 && Rank(low[4]) <= 8 && value < best.Value) best = (low, value);
+            }
+            return best;
         }
     }
 }

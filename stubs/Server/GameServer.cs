@@ -707,8 +707,9 @@ namespace Server
                 s.Bet = s.Committed = 0;
                 s.Cards = new ushort[0];
             }
-            // shuffle a fresh deck: card = suit * 13 + number (number 0 is the ace), as PokerDll reads it
-            t_.Deck = Enumerable.Range(0, PokerDll._e_card.CARD_DECK_TOTAL).Select(x => (ushort)x).OrderBy(x => _state.DealRng.Next()).ToList();
+            // shuffle a fresh deck: card = suit * 13 + number (number 0 is the ace), as PokerDll reads it; six-plus's short deck has no 2 to 5
+            _e_game game = Game(t_);
+            t_.Deck = Enumerable.Range(0, PokerDll._e_card.CARD_DECK_TOTAL).Select(x => (ushort)x).Where(x => game != _e_game.SixPlusHo || x % 13 == 0 || x % 13 >= 5).OrderBy(x => _state.DealRng.Next()).ToList();
 
             t_.Dealer = NextSeat(t_, t_.Dealer, s => s.InHand);
             bool heads_up = InHand(t_).Count == 2;
@@ -726,7 +727,7 @@ namespace Server
 
             foreach (Seat s in InHand(t_))
             {
-                s.Cards = new[] { Draw(t_), Draw(t_) };
+                s.Cards = Enumerable.Range(0, CardDefine.GetHoleCardCount(game)).Select(_ => Draw(t_)).ToArray();
             }
             Broadcast(t_, c => new gcs_co.P_PCard_INFO
             {
@@ -792,7 +793,7 @@ namespace Server
                 curBets = s.Bet,
                 curTotalPot = pot,
                 is_raise_of_preflop = t_.Board.Count == 0 && t_.TopStakes > t_.Conf.BB,
-                rSelect = new gcs.P_Select { btnFlags = (_e_select_flag)flags, betChip = to_call, raiseChip = min_raise, maxRaiseChip = s.Chips + s.Bet },
+                rSelect = new gcs.P_Select { btnFlags = (_e_select_flag)flags, betChip = to_call, raiseChip = min_raise, maxRaiseChip = MaxBet(t_, s) },
                 time_bank_remain_time = s.TimeBankUsed ? (byte)0 : (byte)TimeBankSeconds,
             };
         }
@@ -859,15 +860,15 @@ namespace Server
             else if ((flags_ & ((uint)_e_select_flag.CO_BTN_BET | (uint)_e_select_flag.CO_BTN_RAISE)) != 0)
             {
                 long min_total = t_.TopStakes + Math.Max(t_.LastRaise, t_.Conf.BB);
-                long total = Math.Min(Math.Max(bet_, min_total), s_.Bet + s_.Chips);
+                long total = Math.Min(Math.Max(bet_, min_total), MaxBet(t_, s_));
                 Raise(t_, s_, total);
                 done = top == 0 ? (uint)_e_select_flag.CO_BTN_BET : (uint)_e_select_flag.CO_BTN_RAISE;
             }
             else
             {
-                long total = s_.Bet + s_.Chips;
+                long total = MaxBet(t_, s_);
                 if (total > t_.TopStakes) Raise(t_, s_, total); else Put(s_, s_.Chips);
-                done = (uint)_e_select_flag.CO_BTN_ALLIN;
+                done = s_.Chips > 0 ? (top == 0 ? (uint)_e_select_flag.CO_BTN_BET : (uint)_e_select_flag.CO_BTN_RAISE) : (uint)_e_select_flag.CO_BTN_ALLIN;
             }
             s_.Acted = true;
             if (s_.Chips == 0 && !s_.Folded) s_.AllIn = true;
@@ -877,6 +878,14 @@ namespace Server
                 : done == (uint)_e_select_flag.CO_BTN_RAISE ? _e_game_log_code.bet_raise_info : top > 0 && bet_now > top ? _e_game_log_code.bet_allin_raise_info : _e_game_log_code.bet_allin_info, s_, bet_now - before);
             Broadcast(t_, c => SelectInfo(s_, done, bet_now));
             Advance(t_);
+        }
+
+        /// <summary>The most the seat's bet may come to: all it has, or at Omaha (pot limit) the pot once it has called.</summary>
+        private static long MaxBet(Table t_, Seat s_)
+        {
+            long all = s_.Bet + s_.Chips;
+            if (!((_e_si_no)t_.Conf.SiNo).IsOmaha()) return all;
+            return Math.Min(all, t_.TopStakes + t_.Seats.Where(x => x != null).Sum(x => x.Committed) + Math.Max(0, t_.TopStakes - s_.Bet));
         }
 
         private static void Put(Seat s_, long amount_)
@@ -984,29 +993,39 @@ namespace Server
             int runs = Extras(t_).RitTy == _e_rit.three_times ? 3 : 2;
 
             Dictionary<Seat, PokerDll.CXPoker> hands = new Dictionary<Seat, PokerDll.CXPoker>();
+            // Omaha hi-lo: each seat's low, and what it won of the pots' low halves
+            _e_game game = Game(t_);
+            bool hilo = game.IsHiLo() && !fold_win;
+            Dictionary<Seat, (List<int> Pos, int Value)> lows = new Dictionary<Seat, (List<int>, int)>();
+            Dictionary<Seat, long> won_lo = all.ToDictionary(s => s, s => 0L);
             List<gcs.P_ResultPotReturn> returns = new List<gcs.P_ResultPotReturn>();
             if (!rit)
             {
                 if (!fold_win) while (t_.Board.Count < 5) t_.Board.Add(Draw(t_));
-                if (!fold_win) foreach (Seat s in live) hands[s] = Hand(s.Cards, t_.Board);
-                // each pot is won by the best live hand that reached it
+                if (!fold_win) foreach (Seat s in live) hands[s] = Hand(s.Cards, t_.Board, game);
+                if (hilo) foreach (Seat s in live) lows[s] = Low(s.Cards, t_.Board);
+                // each pot is won by the best live hand that reached it; at hi-lo half of it by the best low of eight or better
                 foreach (var pot in Pots(t_))
                 {
                     List<Seat> best = new List<Seat> { pot.Contenders[0] };
                     foreach (Seat s in pot.Contenders.Skip(1))
                     {
-                        int kicker = 0;
-                        int cmp = hands[s].CompareHi(ref kicker, hands[s].GetCardHi().cCardArrange, hands[s].GetCardHi().pkHand, hands[best[0]].GetCardHi().cCardArrange, hands[best[0]].GetCardHi().pkHand, 5);
+                        int cmp = CompareHands(hands[s], hands[best[0]], game);
                         if (cmp > 0) best = new List<Seat> { s };
                         else if (cmp == 0) best.Add(s);
                     }
-                    long share = pot.Chips / best.Count;
+                    int low = hilo ? pot.Contenders.Min(s => lows[s].Value) : int.MaxValue;
+                    List<Seat> best_low = pot.Contenders.Where(s => low != int.MaxValue && lows[s].Value == low).ToList();
+                    long lo_chips = best_low.Count > 0 ? pot.Chips / 2 : 0, hi_chips = pot.Chips - lo_chips;
+                    long share = hi_chips / best.Count, lo_share = best_low.Count > 0 ? lo_chips / best_low.Count : 0;
                     var ret = new gcs.P_ResultPotReturn { potChip = pot.Chips };
-                    foreach (Seat s in best)
+                    foreach (Seat s in best.Union(best_low))
                     {
-                        long w = share + (s == best[0] ? pot.Chips - share * best.Count : 0);
-                        won[s] += w;
-                        ret.returnChipList.Add(new gcs.P_ResultPotReturn.ReturnChip { seatIdx = (sbyte)s.Idx, chip_hi = w });
+                        long w = best.Contains(s) ? share + (s == best[0] ? hi_chips - share * best.Count : 0) : 0;
+                        long l = best_low.Contains(s) ? lo_share + (s == best_low[0] ? lo_chips - lo_share * best_low.Count : 0) : 0;
+                        won[s] += w + l;
+                        won_lo[s] += l;
+                        ret.returnChipList.Add(new gcs.P_ResultPotReturn.ReturnChip { seatIdx = (sbyte)s.Idx, chip_hi = w, chip_lo = l });
                     }
                     returns.Add(ret);
                 }
@@ -1026,7 +1045,7 @@ namespace Server
             {
                 handCnt = 1,
                 potCount = (byte)returns.Count,
-                resultList = all.Select(s => new gcs.P_ResultSeatInfo { seatIdx = (sbyte)s.Idx, returnHiChip = won[s], returnLoChip = 0, userChip = s.Chips, isFold = s.Folded }).ToList(),
+                resultList = all.Select(s => new gcs.P_ResultSeatInfo { seatIdx = (sbyte)s.Idx, returnHiChip = won[s] - won_lo[s], returnLoChip = won_lo[s], userChip = s.Chips, isFold = s.Folded }).ToList(),
                 handList = new List<gcs_co.P_Result_INFO.HAND_DATA>
                 {
                     new gcs_co.P_Result_INFO.HAND_DATA
@@ -1035,11 +1054,12 @@ namespace Server
                         win_ty = fold_win ? _e_co_win.fold_win : _e_co_win.normal_win,
                         winner_seat_at_fold_win = fold_win ? (sbyte)winner.Idx : (sbyte)-1,
                         potReturnList = returns,
-                        // each live seat's best five: its rank and the cards' places (hole cards, then the board)
+                        // each live seat's best five: its rank and the cards' places (hole cards, then the board); at hi-lo its low too
                         topCardHands = hands.Select(kv => new gcs.P_SeatCardHand
                         {
                             seat = (sbyte)kv.Key.Idx,
-                            cardHands = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)kv.Value.GetCardHi().pkHand, CardPos = kv.Value.GetCardHi().cCardOrgPos.Take(5).Select(x => (byte)x).ToList() } },
+                            cardHands = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)kv.Value.GetCardHi().pkHand, CardPos = kv.Value.GetCardHi().cCardOrgPos.Take(5).Select(x => (byte)x).ToList() } }
+                                .Concat(hilo ? new[] { new gcs_base.P_CardHand { is_high_card = false, is_enable = lows[kv.Key].Pos != null, handResult = _e_pkhand.CX_PKHAND_LOWCARD, CardPos = (lows[kv.Key].Pos ?? new List<int>()).Select(x => (byte)x).ToList() } } : new gcs_base.P_CardHand[0]).ToList(),
                         }).ToList(),
                     },
                 },

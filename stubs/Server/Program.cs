@@ -10,7 +10,7 @@ namespace Server
             "usage: Server [--port N] [--force-version X] [--recommend-version X] [--maintenance] [--maintenance-msg TEXT]\n" +
             "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]... [--rum]\n" +
             "              [--no-membership-catalog] [--union NAME] [--approve-unions] [--lucky-draw PRIZE] [--deal-seed N]\n" +
-            "              [--extras-table] [--seats-table] [--vpip-table] [--kyc-reject REASON|ITEM...] [--invite-earn BRAND] [--club-membership LEVEL:DAYS]\n" +
+            "              [--extras-table] [--seats-table] [--vpip-table] [--plo-sho-tables] [--kyc-reject REASON|ITEM...] [--invite-earn BRAND] [--club-membership LEVEL:DAYS]\n" +
             "              [--leaderboard TITLE] [--ended-leaderboard TITLE] [--kyc-verify]\n" +
             "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
 
@@ -50,6 +50,7 @@ namespace Server
                         case "--extras-table": config.ExtrasTable = true; break;
                         case "--seats-table": config.SeatsTable = true; break;
                         case "--vpip-table": config.VpipTable = true; break;
+                        case "--plo-sho-tables": config.PloShoTables = true; break;
                         case "--kyc-reject": config.KycReject = Next(); break;
                         case "--kyc-verify": config.KycVerify = true; break;
                         case "--invite-earn": config.InviteEarn = Next(); break;

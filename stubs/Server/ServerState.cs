@@ -43,6 +43,8 @@ namespace Server
         public bool SeatsTable = false;
         /// <summary>The house club has a table, NLH 1/2 VPIP, that seats only players whose recorded VPIP is 20% or more.</summary>
         public bool VpipTable = false;
+        /// <summary>The house club has two tables of other games: PLO Hi-Lo 1/2 (Omaha hi-lo, four cards) and 6+ 1/2 (six-plus hold'em).</summary>
+        public bool PloShoTables = false;
         /// <summary>The house club heads an approved union of this name (ID 0501), so other clubs can apply to join one.</summary>
         public string Union;
         /// <summary>The operator approves each union a club creates at once (no creation pending state).</summary>
@@ -271,6 +273,11 @@ namespace Server
             {
                 TableConf x = NewTable(house, "NLH 1/2 RIT", 101, 6, 100, 200, 4000, 20000);
                 x.Rit = x.Aii = x.Squeeze = true;
+            }
+            if (config_.PloShoTables)
+            {
+                NewTable(house, "PLO Hi-Lo 1/2", 106, 6, 100, 200, 4000, 20000);
+                NewTable(house, "6+ 1/2", 104, 6, 100, 200, 4000, 20000);
             }
         }
 
