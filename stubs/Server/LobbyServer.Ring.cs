@@ -12,12 +12,15 @@ namespace Server
     {
         partial void RegisterRing();
 
-        /// <summary>The operator's ring templates: NLH 1/2 with free buy-in, and one whose buy-ins the host approves, and one its host starts by hand.</summary>
-        private static lcs._s_club_rg_templ[] OperatorRingTemplates() => new[]
+        /// <summary>The operator's ring templates (si_no, template): NLH 1/2 with free buy-in, and one whose buy-ins the host approves,
+        /// and one its host starts by hand; PLO 1/2 (Omaha, four cards) and 6+ 1/2 (six-plus hold'em).</summary>
+        private static (_e_si_no, lcs._s_club_rg_templ)[] OperatorRingTemplates() => new[]
         {
-            new lcs._s_club_rg_templ { name = "NLH 1/2", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = false, private_pwd = "" },
-            new lcs._s_club_rg_templ { name = "NLH 1/2 Approval", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = true, private_pwd = "" },
-            new lcs._s_club_rg_templ { name = "NLH 1/2 Manual", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 0, autho_buyin_yn = false, private_pwd = "" },
+            (_e_si_no.HO_RING, new lcs._s_club_rg_templ { name = "NLH 1/2", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = false, private_pwd = "" }),
+            (_e_si_no.HO_RING, new lcs._s_club_rg_templ { name = "NLH 1/2 Approval", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = true, private_pwd = "" }),
+            (_e_si_no.HO_RING, new lcs._s_club_rg_templ { name = "NLH 1/2 Manual", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 0, autho_buyin_yn = false, private_pwd = "" }),
+            (_e_si_no.OM4_RING, new lcs._s_club_rg_templ { name = "PLO 1/2", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = false, private_pwd = "" }),
+            (_e_si_no.SHO_RING, new lcs._s_club_rg_templ { name = "6+ 1/2", sb = 100, bb = 200, min_buyin_multiply = 20, max_buyin_multiply = 100, max_players = 6, action_time = 15, game_length_minute = 240, auto_start_player_cnt = 2, autho_buyin_yn = false, private_pwd = "" }),
         };
 
         /// <summary>The clubs that already hold the operator's ring templates.</summary>
@@ -34,8 +37,8 @@ namespace Server
             if (!Read(req, po_)) return;
             Club c = MasterClub(s_, req.club_no, out _e_err_t err);
             if (c != null && _operatorTemplatesGiven.Add(c.ClubNo))
-                foreach (lcs._s_club_rg_templ r in OperatorRingTemplates())
-                    SaveTemplate(c, true, 0, new ClubTemplate { SiNo = (ushort)_e_si_no.HO_RING, Ring = r });
+                foreach ((_e_si_no si, lcs._s_club_rg_templ r) in OperatorRingTemplates())
+                    SaveTemplate(c, true, 0, new ClubTemplate { SiNo = (ushort)si, Ring = r });
             ClubTemplList(s_, po_);
         }
     }
