@@ -139,7 +139,8 @@ namespace Tests
         // refused under the field, the server's welcome code gives its ticket in the reward popup. A friend who joins with
         // the player's user ID as referral code (after one naming no player, refused) opens the first refer-a-friend step (of
         // three, the last a gift card), which the player then claims; with two more friends the gift card is claimed too, to
-        // the e-mail typed on its first step and shown on its second.
+        // the e-mail typed on its first step and shown on its second. The friend, a member by a coupon, is offered its own
+        // reward once the identity check closes, and claims its ticket.
         [Fact]
         public void LuckyDrawCouponAndReferAFriend()
         {
@@ -159,8 +160,15 @@ namespace Tests
                 "wait 8", "click _guest_login_button", "wait 6", "type _refer_code_inputfield " + id, "click btn_ok", "wait 2"))).ToArray();
             var friend = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
                 "type _refer_code_inputfield NOSUCH123", "click btn_ok", "wait 2", "screen",
-                "type _refer_code_inputfield " + id, "click btn_ok", "wait 2");
-            Assert.Contains("The account does not exist.", friend);
+                "type _refer_code_inputfield " + id, "click btn_ok", "wait 2", "click me", "wait 2", "click _coupon_obj", "wait 1",
+                "type _code_ip member30", "click _confirm_btn", "wait 2", "click btn_edit_profile", "wait 2", "click _kyc_btn", "wait 2",
+                "click popup_instantiate_layer_W_KYCVerifyYourIdentity(Clone)/_close_button", "wait 1",
+                "click popup_instantiate_fullscreen_W_Profile_Setting(Clone)/btn_ok", "wait 2", "screen",
+                "click popup_instantiate_layer_W_Refer_A_Friend_Reward_Ticket(Clone)/_confirmButton", "wait 2", "click club", "wait 1",
+                "click me", "wait 2", "screen").Split("\n--\n");
+            Assert.Contains("The account does not exist.", friend[0]);
+            Assert.Contains("Refer_A_Friend_Reward_Ticket(Clone)\n      _rewardCountText \"1 Ticket(s)\"", friend[1]);
+            Assert.Matches("_currency_stage_2_tickets_text \\[button\\]\r?\n *_text \"1\"", friend[2]);
             System.Threading.Tasks.Task.WaitAll(more);
             screen = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click _refer_a_friend_btn_obj", "wait 2", "screen",
                 "click _claimButton", "wait 1", "screen", "click _confirmButton", "wait 2", "click _claimButton#3", "wait 1",

@@ -67,6 +67,7 @@ namespace Server
             On(lcs_sys.ME_Live_Ticket_History_REQ, LiveTicketHistory);
             On(lcs_msg.BRAVONOR_Draw_Event_Apply_REQ, LuckyDrawApply);
             On(lcs_msg.Refer_Friend_Event_Referrer_Reward_REQ, ReferrerReward);
+            On(lcs_msg.Refer_Friend_Event_Referee_Reward_REQ, RefereeReward);
             SeedCoupons();
         }
 
@@ -1280,7 +1281,7 @@ namespace Server
             s_.Link.Send(new lcs_sys.P_User_Membership_Change_INFO
             {
                 membership_ty = _e_membership.gift,
-                pur_sbsc = new lcs.P_Purchase_Subscription { membership = m.grade, membership_expire = m.Item2 },
+                pur_sbsc = new lcs.P_Purchase_Subscription { membership = m.grade, membership_expire = m.Item2, is_enable_refer_friend_referee_reward = RefereeRewardDue(s_.Account), raf_reward_ticket_cnt = ReferReward.ticket_cnt },
             });
         }
 
@@ -1604,6 +1605,27 @@ namespace Server
                 }
             }
             s_.Link.Send(new lcs_msg.P_Refer_Friend_Event_Referrer_Reward_RES { err_cd = err, friend_cnt = req.friend_cnt, email = req.email ?? "" }, req.request_uid);
+        }
+
+        // a referee (a player who joined with a friend's code) is told of its own reward with the membership it gets, and
+        // claims it once: the reward's stage 2 tickets (the count told with the membership)
+        private readonly Dictionary<long, string> _refereeClaims = new Dictionary<long, string>();
+
+        private bool RefereeRewardDue(Account a_) => _referrers.ContainsKey(a_.UserNo) && IsMember(a_) && !_refereeClaims.ContainsKey(a_.UserNo);
+
+        private void RefereeReward(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_msg.P_Refer_Friend_Event_Referee_Reward_REQ();
+            if (!Read(req, po_)) return;
+            _e_err_t err = s_.Account == null ? _e_err_t.not_login : RefereeRewardDue(s_.Account) ? _e_err_t.no_error : _e_err_t.common_no_found;
+            if (err == _e_err_t.no_error)
+            {
+                _refereeClaims[s_.Account.UserNo] = req.email ?? "";
+                byte t2 = (byte)_e_currency.stage_2_ticket;
+                s_.Account.Balances[t2] = Balance(s_.Account, t2) + ReferReward.ticket_cnt;
+                LogBalance(s_.Account, t2, ReferReward.ticket_cnt, "label_refer_a_friend", "");
+            }
+            s_.Link.Send(new lcs_msg.P_Refer_Friend_Event_Referee_Reward_RES { err_cd = err, email = req.email ?? "" }, req.request_uid);
         }
         #endregion
 
