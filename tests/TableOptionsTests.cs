@@ -16,10 +16,10 @@ namespace Tests
 
         // job 13.5, at the heads-up table (the 4th row): one guest sits out from the multi-table tab's menu (ignored while it
         // only watches; asked while buying in, no hand is dealt: the tab says sitting out, the bottom menu offers to come back),
-        // comes back waiting for the big blind (checked from the table while it sits out; the next hand deals it in as the big
-        // blind, and the choice is gone) and leaves from the tab for the club's lobby; with its seat and the house
-        // player's the table is full, so a second guest watching it may join its wait list (first in line) and cancel; in line
-        // again, it is called to the seat the first guest leaves
+        // comes back from the table's comeback panel waiting for the big blind (checked from the table while it sits out; the
+        // next hand deals it in as the big blind, and the choice is gone) and leaves from the tab for the club's lobby; with its
+        // seat and the house player's the table is full, so a second guest watching it may join its wait list (first in line)
+        // and cancel; in line again, it is called to the seat the first guest leaves
         [Fact]
         public void SittingOutKeepsThePlayerOutUntilBackLeavingClosesTheTableAndAFullTablesWatcherJoinsTheWaitList()
         {
@@ -30,7 +30,7 @@ namespace Tests
                 "wait 4", "click _enter_button#4", "wait 4", "click table0/_menuButton", "click table0/_sitOutButton", "wait 1", "screen",
                 "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click table0/_sitOutButton", "wait 1",
                 "click _max_btn", "click _confirmButton", "wait 4", "screen", "click _buttonWaitForBB", "wait 1", "screen", "wait 19",
-                "click _bottomMenu/_backGo/_backButton", "wait 4", "screen", "click table0/_leaveButton", "wait 3", "screen",
+                "click _inputController/_ctrlComeback", "wait 4", "screen", "click table0/_leaveButton", "wait 3", "screen",
             }).ToArray()));
             var watcher = StartRun.Run(server, StartRun.NewDataDir(), guest.Concat(new[]
             {
@@ -45,10 +45,12 @@ namespace Tests
             Assert.Contains("_backGo\n        _backButton", tab);
             Assert.DoesNotContain("_textAction", parts[1]);
             Assert.Matches("_buttonWaitForBB \\[button\\]\n *_uncheck_obj", parts[1]);
+            Assert.Contains("_ctrlComeback [button]", parts[1]);
             Assert.Matches("_buttonWaitForBB \\[button\\]\n *_check_obj", parts[2]);
             Assert.Contains("Raise</color>", parts[3]);
             Assert.Matches("_textName \"Player10000[12]\"\n *_textChips \"98\"", parts[3]);
             Assert.DoesNotContain("_buttonWaitForBB", parts[3]);
+            Assert.DoesNotContain("_ctrlComeback [button]", parts[3]);
             Assert.Contains("_sittingOutGo", parts[3]);
             Assert.Contains("_sitOutGo\n        _sitOutButton", parts[3]);
             Assert.Contains("Lobby_Club_View(Clone)", parts[4]);

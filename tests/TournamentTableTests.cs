@@ -39,20 +39,22 @@ namespace Tests
         // player, and the first hand is dealt at the level's blinds (the player's hole cards, a Hold'em game's): the player's turn.
         // The tournament's detail, opened from the table, reads the table: the two players (their equal stacks share the
         // rank, as at the table), its level's blinds and the next ones, its first prize; its players tab lists the house
-        // player too, its blinds tab the table's levels, the table's level marked.
+        // player too, its blinds tab the table's levels, the table's level marked. The table tab's tournament-info button
+        // closes the detail and opens it again.
         [Fact]
         public void RegisteringForARunningSatelliteSeatsThePlayerAtItsTable()
         {
             using var server = new ServerStandIn();
             var screens = StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen", "click _detail_info_popup_btn", "wait 3", "screen",
-                "click tab_players", "wait 2", "screen", "click tab_blinds", "wait 2", "screen"))
+                "click tab_players", "wait 2", "screen", "click tab_blinds", "wait 2", "screen", "click table0/tour_info", "wait 2", "screen",
+                "click table0/tour_info", "wait 3", "screen"))
                 .Replace("\r", "").Split("RumManager");
-            var table = Table(screens[^4]);
-            var detail = screens[^3].Substring(screens[^3].IndexOf("SatelliteDetailPanel(Clone)"));
+            var table = Table(screens[^6]);
+            var detail = screens[^5].Substring(screens[^5].IndexOf("SatelliteDetailPanel(Clone)"));
             Assert.Contains("_myRank \"1st\"", table);
             Assert.Contains("_play_players_left_text \"<color=#6DCA1B>1st</color> / 2\"", detail);
-            Assert.Contains("_player_text \"House\"", screens[^2]);
-            var marked = System.Text.RegularExpressions.Regex.Match(screens[^1], "_slected_obj\n *_level_text \"(\\d+)\"\n *_blinds_text \"([\\d,]+)/");
+            Assert.Contains("_player_text \"House\"", screens[^4]);
+            var marked = System.Text.RegularExpressions.Regex.Match(screens[^3], "_slected_obj\n *_level_text \"(\\d+)\"\n *_blinds_text \"([\\d,]+)/");
             Assert.Equal((100 * int.Parse(marked.Groups[1].Value)).ToString("N0"), marked.Groups[2].Value);
             Assert.Matches("_play_1st_prize_text\n *_layout\n *noIcon\n *PlusText \"\"\n *Icon\n *Text \"Final Ticket\"", detail);
             int level = int.Parse(System.Text.RegularExpressions.Regex.Match(detail, "_level_text \"Level (\\d+)\"").Groups[1].Value);
@@ -63,6 +65,8 @@ namespace Tests
             Assert.Contains("_curBlinds \"100/200\"", table);
             Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", table);
             Assert.Contains("pos0(Clone)", table);
+            Assert.DoesNotContain("SatelliteDetailPanel(Clone)", screens[^2]);
+            Assert.Contains("SatelliteDetailPanel(Clone)", screens[^1]);
         }
 
         // Job 10: the tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next
