@@ -65,8 +65,8 @@ namespace Tests
             Assert.Contains("_curBlinds \"100/200\"", table);
             Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", table);
             Assert.Contains("pos0(Clone)", table);
-            Assert.DoesNotContain("SatelliteDetailPanel(Clone)", screens[^2]);
-            Assert.Contains("SatelliteDetailPanel(Clone)", screens[^1]);
+            Assert.DoesNotContain("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^2]);
+            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^1]);
         }
 
         // Job 10: the tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next

@@ -552,7 +552,7 @@ namespace Server
             {
                 if (s.StandUpNext) { StandUp(t, s); return; }
                 if (req.changeTy == RALVEREL.gcd._e_user_option.sitout_next_turn) SitOutShown(t, s);
-                else Broadcast(t, x => SeatInfo(s, true));
+                else if (req.changeTy != RALVEREL.gcd._e_user_option.WaitForBB) Broadcast(t, x => SeatInfo(s, true));
                 WaitForBBShown(t, s);
                 if (!s.SitOut && !t.HandRunning) Schedule(t, 1000, StartHand);
             }
