@@ -157,7 +157,8 @@ namespace Tests
 
         // #37.1, at PLO Hi-Lo 1/2 (--plo-sho-tables, the 4th row; --deal-seed 18 deals the house Kc Td 2c Kd and the player
         // Ac 5d 6d As, the board 6h 9c 8d 9d 3d): each seat holds four cards; checked down, the house's king-high flush takes
-        // the high half of the pot of 4.00 and the player's 8-6-5-3-A the low half: the high winner's seat lights up, then the low's
+        // the high half of the pot of 4.00 and the player's 8-6-5-3-A the low half: the high winner's seat lights up, then the low's;
+        // the hand history and the real-time results name the house the high winner and the player the low
         [Fact]
         public void AnOmahaHiLoHandDealsFourCardsEachAndSplitsThePotBetweenTheHighAndTheLowHand()
         {
@@ -167,7 +168,9 @@ namespace Tests
             steps.AddRange(SitAndBuyIn);
             steps.AddRange(new[] { "screen", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck" });
             for (int i = 0; i < 9; i++) steps.AddRange(new[] { "wait 1", "screen" });
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray()).Split("RumManager");
+            steps.AddRange(new[] { "click _handHistoryBtn", "wait 3", "screen", "click _closeButton", "wait 1", "click _detail_info_popup_btn", "wait 2", "screen" });
+            var all = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray()).Split("RumManager");
+            var parts = all.Take(all.Length - 2).ToArray();
             Assert.Equal(4, Regex.Matches(SeatOf(parts[2], 0), "card\\d\n").Count);
             Assert.Equal(4, Regex.Matches(SeatOf(parts[2], 2), "card\\d\n").Count);
             // the seats light up in turn: the house's (high) first, the player's (low) last; the player's hands read high, then low
@@ -179,6 +182,12 @@ namespace Tests
             // each took back the 2.00 put in
             Assert.Equal(100, Chips(parts[parts.Length - 1], "Player100001"));
             Assert.Equal(200, Chips(parts[parts.Length - 1], "House"));
+            var history = all[all.Length - 2].Substring(all[all.Length - 2].IndexOf("\n                    river\n"));
+            Assert.Matches("_nickname_text \"House\"\n(.*\n){3} *wins\n *hilo\n.*\n *_winTypeText \"High wins\"\n(.*\n){7} *_moneyText \"2\"", history);
+            Assert.Matches("_nickname_text \"Player100001\"\n(.*\n){3} *wins\n *hilo\n.*\n *_winTypeText \"Low wins\"\n(.*\n){7} *_moneyText \"2\"", history);
+            var results = all[all.Length - 1].Substring(all[all.Length - 1].IndexOf("popup_instantiate_Real_Time_Result(Clone)"));
+            Assert.Matches("_nickname_text \"House\"\n.*\n *_winHigh\n", results);
+            Assert.Matches("_nickname_text \"Player100001\"\n.*\n *_winLow\n", results);
         }
 
         [Fact]

@@ -62,6 +62,8 @@ namespace Server
         /// <summary>The boards of a hand run more than once, each with what each seat won on it (none: the board ran once).</summary>
         public List<(List<ushort> Board, Dictionary<int, long> Won)> Runs = new List<(List<ushort>, Dictionary<int, long>)>();
         public List<(int Seat, string Name, long Won, long Committed, List<ushort> Cards, bool Folded)> Seats = new List<(int, string, long, long, List<ushort>, bool)>();
+        /// <summary>What each seat won of the pots' low halves (Omaha hi-lo; part of its Won).</summary>
+        public Dictionary<int, long> WonLo = new Dictionary<int, long>();
     }
 
     /// <summary>A player's statistics across tables (hands dealt, hands played voluntarily, hands won, recent results).</summary>
@@ -205,7 +207,7 @@ namespace Server
         }
 
         /// <summary>The end of a hand: offers to show cards and to see the rabbit cards, statistics, the hand's record.</summary>
-        private void HandEndExtras(Table t_, List<Seat> all_, Dictionary<Seat, long> won_, bool fold_win_)
+        private void HandEndExtras(Table t_, List<Seat> all_, Dictionary<Seat, long> won_, Dictionary<Seat, long> won_lo_, bool fold_win_)
         {
             TableExtras x = Extras(t_);
             x.ShowOffers.Clear();
@@ -222,6 +224,7 @@ namespace Server
                 rec.Start[s.Idx] = s.Chips - won_[s] + s.Committed;
                 rec.UserNo[s.Idx] = s.Account?.UserNo ?? 0;
                 rec.Seats.Add((s.Idx, s.Name, won_[s], s.Committed, s.Cards.ToList(), s.Folded));
+                rec.WonLo[s.Idx] = won_lo_[s];
                 if (s.Account == null) continue;
                 long net = won_[s] - s.Committed;
                 x.Winnings[s.Account.UserNo] = (x.Winnings.TryGetValue(s.Account.UserNo, out long w) ? w : 0) + net;
@@ -622,14 +625,19 @@ namespace Server
                 List<ushort> board = runs[r].Board;
                 foreach (var s in h_.Seats.Where(s => h_.Showdown && runs[r].Won[s.Seat] > 0 && board.Count == 5))
                 {
-                    List<int> pos = Hand(s.Cards.ToArray(), board).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList();
-                    Row(_e_game_log_code.win_info, s.Seat, Cards(pos.Select(p => p < s.Cards.Count ? s.Cards[p] : board[p - s.Cards.Count])), string.Join(" ", pos), runs[r].Won[s.Seat].ToString(), s4_: h_.Runs.Count > 0 ? (r + 1).ToString() : "");
+                    // at hi-lo the high half it took and the low half, with its low five (lowest card first), are rows of their own
+                    long lo = h_.WonLo[s.Seat];
+                    List<int> pos = Hand(s.Cards.ToArray(), board).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList(), low = lo > 0 ? Low(s.Cards.ToArray(), board).Pos : null;
+                    string Five(List<int> pos_) => Cards(pos_.Select(p => p < s.Cards.Count ? s.Cards[p] : board[p - s.Cards.Count]));
+                    if (runs[r].Won[s.Seat] > lo) Row(_e_game_log_code.win_info, s.Seat, Five(pos), string.Join(" ", pos), (runs[r].Won[s.Seat] - lo).ToString(), s4_: h_.Runs.Count > 0 ? (r + 1).ToString() : "");
+                    if (lo > 0) Row(_e_game_log_code.win_info_lo, s.Seat, Five(low), string.Join(" ", low), lo.ToString());
                 }
             }
+            // a seat that took one half of a split hi-lo pot wins it plainly, not as a scoop
             foreach (var s in h_.Seats.Where(s => Pot(s.Seat, s.Won) > 0))
             {
                 Row(_e_game_log_code.showdown_show_info_5, s.Seat, Pot(s.Seat, s.Won).ToString());
-                Row(_e_game_log_code.showdown_win_info, s.Seat, Pot(s.Seat, s.Won).ToString(), "", "", _e_game_log_subcode.win_scoop);
+                Row(_e_game_log_code.showdown_win_info, s.Seat, Pot(s.Seat, s.Won).ToString(), "", "", h_.WonLo.Values.Any(v => v > 0) && (h_.WonLo[s.Seat] == 0 || h_.WonLo[s.Seat] == s.Won) ? _e_game_log_subcode.win_normal : _e_game_log_subcode.win_scoop);
             }
             foreach (var s in h_.Seats)
                 Row(_e_game_log_code.stage_end_gamer_info, s.Seat, s.Name, (h_.Start[s.Seat] - s.Committed + s.Won).ToString());
@@ -660,7 +668,7 @@ namespace Server
                 {
                     stage_no = h.StageNo,
                     is_showdown = h.Showdown,
-                    winners = h.Seats.Where(s => s.Won > 0).Select(s => new gcs_base.P_RealTime_Result_Winner { nickname = s.Name, pcards = h.Showdown ? s.Cards.ToList() : new List<ushort>(), is_win_hi = true, is_win_lo = false, win_pot_chip = s.Won }).ToList(),
+                    winners = h.Seats.Where(s => s.Won > 0).Select(s => new gcs_base.P_RealTime_Result_Winner { nickname = s.Name, pcards = h.Showdown ? s.Cards.ToList() : new List<ushort>(), is_win_hi = s.Won > h.WonLo[s.Seat], is_win_lo = h.WonLo[s.Seat] > 0, win_pot_chip = s.Won }).ToList(),
                 });
             Send(c_, hands);
             var spc = new gcs_play.P_Realtime_Result_Spc_INFO();

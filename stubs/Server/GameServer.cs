@@ -1077,7 +1077,7 @@ namespace Server
                 },
             });
             Console.WriteLine("[gs] table " + t_.Conf.TableNo + " hand " + t_.StageNo + ": pot " + total + ", " + string.Join(", ", won.Where(kv => kv.Value > 0).Select(kv => kv.Key.Name + " +" + kv.Value)));
-            HandEndExtras(t_, all, won, fold_win);
+            HandEndExtras(t_, all, won, won_lo, fold_win);
             if (t_.Conf.TourNo != 0) TourHandEnd(t_, winner);
             t_.HandRunning = false;
             SetState(t_, _e_table_state_t.CO_STATE_END);
