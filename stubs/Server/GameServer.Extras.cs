@@ -50,6 +50,8 @@ namespace Server
         /// <summary>The club ring game the hand was dealt in (RingGame.GameNo; 0 at a tournament table).</summary>
         public int GameNo;
         public bool Showdown;
+        /// <summary>The table's game (its hands are judged by it).</summary>
+        public _e_game Game;
         public int Dealer, SbSeat, BbSeat;
         public long SB, BB;
         /// <summary>Each seat's chips when the hand began.</summary>
@@ -216,7 +218,7 @@ namespace Server
             x.RitTy = _e_rit.none;
             x.RitOffered = x.Squeezed = false;
             x.SqueezeSeat = -1;
-            var rec = new HandRecord { StageNo = t_.StageNo, GameNo = RunningGame(t_)?.GameNo ?? 0, Showdown = !fold_win_, Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList(), Runs = x.Runs.ToList() };
+            var rec = new HandRecord { StageNo = t_.StageNo, GameNo = RunningGame(t_)?.GameNo ?? 0, Showdown = !fold_win_, Game = Game(t_), Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList(), Runs = x.Runs.ToList() };
             x.Actions.Clear();
             x.Runs.Clear();
             foreach (Seat s in all_)
@@ -627,7 +629,7 @@ namespace Server
                 {
                     // at hi-lo the high half it took and the low half, with its low five (lowest card first), are rows of their own
                     long lo = h_.WonLo[s.Seat];
-                    List<int> pos = Hand(s.Cards.ToArray(), board).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList(), low = lo > 0 ? Low(s.Cards.ToArray(), board).Pos : null;
+                    List<int> pos = Hand(s.Cards.ToArray(), board, h_.Game).GetCardHi().cCardOrgPos.Take(5).Select(p => (int)p).ToList(), low = lo > 0 ? Low(s.Cards.ToArray(), board).Pos : null;
                     string Five(List<int> pos_) => Cards(pos_.Select(p => p < s.Cards.Count ? s.Cards[p] : board[p - s.Cards.Count]));
                     if (runs[r].Won[s.Seat] > lo) Row(_e_game_log_code.win_info, s.Seat, Five(pos), string.Join(" ", pos), (runs[r].Won[s.Seat] - lo).ToString(), s4_: h_.Runs.Count > 0 ? (r + 1).ToString() : "");
                     if (lo > 0) Row(_e_game_log_code.win_info_lo, s.Seat, Five(low), string.Join(" ", low), lo.ToString());
