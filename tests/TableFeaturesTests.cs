@@ -44,7 +44,7 @@ namespace Tests
         public void AnAllInRunsTheBoardTwiceOnceTheHouseAgrees()
         {
             using var server = new ServerStandIn("--extras-table", "--deal-seed", "1");
-            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("screen", "click _twice_button", "wait 1", "screen", "wait 10", "screen",
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), AllIn("screen", "click _twice_button", "wait 1.5", "screen", "wait 9.5", "screen",
                 "wait 16", "screen", "click _handHistoryBtn", "wait 3", "screen"));
             var parts = screen.Split("RumManager");
             Assert.Contains("_text \"Run It Multiple Times / All-in Insurance\"", parts[1]);
@@ -55,7 +55,7 @@ namespace Tests
             // the betting round's main pot shows while the player is asked, and gives way to the boards' own pots once they run
             Assert.Contains("_totalPot\n                _text \"200\"", parts[1]);
             Assert.DoesNotContain("_totalPot", parts[3]);
-            // the house's answer shows on its seat
+            // the house's answer shows on its seat (from a second after the tap, for a second)
             Assert.Contains("_action_text \"<b>Let's do it!</b>\"", Section(parts[2], " Seat0\n", " Seat1\n"));
             var boards = Section(parts[3], "            _rit\n", "            _aii");
             Assert.Contains("board0", boards);
