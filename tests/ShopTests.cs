@@ -31,7 +31,8 @@ namespace Tests
         // The membership buy as the Android player: a tab tapped twice stays on and only the "none" status objects show;
         // standard and platinum each run Step1 and the store, which takes no payment: the game's purchase-failed box;
         // restore answers as the store does (nothing to restore). The benefits button opens the loyalty bonus's levels, which
-        // close again (#38 item 6).
+        // close again (#38 item 6). A server that refuses memberships: the buy shows the not-available notice, whose confirm
+        // closes it.
         [Fact]
         public void MembershipBuyAsTheAndroidPlayerIsRefused()
         {
@@ -51,6 +52,13 @@ namespace Tests
             Assert.Contains("_selectText \"Platinum Benefits\"", screens[3]);
             Assert.Contains("_msg_text \"The membership purchase failed.\"", screens[3]);
             Assert.Contains("_msg_text \"Your purchases have been checked and restored.\"", screens[4]);
+
+            using var refusing = new ServerStandIn("--no-membership-purchase");
+            screens = StartRun.RunOn("Android", refusing, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 6",
+                "click btn_ok", "wait 1", "click me", "wait 2", "click _membership_button", "wait 3", "click _confirmButton", "wait 2", "screen",
+                "click popup_instantiate_layer_W_Membership_Not_Available_Purchase_Message_Box(Clone)/_confirmButton", "wait 1", "screen").Split("\n--\n");
+            Assert.Contains("W_Membership_Not_Available_Purchase_Message_Box(Clone)\n      _webLinkButton [button]\n      _contents \"Memberships cannot be bought on this device.", screens[0]);
+            Assert.DoesNotContain("W_Membership_Not_Available_Purchase_Message_Box", screens[1]);
         }
 
         // Player membership: the server's trial offer leads to the membership shop (platinum first; the standard tab

@@ -108,7 +108,7 @@ namespace Server
                 membership_expire = m.expire,
                 is_paused = false,
                 sbsc_purchased_token = "",
-                is_unable_pruchase = false,
+                is_unable_pruchase = _state.Config.NoMembershipPurchase,
                 is_braintree_of_psp = false,
                 is_xsolla_of_sbsc = false,
                 is_down_reserve = false,

@@ -9,7 +9,7 @@ namespace Server
         private const string Usage =
             "usage: Server [--port N] [--force-version X] [--recommend-version X] [--maintenance] [--maintenance-msg TEXT]\n" +
             "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]... [--rum]\n" +
-            "              [--no-membership-catalog] [--union NAME] [--approve-unions] [--lucky-draw PRIZE] [--deal-seed N]\n" +
+            "              [--no-membership-catalog] [--no-membership-purchase] [--union NAME] [--approve-unions] [--lucky-draw PRIZE] [--deal-seed N]\n" +
             "              [--extras-table] [--seats-table] [--vpip-table] [--plo-sho-tables] [--kyc-reject REASON|ITEM...] [--invite-earn BRAND] [--club-membership LEVEL:DAYS]\n" +
             "              [--leaderboard TITLE] [--ended-leaderboard TITLE] [--kyc-verify] [--left-tables N]\n" +
             "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
@@ -41,6 +41,7 @@ namespace Server
                         case "--push": config.Pushes.Add(Next()); break;
                         case "--rum": config.Rum = true; break;
                         case "--no-membership-catalog": config.NoMembershipCatalog = true; break;
+                        case "--no-membership-purchase": config.NoMembershipPurchase = true; break;
                         case "--union": config.Union = Next(); break;
                         case "--approve-unions": config.ApproveUnions = true; break;
                         case "--lucky-draw": config.LuckyDraw = Next(); break;

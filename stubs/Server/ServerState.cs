@@ -37,6 +37,8 @@ namespace Server
         public int RumSec = 300;
         /// <summary>ClientInfo carries no membership (subscription) catalogue, so the client's store does not start.</summary>
         public bool NoMembershipCatalog = false;
+        /// <summary>Subscription_Before answers that the player can't buy a membership (is_unable_pruchase).</summary>
+        public bool NoMembershipPurchase = false;
         /// <summary>The house club has a fourth table, NLH 1/2 RIT, that runs it multiple times, offers all-in insurance and squeezes the river.</summary>
         public bool ExtrasTable = false;
         /// <summary>The house club has a table, NLH 1/2 Straddle, with straddles and bomb pots on (two house players sit with a player).</summary>
