@@ -58,7 +58,8 @@ namespace Tests
         // check, which the player then sends from its prompt (the review verifies it); reopened, the event registers (the
         // popup confirms it), then cancels; a live ticket (from a coupon) pays the High Roller Cup, chosen on its buy-in step;
         // the Amazon passport then redeems T$20 of the T-dollars for a gift card sent to the e-mail typed, and the Luxon Pay one
-        // T$1,000 into the wallet, which it first asks to connect (through the Luxon web page).
+        // T$1,000 into the wallet, which it first asks to connect (through the Luxon web page); the RALVEREL one redeems T$1,000
+        // to the nickname typed (its redeem button stays off until a nickname is typed).
         [Fact]
         public void PassportLiveEventsAndRedeems()
         {
@@ -84,6 +85,10 @@ namespace Tests
                 "click _redeemButton", "wait 1", "screen", "click _yes_button", "wait 2", "click Connect Luxon Pay", "wait 2",
                 "click _ok_button", "click _keypadButton", "wait 1", "click _add_1000_btn", "click " + Keypad + "/_confirm_btn", "wait 1",
                 "click _redeemButton", "wait 1",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen",
+                "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_completePanel/_confirmButton", "click _next_btn", "wait 1",
+                "click _keypadButton", "wait 1", "click _add_1000_btn", "click " + Keypad + "/_confirm_btn", "wait 1", "screen",
+                "type _nickNameInputField AceOfRivers", "screen", "click _redeemButton", "wait 1",
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen" }).ToArray());
             Assert.Contains("_live_title_text \"Spring Main Event\"", screen);
             Assert.Contains("_list_venue_text \"Harbour Resort\"", screen);
@@ -103,13 +108,19 @@ namespace Tests
             Assert.Matches("_lt_available_livetickets_text \"1 Ticket\"(.|\n)*_live_ticket_toggle \\[toggle on\\]\r?\n *_register_btn \\[button\\]\r?\n", screens[roller - 1]);
             Assert.Matches("_name_text \"High Roller Cup\"(\r?\n +_[^\n]*){6}\r?\n *_unregister_btn \\[button\\]", screens[roller]);
             Assert.Matches("_currency_livetickets_text \\[button\\]\r?\n *_text \"0\"", screens[roller + 1]);
-            var last = screen.Substring(screen.LastIndexOf("popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)"));
+            var last = screens[^4].Substring(screens[^4].IndexOf("popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)"));
             Assert.Contains("_completePanel", last);
             Assert.Contains("_emailText \"me@mail.example\"", screen);
             Assert.Contains("_tdollar_text \"2,980\"", screen);
             Assert.Contains("_msg_text \"Connect your Luxon account to redeem.\"", screen);
             Assert.Contains("_luxon\n          _emailText \"\"\n          _amount_text \"1,000\"", last.Replace("\r", ""));
             Assert.Contains("_tdollar_text \"1,980\"", last);
+            Assert.Matches("_redeemButton \\[button off\\]\r?\n *_redeemText \"1,000\"", screens[^3]);
+            Assert.Contains("_nickNameInputField [input \"AceOfRivers\"]", screens[^2]);
+            Assert.Matches("_redeemButton \\[button\\]\r?\n *_redeemText \"1,000\"", screens[^2]);
+            Assert.Contains("_completePanel", screens[^1]);
+            Assert.Contains("_ralverel\n          _emailText \"\"\n          _amount_text \"1,000\"", screens[^1].Replace("\r", ""));
+            Assert.Contains("_tdollar_text \"980\"", screens[^1]);
         }
 
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";

@@ -63,6 +63,7 @@ namespace Server
             On(lcs_mtt.Live_Tour_Redeem_Amazon_REQ, RedeemAmazon);
             On(lcs_mtt.Live_Tour_Redeem_Luxonpay_REQ, RedeemLuxon);
             On(lcs_mtt.Live_Tour_Luxonpay_Autho_INFO, LuxonAuthorized);
+            On(lcs_mtt.Live_Tour_Register_RALVEREL_REQ, RedeemRALVEREL);
             On(lcs_sys.ME_Ticket_History_REQ, TicketHistory);
             On(lcs_sys.ME_Live_Ticket_History_REQ, LiveTicketHistory);
             On(lcs_msg.BRAVONOR_Draw_Event_Apply_REQ, LuckyDrawApply);
@@ -1093,6 +1094,7 @@ namespace Server
         private static readonly lcs.P_Live_Brand[] RedeemBrands =
         {
             new lcs.P_Live_Brand { brand = "Amazon", brand_2 = "amazon" }, new lcs.P_Live_Brand { brand = "Luxon Pay", brand_2 = "luxonpay" },
+            new lcs.P_Live_Brand { brand = "RALVEREL", brand_2 = "ralverel" },
         };
 
         private LiveTour FindLiveTour(int no_) => LiveTours().FirstOrDefault(x => x.No == no_);
@@ -1399,6 +1401,17 @@ namespace Server
             if (!Read(req, po_)) return;
             var res = new lcs_mtt.P_Live_Tour_Redeem_Luxonpay_RES { tdollar_amount = req.tdollar_amount, email = s_.Account.Email };
             res.err_cd = _luxonLinked.Contains(s_.Account.UserNo) ? PayOut(s_.Account, req.tdollar_amount, "title_luxon_redeem", "Luxon Pay") : _e_err_t.common_no_found;
+            res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
+            s_.Link.Send(res, req.request_uid);
+        }
+
+        // T-dollars paid to the RALVEREL account of the nickname given
+        private void RedeemRALVEREL(LobbySession s_, PacketObject po_)
+        {
+            var req = new lcs_mtt.P_Live_Tour_Register_RALVEREL_REQ();
+            if (!Read(req, po_)) return;
+            var res = new lcs_mtt.P_Live_Tour_Register_RALVEREL_RES { ralverel_nickname = req.ralverel_nickname ?? "", tdollar_amount = req.tdollar_amount, email = s_.Account.Email };
+            res.err_cd = PayOut(s_.Account, req.tdollar_amount, "title_ralverel_td_redeem", res.ralverel_nickname);
             res.tdollar = Balance(s_.Account, (byte)_e_currency.tdollar);
             s_.Link.Send(res, req.request_uid);
         }
