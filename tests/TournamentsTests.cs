@@ -150,7 +150,8 @@ namespace Tests
         // refused under the field, the server's welcome code gives its ticket in the reward popup. A friend who joins with
         // the player's user ID as referral code (after one naming no player, refused) opens the first refer-a-friend step (of
         // three, the last a gift card), which the player then claims; with two more friends the gift card is claimed too, to
-        // the e-mail typed on its first step and shown on its second. The friend, a member by a coupon, is offered its own
+        // the e-mail typed on its first step and shown on its second, with the ticket its step shows (the me tab's stage 2
+        // tickets: the coupon's, the first step's and the last's). The friend, a member by a coupon, is offered its own
         // reward once the identity check closes, and claims its ticket.
         [Fact]
         public void LuckyDrawCouponAndReferAFriend()
@@ -184,7 +185,7 @@ namespace Tests
             screen = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click _refer_a_friend_btn_obj", "wait 2", "screen",
                 "click _claimButton", "wait 1", "screen", "click _confirmButton", "wait 2", "click _claimButton#3", "wait 1",
                 "type _input_user_id_inputField dara.voss@riverboard.example", "click _next_button", "wait 1", "screen",
-                "click _confirm_button", "wait 2", "screen");
+                "click _confirm_button", "wait 2", "screen", "click club", "wait 1", "click me", "wait 2", "screen");
             Assert.Contains("_friendText \"3\"", screen);
             Assert.Contains("_email_text \"dara.voss@riverboard.example\"", screen);
             Assert.Contains("_rankText \"3\"", screen);
@@ -193,6 +194,7 @@ namespace Tests
             var last = screen.Substring(screen.LastIndexOf("Refer_A_Friend_Event(Clone)"));
             Assert.Matches("_recvGo\r?\n *_ticketGo", last);
             Assert.Matches("_recvGo\r?\n *_amazonGo", last);
+            Assert.Matches("_currency_stage_2_tickets_text \\[button\\]\r?\n *_text \"3\"", screen.Substring(screen.LastIndexOf("RumManager")));
         }
 
         // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave;

@@ -1563,7 +1563,7 @@ namespace Server
         #endregion
 
         #region referrals
-        // the refer-a-friend steps, one a friend invited: the stage 2 tickets each gives (0: the gift card instead)
+        // the refer-a-friend steps, one a friend invited: the stage 2 tickets each gives (0: the reward's tickets and gift card)
         private static readonly int[] ReferStepTickets = { 1, 1, 0 };
 
         /// <summary>The refer-a-friend reward (HTTP conf p=13): its ticket and the gift card of the last step.</summary>
@@ -1598,7 +1598,7 @@ namespace Server
             }).ToList();
         }
 
-        // a claimed step gives its stage 2 tickets (the last one's gift card goes to the e-mail given)
+        // a claimed step gives its stage 2 tickets (the last one the reward's, and its gift card goes to the e-mail given)
         private void ReferrerReward(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_msg.P_Refer_Friend_Event_Referrer_Reward_REQ();
@@ -1611,10 +1611,11 @@ namespace Server
                 if (!_referClaims.TryGetValue(s_.Account.UserNo, out claimed)) _referClaims[s_.Account.UserNo] = claimed = new HashSet<int>();
                 claimed.Add(req.friend_cnt);
                 byte t2 = (byte)_e_currency.stage_2_ticket;
-                if (step.reward_ticket_cnt > 0)
+                int tickets = step.reward_ticket_cnt > 0 ? step.reward_ticket_cnt : ReferReward.ticket_cnt;
+                if (tickets > 0)
                 {
-                    s_.Account.Balances[t2] = Balance(s_.Account, t2) + step.reward_ticket_cnt;
-                    LogBalance(s_.Account, t2, step.reward_ticket_cnt, "label_refer_a_friend", req.friend_cnt.ToString());
+                    s_.Account.Balances[t2] = Balance(s_.Account, t2) + tickets;
+                    LogBalance(s_.Account, t2, tickets, "label_refer_a_friend", req.friend_cnt.ToString());
                 }
             }
             s_.Link.Send(new lcs_msg.P_Refer_Friend_Event_Referrer_Reward_RES { err_cd = err, friend_cnt = req.friend_cnt, email = req.email ?? "" }, req.request_uid);
