@@ -111,8 +111,10 @@ namespace Tests
                 "click _datePickButton", "wait 2", "click _buttonNext", "wait 1", Tap(from), Tap(today), "click _confirmButton", "wait 2", "screen",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen"));
             var parts = screen.Split("--\n");
-            // the bottom menu's inbox button opens the club's inbox
-            Assert.Contains("popup_instantiate_fullscreen_InBox(Clone)", parts[0]);
+            // the bottom menu's inbox button opens the club's inbox on its system tab, with its tabs
+            Assert.Matches(@"popup_instantiate_fullscreen_InBox\(Clone\)\s+_systemPanel[\s\S]*_tab_system \[button\]\s+_tab_club \[button\]", parts[0]);
+            Assert.DoesNotContain("_clubPanel", parts[0]);
+            Assert.DoesNotContain("_systemDetailPanel", parts[0]);
             Assert.Contains("_utcZoneText \"UTC+00:00\"", parts[0]);
             Assert.Contains("_gameDataText \"0\"", parts[0]);
             Assert.Contains("_dateText \"" + from.ToString("yyyy-MM-dd") + " ~ " + today.ToString("yyyy-MM-dd") + "\"", parts[1]);

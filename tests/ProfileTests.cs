@@ -68,7 +68,7 @@ namespace Tests
 
         // job 23/24: a player asks to join a club and reads the inbox; the owner approves while the player is in the lobby,
         // makes it an agent and bans its chat for 7 days: the inbox badge comes on at once and the club tab holds the club's
-        // messages, with the role and the period as the game names them
+        // messages, with the role and the period as the game names them; the club view's bottom inbox lists them on its club tab
         [Fact]
         public async System.Threading.Tasks.Task ClubInboxTellsOfTheApprovedJoinAndLightsTheBadgeAtOnce()
         {
@@ -84,13 +84,17 @@ namespace Tests
             await System.Threading.Tasks.Task.Delay(28000);
             var screens = StartRun.Run(server, StartRun.NewDataDir(), StartRun.GuestAsksToJoinClub101002.Concat(new[] {
                 "click btn_ok", "click me", "wait 1", "click btn_inbox", "wait 2", "click popup_instantiate_fullscreen_InBox_W(Clone)/_closeButton",
-                "wait 2", "screen", "wait 45", "screen", "click btn_inbox", "wait 2", "click _tab_club", "wait 3", "screen" }).ToArray()).Split("\n--\n");
+                "wait 2", "screen", "wait 45", "screen", "click btn_inbox", "wait 2", "click _tab_club", "wait 3", "screen",
+                "click popup_instantiate_fullscreen_InBox_W(Clone)/_closeButton", "wait 1", "click home", "wait 2", "click Enter_Club_Button#2", "wait 4",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_inbox_button", "wait 2", "click _tab_club", "wait 3", "screen" }).ToArray()).Split("\n--\n");
             await owner;
             Assert.DoesNotContain("_me_inbox_alert", screens[0]);
             Assert.Contains("_me_inbox_alert", screens[1]);
             Assert.Contains("_from_text \"MyClub\"", screens[2]);
             Assert.Contains("_msg_text \"Your role in MyClub has been changed to Agent.\"", screens[2]);
             Assert.Contains("_msg_text \"Your chat in MyClub has been restricted (7 day(s)).\"", screens[2]);
+            // the club view's bottom inbox lists them on its club tab too
+            Assert.Matches(@"popup_instantiate_fullscreen_InBox\(Clone\)\s+_clubPanel[\s\S]*InBoxClubItem\(Clone\)[\s\S]*_msg_text ""Your chat in MyClub has been restricted \(7 day\(s\)\).""", screens[3]);
         }
 
         [Fact]
