@@ -72,7 +72,8 @@ namespace Tests
 
         // job 13: the club counter lists the members with their chips; send out with nothing chosen does nothing;
         // the master sends 50 chips out to itself and claims 20 back (each after its pretest), the record tab lists both
-        // trades; a chip request of 30, approved on the request tab, adds to the member's chips; the record's filter picks claims back
+        // trades; a chip request of 30 lights the counter badge of the club's bottom menu and, approved on the request tab, adds to the
+        // member's chips and puts the badge out; the record's filter picks claims back
         [Fact]
         public void CounterSendsOutClaimsBackRecordsAndApprovesAChipRequest()
         {
@@ -82,7 +83,7 @@ namespace Tests
                 "toggle _selectToggle", "click _sendButton", "wait 2", "click _num5", "click _num0", "click _ok_button", "wait 2",
                 "toggle _selectToggle", "click _claimButton", "wait 2", "click _num2", "click _num0", "click _ok_button", "wait 2", "screen",
                 "click _recordTab", "wait 2", "screen", "click _applicationButton", "wait 1", "click _num3", "click _num0", "click _ok_button",
-                "wait 1", "click _requestTab", "wait 2", "click Counter_Request_Item(Clone)/_approveButton", "wait 2", "click _tradeTab", "wait 2", "screen",
+                "wait 1", "screen", "click _requestTab", "wait 2", "click Counter_Request_Item(Clone)/_approveButton", "wait 2", "click _tradeTab", "wait 2", "screen",
                 "click _recordTab", "wait 2", "click _recodePanel/_filter/_button", "wait 1", "toggle _typeGroup/_claimBack", "click _completeButton", "wait 2", "screen"));
             var parts = screen.Split("--\n");
             Assert.Contains("_textChip \"100\"", parts[0]);
@@ -90,10 +91,14 @@ namespace Tests
             Assert.Contains("_textChip \"130\"", parts[1]);
             Assert.Contains("_infoText \"The chips have been claimed back.\"", parts[1]);
             Assert.Matches(@"_recordChipsText ""<color=#E42A05>20</color>""[\s\S]*_recordChipsText ""<color=#1DA660>\+50</color>""", parts[2]);
-            Assert.Contains("_textChip \"160\"", parts[3]);
-            Assert.Contains("_text \"Today,Claim Back,Newest\"", parts[4]);
-            Assert.Contains("_recordChipsText \"<color=#E42A05>20</color>\"", parts[4]);
-            Assert.DoesNotContain("+50</color>", parts[4]);
+            // the chip request lights the master's counter badge on the club's bottom menu; approved, it goes off
+            Assert.Contains("_bottom_cashier_new_mark_obj", parts[3]);
+            Assert.DoesNotContain("_bottom_cashier_new_mark_obj", parts[2]);
+            Assert.Contains("_textChip \"160\"", parts[4]);
+            Assert.DoesNotContain("_bottom_cashier_new_mark_obj", parts[4]);
+            Assert.Contains("_text \"Today,Claim Back,Newest\"", parts[5]);
+            Assert.Contains("_recordChipsText \"<color=#E42A05>20</color>\"", parts[5]);
+            Assert.DoesNotContain("+50</color>", parts[5]);
         }
         // job 14: the bottom menu's inbox opens the club's inbox; the club data of a new club: the server's list of its games (none yet) in the club's time zone, and the
         // range picked in its date picker; the club admin of a master shows the master panel: the club's creation date (today) and its all-games figures

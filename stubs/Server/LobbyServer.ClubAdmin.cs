@@ -439,6 +439,8 @@ namespace Server
             {
                 ClubBook b = Book(c);
                 b.Requests.Add(new ChipRequest { Idx = b.NextRequestNo++, UserNo = s_.Account.UserNo, Time = Now(), Amount = req.req_balance, Type = (byte)req.req_ty });
+                // the owner and managers are told: their counter badge on the club's bottom menu lights
+                foreach (long u in c.Members.Keys.Where(x => IsClubAdmin(c, x))) SendToMember(u, new lcs_club.P_Club_Chip_Request_Noti_INFO { club_no = c.ClubNo, req_ty = req.req_ty });
             }
             s_.Link.Send(new lcs_club.P_Club_Chip_Request_RES { err_cd = err, club_no = req.club_no, req_ty = req.req_ty, req_balance = req.req_balance }, req.request_uid);
         }

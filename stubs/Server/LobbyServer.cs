@@ -404,6 +404,7 @@ namespace Server
                     is_can_create_game = c.OwnerUserNo == s_.Account.UserNo,
                     curr_symbol = (_e_currency_symbol)c.More.CurrencySymbol,
                     is_applicant_noti = c.OwnerUserNo == s_.Account.UserNo && c.More.Applicants.Count > 0,
+                    is_chip_request_noti = IsClubAdmin(c, s_.Account.UserNo) && Book(c).Requests.Count > 0,
                 };
                 LeaderboardLobby(c, s_.Account.UserNo, res);
             }
