@@ -92,7 +92,8 @@ namespace Tests
         }
 
         // job 13.6: from the table, the multi-table bar's free slot opens the club's game list in the table (its system games tab
-        // shows the tournaments' panel instead, its club games tab the list again); entering its
+        // shows the tournaments' panel instead, its club games tab the list again, whose club row's arrows step to the player's
+        // other club, "Heron Quay", and back); entering its
         // NLH 5/10 row opens a second table (nine seats) beside the first and the next slot offers a third; the first table's
         // tab switches back to it (its menu stays shut); choosing the open NLH 5/10 again opens no third table but says so and
         // shows it: its tab, tapped once, opens its menu; the heads-up and the private table (after its password) make four
@@ -101,8 +102,12 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(),
-                "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
-                "click table1/_addTableButton", "wait 3", "screen", "click _system_game_btn", "wait 2", "screen", "click _club_game_btn", "wait 1", "screen",
+                "wait 8", "click _guest_login_button", "wait 6", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
+                "type _club_name_input_field Heron Quay", "click _change_btn", "wait 3",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Close_Button", "wait 2",
+                "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click table1/_addTableButton", "wait 3", "screen", "click _system_game_btn", "wait 2", "screen", "click _club_game_btn", "wait 1",
+                "click _next_btn", "wait 2", "screen", "click _prev_btn", "wait 2",
                 "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 5",
                 "click table0/_menuButton", "wait 1", "screen", "click table2/_addTableButton", "wait 3",
                 "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 2", "click table1/_menuButton", "wait 1", "screen",
@@ -114,8 +119,11 @@ namespace Tests
             var parts = screen.Split("--\n");
             var add = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
             Assert.Contains("_game_title_text \"NLH 5/10\"", add);
+            // its club row: the first of the player's two clubs, whose back arrow is off
+            Assert.Contains("_club_name_text \"Stand-in Club\"", add);
+            Assert.Contains("_prev_btn [button off]\n                _next_btn [button]\n", add);
             // the add-table popup opens on its club games tab (selected), the system games panel hidden; the system tab shows that
-            // panel instead and the club tab brings the club's games back
+            // panel instead and the club tab brings the club list back
             Assert.Contains("_tabs\n        _club_game_btn [button]\n          _selected\n        _system_game_btn [button]\n", add);
             Assert.DoesNotContain("_system_game_panel", add);
             var system = parts[1].Substring(parts[1].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
@@ -126,7 +134,10 @@ namespace Tests
             Assert.Contains("_tour_title_text \"Stage 1 Dai...\"", system);
             Assert.Contains("_tabs\n        _club_game_btn [button]\n        _system_game_btn [button]\n          _selected\n", system);
             var club = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
-            Assert.Contains("_game_title_text \"NLH 5/10\"", club);
+            // the club row's on arrow: the other club, which has no games (the back arrow brings the first club's games back)
+            Assert.Contains("_club_name_text \"Heron Quay\"", club);
+            Assert.Contains("_prev_btn [button]\n                _next_btn [button off]\n", club);
+            Assert.DoesNotContain("NLH 5/10", club);
             Assert.DoesNotContain("_system_game_panel", club);
             Assert.Contains("_tabs\n        _club_game_btn [button]\n          _selected\n        _system_game_btn [button]\n", club);
             Assert.DoesNotContain("WB_MultiTable", parts[3]);

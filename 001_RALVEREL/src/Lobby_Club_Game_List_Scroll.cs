@@ -1138,7 +1138,9 @@ namespace RALVEREL
                 _no_data_obj?.SetActive(false);
                 SetDummyItem(0);
 
-                if (0 < GameData.games.Count)
+                // The list also starts again when it still holds another club's rows (a club switch to a club
+                // with no games kept yet).
+                if (0 < GameData.games.Count || GetItemsCount() != GetDataItemsCount())
                 {
                     GameData.games.Clear();
                     ResetItems(GetDataItemsCount());
