@@ -7,7 +7,7 @@ namespace Tests
     public class TableHostTests
     {
         // #14.9, the club host's table options: the host of "Ring Club" sits at its NLH 1/2 table; a member sits too and
-        // the table starts itself (its hour runs). The host opens the host settings from the table's menu: buy-in approval
+        // the table starts itself (its four hours run). The host opens the host settings from the table's menu: buy-in approval
         // turns on (the approval button shows), the table is extended by 3 hours (the table's information shows the later
         // end), a disband asked and cancelled leaves the settings open, and a disband confirmed closes them; the hand being
         // played ends (both fold on their turns) and with it the table: its result shows and its seats empty
@@ -34,8 +34,8 @@ namespace Tests
                 "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5", "click _btnFold", "wait 5"));
             var parts = (await hostRun).Split("\n--\n");
             Assert.Equal(9, parts.Length);
-            // started: the table's hour runs
-            Assert.Matches("_remaining_time_text \"00:5[0-9]:", parts[0]);
+            // started: the table's game length (the template's four hours) runs
+            Assert.Matches("_remaining_time_text \"03:5[0-9]:", parts[0]);
             // the settings as the server has them: approval off, nothing added yet
             Assert.Matches(@"TableHostSetting\(Clone\)\s+_disbandButton \[button\]\s+_autho\s+_handle_obj\s+_off_obj", parts[1]);
             Assert.Contains("_extend_table_text \"0 hour\"", parts[1]);
@@ -43,7 +43,7 @@ namespace Tests
             // approval on: the host's approval button shows; confirmed, the settings close and the table ends 3 hours later
             Assert.Contains("_authorizationBtn [button]", parts[2]);
             Assert.DoesNotContain("TableHostSetting(Clone)", parts[2]);
-            Assert.Matches("_remaining_time_text \"03:5[0-9]:", parts[3]);
+            Assert.Matches("_remaining_time_text \"06:5[0-9]:", parts[3]);
             // the disband is asked first; cancelled, the settings (approval now on) stay open
             Assert.Contains("_title_text \"Disband table\"", parts[4]);
             Assert.DoesNotContain("InGameMessageBoxPopup(Clone)", parts[5]);
@@ -54,6 +54,36 @@ namespace Tests
             // the hand over, the table ends: its result shows and no one sits at it any more
             Assert.Contains("Game_Result(Clone)", parts[7]);
             Assert.DoesNotContain("_textName \"Player", parts[7]);
+        }
+
+        // #41.8, a club table's end (the server's game length shortened to 20 s): the host of "Ring Club" sits at its NLH 1/2
+        // table, which starts itself with the house player, and leaves one of the three auto-extensions in the host settings.
+        // At its end the table is extended by its game length (the table's information shows the new end; the settings none
+        // left); at the next end the hand being played ends (the host folds on each turn) and with it the table: its result
+        // shows and its seats empty
+        [Fact]
+        public void TheTableIsExtendedWhileTheHostsAutoExtensionsRemainAndThenEnds()
+        {
+            using var server = new ServerStandIn("--game-length", "20");
+            string host = TableApprovalTests.ClubWithAGame(server, 1);
+            var parts = StartRun.Run(server, host, TableApprovalTests.Host(
+                "click Seat1/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 3",
+                "click _hostOptionButton", "wait 3", "screen", "slide _auto_extention_slider 1",
+                "click popup_instantiate_layer_TableHostSetting(Clone)/_confirmButton", "wait 14",
+                "click _detail_info_popup_btn", "wait 3", "screen", "click popup_instantiate_Real_Time_Result(Clone)/_closeButton", "wait 1",
+                "click _hostOptionButton", "wait 3", "screen", "click popup_instantiate_layer_TableHostSetting(Clone)/_cancelButton", "wait 1",
+                "click _btnFold", "wait 4", "click _btnFold", "wait 4", "click _btnFold", "wait 4", "click _btnFold", "wait 4",
+                "click _btnFold", "wait 4", "click _btnFold", "wait 4", "wait 5", "screen")).Split("\n--\n");
+            Assert.Equal(5, parts.Length);
+            // the host's three auto-extensions; one is left
+            Assert.Contains("_auto_extention_text \"3 times\"", parts[0]);
+            // extended at its end: a new game length runs, and no auto-extension is left
+            Assert.Matches("_remaining_time_text \"00:00:[01][0-9]\"", parts[1]);
+            Assert.Matches(@"_auto_extention\s+_handle_obj\s+_off_obj", parts[2]);
+            Assert.Contains("_auto_extention_text \"0 time\"", parts[2]);
+            // at its next end the table ends: its result shows and no one sits at it any more
+            Assert.Contains("Game_Result(Clone)", parts[3]);
+            Assert.DoesNotContain("_textName \"Player", parts[3]);
         }
 
         // #14.9, the club host's start-game: "Ring Club" makes a table from the operator's "NLH 1/2 Manual" template (it does

@@ -21,9 +21,11 @@ namespace Server
         public byte AutoExtensionRemain = 3;
         public const byte AutoExtensionMax = 3;
         public bool Started;
-        /// <summary>The host disbanded the table: it ends after the hand being played.</summary>
+        /// <summary>The host disbanded the table, or its game ran out: it ends after the hand being played.</summary>
         public bool Disbanded;
         public long ExpireTime;
+        /// <summary>Runs out at ExpireTime (GameClock).</summary>
+        public System.Threading.Timer Clock;
         /// <summary>Run it multiple times: the seat asked to propose, the seat asked to confirm, the count agreed.</summary>
         public int RitProposer = -1, RitConfirmer = -1;
         public _e_rit RitTy = _e_rit.none;
@@ -692,7 +694,8 @@ namespace Server
             Send(c_, res, req.request_uid);
             if (res.err_cd != _e_err_t.no_error) return;
             x.Started = true;
-            x.ExpireTime = Now() + 60 * 60;
+            x.ExpireTime = Now() + GameLength(t);
+            GameClock(t);
             Broadcast(t, c => new gcs_play.P_Club_Game_Start_INFO { expireTime = x.ExpireTime, isAutoStart = false, isAutoExtension = x.AutoExtensionRemain > 0 });
             if (!t.HandRunning) Schedule(t, 1000, StartHand);
         }
@@ -700,14 +703,44 @@ namespace Server
         /// <summary>A club ring table that does not start itself (auto_start_player_cnt 0) deals no hand until its host starts it.</summary>
         private bool WaitsForHost(Table t_) => t_.Conf.ClubNo != 0 && t_.Conf.TourNo == 0 && t_.Conf.AutoStartCnt == 0 && !Extras(t_).Started;
 
-        /// <summary>A club ring table starts itself at its first hand (auto start at two players): its hour runs from then.</summary>
+        /// <summary>A club ring table starts itself at its first hand (auto start at two players): its game length runs from then.</summary>
         private void ClubGameAutoStart(Table t_)
         {
             TableExtras x = Extras(t_);
             if (t_.Conf.ClubNo == 0 || t_.Conf.TourNo != 0 || x.Started) return;
             x.Started = true;
-            x.ExpireTime = Now() + 60 * 60;
+            x.ExpireTime = Now() + GameLength(t_);
+            GameClock(t_);
             Broadcast(t_, c => new gcs_play.P_Club_Game_Start_INFO { expireTime = x.ExpireTime, isAutoStart = true, isAutoExtension = x.AutoExtensionRemain > 0 });
+        }
+
+        /// <summary>A club ring table's game length in seconds: its game's (game_length_minute; an hour where its game gives
+        /// none), or the --game-length option's.</summary>
+        private int GameLength(Table t_) => _state.Config.GameLength ?? (t_.Conf.GameLength > 0 ? t_.Conf.GameLength : 60) * 60;
+
+        /// <summary>A started club ring table's clock: at its end time (the host may have extended it meanwhile) it is extended by
+        /// its game length while the host's auto-extensions remain, and the table is told its new end (Club_Game_Update_INFO);
+        /// with none left it ends after the hand being played, as a disband does.</summary>
+        private void GameClock(Table t_)
+        {
+            TableExtras x = Extras(t_);
+            x.Clock?.Dispose();
+            x.Clock = new System.Threading.Timer(_ =>
+            {
+                lock (_state)
+                {
+                    if (x.Disbanded) return;
+                    if (Now() < x.ExpireTime) { GameClock(t_); return; }
+                    if (x.AutoExtensionRemain > 0)
+                    {
+                        x.AutoExtensionRemain--;
+                        x.ExpireTime += GameLength(t_);
+                        Broadcast(t_, c => new gcs_play.P_Club_Game_Update_INFO { expireTime = x.ExpireTime, autoExtensionRemainCnt = x.AutoExtensionRemain });
+                        GameClock(t_);
+                    }
+                    else { x.Disbanded = true; if (!t_.HandRunning) EndTable(t_); }
+                }
+            }, null, Math.Max(0, x.ExpireTime - Now()) * 1000, System.Threading.Timeout.Infinite);
         }
 
         private void ClubOption(GsClient c_, PacketObject po_)

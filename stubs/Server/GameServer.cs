@@ -248,6 +248,7 @@ namespace Server
                     IsCanMakeUnionGame = IsHost(c_),
                     authorized_buyin_on = Extras(t_).AuthorizedBuyin,
                     expire_time = Extras(t_).ExpireTime,
+                    game_length_minute = (GameLength(t_) + 59) / 60,
                     authorized_buyin_waiting_approve = BuyinWaiting(t_, c_),
                     rit_yn = conf.Rit,
                     aii_yn = conf.Aii,

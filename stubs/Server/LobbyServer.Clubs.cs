@@ -1052,6 +1052,7 @@ namespace Server
                     TableConf ring = NewRing(c, (_e_si_no)tp.SiNo, r.name, r.sb, r.bb, r.ante, r.min_buyin_multiply, r.max_buyin_multiply, r.max_players, r.action_time);
                     ring.AuthoBuyin = r.autho_buyin_yn;
                     ring.AutoStartCnt = r.auto_start_player_cnt;
+                    ring.GameLength = r.game_length_minute;
                     res.option_no_list.Add(ring.TableNo);
                 }
             }
@@ -1101,6 +1102,7 @@ namespace Server
                 ring.Rit = o.rit_yn;
                 ring.Aii = o.insurance_yn;
                 ring.AuthoBuyin = o.autho_buyin_yn;
+                ring.GameLength = o.game_length_minute;
                 res.option_no = ring.TableNo;
             }
             s_.Link.Send(res, req.request_uid);

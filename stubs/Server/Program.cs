@@ -11,7 +11,7 @@ namespace Server
             "              [--csv-version V --csv-file NAME] [--cdn DIR] [--manual-verify] [--push KIND[:TEXT]]... [--rum]\n" +
             "              [--no-membership-catalog] [--union NAME] [--approve-unions] [--lucky-draw PRIZE] [--deal-seed N]\n" +
             "              [--extras-table] [--seats-table] [--vpip-table] [--plo-sho-tables] [--kyc-reject REASON|ITEM...] [--invite-earn BRAND] [--club-membership LEVEL:DAYS]\n" +
-            "              [--leaderboard TITLE] [--ended-leaderboard TITLE] [--kyc-verify] [--left-tables N]\n" +
+            "              [--leaderboard TITLE] [--ended-leaderboard TITLE] [--kyc-verify] [--left-tables N] [--game-length SECONDS]\n" +
             "  HTTP on N (default 5080), lobby server on N+1, game servers on N+2, all on 127.0.0.1.";
 
         public static int Main(string[] args)
@@ -56,6 +56,7 @@ namespace Server
                         case "--invite-earn": config.InviteEarn = Next(); break;
                         case "--club-membership": config.ClubMembership = Next(); break;
                         case "--left-tables": config.LeftTables = int.Parse(Next()); break;
+                        case "--game-length": config.GameLength = int.Parse(Next()); break;
                         case "-h":
                         case "--help": Console.WriteLine(Usage); return 0;
                         default: throw new ArgumentException("unknown option " + a);

@@ -68,6 +68,8 @@ namespace Server
         /// <summary>The house club has this many more tables, NLH 0.1/0.2 #1 and on, at each of which a new account holds a seat
         /// (as tables left in progress on another device).</summary>
         public int LeftTables;
+        /// <summary>Each club ring table's game length in seconds, whatever its game's (to run its end); null: its game's.</summary>
+        public int? GameLength;
 
         public int HttpPort => Port;
         public int LsPort => Port + 1;
@@ -140,6 +142,8 @@ namespace Server
         public byte VpipHands;
         /// <summary>The players at which the club table starts itself (auto_start_player_cnt of the template); 0: its host starts it.</summary>
         public int AutoStartCnt = 2;
+        /// <summary>The club game's length in minutes (game_length_minute of its template or option); 0: none given (an hour).</summary>
+        public int GameLength;
         /// <summary>A private game's password (empty: none), and the players who gave it.</summary>
         public string Password = "";
         public HashSet<long> PasswordOk = new HashSet<long>();
