@@ -77,8 +77,9 @@ namespace Tests
         // job 14 (issue 11): a guest makes a club, creates a sit-and-go in it (buy-in 90, a new table made when it fills) and
         // plays it against the house player to its end (the shuffle is seeded: it wins the all-in). In the next run the club's
         // games list only the new sit-and-go, registering, whose host settings show the new table on (#35 items 2-4); the
-        // master's game history lists the ended one as ended with its buy-in; its result lists the winner's 180 prize and the
-        // house player's none; the club data lists it, and its detail gives the total buy-in and ranks both players with their prizes
+        // master's game history lists the ended one as ended with its buy-in; its result lists the winner's 90 prize (the pool:
+        // one buy-in, #42 item 1) and the house player's none; the club data lists it, and its detail gives the total buy-in
+        // and ranks both players with their prizes
         [Fact]
         public void TheMasterSeesAnEndedSitAndGoInTheHistoryItsResultAndTheDataRanks()
         {
@@ -104,10 +105,10 @@ namespace Tests
             var history = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_GameData(Clone)"));
             Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+10""\s+_dateMainText ""End Date""", history);
             var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
-            Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_prizeText ""<b>180</b>""[\s\S]*_nicknameText ""House""\s+_userIDText """"\s+_prizeText ""-""", result);
+            Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_prizeText ""<b>90</b>""[\s\S]*_nicknameText ""House""\s+_userIDText """"\s+_prizeText ""-""", result);
             var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
             Assert.Contains("_totalBuyInText \"180\"", detail);
-            Assert.Matches(@"ClubData_Detail_Item\(Clone\)[\s\S]*_nickNameText ""Player100001""[\s\S]*_winningsText ""<color=#1DA660>\+180</color>""[\s\S]*_nickNameText ""House""[\s\S]*_winningsText ""0""", detail);
+            Assert.Matches(@"ClubData_Detail_Item\(Clone\)[\s\S]*_nickNameText ""Player100001""[\s\S]*_winningsText ""<color=#1DA660>\+90</color>""[\s\S]*_nickNameText ""House""[\s\S]*_winningsText ""0""", detail);
         }
     }
 }

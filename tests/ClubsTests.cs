@@ -299,7 +299,7 @@ namespace Tests
             var screen = StartRun.Run(server, StartRun.NewDataDir(), InTheOwnClub(
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2",
                 "type _table_name_input_field F", "click _total_buy_in_textfield", "type _total_buy_in_inputfield 20", "click _create_game_button", "wait 1", "screen",
-                "click _sng_panel/_payout_structure_guide_button", "wait 2", "toggle _navigator/_1", "wait 2", "screen",
+                "click _sng_panel/_payout_structure_guide_button", "wait 2", "toggle _navigator/_1", "wait 2", "screen", "toggle _navigator/_2", "wait 2", "screen",
                 "click popup_instantiate_layout_SNG_PayOuts(Clone)/_closeButton", "wait 1",
                 "type _table_name_input_field Friday SNG", "click _create_game_button", "wait 3",
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2",
@@ -313,13 +313,14 @@ namespace Tests
                 "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_save_templete_button", "wait 2",
                 "click _mtt_select_toggle", "click start_create_button", "wait 2", "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 3", "screen"));
             var parts = screen.Split("\n--\n");
-            Assert.Equal(7, parts.Length);
+            Assert.Equal(8, parts.Length);
             Assert.Contains("The name must be 2 to 40 characters long.", parts[0]);
-            // the payout guide: the second scheme pays two places of the 2 to 10 entries
+            // the payout guide: the second scheme pays two places of the 2 to 10 entries, the third three, each in its place (#42 item 6)
             Assert.Matches(@"popup_instantiate_layout_SNG_PayOuts\(Clone\)[\s\S]*?_range ""2 ~ 10""\s+_1st ""65%""\s+_2nd ""35%""", parts[1]);
+            Assert.Matches(@"popup_instantiate_layout_SNG_PayOuts\(Clone\)[\s\S]*?_range ""2 ~ 10""\s+_1st ""40%""\s+_2nd ""30%""\s+_3rd ""30%""", parts[2]);
             // its three schemes are one group: picking the second turns the first off
             Assert.Matches(@"_navigator\s+_0 \[toggle off\]\s+_1 \[toggle on\]\s+_2 \[toggle off\]", parts[1]);
-            parts = parts[1..];
+            parts = parts[2..];
             // the saved template is listed on the template tab
             Assert.Contains("_mtt_title_text \"Sunday SNG\"", parts[1]);
             // both games join the club's list; the deleted template's tab is empty
@@ -363,8 +364,10 @@ namespace Tests
             Assert.Contains("_buyin_text \"25\"", parts[0]);
             Assert.Matches(@"popup_instantiate_layout_MTT_Blinds\(Clone\)[\s\S]*?_level_text ""2""\s+_blind_text ""75/150""", parts[0]);
             Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""7""[\s\S]*?_prize_text ""100%""", parts[1]);
-            // the information gives them back; its prize tab's payout button opens the payouts
+            // the information gives them back; its prize tab lists the guarantee as the first place's prize (#42 item 1) and
+            // its payout button opens the payouts
             Assert.Contains("_prize_text \"1,000\"", parts[5]);
+            Assert.Matches(@"_rank_text ""1""\s+_prize_text ""1,000""", parts[6]);
             Assert.Contains("_valueText \"46 + 4\"", parts[5]);
             Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 30\"", parts[5]);
             Assert.Contains("popup_instantiate_layout_MTT_PayOuts(Clone)", parts[6]);
@@ -374,6 +377,8 @@ namespace Tests
             var start = System.Text.RegularExpressions.Regex.Match(parts[1], "_start_time_text \"([^\"]+)\"").Groups[1].Value;
             Assert.NotEqual("Select a time", start);
             Assert.Contains("_tour_start_text \"" + start + "\"", parts[2]);
+            // the club's games list its prize: the guarantee (#42 item 1)
+            Assert.Contains("_tour_prize_text \"1,000\"", parts[2]);
             Assert.DoesNotContain("_mtt_panel", parts[2]);
         }
 

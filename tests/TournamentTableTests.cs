@@ -109,7 +109,8 @@ namespace Tests
 
         // #14.9: a club sit-and-go starts at its table (the notice of its start shows first) and, its only table, is the final
         // table: the final table's popup lists the two players and their stacks. The player bets the pot on every street
-        // and (the shuffle is seeded) wins the all-in: the tournament is over, and the result popup lists the places.
+        // and (the shuffle is seeded) wins the all-in: the tournament is over, and the result popup lists the places, the
+        // winner paid the pool the lobby lists: the one buy-in taken (90; the house player's seat is none) (#42 item 1).
         [Fact]
         public void AClubSitAndGoPlaysItsFinalTableToItsResult()
         {
@@ -126,6 +127,24 @@ namespace Tests
             var result = screens[^1].Substring(screens[^1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
             Assert.Contains("_titleText \"Tournament result\"", result);
             Assert.Matches("_nicknameText \"Player100001\"(.|\\n)*_nicknameText \"House\"", result);
+            Assert.Matches("_nicknameText \"Player100001\"\\s+_userIDText \"[^\"]*\"\\s+_prizeText \"<b>90</b>\"", result);
+        }
+
+        // #42 item 5: a club sit-and-go lost to the house player (the shuffle is seeded: the house wins the all-in) ends, as
+        // a sit-and-go has no re-entry: the result popup lists the house first with the pool; the club's games no longer
+        // list it.
+        [Fact]
+        public void AClubSitAndGoLostToTheHouseEnds()
+        {
+            using var server = new ServerStandIn("--deal-seed", "1");
+            var player = StartRun.NewDataDir();
+            var screens = StartRun.Run(server, player, AtTheClubSitAndGo("wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3",
+                "wait 4", "click act3", "wait 10", "screen")).Split("RumManager");
+            var result = screens[^1].Substring(screens[^1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
+            Assert.Matches("_nicknameText \"House\"\\s+_userIDText \"\"\\s+_prizeText \"<b>90</b>\"(.|\\n)*_nicknameText \"Player100001\"", result);
+            var list = StartRun.Run(server, player, "wait 10", "click Enter_Club_Button#2", "wait 3", "screen");
+            Assert.Contains("Lobby_Club_View(Clone)", list);
+            Assert.DoesNotContain("_label \"Friday SNG\"", list);
         }
 
         // #14.10: the information's prize pool is the buy-ins taken (none before the registration). The player folds the first

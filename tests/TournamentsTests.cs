@@ -29,15 +29,21 @@ namespace Tests
 
         // Job 2: a tap on a listed satellite opens its information with the tournament's tabs: the detail gives its state and
         // time, the prizes tab its prize by name, the satellites tab the event its ticket enters (a tap opens its information)
-        // and the satellites that lead to it; the closes take the popups away.
+        // and the satellites that lead to it; the closes take the popups away. The final's prizes tab (its row the third, after
+        // stage 1's two) lists the T-dollars its winner is paid, as its prize reads (#42 item 1).
         [Fact]
         public void TappingASatelliteOpensItsInformation()
         {
             using var server = new ServerStandIn();
             var screens = StartRun.Run(server, DataDirOnStage1(), "wait 8", "click _guest_login_button", "wait 6",
                 "click _normal", "wait 3", "screen", "click tab_prizes", "wait 2", "screen", "click tab_satellite", "wait 2", "screen",
-                "click _target_event_obj", "wait 3", "screen", "click _close_btn", "wait 1", "click _close_btn", "wait 2", "screen")
+                "click _target_event_obj", "wait 3", "screen", "click _close_btn", "wait 1", "click _close_btn", "wait 2", "screen",
+                "click satellite_stage3", "wait 2", "click _normal#3", "wait 3", "click tab_prizes", "wait 2", "screen")
                 .Replace("\r", "").Split("RumManager");
+            var final = screens[^1].Substring(screens[^1].IndexOf("SatelliteDetail_PrizePanel(Clone)"));
+            Assert.Matches("_rank_text \"1\"\n *_prize_text\n *_layout\n *tdollar\n *Text \"1,000\"", final);
+            Assert.Matches("_multi_currency\n *_layout\n *tdollar\n *PlusText \"\"\n *Icon\n *Text \"1,000\"", final);
+            screens = screens[..^1];
             Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^5]);
             Assert.Contains("_title_text \"Stage 1 Dai", screens[^5]);
             Assert.Contains("_time_head_text \"Registering\"", screens[^5]);

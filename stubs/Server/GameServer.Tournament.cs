@@ -131,11 +131,17 @@ namespace Server
             };
         }
 
-        /// <summary>What the winner gets: the satellite's ticket, or the buy-ins in club chips.</summary>
+        /// <summary>What the winner gets: the satellite's ticket or T-dollars, or the buy-ins in club chips (the lobby's pool).</summary>
         private static long Prize(TourPlay p_, out _e_currency ty_)
         {
             ty_ = p_.Tour.PrizeTicket != 0 ? (_e_currency)p_.Tour.PrizeTicket : _e_currency.club_chip;
-            return p_.Tour.PrizeTicket != 0 ? 1 : System.Math.Max(p_.Tour.Guarantee, p_.Tour.BuyIn * p_.Entries);
+            return LobbyServer.TotalPrize(p_.Tour);
+        }
+
+        /// <summary>How the prize reads (the lobby's too): a stage ticket by its name, T-dollars as money, club chips paid out.</summary>
+        internal static Tour._e_award_type AwardType(Tournament t_)
+        {
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? Tour._e_award_type.guaranteed_auto : t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout;
         }
 
         /// <summary>The name of the ticket the winner gets (the lobby's prize lines too).</summary>
@@ -177,7 +183,7 @@ namespace Server
                 Send(c, new gcs_tco.P_TGM_Player_Info { reg_players = p.Entries, remain_players = alive.Count, is_itm = alive.Count <= 1, itm_next_rank_prize_ty = ty, itm_next_rank_prize_amount = pool, itm_next_rank_prize_name = PrizeName(p.Tour) });
                 Send(c, new gcs_tco.P_TGM_Prize_INFO
                 {
-                    award_ty = p.Tour.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
+                    award_ty = AwardType(p.Tour),
                     total_prize_amount = pool,
                     total_prize_name = PrizeName(p.Tour),
                     total_curr_symbol = _e_currency_symbol.USD,

@@ -215,6 +215,7 @@ namespace Server
                     tour_no = t.TourNo,
                     name = t.Name,
                     buyin = t.BuyIn,
+                    prize_pool = TotalPrize(t),
                     is_start = started,
                     start_time = start,
                     start_reg_time = Now(),
@@ -1033,6 +1034,8 @@ namespace Server
             t.SiNo = (ushort)si_;
             t.MaxSeat = seats_ > 0 ? seats_ : (byte)9;
             if (start_chip_ > 0) t.StartChip = start_chip_;
+            // a sit-and-go has no re-entry: its last player in wins once the others are out
+            if (IsSng(si_)) t.ReEntries = 0;
             return t;
         }
 

@@ -125,10 +125,12 @@ namespace Server
             return (t_.BuyIn + t_.Fee).ToString("N0");
         }
 
-        // as the game server's Prize pays the winner: a ticket prize one ticket, else the buy-ins taken (entries and re-entries), at least the guarantee
-        private static long TotalPrize(Tournament t_)
+        // the prize pool, the lobby's and the game server's (Prize), all of it paid to the winner: the final's T$1,000 (T-dollars
+        // are kept in hundredths), a ticket prize one ticket, else the buy-ins taken (entries and re-entries bought; the house
+        // player's seat is none), at least the guarantee
+        internal static long TotalPrize(Tournament t_)
         {
-            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : t_.PrizeTicket != 0 ? 1 : Math.Max(t_.Guarantee, t_.BuyIn * t_.Entries.Values.Sum(e => e));
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 100000 : t_.PrizeTicket != 0 ? 1 : Math.Max(t_.Guarantee, t_.BuyIn * t_.Entries.Values.Sum(e => e));
         }
 
         private static lcs._s_open_tour_info OpenTourInfo(Tournament t_)
@@ -151,7 +153,7 @@ namespace Server
                 lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
                 standby_end_time = 0,
                 max_players = t_.MaxPlayers,
-                award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
+                award_ty = GameServer.AwardType(t_),
                 total_prize_amount = TotalPrize(t_),
                 total_prize_name = GameServer.PrizeName(t_),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
@@ -350,7 +352,7 @@ namespace Server
                 guaranteed = t_.Guarantee,
                 authorized = false,
                 re_entry_cost = t_.ReEntryCost > 0 ? t_.ReEntryCost : t_.BuyIn,
-                award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
+                award_ty = GameServer.AwardType(t_),
                 total_prize_name = GameServer.PrizeName(t_),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
                 total_prize_is_same_all = true,
@@ -611,7 +613,7 @@ namespace Server
             if (!Read(req, po_)) return;
             Tournament t = FindTour(req.tour_no);
             _e_err_t err = TourErr(s_, t);
-            Tour._e_award_type award = t != null && t.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout;
+            Tour._e_award_type award = t != null ? GameServer.AwardType(t) : Tour._e_award_type.auto_payout;
             s_.Link.Send(new lcs_mtt.P_MTT_Prize_Start_RES
             {
                 err_cd = err,
@@ -627,15 +629,8 @@ namespace Server
             if (err != _e_err_t.no_error) return;
             long total = TotalPrize(t);
             _e_currency ty = t.PrizeTicket != 0 ? (_e_currency)t.PrizeTicket : _e_currency.club_chip;
-            var prizes = new List<lcs._s_prize_info>();
-            if (t.PrizeTicket == (byte)_e_currency.tdollar)
-            {
-                prizes.Add(new lcs._s_prize_info { ranking = 1, ranking_end = 1, prize_ty = ty, prize_amount = total / 2, prize_name = "", prize_curr_symbol = _e_currency_symbol.USD });
-                prizes.Add(new lcs._s_prize_info { ranking = 2, ranking_end = 2, prize_ty = ty, prize_amount = total * 3 / 10, prize_name = "", prize_curr_symbol = _e_currency_symbol.USD });
-                prizes.Add(new lcs._s_prize_info { ranking = 3, ranking_end = 3, prize_ty = ty, prize_amount = total / 5, prize_name = "", prize_curr_symbol = _e_currency_symbol.USD });
-            }
-            else
-                prizes.Add(new lcs._s_prize_info { ranking = 1, ranking_end = (int)total, prize_ty = ty, prize_amount = 1, prize_name = GameServer.PrizeName(t), prize_curr_symbol = _e_currency_symbol.none });
+            // the winner takes the pool, as the game server pays it
+            var prizes = new List<lcs._s_prize_info> { new lcs._s_prize_info { ranking = 1, ranking_end = 1, prize_ty = ty, prize_amount = total, prize_name = GameServer.PrizeName(t), prize_curr_symbol = _e_currency_symbol.none } };
             s_.Link.Send(new lcs_mtt.P_MTT_Prize_Change_INFO
             {
                 err_cd = _e_err_t.no_error,
@@ -857,7 +852,10 @@ namespace Server
                     int first = places == 2 ? 65000 : 40000;
                     int rest = (100000 - first) / (places - 1);
                     ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 1, rank_end = 1, percent = first });
-                    ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 2, rank_end = (ushort)places, percent = rest });
+                    // a sit-and-go's scheme one row a place (its popup reads them so), an MTT's one row for them all
+                    if (SngPayoutTypes.Any(p => (int)p == req.award_set_no))
+                        for (int r = 2; r <= places; ++r) ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = (ushort)r, rank_end = (ushort)r, percent = rest });
+                    else ranges.Add(new lcs.P_Auto_Payout_Step2_Range { rank_start = 2, rank_end = (ushort)places, percent = rest });
                 }
             }
             s_.Link.Send(new lcs_mtt.P_Tour_Auto_Payout_Detail_Step2_RES
