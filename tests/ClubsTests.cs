@@ -345,7 +345,7 @@ namespace Tests
                 "type _mtt_panel/_table_name_input_field Big MTT",
                 "click _mtt_panel/_total_buy_in_textfield", "type _mtt_panel/_total_buy_in_inputfield 50", "click _mtt_panel/_fee_textfield", "type _mtt_panel/_fee_inputfield 4",
                 "click _mtt_panel/_guarantee_on_toggle", "click _mtt_panel/_guarantee_text_field", "type _mtt_panel/_guarantee_input_field 1000",
-                "slide _mtt_panel/_late_registration_slider 3", "click _mtt_panel/_reentry_on_toggle", "click _mtt_panel/_reentry_diffenrent_buyin_off_toggle",
+                "slide _mtt_panel/_late_registration_slider 5", "click _mtt_panel/_reentry_on_toggle", "click _mtt_panel/_reentry_diffenrent_buyin_off_toggle",
                 "click _mtt_panel/_reentry/_0/_total_field", "type _mtt_panel/_reentry/_0/_total_input 30",
                 "click _mtt_panel/_reentry/_0/_fee_field", "type _mtt_panel/_reentry/_0/_fee_input 5",
                 "click _mtt_panel/_blind_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_Blinds(Clone)/_closeButton", "wait 1",
@@ -354,8 +354,9 @@ namespace Tests
                 "click _confirmButton", "wait 1", "screen",
                 "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "screen",
                 "click _mtt_panel/_create_game_button", "wait 3", "screen",
-                "click _enter_button", "wait 3", "screen", "click tab_prizes", "wait 2", "click _btn_obj", "wait 3", "screen")).Split("\n--\n");
-            Assert.Equal(8, parts.Length);
+                "click _enter_button", "wait 3", "screen", "click tab_prizes", "wait 2", "click _btn_obj", "wait 3", "screen",
+                "click popup_instantiate_layout_MTT_PayOuts(Clone)/_closeButton", "wait 1", "click _host_setting_btn", "wait 2", "screen")).Split("\n--\n");
+            Assert.Equal(9, parts.Length);
             // the form keeps the typed buy-in, fee, guarantee and the first re-entry's own buy-in (30 less a fee of 5);
             // its guides open the blind levels and the payouts
             Assert.Contains("_fee_text \"4\"", parts[0]);
@@ -367,7 +368,11 @@ namespace Tests
             Assert.Contains("_prize_text \"1,000\"", parts[5]);
             Assert.Contains("_valueText \"46 + 4\"", parts[5]);
             Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 30\"", parts[5]);
+            Assert.Contains("_valueText \"Late registration is open for 50 minutes after the start.\"", parts[5]);
             Assert.Contains("popup_instantiate_layout_MTT_PayOuts(Clone)", parts[6]);
+            // the host settings read the registration start the form set (its day and time)
+            var reg = System.Text.RegularExpressions.Regex.Match(parts[3], "_reg_time_text \"[A-Z][a-z]{2} (\\d+), (\\d\\d:\\d\\d)\"");
+            Assert.Matches($"_reg_time_text \"\\d{{4}}-\\d\\d-0?{reg.Groups[1].Value} [A-Z][a-z]{{2}} {reg.Groups[2].Value}\"", parts[7]);
             parts = parts[2..];
             Assert.Contains("Please set the registration time.", parts[0]);
             // the picked start shows on the form and on the new tournament's row (the form closes once the MTT is made)

@@ -73,7 +73,8 @@ namespace Tests
         // #35 item 1, a club MTT made with buy-in approval on (the creation form's switch): a member's registration is held (the
         // approval's cancel shows) and the member withdraws it; asked again, the host's information marks the request, its list
         // names the member and the host rejects it: the member's registration is gone; asked a third time, the host approves and
-        // the member is registered (one entry, its unregister shows)
+        // the member is registered (one entry, its unregister shows) and the member's club view reads its club chips less the
+        // buy-in (100 less 90 + 10)
         [Fact]
         public async Task AMembersTournamentRegistrationWaitsForTheHostWhoRejectsItThenApprovesIt()
         {
@@ -107,6 +108,7 @@ namespace Tests
             Assert.Contains("The buy-in request has been approved.", hostParts[2]);
             Assert.Contains("_unreg_btn [button]", parts[3]);
             Assert.Contains("_entries_text \"1\"", parts[3]);
+            Assert.Contains("_my_club_chips_text \"0\"", parts[3]);
         }
 
         // the seat block Seat2 of a screen (up to Seat3)

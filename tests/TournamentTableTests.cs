@@ -40,22 +40,28 @@ namespace Tests
         // The tournament's detail, opened from the table, reads the table: the two players (their equal stacks share the
         // rank, as at the table), its level's blinds and the next ones, its first prize; its players tab lists the house
         // player too, its blinds tab the table's levels, the table's level marked. The table tab's tournament-info button
-        // closes the detail and opens it again.
+        // closes the detail and opens it again; its blinds tab, left open while the table moves up a level (after the break),
+        // marks the table's new level.
         [Fact]
         public void RegisteringForARunningSatelliteSeatsThePlayerAtItsTable()
         {
             using var server = new ServerStandIn();
             var screens = StartRun.Run(server, StartRun.NewDataDir(), AtTheTable("screen", "click _detail_info_popup_btn", "wait 3", "screen",
                 "click tab_players", "wait 2", "screen", "click tab_blinds", "wait 2", "screen", "click table0/tour_info", "wait 2", "screen",
-                "click table0/tour_info", "wait 3", "screen"))
+                "click table0/tour_info", "wait 3", "screen", "click tab_blinds", "wait 20", "screen"))
                 .Replace("\r", "").Split("RumManager");
-            var table = Table(screens[^6]);
-            var detail = screens[^5].Substring(screens[^5].IndexOf("SatelliteDetailPanel(Clone)"));
+            var table = Table(screens[^7]);
+            var detail = screens[^6].Substring(screens[^6].IndexOf("SatelliteDetailPanel(Clone)"));
             Assert.Contains("_myRank \"1st\"", table);
             Assert.Contains("_play_players_left_text \"<color=#6DCA1B>1st</color> / 2\"", detail);
-            Assert.Contains("_player_text \"House\"", screens[^4]);
-            var marked = System.Text.RegularExpressions.Regex.Match(screens[^3], "_slected_obj\n *_level_text \"(\\d+)\"\n *_blinds_text \"([\\d,]+)/");
+            Assert.Contains("_player_text \"House\"", screens[^5]);
+            var marked = System.Text.RegularExpressions.Regex.Match(screens[^4], "_slected_obj\n *_level_text \"(\\d+)\"\n *_blinds_text \"([\\d,]+)/");
             Assert.Equal((100 * int.Parse(marked.Groups[1].Value)).ToString("N0"), marked.Groups[2].Value);
+            // the blinds tab left open follows the table up: it marks the level the table plays now
+            var later = System.Text.RegularExpressions.Regex.Match(screens[^1], "_slected_obj\n *_level_text \"(\\d+)\"\n *_blinds_text \"([\\d,]+)/");
+            string now = System.Text.RegularExpressions.Regex.Match(Table(screens[^1]), "_levelTitle \"Level (\\d+)\"").Groups[1].Value;
+            Assert.True(int.Parse(now) > int.Parse(marked.Groups[1].Value));
+            Assert.Equal(now, later.Groups[1].Value);
             Assert.Matches("_play_1st_prize_text\n *_layout\n *noIcon\n *PlusText \"\"\n *Icon\n *Text \"Final Ticket\"", detail);
             int level = int.Parse(System.Text.RegularExpressions.Regex.Match(detail, "_level_text \"Level (\\d+)\"").Groups[1].Value);
             Assert.Contains($"<color=#1BC0CA>{100 * level} / {200 * level}</color>", detail.Substring(detail.IndexOf("_current_blind_text")));
@@ -65,8 +71,8 @@ namespace Tests
             Assert.Contains("_curBlinds \"100/200\"", table);
             Assert.Contains("_textAction \"<color=#FFFFFF>Fold</color>\"", table);
             Assert.Contains("pos0(Clone)", table);
-            Assert.DoesNotContain("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^2]);
-            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^1]);
+            Assert.DoesNotContain("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^3]);
+            Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^2]);
         }
 
         // Job 10: the tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next
@@ -141,6 +147,8 @@ namespace Tests
                 "click popup_instantiate_layer_InGameTournamentStoped(Clone)/_confirmButton", "wait 3", "screen")).Split("RumManager");
             Assert.Contains("_prize1Text \"0\"", screens[^4]);
             Assert.Contains("_nextBreak \"On Break\"", screens[^3]);
+            // late registration ended with the first level: the table's late registration gives way to the average stack
+            Assert.Contains("_lrTitle \"Avg. stack\"", screens[^3]);
             Assert.Contains("_msgText \"Break: 0m 0", screens[^3]);
             var stopped = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_layer_InGameTournamentStoped(Clone)"));
             Assert.Matches("_msg_text \"[1-9]", stopped);

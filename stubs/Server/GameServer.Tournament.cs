@@ -96,7 +96,8 @@ namespace Server
                 name = p.Tour.Name,
                 start_time = new System.DateTimeOffset(p.Tour.StartUtc, System.TimeSpan.Zero).ToUnixTimeSeconds(),
                 state = Tour._e_state.play,
-                lr_state = Tour._e_lr_state.time,
+                // late registration ends with the first level, as the rebuy does
+                lr_state = p.BreakEnd != 0 ? Tour._e_lr_state.end : Tour._e_lr_state.time,
                 lr_end_time = p.Started + LevelSeconds * BreakAfterLevel,
                 name_color = "",
                 buyin = p.Tour.BuyIn,
@@ -226,6 +227,7 @@ namespace Server
                 Broadcast(t_, c => brk);
                 Broadcast(t_, c => LevelInfo(p));
                 Broadcast(t_, c => new gcs_tco.P_TGM_Rebuy_CMD { use = false, type = _e_mtt_rebuy_type.none });
+                Broadcast(t_, c => new gcs_tco.P_TGM_LR_INFO { lr_state = Tour._e_lr_state.end, lr_end_time = p.Started + LevelSeconds * BreakAfterLevel });
                 Broadcast(t_, c => new gcs_tco.P_TGM_Addon_CMD { use = true, type = _e_mtt_addon_type.s_addon });
                 Schedule(t_, BreakSeconds * 1000 + 500, StartHand);
                 return true;
@@ -236,6 +238,7 @@ namespace Server
             t_.Conf.BB = LevelBB(p.Level);
             Broadcast(t_, c => LevelInfo(p));
             Broadcast(t_, c => LevelNoti(p));
+            _state.TourLevelUp?.Invoke(p.Tour);
             return false;
         }
 

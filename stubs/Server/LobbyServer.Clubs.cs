@@ -271,6 +271,7 @@ namespace Server
             _gameListViews.Remove(s_);
             _gameListKeeps.Remove(s_);
             _rgDetail.Remove(s_);
+            foreach (var v in _tourViews.Keys.Where(k => k.Item1 == s_).ToList()) _tourViews.Remove(v);
         }
         #endregion
 
@@ -1168,6 +1169,9 @@ namespace Server
                     t.Guarantee = o.guaranteed;
                     t.ReEntries = o.re_entry_cnt;
                     t.ReEntryCost = o.re_entry_diff_buyin_yn && o.re_entry_cost_list?.Count > 0 ? o.re_entry_cost_list[0].buyin + o.re_entry_cost_list[0].fee : 0;
+                    // and its late registration's minutes and registration start
+                    t.LrMinutes = o.lr_minute;
+                    t.RegStart = o.reg_start_dt;
                 }
                 res.create_tour_cnt = starts.Count;
             }

@@ -16,6 +16,8 @@ namespace Server
         {
             SeedSatellites();
             _state.TourBustOut += (t, u) => t.Finished[u] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            // the table's level went up: the tournament's open information hears of it (its blinds tab marks the level)
+            _state.TourLevelUp += t => { foreach (var v in _tourViews.Where(x => x.Value.tour_no == t.TourNo).ToList()) SendStateChange(v.Key.Item1, t, v.Value.relay_gc_key); };
             On(lcs_mtt.MTT_Lists_Start_REQ, TourListsStart);
             On(lcs_mtt.MTT_Lists_End_REQ, TourListsEnd);
             On(lcs_mtt.MTT_State_Start_REQ, TourStateStart);
@@ -143,12 +145,12 @@ namespace Server
                 reg_players = t_.Registered.Count,
                 remain_players = t_.Registered.Count,
                 time_start = Unix(t_.StartUtc),
-                time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
+                time_start_reg = t_.RegStart != 0 ? t_.RegStart : Unix(t_.StartUtc.AddHours(-24)),
                 time_end = 0,
                 state = TourState(t_),
-                lr_minute = 30,
+                lr_minute = t_.LrMinutes,
                 lr_state = Tour._e_lr_state.time,
-                lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
+                lr_end_time = Unix(t_.StartUtc.AddMinutes(t_.LrMinutes)),
                 standby_end_time = 0,
                 max_players = t_.MaxPlayers,
                 award_ty = t_.Stage != 0 ? Tour._e_award_type.pub_satellite_ticket : Tour._e_award_type.auto_payout,
@@ -245,6 +247,9 @@ namespace Server
         #endregion
 
         #region information
+        /// <summary>The tournament information each session has open (MTT_State_Start until its end, by view_uid).</summary>
+        private readonly Dictionary<(LobbySession, int), (int tour_no, long relay_gc_key)> _tourViews = new Dictionary<(LobbySession, int), (int, long)>();
+
         private _e_err_t TourErr(LobbySession s_, Tournament t_)
         {
             if (s_.Account == null) return _e_err_t.not_login;
@@ -272,6 +277,7 @@ namespace Server
             }, req.request_uid);
             if (err != _e_err_t.no_error) return;
             SendStateChange(s_, t, req.relay_gc_key);
+            _tourViews[(s_, req.view_uid)] = (t.TourNo, req.relay_gc_key);
         }
 
         private void SendStateChange(LobbySession s_, Tournament t_, long relay_gc_key_)
@@ -300,6 +306,7 @@ namespace Server
         {
             var req = new lcs_mtt.P_MTT_State_End_REQ();
             if (!Read(req, po_)) return;
+            _tourViews.Remove((s_, req.view_uid));
             s_.Link.Send(new lcs_mtt.P_MTT_State_End_RES { err_cd = _e_err_t.no_error, relay_gc_key = req.relay_gc_key, view_uid = req.view_uid }, req.request_uid);
         }
 
@@ -333,7 +340,7 @@ namespace Server
                 tournament_name = t_.Name,
                 start_time = Unix(t_.StartUtc),
                 end_time = 0,
-                time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
+                time_start_reg = t_.RegStart != 0 ? t_.RegStart : Unix(t_.StartUtc.AddHours(-24)),
                 start_chip = t_.StartChip,
                 si_no = (_e_si_no)t_.SiNo,
                 buyin = t_.BuyIn,
@@ -342,7 +349,7 @@ namespace Server
                 blind_speed = 0,
                 min_player = 2,
                 max_player = t_.MaxPlayers,
-                lr_minute = 30,
+                lr_minute = (ushort)t_.LrMinutes,
                 break_time_yn = true,
                 break_time_start_minute = 55,
                 break_time_interval_minute = 5,
@@ -417,7 +424,7 @@ namespace Server
                 re_entrys = t_.Entries.Values.Sum(e => Math.Max(0, e - 1)),
                 state = TourState(t_),
                 lr_state = Tour._e_lr_state.time,
-                lr_end_time = Unix(t_.StartUtc.AddMinutes(30)),
+                lr_end_time = Unix(t_.StartUtc.AddMinutes(t_.LrMinutes)),
                 standby_end_time = 0,
                 my_rank = my_stack > 0 && playing ? GameServer.StackRank(stacks, my_stack) : PlaceOf(t_, s_.Account.UserNo),
                 my_stack = my_stack,
@@ -438,7 +445,7 @@ namespace Server
                 next_rank = 1,
                 next_rank_prize = first,
                 start_time = Unix(t_.StartUtc),
-                time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
+                time_start_reg = t_.RegStart != 0 ? t_.RegStart : Unix(t_.StartUtc.AddHours(-24)),
                 end_time = 0,
                 authorized = host?.AuthoBuyin == true,
                 clubSng_autoCreate_yn = host?.AutoCreate == true,
@@ -983,6 +990,8 @@ namespace Server
                 data = new lcs._s_tour_and_table_no { club_no = t.ClubNo, tour_no = t.TourNo, entry_no = entries, state = Tour._e_reg_state.registed },
                 is_baro_enter = res.is_baro_enter,
             });
+            // the club chips taken: the club view asks for its balance again, as after any club chip change
+            if (t.ClubNo != 0 && t.TicketCurrency == 0) s_.Link.Send(new lcs_sys.P_Balance_Update_Event_INFO { updateCurrencyList = new List<_e_currency> { _e_currency.club_chip }, club_no = t.ClubNo });
             // a club sit-and-go is filled by its first entry (the house player sits in against it): one with auto-create is listed again
             if (IsSng((_e_si_no)t.SiNo) && t.Entries.Count == 1 && entries == 1) AutoCreateSng(t);
         }
@@ -1019,6 +1028,7 @@ namespace Server
                 }
             }
             s_.Link.Send(new lcs_mtt.P_MTT_Registration_Cancel_RES { err_cd = err, tour_no = req.tour_no, club_no = req.club_no, return_club_chip = returned, relay_gc_index = req.relay_gc_index }, req.request_uid);
+            if (returned != 0) s_.Link.Send(new lcs_sys.P_Balance_Update_Event_INFO { updateCurrencyList = new List<_e_currency> { _e_currency.club_chip }, club_no = t.ClubNo });
         }
 
         private void TourEnter(LobbySession s_, PacketObject po_)

@@ -168,6 +168,9 @@ namespace Server
         public byte ReEntries = 1;
         /// <summary>The host's guaranteed prize, and what one re-entry costs (buy-in and fee; 0: as the first entry).</summary>
         public long Guarantee, ReEntryCost;
+        /// <summary>Late registration's minutes after the start, and when registration opens (Unix seconds; 0: a day before the start).</summary>
+        public int LrMinutes = 30;
+        public long RegStart;
         /// <summary>A club satellite: the MTT its winner is registered for (0: none); and the stage a club MTT answers
         /// (stage_1 for a satellite, stage_final for the MTT satellites feed; 0: none).</summary>
         public int SatTarget;
@@ -244,6 +247,8 @@ namespace Server
         public Func<int, Account, List<RALVEREL.gcs.P_Hnd_Hst_Data>> RingHandsOf = (g, a) => new List<RALVEREL.gcs.P_Hnd_Hst_Data>();
         /// <summary>Raised by the game servers when a player (user_no) is knocked out of a tournament.</summary>
         public Action<Tournament, long> TourBustOut;
+        /// <summary>Raised by the game servers when a running tournament's table goes up a blind level.</summary>
+        public Action<Tournament> TourLevelUp;
         /// <summary>Raised by the game servers when a club satellite's winner (user_no) is registered for the MTT it feeds.</summary>
         public Action<Tournament, long> TourRegistered;
         /// <summary>Raised by the lobby when a club's host stops a tournament.</summary>
