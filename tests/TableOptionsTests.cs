@@ -15,11 +15,13 @@ namespace Tests
         private static string[] Then(params string[] more) => Seated.Concat(more).ToArray();
 
         // job 13.5, at the heads-up table (the 4th row): one guest sits out from the multi-table tab's menu (ignored while it
-        // only watches; asked while buying in, no hand is dealt: the tab says sitting out, the bottom menu offers to come back),
-        // comes back from the table's comeback panel waiting for the big blind (checked from the table while it sits out; the
-        // next hand deals it in as the big blind, and the choice is gone) and leaves from the tab for the club's lobby; with its
-        // seat and the house player's the table is full, so a second guest watching it may join its wait list (first in line)
-        // and cancel; in line again, it is called to the seat the first guest leaves
+        // only watches; asked while buying in, no hand is dealt: the tab says sitting out, the bottom menu offers to come back,
+        // the comeback panel counts down the sit-out time), comes back from the table's comeback panel waiting for the big blind
+        // (checked from the table while it sits out; the next hand deals it in as the big blind, and the choice is gone), sits
+        // out from the bottom menu and checks the hand down (the choice is offered again) and leaves from the tab for the
+        // club's lobby; with its seat and the house player's the table is full, so a second guest watching it (its seat's
+        // sit-out time shown, no choice of its own) may join its wait list (first in line) and cancel; in line again, it is
+        // called to the seat the first guest leaves
         [Fact]
         public void SittingOutKeepsThePlayerOutUntilBackLeavingClosesTheTableAndAFullTablesWatcherJoinsTheWaitList()
         {
@@ -30,15 +32,18 @@ namespace Tests
                 "wait 4", "click _enter_button#4", "wait 4", "click table0/_menuButton", "click table0/_sitOutButton", "wait 1", "screen",
                 "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click table0/_sitOutButton", "wait 1",
                 "click _max_btn", "click _confirmButton", "wait 4", "screen", "click _buttonWaitForBB", "wait 1", "screen", "wait 19",
-                "click _inputController/_ctrlComeback", "wait 4", "screen", "click table0/_leaveButton", "wait 3", "screen",
+                "click _inputController/_ctrlComeback", "wait 4", "screen", "click _bottomMenu/_sitOutGo/_sitOutButton",
+                "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck", "wait 10",
+                "screen", "click table0/_leaveButton", "wait 3", "screen",
             }).ToArray()));
             var watcher = StartRun.Run(server, StartRun.NewDataDir(), guest.Concat(new[]
             {
                 "wait 20", "click _enter_button#4", "wait 4", "screen", "click _join_waiting", "wait 2", "screen",
-                "click _cancel_waiting", "wait 2", "screen", "click _join_waiting", "wait 24", "screen",
+                "click _cancel_waiting", "wait 2", "screen", "click _join_waiting", "wait 43", "screen",
             }).ToArray()).Split("--\n");
             var parts = seated.Result.Split("--\n");
             Assert.Contains("_statesText \"Observing\"", parts[0]);
+            Assert.DoesNotContain("_buttonWaitForBB", parts[0]);
             var tab = parts[1].Substring(parts[1].IndexOf("    table0"));
             Assert.Contains("_statesText \"Sitting Out\"", tab);
             Assert.Contains("_playGo", tab);
@@ -46,6 +51,9 @@ namespace Tests
             Assert.DoesNotContain("_textAction", parts[1]);
             Assert.Matches("_buttonWaitForBB \\[button\\]\n *_uncheck_obj", parts[1]);
             Assert.Contains("_ctrlComeback [button]", parts[1]);
+            // the comeback panel counts down the game's sit-out time (a minute)
+            Assert.True(ComebackSecs(parts[2]) < ComebackSecs(parts[1]), ComebackSecs(parts[2]) + " after " + ComebackSecs(parts[1]));
+            Assert.InRange(ComebackSecs(parts[2]), 1, 59);
             Assert.Matches("_buttonWaitForBB \\[button\\]\n *_check_obj", parts[2]);
             Assert.Contains("Raise</color>", parts[3]);
             Assert.Matches("_textName \"Player10000[12]\"\n *_textChips \"98\"", parts[3]);
@@ -53,8 +61,16 @@ namespace Tests
             Assert.DoesNotContain("_ctrlComeback [button]", parts[3]);
             Assert.Contains("_sittingOutGo", parts[3]);
             Assert.Contains("_sitOutGo\n        _sitOutButton", parts[3]);
-            Assert.Contains("Lobby_Club_View(Clone)", parts[4]);
-            Assert.DoesNotContain("NHPLOGameTable(Clone)", parts[4]);
+            // sitting out from the bottom menu and checking the hand down, heads-up, the player is offered to wait for the big blind again
+            Assert.Matches("_buttonWaitForBB \\[button\\]\n *_uncheck_obj", parts[4]);
+            Assert.Contains("_ctrlComeback [button]", parts[4]);
+            Assert.Contains("Lobby_Club_View(Clone)", parts[5]);
+            Assert.DoesNotContain("NHPLOGameTable(Clone)", parts[5]);
+            // the watcher, opening the table while the player sits out, sees the seat's sit-out time counting and no
+            // wait-for-the-big-blind box of its own
+            Assert.Matches("_ctrlComeback\n *_goTimeString\n *_textTime \"00:[0-5][0-9]\"", watcher[0]);
+            Assert.DoesNotContain("_textTime \"00:00\"", watcher[0]);
+            Assert.DoesNotContain("_buttonWaitForBB", watcher[0]);
             Assert.Contains("_join_waiting [button]", watcher[0]);
             Assert.Contains("_cancel_waiting [button]\n              _cancel_waiting_text \"My position: 1st\"", watcher[1]);
             Assert.DoesNotContain("_join_waiting [button]", watcher[1]);
@@ -66,6 +82,10 @@ namespace Tests
             Assert.DoesNotContain("_cancel_waiting [button]", watcher[3]);
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(watcher[3], "_textName \"Player"));
         }
+
+        // the seconds the player's own comeback panel shows left
+        private static int ComebackSecs(string screen) =>
+            int.Parse(System.Text.RegularExpressions.Regex.Match(screen, "_ctrlComeback \\[button\\]\n *_goTimeString\n *_textTime \"00:(\\d\\d)\"").Groups[1].Value);
 
         // job 10.6: the dealer records the hand the player folded as the big blind; back in the club (leaving the table),
         // the career (club admin) shows one game of one hand: the table, its blinds and the 2.00 lost; the PLO tab has none

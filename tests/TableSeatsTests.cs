@@ -53,11 +53,16 @@ namespace Tests
 
         // job 13.4, at the straddle table (--seats-table, the 5th row): two house players sit with the guest; the guest turns
         // the bottom menu's straddle on while buying in, and as the first to act is asked to straddle 2 big blinds: it does
-        // (its seat shows the straddle, the house players call it); the hand checked down, the second hand is a bomb pot
+        // (its seat shows the straddle, the house players call it); the hand checked down, the second hand is a bomb pot.
+        // A second guest watching the table sees the straddle mark on the first guest's seat, and again once it opens the
+        // table anew
         [Fact]
         public void TheFirstToActStraddlesAndTheNextHandIsABombPot()
         {
             using var server = new ServerStandIn("--seats-table");
+            var watching = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(),
+                "wait 11", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 2", "click _enter_button#5", "wait 12",
+                "screen", "click table0/_leaveButton", "wait 3", "click _enter_button#5", "wait 4", "screen"));
             var parts = StartRun.Run(server, StartRun.NewDataDir(), Steps(
                 "click _enter_button#5", "wait 4", "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2",
                 "click _bottomMenu/_straddleToggle", "wait 1", "click _min_btn", "click _confirmButton", "wait 4", "screen",
@@ -80,6 +85,12 @@ namespace Tests
             // the bomb pot: its animation plays; the straddle's bubble went with the flop of the hand before
             Assert.Matches("_bombPotController\\s*_bombPotAnim", parts[2]);
             Assert.DoesNotContain("_straddleText \"4\"", parts[2]);
+            foreach (var seen in watching.Result.Split("--\n").Take(2))
+            {
+                var seat = From(seen, "_textName \"Player100001\"");
+                Assert.Contains("_straddleLabel", seat.IndexOf("_textName", 10) < 0 ? seat : seat.Substring(0, seat.IndexOf("_textName", 10)));
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(seen, "_straddleLabel"));
+            }
         }
 
         // #29.6, at the VPIP table (--vpip-table, the 5th row, the only one marked VPIP in the club's list): a seat tapped shows

@@ -1,7 +1,9 @@
 // Stand-in for the game's game servers (GS), the player's options at the table: sitting out and back shown on the seat,
 // the wait list an observer sees, and the hands each sitting adds to the player's career.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using RALVEREL;
 using RALVEREL.gs;
 
@@ -11,6 +13,8 @@ namespace Server
     {
         /// <summary>Each sitting (a seat taken) is one game of the player's career, and when it began.</summary>
         private readonly Dictionary<Seat, KeyValuePair<CareerGame, long>> _sittings = new Dictionary<Seat, KeyValuePair<CareerGame, long>>();
+        /// <summary>Each seat sitting out at a ring table: when its sit-out time ends, and the clock that stands it up then.</summary>
+        private readonly Dictionary<Seat, KeyValuePair<long, Timer>> _sitOutClocks = new Dictionary<Seat, KeyValuePair<long, Timer>>();
 
         /// <summary>The seat sits out (the comeback shows) or is back in (is_add false ends the sit-out).</summary>
         private void SitOutShown(Table t_, Seat s_)
@@ -23,7 +27,45 @@ namespace Server
                 curSeatState = (uint)_e_seat_state_t.SD_SITDOWN | (s_.SitOut ? (uint)_e_seat_state_t.SD_SITOUT : 0),
                 userData = UserData(s_),
             });
+            SitOutClock(t_, s_);
         }
+
+        /// <summary>A seat that sits out at a ring table has the game's sit-out time (GameConfig._sitoutKeepTime, in seconds, as
+        /// the comeback panel counts it) to come back: each player hears when it ends (Sitout_Time_INFO), and then the seat
+        /// stands up. Back in, its clock stops.</summary>
+        private void SitOutClock(Table t_, Seat s_)
+        {
+            KeyValuePair<long, Timer> clock;
+            bool running = _sitOutClocks.TryGetValue(s_, out clock);
+            if (!s_.SitOut || t_.Conf.TourNo != 0)
+            {
+                if (running) { clock.Value.Dispose(); _sitOutClocks.Remove(s_); }
+                return;
+            }
+            int secs = GameConfig._sitoutKeepTime;
+            long end = running ? clock.Key : Now() + secs;
+            if (!running)
+                _sitOutClocks[s_] = new KeyValuePair<long, Timer>(end, new Timer(_ => { lock (_state) SitOutEnded(t_, s_, end); }, null, secs * 1000, Timeout.Infinite));
+            var timer = new gcs_base._s_timer { total_secs = (ushort)secs, remain_secs = (ushort)Math.Max(0, end - Now()), sv_time_end = end };
+            Broadcast(t_, c => new gcs_play.P_Sitout_Time_INFO { seat = (sbyte)s_.Idx, timer = timer });
+        }
+
+        /// <summary>The sit-out time ran out: the seat still sitting out ends its sit-out (the comeback panel and the wait for
+        /// the big blind go) and stands up (its chips back to the club).</summary>
+        private void SitOutEnded(Table t_, Seat s_, long end_)
+        {
+            KeyValuePair<long, Timer> clock;
+            if (!_sitOutClocks.TryGetValue(s_, out clock) || clock.Key != end_) return;
+            if (t_.Seats[s_.Idx] != s_) { _sitOutClocks.Remove(s_); return; }
+            Console.WriteLine("[gs] table " + t_.Conf.TableNo + ": " + s_.Name + " sat out " + GameConfig._sitoutKeepTime + " s and stands up");
+            s_.SitOut = s_.WaitForBB = false;
+            SitOutShown(t_, s_);
+            Send(s_.Client, new gcs_co.P_Wait_for_BB_INFO { btn_show = false });
+            StandUp(t_, s_);
+        }
+
+        /// <summary>When the seat's sit-out time ends (0: not sitting out), as a player who opens the table reads it.</summary>
+        private long SitOutEnd(Seat s_) => _sitOutClocks.TryGetValue(s_, out KeyValuePair<long, Timer> clock) ? clock.Key : 0;
 
         /// <summary>A seated player not dealt in at a ring table may choose to wait for the big blind (Wait_for_BB_INFO: the choice shows, and what it is).</summary>
         private void WaitForBBShown(Table t_, Seat s_)
@@ -79,10 +121,10 @@ namespace Server
             foreach (Seat s in t_.Seats.Where(s => s != null).ToList()) StandUp(t_, s);
         }
 
-        /// <summary>The end of a hand: who asked to sit out is out now; each player's hand goes to the career.</summary>
+        /// <summary>The end of a hand: who asked to sit out is out now (and may choose to wait for the big blind); each player's hand goes to the career.</summary>
         private void HandEndOptions(Table t_, List<Seat> all_, Dictionary<Seat, long> won_)
         {
-            foreach (Seat s in t_.Seats.Where(s => s != null && s.SitOut)) SitOutShown(t_, s);
+            foreach (Seat s in t_.Seats.Where(s => s != null && s.SitOut)) { SitOutShown(t_, s); WaitForBBShown(t_, s); }
             long now = Now();
             foreach (Seat s in all_.Where(s => s.Account != null))
             {

@@ -124,6 +124,16 @@ namespace Server
             if (ok) Straddled(t, s, (req.rBlind.btnFlags & (uint)_e_select_flag.CO_BTN_POST_STRADDLE) != 0);
         }
 
+        /// <summary>A player's straddle choice (first_straddler) shows on its seat at each player's table (Change_User_Option_Data_INFO).</summary>
+        private void StraddleShown(Table t_, Seat s_)
+        {
+            Broadcast(t_, c => new gcs_play.P_Change_User_Option_Data_INFO
+            {
+                seat = (sbyte)s_.Idx,
+                optionDataList = new List<gcs_play.P_Change_User_Option_Data_INFO.OptionData> { new gcs_play.P_Change_User_Option_Data_INFO.OptionData { changeTy = RALVEREL.gcd._e_user_option.first_straddler, flag = s_.Straddle } },
+            });
+        }
+
         /// <summary>The asked seat straddles (puts in two big blinds, the others act first and it acts last) or not (its turn as usual).</summary>
         private void Straddled(Table t_, Seat s_, bool post_)
         {

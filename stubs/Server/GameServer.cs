@@ -376,7 +376,9 @@ namespace Server
                 {
                     seatIdx = (sbyte)s.Idx,
                     isParticipate = s.InHand,
-                    seatState = (uint)(s.InHand ? _e_seat_state_t.SD_SITPLAY : _e_seat_state_t.SD_SITDOWN),
+                    seatState = (uint)(s.InHand ? _e_seat_state_t.SD_SITPLAY : _e_seat_state_t.SD_SITDOWN) | (SitOutEnd(s) > 0 ? (uint)_e_seat_state_t.SD_SITOUT : 0),
+                    sitout_expire_time = SitOutEnd(s),
+                    first_straddler = s.Straddle,
                     userData = UserData(s),
                     rPCard = new gcs.P_PCard { cards = CardsFor(s, viewer_) },
                 });
@@ -547,6 +549,7 @@ namespace Server
             Send(c_, res, req.request_uid);
             if (s == null || res.err_cd != _e_err_t.no_error) return;
             Table t = c_.Table;
+            if (req.changeTy == RALVEREL.gcd._e_user_option.first_straddler) StraddleShown(t, s);
             // out of a hand the change shows at once: sitting out, back in, or standing up
             if (!t.HandRunning || !s.InHand)
             {
