@@ -95,7 +95,8 @@ namespace Tests
                 "click _enter_button", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 5",
                 "click _goOriginBtn", "click _keypad/_back_pad_button", "click _keypad/8", "click _btnEnter", "wait 4",
                 "type _bet_amount_inputfield 6", "wait 1", "click popup_instantiate_layer_Raise_PC(Clone)/_confirmButton", "wait 4",
-                "click _btnCheck", "wait 4", "click _btnCheck", "wait 10", "click table0/_leaveButton", "wait 3",
+                "click _btnCheck", "wait 4", "click _btnCheck", "wait 10", "click table0/_leaveButton", "wait 1",
+                "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _playerPanel/_holder/_handHistoryButton", "wait 3", "screen", "click Admin_Hand_History_Item(Clone)/_detailButton", "wait 4", "screen").Split("--\n");
             var screen = parts[0];
             Assert.Matches(@"Admin_Hand_History_Item\(Clone\)[\s\S]*_label ""NLH 1/2""[\s\S]*_gameHandText ""1 hands""[\s\S]*_gameWinningText ""<color=#E42A05>-14</color>""", parts[1]);

@@ -222,7 +222,7 @@ namespace Tests
             var seated = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, StartRun.NewDataDir(), Then(
                 "click Enter_Club_Button", "wait 4", "click _enter_button#4", "wait 4",
                 "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 24",
-                "click table0/_leaveButton", "wait 3")));
+                "click table0/_leaveButton", "wait 1", "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3")));
             var parts = StartRun.Run(server, StartRun.NewDataDir(), Then("click Enter_Club_Button", "wait 18",
                 "click Lobby_Club_Game_List_Item(Clone)#4", "wait 2", "click _join_waiting", "wait 2", "screen",
                 "click _cancel_waiting", "wait 2", "screen", "click _join_waiting", "wait 20", "screen")).Split("\n--\n");

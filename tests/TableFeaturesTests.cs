@@ -72,7 +72,8 @@ namespace Tests
         }
 
         // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards
-        // that beat or tie the hand (with these cards, --deal-seed 1, the player: seven outs); the popup lists them and the
+        // that beat or tie the hand (with these cards, --deal-seed 1, the player: seven outs); the all-in's cards are up and each
+        // seat shows its chance on the turn (#41 item 1: the house's 7 outs of 44 cards, 15.91%); the popup lists them and the
         // premium (an out tapped is dropped from it), the player buys it and the seat says so. The river misses the outs: the payout (none) plays and the hand
         // ends, the player winning the pot less the premium (175.00, less the next hand's small blind once it is dealt). The hand
         // history shows the insurance bought on the turn, its payout (none) on the river and the pot of 200.00 won.
@@ -87,6 +88,8 @@ namespace Tests
             Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>7</color> / 7\"", offer);
             Assert.Contains("_odds_text \"4\"", offer);
             Assert.Contains("_premium_text \"25\"", offer);
+            Assert.Contains("_singleText \"15.91%\"", Section(parts[1], " Seat0\n", " Seat1\n"));
+            Assert.Contains("_singleText \"84.09%\"", Section(parts[1], " Seat2\n", " Seat3\n"));
             // an out tapped is dropped from the cover (tapped again, it is back)
             Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>6</color> / 7\"", parts[2]);
             Assert.DoesNotContain("popup_instantiate_layer_AllinInsurance(Clone)", parts[3]);

@@ -71,7 +71,8 @@ namespace Tests
                 "screen", "click _auto_start_obj", "wait 6", "screen", "wait 4", "click _btnFold", "wait 3", "screen", "wait 5", "screen")));
             string member = StartRun.Run(server, StartRun.NewDataDir(), TableApprovalTests.Member(
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 8", "screen",
-                "wait 11", "click table0/_leaveButton", "wait 19"));
+                "wait 11", "click table0/_leaveButton", "wait 1",
+                "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 19"));
             var parts = (await hostRun).Split("\n--\n");
             Assert.Equal(5, parts.Length);
             // two seated and nothing dealt: the host's start button shows

@@ -30,7 +30,8 @@ namespace Tests
                 "wait 4", "click _enter_button#4", "wait 4", "click table0/_menuButton", "click table0/_sitOutButton", "wait 1", "screen",
                 "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click table0/_sitOutButton", "wait 1",
                 "click _max_btn", "click _confirmButton", "wait 4", "screen", "click _buttonWaitForBB", "wait 1", "screen", "wait 19",
-                "click _inputController/_ctrlComeback", "wait 4", "screen", "click table0/_leaveButton", "wait 3", "screen",
+                "click _inputController/_ctrlComeback", "wait 4", "screen", "click table0/_leaveButton", "wait 1",
+                "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3", "screen",
             }).ToArray()));
             var watcher = StartRun.Run(server, StartRun.NewDataDir(), guest.Concat(new[]
             {

@@ -156,8 +156,9 @@ namespace Tests
         }
 
         // #37.1, at PLO Hi-Lo 1/2 (--plo-sho-tables, the 4th row; --deal-seed 18 deals the house Kc Td 2c Kd and the player
-        // Ac 5d 6d As, the board 6h 9c 8d 9d 3d): each seat holds four cards; checked down, the house's king-high flush takes
-        // the high half of the pot of 4.00 and the player's 8-6-5-3-A the low half: the high winner's seat lights up, then the low's;
+        // Ac 5d 6d As, the board 6h 9c 8d 9d 3d): each seat holds four cards; on the flop the player's hand is named under the
+        // seat (a pair of aces, no low; #41 item 2); checked down, the house's king-high flush takes the high half of the pot of
+        // 4.00 and the player's 8-6-5-3-A the low half: the high winner's seat lights up, then the low's;
         // the hand history and the real-time results name the house the high winner and the player the low
         [Fact]
         public void AnOmahaHiLoHandDealsFourCardsEachAndSplitsThePotBetweenTheHighAndTheLowHand()
@@ -166,13 +167,14 @@ namespace Tests
             var steps = new System.Collections.Generic.List<string>(AtTheTable);
             steps[steps.IndexOf("click _enter_button")] = "click _enter_button#4";
             steps.AddRange(SitAndBuyIn);
-            steps.AddRange(new[] { "screen", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck" });
+            steps.AddRange(new[] { "screen", "click _btnCheck", "wait 3", "screen", "click _btnCheck", "wait 3", "click _btnCheck", "wait 3", "click _btnCheck" });
             for (int i = 0; i < 9; i++) steps.AddRange(new[] { "wait 1", "screen" });
             steps.AddRange(new[] { "click _handHistoryBtn", "wait 3", "screen", "click _closeButton", "wait 1", "click _detail_info_popup_btn", "wait 2", "screen" });
             var all = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray()).Split("RumManager");
             var parts = all.Take(all.Length - 2).ToArray();
             Assert.Equal(4, Regex.Matches(SeatOf(parts[2], 0), "card\\d\n").Count);
             Assert.Equal(4, Regex.Matches(SeatOf(parts[2], 2), "card\\d\n").Count);
+            Assert.Contains("_hand_text \"One pair, As\nNo low\"", SeatOf(parts[3], 2));
             // the seats light up in turn: the house's (high) first, the player's (low) last; the player's hands read high, then low
             var lit = Enumerable.Range(3, parts.Length - 3).Select(k => (SeatOf(parts[k], 0).Contains("_winEffect") ? "H" : "") + (SeatOf(parts[k], 2).Contains("_winEffect") ? "L" : ""))
                 .Where(x => x != "").ToList();
@@ -198,7 +200,9 @@ namespace Tests
                 // the big blind's turn runs 15 seconds; the player does nothing
                 "wait 18", "screen",
                 // on the flop the time bank button shows halfway through the turn; tapped, the bank starts when the clock runs out
-                "wait 5", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState/_timeBankBtn", "wait 9", "screen"));
+                "wait 5", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState/_timeBankBtn", "wait 9", "screen",
+                // leaving in the middle of the hand asks first (#41 item 3: the seat plays in the hand)
+                "click table0/_leaveButton", "wait 1", "screen"));
             var parts = screen.Split("RumManager");
             // timed out, the player checked: the blinds stay as they were and the flop comes to the player (check or bet)
             Assert.Equal(98, Chips(parts[2], "Player100001"));
@@ -209,6 +213,7 @@ namespace Tests
             Assert.Matches("_timeBankBtn \\[button\\]\\s*_pressed_obj\\s*_time_text \"(2\\d|30)\"", mine);
             Assert.Contains("_barRed", mine);
             Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[3]);
+            Assert.Contains("popup_instantiate_layer_InGameMessageBoxPopup(Clone)\n                  _title_text \"Leave Table\"\n                  _msg_text \"Do you want to leave the table?\"", parts[4]);
         }
     }
 }

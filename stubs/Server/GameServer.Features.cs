@@ -1,6 +1,7 @@
 // Stand-in for the game's game servers (GS), a table's state told to the players (Table_State_INFO) and its run-out
-// features: the board run two or three times once both players agreed (RIT_Result_INFO), and all-in insurance offered on
-// the turn to the player ahead (AII_*), paid on the river.
+// features: an all-in's cards turned up with each seat's chance to win, updated with each card dealt; the board run two
+// or three times once both players agreed (RIT_Result_INFO), and all-in insurance offered on the turn to the player ahead
+// (AII_*), paid on the river.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -222,6 +223,26 @@ namespace Server
             return share.ToDictionary(kv => kv.Key, kv => (ushort)Math.Round(kv.Value * 10000 / Math.Max(1, boards)));
         }
 
+        /// <summary>The action closed with no more than one seat able to act: each live seat's cards turn up with its chance to win.</summary>
+        private void CardsUp(Table t_, List<Seat> live_)
+        {
+            t_.CardsUp = true;
+            List<gcs.Win_Prob_Seat_Data> probs = WinProbs(t_, live_);
+            foreach (Seat s in live_)
+            {
+                uint prob = probs.First(p => p.seat == s.Idx).winProb10k;
+                Broadcast(t_, c => new gcs_co.P_PCard_Show_INFO { seatIdx = (sbyte)s.Idx, rPCard = new gcs.P_PCard { cards = s.Cards.ToList() }, handCnt = 1, winProbList = new List<gcs_base.P_WIN_PROB> { new gcs_base.P_WIN_PROB { isValidWinProb = true, prob10k = prob } } });
+            }
+            Broadcast(t_, c => new gcs_co.P_Win_Prob_INFO { handCnt = 1, seatDataList = probs });
+        }
+
+        /// <summary>Each live seat's chance to win on the board so far, once the cards are up (none before).</summary>
+        private List<gcs.Win_Prob_Seat_Data> WinProbs(Table t_, List<Seat> live_)
+        {
+            if (!t_.CardsUp) return new List<gcs.Win_Prob_Seat_Data>();
+            return Equity(live_, t_.Board.ToList(), t_.Deck, Game(t_)).Select(kv => new gcs.Win_Prob_Seat_Data { hand_idx = 0, seat = (sbyte)kv.Key.Idx, winProb10k = kv.Value }).ToList();
+        }
+
         /// <summary>The pots by commitment level (of the parts given), each won by the best live hand on this board that reached it.</summary>
         private static Dictionary<Seat, long> Split(List<Seat> all_, List<Seat> live_, List<ushort> board_, Dictionary<Seat, long> part_, _e_game game_)
         {
@@ -314,6 +335,15 @@ namespace Server
         private static int Compare(ushort[] a_, ushort[] b_, List<ushort> board_, _e_game game_ = _e_game.Holdem)
         {
             return CompareHands(Hand(a_, board_, game_), Hand(b_, board_, game_), game_);
+        }
+
+        /// <summary>A seat's best five, as the result and each street name it: its rank and the cards' places (hole cards, then the
+        /// board); at hi-lo its low too (not enabled when it has none).</summary>
+        private static List<gcs_base.P_CardHand> CardHands(PokerDll.CXPoker hand_, bool hilo_, List<int> low_)
+        {
+            var l = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)hand_.GetCardHi().pkHand, CardPos = hand_.GetCardHi().cCardOrgPos.Take(5).Select(x => (byte)x).ToList() } };
+            if (hilo_) l.Add(new gcs_base.P_CardHand { is_high_card = false, is_enable = low_ != null, handResult = _e_pkhand.CX_PKHAND_LOWCARD, CardPos = (low_ ?? new List<int>()).Select(x => (byte)x).ToList() });
+            return l;
         }
 
         /// <summary>

@@ -56,6 +56,7 @@ namespace Server
         public List<ushort> Deck = new List<ushort>();
         public List<ushort> Board = new List<ushort>();
         public bool HandRunning;
+        public bool CardsUp;       // the live seats' cards are turned up with their chances (an all-in run-out)
         /// <summary>The players whose game still shows the last hand's result (each sends Stage_End_Complete_REQ once done).</summary>
         public readonly HashSet<GsClient> ResultShowing = new HashSet<GsClient>();
         public Timer Timer;
@@ -335,6 +336,12 @@ namespace Server
                 curSeatState = add_ ? (uint)(s_.InHand ? _e_seat_state_t.SD_SITPLAY : s_.SitOut ? _e_seat_state_t.SD_SITOUT : _e_seat_state_t.SD_SITDOWN) : (uint)_e_seat_state_t.SD_VIEWER,
                 userData = UserData(s_),
             };
+        }
+
+        /// <summary>The seat plays in the hand (dealt in), or no longer (folded, or the hand is over).</summary>
+        private static void SitPlayShown(Table t_, Seat s_, bool play_)
+        {
+            Broadcast(t_, c => new gcs_play.P_Sit_Play_INFO { seatIdx = (sbyte)s_.Idx, seatState = (uint)_e_seat_state_t.SD_SITDOWN | (play_ ? (uint)_e_seat_state_t.SD_SITPLAY : 0) });
         }
 
         private gcs.P_User_Data UserData(Seat s_)
@@ -707,6 +714,7 @@ namespace Server
             ClubGameAutoStart(t_);
             t_.StageNo++;
             t_.Board.Clear();
+            t_.CardsUp = false;
             // the hand's number: the game clears the last hand's board, bets and pots on it
             Broadcast(t_, c => new gcs_play.P_Stage_No_INFO { stageNoTy = gcs_play.P_Stage_No_INFO.StageNo_t.StageNo_HandStart, stageNo = t_.StageNo });
             foreach (Seat s in t_.Seats.Where(s => s != null))
@@ -727,6 +735,7 @@ namespace Server
             // a seat waiting for the big blind is dealt no cards until the big blind comes to it
             t_.BbSeat = NextSeat(t_, t_.SbSeat, s => s.InHand || (s.WaitForBB && s.Chips > 0 && !s.SitOut));
             WaitForBBDealt(t_);
+            foreach (Seat s in InHand(t_)) SitPlayShown(t_, s, true);
             SetState(t_, _e_table_state_t.CO_STATE_BLIND);
             Broadcast(t_, c => new gcs_co.P_Dealer_Seat_INFO { dealerSeatIdx = (sbyte)t_.Dealer });
 
@@ -889,6 +898,7 @@ namespace Server
                 : done == (uint)_e_select_flag.CO_BTN_CALL ? _e_game_log_code.bet_call_info : done == (uint)_e_select_flag.CO_BTN_BET ? _e_game_log_code.bet_bet_info
                 : done == (uint)_e_select_flag.CO_BTN_RAISE ? _e_game_log_code.bet_raise_info : top > 0 && bet_now > top ? _e_game_log_code.bet_allin_raise_info : _e_game_log_code.bet_allin_info, s_, bet_now - before);
             Broadcast(t_, c => SelectInfo(s_, done, bet_now));
+            if (s_.Folded) SitPlayShown(t_, s_, false);
             Advance(t_);
         }
 
@@ -936,12 +946,18 @@ namespace Server
             t_.TopStakes = 0;
             t_.LastRaise = t_.Conf.BB;
             if (t_.Board.Count >= 5) { Finish(t_); return; }
+            if (live.Count(s => !s.AllIn) <= 1 && !t_.CardsUp) CardsUp(t_, live);
             if (live.Count(s => !s.AllIn) <= 1 && RunOutExtras(t_)) return;
             int deal = t_.Board.Count == 0 ? 3 : 1;
             for (int i = 0; i < deal; ++i) t_.Board.Add(Draw(t_));
             SetState(t_, t_.Board.Count == 3 ? _e_table_state_t.CO_STATE_BET_SECOND : t_.Board.Count == 4 ? _e_table_state_t.CO_STATE_BET_THIRD : _e_table_state_t.CO_STATE_BET_LAST);
             List<ushort> board = t_.Board.ToList();
-            Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = new List<gcs.Win_Prob_Seat_Data>() });
+            List<gcs.Win_Prob_Seat_Data> probs = WinProbs(t_, live);
+            Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = probs });
+            // each seat still in the hand hears what its cards make with the board
+            _e_game game = Game(t_);
+            foreach (Seat s in live)
+                Send(s.Client, new gcs_co.P_CardHand_INFO { handCnt = 1, roundCardHands = new List<gcs.P_Round_Card_Hand> { new gcs.P_Round_Card_Hand { handIdx = 0, cardHands = CardHands(Hand(s.Cards, board, game), game.IsHiLo(), game.IsHiLo() ? Low(s.Cards, board).Pos : null) } } });
             if (live.Count(s => !s.AllIn) <= 1) { Schedule(t_, 1000, Advance); return; }
             GiveTurn(t_, NextSeat(t_, t_.Dealer, s => s.InHand && !s.Folded && !s.AllIn));
         }
@@ -1048,7 +1064,8 @@ namespace Server
             if (!fold_win && !rit)
             {
                 List<ushort> board = t_.Board.ToList();
-                Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = new List<gcs.Win_Prob_Seat_Data>() });
+                List<gcs.Win_Prob_Seat_Data> probs = WinProbs(t_, live);
+                Broadcast(t_, c => new gcs_co.P_BCard_INFO { handCnt = 1, boardList = new List<gcs.P_BCard> { new gcs.P_BCard { handIdx = 0, cardValList = board } }, winProbList = probs });
                 // the showdown: the live seats' cards turn up
                 Broadcast(t_, c => new gcs_co.P_Show_INFO { showDataList = live.Select(s => new gcs_co.P_Show_INFO.Show_Data { seatIdx = (sbyte)s.Idx, btnFlags = _e_select_flag.CO_BTN_SHOWCARDS, rPCard = new gcs.P_PCard { cards = s.Cards.ToList() } }).ToList() });
             }
@@ -1070,8 +1087,7 @@ namespace Server
                         topCardHands = hands.Select(kv => new gcs.P_SeatCardHand
                         {
                             seat = (sbyte)kv.Key.Idx,
-                            cardHands = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)kv.Value.GetCardHi().pkHand, CardPos = kv.Value.GetCardHi().cCardOrgPos.Take(5).Select(x => (byte)x).ToList() } }
-                                .Concat(hilo ? new[] { new gcs_base.P_CardHand { is_high_card = false, is_enable = lows[kv.Key].Pos != null, handResult = _e_pkhand.CX_PKHAND_LOWCARD, CardPos = (lows[kv.Key].Pos ?? new List<int>()).Select(x => (byte)x).ToList() } } : new gcs_base.P_CardHand[0]).ToList(),
+                            cardHands = CardHands(kv.Value, hilo, hilo ? lows[kv.Key].Pos : null),
                         }).ToList(),
                     },
                 },
@@ -1082,6 +1098,7 @@ namespace Server
             t_.HandRunning = false;
             SetState(t_, _e_table_state_t.CO_STATE_END);
             foreach (Seat s in all) { s.InHand = false; s.Bet = 0; }
+            foreach (Seat s in live) SitPlayShown(t_, s, false);
             if (t_.Conf.TourNo == 0) HandEndOptions(t_, all, won);
             GameHandEnd(t_, all, won);
             AutoTopUp(t_);
