@@ -35,6 +35,10 @@ namespace Server
         public readonly List<(int Street, _e_game_log_code Code, int Seat, long Chips)> Actions = new List<(int, _e_game_log_code, int, long)>();
         /// <summary>This hand's boards when it was run more than once, each with what each seat won on it.</summary>
         public readonly List<(List<ushort> Board, Dictionary<int, long> Won)> Runs = new List<(List<ushort>, Dictionary<int, long>)>();
+        /// <summary>This hand's bounties at a bounty tournament: each seat's bounty as the hand began and as it ended, and the
+        /// seats knocked out, each with the seat that took its bounty and what that seat was paid.</summary>
+        public readonly Dictionary<int, (long Start, long Last)> Bounties = new Dictionary<int, (long, long)>();
+        public readonly List<(int Taker, int Shot, long Prize)> Shots = new List<(int, int, long)>();
         /// <summary>Each finished hand: its number and who won what, newest last.</summary>
         public readonly List<HandRecord> Hands = new List<HandRecord>();
         /// <summary>user_no to what the player bought in and won at this table.</summary>
@@ -66,6 +70,10 @@ namespace Server
         public List<(int Seat, string Name, long Won, long Committed, List<ushort> Cards, bool Folded)> Seats = new List<(int, string, long, long, List<ushort>, bool)>();
         /// <summary>What each seat won of the pots' low halves (Omaha hi-lo; part of its Won).</summary>
         public Dictionary<int, long> WonLo = new Dictionary<int, long>();
+        /// <summary>A bounty tournament's hand: each seat's bounty as it began and ended, and its knock-outs (TableExtras'
+        /// Bounties and Shots; none: no bounty).</summary>
+        public Dictionary<int, (long Start, long Last)> Bounties = new Dictionary<int, (long, long)>();
+        public List<(int Taker, int Shot, long Prize)> Shots = new List<(int, int, long)>();
     }
 
     /// <summary>A player's statistics across tables (hands dealt, hands played voluntarily, hands won, recent results).</summary>
@@ -221,6 +229,10 @@ namespace Server
             var rec = new HandRecord { StageNo = t_.StageNo, GameNo = RunningGame(t_)?.GameNo ?? 0, Showdown = !fold_win_, Game = Game(t_), Board = t_.Board.ToList(), Dealer = t_.Dealer, SbSeat = t_.SbSeat, BbSeat = t_.BbSeat, SB = t_.Conf.SB, BB = t_.Conf.BB, Actions = x.Actions.ToList(), Runs = x.Runs.ToList() };
             x.Actions.Clear();
             x.Runs.Clear();
+            rec.Bounties = new Dictionary<int, (long, long)>(x.Bounties);
+            rec.Shots = x.Shots.ToList();
+            x.Bounties.Clear();
+            x.Shots.Clear();
             foreach (Seat s in all_)
             {
                 rec.Start[s.Idx] = s.Chips - won_[s] + s.Committed;
@@ -641,8 +653,12 @@ namespace Server
                 Row(_e_game_log_code.showdown_show_info_5, s.Seat, Pot(s.Seat, s.Won).ToString());
                 Row(_e_game_log_code.showdown_win_info, s.Seat, Pot(s.Seat, s.Won).ToString(), "", "", h_.WonLo.Values.Any(v => v > 0) && (h_.WonLo[s.Seat] == 0 || h_.WonLo[s.Seat] == s.Won) ? _e_game_log_subcode.win_normal : _e_game_log_subcode.win_scoop);
             }
+            // a bounty tournament's knock-outs (the seat knocked out in subCode_2), and each seat's bounty as the hand began and ended
+            foreach (var k in h_.Shots)
+                Row(_e_game_log_code.bounty_prize_info, k.Taker, h_.Seats.First(s => s.Seat == k.Taker).Name, h_.Seats.First(s => s.Seat == k.Shot).Name, k.Prize.ToString(), _e_game_log_subcode.seat_1 + k.Shot);
             foreach (var s in h_.Seats)
-                Row(_e_game_log_code.stage_end_gamer_info, s.Seat, s.Name, (h_.Start[s.Seat] - s.Committed + s.Won).ToString());
+                if (h_.Bounties.TryGetValue(s.Seat, out var b)) Row(_e_game_log_code.stage_end_gamer_info_bounty, s.Seat, s.Name, (h_.Start[s.Seat] - s.Committed + s.Won).ToString(), b.Start.ToString(), s4_: b.Last.ToString());
+                else Row(_e_game_log_code.stage_end_gamer_info, s.Seat, s.Name, (h_.Start[s.Seat] - s.Committed + s.Won).ToString());
             return d;
         }
         #endregion

@@ -68,7 +68,7 @@ namespace Server
             long pool = Prize(p_, out ty);
             return new gcs_tco.P_TGM_Realtime_Result_Final_CMD
             {
-                is_club_game = p_.Tour.ClubNo != 0, tour_no = p_.Tour.TourNo, icm_prize_pool = pool, prize_pool = pool,
+                is_club_game = p_.Tour.ClubNo != 0, tour_no = p_.Tour.TourNo, icm_prize_pool = pool, prize_pool = pool, total_bounty_amount = p_.Tour.BountyPool,
                 first_prize_ty = ty, first_prize_name = PrizeName(p_.Tour), first_prize_amount = pool, process_stage_yn = true, is_stop_by_host = stopped_,
             };
         }

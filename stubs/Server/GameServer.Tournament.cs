@@ -77,6 +77,8 @@ namespace Server
         {
             int idx = Enumerable.Range(0, t_.Seats.Length).First(i => t_.Seats[i] == null);
             Seat s = new Seat { Idx = idx, Account = a_, Name = name_, Chips = t_.Conf.BuyinMax };
+            // each buy-in sets its bounty part on the player's head (the house player bought none)
+            if (a_ != null) s.Bounty = _tourPlays[t_].Tour.Bounty;
             t_.Seats[idx] = s;
             _tourPlays[t_].Entries++;
             Broadcast(t_, x => SeatInfo(s, true));
@@ -104,11 +106,14 @@ namespace Server
                 satellite_stage = (Tour._e_satellite_stage)p.Tour.Stage,
                 brand = "",
                 break_time_yn = true,
+                bounty_ty = (Tour._e_bounty)p.Tour.BountyTy,
                 auto_payout_ty = Tour._e_auto_payout_type.percent_10,
             });
             Send(c_, LevelInfo(p));
             Send(c_, LevelNoti(p));
             SendStanding(t_, c_);
+            // a bounty tournament: the bounty on each player's head
+            if (p.Tour.BountyTy != 0) Send(c_, new gcs_tco.P_TGM_Bounty_INFO { datas = t_.Seats.Where(s => s != null).Select(s => new gcs.P_Bounty_Data { seat = (sbyte)s.Idx, bounty_chip = s.Bounty }).ToList() });
             Send(c_, new gcs_tco.P_TGM_Rebuy_CMD { use = p.Level <= BreakAfterLevel, type = _e_mtt_rebuy_type.play_rebuy_single, add_chips = p.Tour.StartChip, buyins = 1, avg_stacks = Average(t_), sv_end_times = p.Started + LevelSeconds * BreakAfterLevel });
             Send(c_, new gcs_tco.P_TGM_Addon_CMD { use = p.Addon, type = p.Addon ? _e_mtt_addon_type.s_addon : _e_mtt_addon_type.none });
             // before the first hand (dealt two seconds after the table opens): when the tournament starts
@@ -135,7 +140,7 @@ namespace Server
         private static long Prize(TourPlay p_, out _e_currency ty_)
         {
             ty_ = p_.Tour.PrizeTicket != 0 ? (_e_currency)p_.Tour.PrizeTicket : _e_currency.club_chip;
-            return p_.Tour.PrizeTicket != 0 ? 1 : System.Math.Max(p_.Tour.Guarantee, p_.Tour.BuyIn * p_.Entries);
+            return p_.Tour.PrizeTicket != 0 ? 1 : System.Math.Max(p_.Tour.Guarantee, p_.Tour.PoolBuyIn * p_.Entries);
         }
 
         /// <summary>The name of the ticket the winner gets (the lobby's prize lines too).</summary>
@@ -286,6 +291,42 @@ namespace Server
             SendStanding(t_);
         }
 
+        /// <summary>A bounty tournament's hand end, told before its result (which shows it): each player left with no chips is
+        /// knocked out by the hand's winner, who takes the bounty on that player's head: at a PKO half of it paid to the
+        /// winner's club balance and half added to the winner's own head, at a KO all of it paid.</summary>
+        private void TourBounty(Table t_, Seat winner_)
+        {
+            TourPlay p = _tourPlays[t_];
+            if (p.Tour.BountyTy == 0) return;
+            TableExtras x = Extras(t_);
+            List<Seat> seats = t_.Seats.Where(s => s != null && s.InHand).ToList();
+            foreach (Seat s in seats) x.Bounties[s.Idx] = (s.Bounty, s.Bounty);
+            List<Seat> busted = seats.Where(s => s.Chips == 0 && s != winner_).ToList();
+            if (busted.Count == 0) return;
+            long paid = 0;
+            foreach (Seat s in busted)
+            {
+                long prize = p.Tour.BountyTy == (byte)Tour._e_bounty.pko ? s.Bounty / 2 : s.Bounty;
+                winner_.Bounty += s.Bounty - prize;
+                paid += prize;
+                x.Shots.Add((winner_.Idx, s.Idx, prize));
+                x.Bounties[s.Idx] = (s.Bounty, 0);
+                s.Bounty = 0;
+            }
+            x.Bounties[winner_.Idx] = (x.Bounties[winner_.Idx].Start, winner_.Bounty);
+            Club club;
+            if (winner_.Account != null)
+            {
+                p.Tour.BountyWon[winner_.Account.UserNo] = (p.Tour.BountyWon.TryGetValue(winner_.Account.UserNo, out long won) ? won : 0) + paid;
+                if (_state.Clubs.TryGetValue(p.Tour.ClubNo, out club) && club.Members.ContainsKey(winner_.Account.UserNo)) club.Members[winner_.Account.UserNo] += paid;
+            }
+            Broadcast(t_, c => new gcs_tco.P_TGM_Bounty_Result_INFO
+            {
+                bust_out_list = busted.Select(s => (sbyte)s.Idx).ToList(),
+                datas = new List<gcs.P_Bounty_Result_Data> { new gcs.P_Bounty_Result_Data { seat = (sbyte)winner_.Idx, bounty_chip = winner_.Bounty, bounty_prize = paid } },
+            });
+        }
+
         private void Reward(Table t_, Seat s_, int rank_)
         {
             TourPlay p = _tourPlays[t_];
@@ -304,6 +345,8 @@ namespace Server
                 prize_currency_ty = rank_ != 1 ? _e_currency.none : PrizeName(p.Tour) != "" ? _e_currency.satellite_ticket : ty,
                 prize_amount = rank_ == 1 ? prize : 0,
                 prize_name = rank_ == 1 ? PrizeName(p.Tour) : "",
+                // the bounties the player was paid for knock-outs
+                bounty_prize = s_.Account != null && p.Tour.BountyWon.TryGetValue(s_.Account.UserNo, out long bounty) ? bounty : 0,
                 game_end_yn = rank_ == 1,
                 play_seconds = (int)(Now() - p.Started),
                 start_chip = p.Tour.StartChip,

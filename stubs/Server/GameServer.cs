@@ -38,6 +38,7 @@ namespace Server
         public long Bet;          // this betting round
         public long Committed;    // this hand
         public ushort[] Cards = new ushort[0];
+        public long Bounty;        // at a bounty tournament: the bounty on the player's head
         public bool IsHouse => Account == null;
     }
 
@@ -334,6 +335,7 @@ namespace Server
                 actSeatState = (uint)_e_seat_state_t.SD_SITDOWN,
                 curSeatState = add_ ? (uint)(s_.InHand ? _e_seat_state_t.SD_SITPLAY : s_.SitOut ? _e_seat_state_t.SD_SITOUT : _e_seat_state_t.SD_SITDOWN) : (uint)_e_seat_state_t.SD_VIEWER,
                 userData = UserData(s_),
+                bounty_chip = s_.Bounty,
             };
         }
 
@@ -1053,6 +1055,7 @@ namespace Server
                 Broadcast(t_, c => new gcs_co.P_Show_INFO { showDataList = live.Select(s => new gcs_co.P_Show_INFO.Show_Data { seatIdx = (sbyte)s.Idx, btnFlags = _e_select_flag.CO_BTN_SHOWCARDS, rPCard = new gcs.P_PCard { cards = s.Cards.ToList() } }).ToList() });
             }
             Seat winner = won.OrderByDescending(kv => kv.Value).First().Key;
+            if (t_.Conf.TourNo != 0) TourBounty(t_, winner);
             if (!rit) Broadcast(t_, c => new gcs_co.P_Result_INFO
             {
                 handCnt = 1,

@@ -47,6 +47,7 @@ namespace Server
                         si_no = (_e_si_no)t.SiNo, game_option_no = t.TourNo, game_name = t.Name, sb = (int)t.BuyIn, hand_cnt = _state.TourHandsOf(t.TourNo, s_.Account).Count,
                         winnings = PrizeOf(t, me), end_time = t.Finished.TryGetValue(me, out long end) ? end : t.End, max_seat = t.MaxSeat,
                         state = (byte)(t.End == 0 ? _e_game_state.progress : _e_game_state.end),
+                        bounty_ty = (RALVEREL.tour._e_bounty)t.BountyTy,
                     })))
                     .Where(x => req.game_ty == _e_gametype.all || RingGame.TypeOf((ushort)x.Item2.si_no) == req.game_ty).OrderByDescending(x => x.Item1).Select(x => x.Item2).ToList();
                 res.time_zone_minute = c.More.TimeZoneMinute;

@@ -214,7 +214,10 @@ namespace Server
                     gs_no = 1,
                     tour_no = t.TourNo,
                     name = t.Name,
-                    buyin = t.BuyIn,
+                    // a bounty tournament's row adds its bounty (sb) to the buy-in's part that goes to the prize pool
+                    buyin = t.PoolBuyIn,
+                    sb = (int)t.Bounty,
+                    bounty_ty = (RALVEREL.tour._e_bounty)t.BountyTy,
                     is_start = started,
                     start_time = start,
                     start_reg_time = Now(),
@@ -1168,6 +1171,9 @@ namespace Server
                     t.Guarantee = o.guaranteed;
                     t.ReEntries = o.re_entry_cnt;
                     t.ReEntryCost = o.re_entry_diff_buyin_yn && o.re_entry_cost_list?.Count > 0 ? o.re_entry_cost_list[0].buyin + o.re_entry_cost_list[0].fee : 0;
+                    // the form's bounty: its kind (PKO or KO) and its share of the buy-in
+                    t.BountyTy = (byte)o.bount_ty;
+                    t.BountyAmt = (byte)o.bounty_amt_ty;
                 }
                 res.create_tour_cnt = starts.Count;
             }

@@ -78,7 +78,7 @@ namespace Server
                             gs_no = 1,
                             is_club = t.ClubNo != 0,
                             tour_name = t.Name,
-                            bounty_ty = Tour._e_bounty.none,
+                            bounty_ty = (Tour._e_bounty)t.BountyTy,
                         });
             }
         }
@@ -105,7 +105,7 @@ namespace Server
                 is_final_table = false,
                 satellite_stage = (Tour._e_satellite_stage)(t?.Stage ?? 0),
                 brand = "",
-                bounty_ty = Tour._e_bounty.none,
+                bounty_ty = t == null ? Tour._e_bounty.none : (Tour._e_bounty)t.BountyTy,
             }, req_.request_uid);
         }
     }

@@ -125,10 +125,11 @@ namespace Server
             return (t_.BuyIn + t_.Fee).ToString("N0");
         }
 
-        // as the game server's Prize pays the winner: a ticket prize one ticket, else the buy-ins taken (entries and re-entries), at least the guarantee
+        // as the game server's Prize pays the winner: a ticket prize one ticket, else the buy-ins taken (entries and re-entries; less
+        // a bounty tournament's bounty parts), at least the guarantee
         private static long TotalPrize(Tournament t_)
         {
-            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : t_.PrizeTicket != 0 ? 1 : Math.Max(t_.Guarantee, t_.BuyIn * t_.Entries.Values.Sum(e => e));
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 1000 : t_.PrizeTicket != 0 ? 1 : Math.Max(t_.Guarantee, t_.PoolBuyIn * t_.Entries.Values.Sum(e => e));
         }
 
         private static lcs._s_open_tour_info OpenTourInfo(Tournament t_)
@@ -336,7 +337,8 @@ namespace Server
                 time_start_reg = Unix(t_.StartUtc.AddHours(-24)),
                 start_chip = t_.StartChip,
                 si_no = (_e_si_no)t_.SiNo,
-                buyin = t_.BuyIn,
+                // a bounty tournament's buy-in reads as the prize pool's part and the bounty (bounty_chip)
+                buyin = t_.PoolBuyIn,
                 fee = t_.Fee,
                 max_seat = t_.MaxSeat,
                 blind_speed = 0,
@@ -368,8 +370,8 @@ namespace Server
                 venue_event_yn = false,
                 invitation_yn = false,
                 brand = "",
-                bounty_ty = Tour._e_bounty.none,
-                bounty_chip = 0,
+                bounty_ty = (Tour._e_bounty)t_.BountyTy,
+                bounty_chip = t_.Bounty,
                 auto_payout_ty = Tour._e_auto_payout_type.percent_10,
             };
         }
@@ -432,7 +434,7 @@ namespace Server
                 next_blind_bb = next.bb,
                 next_blind_ante = next.ante,
                 total_prize_amount = first.amount,
-                total_bounty_amount = 0,
+                total_bounty_amount = t_.BountyPool,
                 // the winner takes the prize: the first place is the next one paid
                 top_3_prizes = new List<lcs_base.P_Rank_Prize> { first },
                 next_rank = 1,
@@ -483,7 +485,7 @@ namespace Server
                 view_uid = req.view_uid,
                 is_club = req.is_club,
                 re_entry_cnt = t == null ? (byte)0 : t.ReEntries,
-                bounty_ty = Tour._e_bounty.none,
+                bounty_ty = t == null ? Tour._e_bounty.none : (Tour._e_bounty)t.BountyTy,
             }, req.request_uid);
             if (err != _e_err_t.no_error) return;
             List<long> stacks = users.Select(u => StackOf(t, seats, u)).Where(x => x > 0).ToList();
@@ -506,7 +508,8 @@ namespace Server
                     prize_amount = 0,
                     prize_name = "",
                     table_no = 0,
-                    bounty_prize = 0,
+                    // the bounties the player was paid for knock-outs
+                    bounty_prize = t.BountyWon.TryGetValue(u, out long bounty) ? bounty : 0,
                 };
             }).ToList();
             s_.Link.Send(new lcs_mtt.P_MTT_Players_Change_INFO
@@ -622,7 +625,7 @@ namespace Server
                 relay_gc_key = req.relay_gc_key,
                 view_uid = req.view_uid,
                 re_entry_cnt = t == null ? (byte)0 : t.ReEntries,
-                bounty_ty = Tour._e_bounty.none,
+                bounty_ty = t == null ? Tour._e_bounty.none : (Tour._e_bounty)t.BountyTy,
             }, req.request_uid);
             if (err != _e_err_t.no_error) return;
             long total = TotalPrize(t);
@@ -643,7 +646,7 @@ namespace Server
                 club_no = t.ClubNo,
                 award_ty = award,
                 total_prize_amount = total,
-                total_bounty_amount = 0,
+                total_bounty_amount = t.BountyPool,
                 total_prize_name = GameServer.PrizeName(t),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
                 total_prize_is_same_all = true,
@@ -899,9 +902,9 @@ namespace Server
                 t.Entries.TryGetValue(s_.Account.UserNo, out entries);
                 bool has_ticket = t.TicketCurrency == 0 || Balance(s_.Account, t.TicketCurrency) > 0;
                 res.si_no = (_e_si_no)t.SiNo;
-                res.buyin = t.BuyIn;
+                res.buyin = t.PoolBuyIn;
                 res.fee = t.Fee;
-                res.bounty_chip = 0;
+                res.bounty_chip = t.Bounty;
                 res.club_balance = t.ClubNo != 0 && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo) ? _state.Clubs[t.ClubNo].Members[s_.Account.UserNo] : 0;
                 res.last_entry_no = entries;
                 res.re_entry_cnt = t.ReEntries;
@@ -1053,7 +1056,7 @@ namespace Server
                 max_seat = t?.MaxSeat ?? 0,
                 is_final_table = false,
                 brand = "",
-                bounty_ty = Tour._e_bounty.none,
+                bounty_ty = t == null ? Tour._e_bounty.none : (Tour._e_bounty)t.BountyTy,
             }, req.request_uid);
         }
         #endregion

@@ -184,6 +184,16 @@ namespace Server
         public long End;
         /// <summary>user_no to when the game servers last knocked the player out (Unix seconds).</summary>
         public Dictionary<long, long> Finished = new Dictionary<long, long>();
+        /// <summary>A bounty tournament: its kind (tour._e_bounty; 0: none), the share of each buy-in set on the player's head
+        /// (_e_bounty_amt), and user_no to the bounties the player was paid for knock-outs.</summary>
+        public byte BountyTy, BountyAmt;
+        public Dictionary<long, long> BountyWon = new Dictionary<long, long>();
+        /// <summary>The bounty part of one buy-in (1/4, 1/3, 1/2 or 2/3 of it).</summary>
+        public long Bounty => BountyTy == 0 ? 0 : BuyIn * new[] { 0, 1, 1, 1, 2 }[BountyAmt] / new[] { 1, 4, 3, 2, 3 }[BountyAmt];
+        /// <summary>What of one buy-in goes to the prize pool: the buy-in less its bounty part.</summary>
+        public long PoolBuyIn => BuyIn - Bounty;
+        /// <summary>The bounty parts of the buy-ins taken (entries and re-entries), set on the players' heads.</summary>
+        public long BountyPool => Bounty * Entries.Values.Sum(e => e);
     }
 
     public class PendingEmail
