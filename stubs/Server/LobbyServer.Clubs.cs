@@ -214,8 +214,11 @@ namespace Server
                     gs_no = 1,
                     tour_no = t.TourNo,
                     name = t.Name,
-                    buyin = t.BuyIn,
+                    // a bounty tournament's row adds its bounty (sb) to the buy-in's part that goes to the prize pool
+                    buyin = t.PoolBuyIn,
                     prize_pool = TotalPrize(t),
+                    sb = (int)t.Bounty,
+                    bounty_ty = (RALVEREL.tour._e_bounty)t.BountyTy,
                     is_start = started,
                     start_time = start,
                     start_reg_time = Now(),
@@ -1177,6 +1180,9 @@ namespace Server
                     // and its late registration's minutes and registration start
                     t.LrMinutes = o.lr_minute;
                     t.RegStart = o.reg_start_dt;
+                    // the form's bounty: its kind (PKO or KO) and its share of the buy-in
+                    t.BountyTy = (byte)o.bount_ty;
+                    t.BountyAmt = (byte)o.bounty_amt_ty;
                 }
                 res.create_tour_cnt = starts.Count;
             }
