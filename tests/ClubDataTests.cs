@@ -13,7 +13,8 @@ namespace Tests
             "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2", "click _nlh_select_toggle", "wait 1",
             "click start_create_button", "wait 4", "click _enter_button", "wait 5",
             "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 6",
-            "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 4",
+            "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 1",
+            "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 4",
         ];
 
         // job 14 (issue 11): the dealer keeps the game the master played; the admin's game history lists it as ended, its
@@ -56,7 +57,8 @@ namespace Tests
             StartRun.Run(server, member, StartRun.GuestAsksToJoinClub101002);
             StartRun.Run(server, member, "wait 10", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 5",
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 3", "click _max_btn", "click _confirmButton", "wait 6",
-                "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 3");
+                "click _btnFold", "wait 3", "click table0/_leaveButton", "wait 1",
+                "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3");
             const string stats = "popup_instantiate_fullscreen_Club_Agent_Statistics(Clone)";
             var parts = StartRun.Run(server, master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _member_button", "wait 3",
                 "type _searchInput Player100002", "wait 2", "click _detailButton", "wait 3", "screen", "click _playerPanel/_holder/_roleFilterButton", "wait 2",

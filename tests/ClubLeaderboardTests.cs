@@ -17,7 +17,8 @@ namespace Tests
                 "wait 8", "click _guest_login_button", "wait 6", "click Enter_Club_Button", "wait 4", "screen",
                 "click popup_instantiate_layer_Leaderboard_Result(Clone)/_closeButton", "wait 2",
                 "click _enter_button", "wait 4", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn",
-                "click _confirmButton", "wait 5", "click _btnFold", "wait 2", "click table0/_leaveButton", "wait 3",
+                "click _confirmButton", "wait 5", "click _btnFold", "wait 2", "click table0/_leaveButton", "wait 1",
+                "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3",
                 "click _club_leaderboard_button_obj", "wait 3", "click _helpButton", "wait 1", "screen",
                 "click popup_instantiate_layer_Leaderboard_Guide(Clone)/_closeButton", "wait 1", "click _inProgressPanel/_list_scroll/Viewport/Content/_item(Clone)", "wait 3", "screen",
                 "click popup_instantiate_fullscreen_Leaderboard_Main_detail(Clone)/_closeButton", "wait 2", "click _endedTab", "wait 3", "screen").Split("--\n");

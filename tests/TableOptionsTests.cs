@@ -75,7 +75,8 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
-                "click _btnFold", "wait 2", "click table0/_leaveButton", "wait 3",
+                "click _btnFold", "wait 2", "click table0/_leaveButton", "wait 1",
+                "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 3",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _careerButton", "wait 3", "screen",
                 "click _tabs/plo", "wait 2", "screen"));
             var parts = screen.Split("--\n");
