@@ -280,6 +280,8 @@ namespace Server
                     next.Entries[w.Account.UserNo] = 1;
                     _state.TourRegistered?.Invoke(next, w.Account.UserNo);
                 }
+                // at a bounty tournament the winner takes the bounty on its own head too
+                PayBounty(p, w, w.Bounty);
                 Reward(t_, w, 1);
                 p.Over = true;
                 p.Tour.End = Now();
@@ -314,17 +316,21 @@ namespace Server
                 s.Bounty = 0;
             }
             x.Bounties[winner_.Idx] = (x.Bounties[winner_.Idx].Start, winner_.Bounty);
-            Club club;
-            if (winner_.Account != null)
-            {
-                p.Tour.BountyWon[winner_.Account.UserNo] = (p.Tour.BountyWon.TryGetValue(winner_.Account.UserNo, out long won) ? won : 0) + paid;
-                if (_state.Clubs.TryGetValue(p.Tour.ClubNo, out club) && club.Members.ContainsKey(winner_.Account.UserNo)) club.Members[winner_.Account.UserNo] += paid;
-            }
+            PayBounty(p, winner_, paid);
             Broadcast(t_, c => new gcs_tco.P_TGM_Bounty_Result_INFO
             {
                 bust_out_list = busted.Select(s => (sbyte)s.Idx).ToList(),
                 datas = new List<gcs.P_Bounty_Result_Data> { new gcs.P_Bounty_Result_Data { seat = (sbyte)winner_.Idx, bounty_chip = winner_.Bounty, bounty_prize = paid } },
             });
+        }
+
+        /// <summary>Bounty paid to a player: to the club balance, and counted as the player's bounties won.</summary>
+        private void PayBounty(TourPlay p_, Seat s_, long paid_)
+        {
+            Club club;
+            if (s_.Account == null || paid_ == 0) return;
+            p_.Tour.BountyWon[s_.Account.UserNo] = (p_.Tour.BountyWon.TryGetValue(s_.Account.UserNo, out long won) ? won : 0) + paid_;
+            if (_state.Clubs.TryGetValue(p_.Tour.ClubNo, out club) && club.Members.ContainsKey(s_.Account.UserNo)) club.Members[s_.Account.UserNo] += paid_;
         }
 
         private void Reward(Table t_, Seat s_, int rank_)

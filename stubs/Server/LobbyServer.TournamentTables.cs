@@ -51,7 +51,8 @@ namespace Server
                 {
                     lcs_base.P_User_Data_A ud = UserA(x.UserNo);
                     ud.nickname = x.Name;
-                    return new lcs.P_Game_Result_Tour { ud = ud, club_name = club_name, rank = x.Rank, prize = x.Prize, entry_no = 1 };
+                    // a bounty tournament: the bounties the player was paid for knock-outs too
+                    return new lcs.P_Game_Result_Tour { ud = ud, club_name = club_name, rank = x.Rank, prize = x.Prize, entry_no = 1, bounty_prize = t.BountyWon.TryGetValue(x.UserNo, out long bounty) ? bounty : 0 };
                 }).ToList(),
             }, req.request_uid);
         }
