@@ -218,7 +218,10 @@ namespace Server
                     if (cmp > 0) best = new List<Seat> { s };
                     else if (cmp == 0) best.Add(s);
                 }
-                foreach (Seat s in best) share[s] += 1.0 / best.Count;
+                // at hi-lo half of each board to the best low of eight or better where there is one, as the result splits the pot
+                List<Seat> best_low = game_.IsHiLo() ? BestLow(live_, s => Low(s.Cards, board).Value) : new List<Seat>();
+                foreach (Seat s in best) share[s] += (best_low.Count > 0 ? 0.5 : 1.0) / best.Count;
+                foreach (Seat s in best_low) share[s] += 0.5 / best_low.Count;
             }
             return share.ToDictionary(kv => kv.Key, kv => (ushort)Math.Round(kv.Value * 10000 / Math.Max(1, boards)));
         }
@@ -344,6 +347,13 @@ namespace Server
             var l = new List<gcs_base.P_CardHand> { new gcs_base.P_CardHand { is_high_card = true, is_enable = true, handResult = (_e_pkhand)hand_.GetCardHi().pkHand, CardPos = hand_.GetCardHi().cCardOrgPos.Take(5).Select(x => (byte)x).ToList() } };
             if (hilo_) l.Add(new gcs_base.P_CardHand { is_high_card = false, is_enable = low_ != null, handResult = _e_pkhand.CX_PKHAND_LOWCARD, CardPos = (low_ ?? new List<int>()).Select(x => (byte)x).ToList() });
             return l;
+        }
+
+        /// <summary>Hi-lo: the seats that hold the best low of eight or better (by its value), none when no seat has one.</summary>
+        private static List<Seat> BestLow(List<Seat> seats_, Func<Seat, int> value_)
+        {
+            Dictionary<Seat, int> low = seats_.ToDictionary(s => s, value_);
+            return seats_.Where(s => low[s] != int.MaxValue && low[s] == low.Values.Min()).ToList();
         }
 
         /// <summary>

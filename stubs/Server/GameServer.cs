@@ -1048,8 +1048,7 @@ namespace Server
                         if (cmp > 0) best = new List<Seat> { s };
                         else if (cmp == 0) best.Add(s);
                     }
-                    int low = hilo ? pot.Contenders.Min(s => lows[s].Value) : int.MaxValue;
-                    List<Seat> best_low = pot.Contenders.Where(s => low != int.MaxValue && lows[s].Value == low).ToList();
+                    List<Seat> best_low = hilo ? BestLow(pot.Contenders, s => lows[s].Value) : new List<Seat>();
                     long lo_chips = best_low.Count > 0 ? pot.Chips / 2 : 0, hi_chips = pot.Chips - lo_chips;
                     long share = hi_chips / best.Count, lo_share = best_low.Count > 0 ? lo_chips / best_low.Count : 0;
                     var ret = new gcs.P_ResultPotReturn { potChip = pot.Chips };
