@@ -303,17 +303,21 @@ namespace Tests
                 "click popup_instantiate_layout_SNG_PayOuts(Clone)/_closeButton", "wait 1",
                 "type _table_name_input_field Friday SNG", "click _create_game_button", "wait 3",
                 "click _club_create_game_button_obj", "wait 2", "click _sng_button", "wait 2",
-                "type _table_name_input_field Sunday SNG", "click _total_buy_in_textfield", "type _total_buy_in_inputfield 50", "click _save_templete_button", "wait 2",
+                "type _table_name_input_field Sunday SNG", "click _total_buy_in_textfield", "type _total_buy_in_inputfield 50", "click _sng_panel/_fee_textfield", "type _sng_panel/_fee_inputfield 5",
+                "click _save_templete_button", "wait 2",
                 "screen", "click _mtt_select_toggle", "click start_create_button", "wait 3", "screen",
                 "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 1", "click _tabs/_sng", "wait 2",
                 "click _delete_button", "wait 1", "click _yes_button", "wait 2",
                 "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 1", "click _tabs/_sng", "wait 2", "screen",
                 "click popup_instantiate_fullscreen_CreateGame(Clone)/_closeButton", "wait 1",
                 "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
-                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_save_templete_button", "wait 2",
-                "click _mtt_select_toggle", "click start_create_button", "wait 2", "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 3", "screen"));
+                "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_total_buy_in_textfield", "type _mtt_panel/_total_buy_in_inputfield 70",
+                "click _mtt_panel/_fee_textfield", "type _mtt_panel/_fee_inputfield 6", "click _mtt_panel/_guarantee_on_toggle", "click _mtt_panel/_guarantee_text_field",
+                "type _mtt_panel/_guarantee_input_field 200", "slide _mtt_panel/_late_registration_slider 4", "click _mtt_panel/_save_templete_button", "wait 2", "screen",
+                "click _mtt_select_toggle", "click start_create_button", "wait 2", "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 3", "screen",
+                "click Lobby_Club_Game_List_Item(Clone)/_enter_button#3", "wait 3", "screen"));
             var parts = screen.Split("\n--\n");
-            Assert.Equal(8, parts.Length);
+            Assert.Equal(10, parts.Length);
             Assert.Contains("The name must be 2 to 40 characters long.", parts[0]);
             // the payout guide: the second scheme pays two places of the 2 to 10 entries, the third three, each in its place (#42 item 6)
             Assert.Matches(@"popup_instantiate_layout_SNG_PayOuts\(Clone\)[\s\S]*?_range ""2 ~ 10""\s+_1st ""65%""\s+_2nd ""35%""", parts[1]);
@@ -321,8 +325,8 @@ namespace Tests
             // its three schemes are one group: picking the second turns the first off
             Assert.Matches(@"_navigator\s+_0 \[toggle off\]\s+_1 \[toggle on\]\s+_2 \[toggle off\]", parts[1]);
             parts = parts[2..];
-            // the saved template is listed on the template tab
-            Assert.Contains("_mtt_title_text \"Sunday SNG\"", parts[1]);
+            // the saved template is listed on the template tab, with its buy-in and fee
+            Assert.Matches(@"_mtt_title_text ""Sunday SNG""\s+_mtt_blind_text ""45 \+ 5""", parts[1]);
             // both games join the club's list; the deleted template's tab is empty
             Assert.Contains("_label \"Friday SNG\"", parts[2]);
             Assert.Contains("_label \"Sunday SNG\"", parts[2]);
@@ -331,10 +335,16 @@ namespace Tests
             Assert.DoesNotContain("_tour_state_text \"Running\"", parts[2]);
             Assert.Contains("_no_data_content_base", parts[3]);
             Assert.DoesNotContain("_goItem(Clone)", parts[3]);
-            // an MTT saved as a template and made from it at the picked time joins the list too
-            Assert.Contains("_label \"Big MTT\"", parts[4]);
-            var mtt = parts[4].Substring(parts[4].IndexOf("_label \"Big MTT\""));
+            // an MTT saved as a template (its row: buy-in and fee, the guarantee as its prize) and made from it at the picked time
+            // joins the list too, with the template's buy-in, fee, guarantee and late registration
+            Assert.Matches(@"_mtt_title_text ""Big MTT""\s+_mtt_blind_text ""64 \+ 6""\s+_mtt_prize_obj\s+_mtt_prize_text ""200""", parts[4]);
+            Assert.Contains("_label \"Big MTT\"", parts[5]);
+            var mtt = parts[5].Substring(parts[5].IndexOf("_label \"Big MTT\""));
             Assert.NotEqual("", System.Text.RegularExpressions.Regex.Match(mtt, "_tour_start_text \"([^\"]*)\"").Groups[1].Value);
+            Assert.Contains("_title_text \"Big MTT\"", parts[6]);
+            Assert.Contains("_valueText \"64 + 6\"", parts[6]);
+            Assert.Contains("_prize_text \"200\"", parts[6]);
+            Assert.Contains("_valueText \"Late registration is open for 40 minutes after the start.\"", parts[6]);
         }
 
         [Fact]
@@ -350,6 +360,7 @@ namespace Tests
                 "click _mtt_panel/_reentry/_0/_total_field", "type _mtt_panel/_reentry/_0/_total_input 30",
                 "click _mtt_panel/_reentry/_0/_fee_field", "type _mtt_panel/_reentry/_0/_fee_input 5",
                 "click _mtt_panel/_blind_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_Blinds(Clone)/_closeButton", "wait 1",
+                "toggle _mtt_panel/_payout/_1", "wait 1",
                 "click _mtt_panel/_payout_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_PayOuts(Clone)/_closeButton", "wait 1",
                 "click _mtt_panel/_start_time_text", "wait 2",
                 "click _confirmButton", "wait 1", "screen",
@@ -359,20 +370,21 @@ namespace Tests
                 "click popup_instantiate_layout_MTT_PayOuts(Clone)/_closeButton", "wait 1", "click _host_setting_btn", "wait 2", "screen")).Split("\n--\n");
             Assert.Equal(9, parts.Length);
             // the form keeps the typed buy-in, fee, guarantee and the first re-entry's own buy-in (30 less a fee of 5);
-            // its guides open the blind levels and the payouts
+            // its guides open the blind levels and the payouts of the picked scheme (the second: 12%, five places of 10 to 49 entries)
             Assert.Contains("_fee_text \"4\"", parts[0]);
             Assert.Contains("_guarantee_text \"1,000\"", parts[0]);
             Assert.Contains("_buyin_text \"25\"", parts[0]);
             Assert.Matches(@"popup_instantiate_layout_MTT_Blinds\(Clone\)[\s\S]*?_level_text ""2""\s+_blind_text ""75/150""", parts[0]);
-            Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""7""[\s\S]*?_prize_text ""100%""", parts[1]);
+            Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""5""[\s\S]*?_prize_text ""100%""", parts[1]);
+            Assert.Matches(@"_payout\s+_0 \[toggle off\]\s+_1 \[toggle on\]\s+_2 \[toggle off\]", parts[1]);
             // the information gives them back; its prize tab lists the guarantee as the first place's prize (#42 item 1) and
-            // its payout button opens the payouts
+            // its payout button opens the payouts of the scheme picked
             Assert.Contains("_prize_text \"1,000\"", parts[5]);
             Assert.Matches(@"_rank_text ""1""\s+_prize_text ""1,000""", parts[6]);
             Assert.Contains("_valueText \"46 + 4\"", parts[5]);
             Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 30\"", parts[5]);
             Assert.Contains("_valueText \"Late registration is open for 50 minutes after the start.\"", parts[5]);
-            Assert.Contains("popup_instantiate_layout_MTT_PayOuts(Clone)", parts[6]);
+            Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""5""", parts[6]);
             // the host settings read the registration start the form set (its day and time)
             var reg = System.Text.RegularExpressions.Regex.Match(parts[3], "_reg_time_text \"[A-Z][a-z]{2} (\\d+), (\\d\\d:\\d\\d)\"");
             Assert.Matches($"_reg_time_text \"\\d{{4}}-\\d\\d-0?{reg.Groups[1].Value} [A-Z][a-z]{{2}} {reg.Groups[2].Value}\"", parts[7]);

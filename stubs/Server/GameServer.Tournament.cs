@@ -108,7 +108,7 @@ namespace Server
                 brand = "",
                 break_time_yn = true,
                 bounty_ty = (Tour._e_bounty)p.Tour.BountyTy,
-                auto_payout_ty = Tour._e_auto_payout_type.percent_10,
+                auto_payout_ty = p.Tour.PayoutTy,
             });
             Send(c_, LevelInfo(p));
             Send(c_, LevelNoti(p));

@@ -877,10 +877,15 @@ namespace Server
             else if (t_.Sng != null)
             {
                 b.name = t_.Sng.name; b.max_seat = t_.Sng.table_max_seat; b.is_union_game = t_.Sng.is_union_game; b.private_yn = !string.IsNullOrEmpty(t_.Sng.private_pwd);
+                // the row's buy-in (sb) and fee (bb)
+                b.sb = (int)t_.Sng.buyin_cost.buyin; b.bb = (int)t_.Sng.buyin_cost.fee;
             }
             else if (t_.Mtt != null)
             {
                 b.name = t_.Mtt.name; b.max_seat = t_.Mtt.table_max_seat; b.is_union_game = t_.Mtt.is_union_game; b.private_yn = !string.IsNullOrEmpty(t_.Mtt.private_pwd); b.bounty_ty = t_.Mtt.bount_ty;
+                // the row's buy-in (its prize pool's part, sb; its bounty, ante), fee (bb) and prize (the guarantee, in gameLengthMins)
+                var v = new Tournament { BuyIn = t_.Mtt.buyin_cost.buyin, BountyTy = (byte)t_.Mtt.bount_ty, BountyAmt = (byte)t_.Mtt.bounty_amt_ty };
+                b.sb = (int)v.PoolBuyIn; b.ante = (int)v.Bounty; b.bb = (int)t_.Mtt.buyin_cost.fee; b.gameLengthMins = t_.Mtt.guaranteed;
             }
             return b;
         }
@@ -1075,7 +1080,9 @@ namespace Server
             Club c = MasterClub(s_, req.club_no, out res.err_cd);
             ClubTemplate tp = FindTemplate(c, req.template_no);
             if (c != null && tp?.Sng == null) res.err_cd = _e_err_t.common_no_found;
-            else if (c != null) NewTour(c, (_e_si_no)tp.SiNo, tp.Sng.name, tp.Sng.buyin_cost?.buyin ?? 0, 0, tp.Sng.table_max_seat, tp.Sng.start_chip);
+            // the template's values, as the form's
+            else if (c != null) SngValues(NewTour(c, (_e_si_no)tp.SiNo, tp.Sng.name, tp.Sng.buyin_cost?.buyin ?? 0, 0, tp.Sng.table_max_seat, tp.Sng.start_chip),
+                new lcs._s_club_sng_option { buyin_cost = tp.Sng.buyin_cost, payout_ty = tp.Sng.payout_ty, autho_buyin_yn = tp.Sng.autho_buyin_yn, auto_create_yn = tp.Sng.auto_create_yn });
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
         }
@@ -1089,7 +1096,12 @@ namespace Server
             ClubTemplate tp = FindTemplate(c, req.template_no);
             if (c != null && tp?.Mtt == null) res.err_cd = _e_err_t.common_no_found;
             else if (c != null && req.start_dt != 0 && req.start_dt < Now()) res.err_cd = _e_err_t.club_tour_time_set_1;
-            else if (c != null) res.mtt_tour_no = NewTour(c, (_e_si_no)tp.SiNo, tp.Mtt.name, tp.Mtt.buyin_cost?.buyin ?? 0, req.start_dt, tp.Mtt.table_max_seat, tp.Mtt.start_chip).TourNo;
+            // the template's values, as the form's, and the registration start picked
+            else if (c != null) res.mtt_tour_no = MttValues(NewTour(c, (_e_si_no)tp.SiNo, tp.Mtt.name, tp.Mtt.buyin_cost?.buyin ?? 0, req.start_dt, tp.Mtt.table_max_seat, tp.Mtt.start_chip), new lcs._s_club_mtt_option
+            {
+                buyin_cost = tp.Mtt.buyin_cost, guaranteed = tp.Mtt.guaranteed, re_entry_cnt = tp.Mtt.re_entry_cnt, re_entry_diff_buyin_yn = tp.Mtt.re_entry_diff_buyin_yn, re_entry_cost_list = tp.Mtt.re_entry_cost_list,
+                lr_minute = tp.Mtt.lr_minute, reg_start_dt = req.reg_start_dt, bount_ty = tp.Mtt.bount_ty, bounty_amt_ty = tp.Mtt.bounty_amt_ty, payout_ty = tp.Mtt.payout_ty, pin_of_top = tp.Mtt.pin_of_top, autho_buyin_yn = tp.Mtt.autho_buyin_yn,
+            }).TourNo;
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
         }
@@ -1126,12 +1138,19 @@ namespace Server
             if (c != null && (!IsSng(o.si_no) || string.IsNullOrWhiteSpace(o.name))) res.err_cd = _e_err_t.common_invalid_parameter;
             else if (c != null)
             {
-                Tournament t = NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, 0, o.table_max_seat, o.start_chip);
-                t.Fee = o.buyin_cost?.fee ?? 0;
-                _state.ClubAdmin.Hosts[t.TourNo] = new HostConf { AuthoBuyin = o.autho_buyin_yn, AutoCreate = o.auto_create_yn };
+                SngValues(NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, 0, o.table_max_seat, o.start_chip), o);
             }
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
+        }
+
+        /// <summary>A club sit-and-go's values from its form (or a saved template's): its fee, payout scheme and host settings.</summary>
+        private Tournament SngValues(Tournament t_, lcs._s_club_sng_option o_)
+        {
+            t_.Fee = o_.buyin_cost?.fee ?? 0;
+            t_.PayoutTy = o_.payout_ty;
+            _state.ClubAdmin.Hosts[t_.TourNo] = new HostConf { AuthoBuyin = o_.autho_buyin_yn, AutoCreate = o_.auto_create_yn };
+            return t_;
         }
 
         private void ClubMttCreateGame(LobbySession s_, PacketObject po_)
@@ -1156,8 +1175,7 @@ namespace Server
                 for (int i = 0; i < starts.Count + (multiday ? more.Count : 0); ++i)
                 {
                     long start = i < starts.Count ? starts[i] : more[i - starts.Count].start_dt;
-                    Tournament t = NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, start, o.table_max_seat, o.start_chip);
-                    _state.ClubAdmin.Hosts[t.TourNo] = new HostConf { PinOfTop = o.pin_of_top, AuthoBuyin = o.autho_buyin_yn };
+                    Tournament t = MttValues(NewTour(c, o.si_no, o.name, o.buyin_cost?.buyin ?? 0, start, o.table_max_seat, o.start_chip), o);
                     if (multiday)
                     {
                         multiday_no = multiday_no == 0 ? t.TourNo : multiday_no;
@@ -1172,22 +1190,29 @@ namespace Server
                         t.ClubStage = (byte)RALVEREL.tour._e_satellite_stage.stage_1;
                         target.ClubStage = (byte)RALVEREL.tour._e_satellite_stage.stage_final;
                     }
-                    // the form's fee, guarantee and re-entries (a re-entry's own cost: the first row's)
-                    t.Fee = o.buyin_cost?.fee ?? 0;
-                    t.Guarantee = o.guaranteed;
-                    t.ReEntries = o.re_entry_cnt;
-                    t.ReEntryCost = o.re_entry_diff_buyin_yn && o.re_entry_cost_list?.Count > 0 ? o.re_entry_cost_list[0].buyin + o.re_entry_cost_list[0].fee : 0;
-                    // and its late registration's minutes and registration start
-                    t.LrMinutes = o.lr_minute;
-                    t.RegStart = o.reg_start_dt;
-                    // the form's bounty: its kind (PKO or KO) and its share of the buy-in
-                    t.BountyTy = (byte)o.bount_ty;
-                    t.BountyAmt = (byte)o.bounty_amt_ty;
                 }
                 res.create_tour_cnt = starts.Count;
             }
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
+        }
+
+        /// <summary>A club MTT's values from its form (or a saved template's): host settings, fee, guarantee and re-entries (a re-entry's
+        /// own cost: the first row's), late registration's minutes and registration start, bounty (its kind, PKO or KO, and its share
+        /// of the buy-in) and payout scheme.</summary>
+        private Tournament MttValues(Tournament t, lcs._s_club_mtt_option o)
+        {
+            _state.ClubAdmin.Hosts[t.TourNo] = new HostConf { PinOfTop = o.pin_of_top, AuthoBuyin = o.autho_buyin_yn };
+            t.Fee = o.buyin_cost?.fee ?? 0;
+            t.Guarantee = o.guaranteed;
+            t.ReEntries = o.re_entry_cnt;
+            t.ReEntryCost = o.re_entry_diff_buyin_yn && o.re_entry_cost_list?.Count > 0 ? o.re_entry_cost_list[0].buyin + o.re_entry_cost_list[0].fee : 0;
+            t.LrMinutes = o.lr_minute;
+            t.RegStart = o.reg_start_dt;
+            t.BountyTy = (byte)o.bount_ty;
+            t.BountyAmt = (byte)o.bounty_amt_ty;
+            t.PayoutTy = o.payout_ty;
+            return t;
         }
         #endregion
 
@@ -1429,6 +1454,7 @@ namespace Server
             Tournament n = NewTour(c, (_e_si_no)t_.SiNo, t_.Name, t_.BuyIn, 0, t_.MaxSeat, (int)t_.StartChip);
             n.Fee = t_.Fee;
             n.ReEntries = t_.ReEntries;
+            n.PayoutTy = t_.PayoutTy;
             _state.ClubAdmin.Hosts[n.TourNo] = new HostConf { AuthoBuyin = h.AuthoBuyin, PinOfTop = h.PinOfTop, AutoCreate = true };
             ClubChanged(c);
         }

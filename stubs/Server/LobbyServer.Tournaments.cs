@@ -381,7 +381,7 @@ namespace Server
                 brand = "",
                 bounty_ty = (Tour._e_bounty)t_.BountyTy,
                 bounty_chip = t_.Bounty,
-                auto_payout_ty = Tour._e_auto_payout_type.percent_10,
+                auto_payout_ty = t_.PayoutTy,
             };
         }
 
@@ -630,7 +630,7 @@ namespace Server
                 tour_no = req.tour_no,
                 club_no = req.club_no,
                 award_ty = award,
-                payout_type = Tour._e_auto_payout_type.percent_10,
+                payout_type = t == null ? Tour._e_auto_payout_type.percent_10 : t.PayoutTy,
                 relay_gc_key = req.relay_gc_key,
                 view_uid = req.view_uid,
                 re_entry_cnt = t == null ? (byte)0 : t.ReEntries,
