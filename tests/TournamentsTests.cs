@@ -63,7 +63,8 @@ namespace Tests
         // (the register button stays off); with T-dollars from another coupon the registration first stops at the identity
         // check, which the player then sends from its prompt (the review verifies it); reopened, the event registers (the
         // popup confirms it), then cancels; a live ticket (from a coupon) pays the High Roller Cup, chosen on its buy-in step;
-        // the Amazon passport then redeems T$20 of the T-dollars for a gift card sent to the e-mail typed, and the Luxon Pay one
+        // the Amazon passport then redeems T$100 (its amount list's third row) of the T-dollars for a gift card sent to the e-mail
+        // typed, and the Luxon Pay one
         // T$1,000 into the wallet, which it first asks to connect (through the Luxon web page); the RALVEREL one redeems T$1,000
         // to the nickname typed (its redeem button stays off until a nickname is typed).
         [Fact]
@@ -84,7 +85,8 @@ namespace Tests
                 "click _register_btn", "wait 1", "toggle _live_ticket_toggle", "wait 1", "screen", "click _register_btn", "wait 2",
                 "click _close_btn", "wait 1", "click _item(Clone)#2", "wait 2", "screen", "click _close_btn", "wait 1", "click me", "wait 2",
                 "screen", "click passport", "wait 2", "click _next_btn", "wait 1", "click _next_btn", "wait 1",
-                "click _next_btn", "wait 2", "type _emailInput me@mail.example", "click _redeemButton", "wait 2",
+                "click _next_btn", "wait 2", "type _emailInput me@mail.example", "click _filterButton", "wait 2", "screen",
+                "toggle _prefab(Clone)/_toggle#3", "click _completeButton", "wait 1", "click _redeemButton", "wait 2",
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_confirmPanel/_confirmButton", "wait 2", "screen",
                 "click popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)/_completePanel/_confirmButton", "click _next_btn", "wait 1",
                 "click _keypadButton", "wait 1", "click _add_1000_btn", "click " + Keypad + "/_confirm_btn", "wait 1",
@@ -116,17 +118,19 @@ namespace Tests
             Assert.Matches("_currency_livetickets_text \\[button\\]\r?\n *_text \"0\"", screens[roller + 1]);
             var last = screens[^4].Substring(screens[^4].IndexOf("popup_instantiate_fullscreen_LiveEvent_Redeem_W(Clone)"));
             Assert.Contains("_completePanel", last);
-            Assert.Contains("_emailText \"me@mail.example\"", screen);
-            Assert.Contains("_tdollar_text \"2,980\"", screen);
+            var amounts = screens[^7].Substring(screens[^7].IndexOf("popup_instantiate_layer_Filter_W(Clone)")).Replace("\r", "");
+            Assert.Matches("_toggle \\[toggle on\\]\n *_fieldText \"20\"(.|\n)*_fieldText \"50\"(.|\n)*_fieldText \"100\"(.|\n)*_fieldText \"500\"", amounts);
+            Assert.Contains("_amazon\n          _emailText \"me@mail.example\"\n          _amount_text \"100\"", screens[^6].Replace("\r", ""));
+            Assert.Contains("_tdollar_text \"2,900\"", screen);
             Assert.Contains("_msg_text \"Connect your Luxon account to redeem.\"", screen);
             Assert.Contains("_luxon\n          _emailText \"\"\n          _amount_text \"1,000\"", last.Replace("\r", ""));
-            Assert.Contains("_tdollar_text \"1,980\"", last);
+            Assert.Contains("_tdollar_text \"1,900\"", last);
             Assert.Matches("_redeemButton \\[button off\\]\r?\n *_redeemText \"1,000\"", screens[^3]);
             Assert.Contains("_nickNameInputField [input \"AceOfRivers\"]", screens[^2]);
             Assert.Matches("_redeemButton \\[button\\]\r?\n *_redeemText \"1,000\"", screens[^2]);
             Assert.Contains("_completePanel", screens[^1]);
             Assert.Contains("_ralverel\n          _emailText \"\"\n          _amount_text \"1,000\"", screens[^1].Replace("\r", ""));
-            Assert.Contains("_tdollar_text \"980\"", screens[^1]);
+            Assert.Contains("_tdollar_text \"900\"", screens[^1]);
         }
 
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
@@ -208,7 +212,7 @@ namespace Tests
         // that ticket's history, one on the T-dollars their history; a member redeems T$1,000 of them (the keypad first asks
         // for at least T$100; the redeem first stops at the identity check, which the player sends from its prompt and the
         // review verifies), and the history then lists the redeem above the coupon's T-dollars; the live tickets' history
-        // opens too (none held).
+        // opens too (none held); the T-dollar history's filter (All, Redeemed, Awarded) then lists the redeem alone.
         [Fact]
         public void MyTicketsHistoriesAndTDollarRedeem()
         {
@@ -223,7 +227,10 @@ namespace Tests
                 "click " + Keypad + "/_confirm_btn", "wait 1", "click _confirmButton", "wait 2", "screen", "click _yes_button", "wait 2" }
                 .Concat(ProfileExtrasTests.Kyc).Concat(ProfileExtrasTests.UploadAndSend).Concat(new[] {
                 "click _confirmButton", "wait 2", "click _redeemButton", "wait 2", "screen",
-                "click _currency_livetickets_text", "wait 2", "screen" }).ToArray());
+                "click _currency_livetickets_text", "wait 2", "screen",
+                "click popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)/_close_btn", "wait 1",
+                "click popup_instantiate_fullscreen_Me_Tdollar_detail_W(Clone)/_filter/_button", "wait 2", "screen",
+                "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 3", "screen" }).ToArray());
             Assert.Contains("_rewardText \"T$ 3,000\"", screen);
             Assert.Contains("popup_instantiate_bottom_W_MyTicket(Clone)", screen);
             Assert.Contains("_ticket_eligibilly_text \"Stage 2\"", screen);
@@ -237,10 +244,17 @@ namespace Tests
             Assert.Contains("Your identity has not been verified yet.", screen);
             Assert.Contains("popup_instantiate_fullscreen_Me_Tdollar_Redeem_W(Clone)\n      _completePanel", screen.Replace("\r", ""));
             Assert.Contains("_tdollar_text \"2,000\"", screen);
-            var history = screen.Substring(screen.LastIndexOf("Me_Tdollar_detail_W(Clone)"));
+            var screens = screen.Split("\n--\n");
+            var history = screens[^4].Substring(screens[^4].LastIndexOf("Me_Tdollar_detail_W(Clone)"));
             int redeemed = history.IndexOf("_amount_text \"L$-1,000\""), awarded = history.IndexOf("_amount_text \"L$3,000\"");
             Assert.True(redeemed >= 0 && redeemed < awarded);
-            Assert.Contains("popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)", screen);
+            Assert.Contains("popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)", screens[^4]);
+            var filter = screens[^3].Substring(screens[^3].IndexOf("popup_instantiate_layer_Filter_W(Clone)")).Replace("\r", "");
+            Assert.Matches("_toggle \\[toggle on\\]\n *_fieldText \"All\"\n(.|\n)*_fieldText \"Redeemed\"\n(.|\n)*_fieldText \"Awarded\"", filter);
+            var redeems = screens[^2].Substring(screens[^2].LastIndexOf("Me_Tdollar_detail_W(Clone)")).Replace("\r", "");
+            Assert.Contains("_amount_text \"L$-1,000\"", redeems);
+            Assert.DoesNotContain("_amount_text \"L$3,000\"", redeems);
+            Assert.Matches("_filter\n *_button \\[button\\]\n *_text \"Redeemed\"", redeems);
         }
 
         // Job 8: after registering for a satellite, the me tab's hand history (my tournaments) counts it as played and lists
