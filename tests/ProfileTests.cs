@@ -49,9 +49,12 @@ namespace Tests
             using var server = new ServerStandIn("--push", "\"inbox:Tonight|A freeroll at nine.\"");
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Steps(
                 "click btn_inbox", "wait 2", "screen", "click _detailButton", "wait 2", "screen"));
-            // listed newest first beside the server's notices; the first opens
-            Assert.Contains("_titleText \"Server notice\"", screen);
-            Assert.Contains("_titleText \"Tonight\"", screen);
+            // listed newest first beside the server's notices, on the system tab alone (no club panel or empty detail); the first opens
+            var list = screen.Split("\n--\n")[0];
+            Assert.Contains("_titleText \"Server notice\"", list);
+            Assert.Contains("_titleText \"Tonight\"", list);
+            Assert.DoesNotContain("_clubPanel", list);
+            Assert.DoesNotContain("_systemDetailPanel", list);
             Assert.Contains("_bodyText \"A freeroll at nine.\"", screen);
         }
 
