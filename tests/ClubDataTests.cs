@@ -81,7 +81,7 @@ namespace Tests
         // games list only the new sit-and-go, registering, whose host settings show the new table on (#35 items 2-4); the
         // master's game history lists the ended one as ended with its buy-in; its result lists the winner's 90 prize (the pool:
         // one buy-in, #42 item 1) and the house player's none; the club data lists it, and its detail gives the total buy-in
-        // and ranks both players with their prizes
+        // and fee the member paid (not the house player's seat, #47 item 4) and ranks both players with their prizes
         [Fact]
         public void TheMasterSeesAnEndedSitAndGoInTheHistoryItsResultAndTheDataRanks()
         {
@@ -109,7 +109,8 @@ namespace Tests
             var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
             Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_prizeText ""<b>90</b>""[\s\S]*_nicknameText ""House""\s+_userIDText """"\s+_prizeText ""-""", result);
             var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
-            Assert.Contains("_totalBuyInText \"180\"", detail);
+            Assert.Contains("_totalBuyInText \"90\"", detail);
+            Assert.Contains("_totalFeeText \"10\"", detail);
             Assert.Matches(@"ClubData_Detail_Item\(Clone\)[\s\S]*_nickNameText ""Player100001""[\s\S]*_winningsText ""<color=#1DA660>\+90</color>""[\s\S]*_nickNameText ""House""[\s\S]*_winningsText ""0""", detail);
         }
     }

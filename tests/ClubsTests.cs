@@ -382,8 +382,10 @@ namespace Tests
             var start = System.Text.RegularExpressions.Regex.Match(parts[1], "_start_time_text \"([^\"]+)\"").Groups[1].Value;
             Assert.NotEqual("Select a time", start);
             Assert.Contains("_tour_start_text \"" + start + "\"", parts[2]);
-            // the club's games list its prize: the guarantee (#42 item 1)
+            // the club's games list its prize: the guarantee (#42 item 1); its buy-in with the fee, its players the form's most (#47 item 5)
             Assert.Contains("_tour_prize_text \"1,000\"", parts[2]);
+            Assert.Contains("_tour_buy_in_text \"50\"", parts[2]);
+            Assert.Contains("_tour_player_count \"1,000\"", parts[2]);
             Assert.DoesNotContain("_mtt_panel", parts[2]);
         }
 

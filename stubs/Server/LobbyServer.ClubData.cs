@@ -69,7 +69,7 @@ namespace Server
         }
 
         /// <summary>The club's games of a type, newest first: running (progress) or ended (end, its result shown); and its
-        /// ended tournaments (their buy-in and fee, and the prizes paid as their prize pool).</summary>
+        /// ended tournaments (their buy-in and fee, and the prizes paid as their prize pool, a bounty tournament's bounties in it).</summary>
         private void ClubAdminGameHistory(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_club.P_Club_Admin_Game_History_REQ();
@@ -87,8 +87,8 @@ namespace Server
                     })
                     .Concat(EndedTours(c).Where(t => req.game_ty == _e_gametype.all || RingGame.TypeOf(t.SiNo) == req.game_ty).Select(t => new lcs.P_Admin_Game_Info
                     {
-                        si_no = (_e_si_no)t.SiNo, name = t.Name, game_option_no = t.TourNo, sb = (int)t.BuyIn, bb = t.Places.Sum(x => x.Prize), ante = (int)t.Fee,
-                        state = (byte)_e_game_state.end, start_time = Unix(t.StartUtc), end_time = t.End,
+                        si_no = (_e_si_no)t.SiNo, name = t.Name, game_option_no = t.TourNo, sb = (int)t.BuyIn, bb = t.Places.Sum(x => x.Prize) + t.BountyPool, ante = (int)t.Fee,
+                        state = (byte)_e_game_state.end, start_time = Unix(t.StartUtc), end_time = t.End, bounty_chip = t.Bounty, total_bounty_amount = t.BountyPool,
                     }))
                     .OrderByDescending(g => g.start_time).ToList();
                 res.time_zone_minute = c.More.TimeZoneMinute;
@@ -177,8 +177,8 @@ namespace Server
                     name = t.Name, sb = (int)t.Fee, buy_in = t.BuyIn, fee = t.Fee * entries });
             });
 
-        /// <summary>The entries a player of a tournament bought (the house player, not registered, one).</summary>
-        private static int EntriesOf(Tournament t_, long user_no_) => t_.Entries.TryGetValue(user_no_, out byte e) ? e : 1;
+        /// <summary>The entries a player of a tournament bought (the house player, not registered, none).</summary>
+        private static int EntriesOf(Tournament t_, long user_no_) => t_.Entries.TryGetValue(user_no_, out byte e) ? e : 0;
 
         /// <summary>An ended tournament of a club, for one of its admins or agents (a player gets club_not_master).</summary>
         private Tournament ClubTour(LobbySession s_, int club_no_, int tour_no_, out Club c_, out _e_err_t err_)
@@ -201,7 +201,7 @@ namespace Server
             if (t != null)
             {
                 lcs_base.P_User_Data_A creator = UserA(c.OwnerUserNo);
-                List<long> players = t.Places.Select(x => x.UserNo).Distinct().ToList();
+                List<long> players = t.Places.Select(x => x.UserNo).Distinct().Where(t.Entries.ContainsKey).ToList();
                 int entries = players.Sum(u => EntriesOf(t, u));
                 res.time_zone_minute = c.More.TimeZoneMinute;
                 res.start_time = Unix(t.StartUtc);

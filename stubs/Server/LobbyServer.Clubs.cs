@@ -206,7 +206,7 @@ namespace Server
             {
                 long start = new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds();
                 // a sit-and-go starts when its seats fill, or when the game server's table fills them with the house player
-                // (until then its row counts the players in max)
+                // (until then its row counts the players in max; an MTT row reads its most players there)
                 bool sng = IsSng((_e_si_no)t.SiNo), started = sng ? t.Registered.Count >= t.MaxSeat || _state.TourTablesOf(t.TourNo).seats.Count > 0 : start <= Now();
                 games.Add(new lcs._s_club_game_data
                 {
@@ -214,17 +214,18 @@ namespace Server
                     gs_no = 1,
                     tour_no = t.TourNo,
                     name = t.Name,
-                    // a bounty tournament's row adds its bounty (sb) to the buy-in's part that goes to the prize pool
+                    // the row adds the fee (bb), and a bounty tournament's bounty (sb), to the buy-in's part that goes to the prize pool
                     buyin = t.PoolBuyIn,
                     prize_pool = TotalPrize(t),
                     sb = (int)t.Bounty,
+                    bb = (int)t.Fee,
                     bounty_ty = (RALVEREL.tour._e_bounty)t.BountyTy,
                     is_start = started,
                     start_time = start,
                     start_reg_time = Now(),
                     max_seat = t.MaxSeat,
                     min = t.Registered.Count,
-                    max = sng ? t.Registered.Count : 0,
+                    max = sng ? t.Registered.Count : t.MaxPlayers,
                     state = started ? RALVEREL.tour._e_state.play : RALVEREL.tour._e_state.reg,
                     pin_of_top = _state.ClubAdmin.Hosts.TryGetValue(t.TourNo, out HostConf h) && h.PinOfTop,
                     multiday_no = t.MultidayNo,
@@ -1183,6 +1184,7 @@ namespace Server
                     // the form's bounty: its kind (PKO or KO) and its share of the buy-in
                     t.BountyTy = (byte)o.bount_ty;
                     t.BountyAmt = (byte)o.bounty_amt_ty;
+                    t.MaxPlayers = o.max_players;
                 }
                 res.create_tour_cnt = starts.Count;
             }

@@ -993,6 +993,8 @@ namespace Server
             });
             // the club chips taken: the club view asks for its balance again, as after any club chip change
             if (t.ClubNo != 0 && t.TicketCurrency == 0) s_.Link.Send(new lcs_sys.P_Balance_Update_Event_INFO { updateCurrencyList = new List<_e_currency> { _e_currency.club_chip }, club_no = t.ClubNo });
+            // the club's viewers hear of the entry (its list row's prize and players)
+            if (_state.Clubs.TryGetValue(t.ClubNo, out Club changed)) ClubChanged(changed);
             // a club sit-and-go is filled by its first entry (the house player sits in against it): one with auto-create is listed again
             if (IsSng((_e_si_no)t.SiNo) && t.Entries.Count == 1 && entries == 1) AutoCreateSng(t);
         }
@@ -1030,6 +1032,7 @@ namespace Server
             }
             s_.Link.Send(new lcs_mtt.P_MTT_Registration_Cancel_RES { err_cd = err, tour_no = req.tour_no, club_no = req.club_no, return_club_chip = returned, relay_gc_index = req.relay_gc_index }, req.request_uid);
             if (returned != 0) s_.Link.Send(new lcs_sys.P_Balance_Update_Event_INFO { updateCurrencyList = new List<_e_currency> { _e_currency.club_chip }, club_no = t.ClubNo });
+            if (returned != 0) ClubChanged(_state.Clubs[t.ClubNo]);
         }
 
         private void TourEnter(LobbySession s_, PacketObject po_)
