@@ -360,7 +360,7 @@ namespace Tests
                 "click _mtt_panel/_reentry/_0/_total_field", "type _mtt_panel/_reentry/_0/_total_input 30",
                 "click _mtt_panel/_reentry/_0/_fee_field", "type _mtt_panel/_reentry/_0/_fee_input 5",
                 "click _mtt_panel/_blind_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_Blinds(Clone)/_closeButton", "wait 1",
-                "toggle _mtt_panel/_payout/_1", "wait 1",
+                "toggle _mtt_panel/_blind/_3", "toggle _mtt_panel/_payout/_1", "wait 1",
                 "click _mtt_panel/_payout_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_PayOuts(Clone)/_closeButton", "wait 1",
                 "click _mtt_panel/_start_time_text", "wait 2",
                 "click _confirmButton", "wait 1", "screen",
@@ -377,6 +377,8 @@ namespace Tests
             Assert.Matches(@"popup_instantiate_layout_MTT_Blinds\(Clone\)[\s\S]*?_level_text ""2""\s+_blind_text ""75/150""", parts[0]);
             Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""5""[\s\S]*?_prize_text ""100%""", parts[1]);
             Assert.Matches(@"_payout\s+_0 \[toggle off\]\s+_1 \[toggle on\]\s+_2 \[toggle off\]", parts[1]);
+            // the blind structure picked (the fourth: hyper turbo) is the form's
+            Assert.Contains("_blind_structure_text \"Hyper turbo\"", parts[1]);
             // the information gives them back; its prize tab lists the guarantee as the first place's prize (#42 item 1) and
             // its payout button opens the payouts of the scheme picked
             Assert.Contains("_prize_text \"1,000\"", parts[5]);
@@ -394,8 +396,10 @@ namespace Tests
             var start = System.Text.RegularExpressions.Regex.Match(parts[1], "_start_time_text \"([^\"]+)\"").Groups[1].Value;
             Assert.NotEqual("Select a time", start);
             Assert.Contains("_tour_start_text \"" + start + "\"", parts[2]);
-            // the club's games list its prize: the guarantee (#42 item 1)
+            // the club's games list its prize: the guarantee (#42 item 1); its buy-in with the fee, its players the form's most (#47 item 5)
             Assert.Contains("_tour_prize_text \"1,000\"", parts[2]);
+            Assert.Contains("_tour_buy_in_text \"50\"", parts[2]);
+            Assert.Contains("_tour_player_count \"1,000\"", parts[2]);
             Assert.DoesNotContain("_mtt_panel", parts[2]);
         }
 

@@ -206,7 +206,7 @@ namespace Server
             {
                 long start = new DateTimeOffset(t.StartUtc).ToUnixTimeSeconds();
                 // a sit-and-go starts when its seats fill, or when the game server's table fills them with the house player
-                // (until then its row counts the players in max)
+                // (until then its row counts the players in max; an MTT row reads its most players there)
                 bool sng = IsSng((_e_si_no)t.SiNo), started = sng ? t.Registered.Count >= t.MaxSeat || _state.TourTablesOf(t.TourNo).seats.Count > 0 : start <= Now();
                 games.Add(new lcs._s_club_game_data
                 {
@@ -214,17 +214,18 @@ namespace Server
                     gs_no = 1,
                     tour_no = t.TourNo,
                     name = t.Name,
-                    // a bounty tournament's row adds its bounty (sb) to the buy-in's part that goes to the prize pool
+                    // the row adds the fee (bb), and a bounty tournament's bounty (sb), to the buy-in's part that goes to the prize pool
                     buyin = t.PoolBuyIn,
                     prize_pool = TotalPrize(t),
                     sb = (int)t.Bounty,
+                    bb = (int)t.Fee,
                     bounty_ty = (RALVEREL.tour._e_bounty)t.BountyTy,
                     is_start = started,
                     start_time = start,
                     start_reg_time = Now(),
                     max_seat = t.MaxSeat,
                     min = t.Registered.Count,
-                    max = sng ? t.Registered.Count : 0,
+                    max = sng ? t.Registered.Count : t.MaxPlayers,
                     state = started ? RALVEREL.tour._e_state.play : RALVEREL.tour._e_state.reg,
                     pin_of_top = _state.ClubAdmin.Hosts.TryGetValue(t.TourNo, out HostConf h) && h.PinOfTop,
                     multiday_no = t.MultidayNo,
@@ -1100,7 +1101,7 @@ namespace Server
             else if (c != null) res.mtt_tour_no = MttValues(NewTour(c, (_e_si_no)tp.SiNo, tp.Mtt.name, tp.Mtt.buyin_cost?.buyin ?? 0, req.start_dt, tp.Mtt.table_max_seat, tp.Mtt.start_chip), new lcs._s_club_mtt_option
             {
                 buyin_cost = tp.Mtt.buyin_cost, guaranteed = tp.Mtt.guaranteed, re_entry_cnt = tp.Mtt.re_entry_cnt, re_entry_diff_buyin_yn = tp.Mtt.re_entry_diff_buyin_yn, re_entry_cost_list = tp.Mtt.re_entry_cost_list,
-                lr_minute = tp.Mtt.lr_minute, reg_start_dt = req.reg_start_dt, bount_ty = tp.Mtt.bount_ty, bounty_amt_ty = tp.Mtt.bounty_amt_ty, payout_ty = tp.Mtt.payout_ty, pin_of_top = tp.Mtt.pin_of_top, autho_buyin_yn = tp.Mtt.autho_buyin_yn,
+                lr_minute = tp.Mtt.lr_minute, reg_start_dt = req.reg_start_dt, bount_ty = tp.Mtt.bount_ty, bounty_amt_ty = tp.Mtt.bounty_amt_ty, payout_ty = tp.Mtt.payout_ty, max_players = tp.Mtt.max_players, pin_of_top = tp.Mtt.pin_of_top, autho_buyin_yn = tp.Mtt.autho_buyin_yn,
             }).TourNo;
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
@@ -1199,7 +1200,7 @@ namespace Server
 
         /// <summary>A club MTT's values from its form (or a saved template's): host settings, fee, guarantee and re-entries (a re-entry's
         /// own cost: the first row's), late registration's minutes and registration start, bounty (its kind, PKO or KO, and its share
-        /// of the buy-in) and payout scheme.</summary>
+        /// of the buy-in), payout scheme and maximum players.</summary>
         private Tournament MttValues(Tournament t, lcs._s_club_mtt_option o)
         {
             _state.ClubAdmin.Hosts[t.TourNo] = new HostConf { PinOfTop = o.pin_of_top, AuthoBuyin = o.autho_buyin_yn };
@@ -1212,6 +1213,7 @@ namespace Server
             t.BountyTy = (byte)o.bount_ty;
             t.BountyAmt = (byte)o.bounty_amt_ty;
             t.PayoutTy = o.payout_ty;
+            t.MaxPlayers = o.max_players;
             return t;
         }
         #endregion
