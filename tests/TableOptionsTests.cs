@@ -121,13 +121,17 @@ namespace Tests
         [Fact]
         public void ASecondTableOpensFromTheMultiTableBarAndTheTabsSwitchBetweenThem()
         {
-            using var server = new ServerStandIn();
+            using var server = new ServerStandIn("--union", "Alliance");
             var screen = StartRun.Run(server, StartRun.NewDataDir(),
                 "wait 8", "click _guest_login_button", "wait 6", "click btn_ok", "wait 1", "click Create_Club_Button", "wait 2",
                 "click Logos/Logo3", "type _club_name_input_field Heron Quay", "click _change_btn", "wait 3",
-                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Close_Button", "wait 2",
+                "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _joinUnionButton", "wait 2", "click _num0",
+                "click _num5", "click _num0", "click _num1", "click _ok_button", "wait 2", "click _join_button", "wait 2",
+                "click _goOK/_ok_button", "click popup_instantiate_fullscreen_Admin_ClubAdmin(Clone)/_closeButton", "wait 1",
                 "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
-                "click table1/_addTableButton", "wait 3", "screen", "click _system_game_btn", "wait 2", "screen", "click _club_game_btn", "wait 1",
+                "click table1/_addTableButton", "wait 3", "screen", "click _system_game_btn", "wait 2", "screen",
+                "click _stage_up_btn", "wait 2", "screen", "click _club_game_btn", "wait 1",
                 "click _next_btn", "wait 2", "screen", "click _club_create_game_button_obj", "wait 2", "screen",
                 "click popup_instantiate_fullscreen_CreateGame(Clone)/_closeButton", "wait 1", "click _prev_btn", "wait 2", "screen",
                 "click Lobby_Club_Game_List_Item(Clone)/_enter_button#2", "wait 5",
@@ -155,41 +159,47 @@ namespace Tests
             // its list shows the stage-1 satellites (the "my tournaments" filter starts off)
             Assert.Contains("_tour_title_text \"Stage 1 Dai...\"", system);
             Assert.Contains("_tabs\n        _club_game_btn [button]\n        _system_game_btn [button]\n          _selected\n", system);
-            var club = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
-            // the club row's on arrow: the other club (the player's own, with a logo), which has no games; its master's create
-            // button opens the create-game popup, and the back arrow brings the first club's games back, its row alone
+            // it starts on stage 1 (its down button off); the up button steps it to the stage-2 satellites
+            Assert.Contains("_stage_1_obj\n          _stage_down_btn [button off]\n          _stage_up_btn [button]\n", system);
+            Assert.Contains("_tour_title_text \"Stage 2 Dai...\"", parts[2]);
+            Assert.DoesNotContain("Stage 1 Dai...", parts[2]);
+            Assert.Contains("_stage_2_obj\n          _stage_down_btn [button]\n          _stage_up_btn [button]\n", parts[2]);
+            var club = parts[3].Substring(parts[3].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            // the club row's on arrow: the other club (the player's own, with a logo, applying to the house union), which has no
+            // games; its master's union and create buttons show, the create button opens the create-game popup, and the back
+            // arrow brings the first club's games back, its row alone
             Assert.Contains("_club_name_text \"Heron Quay\"", club);
-            Assert.Contains("_club_create_game_button_obj [button]", club);
+            Assert.Contains("_union_button_obj [button]\n                _club_create_game_button_obj [button]", club);
             Assert.Contains("_prev_btn [button]\n                _next_btn [button off]\n", club);
             Assert.DoesNotContain("NLH 5/10", club);
             Assert.DoesNotContain("_system_game_panel", club);
             Assert.Contains("_tabs\n        _club_game_btn [button]\n          _selected\n        _system_game_btn [button]\n", club);
-            Assert.Contains("popup_instantiate_fullscreen_CreateGame(Clone)\n      _custom_panel", parts[3]);
-            Assert.DoesNotContain("popup_instantiate_fullscreen_CreateGame", parts[4]);
-            var back = parts[4].Substring(parts[4].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            Assert.Contains("popup_instantiate_fullscreen_CreateGame(Clone)\n      _custom_panel", parts[4]);
+            Assert.DoesNotContain("popup_instantiate_fullscreen_CreateGame", parts[5]);
+            var back = parts[5].Substring(parts[5].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
             back = back.Substring(0, back.IndexOf("\n      _tabs"));
             Assert.Contains("_club_name_text \"Stand-in Club\"", back);
             Assert.Contains("_game_title_text \"NLH 5/10\"", back);
             Assert.DoesNotContain("Heron Quay", back);
-            Assert.DoesNotContain("WB_MultiTable", parts[5]);
-            Assert.Equal(2, parts[5].Split("NHPLOGameTable(Clone)").Length - 1);
-            Assert.Contains("SixMax", parts[5]);
-            Assert.Contains("FullRing", parts[5]);
-            var bar = parts[5].Substring(parts[5].IndexOf("    table0"));
+            Assert.DoesNotContain("WB_MultiTable", parts[6]);
+            Assert.Equal(2, parts[6].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("SixMax", parts[6]);
+            Assert.Contains("FullRing", parts[6]);
+            var bar = parts[6].Substring(parts[6].IndexOf("    table0"));
             Assert.Contains("table1\n      _goState", bar);
             Assert.Contains("table2\n      _goEmpty", bar);
             Assert.DoesNotContain("_menuGo", bar);
-            Assert.Contains("_infoText \"You are already at this table.\"", parts[6]);
-            Assert.Equal(2, parts[6].Split("NHPLOGameTable(Clone)").Length - 1);
-            Assert.Contains("table1\n      _goState\n      _menuGo", parts[6]);
-            Assert.Contains("table2\n      _goEmpty", parts[6]);
+            Assert.Contains("_infoText \"You are already at this table.\"", parts[7]);
+            Assert.Equal(2, parts[7].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("table1\n      _goState\n      _menuGo", parts[7]);
+            Assert.Contains("table2\n      _goEmpty", parts[7]);
             // the private table's password: two digits can't be confirmed; a wrong one shows the wrong-password message
-            Assert.Contains("_confirm_btn [button off]", parts[7]);
-            Assert.Contains("_err2_obj", parts[8]);
-            Assert.DoesNotContain("_err1_obj", parts[8]);
+            Assert.Contains("_confirm_btn [button off]", parts[8]);
+            Assert.Contains("_err2_obj", parts[9]);
+            Assert.DoesNotContain("_err1_obj", parts[9]);
             // the heads-up table and, its password given, the private one make four: no slot offers another
-            Assert.Equal(4, parts[9].Split("NHPLOGameTable(Clone)").Length - 1);
-            var full = parts[9].Substring(parts[9].IndexOf("    table0"));
+            Assert.Equal(4, parts[10].Split("NHPLOGameTable(Clone)").Length - 1);
+            var full = parts[10].Substring(parts[10].IndexOf("    table0"));
             Assert.Contains("table3\n      _goState", full);
             Assert.DoesNotContain("_goEmpty", full);
         }
