@@ -212,7 +212,8 @@ namespace Tests
         // that ticket's history, one on the T-dollars their history; a member redeems T$1,000 of them (the keypad first asks
         // for at least T$100; the redeem first stops at the identity check, which the player sends from its prompt and the
         // review verifies), and the history then lists the redeem above the coupon's T-dollars; the live tickets' history
-        // opens too (none held); the T-dollar history's filter (All, Redeemed, Awarded) then lists the redeem alone.
+        // opens too (none held); the T-dollar history's filter (All, Redeemed, Awarded: one choice, Redeemed picked switches
+        // All off) then lists the redeem alone.
         [Fact]
         public void MyTicketsHistoriesAndTDollarRedeem()
         {
@@ -230,7 +231,7 @@ namespace Tests
                 "click _currency_livetickets_text", "wait 2", "screen",
                 "click popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)/_close_btn", "wait 1",
                 "click popup_instantiate_fullscreen_Me_Tdollar_detail_W(Clone)/_filter/_button", "wait 2", "screen",
-                "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 3", "screen" }).ToArray());
+                "toggle _prefab(Clone)/_toggle#2", "wait 1", "screen", "click _completeButton", "wait 3", "screen" }).ToArray());
             Assert.Contains("_rewardText \"T$ 3,000\"", screen);
             Assert.Contains("popup_instantiate_bottom_W_MyTicket(Clone)", screen);
             Assert.Contains("_ticket_eligibilly_text \"Stage 2\"", screen);
@@ -245,12 +246,14 @@ namespace Tests
             Assert.Contains("popup_instantiate_fullscreen_Me_Tdollar_Redeem_W(Clone)\n      _completePanel", screen.Replace("\r", ""));
             Assert.Contains("_tdollar_text \"2,000\"", screen);
             var screens = screen.Split("\n--\n");
-            var history = screens[^4].Substring(screens[^4].LastIndexOf("Me_Tdollar_detail_W(Clone)"));
+            var history = screens[^5].Substring(screens[^5].LastIndexOf("Me_Tdollar_detail_W(Clone)"));
             int redeemed = history.IndexOf("_amount_text \"L$-1,000\""), awarded = history.IndexOf("_amount_text \"L$3,000\"");
             Assert.True(redeemed >= 0 && redeemed < awarded);
-            Assert.Contains("popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)", screens[^4]);
-            var filter = screens[^3].Substring(screens[^3].IndexOf("popup_instantiate_layer_Filter_W(Clone)")).Replace("\r", "");
+            Assert.Contains("popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)", screens[^5]);
+            var filter = screens[^4].Substring(screens[^4].IndexOf("popup_instantiate_layer_Filter_W(Clone)")).Replace("\r", "");
             Assert.Matches("_toggle \\[toggle on\\]\n *_fieldText \"All\"\n(.|\n)*_fieldText \"Redeemed\"\n(.|\n)*_fieldText \"Awarded\"", filter);
+            var picked = screens[^3].Substring(screens[^3].IndexOf("popup_instantiate_layer_Filter_W(Clone)")).Replace("\r", "");
+            Assert.Matches("_toggle \\[toggle off\\]\n *_fieldText \"All\"\n *_prefab\\(Clone\\)\n *_toggle \\[toggle on\\]\n *_fieldText \"Redeemed\"", picked);
             var redeems = screens[^2].Substring(screens[^2].LastIndexOf("Me_Tdollar_detail_W(Clone)")).Replace("\r", "");
             Assert.Contains("_amount_text \"L$-1,000\"", redeems);
             Assert.DoesNotContain("_amount_text \"L$3,000\"", redeems);
