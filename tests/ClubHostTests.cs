@@ -28,7 +28,7 @@ namespace Tests
             Assert.Matches("_itemBuyIn\n *_valueText \"45\\+45\\+10\"\n *_itemBounty\n *_valueText \"Progressive knockout: [^\"]*<color=\\\"#FFB637\\\">45</color>", parts[1]);
             // #47.5, 6: the row's buy-in is the whole entry, fee and bounty in it, its players the MTT's most; the owner's entry
             // (paid from the club chips) reaches the open list: its prize pool's part of the buy-in
-            Assert.Matches("_label \"Big MTT\"(.|\n)*?_tour_buy_in_text \"100\"\n *_tour_prize_text \"0\"\n *_tour_player_count \"1,000\"", parts[1]);
+            Assert.Matches("_label \"Big MTT\"(.|\n)*?_go_tour_players\n *_tour_player_count \"1,000\"(.|\n)*?_tour_buy_in_text \"100\"\n *_tour_prize_text \"0\"", parts[1]);
             Assert.Matches("_label \"Big MTT\"(.|\n)*?_tour_prize_text \"45\"", parts[2]);
             parts = parts[2..];
             var picked = Regex.Match(parts[0], "_date_text \"[^\"]* (\\d\\d:\\d\\d)\"").Groups[1].Value;

@@ -171,16 +171,17 @@ namespace Tests
             steps.AddRange(new[] { "click _search_club_btn", "wait 2", "click buttonJoinObj", "wait 2" });
             StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray());
             var parts = StartRun.Run(server, owner, "wait 10", "click Enter_Club_Button", "wait 3", "click _member_button", "wait 3",
-                "click _applicationTab", "wait 2", "screen", "click LobbyClubMemberListApplicationItem(Clone)/_approveButton", "wait 2",
+                "click _applicationTab", "wait 2", "screen", "click LobbyClubMemberListApplicationItem(Clone)/_approveButton", "wait 2", "screen",
                 "click _autoApproveToggle", "wait 2", "screen", "click _memberTab", "wait 2", "screen").Split("\nRumManager");
-            Assert.Equal(4, parts.Length);
+            Assert.Equal(5, parts.Length);
             Assert.Contains("_userMessage \"Hello, I am Player100002. Please let me join your club.\"", parts[1]);
             Assert.Contains("_userName \"Player100002\"", parts[1]);
             Assert.Contains("_off_obj", parts[1]);
-            Assert.DoesNotContain("_userName", parts[2]);
-            Assert.Contains("_on_obj", parts[2]);
-            Assert.Contains("_totalMemberText \"Total Members <color=#FFFFFF>2</color>\"", parts[3]);
-            Assert.Contains("_nickNameText \"Player100002\"", parts[3]);
+            Assert.Contains("_infoText \"The application has been approved.\"", parts[2]);
+            Assert.DoesNotContain("_userName", parts[3]);
+            Assert.Contains("_on_obj", parts[3]);
+            Assert.Contains("_totalMemberText \"Total Members <color=#FFFFFF>2</color>\"", parts[4]);
+            Assert.Contains("_nickNameText \"Player100002\"", parts[4]);
         }
 
         [Fact]
@@ -341,6 +342,9 @@ namespace Tests
             Assert.Contains("_label \"Big MTT\"", parts[5]);
             var mtt = parts[5].Substring(parts[5].IndexOf("_label \"Big MTT\""));
             Assert.NotEqual("", System.Text.RegularExpressions.Regex.Match(mtt, "_tour_start_text \"([^\"]*)\"").Groups[1].Value);
+            // only the MTT's row shows a player count (in its player block): the sit-and-gos' rows hide it with theirs
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(parts[5], "_go_tour_players\n *_tour_player_count"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(parts[5], "_tour_player_count"));
             Assert.Contains("_title_text \"Big MTT\"", parts[6]);
             Assert.Contains("_valueText \"64 + 6\"", parts[6]);
             Assert.Contains("_prize_text \"200\"", parts[6]);
