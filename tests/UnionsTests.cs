@@ -93,7 +93,7 @@ namespace Tests
                 "click _back_button", "click _back_button", "click _back_button", "click _back_button", "click _back_button", "click _back_button",
                 "click _num1", "click _num0", "click _num1", "click _num0", "click _num0", "click _num3", "click _ok_button", "wait 3", "screen")).Split("--\n");
             Assert.Matches(@"Applicants_Union\(Clone\)[\s\S]*_clubNameText ""OtherClub""", parts[0]);
-            Assert.Contains("_infoText \"The club has joined the union.\"", parts[1]);
+            Assert.Contains("_infoText \"The application has been approved.\"", parts[1]);
             Assert.Contains("_unionClubsCountText \"2\"", parts[1]);
             Assert.Contains("_infoText \"The club has been suspended.\"", parts[2]);
             Assert.Matches(@"_clubNameText ""OtherClub""[\s\S]*_suspendMarkObj[\s\S]*Club_List_Detail_Union\(Clone\)[\s\S]*_suspendClubToggle\s+_handle_obj\s+_on_obj", parts[2]);
