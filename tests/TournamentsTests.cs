@@ -212,7 +212,8 @@ namespace Tests
         // that ticket's history, one on the T-dollars their history; a member redeems T$1,000 of them (the keypad first asks
         // for at least T$100; the redeem first stops at the identity check, which the player sends from its prompt and the
         // review verifies), and the history then lists the redeem above the coupon's T-dollars; the live tickets' history
-        // opens too (none held); the T-dollar history's filter (All, Redeemed, Awarded) then lists the redeem alone.
+        // opens too (a coupon's ticket, which its filter's Used leaves out); the T-dollar history's filter (All, Redeemed,
+        // Awarded) then lists the redeem alone.
         [Fact]
         public void MyTicketsHistoriesAndTDollarRedeem()
         {
@@ -221,6 +222,7 @@ namespace Tests
                 "click me", "wait 2", "click _coupon_obj", "wait 1", "type _code_ip welcome2025", "click _confirm_btn", "wait 2",
                 "click _coupon_obj", "wait 1", "type _code_ip member30", "click _confirm_btn", "wait 2",
                 "click _coupon_obj", "wait 1", "type _code_ip tdollar3000", "click _confirm_btn", "wait 2", "screen",
+                "click _coupon_obj", "wait 1", "type _code_ip liveticket", "click _confirm_btn", "wait 2",
                 "click satellite_stage1", "wait 2", "click _my_ticket_btn", "wait 2", "screen", "click me", "wait 1",
                 "click _currency_stage_2_tickets_text", "wait 2", "screen", "click _currency_dollar_text", "wait 2", "screen",
                 "click _redeemBtnObj", "wait 2", "click _showKeypadButton", "wait 1", "screen", "click _add_1000_btn", "wait 1",
@@ -228,6 +230,8 @@ namespace Tests
                 .Concat(ProfileExtrasTests.Kyc).Concat(ProfileExtrasTests.UploadAndSend).Concat(new[] {
                 "click _confirmButton", "wait 2", "click _redeemButton", "wait 2", "screen",
                 "click _currency_livetickets_text", "wait 2", "screen",
+                "click popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)/_filter/_button", "wait 2",
+                "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 3", "screen",
                 "click popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)/_close_btn", "wait 1",
                 "click popup_instantiate_fullscreen_Me_Tdollar_detail_W(Clone)/_filter/_button", "wait 2", "screen",
                 "toggle _prefab(Clone)/_toggle#2", "click _completeButton", "wait 3", "screen" }).ToArray());
@@ -248,7 +252,11 @@ namespace Tests
             var history = screens[^4].Substring(screens[^4].LastIndexOf("Me_Tdollar_detail_W(Clone)"));
             int redeemed = history.IndexOf("_amount_text \"L$-1,000\""), awarded = history.IndexOf("_amount_text \"L$3,000\"");
             Assert.True(redeemed >= 0 && redeemed < awarded);
-            Assert.Contains("popup_instantiate_fullscreen_Me_LiveTicket_detail_W(Clone)", screens[^4]);
+            var live = screens[^5].Substring(screens[^5].IndexOf("Me_LiveTicket_detail_W(Clone)"));
+            Assert.Matches("_title_text \"Coupon\"\r?\n *_amount_text \"1 Ticket\"", live);
+            var used = screens[^4].Substring(screens[^4].IndexOf("Me_LiveTicket_detail_W(Clone)"));
+            Assert.DoesNotContain("_title_text \"Coupon\"", used);
+            Assert.Matches("_filter\r?\n *_button \\[button\\]\r?\n *_text \"Used\"", used);
             var filter = screens[^3].Substring(screens[^3].IndexOf("popup_instantiate_layer_Filter_W(Clone)")).Replace("\r", "");
             Assert.Matches("_toggle \\[toggle on\\]\n *_fieldText \"All\"\n(.|\n)*_fieldText \"Redeemed\"\n(.|\n)*_fieldText \"Awarded\"", filter);
             var redeems = screens[^2].Substring(screens[^2].LastIndexOf("Me_Tdollar_detail_W(Clone)")).Replace("\r", "");

@@ -1520,14 +1520,15 @@ namespace Server
         }
         #endregion
 
-        // live tickets (one kind, no brand) and their history, latest first; the stand-in's live events give none, so the
-        // list is empty unless the account holds some
+        // live tickets (one kind, no brand) and their history, latest first (the filter keeps what was used or what was
+        // earned); the stand-in's live events give none, so the list is empty unless the account holds some
         private void LiveTicketHistory(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_ME_Live_Ticket_History_REQ();
             if (!Read(req, po_)) return;
             byte lt = (byte)_e_currency.live_ticket;
-            var all = BalanceLogsOf(s_.Account, lt, null);
+            var all = BalanceLogsOf(s_.Account, lt,
+                req.ft_history_ty == _e_filter_live_ticket_history.used ? true : req.ft_history_ty == _e_filter_live_ticket_history.earned ? false : (bool?)null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_Live_Ticket_History_RES
             {
