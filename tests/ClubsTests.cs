@@ -362,9 +362,9 @@ namespace Tests
                 "click _mtt_panel/_blind_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_Blinds(Clone)/_closeButton", "wait 1",
                 "toggle _mtt_panel/_blind/_3", "toggle _mtt_panel/_payout/_1", "wait 1",
                 "click _mtt_panel/_payout_structure_guide_button", "wait 2", "screen", "click popup_instantiate_layout_MTT_PayOuts(Clone)/_closeButton", "wait 1",
-                "click _mtt_panel/_start_time_text", "wait 2",
+                "click _mtt_panel/_start_time_text", "wait 2", "scroll _date/_view 1", "wait 1",
                 "click _confirmButton", "wait 1", "screen",
-                "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "screen",
+                "click _time_toggles/_reg", "wait 1", "scroll _date/_view 1", "wait 1", "click _confirmButton", "wait 1", "screen",
                 "click _mtt_panel/_create_game_button", "wait 3", "screen",
                 "click _enter_button", "wait 3", "screen", "click tab_prizes", "wait 2", "click _btn_obj", "wait 3", "screen",
                 "click popup_instantiate_layout_MTT_PayOuts(Clone)/_closeButton", "wait 1", "click _host_setting_btn", "wait 2", "screen")).Split("\n--\n");
@@ -386,6 +386,10 @@ namespace Tests
             Assert.Contains("_valueText \"46 + 4\"", parts[5]);
             Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 30\"", parts[5]);
             Assert.Contains("_valueText \"Late registration is open for 50 minutes after the start.\"", parts[5]);
+            // until the registration start picked (tomorrow) it is announced, and its row counts down to it (#52 item 5)
+            Assert.Matches(@"_state_text ""Announced""[\s\S]*?_time_head_text ""Registration opens in""", parts[5]);
+            Assert.Contains("_regist_btn [button off]", parts[5]);
+            Assert.Matches(@"_tour_state_text ""Announced""[\s\S]*?_tour_state_time_text ""Registration opens in \d+:\d\d:\d\d""", parts[4]);
             Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""5""", parts[6]);
             // the host settings read the registration start the form set (its day and time)
             var reg = System.Text.RegularExpressions.Regex.Match(parts[3], "_reg_time_text \"[A-Z][a-z]{2} (\\d+), (\\d\\d:\\d\\d)\"");

@@ -65,13 +65,25 @@ namespace Tests
             "click popup_instantiate_fullscreen_W_Complete_Create_Club_New(Clone)/Enter_Club_Button", "wait 3",
         };
 
-        /// <summary>In its club's lobby the owner makes the MTT "Big MTT" with a start time and a registration time.</summary>
-        public static readonly string[] OwnerMakesAnMtt =
-        {
+        /// <summary>In its club's lobby the owner makes the MTT "Big MTT" with a start time and a registration start that has
+        /// passed (its registration is open).</summary>
+        public static string[] OwnerMakesAnMtt =>
+        [
             "click _club_create_game_button_obj", "wait 2", "click _mtt_button", "wait 2",
             "type _mtt_panel/_table_name_input_field Big MTT", "click _mtt_panel/_start_time_text", "wait 2",
-            "click _time_toggles/_reg", "wait 1", "click _confirmButton", "wait 1", "click _mtt_panel/_create_game_button", "wait 3",
-        };
+            "click _time_toggles/_reg", "wait 1", .. RegStartPassed(), "click _confirmButton", "wait 1", "click _mtt_panel/_create_game_button", "wait 3",
+        ];
+
+        // the picker's registration start is the next half hour (hh:30, or the next hour's :00); an hour back and six steps of
+        // five minutes back (the minutes wheel turns alone) is hh-1:00 or hh:30, passed. The hour wheel turns alone too: past
+        // 23:30 the day goes back first; before 00:30 the minutes alone go back.
+        private static string[] RegStartPassed()
+        {
+            var now = DateTime.Now;
+            if (now.Hour == 0 && now.Minute < 30) return ["scroll _minute/_view -6", "wait 1"];
+            string[] back = ["scroll _hour/_view -1", "wait 1", "scroll _minute/_view -6", "wait 1"];
+            return now.Hour == 23 && now.Minute >= 30 ? ["scroll _date/_view -1", "wait 1", .. back] : back;
+        }
 
         /// <summary>A guest logs in, finds the club 101002 by its number and asks to join it.</summary>
         public static readonly string[] GuestAsksToJoinClub101002 =

@@ -114,9 +114,10 @@ namespace Server
             return s_.Account != null && (t_.Stage != 0 || s_.Account.Clubs.Contains(t_.ClubNo));
         }
 
+        // announced (view) until the registration start picked, registering until the start, then playing
         private static Tour._e_state TourState(Tournament t_)
         {
-            return DateTime.UtcNow < t_.StartUtc ? Tour._e_state.reg : Tour._e_state.play;
+            return t_.RegStart > Now() ? Tour._e_state.view : DateTime.UtcNow < t_.StartUtc ? Tour._e_state.reg : Tour._e_state.play;
         }
 
         private static long Unix(DateTime utc_) => new DateTimeOffset(utc_, TimeSpan.Zero).ToUnixTimeSeconds();
@@ -949,6 +950,8 @@ namespace Server
                 Club club = null;
                 if (t.ClubNo != 0 && (!_state.Clubs.TryGetValue(t.ClubNo, out club) || !club.Members.TryGetValue(s_.Account.UserNo, out club_chips)))
                     err = _e_err_t.db_mtt_not_exist_tour;
+                else if (TourState(t) == Tour._e_state.view)
+                    err = _e_err_t.not_time_buyin;
                 else if (registered && !req.re_entry_yn)
                     err = _e_err_t.db_mtt_already_registered;
                 else if (req.re_entry_yn && (registered || entries == 0 || entries > t.ReEntries || TourState(t) != Tour._e_state.play))
