@@ -114,9 +114,10 @@ namespace Server
             return s_.Account != null && (t_.Stage != 0 || s_.Account.Clubs.Contains(t_.ClubNo));
         }
 
+        // announced (view) until the registration start picked, registering until the start, then playing
         private static Tour._e_state TourState(Tournament t_)
         {
-            return DateTime.UtcNow < t_.StartUtc ? Tour._e_state.reg : Tour._e_state.play;
+            return t_.RegStart > Now() ? Tour._e_state.view : DateTime.UtcNow < t_.StartUtc ? Tour._e_state.reg : Tour._e_state.play;
         }
 
         private static long Unix(DateTime utc_) => new DateTimeOffset(utc_, TimeSpan.Zero).ToUnixTimeSeconds();
@@ -949,6 +950,8 @@ namespace Server
                 Club club = null;
                 if (t.ClubNo != 0 && (!_state.Clubs.TryGetValue(t.ClubNo, out club) || !club.Members.TryGetValue(s_.Account.UserNo, out club_chips)))
                     err = _e_err_t.db_mtt_not_exist_tour;
+                else if (TourState(t) == Tour._e_state.view)
+                    err = _e_err_t.not_time_buyin;
                 else if (registered && !req.re_entry_yn)
                     err = _e_err_t.db_mtt_already_registered;
                 else if (req.re_entry_yn && (registered || entries == 0 || entries > t.ReEntries || TourState(t) != Tour._e_state.play))
@@ -1520,14 +1523,15 @@ namespace Server
         }
         #endregion
 
-        // live tickets (one kind, no brand) and their history, latest first; the stand-in's live events give none, so the
-        // list is empty unless the account holds some
+        // live tickets (one kind, no brand) and their history, latest first (the filter keeps what was used or what was
+        // earned); the stand-in's live events give none, so the list is empty unless the account holds some
         private void LiveTicketHistory(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_ME_Live_Ticket_History_REQ();
             if (!Read(req, po_)) return;
             byte lt = (byte)_e_currency.live_ticket;
-            var all = BalanceLogsOf(s_.Account, lt, null);
+            var all = BalanceLogsOf(s_.Account, lt,
+                req.ft_history_ty == _e_filter_live_ticket_history.used ? true : req.ft_history_ty == _e_filter_live_ticket_history.earned ? false : (bool?)null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_Live_Ticket_History_RES
             {
