@@ -80,8 +80,9 @@ namespace Tests
         // plays it against the house player to its end (the shuffle is seeded: it wins the all-in). In the next run the club's
         // games list only the new sit-and-go, registering, whose host settings show the new table on (#35 items 2-4); the
         // master's game history lists the ended one as ended with its buy-in; its result lists the winner's 90 prize (the pool:
-        // one buy-in, #42 item 1) and the house player's none; the club data lists it, and its detail gives the total buy-in
-        // and fee the member paid (not the house player's seat, #47 item 4) and ranks both players with their prizes
+        // one buy-in, #42 item 1) and the house player's none; the club data lists it (its fee total the fee paid, #52 item 3),
+        // and its detail gives the total buy-in and fee the member paid (not the house player's seat, #47 item 4) and ranks both
+        // players with their prizes
         [Fact]
         public void TheMasterSeesAnEndedSitAndGoInTheHistoryItsResultAndTheDataRanks()
         {
@@ -108,6 +109,7 @@ namespace Tests
             Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+10""\s+_dateMainText ""End Date""", history);
             var result = parts[1].Substring(parts[1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
             Assert.Matches(@"_nicknameText ""Player100001""[\s\S]*_prizeText ""<b>90</b>""[\s\S]*_nicknameText ""House""\s+_userIDText """"\s+_prizeText ""-""", result);
+            Assert.Matches(@"_playerWinningsText ""[^""]*""\s+_feeText ""10""", parts[2]);
             var detail = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
             Assert.Contains("_totalBuyInText \"90\"", detail);
             Assert.Contains("_totalFeeText \"10\"", detail);

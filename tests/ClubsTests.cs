@@ -345,6 +345,8 @@ namespace Tests
             Assert.Contains("_valueText \"64 + 6\"", parts[6]);
             Assert.Contains("_prize_text \"200\"", parts[6]);
             Assert.Contains("_valueText \"Late registration is open for 40 minutes after the start.\"", parts[6]);
+            // and the template's least players (the form's 5; #52 item 4)
+            Assert.Matches(@"_itemMinMax\s+_valueText ""5 ~ ", parts[6]);
         }
 
         [Fact]
@@ -385,6 +387,7 @@ namespace Tests
             Assert.Matches(@"_rank_text ""1""\s+_prize_text ""1,000""", parts[6]);
             Assert.Contains("_valueText \"46 + 4\"", parts[5]);
             Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 30\"", parts[5]);
+            Assert.Matches(@"_itemMinMax\s+_valueText ""5 ~ 1,000""", parts[5]);
             Assert.Contains("_valueText \"Late registration is open for 50 minutes after the start.\"", parts[5]);
             Assert.Matches(@"popup_instantiate_layout_MTT_PayOuts\(Clone\)[\s\S]*?_entries_text ""10~49""\s+_place_paid_text ""5""", parts[6]);
             // the host settings read the registration start the form set (its day and time)

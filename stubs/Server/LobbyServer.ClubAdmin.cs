@@ -598,6 +598,7 @@ namespace Server
                 res.time_zone_minute = c.More.TimeZoneMinute;
                 res.total_cnt = rows.Count;
                 res.player_winnings = games.Sum(g => g.Players.Sum(p => p.Winnings));
+                res.total_fee = rows.Sum(x => x.Item2.fee);
                 res.data_list = Page(rows, req.s_idx, req.page_size).Select(x =>
                 {
                     DateTime at = DateTimeOffset.FromUnixTimeSeconds(x.Item1).LocalDateTime;

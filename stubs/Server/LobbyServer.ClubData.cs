@@ -87,7 +87,7 @@ namespace Server
                     })
                     .Concat(EndedTours(c).Where(t => req.game_ty == _e_gametype.all || RingGame.TypeOf(t.SiNo) == req.game_ty).Select(t => new lcs.P_Admin_Game_Info
                     {
-                        si_no = (_e_si_no)t.SiNo, name = t.Name, game_option_no = t.TourNo, sb = (int)t.BuyIn, bb = t.Places.Sum(x => x.Prize) + t.BountyPool, ante = (int)t.Fee,
+                        si_no = (_e_si_no)t.SiNo, name = t.Name, game_option_no = t.TourNo, sb = (int)t.PoolBuyIn, bb = t.Places.Sum(x => x.Prize) + t.BountyPool, ante = (int)t.Fee,
                         state = (byte)_e_game_state.end, start_time = Unix(t.StartUtc), end_time = t.End, bounty_chip = t.Bounty, total_bounty_amount = t.BountyPool,
                     }))
                     .OrderByDescending(g => g.start_time).ToList();
@@ -221,7 +221,7 @@ namespace Server
         }
 
         /// <summary>A tournament's players ranked by the sort field (fee or buy-in paid, or prize; the hands of a tournament are
-        /// not kept, so 0), their prizes as winnings.</summary>
+        /// not kept, so 0), their prizes and bounties as winnings.</summary>
         private void ClubDataTGRank(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_club.P_Club_Data_TG_Rank_REQ();
@@ -238,7 +238,7 @@ namespace Server
                 {
                     lcs_base.P_User_Data_A ud = UserA(x.UserNo);
                     ud.nickname = x.Name;
-                    return new lcs.P_Data_Game_TG_Rank { ud = ud, order_field_value = value(x), winnings = x.Prize };
+                    return new lcs.P_Data_Game_TG_Rank { ud = ud, order_field_value = value(x), winnings = x.Prize + (t.BountyWon.TryGetValue(x.UserNo, out long bounty) ? bounty : 0) };
                 }).ToList();
             }
             s_.Link.Send(res, req.request_uid);

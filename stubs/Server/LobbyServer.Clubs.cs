@@ -1101,7 +1101,7 @@ namespace Server
             else if (c != null) res.mtt_tour_no = MttValues(NewTour(c, (_e_si_no)tp.SiNo, tp.Mtt.name, tp.Mtt.buyin_cost?.buyin ?? 0, req.start_dt, tp.Mtt.table_max_seat, tp.Mtt.start_chip), new lcs._s_club_mtt_option
             {
                 buyin_cost = tp.Mtt.buyin_cost, guaranteed = tp.Mtt.guaranteed, re_entry_cnt = tp.Mtt.re_entry_cnt, re_entry_diff_buyin_yn = tp.Mtt.re_entry_diff_buyin_yn, re_entry_cost_list = tp.Mtt.re_entry_cost_list,
-                lr_minute = tp.Mtt.lr_minute, reg_start_dt = req.reg_start_dt, bount_ty = tp.Mtt.bount_ty, bounty_amt_ty = tp.Mtt.bounty_amt_ty, payout_ty = tp.Mtt.payout_ty, max_players = tp.Mtt.max_players, pin_of_top = tp.Mtt.pin_of_top, autho_buyin_yn = tp.Mtt.autho_buyin_yn,
+                lr_minute = tp.Mtt.lr_minute, reg_start_dt = req.reg_start_dt, bount_ty = tp.Mtt.bount_ty, bounty_amt_ty = tp.Mtt.bounty_amt_ty, payout_ty = tp.Mtt.payout_ty, min_players = tp.Mtt.min_players, max_players = tp.Mtt.max_players, pin_of_top = tp.Mtt.pin_of_top, autho_buyin_yn = tp.Mtt.autho_buyin_yn,
             }).TourNo;
             s_.Link.Send(res, req.request_uid);
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
@@ -1200,7 +1200,7 @@ namespace Server
 
         /// <summary>A club MTT's values from its form (or a saved template's): host settings, fee, guarantee and re-entries (a re-entry's
         /// own cost: the first row's), late registration's minutes and registration start, bounty (its kind, PKO or KO, and its share
-        /// of the buy-in), payout scheme and maximum players.</summary>
+        /// of the buy-in), payout scheme and least and most players.</summary>
         private Tournament MttValues(Tournament t, lcs._s_club_mtt_option o)
         {
             _state.ClubAdmin.Hosts[t.TourNo] = new HostConf { PinOfTop = o.pin_of_top, AuthoBuyin = o.autho_buyin_yn };
@@ -1214,6 +1214,7 @@ namespace Server
             t.BountyAmt = (byte)o.bounty_amt_ty;
             t.PayoutTy = o.payout_ty;
             t.MaxPlayers = o.max_players;
+            t.MinPlayers = o.min_players;
             return t;
         }
         #endregion

@@ -172,6 +172,8 @@ namespace Server
         public long Fee;
         /// <summary>The payout scheme the host chose (a club MTT's percent_n, a club sit-and-go's club_sng_type_n).</summary>
         public RALVEREL.tour._e_auto_payout_type PayoutTy = RALVEREL.tour._e_auto_payout_type.percent_10;
+        /// <summary>The least players an MTT starts with (a club MTT's form or template; 2 where none gave one).</summary>
+        public int MinPlayers = 2;
         public int MaxPlayers = 100;
         public byte ReEntries = 1;
         /// <summary>The host's guaranteed prize, and what one re-entry costs (buy-in and fee; 0: as the first entry).</summary>
