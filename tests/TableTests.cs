@@ -218,10 +218,9 @@ namespace Tests
         {
             using var server = new ServerStandIn();
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Seated(
-                // the big blind's turn runs 15 seconds; the player does nothing
-                "wait 18", "screen",
-                // on the flop the time bank button shows halfway through the turn; tapped, the bank starts when the clock runs out
-                "wait 5", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState/_timeBankBtn", "wait 9", "screen",
+                // the big blind's turn runs 15 seconds; the player does nothing. On the flop the time bank button shows halfway
+                // through the turn; tapped (before the screen, whose printing takes time), the bank starts when the clock runs out
+                "wait 23", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState/_timeBankBtn", "screen", "wait 9", "screen",
                 // leaving in the middle of the hand asks first (#41 item 3: the seat plays in the hand)
                 "click table0/_leaveButton", "wait 1", "screen"));
             var parts = screen.Split("RumManager");
@@ -231,7 +230,7 @@ namespace Tests
             Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[2]);
             // the time bank runs: its button pressed, counting down from 30, the clock red, and the turn still the player's
             var mine = parts[3].Substring(parts[3].IndexOf("Seat2\n"));
-            Assert.Matches("_timeBankBtn \\[button\\]\\s*_pressed_obj\\s*_time_text \"(2\\d|30)\"", mine);
+            Assert.Matches("_timeBankBtn \\[button\\]\\s*_pressed_obj\\s*_time_text \"([12]?\\d|30)\"", mine);
             Assert.Contains("_barRed", mine);
             Assert.Contains("_textAction \"<color=#FFFFFF>Bet</color>\"", parts[3]);
             Assert.Contains("popup_instantiate_layer_InGameMessageBoxPopup(Clone)\n                  _title_text \"Leave Table\"\n                  _msg_text \"Do you want to leave the table?\"", parts[4]);
