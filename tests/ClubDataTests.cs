@@ -79,7 +79,8 @@ namespace Tests
         // job 14 (issue 11): a guest makes a club, creates a sit-and-go in it (buy-in 90, a new table made when it fills) and
         // plays it against the house player to its end (the shuffle is seeded: it wins the all-in). In the next run the club's
         // games list only the new sit-and-go, registering, whose host settings show the new table on (#35 items 2-4); the
-        // master's game history lists the ended one as ended with its buy-in; its result lists the winner's 90 prize (the pool:
+        // master's admin panel counts the ended one's fee and the hand played (#57 item 4), its game history lists it as ended
+        // with its buy-in; its result lists the winner's 90 prize (the pool:
         // one buy-in, #42 item 1) and the house player's none; the club data lists it (its fee total the fee paid, #52 item 3),
         // and its detail gives the total buy-in and fee the member paid (not the house player's seat, #47 item 4) and ranks both
         // players with their prizes
@@ -104,6 +105,7 @@ namespace Tests
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(all[0], "_label \"Friday SNG\""));
             Assert.Matches(@"_tour_state_text ""Registering""[^(]*_tour_state_time_text ""0/9""\s+_tour_title_layout\s+_tour_title_text """"\s+_label ""Friday SNG""", all[0]);
             Assert.Matches(@"SNG_HostSetting\(Clone\)\s+_autho_toggle\s+_handle_obj\s+_off_obj\s+_auto_create_toggle\s+_handle_obj\s+_on_obj", all[1]);
+            Assert.Matches(@"_masterPanel[\s\S]*_gameDataText ""2""\s+_handDataText ""1""\s+_feeDataText ""10""", all[2]);
             var parts = all[2..];
             var history = parts[0].Substring(parts[0].IndexOf("popup_instantiate_fullscreen_Admin_GameData(Clone)"));
             Assert.Matches(@"Admin_GameData_Item\(Clone\)[\s\S]*_text ""SNG""[\s\S]*_stateText ""Ended""\s+_gameTitleText """"\s+_label ""Friday SNG""\s+_blindMainText ""Buy-in""\s+_blindText ""90\+10""\s+_dateMainText ""End Date""", history);

@@ -562,13 +562,16 @@ namespace Server
             else if (c != null)
             {
                 // an agent's figures are those of its own tree (itself, its downline and its sub agents' downlines)
-                var hands = c.Members.Keys.Where(u => _state.Accounts.ContainsKey(u) && (IsClubAdmin(c, s_.Account.UserNo) || AgentTree(c, s_.Account.UserNo).Contains(u)))
-                    .SelectMany(u => _state.Accounts[u].Profile.Career).Where(g => g.ClubNo == c.ClubNo && (req.game_ty == _e_gametype.all || g.GameType == req.game_ty));
+                var users = c.Members.Keys.Where(u => _state.Accounts.ContainsKey(u) && (IsClubAdmin(c, s_.Account.UserNo) || AgentTree(c, s_.Account.UserNo).Contains(u))).ToList();
+                var hands = users.SelectMany(u => _state.Accounts[u].Profile.Career).Where(g => g.ClubNo == c.ClubNo && (req.game_ty == _e_gametype.all || g.GameType == req.game_ty));
+                // and the club's tournaments of the type: the hands the game servers dealt them, and (as the club data) the fees their ended ones took
+                var tours = _state.Tournaments.Values.Where(t => t.ClubNo == c.ClubNo && (req.game_ty == _e_gametype.all || RingGame.TypeOf(t.SiNo) == req.game_ty)).ToList();
                 res.time_zone_minute = c.More.TimeZoneMinute;
                 // the master's panel shows the club's creation, the others' their joining
                 res.time = c.OwnerUserNo == s_.Account.UserNo ? Book(c).Created : c.Joined.TryGetValue(s_.Account.UserNo, out long joined) ? joined : 0;
                 res.game_cnt = GamesOfType(c, req.game_ty);
-                res.hand_cnt = hands.Sum(g => g.Hands);
+                res.hand_cnt = hands.Sum(g => g.Hands) + tours.Sum(t => users.Sum(u => _state.TourHandsOf(t.TourNo, _state.Accounts[u]).Count));
+                res.fee = EndedTours(c).Where(tours.Contains).Sum(t => users.Sum(u => FeeOf(t, u)));
                 res.revenue = -hands.Sum(g => g.Winnings);
             }
             res.err_cd = err;

@@ -172,13 +172,16 @@ namespace Server
         private IEnumerable<(long Start, lcs.P_Data_Game Row)> TourDataRows(Club c_, long lo_, long hi_) =>
             EndedTours(c_).Where(t => Unix(t.StartUtc) >= lo_ && Unix(t.StartUtc) < hi_).Select(t =>
             {
-                int entries = t.Places.Select(x => x.UserNo).Distinct().Sum(u => EntriesOf(t, u));
+                long fees = t.Places.Select(x => x.UserNo).Distinct().Sum(u => FeeOf(t, u));
                 return (Unix(t.StartUtc), new lcs.P_Data_Game { game_cnt = 1, si_no = (_e_si_no)t.SiNo, game_option_no = t.TourNo, state = (byte)_e_game_state.end,
-                    name = t.Name, sb = (int)t.Fee, buy_in = t.BuyIn, fee = t.Fee * entries });
+                    name = t.Name, sb = (int)t.Fee, buy_in = t.BuyIn, fee = fees });
             });
 
         /// <summary>The entries a player of a tournament bought (the house player, not registered, none).</summary>
         private static int EntriesOf(Tournament t_, long user_no_) => t_.Entries.TryGetValue(user_no_, out byte e) ? e : 0;
+
+        /// <summary>The fees a player of a tournament paid (one an entry).</summary>
+        private static long FeeOf(Tournament t_, long user_no_) => t_.Fee * EntriesOf(t_, user_no_);
 
         /// <summary>An ended tournament of a club, for one of its admins or agents (a player gets club_not_master).</summary>
         private Tournament ClubTour(LobbySession s_, int club_no_, int tour_no_, out Club c_, out _e_err_t err_)
@@ -230,7 +233,7 @@ namespace Server
             Tournament t = ClubTour(s_, req.club_no, req.tour_no, out Club c, out res.err_cd);
             if (t != null)
             {
-                System.Func<(long UserNo, string Name, int Rank, long Prize), long> value = req.order_field == "fee" ? x => t.Fee * EntriesOf(t, x.UserNo)
+                System.Func<(long UserNo, string Name, int Rank, long Prize), long> value = req.order_field == "fee" ? x => FeeOf(t, x.UserNo)
                     : req.order_field == "buyin" ? x => t.BuyIn * EntriesOf(t, x.UserNo) : req.order_field == "prize" ? x => x.Prize : x => 0L;
                 var places = t.Places.OrderByDescending(value).ThenBy(x => x.Rank).ToList();
                 res.total_cnt = places.Count;
