@@ -10,8 +10,8 @@ namespace Tests
         // list shows it. A start the owner drags into the past (today, hours back) is refused by the picker.
         // #42.4: the MTT is a PKO bounty tournament, half of its buy-in the bounty: the list row marks it PKO and the
         // information splits the buy-in into the prize pool's part, the bounty and the fee, and names the bounty; the owner
-        // registers for it from the information before opening its host settings. Its re-entry line charges the entry
-        // (the prize pool's part and the bounty) without counting the bounty twice (#52 item 1).
+        // registers for it from the information before opening its host settings. Its re-entry line charges the whole entry
+        // (the prize pool's part, the bounty and the fee) without counting the bounty twice (#52 item 1, #57 item 1).
         [Fact]
         public void TheOwnerChangesAClubMttsStartTimeAndAStartInThePastIsRefused()
         {
@@ -28,7 +28,7 @@ namespace Tests
             Assert.Contains("_bountyAmountText \"Bounty: 1/2 of the buy-in\"", parts[0]);
             Assert.Matches("_label \"Big MTT\"(.|\n)*?_bountyObj\n *_pkoBountyObj\n *_enter_button", parts[1]);
             Assert.Matches("_itemBuyIn\n *_valueText \"45\\+45\\+10\"\n *_itemBounty\n *_valueText \"Progressive knockout: [^\"]*<color=\\\"#FFB637\\\">45</color>", parts[1]);
-            Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 90\"", parts[1]);
+            Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 100\"", parts[1]);
             // #47.5, 6: the row's buy-in is the whole entry, fee and bounty in it, its players the MTT's most; the owner's entry
             // (paid from the club chips) reaches the open list: its prize pool's part of the buy-in
             Assert.Matches("_label \"Big MTT\"(.|\n)*?_go_tour_players\n *_tour_player_count \"1,000\"(.|\n)*?_tour_buy_in_text \"100\"\n *_tour_prize_text \"0\"", parts[1]);

@@ -26,7 +26,8 @@ namespace Server
         }
 
         /// <summary>The club admin's hand history: the club's ring games (of the type asked) the player played and the club's
-        /// tournaments it entered, newest first, with the hands the game servers logged for it and what it won.</summary>
+        /// tournaments it entered, newest first, with the hands the game servers logged for it, what it won (a tournament's
+        /// bounties too) and when it ended (a game not ended yet: now, the time its hands and winnings are counted to).</summary>
         private void HandHistoryMain(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_sys.P_Hnd_Hst_Main_REQ();
@@ -39,13 +40,14 @@ namespace Server
                 var rows = _state.Games.Where(g => g.ClubNo == c.ClubNo && g.Players.Any(p => p.UserNo == me)).Select(g => (g.Start, new lcs.P_Hnd_Hst_Game
                     {
                         si_no = (_e_si_no)g.SiNo, game_option_no = g.GameNo, game_name = g.Name, sb = (int)g.SB, bb = (int)g.BB, ante = (int)g.Ante,
-                        hand_cnt = _state.RingHandsOf(g.GameNo, s_.Account).Count, winnings = g.Players.First(p => p.UserNo == me).Winnings, end_time = g.End,
+                        hand_cnt = _state.RingHandsOf(g.GameNo, s_.Account).Count, winnings = g.Players.First(p => p.UserNo == me).Winnings, end_time = g.End != 0 ? g.End : Now(),
                         max_seat = _state.Tables.TryGetValue(g.TableNo, out TableConf tc) ? tc.MaxSeat : (byte)0, state = (byte)(g.End == 0 ? _e_game_state.progress : _e_game_state.end),
                     }))
                     .Concat(_state.Tournaments.Values.Where(t => t.ClubNo == c.ClubNo && t.Entries.ContainsKey(me)).Select(t => (Unix(t.StartUtc), new lcs.P_Hnd_Hst_Game
                     {
                         si_no = (_e_si_no)t.SiNo, game_option_no = t.TourNo, game_name = t.Name, sb = (int)t.BuyIn, hand_cnt = _state.TourHandsOf(t.TourNo, s_.Account).Count,
-                        winnings = PrizeOf(t, me), end_time = t.Finished.TryGetValue(me, out long end) ? end : t.End, max_seat = t.MaxSeat,
+                        winnings = PrizeOf(t, me) + (t.BountyWon.TryGetValue(me, out long bounty) ? bounty : 0),
+                        end_time = t.Finished.TryGetValue(me, out long end) ? end : t.End != 0 ? t.End : Now(), max_seat = t.MaxSeat,
                         state = (byte)(t.End == 0 ? _e_game_state.progress : _e_game_state.end),
                         bounty_ty = (RALVEREL.tour._e_bounty)t.BountyTy,
                     })))

@@ -361,7 +361,7 @@ namespace Server
                 re_entry_cnt = t_.ReEntries,
                 guaranteed = t_.Guarantee,
                 authorized = false,
-                re_entry_cost = t_.ReEntryCost > 0 ? t_.ReEntryCost : t_.PoolBuyIn,
+                re_entry_cost = t_.ReEntryCost > 0 ? t_.ReEntryCost : t_.PoolBuyIn + t_.Fee,
                 award_ty = GameServer.AwardType(t_),
                 total_prize_name = GameServer.PrizeName(t_),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
