@@ -131,6 +131,8 @@ namespace Tests
                 "click _goOK/_ok_button", "click popup_instantiate_fullscreen_Admin_ClubAdmin(Clone)/_closeButton", "wait 1",
                 "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
                 "click table1/_addTableButton", "wait 3", "screen", "click _tabs/_plo", "wait 2", "screen", "click _tabs/_all", "wait 2",
+                "click _all_filter/_off_button_obj", "wait 2", "click _stake1/_all_range_off_button", "wait 2", "screen",
+                "click _all_filter/_filter_expand_obj/_reset_button", "wait 2", "click _all_filter/_filter_expand_obj/_close_button", "wait 2",
                 "click _system_game_btn", "wait 2", "screen",
                 "click _stage_up_btn", "wait 2", "screen", "click _club_game_btn", "wait 1",
                 "click _next_btn", "wait 2", "screen", "click _club_create_game_button_obj", "wait 2", "screen",
@@ -160,7 +162,14 @@ namespace Tests
             Assert.Contains("_plo [button]\n                    _selected\n", plo);
             Assert.Contains("Lobby_Club_Game_List_NoData_Item(Clone)", plo);
             Assert.DoesNotContain("NLH 5/10", plo);
-            var system = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            // its all tab's stake filter: the off button opens the club's blinds, and 1/2 picked turns the filter's button on and
+            // drops NLH 5/10 from the list (the reset button brings it back: the back screen below)
+            var stake = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            Assert.Contains("_all_filter\n                  _on_button_obj [button]\n", stake);
+            Assert.Contains("_stake1\n                              _all_range_on_button [button]\n                                Text \"1/2\"", stake);
+            Assert.Contains("_game_title_text \"NLH 1/2\"", stake);
+            Assert.DoesNotContain("NLH 5/10", stake);
+            var system = parts[3].Substring(parts[3].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
             Assert.Contains("\n      _system_game_panel\n        _panel\n", system);
             Assert.DoesNotContain("_club_game_panel", system);
             Assert.DoesNotContain("NLH 5/10", system);
@@ -169,10 +178,10 @@ namespace Tests
             Assert.Contains("_tabs\n        _club_game_btn [button]\n        _system_game_btn [button]\n          _selected\n", system);
             // it starts on stage 1 (its down button off); the up button steps it to the stage-2 satellites
             Assert.Contains("_stage_1_obj\n          _stage_down_btn [button off]\n          _stage_up_btn [button]\n", system);
-            Assert.Contains("_tour_title_text \"Stage 2 Dai...\"", parts[3]);
-            Assert.DoesNotContain("Stage 1 Dai...", parts[3]);
-            Assert.Contains("_stage_2_obj\n          _stage_down_btn [button]\n          _stage_up_btn [button]\n", parts[3]);
-            var club = parts[4].Substring(parts[4].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            Assert.Contains("_tour_title_text \"Stage 2 Dai...\"", parts[4]);
+            Assert.DoesNotContain("Stage 1 Dai...", parts[4]);
+            Assert.Contains("_stage_2_obj\n          _stage_down_btn [button]\n          _stage_up_btn [button]\n", parts[4]);
+            var club = parts[5].Substring(parts[5].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
             // the club row's on arrow: the other club (the player's own, with a logo, applying to the house union), which has no
             // games; its master's union and create buttons show, the create button opens the create-game popup, and the back
             // arrow brings the first club's games back, its row alone
@@ -182,32 +191,32 @@ namespace Tests
             Assert.DoesNotContain("NLH 5/10", club);
             Assert.DoesNotContain("_system_game_panel", club);
             Assert.Contains("_tabs\n        _club_game_btn [button]\n          _selected\n        _system_game_btn [button]\n", club);
-            Assert.Contains("popup_instantiate_fullscreen_CreateGame(Clone)\n      _custom_panel", parts[5]);
-            Assert.DoesNotContain("popup_instantiate_fullscreen_CreateGame", parts[6]);
-            var back = parts[6].Substring(parts[6].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
+            Assert.Contains("popup_instantiate_fullscreen_CreateGame(Clone)\n      _custom_panel", parts[6]);
+            Assert.DoesNotContain("popup_instantiate_fullscreen_CreateGame", parts[7]);
+            var back = parts[7].Substring(parts[7].IndexOf("popup_instantiate_fullscreen_WB_MultiTable(Clone)"));
             back = back.Substring(0, back.IndexOf("\n      _tabs"));
             Assert.Contains("_club_name_text \"Stand-in Club\"", back);
             Assert.Contains("_game_title_text \"NLH 5/10\"", back);
             Assert.DoesNotContain("Heron Quay", back);
-            Assert.DoesNotContain("WB_MultiTable", parts[7]);
-            Assert.Equal(2, parts[7].Split("NHPLOGameTable(Clone)").Length - 1);
-            Assert.Contains("SixMax", parts[7]);
-            Assert.Contains("FullRing", parts[7]);
-            var bar = parts[7].Substring(parts[7].IndexOf("    table0"));
+            Assert.DoesNotContain("WB_MultiTable", parts[8]);
+            Assert.Equal(2, parts[8].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("SixMax", parts[8]);
+            Assert.Contains("FullRing", parts[8]);
+            var bar = parts[8].Substring(parts[8].IndexOf("    table0"));
             Assert.Contains("table1\n      _goState", bar);
             Assert.Contains("table2\n      _goEmpty", bar);
             Assert.DoesNotContain("_menuGo", bar);
-            Assert.Contains("_infoText \"You are already at this table.\"", parts[8]);
-            Assert.Equal(2, parts[8].Split("NHPLOGameTable(Clone)").Length - 1);
-            Assert.Contains("table1\n      _goState\n      _menuGo", parts[8]);
-            Assert.Contains("table2\n      _goEmpty", parts[8]);
+            Assert.Contains("_infoText \"You are already at this table.\"", parts[9]);
+            Assert.Equal(2, parts[9].Split("NHPLOGameTable(Clone)").Length - 1);
+            Assert.Contains("table1\n      _goState\n      _menuGo", parts[9]);
+            Assert.Contains("table2\n      _goEmpty", parts[9]);
             // the private table's password: two digits can't be confirmed; a wrong one shows the wrong-password message
-            Assert.Contains("_confirm_btn [button off]", parts[9]);
-            Assert.Contains("_err2_obj", parts[10]);
-            Assert.DoesNotContain("_err1_obj", parts[10]);
+            Assert.Contains("_confirm_btn [button off]", parts[10]);
+            Assert.Contains("_err2_obj", parts[11]);
+            Assert.DoesNotContain("_err1_obj", parts[11]);
             // the heads-up table and, its password given, the private one make four: no slot offers another
-            Assert.Equal(4, parts[11].Split("NHPLOGameTable(Clone)").Length - 1);
-            var full = parts[11].Substring(parts[11].IndexOf("    table0"));
+            Assert.Equal(4, parts[12].Split("NHPLOGameTable(Clone)").Length - 1);
+            var full = parts[12].Substring(parts[12].IndexOf("    table0"));
             Assert.Contains("table3\n      _goState", full);
             Assert.DoesNotContain("_goEmpty", full);
         }
