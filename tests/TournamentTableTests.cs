@@ -117,28 +117,28 @@ namespace Tests
         // table: the final table's popup lists the two players and their stacks. The player bets the pot on every street
         // and (the shuffle is seeded) wins the all-in: the tournament is over, and the result popup lists the places, the
         // winner paid the pool the lobby lists: the one buy-in taken (90; the house player's seat is none) (#42 item 1).
-        // The me tab's tournaments open the hand in the hand history's nine seats (the sit-and-go's table size, #56 item 2).
+        // The result closed, the me tab's tournaments open the hand in the hand history's nine seats (the sit-and-go's table
+        // size, #56 item 2).
         [Fact]
         public void AClubSitAndGoPlaysItsFinalTableToItsResult()
         {
             using var server = new ServerStandIn("--deal-seed", "5");
-            var player = StartRun.NewDataDir();
             // the final table's popup is read before the registration box's OK, which enters the tournament again (the table
             // reconnects and closes its popups)
-            var screen = StartRun.Run(server, player, [.. AtTheClubSitAndGo()[..^1], "wait 4", "screen", "click _ok_button",
-                "wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 10", "screen"]);
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), [.. AtTheClubSitAndGo()[..^1], "wait 4", "screen", "click _ok_button",
+                "wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 4", "click act3", "wait 10", "screen",
+                "click popup_instantiate_layer_Game_Result(Clone)/_confirmButton", "wait 4", "click me", "wait 1", "click btn_hand_history",
+                "wait 3", "click _showHandHistoryButton", "wait 3", "screen"]).Replace("\r", "");
             var screens = screen.Split("RumManager");
             Assert.Contains("Popup/MessageNotice_PreStart/Open", screen);
-            var final = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_fullscreen_FinalTable(Clone)"));
+            var final = screens[^3].Substring(screens[^3].IndexOf("popup_instantiate_fullscreen_FinalTable(Clone)"));
             Assert.Matches("_nicknameText \"Player100001\"\\s+_chipsText \"1,000\"\\s+_bbText \"5BB\"\\s+_percentText \"50%\"", final);
             Assert.Contains("_titleText \"Friday SNG\"", final);
-            var result = screens[^1].Substring(screens[^1].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
+            var result = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_layer_Game_Result(Clone)"));
             Assert.Contains("_titleText \"Tournament result\"", result);
             Assert.Matches("_nicknameText \"Player100001\"(.|\\n)*_nicknameText \"House\"", result);
             Assert.Matches("_nicknameText \"Player100001\"\\s+_userIDText \"[^\"]*\"\\s+_prizeText \"<b>90</b>\"", result);
-            var hand = StartRun.Run(server, player, "wait 10", "click me", "wait 1", "click btn_hand_history", "wait 3",
-                "click _showHandHistoryButton", "wait 3", "screen").Replace("\r", "");
-            hand = hand.Substring(hand.LastIndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
+            var hand = screens[^1].Substring(screens[^1].IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
             Assert.Contains("_stage_no_text \"#1\"", hand);
             Assert.Matches("FullRing\n *Seat0\n[\\s\\S]*_textName \"Player100001\"\n *_textChips \"2,000\"[\\s\\S]*_textName \"House\"\n *_textChips \"0\"[\\s\\S]*Seat8\n", hand);
             Assert.Contains("_winTypeText \"Wins 2,000\"", hand);
