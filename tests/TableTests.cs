@@ -195,19 +195,26 @@ namespace Tests
         // #46.3, at PLO Hi-Lo 1/2 (--deal-seed 20 deals the house Qh Jd Jc 6c and the player 7d 3h 2h Qc, the board Ts Ah 8s Ac 4h):
         // bought in at the least, the player raises, bets and goes all-in on the turn; the house calls and the cards turn up. The
         // house wins every high, 10 of the 40 rivers give the player a low: each seat's chance counts the low half of each board,
-        // 75% / 25% on the turn, 50% / 50% on the river (the house's high and the player's 8-4-3-2-A split the pot)
+        // 75% / 25% on the turn, 50% / 50% on the river (the house's high and the player's 8-4-3-2-A split the pot). The table is
+        // reached through the lobby's filters: the all tab's 1/2 keeps 6+ 1/2 (#61 item 1), the PLO tab's PLO5 drops the PLO4
+        // hi-lo table and PLO4 Hi-Lo brings it back, alone (#61 item 2)
         [Fact]
         public void AHiLoAllInsChancesCountTheLowHalfOfEachBoard()
         {
             using var server = new ServerStandIn("--plo-sho-tables", "--deal-seed", "20");
             var steps = new System.Collections.Generic.List<string>(AtTheTable);
-            steps[steps.IndexOf("click _enter_button")] = "click _enter_button#4";
+            steps.InsertRange(steps.IndexOf("click _enter_button"), new[] { "click _all_filter/_off_button_obj", "wait 3",
+                "click _stake1/_all_range_off_button", "wait 3", "screen", "click _tabs/_plo", "wait 3", "click _plo_filter/_off_button_obj",
+                "wait 3", "click _plo5_off_button", "wait 3", "screen", "click _plo4_hl_off_button", "wait 3" });
             steps.AddRange(new[] { "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _min_btn", "click _confirmButton", "wait 5" });
             foreach (var bet in new[] { "25", "50", "100" })
                 steps.AddRange(new[] { "type _bet_amount_inputfield " + bet, "wait 1", "click popup_instantiate_layer_Raise_PC(Clone)/_confirmButton", "wait 4" });
             steps.RemoveAt(steps.Count - 1);
             for (int i = 0; i < 20; i++) steps.AddRange(new[] { "wait 0.3", "screen" });
-            var parts = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray()).Split("RumManager").Where(p => p.Contains("_singleText")).ToList();
+            var screen = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray());
+            Assert.Contains("_game_title_text \"6+ 1/2\"", screen.Split("--\n")[0]);
+            Assert.DoesNotContain("PLO Hi-Lo 1/2", screen.Split("--\n")[1]);
+            var parts = screen.Split("RumManager").Where(p => p.Contains("_singleText")).ToList();
             string Chances(string part) => Regex.Match(SeatOf(part, 0), "_singleText \"(.*)\"").Groups[1].Value + " / " + Regex.Match(SeatOf(part, 2), "_singleText \"(.*)\"").Groups[1].Value;
             Assert.Equal("75% / 25%", Chances(parts[0]));
             Assert.Equal("50% / 50%", Chances(parts[parts.Count - 1]));

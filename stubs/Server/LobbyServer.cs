@@ -434,7 +434,7 @@ namespace Server
             };
             // the game-type tab (all: every game) a game falls under
             Func<_e_si_no, _e_filter_club_gametype> bitOf = si => si.IsSng() ? _e_filter_club_gametype.sng : si.IsMtt() ? _e_filter_club_gametype.mtt
-                : si.IsSixPlusHo() ? _e_filter_club_gametype.sho : si.IsOmaha() ? _e_filter_club_gametype.plo_group : _e_filter_club_gametype.nlh;
+                : si.IsSixPlusHo() ? _e_filter_club_gametype.sho : si.IsOmaha() ? si.ToFilterType() : _e_filter_club_gametype.nlh;
             Func<_e_si_no, bool> inTab = si => req.gametype == _e_filter_club_gametype.none || (req.gametype & _e_filter_club_gametype.all) != 0 || (req.gametype & bitOf(si)) != 0;
             // the blinds of the club's ring tables of the asked game type, for its stake filter
             if (ok && req.is_req_rg_blind_list)
@@ -447,7 +447,6 @@ namespace Server
             {
                 var si = g.si_no;
                 bool tour = g.table_no == 0;
-                _e_filter_club_gametype bit = bitOf(si);
                 if (!inTab(si)) return false;
                 // a tournament's game type: _e_filter_club_tour_gametype's bits follow the si_no order (nlh 1 .. plo6_hl 8);
                 // its buy-in level: freeroll, then the game's own lobby buy-in bands (1-100, 100-500, 500-5000, 5000-) in club money
@@ -459,7 +458,7 @@ namespace Server
                 if (tour) return req.tg_hide == _e_filter_tour_hide.none || !g.is_start;
                 if ((req.hide & _e_filter_ring_hide.hide_full_table) != 0 && g.min >= g.max) return false;
                 if ((req.hide & _e_filter_ring_hide.hide_empty_table) != 0 && g.min == 0) return false;
-                return req.rg_stake_bb_list == null || req.rg_stake_bb_list.Count == 0 || req.rg_stake_bb_list.Contains(bit == _e_filter_club_gametype.sho ? g.sb : g.bb);
+                return req.rg_stake_bb_list == null || req.rg_stake_bb_list.Count == 0 || req.rg_stake_bb_list.Contains(req.gametype == _e_filter_club_gametype.sho ? g.sb : g.bb);
             };
             WatchGameList(s_, req, keep);
             s_.Link.Send(GameListInfo(req.club_no, req.s_idx, req.page_size, req.view_uid, req.is_reg_view_list, keep));
