@@ -117,8 +117,8 @@ namespace Tests
         // table: the final table's popup lists the two players and their stacks. The player bets the pot on every street
         // and (the shuffle is seeded) wins the all-in: the tournament is over, and the result popup lists the places, the
         // winner paid the pool the lobby lists: the one buy-in taken (90; the house player's seat is none) (#42 item 1).
-        // The result closed, the me tab's tournaments open the hand in the hand history's nine seats (the sit-and-go's table
-        // size, #56 item 2).
+        // The result closed, the me tab's tournaments list the prize as the result reads it (#60 item 1) and open the hand in
+        // the hand history's nine seats (the sit-and-go's table size, #56 item 2).
         [Fact]
         public void AClubSitAndGoPlaysItsFinalTableToItsResult()
         {
@@ -138,6 +138,7 @@ namespace Tests
             Assert.Contains("_titleText \"Tournament result\"", result);
             Assert.Matches("_nicknameText \"Player100001\"(.|\\n)*_nicknameText \"House\"", result);
             Assert.Matches("_nicknameText \"Player100001\"\\s+_userIDText \"[^\"]*\"\\s+_prizeText \"<b>90</b>\"", result);
+            Assert.Contains("_myPrizeText \"90\"", screens[^1]);
             var hand = screens[^1].Substring(screens[^1].IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
             Assert.Contains("_stage_no_text \"#1\"", hand);
             Assert.Matches("FullRing\n *Seat0\n[\\s\\S]*_textName \"Player100001\"\n *_textChips \"2,000\"[\\s\\S]*_textName \"House\"\n *_textChips \"0\"[\\s\\S]*Seat8\n", hand);

@@ -1702,7 +1702,9 @@ namespace Server
                     end_time = PlaceOf(t, me) == 0 ? 0 : t.Finished.TryGetValue(me, out long end) ? end : t.End,
                     hand_cnt = _state.TourHandsOf(t.TourNo, s_.Account).Count,
                     rank = PlaceOf(t, me) > 0 ? PlaceOf(t, me) : -1,
-                    my_prize = PrizeOf(t, me) == 0 ? "" : t.PrizeTicket != 0 ? GameServer.PrizeName(t) : PrizeOf(t, me).ToString("N0"),
+                    // a ticket's name, else a club tournament's prize in the club's chips (kept in hundredths) with the player's bounties, as its result reads
+                    my_prize = PrizeOf(t, me) == 0 ? "" : t.PrizeTicket != 0 ? GameServer.PrizeName(t)
+                        : ((PrizeOf(t, me) + (t.BountyWon.TryGetValue(me, out long bounty) ? bounty : 0)) / 100m).ToString("#,0.##", System.Globalization.CultureInfo.InvariantCulture),
                     is_final_satellite_stage = t.Stage == (byte)Tour._e_satellite_stage.stage_final,
                     brand = "",
                     max_seat = t.MaxSeat,
