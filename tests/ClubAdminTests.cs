@@ -101,7 +101,8 @@ namespace Tests
             Assert.DoesNotContain("+50</color>", parts[5]);
         }
         // job 14: the bottom menu's inbox opens the club's inbox; the club data of a new club: the server's list of its games (none yet) in the club's time zone, and the
-        // range picked in its date picker; the club admin of a master shows the master panel: the club's creation date (today) and its all-games figures
+        // range picked in its date picker; the club admin of a master shows the master panel: the club's creation date (today) and its all-games figures;
+        // with a PLO table made from the templates, its NLH tab counts no game and its PLO tab one (#61 item 3)
         [Fact]
         public void ClubDataAndTheMastersAdminPanelShowTheClubFigures()
         {
@@ -114,7 +115,10 @@ namespace Tests
                 "click Lobby_Club_View(Clone)/_bottom_btn/_inbox_button", "wait 2",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 2", "screen",
                 "click _datePickButton", "wait 2", "click _buttonNext", "wait 1", Tap(from), Tap(today), "click _confirmButton", "wait 2", "screen",
-                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen"));
+                "click _club_create_game_button_obj", "wait 2", "click _templete_tab", "wait 2", "toggle _templete_panel/_tabs/_plo", "wait 2",
+                "click _nlh_select_toggle", "wait 1", "click start_create_button", "wait 4",
+                "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "screen",
+                "click _nlhGameButton", "wait 2", "screen", "click _ploGameButton", "wait 2", "screen"));
             var parts = screen.Split("--\n");
             // the bottom menu's inbox button opens the club's inbox on its system tab, with its tabs
             Assert.Matches(@"popup_instantiate_fullscreen_InBox\(Clone\)\s+_systemPanel[\s\S]*_tab_system \[button\]\s+_tab_club \[button\]", parts[0]);
@@ -129,6 +133,8 @@ namespace Tests
             Assert.Contains("_dateText \"" + System.DateTime.Now.ToString("yyyy-MM-dd") + "\"", parts[2]);
             Assert.Contains("_gameTitleText \"All\"", parts[2]);
             Assert.DoesNotContain("_playerPanel", parts[2]);
+            Assert.Matches(@"_gameDataText ""0""\s+_handDataText[\s\S]*_gameTitleText ""NLH""", parts[3]);
+            Assert.Matches(@"_gameDataText ""1""\s+_handDataText[\s\S]*_gameTitleText ""PLO""", parts[4]);
         }
         // job 15: the master joins a union from the club admin: an ID no union has is refused; the house club's union
         // (ID 0501) is found by its ID and shown, and joining it sends the application
@@ -183,6 +189,7 @@ namespace Tests
         public void MasterCreatesViewsEditsAndDeletesALeaderboardAndSavesATemplate()
         {
             using var server = new ServerStandIn();
+            var before = System.DateTime.Now;
             var screen = StartRun.Run(server, StartRun.NewDataDir(), Then(
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _timeZoneButton", "wait 2", "click _buttonInfo", "wait 1",
                 "click popup_instantiate_fullscreen_Admin_TimeZone_Info(Clone)/_closeButton", "click popup_instantiate_fullscreen_Admin_TimeZone(Clone)/_closeButton",
@@ -208,7 +215,10 @@ namespace Tests
             Assert.Contains("_announced", parts[0]);
             Assert.Contains("Popup/ClubTimeZoneInfo/Open Succeeded", parts[0]);
             Assert.Contains("Popup/ClubLeaderBoardGuide/Open Succeeded", parts[0]);
-            string period = System.DateTime.Now.AddMinutes(65).AddDays(1).ToString("yyyy.MM.dd") + " ~ " + System.DateTime.Now.AddMinutes(65).AddDays(3).ToString("yyyy.MM.dd");
+            // the form picks its start as it opens, an hour on rounded up to five minutes: the period of the clock before the run, or
+            // of the clock after it (a run across the picked start's turn of the day)
+            string Period(System.DateTime t) { var s = t.AddHours(1).AddMinutes((5 - t.AddHours(1).Minute % 5) % 5); return s.AddDays(1).ToString("yyyy.MM.dd") + " ~ " + s.AddDays(3).ToString("yyyy.MM.dd"); }
+            string period = parts[0].Contains(Period(before)) ? Period(before) : Period(System.DateTime.Now);
             Assert.Contains("_pariod_text \"" + period + "\"", parts[0]);
             Assert.Matches(@"Leaderboard_detail\(Clone\)[\s\S]*_rank_text ""1""\s+_currency\s+_chip\s+_text ""500""[\s\S]*_title_text ""Weekly""", parts[1]);
             Assert.Matches(@"_rank_text ""2""\s+_currency\s+_membership\s+_text ""Membership 30 days""", parts[1]);

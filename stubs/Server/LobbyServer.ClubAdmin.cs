@@ -535,16 +535,16 @@ namespace Server
         }
         #endregion
         #region admin
-        /// <summary>The club's games of a game type: its ring tables (nlh) and its tournaments (mtt, sng).</summary>
+        /// <summary>The club's games of a game type: its ring tables of the type (nlh, plo, sho) and its tournaments (mtt, sng).</summary>
         private int GamesOfType(Club c_, _e_gametype ty_)
         {
-            int rings = c_.Tables.Count;
+            int rings = c_.Tables.Count(n => ty_ == _e_gametype.all || RingGame.TypeOf(_state.Tables[n].SiNo) == ty_);
             int mtts = _state.Tournaments.Values.Count(t => t.ClubNo == c_.ClubNo && t.SiNo >= 200 && t.SiNo < 300);
             int sngs = _state.Tournaments.Values.Count(t => t.ClubNo == c_.ClubNo && t.SiNo >= 300 && t.SiNo < 400);
             switch (ty_)
             {
                 case _e_gametype.all: return rings + mtts + sngs;
-                case _e_gametype.nlh: return rings;
+                case _e_gametype.nlh: case _e_gametype.plo: case _e_gametype.sho: return rings;
                 case _e_gametype.mtt: return mtts;
                 case _e_gametype.sng: return sngs;
                 default: return 0;
