@@ -83,7 +83,7 @@ namespace Tests
         // with its buy-in; its result lists the winner's 90 prize (the pool:
         // one buy-in, #42 item 1) and the house player's none; the club data lists it (its fee total the fee paid, #52 item 3),
         // and its detail gives the total buy-in and fee the member paid (not the house player's seat, #47 item 4) and ranks both
-        // players with their prizes
+        // players with their prizes; sorted by hands, the member's row reads the hand it played (the house player's none, #60 item 3)
         [Fact]
         public void TheMasterSeesAnEndedSitAndGoInTheHistoryItsResultAndTheDataRanks()
         {
@@ -101,7 +101,8 @@ namespace Tests
                 "wait 1", "click popup_instantiate_fullscreen_Tournament_MTT_Information(Clone)/_closeButton", "wait 2",
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 3", "click _gameDataButton", "wait 3", "screen",
                 "click Admin_GameData_Item(Clone)/_button", "wait 3", "screen",
-                "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 3", "click ClubData_Item(Clone)/_detailButton", "wait 3", "screen").Split("--\n");
+                "click Lobby_Club_View(Clone)/_bottom_btn/_data_button", "wait 3", "click ClubData_Item(Clone)/_detailButton", "wait 3", "screen",
+                "click _panelSNG/_filterButton", "wait 2", "toggle _prefab(Clone)/_toggle#4", "click _completeButton", "wait 3", "screen").Split("--\n");
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(all[0], "_label \"Friday SNG\""));
             Assert.Matches(@"_tour_state_text ""Registering""[^(]*_tour_state_time_text ""0/9""\s+_tour_title_layout\s+_tour_title_text """"\s+_label ""Friday SNG""", all[0]);
             Assert.Matches(@"SNG_HostSetting\(Clone\)\s+_autho_toggle\s+_handle_obj\s+_off_obj\s+_auto_create_toggle\s+_handle_obj\s+_on_obj", all[1]);
@@ -116,6 +117,8 @@ namespace Tests
             Assert.Contains("_totalBuyInText \"90\"", detail);
             Assert.Contains("_totalFeeText \"10\"", detail);
             Assert.Matches(@"ClubData_Detail_Item\(Clone\)[\s\S]*_nickNameText ""Player100001""[\s\S]*_winningsText ""<color=#1DA660>\+90</color>""[\s\S]*_nickNameText ""House""[\s\S]*_winningsText ""0""", detail);
+            var hands = parts[3].Substring(parts[3].IndexOf("popup_instantiate_fullscreen_ClubData_Detail(Clone)"));
+            Assert.Matches(@"_nickNameText ""Player100001""[\s\S]*?_sortDataText ""1""[\s\S]*?_nickNameText ""House""[\s\S]*?_sortDataText ""0""[\s\S]*_filterText ""Sort by Hands", hands);
         }
     }
 }

@@ -182,8 +182,17 @@ namespace Server
         /// <summary>The entries a player of a tournament bought (the house player, not registered, none).</summary>
         private static int EntriesOf(Tournament t_, long user_no_) => t_.Entries.TryGetValue(user_no_, out byte e) ? e : 0;
 
-        /// <summary>The fees a player of a tournament paid (one an entry).</summary>
-        private static long FeeOf(Tournament t_, long user_no_) => t_.Fee * EntriesOf(t_, user_no_);
+        /// <summary>The buy-in and fee of a player's n_-th entry of a tournament (a re-entry's: its row of the form's different
+        /// buy-ins, the last row for those after it; none: the first entry's).</summary>
+        private static (long BuyIn, long Fee) CostOf(Tournament t_, int n_) =>
+            n_ < 2 || t_.ReEntryCosts.Count == 0 ? (t_.BuyIn, t_.Fee) : t_.ReEntryCosts[System.Math.Min(n_ - 2, t_.ReEntryCosts.Count - 1)];
+
+        /// <summary>The fees a player of a tournament paid (each entry's).</summary>
+        private static long FeeOf(Tournament t_, long user_no_) => Enumerable.Range(1, EntriesOf(t_, user_no_)).Sum(n => CostOf(t_, n).Fee);
+
+        /// <summary>What a player of a tournament paid for its re-entries (their buy-ins and fees).</summary>
+        private static long ReEntriesPaidOf(Tournament t_, long user_no_) =>
+            Enumerable.Range(2, System.Math.Max(0, EntriesOf(t_, user_no_) - 1)).Sum(n => CostOf(t_, n).BuyIn + CostOf(t_, n).Fee);
 
         /// <summary>An ended tournament of a club, for one of its admins or agents (a player gets club_not_master).</summary>
         private Tournament ClubTour(LobbySession s_, int club_no_, int tour_no_, out Club c_, out _e_err_t err_)
@@ -217,7 +226,7 @@ namespace Server
                 res.fee = t.Fee;
                 res.total_buy_in = t.BuyIn * players.Count;
                 res.total_re_entry = t.BuyIn * (entries - players.Count);
-                res.total_fee = t.Fee * entries;
+                res.total_fee = players.Sum(u => FeeOf(t, u));
                 res.entries = entries;
                 res.state = (byte)_e_game_state.end;
                 res.name = t.Name;
@@ -225,8 +234,8 @@ namespace Server
             s_.Link.Send(res, req.request_uid);
         }
 
-        /// <summary>A tournament's players ranked by the sort field (fee or buy-in paid, or prize; the hands of a tournament are
-        /// not kept, so 0), their prizes and bounties as winnings.</summary>
+        /// <summary>A tournament's players ranked by the sort field (fee, buy-in or re-entries paid, prize, or hands the game
+        /// servers logged for the player), their prizes and bounties as winnings.</summary>
         private void ClubDataTGRank(LobbySession s_, PacketObject po_)
         {
             var req = new lcs_club.P_Club_Data_TG_Rank_REQ();
@@ -236,7 +245,9 @@ namespace Server
             if (t != null)
             {
                 System.Func<(long UserNo, string Name, int Rank, long Prize), long> value = req.order_field == "fee" ? x => FeeOf(t, x.UserNo)
-                    : req.order_field == "buyin" ? x => t.BuyIn * EntriesOf(t, x.UserNo) : req.order_field == "prize" ? x => x.Prize : x => 0L;
+                    : req.order_field == "buyin" ? x => t.BuyIn * EntriesOf(t, x.UserNo) : req.order_field == "prize" ? x => x.Prize
+                    : req.order_field == "reentry" ? x => ReEntriesPaidOf(t, x.UserNo)
+                    : req.order_field == "hands" ? x => _state.Accounts.TryGetValue(x.UserNo, out Account a) ? _state.TourHandsOf(t.TourNo, a).Count : 0L : x => 0L;
                 var places = t.Places.OrderByDescending(value).ThenBy(x => x.Rank).ToList();
                 res.total_cnt = places.Count;
                 res.data_list = Page(places, req.s_idx, req.page_size).Select(x =>

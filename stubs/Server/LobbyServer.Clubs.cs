@@ -1198,8 +1198,8 @@ namespace Server
             if (res.err_cd == _e_err_t.no_error) ClubChanged(c);
         }
 
-        /// <summary>A club MTT's values from its form (or a saved template's): host settings, fee, guarantee and re-entries (a re-entry's
-        /// own cost: the first row's), late registration's minutes and registration start, bounty (its kind, PKO or KO, and its share
+        /// <summary>A club MTT's values from its form (or a saved template's): host settings, fee, guarantee and re-entries (each re-entry's
+        /// own cost: its row's), late registration's minutes and registration start, bounty (its kind, PKO or KO, and its share
         /// of the buy-in), payout scheme and least and most players.</summary>
         private Tournament MttValues(Tournament t, lcs._s_club_mtt_option o)
         {
@@ -1207,7 +1207,7 @@ namespace Server
             t.Fee = o.buyin_cost?.fee ?? 0;
             t.Guarantee = o.guaranteed;
             t.ReEntries = o.re_entry_cnt;
-            t.ReEntryCost = o.re_entry_diff_buyin_yn && o.re_entry_cost_list?.Count > 0 ? o.re_entry_cost_list[0].buyin + o.re_entry_cost_list[0].fee : 0;
+            if (o.re_entry_diff_buyin_yn && o.re_entry_cost_list != null) t.ReEntryCosts = o.re_entry_cost_list.Select(r => (r.buyin, r.fee)).ToList();
             t.LrMinutes = o.lr_minute;
             t.RegStart = o.reg_start_dt;
             t.BountyTy = (byte)o.bount_ty;

@@ -361,7 +361,7 @@ namespace Server
                 re_entry_cnt = t_.ReEntries,
                 guaranteed = t_.Guarantee,
                 authorized = false,
-                re_entry_cost = t_.ReEntryCost > 0 ? t_.ReEntryCost : t_.PoolBuyIn + t_.Fee,
+                re_entry_cost = CostOf(t_, 2).BuyIn - t_.Bounty + CostOf(t_, 2).Fee,
                 award_ty = GameServer.AwardType(t_),
                 total_prize_name = GameServer.PrizeName(t_),
                 total_prize_curr_symbol = _e_currency_symbol.USD,
@@ -908,8 +908,8 @@ namespace Server
                 t.Entries.TryGetValue(s_.Account.UserNo, out entries);
                 bool has_ticket = t.TicketCurrency == 0 || Balance(s_.Account, t.TicketCurrency) > 0;
                 res.si_no = (_e_si_no)t.SiNo;
-                res.buyin = t.PoolBuyIn;
-                res.fee = t.Fee;
+                res.buyin = CostOf(t, entries + 1).BuyIn - t.Bounty;
+                res.fee = CostOf(t, entries + 1).Fee;
                 res.bounty_chip = t.Bounty;
                 res.club_balance = t.ClubNo != 0 && _state.Clubs.ContainsKey(t.ClubNo) && _state.Clubs[t.ClubNo].Members.ContainsKey(s_.Account.UserNo) ? _state.Clubs[t.ClubNo].Members[s_.Account.UserNo] : 0;
                 res.last_entry_no = entries;
@@ -945,6 +945,7 @@ namespace Server
             if (err == _e_err_t.no_error)
             {
                 t.Entries.TryGetValue(s_.Account.UserNo, out entries);
+                long cost = CostOf(t, entries + 1).BuyIn + CostOf(t, entries + 1).Fee;
                 bool registered = t.Registered.Contains(s_.Account.UserNo);
                 long club_chips = 0;
                 Club club = null;
@@ -958,7 +959,7 @@ namespace Server
                     err = _e_err_t.mtt_ls_cant_buyin;
                 else if (t.TicketCurrency != 0 && Balance(s_.Account, t.TicketCurrency) <= 0)
                     err = _e_err_t.not_have_satellite_ticket;
-                else if (club != null && club_chips < t.BuyIn + t.Fee)
+                else if (club != null && club_chips < cost)
                     err = _e_err_t.lack_clubchip_tournaments;
                 else
                 {
@@ -971,9 +972,9 @@ namespace Server
                     }
                     else if (club != null)
                     {
-                        club.Members[s_.Account.UserNo] = club_chips - (t.BuyIn + t.Fee);
+                        club.Members[s_.Account.UserNo] = club_chips - cost;
                         res.balance = club.Members[s_.Account.UserNo];
-                        res.change_balance = -(t.BuyIn + t.Fee);
+                        res.change_balance = -cost;
                     }
                     t.Registered.Add(s_.Account.UserNo);
                     entries = (byte)(entries + 1);

@@ -176,8 +176,10 @@ namespace Server
         public int MinPlayers = 2;
         public int MaxPlayers = 100;
         public byte ReEntries = 1;
-        /// <summary>The host's guaranteed prize, and what one re-entry costs (buy-in and fee; 0: as the first entry).</summary>
-        public long Guarantee, ReEntryCost;
+        /// <summary>The host's guaranteed prize.</summary>
+        public long Guarantee;
+        /// <summary>What each re-entry costs, in order (buy-in and fee; the last for the re-entries after it; none: as the first entry).</summary>
+        public List<(long BuyIn, long Fee)> ReEntryCosts = new List<(long, long)>();
         /// <summary>Late registration's minutes after the start, and when registration opens (Unix seconds; 0: a day before the start).</summary>
         public int LrMinutes = 30;
         public long RegStart;
