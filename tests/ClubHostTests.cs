@@ -7,7 +7,8 @@ namespace Tests
     {
         // #11.9: the owner of a club MTT opens its host settings, picks a new start time on the time picker's wheels (a drag of
         // the minute wheel one step on) and confirms: Club_Set_StartTime is sent, the server stores the time and the club's
-        // list shows it. A start the owner drags into the past (today, hours back) is refused by the picker.
+        // list shows it. A start the owner drags into the past (today, hours back, or 00:00 where the wheel stops; the minutes to
+        // :00, so that it has passed at any time of day) is refused by the picker.
         // #42.4: the MTT is a PKO bounty tournament, half of its buy-in the bounty: the list row marks it PKO and the
         // information splits the buy-in into the prize pool's part, the bounty and the fee, and names the bounty; the owner
         // registers for it from the information before opening its host settings. Its re-entry line charges the whole entry
@@ -23,7 +24,7 @@ namespace Tests
                 "click _host_setting_btn", "wait 2", "click _startTimeButton", "wait 2",
                 "scroll _minute/_view 1", "wait 1", "screen", "click _confirmButton", "wait 5", "screen",
                 "click _host_setting_btn", "wait 2", "click _startTimeButton", "wait 2",
-                "scroll _date/_view -1", "scroll _hour/_view -30", "click _confirmButton", "wait 1", "screen"]).Split("\n--\n");
+                "scroll _date/_view -1", "scroll _hour/_view -30", "scroll _minute/_view -30", "click _confirmButton", "wait 1", "screen"]).Split("\n--\n");
             Assert.Equal(6, parts.Length);
             Assert.Contains("_bountyAmountText \"Bounty: 1/2 of the buy-in\"", parts[0]);
             Assert.Matches("_label \"Big MTT\"(.|\n)*?_bountyObj\n *_pkoBountyObj\n *_enter_button", parts[1]);
