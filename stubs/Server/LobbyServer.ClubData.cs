@@ -187,6 +187,9 @@ namespace Server
         private static (long BuyIn, long Fee) CostOf(Tournament t_, int n_) =>
             n_ < 2 || t_.ReEntryCosts.Count == 0 ? (t_.BuyIn, t_.Fee) : t_.ReEntryCosts[System.Math.Min(n_ - 2, t_.ReEntryCosts.Count - 1)];
 
+        /// <summary>The buy-ins a player of a tournament paid (each entry's).</summary>
+        private static long BuyInsOf(Tournament t_, long user_no_) => Enumerable.Range(1, EntriesOf(t_, user_no_)).Sum(n => CostOf(t_, n).BuyIn);
+
         /// <summary>The fees a player of a tournament paid (each entry's).</summary>
         private static long FeeOf(Tournament t_, long user_no_) => Enumerable.Range(1, EntriesOf(t_, user_no_)).Sum(n => CostOf(t_, n).Fee);
 
@@ -225,7 +228,7 @@ namespace Server
                 res.buy_in = t.BuyIn;
                 res.fee = t.Fee;
                 res.total_buy_in = t.BuyIn * players.Count;
-                res.total_re_entry = t.BuyIn * (entries - players.Count);
+                res.total_re_entry = players.Sum(u => BuyInsOf(t, u)) - res.total_buy_in;
                 res.total_fee = players.Sum(u => FeeOf(t, u));
                 res.entries = entries;
                 res.state = (byte)_e_game_state.end;
@@ -245,7 +248,7 @@ namespace Server
             if (t != null)
             {
                 System.Func<(long UserNo, string Name, int Rank, long Prize), long> value = req.order_field == "fee" ? x => FeeOf(t, x.UserNo)
-                    : req.order_field == "buyin" ? x => t.BuyIn * EntriesOf(t, x.UserNo) : req.order_field == "prize" ? x => x.Prize
+                    : req.order_field == "buyin" ? x => BuyInsOf(t, x.UserNo) : req.order_field == "prize" ? x => x.Prize
                     : req.order_field == "reentry" ? x => ReEntriesPaidOf(t, x.UserNo)
                     : req.order_field == "hands" ? x => _state.Accounts.TryGetValue(x.UserNo, out Account a) ? _state.TourHandsOf(t.TourNo, a).Count : 0L : x => 0L;
                 var places = t.Places.OrderByDescending(value).ThenBy(x => x.Rank).ToList();

@@ -130,11 +130,11 @@ namespace Server
         }
 
         // the prize pool, the lobby's and the game server's (Prize), all of it paid to the winner: the final's T$1,000 (T-dollars
-        // are kept in hundredths), a ticket prize one ticket, else the buy-ins taken (entries and re-entries bought, less a bounty
-        // tournament's bounty parts; the house player's seat is none), at least the guarantee
+        // are kept in hundredths), a ticket prize one ticket, else the buy-ins taken (entries and re-entries bought, each at its
+        // own buy-in, less a bounty tournament's bounty parts; the house player's seat is none), at least the guarantee
         internal static long TotalPrize(Tournament t_)
         {
-            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 100000 : t_.PrizeTicket != 0 ? 1 : Math.Max(t_.Guarantee, t_.PoolBuyIn * t_.Entries.Values.Sum(e => e));
+            return t_.PrizeTicket == (byte)_e_currency.tdollar ? 100000 : t_.PrizeTicket != 0 ? 1 : Math.Max(t_.Guarantee, t_.Entries.Keys.Sum(u => BuyInsOf(t_, u)) - t_.BountyPool);
         }
 
         private static lcs._s_open_tour_info OpenTourInfo(Tournament t_)
@@ -1703,9 +1703,12 @@ namespace Server
                     end_time = PlaceOf(t, me) == 0 ? 0 : t.Finished.TryGetValue(me, out long end) ? end : t.End,
                     hand_cnt = _state.TourHandsOf(t.TourNo, s_.Account).Count,
                     rank = PlaceOf(t, me) > 0 ? PlaceOf(t, me) : -1,
-                    // a ticket's name, else a club tournament's prize in the club's chips (kept in hundredths) with the player's bounties, as its result reads
-                    my_prize = PrizeOf(t, me) == 0 ? "" : t.PrizeTicket != 0 ? GameServer.PrizeName(t)
-                        : ((PrizeOf(t, me) + (t.BountyWon.TryGetValue(me, out long bounty) ? bounty : 0)) / 100m).ToString("#,0.##", System.Globalization.CultureInfo.InvariantCulture),
+                    // T-dollars as the game writes them, a ticket's name, else a club tournament's prize in the club's chips (kept in
+                    // hundredths) with the player's bounties (a player out of the places: its bounties alone), as its result reads
+                    my_prize = PrizeOf(t, me) != 0 && t.PrizeTicket == (byte)_e_currency.tdollar ? PrizeOf(t, me).ToPrizeString_LDollar(true)
+                        : PrizeOf(t, me) != 0 && t.PrizeTicket != 0 ? GameServer.PrizeName(t)
+                        : PrizeOf(t, me) + (t.BountyWon.TryGetValue(me, out long bounty) ? bounty : 0) == 0 ? ""
+                        : ((PrizeOf(t, me) + bounty) / 100m).ToString("#,0.##", System.Globalization.CultureInfo.InvariantCulture),
                     is_final_satellite_stage = t.Stage == (byte)Tour._e_satellite_stage.stage_final,
                     brand = "",
                     max_seat = t.MaxSeat,
