@@ -95,7 +95,7 @@ namespace RALVEREL
         public void OnCompleteShow()
         {
             foreach (AIIChip chip in _aiiChips)
-                chip.DOPlay();
+                chip.DoPlay();
 
             if (_turn_yn)
             {
