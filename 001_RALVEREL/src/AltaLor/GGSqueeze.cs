@@ -1243,6 +1243,7 @@ namespace AltaLor
                 }
             }
 
+            pageDragging = false;
             SetTween(true);
             TweenForward(true, secs_);
         }
