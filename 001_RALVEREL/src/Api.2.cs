@@ -63,7 +63,7 @@ namespace RALVEREL
                 www.SetRequestHeader("Authorization", Domains.PublicKey);
 
                 //send
-                await www.SendWebRequest();
+                try { await www.SendWebRequest(); } catch (UnityWebRequestException) { }
 
                 float endTime = Time.realtimeSinceStartup;
                 duration = endTime - startTime;
@@ -151,7 +151,7 @@ namespace RALVEREL
 
                 www.timeout = 10;
                 //send
-                await www.SendWebRequest();
+                try { await www.SendWebRequest(); } catch (UnityWebRequestException) { }
 
                 float endTime = Time.realtimeSinceStartup;
                 duration = endTime - startTime;
@@ -228,7 +228,7 @@ namespace RALVEREL
                 } : null;
                 www.timeout = 10;
 
-                await www.SendWebRequest();
+                try { await www.SendWebRequest(); } catch (UnityWebRequestException) { }
 
                 float endTime = Time.realtimeSinceStartup;
                 duration = endTime - startTime;
@@ -292,9 +292,10 @@ namespace RALVEREL
 
                 var www = UnityWebRequestTexture.GetTexture(uri);
                 www.certificateHandler = certificateHandler;
+                www.disposeCertificateHandlerOnDispose = false;
                 www.timeout = 10;
 
-                await www.SendWebRequest();
+                try { await www.SendWebRequest(); } catch (UnityWebRequestException) { }
 
                 float endTime = Time.realtimeSinceStartup;
                 duration = endTime - startTime;
@@ -361,7 +362,7 @@ namespace RALVEREL
                 var www = UnityWebRequest.Get(uri);
                 www.timeout = 10;
 
-                await www.SendWebRequest();
+                try { await www.SendWebRequest(); } catch (UnityWebRequestException) { }
 
                 float endTime = Time.realtimeSinceStartup;
                 duration = endTime - startTime;
@@ -428,10 +429,11 @@ namespace RALVEREL
                 if (certificateHandler != null)
                 {
                     www.certificateHandler = certificateHandler;
+                    www.disposeCertificateHandlerOnDispose = false;
                 }
                 www.timeout = 10;
 
-                await www.SendWebRequest();
+                try { await www.SendWebRequest(); } catch (UnityWebRequestException) { }
 
                 float endTime = Time.realtimeSinceStartup;
                 duration = endTime - startTime;

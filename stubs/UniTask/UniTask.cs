@@ -171,13 +171,29 @@ namespace Cysharp.Threading.Tasks
             }
         }
 
-        // await on a Unity AsyncOperation (scene loads, UnityWebRequest.SendWebRequest()): done when isDone.
+        // await on a Unity AsyncOperation (scene loads, UnityWebRequest.SendWebRequest()): done when isDone;
+        // a request that ends in a connection, protocol or data processing error throws UnityWebRequestException.
         public static UniTask.Awaiter GetAwaiter(this UnityEngine.Networking.UnityWebRequestAsyncOperation asyncOperation)
         {
-            if (asyncOperation == null || asyncOperation.isDone) return UniTask.CompletedTask.GetAwaiter();
+            if (asyncOperation == null) return UniTask.CompletedTask.GetAwaiter();
             var tcs = new TaskCompletionSource<bool>();
-            asyncOperation.completed += _ => tcs.TrySetResult(true);
+            void Done()
+            {
+                var request = asyncOperation.webRequest;
+                if (request.result == UnityEngine.Networking.UnityWebRequest.Result.ConnectionError
+                    || request.result == UnityEngine.Networking.UnityWebRequest.Result.ProtocolError
+                    || request.result == UnityEngine.Networking.UnityWebRequest.Result.DataProcessingError)
+                    tcs.TrySetException(new UnityWebRequestException(request));
+                else tcs.TrySetResult(true);
+            }
+            if (asyncOperation.isDone) Done();
+            else asyncOperation.completed += _ => Done();
             return new UniTask(tcs.Task).GetAwaiter();
         }
+    }
+
+    public class UnityWebRequestException : Exception
+    {
+        public UnityWebRequestException(UnityEngine.Networking.UnityWebRequest unityWebRequest) : base(unityWebRequest.error) { }
     }
 }

@@ -53,7 +53,7 @@ namespace Localization
                 using (var req = UnityWebRequest.Get(uri))
                 {
                     req.timeout = 10;
-                    await req.SendWebRequest();
+                    try { await req.SendWebRequest(); } catch (UnityWebRequestException) { }
 
                     if (!string.IsNullOrWhiteSpace(req.error))
                     {
