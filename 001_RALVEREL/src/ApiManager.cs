@@ -312,7 +312,8 @@ namespace RALVEREL
             JsonData data = JsonMapper.ToObject(getMaintenanceResult.DownloadHandlerText.Replace("\r\n", string.Empty));
             MaintenanceStart = (string)data["start_dt"];
             MaintenanceEnd = (string)data["end_dt"];
-            MaintenanceMsg = (string)data[GlobalFunction.GetLangDBString(LocalizationService.Instance.GetLanguageId())];
+            var langKey = GlobalFunction.GetLangDBString(LocalizationService.Instance.GetLanguageId());
+            MaintenanceMsg = GlobalFunction.JsonDataContainsKey(data, langKey) ? (string)data[langKey] : string.Empty;
 
             if (DateTime.Now >= GlobalTimeManager.ToLocalTime(MaintenanceStart) &&
                 DateTime.Now <= GlobalTimeManager.ToLocalTime(MaintenanceEnd)) return true;
