@@ -60,7 +60,7 @@ namespace RALVEREL
 			_get_list_text.text = LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("label_update_check");
 
 			// validation check start
-			FSMonoSingleton<AssetBundleManager>.Instance.GetBrandInfoListAsync().Forget();
+			FSMonoSingleton<AssetBundleManager>.Instance.GetBrandInfoListAsync(false).Forget();
 
 			_update_check_coroutine = StartCoroutine(UpdateCheckSlider());
 
