@@ -34,6 +34,7 @@ namespace RALVEREL
 
         private void OnDisable()
         {
+            _close_coroutine = null;
             if (_coroutine != null)
             {
                 StopCoroutine(_coroutine);
@@ -93,6 +94,7 @@ namespace RALVEREL
                 yield return new WaitForSeconds(_move_duration);
             }
 
+            _close_coroutine = null;
             callback_(false);
         }
     }
