@@ -178,10 +178,7 @@ namespace RALVEREL
             }
 
             // min, max 가 같다면 슬라이더바 숨김.
-            if (tableInfo.GetMinimumBuyin() == tableInfo.GetMaximumBuyin())
-            {
-                _slider_obj.gameObject.SetActive(false);
-            }
+            _slider_obj.gameObject.SetActive(tableInfo.GetMinimumBuyin() != tableInfo.GetMaximumBuyin());
 
             Set_Signal_Manager(true);
 
@@ -380,11 +377,8 @@ namespace RALVEREL
             if (_minimum <= _maximum)
                 Invoke("InitializeScrollbar", 0.01f);
 
-            if (!_sliderBuyIn.enabled)
-            {
-                _min_btn.interactable = false;
-                _max_btn.interactable = false;
-            }
+            _min_btn.interactable = _sliderBuyIn.enabled;
+            _max_btn.interactable = _sliderBuyIn.enabled;
         }
 
         private void DisplayBuyInAmount(long amount_)
@@ -417,7 +411,7 @@ namespace RALVEREL
 
             // At zero the popup closes by itself, which goes through ClosePopup and sends a cancel
             // if nothing was confirmed.
-            if (_remainSecs == 0)
+            if (_remainSecs == 0 && _left_time_obj.activeSelf)
             {
                 OnClickClose();
             }
@@ -461,6 +455,10 @@ namespace RALVEREL
             {
                 var divideValue = MathExtensions.SafeDivide(amount, _bigBlind);
                 amount = ((long)divideValue) * _bigBlind;
+                if (amount < _minimum)
+                {
+                    amount = _minimum;
+                }
             }
 
             // Guards against going above the maximum after rounding.
