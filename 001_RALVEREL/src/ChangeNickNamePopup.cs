@@ -56,6 +56,7 @@ namespace RALVEREL
                 _charge_objs[i].gameObject.SetActive(false);
             }
             _nickname_inputfield.text = FSMonoSingleton<AccountManager>.Instance.GetNickName();
+            _nickname_inputfield.enabled = true;
             _available_txt.text = "";
             _shop_btn_txt.text = LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("btn_change");
             ShowNeedMoneyMsg(false);
