@@ -167,7 +167,7 @@ namespace RALVEREL
 		{
 			int idx = GetDisplaySeatIdx(seat_idx_);
 
-			PlayerSeat_ChatEmoji obj = _chatEmojis[idx];
+			PlayerSeat_ChatEmoji obj = idx < _chatEmojis.Count ? _chatEmojis[idx] : null;
 			// Bubbles can be destroyed by Clear, so these handlers return early instead of
 			// touching a missing object.
 			if (false == Util.UnityObjectExtensions.IsAssigned(obj))
@@ -183,7 +183,7 @@ namespace RALVEREL
 		{
 			int idx = GetDisplaySeatIdx(seat_idx_);
 
-			PlayerSeat_ChatEmoji obj = _chatEmojis[idx];
+			PlayerSeat_ChatEmoji obj = idx < _chatEmojis.Count ? _chatEmojis[idx] : null;
 			if (false == Util.UnityObjectExtensions.IsAssigned(obj))
 			{
 				return;
@@ -196,7 +196,7 @@ namespace RALVEREL
 		{
 			int idx = GetDisplaySeatIdx(seat_idx_);
 
-			PlayerSeat_ChatEmoji obj = _chatEmojis[idx];
+			PlayerSeat_ChatEmoji obj = idx < _chatEmojis.Count ? _chatEmojis[idx] : null;
 			if (false == Util.UnityObjectExtensions.IsAssigned(obj))
 			{
 				return;
