@@ -86,11 +86,15 @@ namespace RALVEREL
 		}
 
 		/// <summary>
-		/// Pots are only dropped from the list here, not destroyed, while seat chips and ani pots
-		/// are destroyed.
+		/// Pots, seat chips and ani pots are destroyed here.
 		/// </summary>
 		public override void Clear()
 		{
+			foreach (var pot in _potChipsList)
+			{
+				if (pot != null)
+					Destroy(pot.gameObject);
+			}
 			_potChipsList.Clear();
 			foreach (var info in _playerChips)
 			{
