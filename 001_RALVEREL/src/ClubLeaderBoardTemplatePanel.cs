@@ -96,6 +96,7 @@ namespace RALVEREL
             if (dataIdx >= 0)
             {
                 _scroll.Data.RemoveOne(dataIdx);
+                _recvDataIdx--;
             }
 
             // An emptied list is reset so the scroll shows its empty state.
