@@ -56,10 +56,10 @@ namespace RALVEREL
                 for (int i = prev_cnt - total_cnt_; i > 0; i--)
                     _lists.RemoveAt(_lists.Count - 1);
 
-                // Pads the front with null rows when start_idx_ is beyond the list.
+                // Pads the end with null rows when start_idx_ is beyond the list.
                 if (_lists.Count < start_idx_)
                     for (int i = start_idx_ + 1 - _lists.Count; i > 0; i--)
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
 
                 int idx = start_idx_;
                 foreach (var model in lists_)

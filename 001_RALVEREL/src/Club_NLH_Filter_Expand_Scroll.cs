@@ -68,12 +68,12 @@ namespace RALVEREL
 
                 if (_lists.Count < start_idx_)
                 {
-                    // Pads the front with nulls until start_idx_ is a valid index.
+                    // Pads the end with nulls until start_idx_ is a valid index.
                     var insertCount = start_idx_ + 1 - _lists.Count;
 
                     for (int i = 0; i < insertCount; i++)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

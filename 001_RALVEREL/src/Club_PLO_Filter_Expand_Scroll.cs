@@ -61,7 +61,7 @@ namespace RALVEREL
                 {
                     int numberOfEmptyItemsToAdd = start_idx_ + 1 - _lists.Count;
                     for (int i = 0; i < numberOfEmptyItemsToAdd; i++)
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                 }
 
                 int idx = start_idx_;

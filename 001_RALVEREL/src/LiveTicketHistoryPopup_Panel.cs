@@ -144,7 +144,7 @@ namespace RALVEREL
                     int add_count = (start_idx_ + 1) - _lists.Count;
                     for (int i = 0; i < add_count; i++)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

@@ -126,11 +126,11 @@ namespace RALVEREL
 		        
 		        if (_lists.Count < _pk.s_idx)
 		        {
-			        // Pads with nulls at the front so that index s_idx exists before the page is
+			        // Pads with nulls at the end so that index s_idx exists before the page is
 			        // written.
 			        int insert_cnt = (_pk.s_idx + 1) - _lists.Count;
 			        for (int i = 0; i < insert_cnt; i++)
-				        _lists.Insert(0, null);
+				        _lists.Add(null);
 		        }
 
 		        int idx = _pk.s_idx;

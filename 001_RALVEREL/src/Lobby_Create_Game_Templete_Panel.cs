@@ -242,11 +242,11 @@ namespace RALVEREL
                 // 리스트를 넘어서 인덱스가 들어오는 방어코드 
                 if (_lists.Count < start_idx_)
                 {
-                    // Pads the front with null slots so start_idx_ is a valid index before
-                    // writing. Example: 3 rows and start 5 inserts 3 nulls, giving 6.
+                    // Pads the end with null slots so start_idx_ is a valid index before
+                    // writing. Example: 3 rows and start 5 adds 3 nulls, giving 6.
                     for (int i = (start_idx_ + 1) - _lists.Count; i > 0; i--)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }//..if (_lists.Count < start_idx_)
 

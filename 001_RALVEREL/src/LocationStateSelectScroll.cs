@@ -64,12 +64,12 @@ namespace RALVEREL
                 // 빈 객체 인덱싱
                 if (_lists.Count < start_idx_)
                 {
-                    // Pads with nulls at the front so start_idx_ falls inside the list, e.g. a
-                    // count of 2 with start_idx_ 5 inserts 4 nulls.
+                    // Pads with nulls at the end so start_idx_ falls inside the list, e.g. a
+                    // count of 2 with start_idx_ 5 adds 4 nulls.
                     _remove_cnt = start_idx_ + 1 - _lists.Count;
                     for (i = 0; i < _remove_cnt; ++i)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

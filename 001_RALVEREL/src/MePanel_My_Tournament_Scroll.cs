@@ -73,15 +73,15 @@ namespace RALVEREL
                     _lists.RemoveAt(_lists.Count - 1);
                 }
 
-                // Pads the front with nulls so the page can be written at start_idx_ when fewer
-                // slots exist. Example: 0 slots and start_idx_ 10 insert 11 nulls.
+                // Pads the end with nulls so the page can be written at start_idx_ when fewer
+                // slots exist. Example: 0 slots and start_idx_ 10 add 11 nulls.
                 if (_lists.Count < start_idx_)
                 {
                     int p_null_list_cnt = start_idx_ + 1 - _lists.Count;
 
                     for (int i = 0; i < p_null_list_cnt; i++)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

@@ -79,12 +79,12 @@ namespace RALVEREL
                 // 시작위치 보다 기존 리스트가 적으면 빈 리스트를 채워넣는다 
                 if (_lists.Count < start_idx_)
                 {
-                    // Pads with nulls at the front until the list is longer than start_idx_.
-                    // Example: 3 items and start_idx_ 10 inserts 8, giving 11, so index 10 exists.
+                    // Pads with nulls at the end until the list is longer than start_idx_.
+                    // Example: 3 items and start_idx_ 10 adds 8, giving 11, so index 10 exists.
                     int loop = start_idx_ + 1 - _lists.Count;
                     for (int i = 0; i < loop; ++i)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

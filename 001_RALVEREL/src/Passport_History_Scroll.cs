@@ -62,13 +62,12 @@ namespace RALVEREL
                 // 빈 자리 채우기
                 if (_lists.Count < start_idx_)
                 {
-                    // This pads up to start_idx_ + 1 slots at the front, one more than needed;
-                    // e.g. with 0 held and start 20, 21 nulls are inserted, so the page lands
-                    // shifted by one.
+                    // This pads up to start_idx_ + 1 slots at the end; e.g. with 0 held and
+                    // start 20, 21 nulls are added, and the page overwrites from index 20.
                     int add_cnt = (start_idx_ + 1 - _lists.Count);
                     for (int i = 0; i < add_cnt; ++i)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

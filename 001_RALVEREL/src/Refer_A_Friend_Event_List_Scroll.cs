@@ -90,7 +90,7 @@ namespace RALVEREL
                     var gap = new_list_offset + 1 - _lists.Count;
                     for (int i =0; i < gap; ++i)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

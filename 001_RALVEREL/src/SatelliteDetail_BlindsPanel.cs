@@ -250,7 +250,7 @@ namespace RALVEREL
 				{
 					var First_cnt = (start_idx_ + 1) - _lists.Count;
 					for (int i = 0; i < First_cnt; ++i)
-						_lists.Insert(0, null);
+						_lists.Add(null);
 				}
 
 				// SOH 추가 및 갱신

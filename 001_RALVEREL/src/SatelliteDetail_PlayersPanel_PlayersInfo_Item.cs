@@ -294,14 +294,14 @@ namespace RALVEREL
                 // 최소 시작길이 채우기 
                 if (_lists.Count < start_idx_)
                 {
-                    // When fewer entries exist than start_idx_, enough nulls are inserted at the
-                    // front that index start_idx_ itself exists; e.g. Count 0 and start_idx_ 3
+                    // When fewer entries exist than start_idx_, enough nulls are added at the
+                    // end that index start_idx_ itself exists; e.g. Count 0 and start_idx_ 3
                     // gives 4 placeholders, so the update loop below overwrites from index 3
                     // onward.
                     int loop = (start_idx_ + 1) - _lists.Count;
                     for (int i = 0; i < loop; i++)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

@@ -69,13 +69,13 @@ namespace RALVEREL
                 // 대기하다가 빈값이 있을 경우 채워준다.
                 if (_lists.Count < start_idx_)
                 {
-                    // Pads at the front so that index start_idx_ exists. Example: count 3, start
-                    // 10 inserts 8 nulls, giving 11 slots.
+                    // Pads at the end so that index start_idx_ exists. Example: count 3, start
+                    // 10 adds 8 nulls, giving 11 slots.
                     int null_insert_count = (start_idx_ + 1) - _lists.Count;
 
                     for (int n = 0; n < null_insert_count; n++)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

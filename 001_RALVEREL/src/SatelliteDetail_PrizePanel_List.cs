@@ -120,12 +120,12 @@ namespace RALVEREL
                 // 대기하다가 빈값이 있을 경우 채워준다.
                 if (_lists.Count < start_idx_)
                 {
-                    // Example: count 2, start 5 inserts 4 nulls at the front, giving 6 slots.
+                    // Example: count 2, start 5 adds 4 nulls at the end, giving 6 slots.
                     int null_insert_count = (start_idx_ + 1) - _lists.Count;
 
                     for (int n = 0; n < null_insert_count; n++)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

@@ -93,12 +93,12 @@ namespace RALVEREL
                 // 대기하다가 빈값이 있을 경우 채워준다.
                 if (_lists.Count < start_idx_)
                 {
-                    // Example: count 0, start 30 inserts 31 nulls, so index 30 exists.
+                    // Example: count 0, start 30 adds 31 nulls, so index 30 exists.
                     int null_insert_count = (start_idx_ + 1) - _lists.Count;
 
                     for (int n = 0; n < null_insert_count; n++)
                     {
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                     }
                 }
 

@@ -156,7 +156,7 @@ namespace RALVEREL
 			 			int _add_format_cnt = start_idx_ + 1 - _lists.Count;
 			 			for( int i = 0; i < _add_format_cnt; ++ i )
 			 			{
-			 				_lists.Insert( 0, null );
+			 				_lists.Add( null );
 			 			}
 			 		}
 

@@ -66,13 +66,13 @@ namespace RALVEREL
                 for (int i = 0; i < remove_count; i++)
                     _lists.RemoveAt(_lists.Count - 1);
 
-                // Pads the front with nulls when the page starts past the current end. Example:
-                // Count 2, start 5 gives 5+1-2=4 nulls inserted at index 0, making Count 6.
+                // Pads the end with nulls when the page starts past the current end. Example:
+                // Count 2, start 5 gives 5+1-2=4 nulls added at the end, making Count 6.
                 if (_lists.Count < start_idx_)
                 {
                     var add_null_count = start_idx_ + 1 - _lists.Count;
                     for (int i = 0; i < add_null_count; i++)
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                 }
                 var add_idx = start_idx_;
                 foreach (var list in lists_)
@@ -216,7 +216,7 @@ namespace RALVEREL
                 {
                     var add_null_count = start_idx_ + 1 - _lists.Count;
                     for (int i = 0; i < add_null_count; i++)
-                        _lists.Insert(0, null);
+                        _lists.Add(null);
                 }
                 var add_idx = start_idx_;
                 foreach (var list in lists_)

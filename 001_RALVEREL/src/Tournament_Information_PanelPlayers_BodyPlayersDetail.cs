@@ -66,11 +66,11 @@ namespace RALVEREL
         //  시작 인원부터 채움
         if (_lists.Count < start_idx_)
         {
-          // Inserts at the front so the page lands at start_idx_, with one more slot than the gap
+          // Pads at the end so the page lands at start_idx_, with one more slot than the gap
           // needs.
           cnt_ = (start_idx_ + 1) - _lists.Count;
           for (int i = 0; i < cnt_; i++)
-            _lists.Insert(0, null);
+            _lists.Add(null);
         }
 
         int idx = start_idx_;

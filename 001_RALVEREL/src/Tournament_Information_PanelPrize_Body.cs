@@ -120,14 +120,14 @@ namespace RALVEREL
                     _lists.RemoveAt(_lists.Count - 1);
                 }
 
-                // Pads the front with empty rows so start_idx_ becomes a valid index before
+                // Pads the end with empty rows so start_idx_ becomes a valid index before
                 // writing.
                 if (_lists.Count < start_idx_)
                 {
                     var listCnt = start_idx_ + 1 - _lists.Count;
                     for (int i = 0; i < listCnt; ++i)
                     {
-                        _lists.Insert(0, default(_s_prize_info));
+                        _lists.Add(default(_s_prize_info));
                     }
                 }
 
