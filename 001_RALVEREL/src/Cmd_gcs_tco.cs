@@ -238,9 +238,10 @@ namespace RALVEREL {
         // dialog is open.
         tableInfoByGcKey.GetSession()?.SetNoUse(true);
         LazySingleton<SocketManager>.Instance.req_relay_disconnect(_gcKey);
-        // GetGameTable() is not null-checked here as it is in the other handlers, so this line
-        // assumes the table view still exists when the final result arrives.
-        tableInfoByGcKey.GetGameTable().CloseAllPopup();
+        // Popups are closed only when the table view still exists when the final result arrives.
+        GameTable gameTable = tableInfoByGcKey.GetGameTable();
+        if (gameTable != null)
+          gameTable.CloseAllPopup();
         // When process_stage_yn is false the tournament never got going, and one of two
         // cancellation boxes is shown. Only pressing OK closes the table; closing the box any
         // other way leaves the table open.
