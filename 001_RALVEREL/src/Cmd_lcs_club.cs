@@ -95,6 +95,10 @@ namespace RALVEREL
                 foreach (var lobby_update_data in _pk.list)
                 {
                     var club_info = RALVEREL.ClubManager.Instance.GetClubInfoByClubNo(lobby_update_data.club_no);
+                    if (null == club_info)
+                    {
+                        continue;
+                    }
                     club_info.union_no = lobby_update_data.union_no;
                     club_info.club_game_cnt = lobby_update_data.club_game_cnt;
                     club_info.players = lobby_update_data.players;
