@@ -1420,7 +1420,7 @@ namespace RALVEREL
                             }
                             else
                             {
-                                CallbackEnterTable(E_BUTTON_TYPE.Yes, null);
+                                CallbackEnterTable(E_BUTTON_TYPE.Yes, _pk);
                             }
                         }
                     }
@@ -1466,17 +1466,18 @@ namespace RALVEREL
             }
 
             /// <summary>
-            /// Runs from the prompt or is called directly with Yes and null data. Any other button
-            /// does nothing.
+            /// Runs from the prompt or is called directly with Yes, and with null data or this
+            /// packet as data. Any other button does nothing.
             /// </summary>
             private void CallbackEnterTable(E_BUTTON_TYPE btn_, System.Object data_)
             {
                 if (E_BUTTON_TYPE.Yes == btn_)
                 {
                     // If the tournament already has a gc index at slot 0, a table for it is
-                    // already open, so entering again is skipped. This check also covers a "Yes"
+                    // already open, so entering again is skipped, unless this packet is passed as
+                    // data to enter that slot directly. This check also covers a "Yes"
                     // pressed after the state changed while the message box was open.
-                    if (-1 != LazySingleton<TableInfoManager>.Instance.GetGCIndex(_pk.tour_no, 0))
+                    if (!ReferenceEquals(data_, _pk) && -1 != LazySingleton<TableInfoManager>.Instance.GetGCIndex(_pk.tour_no, 0))
                     {
                         return;
                     }
