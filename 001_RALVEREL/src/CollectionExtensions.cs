@@ -34,8 +34,8 @@ namespace RALVEREL
 
         public static bool TryGetAt<T>(this List<T> l, int index, out T value)
         {
-            // A negative index is not caught here, so the list indexer will throw for it.
-            if (l is null || l.Count <= index)
+            // A negative index is caught here, so the list indexer never sees it.
+            if (l is null || index < 0 || l.Count <= index)
             {
                 value = default(T);
 
