@@ -19,6 +19,11 @@ namespace RALVEREL.Credit
 
         readonly IList<CreditItem> _itemList = new List<CreditItem>();
 
+        bool _isContentPinned;
+        Vector2 _contentPivot;
+        Vector2 _contentAnchorMin;
+        Vector2 _contentAnchorMax;
+
         /// <summary>
         /// An empty or null list returns early and leaves the previous rows in place.
         /// </summary>
@@ -65,14 +70,30 @@ namespace RALVEREL.Credit
                 }
 
                 // Exactly two rows are pinned to the top of the content and scrolling is turned
-                // off. These changes are not undone when a later call brings more rows.
+                // off. These changes are undone when a later call brings more rows.
                 if (2 == itemList.Count)
                 {
                     var content = _scrollView.content;
+                    if (!_isContentPinned)
+                    {
+                        _contentPivot = content.pivot;
+                        _contentAnchorMin = content.anchorMin;
+                        _contentAnchorMax = content.anchorMax;
+                        _isContentPinned = true;
+                    }
                     content.pivot = new Vector2(0.5f, 0);
                     content.anchorMin = new Vector2(0.5f, 1);
                     content.anchorMax = new Vector2(0.5f, 1);
                     _scrollView.enabled = false;
+                }
+                else if (_isContentPinned)
+                {
+                    var content = _scrollView.content;
+                    content.pivot = _contentPivot;
+                    content.anchorMin = _contentAnchorMin;
+                    content.anchorMax = _contentAnchorMax;
+                    _scrollView.enabled = true;
+                    _isContentPinned = false;
                 }
             }
         }
