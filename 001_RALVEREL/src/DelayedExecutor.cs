@@ -105,6 +105,8 @@ namespace RALVEREL
         /// </summary>
         async Task WaitForReady()
         {
+            _dateTimer.SetNow();
+
             while (!_dateTimer.IsReady())
             {
                 await Task.Delay(DetWaitDuration);
