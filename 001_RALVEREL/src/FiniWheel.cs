@@ -23,12 +23,12 @@ public class FiniWheel : InfiniWheel
 
         //UpdateContentはyの値でidxが増加したか判定しているので、ここで正しいidxのItemを生成しておかないといけない。
         int half = (itemCount - 1) / 2;
-        // This fills slots from -half to +half around the selection. Slots before it are blanked.
-        // With itemCount 5, slots 0 and 1 are blank and slots 2 to 4 hold selection, +1 and +2.
+        // This fills slots from -half to +half around the selection. Slots before entry 0 are blanked.
+        // With itemCount 5 and selection 0, slots 0 and 1 are blank and slots 2 to 4 hold selection, +1 and +2.
         for (int i = -half, er= (itemCount + 1) / 2; i < er; ++i)
         {
             int idx = getDataIndex(_curSelection + i);
-            if (i >= 0)
+            if (_curSelection + i >= 0)
             {
                 _items[i - (-half)].Init(itemData[idx], idx);
             }
