@@ -117,10 +117,9 @@ namespace RALVEREL
 
         public void MoveToFirst() => MoveTo(0);
         /// <summary>
-        /// The index is raised before the range check, so from the last panel it moves past the end
-        /// while no panel changes.
+        /// From the last panel the next index is out of range, so nothing changes.
         /// </summary>
-        public void MoveToNext() => MoveTo(++_currentIndex);
+        public void MoveToNext() => MoveTo(_currentIndex + 1);
         public void MoveToLast() => MoveTo(_settings.Length - 1);
     }
 }
