@@ -37,6 +37,7 @@ namespace RALVEREL
             UpdateMembership();
             UpdateNickName(FSMonoSingleton<AccountManager>.Instance.GetNickName());
             UpdateUserAvatar(FSMonoSingleton<AccountManager>.Instance.GetImageName());
+            DispTDollor();
         }
 
         void OnDisable()
