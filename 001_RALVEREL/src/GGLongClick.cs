@@ -71,10 +71,12 @@ public class GGLongClick : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 
         CancelInvoke("OnLongPress");
 
-        // Only one of OnClick and OnLongClickEnd fires per release. _long_click stays true here,
-        // so the next down's EndLongClickInvoke raises OnLongClickEnd again.
-        if (_long_click)
+        // Only one of OnClick and OnLongClickEnd fires per release. _long_click is cleared here,
+        // so the next down's EndLongClickInvoke does not raise OnLongClickEnd again.
+        if (_long_click) {
             OnLongClickEnd.Invoke();
+            _long_click = false;
+        }
         else
             OnClick.Invoke();
     }
