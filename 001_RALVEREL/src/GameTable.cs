@@ -939,11 +939,10 @@ namespace RALVEREL
                 GetTablePopupController().ClosePopup(PopupController.PopupType.Tournament_Infomation);
                 GetTablePopupController().ClosePopup(PopupController.PopupType.Satellite_Information_Popup);
 
-                // Ring and MTT read _club_data_info and GetTourDataInfo differently: the ring
-                // branch and the multiday day lookup do not null-check them, while the other
-                // fields do.
+                // Ring and MTT null-check _club_data_info and GetTourDataInfo before reading
+                // their fields.
                 if (ModuleGameType.IsRing(tableinfo.GetSINo()))
-                    FSMonoSingleton<PopupManager>.Instance.ShowTableHostSettingPopup(TableCommonFuction.GetTablePopupControllerByGCKey(_gc_key), _gc_key, tableinfo._club_data_info.expire_time);
+                    FSMonoSingleton<PopupManager>.Instance.ShowTableHostSettingPopup(TableCommonFuction.GetTablePopupControllerByGCKey(_gc_key), _gc_key, tableinfo._club_data_info == null ? 0 : tableinfo._club_data_info.expire_time);
                 else if (ModuleGameType.IsMtt(tableinfo.GetSINo()))
                 {
                     bool authorization_use_mtt = false;
@@ -958,7 +957,7 @@ namespace RALVEREL
                     FSMonoSingleton<PopupManager>.Instance.ShowHostSettingPopup_Mtt(false, tableinfo.get_tour_no(), _gc_key, tableinfo.GetClubNo(), tableinfo._tour_gamestart_noti == null ? 0 : tableinfo._tour_gamestart_noti.time_start,
                         tableinfo._tour_gamestart_noti == null ? 0 : tableinfo._tour_gamestart_noti.time_reg_start, tableinfo.GetTourState(),
                         authorization_use_mtt,
-                        tableinfo.GetTourDataInfo().multiday_step.GetDay(),
+                        info == null ? 0 : info.multiday_step.GetDay(),
                         pin_of_top_yn);
                 }
                 else if (ModuleGameType.IsSng(tableinfo.GetSINo()))
