@@ -149,7 +149,7 @@ public static class GlobalTourManager
 		if (type_ == _e_award_type.pub_multiple_currency)
 		{
 			// 여러통화 보상(ty가 tdollar만 들어오는데 혹시 모르니 조건 넣옴)
-			if (null == multi_prize_list_)
+			if (null == multi_prize_list_ || 0 == multi_prize_list_.Count)
 				return "";
 
 			// When prizes differ, the label shows the first prize plus a count of the rest. With
