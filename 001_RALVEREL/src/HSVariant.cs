@@ -332,7 +332,7 @@ namespace RALVEREL
 
         public virtual bool GetBool(string key)
         {
-            return GetInt(key) != 0;
+            return IsExistKey(key) && GetInt(key) != 0;
         }
 
         public virtual int GetInt(int key)
