@@ -91,8 +91,8 @@ namespace RALVEREL
             public long[] _bet_chips = new long[4];
             public List<byte> CardHiPos = new List<byte>();
             /// <summary>
-            /// Starts false, not null. A seat that is already false stays false through later win
-            /// rows, so one non-scoop win keeps the whole hand non-scoop.
+            /// Starts false, not null. The seat's first win row sets it; a false stays false through
+            /// later win rows, so one non-scoop win keeps the whole hand non-scoop.
             /// </summary>
             public bool? scoop_yn = false;
             public _s_user()
@@ -491,11 +491,12 @@ namespace RALVEREL
                             int seat_idx = 0;
                             if (TryGetSeat(data.subCode_1, ref seat_idx))
                             {
+                                bool first_win = _users[seat_idx].win_yn == false;
                                 _users[seat_idx].win_yn = true;
                                 bool scoop = data.subCode_2 == _e_game_log_subcode.win_scoop;
-                                    // Keeps an existing false, so one non-scoop win makes the seat
-                                    // non-scoop even if later rows say scoop.
-                                    if(_users[seat_idx].scoop_yn.HasValue && _users[seat_idx].scoop_yn.Value == false)
+                                    // Keeps a false from an earlier win row, so one non-scoop win makes
+                                    // the seat non-scoop even if later rows say scoop.
+                                    if(first_win == false && _users[seat_idx].scoop_yn.HasValue && _users[seat_idx].scoop_yn.Value == false)
                                 {
                                 }
                                 else
