@@ -36,6 +36,7 @@ namespace RALVEREL
 			// Stop running tweens before the resets below, or a live tween could overwrite the
 			// reset color or position on its next update.
 			_imageLargeCard.DOKill();
+			_imageLargeCard.transform.DOKill();
 			_imageLargeCard.color = Color.white;
 			_imageLargeCard.transform.localPosition = Vector3.zero;
 			_imageLargeCard.transform.localRotation = Quaternion.Euler(Vector3.zero);

@@ -25,6 +25,7 @@ namespace RALVEREL
         public void Clear(Transform tf_)
         {
             _imageLargeCard.DOKill();
+            _imageLargeCard.transform.DOKill();
             _imageLargeCard.color = Color.white;
             _imageLargeCard.transform.localPosition = Vector3.zero;
             _imageLargeCard.transform.localRotation = Quaternion.Euler(Vector3.zero);
