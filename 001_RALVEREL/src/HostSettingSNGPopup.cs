@@ -63,7 +63,7 @@ namespace RALVEREL
             SetAuthorized(authorized);
             SetAutoCreate(auto_create);
             _reservationAutho = new ApplyReservation<bool>(authorized, DateTime.Now.AddSeconds(-10), SetAuthorized, CompareAuthorized);
-            _reservationAutoCreate = new ApplyReservation<bool>(authorized, DateTime.Now.AddSeconds(-10), SetAutoCreate, CompareAutoCrate);
+            _reservationAutoCreate = new ApplyReservation<bool>(auto_create, DateTime.Now.AddSeconds(-10), SetAutoCreate, CompareAutoCrate);
 
             if (_e_state.play == _tour_state)
                 _cancel_btn_text.text = LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_stop_mtt");
