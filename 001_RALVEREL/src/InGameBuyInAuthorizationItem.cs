@@ -15,10 +15,11 @@ namespace RALVEREL
         }
         public void SetDisp(InGameBuyInAuthorizationScroll.ModelData data)
         {
-            // A null model blanks the texts but keeps the previous _data, so the buttons still act
-            // on the last user shown.
+            // A null model blanks the texts and clears _data, so the buttons do nothing until a
+            // new user is shown.
             if (data == null)
             {
+                _data = null;
                 _nicknameText.text = string.Empty;
                 _userIDText.text = string.Empty;
                 return;
