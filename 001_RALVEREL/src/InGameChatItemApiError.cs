@@ -54,7 +54,7 @@ namespace RALVEREL
             // current model even if info is missing.
             _onResend = apiErrModel.OnResend;
             _onDelete = apiErrModel.OnDelete;
-            _sendIdx = apiErrModel.modelData.info.send_idx;
+            _sendIdx = apiErrModel.modelData.info?.send_idx ?? default(long);
 
             _c_chat_info info = model?.modelData?.info;
             if (info == null)
