@@ -178,10 +178,10 @@ namespace RALVEREL
                                                               user.seat_type == HandHistoryCOParser._e_seat_type.button_blind);
 
                     // 채팅 이모지
-                    if (0 < parser.GetPayOut(displayIndex))
+                    if (0 < parser.GetPayOut(i))
                     {
                         this._chatBubbles[displayIndex].gameObject.SetActive(true);
-                        this._chatBubbles[displayIndex].SetDisp(setting.Tour, setting.ClubNo, parser.GetPayOut(displayIndex));
+                        this._chatBubbles[displayIndex].SetDisp(setting.Tour, setting.ClubNo, parser.GetPayOut(i));
                     }
                     else
                     {
