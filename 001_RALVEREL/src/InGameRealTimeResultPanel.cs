@@ -173,6 +173,9 @@ namespace RALVEREL
             }
 
             _scrollSpc.SetDisp(totalCnt, 0, modelList);
+
+            _selectCardIdx = 0;
+            SetScrollButton();
         }
 
         protected virtual void ResetScroll()
