@@ -275,7 +275,10 @@ namespace RALVEREL
             // Asks for a second visibility pass so the size the fitter just produced is applied to
             // the layout.
             if (Data[newOrRecycled.ItemIndex].HasPendingSizeChange)
+            {
+                newOrRecycled.MarkForRebuild();
                 ScheduleComputeVisibilityTwinPass(true);
+            }
         }
 
         protected override void OnItemIndexChangedDueInsertOrRemove(ViewHolder shiftedViewsHolder, int oldIndex, bool wasInsert, int removeOrInsertIndex)

@@ -105,6 +105,7 @@ namespace RALVEREL
             // height is applied to the layout.
             if (Data[newOrRecycled.ItemIndex].HasPendingSizeChange)
             {
+                newOrRecycled.MarkForRebuild();
                 ScheduleComputeVisibilityTwinPass();
             }
 
