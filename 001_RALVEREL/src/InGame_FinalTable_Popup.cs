@@ -98,7 +98,6 @@ namespace RALVEREL
             foreach (IngameFinalTablePopup_List_Item item in _items)
             {
                 //리스트에 나타나는 오브젝트는 개수에 따라 다르다.
-                if (_index >= _data.datas.Count) { break; }
 
                 item.gameObject.SetActive(_index < _data.datas.Count ? true : false);
 
