@@ -46,7 +46,7 @@ namespace RALVEREL
                 OnClickClose();
             });
 
-            _keyPad.onChangeValue.AddListener(onChange);
+            _keyPad.onChangeValue.AddListener((text, value) => onChange?.Invoke(text, value));
             return true;
         }
 
