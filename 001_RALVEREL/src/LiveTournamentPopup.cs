@@ -53,15 +53,17 @@ namespace RALVEREL
             _live_tour_pk = (lcs.P_Passport_Tour)_vParam.GetObject("tour_pk");
             int brand_no_ = _vParam.GetInt("brand_no");
 
-            // Only the panel that matches reg_yn is switched on here. The other keeps whatever
-            // active state it already had.
+            // Only the panel that matches reg_yn is switched on here. The other is
+            // switched off.
             if (_live_tour_pk.reg_yn == true)
             {
+                _registration_panel.gameObject.SetActive(false);
                 _complete_panel.gameObject.SetActive(true);
                 _complete_panel.SetDisplay(_live_tour_pk);
             }
             else
             {
+                _complete_panel.gameObject.SetActive(false);
                 _registration_panel.gameObject.SetActive(true);
                 _registration_panel.SetDisplay(brand_no_, _live_tour_pk);
             }
