@@ -118,11 +118,14 @@ namespace RALVEREL
             int lastIdx = -1;
 
 
+            // 이전 노데이타 / 더미 제거
+            while (Data.Count > 2 && !(Data[Data.Count - 1] is ItemModel))
+                Data.RemoveItemsFromEnd(1, false);
+
             // 기존 수
             int old_count = Data.Count - 2; 
             // Data holds header and subtitle plus item slots; the no-data and dummy rows from the
-            // previous call are not subtracted, so old_count can include them when this runs after
-            // a prior SetDisp.
+            // previous call are removed above, so old_count counts only item slots.
             if(old_count < _pk.total_cnt) // 재고보다 많을 때
             {
                 // 갯수만큼 생성
