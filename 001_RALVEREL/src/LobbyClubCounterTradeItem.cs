@@ -19,6 +19,8 @@ namespace RALVEREL
             if (null == modelData)
             {
                 _clubMemberBasic.Clear();
+                _selectToggle.onValueChanged.RemoveAllListeners();
+                _selectToggle.isOn = false;
                 return;
             }
 
