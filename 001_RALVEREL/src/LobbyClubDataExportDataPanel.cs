@@ -77,13 +77,13 @@ namespace RALVEREL
                 item.OnSelectChanged = _ => UpdateTotalDai();
             }
 
-            // The toggle selects every item whether it turns on or off, and it never deselects
-            // them.
-            _selectAllToggle.onValueChanged.AddListener(_ =>
+            // The toggle selects every item when it turns on and deselects them when it turns
+            // off.
+            _selectAllToggle.onValueChanged.AddListener(isOn =>
             {
                 foreach (var item in _items)
                 {
-                    item.SetSelect(true);
+                    item.SetSelect(isOn);
                 }
             });
         }
