@@ -58,6 +58,7 @@ namespace RALVEREL
 
             // Called directly so the button label and state are right for this row before the next
             // frame runs.
+            _needUpdateTime = true;
             Update();
         }
 
