@@ -86,6 +86,7 @@ namespace RALVEREL
 				{
 					SetDefaultNoticeDate();
 				}
+				_endTime = _endTime.Date;
 			}
 			DatePickView();
 		}
