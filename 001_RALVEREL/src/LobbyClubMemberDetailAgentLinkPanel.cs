@@ -166,8 +166,10 @@ namespace RALVEREL
 
         void OnClickLink()
         {
-            // Runs only while the button is interactable, meaning one row has isOn set.
-            var agentNo = _scroll.Data.First(x => x.data.isOn).data.agent.ud.user_no;
+            // Does nothing unless a loaded row has isOn set.
+            if (!_scroll.Data.Any(x => x.data is { isOn: true }))
+                return;
+            var agentNo = _scroll.Data.First(x => x.data is { isOn: true }).data.agent.ud.user_no;
             LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Member_Agent_Upline_Link_REQ(_clubNo, true, _playerNo, agentNo);
         }
     }
