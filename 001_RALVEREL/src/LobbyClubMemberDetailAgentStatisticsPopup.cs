@@ -173,6 +173,14 @@ namespace RALVEREL
 			if (_statisticsMap.ContainsKey(_e_gametype.all)) _statisticsMap[_e_gametype.all] = res.data.overall_data;
 			else _statisticsMap.Add(_e_gametype.all, res.data.overall_data);
 
+			// With a specific game type selected, that type's figures are requested again so the
+			// shown numbers match the filter label.
+			if (_filterInfo != null && GameType != _e_gametype.all)
+			{
+				LazySingleton<SocketManager>.Instance.Sender.lcs_club_P_Club_Agent_Statistics_Filter_REQ(_clubNo, _agentNo, _agentClubNo, GameType, GlobalTimeManager.GetTimeString(System.DateTime.Now, true));
+				return;
+			}
+
 			_currentStatistics = res.data.overall_data;
 			SettingGameTypeStat();
 
