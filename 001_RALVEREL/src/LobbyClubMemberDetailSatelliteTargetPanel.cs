@@ -35,8 +35,8 @@ public class LobbyClubMemberDetailSatelliteTargetPanel : BasePanel
 
 	private void OnChangeLastIndex(int lastIndex)
 	{
-		// _recvDataIdx starts at 0 and this class never changes it, so any visible index triggers
-		// a request from that index.
+		// _recvDataIdx is the first index not yet received, so a visible index at or past it
+		// triggers a request from that index.
 		if (this._recvDataIdx <= lastIndex)
 		{
 			this.SendListUpdate(this._recvDataIdx);
@@ -101,7 +101,8 @@ public class LobbyClubMemberDetailSatelliteTargetPanel : BasePanel
 			});
 		}
 
-		this._scroll.SetDisp(res.datas.Count, res.s_idx, models);
+		this._recvDataIdx = Math.Max(this._recvDataIdx, res.s_idx + res.datas.Count);
+		this._scroll.SetDisp(res.total_cnt, res.s_idx, models);
 	}
 
 	#endregion
@@ -114,6 +115,7 @@ public class LobbyClubMemberDetailSatelliteTargetPanel : BasePanel
 			return;
 		
 		this._sendDataIdx = -1;
+		this._recvDataIdx = 0;
 		// Every reset gets a new view key, so the server can tell this listing apart from an
 		// earlier one.
 		this._viewUid = FSMonoSingleton<DataManager>.Instance.alloc_sequential_key();
