@@ -158,6 +158,7 @@ namespace RALVEREL
 				if(d != null && d.data != null && d.data.data.requester.user_no == res.target_user_no)
 				{
 					_scroll.RemoveOneData(i);
+					--_recvDataIdx;
 					break;
 				}
 			}
