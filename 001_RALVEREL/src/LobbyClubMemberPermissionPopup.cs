@@ -113,6 +113,7 @@ namespace RALVEREL
             {
                 // Row i always matches data entry i; AnyChanged and OnClickConfirm rely on this
                 // index pairing.
+                _items[i].SetActive(true);
                 _items[i].Initialize(i, LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey(_datas[i].menu_name), _datas[i].disable);
             }
 
