@@ -27,14 +27,11 @@ namespace RALVEREL
 		public override void SetDisp(LobbyClubMemberDetailDownlineScroll.ModelData model)
 		{
 			base.SetDisp(model);
-			// The chip icon is hidden before the null check, so it stays hidden even for empty
-			// rows.
+			// The chip icon stays hidden, even for empty rows. An empty row drops the recycled
+			// model before its toggle is cleared, so a tap on it selects no member.
 			_clubMemberBasic.ChipIconObj.SetActive(false);
-			if (model == null)
-				return;
-
 			_data = model;
-			_selectToggle.isOn = _data.isSelect;
+			_selectToggle.isOn = model != null && model.isSelect;
 		}
 	}
 }

@@ -38,6 +38,8 @@ namespace RALVEREL
             // cleared rather than left in a recycled row.
             if (modelData == null)
             {
+                _modelData = null;
+                _toggle.isOn = false;
                 _clubMemberBasic.Clear();
                 return;
             }
