@@ -164,7 +164,7 @@ namespace RALVEREL
                     dayView.SetActionDeleteDay(OnClickDeleteDay);
                     _dayViews.Add(dayView);
                 }
-                else if (_models.Count < _dayViews.Count)
+                else while (_models.Count < _dayViews.Count)
                 {
                     Destroy(_dayViews[_dayViews.Count-1].gameObject);
                     _dayViews.RemoveAt(_dayViews.Count-1);
