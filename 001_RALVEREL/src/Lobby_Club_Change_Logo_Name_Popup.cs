@@ -287,15 +287,15 @@ namespace RALVEREL
         #region event
         public void OnClickChangeClub()
         {
-            // A changed non-basic logo with a gallery sprite goes through the upload path, and any
-            // name change is then not sent.
+            // A changed non-basic logo with a gallery sprite goes through the logo upload path,
+            // which then sends any name change together with the logo.
             if (!_prevClubImage.Equals(_currentClubImageName) )
             {
                 if(LazySingleton<ClubManager>.Instance.IsClubLogBasic(_currentClubImageName) == false)
                 {
                     if(_customSprite != null)
                     {
-                        ClubCoverUploadAsync(_customSprite.texture).Forget();
+                        ClubLogoUploadAsync(_customSprite.texture).Forget();
                         return;
                     }
                 }
