@@ -470,9 +470,8 @@ namespace RALVEREL
                 _expand_tour_no = model._data.tour_no;
                 _expand_table_no = model._data.table_no;
 
-                // Assumes the row is visible. Callers click or expand visible rows, and this
-                // throws otherwise.
-                GetItemViewsHolderIfVisible(item_idx).root.GetComponent<Lobby_Club_Game_List_Item>().SetExpand(true);
+                // The visual row is updated only if it is currently visible.
+                GetItemViewsHolderIfVisible(item_idx)?.root.GetComponent<Lobby_Club_Game_List_Item>().SetExpand(true);
 
             }
             SetDummyItem(GameData.games.Count);
