@@ -173,6 +173,7 @@ namespace RALVEREL
             // made earlier in the session are kept.
             if (_init)
             {
+                _is_templete_create = true;
                 UpdateViewFullDisplay();
                 return;
             }
