@@ -96,6 +96,7 @@ namespace RALVEREL
             }
             _no_data_content_base.SetActive(false);
             _button_tab_index = 0;
+            RING_CREATE_TABLE_LISTS.Clear();
 
             CreateButtonStatus();
         }
