@@ -122,11 +122,9 @@ namespace RALVEREL
 
         void input_canceled()
         {
-            // Cancel turns search off when the club ID has six or more characters.
-            if (_input_search_club_id.text.Length >= 6)
-            {
-                _search_club_btn.SetDisable(true);
-            }
+            // Cancel applies the same rule as typing: search is on only with exactly six club ID
+            // characters and no rejection.
+            _search_club_btn.SetDisable(_searchRejected || _input_search_club_id.text.Length != 6);
 
             HolderCheck();
         }
