@@ -43,9 +43,8 @@ namespace Localization
 
         public LanguageInfo[] GetValidLanguageInfos()
         {
-            // Reads the backing field directly, so this fails if no other member has built the
-            // model yet.
-            return _model.GetValidLanguageInfos();
+            // Reads through the property, so the model is built on first use.
+            return Model.GetValidLanguageInfos();
         }
 
         public void SetSettingIndex(int settingIndex)
@@ -97,7 +96,7 @@ namespace Localization
 
         public string GetLanguageName()
         {
-            return _model.SelectedTab.Info.TabName;
+            return Model.SelectedTab.Info.TabName;
         }
 
         public async UniTask CheckAndDownloadCsvAsync()
