@@ -40,6 +40,7 @@ public class LockListPopup_panel : MonoBehaviour
         // The list starts empty on every enable, and Init fills it afterwards.
         _view.InitListView(0, OnUpdate, null);
         _lists.Clear();
+        _selects.Clear();
     }
     //==================================================================================
     void AddList(int club_no_, string club_id_, string club_name_, string club_img_, string club_image_prve_, lcs.P_CONN_LockList data_ = null)
