@@ -2,6 +2,7 @@ using Cysharp.Threading.Tasks;
 using Localization;
 using System;
 using System.Collections;
+using System.Security.Cryptography;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -21,6 +22,24 @@ namespace RALVEREL
 		private string _check_url = "";
 		private Coroutine _CheckSnsLoginResultCoroutine;
 		private Coroutine _CheckTimeoutCoroutine;
+		private bool _isCheckingResult = false;
+
+		private static string get_randomDigits(int length_)
+		{
+			byte[] bytes = new byte[length_];
+			using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+			{
+				rng.GetBytes(bytes);
+			}
+
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(length_);
+			for (int i = 0; i < length_; i++)
+			{
+				sb.Append((char)('0' + bytes[i] % 10));
+			}
+
+			return sb.ToString();
+		}
 
 		public LoginBrowser_PC_Popup() : base(PopupController.PopupType.LoginBrowserPopup)
 		{
@@ -98,8 +117,7 @@ namespace RALVEREL
 				default: { OnClickClose(); return; }
 			}
 
-			DateTime dt = DateTime.Now;
-			string ckInner = dt.Day.ToString("D2") + dt.Hour.ToString("D2") + dt.Minute.ToString("D2") + dt.Second.ToString("D2") + dt.Millisecond.ToString("D3") + "_" + GlobalFunction.GetDeviceCID();
+			string ckInner = get_randomDigits(11) + "_" + GlobalFunction.GetDeviceCID();
 
 			string uri = Api.Domains.ExternalWebUrl;
 			_req_url = $"{uri}/auth/{snsPath}?c_key={ckInner}";
@@ -156,7 +174,21 @@ namespace RALVEREL
 
 		private async UniTaskVoid SnsLoginResultAsync(bool autoCall)
 		{
-			Api.ApiResultJson<Api.SnsLoginResult> result = await LazySingleton<ApiManager>.Instance.SnsLoginResultAsync(_check_url);
+			if (_isCheckingResult)
+			{
+				return;
+			}
+
+			_isCheckingResult = true;
+			Api.ApiResultJson<Api.SnsLoginResult> result;
+			try
+			{
+				result = await LazySingleton<ApiManager>.Instance.SnsLoginResultAsync(_check_url);
+			}
+			finally
+			{
+				_isCheckingResult = false;
+			}
 			if (false == result.IsDone)
 			{
 				CallbackSnsLoginResult(false, string.Empty, autoCall, string.Empty, string.Empty);
