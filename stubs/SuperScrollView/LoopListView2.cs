@@ -65,6 +65,7 @@ namespace SuperScrollView
 
         public float ViewPortHeight => ((RectTransform)transform).rect.height;
         public bool IsDraging => _dragging;
+        public int CurSnapNearestItemIndex => _nearest;
         public int ShownItemCount => _shown.Count;
 
         public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex, LoopListViewInitParam initParam = null)

@@ -57,6 +57,12 @@ namespace Main_Banner
                 return;
             }
 
+            // Continue from the image now shown, which may have changed by dragging.
+            if (_view.CurSnapNearestItemIndex >= 0)
+            {
+                _curIdx = _view.CurSnapNearestItemIndex;
+            }
+
             SetSnapIndex(1);
         }
 
