@@ -117,7 +117,7 @@ namespace RALVEREL
 
             // Converts the part after the first '@' to its ASCII (punycode) form before matching,
             // because the pattern below accepts only ASCII domains.
-            _email_input.text = Regex.Replace(_email_input.text, @"(@)(.+)$", DomainMapper,
+            string mappedEmail = Regex.Replace(_email_input.text, @"(@)(.+)$", DomainMapper,
             RegexOptions.None);
 
             if (_invalidEmailType)
@@ -127,7 +127,7 @@ namespace RALVEREL
 
             // This assignment replaces whatever the earlier checks set, so an empty input or a
             // failed IDN conversion makes the method return false only through this match.
-            _isValidFormat = Regex.IsMatch(_email_input.text, @"^(?(\"")(\"".+?(?<!\\)\""@)|(([0-9a-z]((\.(?!\.))|[-!#\$%&'\*\+/=\?\^`\{\}\|~\w])*)(?<=[0-9a-z])@))" +
+            _isValidFormat = Regex.IsMatch(mappedEmail, @"^(?(\"")(\"".+?(?<!\\)\""@)|(([0-9a-z]((\.(?!\.))|[-!#\$%&'\*\+/=\?\^`\{\}\|~\w])*)(?<=[0-9a-z])@))" +
                                  @"(?(\[)(\[(\d{1,3}\.){3}\d{1,3}\])|(([0-9a-z][-\w]*[0-9a-z]*\.)+[a-z0-9][\-a-z0-9]{0,22}[a-z0-9]))$", RegexOptions.IgnoreCase);
             return _isValidFormat;
         }
@@ -191,8 +191,9 @@ namespace RALVEREL
             }
 
             // Zero-width spaces are trimmed, since they can arrive with pasted text and would
-            // otherwise be sent as part of the address.
-            string email = _email_input.text.Trim("\u200B".ToCharArray());
+            // otherwise be sent as part of the address; the domain goes in the ASCII form it was
+            // checked in.
+            string email = Regex.Replace(_email_input.text.Trim("\u200B".ToCharArray()), @"(@)(.+)$", DomainMapper);
             if (string.IsNullOrWhiteSpace(email))
             {
                 return;
