@@ -106,12 +106,15 @@ namespace RALVEREL
                 if (_model.StartTimes.Count > _tourUis.Count)
                 {
                     //시간아이템 추가
-                    GameObject go = GameObject.Instantiate(_tourPrefab, this.transform.parent);
-                    // Keeps new items above the last three siblings of the parent, which are
-                    // assumed to follow the time list.
-                    go.transform.SetSiblingIndex(this.transform.parent.childCount - 3);
-                    MultiDayTourUI ui = go.GetComponent<MultiDayTourUI>();
-                    _tourUis.Add(ui);
+                    while (_model.StartTimes.Count > _tourUis.Count)
+                    {
+                        GameObject go = GameObject.Instantiate(_tourPrefab, this.transform.parent);
+                        // Keeps new items above the last three siblings of the parent, which are
+                        // assumed to follow the time list.
+                        go.transform.SetSiblingIndex(this.transform.parent.childCount - 3);
+                        MultiDayTourUI ui = go.GetComponent<MultiDayTourUI>();
+                        _tourUis.Add(ui);
+                    }
                 }
                 else if (_model.StartTimes.Count < _tourUis.Count)
                 {
