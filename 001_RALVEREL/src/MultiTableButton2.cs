@@ -346,9 +346,9 @@ namespace RALVEREL
                     _cardsShapeImage[i].transform.parent.gameObject.SetActive(false);
                 }
 
-                // If the first card is already face up the slots stay hidden and no reveal runs;
+                // If the first card is face down the slots stay hidden and no reveal runs;
                 // later calls in the same stage take the else branch and draw them.
-                if (false == cards[0].IsBack())
+                if (true == cards[0].IsBack())
                 {
                     return;
                 }
