@@ -47,14 +47,8 @@ namespace RALVEREL
         {
             Api.ApiResultJson<Api.GetProfileNft.Response> resp =
                 await Api.GetProfileNft.PostAsync(userId, false);
-            // If the request did not complete, no signal is sent and the loading indicator stays
-            // up.
-            if (!resp.IsDone)
-            {
-                return;
-            }
             // The result is delivered through the signal service, so it is only handled while this
-            // popup is enabled and connected.
+            // popup is enabled and connected; a request that did not complete is sent as a failure.
             FSSignalService.Emit(FSSignalKeys.NftDetailInfo, new HSVariant().AppendBool("api_succeeded", (resp.IsDone && resp.Resp.result == 0)).AppendObject("result", resp.Resp));
         }
 
