@@ -127,8 +127,10 @@ namespace RALVEREL
 
             if (-1 != gc_index_)
             {
-                // Throws if no page controller has been registered yet.
-                FSMonoSingleton<GameUIManager>.Instance.GetPageUI().MultiTableButtonClickChangeRoom(gc_index_);
+                // Skipped if no page controller has been registered yet.
+                var page_ui = FSMonoSingleton<GameUIManager>.Instance.GetPageUI();
+                if (page_ui != null)
+                    page_ui.MultiTableButtonClickChangeRoom(gc_index_);
             }
             return notification;
         }
