@@ -9,6 +9,7 @@ namespace RALVEREL
     public class OverflowText : Text
     {
         string _updatedText = string.Empty;
+        string _truncatedFrom = string.Empty;
 
         protected override void OnPopulateMesh(VertexHelper toFill) 
         {
@@ -20,6 +21,7 @@ namespace RALVEREL
                 // Four visible characters are dropped to make room for the three dots, clamped so
                 // the substring stays in range.
                 int keepLength = Mathf.Clamp(cachedTextGenerator.characterCount - 4, 0, text.Length);
+                _truncatedFrom = text;
                 _updatedText = text.Substring(0, keepLength);
                 _updatedText += "...";
             }
@@ -31,7 +33,7 @@ namespace RALVEREL
         {
             // Applying the cut text here, outside mesh generation, avoids changing text while the
             // mesh is being built.
-            if (_updatedText != string.Empty && _updatedText != text)
+            if (_updatedText != string.Empty && _updatedText != text && text == _truncatedFrom)
                 text = _updatedText;
         }
     }
