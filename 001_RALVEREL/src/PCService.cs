@@ -1287,11 +1287,15 @@ namespace RALVEREL
             process.EnableRaisingEvents = true;
 
             System.Diagnostics.Process processInner = process;
+            SynchronizationContext mainContext = SynchronizationContext.Current;
             // When a table process exits, it is removed from the list and its table is closed. The
-            // handler is raised off the main thread.
+            // handler is raised off the main thread, so the work is posted back to the main thread.
             process.Exited += (sender, e) =>
             {
-                DestroyWindow(processInner.Id);
+                if (mainContext != null)
+                    mainContext.Post(_ => DestroyWindow(processInner.Id), null);
+                else
+                    DestroyWindow(processInner.Id);
             };
 
             // Registration happens only after a successful start, because processInner.Id is
