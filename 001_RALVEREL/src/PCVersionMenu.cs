@@ -164,9 +164,9 @@ public class PCVersionMenu : MonoBehaviour
             && 0 >= LazySingleton<ClubManager>.Instance.get_club_union(table_info.GetClubNo()) || table_info.IsCanMakeUnionGame();
 
         _host_option_obj.SetActive(is_host);
-        // Hosts get the smaller right inset on offsetMax.x; the negative value insets from the
+        // Hosts get the big-frame right inset on offsetMax.x; the negative value insets from the
         // right edge.
-        _titleSetRectTransform.offsetMax = new Vector2(is_host ? -titleRightOnSmall : -titleRightOnBig, _titleSetRectTransform.offsetMax.y);
+        _titleSetRectTransform.offsetMax = new Vector2(is_host ? -titleRightOnBig : -titleRightOnSmall, _titleSetRectTransform.offsetMax.y);
     }
 
     public void SetActivate(bool active_yn_)
