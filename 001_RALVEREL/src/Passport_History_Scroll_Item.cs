@@ -20,10 +20,16 @@ namespace RALVEREL
       [SerializeField] private GameObject _enter_btn_obj;
         private int _tour_no = 0;
         /// <summary>
-        /// pk_ must not be null, yet the scroll's placeholder slots are null; those rows reach here
+        /// pk_ may be null, as the scroll's placeholder slots are null; those rows reach here
         /// before their page loads.
         /// </summary>
         public void SetDisp(lcs.P_Passport_History pk_) {
+            if (null == pk_)
+            {
+                _tour_no = 0;
+                _enter_btn_obj.SetActive(false);
+                return;
+            }
             _tour_no = pk_.tour_no;
             // A log that arrived by id carries tour_no 0, so there is no tournament to open and
             // the enter button is hidden.
