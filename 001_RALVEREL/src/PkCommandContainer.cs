@@ -85,11 +85,8 @@ namespace RALVEREL
         
         protected bool RunCommand(PkCommand command)
         {
-            // The command is returned to the pool right after running, so nothing may keep a
-            // reference to it.
-            bool bResult = command.Run();
-            _pkCommandPool.Add(command);
-            return bResult;
+            // A run command is not returned to the pool, since handlers may keep its packet.
+            return command.Run();
         }
 
         protected virtual bool _ProcessCommand()
