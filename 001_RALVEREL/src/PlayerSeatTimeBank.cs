@@ -226,7 +226,7 @@ namespace RALVEREL
                                     // The server does not refresh this seat after the press, so
                                     // its timer is rewritten locally to drive the shared TimeBank
                                     // display.
-                                    seatInfoTimer.sv_time_end = GlobalTimeManager.ToSVTime(_end_time.AddSeconds(_time_bank_remain_time), true);
+                                    seatInfoTimer.sv_time_end = GlobalTimeManager.ToSVTime(_end_time, true);
                                     seatInfo.SetTimer(_e_time.turn_time_bank, seatInfoTimer);
 
                                     timeBank.Refresh(seatInfo);
