@@ -78,7 +78,7 @@ namespace RALVEREL
 
             _e_arrange_type arrangeType = _e_arrange_type.left;
             
-            if(null != seatInfo_)
+            if(null != seatInfo_ && null != seatInfo_.GetUserInfo())
             {
                 labelID = seatInfo_.GetUserInfo()._label_idx;
                 isExistNote = seatInfo_.GetUserInfo()._exist_note_yn;
