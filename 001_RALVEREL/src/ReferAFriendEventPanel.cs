@@ -63,7 +63,8 @@ namespace RALVEREL
             _friendText.text = GlobalFunction.DisplayNumerical(res.invited_friend_cnt);
             _purchasedText.text = GlobalFunction.DisplayNumerical(res.invited_friend_cnt_of_purchased_membership);
 
-            // Rows are appended with no clear, so a second response adds duplicates.
+            // Rows are rebuilt from this response.
+            _models.Clear();
             foreach (var refer in res.event_data_list)
             {
                 _models.Add(new ReferAFriendEventScroll.ModelData
