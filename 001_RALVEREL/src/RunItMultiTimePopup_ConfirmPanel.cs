@@ -79,6 +79,8 @@ public class RunItMultiTimePopup_ConfirmPanel : MonoBehaviour
     {        
         SystemManager.Instance.Sound.PlayOneShot(SoundService._e_effect.buttun_click);
         SocketManager.Instance.Sender.game_P_RIT_CONFIRM_REQ(_gc_key, true);
+        _sequence?.Kill(false);
+        _sequence = null;
         // Buttons stay disabled until Start runs again, so the panel answers once per instance.
         _yes_button.interactable = false;
         _no_button.interactable = false;
