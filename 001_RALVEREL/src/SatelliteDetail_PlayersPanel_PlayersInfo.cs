@@ -440,6 +440,11 @@ namespace RALVEREL
 		/// </summary>
 		private void AdvanceExpandCollapseAnimation()
 		{
+			if (null != _ExpandCollapseAnimation && null == GetItem(_ExpandCollapseAnimation.itemIndex))
+			{
+				_ExpandCollapseAnimation = null;
+			}
+
 			if (null != _ExpandCollapseAnimation)
 			{
 				int expanding_item_idx = _ExpandCollapseAnimation.itemIndex;
@@ -453,6 +458,11 @@ namespace RALVEREL
 					ScrollTo(_ExpandCollapseAnimation.itemIndex, 0f, 0f);
 					_ExpandCollapseAnimation = null;
 				}
+			}
+
+			if (null != _ContractCollapseAnimation && null == GetItem(_ContractCollapseAnimation.itemIndex))
+			{
+				_ContractCollapseAnimation = null;
 			}
 
 			if (null != _ContractCollapseAnimation)

@@ -385,6 +385,9 @@ namespace RALVEREL
 
         void AdvanceExpandCollapseAnimation()
         {
+            if (_ExpandCollapseAnimation != null && this.GetItem(_ExpandCollapseAnimation.itemIndex) == null)
+                _ExpandCollapseAnimation = null;
+
             if (_ExpandCollapseAnimation != null)
             {
                 int itemIndex = _ExpandCollapseAnimation.itemIndex;
@@ -401,6 +404,9 @@ namespace RALVEREL
                     _ExpandCollapseAnimation = null;
                 }
             }
+
+            if (_ContractCollapseAnimation != null && this.GetItem(_ContractCollapseAnimation.itemIndex) == null)
+                _ContractCollapseAnimation = null;
 
             if (_ContractCollapseAnimation != null)
             {

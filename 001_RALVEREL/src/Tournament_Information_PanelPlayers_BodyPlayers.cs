@@ -452,6 +452,9 @@ namespace RALVEREL
 
 		void AdvanceExpandCollapseAnimation()
 		{
+			if( null != _ExpandCollapseAnimation && null == GetItem( _ExpandCollapseAnimation.itemIndex ) )
+				_ExpandCollapseAnimation = null;
+
 			if( null != _ExpandCollapseAnimation )
 			{
 				var itemIndex = _ExpandCollapseAnimation.itemIndex;
@@ -464,6 +467,9 @@ namespace RALVEREL
 					_ExpandCollapseAnimation = null;
 				}
 			}
+
+			if( null != _ContractCollapseAnimation && null == GetItem( _ContractCollapseAnimation.itemIndex ) )
+				_ContractCollapseAnimation = null;
 
 			if( null != _ContractCollapseAnimation )
 			{

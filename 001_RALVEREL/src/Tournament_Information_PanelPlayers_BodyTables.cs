@@ -403,13 +403,16 @@ namespace RALVEREL
     //  애니메이션
     void AdvanceExpandCollapseAnimation()
     {
+      if (null != _ExpandCollapseAnimation && null == GetItem(_ExpandCollapseAnimation.itemIndex))
+        _ExpandCollapseAnimation = null;
+
       if (null != _ExpandCollapseAnimation)
       {
         int itemIndex = _ExpandCollapseAnimation.itemIndex;
 
         var item = GetItem(itemIndex);
-        // The row height follows the animation each frame; GetItem assumes the index is still
-        // inside _lists.
+        // The row height follows the animation each frame; an animation whose row has left
+        // _lists is dropped above.
         item.ExpandedAmount = _ExpandCollapseAnimation.CurrentExpandedAmount;
         ResizeViewsHolderIfVisible(itemIndex);
 
@@ -421,6 +424,9 @@ namespace RALVEREL
           _ExpandCollapseAnimation = null;
         }
       }
+
+      if (null != _ContractCollapseAnimation && null == GetItem(_ContractCollapseAnimation.itemIndex))
+        _ContractCollapseAnimation = null;
 
       if (null != _ContractCollapseAnimation)
       {
