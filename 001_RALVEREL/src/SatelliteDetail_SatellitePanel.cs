@@ -65,9 +65,6 @@ namespace RALVEREL
             {
                 _target_event_title_text.text = pk_.target_tour_info[0].name;
 
-                //이때는 테스트를 위해 텍스츠 변경
-                pk_.target_tour_info[0].name_color = "#000000";
-
                 _target_event_title_text.color = GlobalFunction.GetColor(pk_.target_tour_info[0].name_color, GlobalFunction.ColorToStr(_target_event_title_text.color));
                 _target_tour_base = pk_.target_tour_info[0];
 
@@ -136,7 +133,8 @@ namespace RALVEREL
             if (_satellite_upcoming_key == 0)
                 return;
 
-            // Every page request takes a fresh key. end_view therefore ends only the latest one.
+            // Every page request ends the previous session and takes a fresh key.
+            LazySingleton<SocketManager>.Instance.Sender.lcs_mtt_P_Satellite_Upcoming_List_End_REQ(_satellite_upcoming_key);
             _satellite_upcoming_key = FSMonoSingleton<DataManager>.Instance.alloc_sequential_key();
             LazySingleton<SocketManager>.Instance.Sender.lcs_mtt_P_Satellite_Upcoming_List_Start_REQ(_tour_no, (int)_gc_key, s_idx_, _body.GetPageCnt(), _from_passport, _satellite_upcoming_key);
 
