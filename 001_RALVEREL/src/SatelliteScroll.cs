@@ -123,7 +123,7 @@ namespace RALVEREL
                 {
                     // The first window starts at zero, so scrolling above its head needs no new
                     // request.
-                    if (_view_index < se_idx && _sended_page_cnt == _c_cl_page_count * 3)
+                    if (_view_index < se_idx && _sended_view_index == 0 && _sended_page_cnt == _c_cl_page_count * 3)
                     {
                         return;
                     }
