@@ -173,6 +173,7 @@ public class Satellite_Registration_Popup : BottomPopupMonoBehaviour
 
         _complete_registration_base_obj.SetActive(true);
         _complete_registration_btn.SetActive(true);
+        _confirmButton.gameObject.SetActive(true);
         // Clears every earlier register or membership handler so confirm only closes the popup.
         _confirmButton.onClick.RemoveAllListeners();
         _confirmButton.onClick.AddListener(OnClickClose);
