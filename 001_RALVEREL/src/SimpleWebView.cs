@@ -226,14 +226,14 @@ namespace RALVEREL
                 }
             };
             
-            // The retry reloads the main view, not this popup.
+            // The retry reloads this popup, not the main view.
             popupPrefab.WebView.PageLoadFailed += async (_, e) =>
             {
                 if (_currentReloadCount < MaxReloadCount)
                 {
                     _currentReloadCount++;
                     await Task.Delay(1000);
-                    _main.WebView.Reload();
+                    popupPrefab.WebView.Reload();
                 }
                 else
                 {
