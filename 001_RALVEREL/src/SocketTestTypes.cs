@@ -571,7 +571,7 @@ namespace RALVEREL
         {
             private readonly Dictionary<SocketTestMode, GroupTestUnit> _testUnits;
 
-            public GroupTestUnit LookUp => _testUnits[SocketTestMode.Connect];
+            public GroupTestUnit LookUp => _testUnits[SocketTestMode.LookUp];
             public GroupTestUnit Connect => _testUnits[SocketTestMode.Connect];
             public GroupTestUnit Ping => _testUnits[SocketTestMode.Ping];
 
