@@ -77,9 +77,9 @@ namespace RALVEREL.Splash
             // leave null cells that the shooter has to tolerate. With groups of 3 and 5 items the
             // grid is 2 by 5 and has two empty cells.
             var groupCount = setting.settingGroups.Length;
-            // Max throws on an empty settingGroups array, and a null group reaches ItemSettings
-            // here before the null check in the loop below.
-            var max = setting.settingGroups.Max(x => x.ItemSettings.Length);
+            // Max throws on an empty settingGroups array, and a null group counts as zero items
+            // here, as it is skipped in the loop below.
+            var max = setting.settingGroups.Max(x => x == null ? 0 : x.ItemSettings.Length);
             var loaders = new ISplashLoader[setting.settingGroups.Length, max];
             for (int i = 0; i < groupCount; i++)
             {
