@@ -128,7 +128,7 @@ namespace RALVEREL
             }
 
             if (AssetBundleManager.Instance.LoadAssetBundle(bundle_name_))
-                return _assetBundleSprite.Get(sprite_name_.ToLower());
+                return _assetBundleSprite.Get($"{bundle_name_.ToLower()}_{sprite_name_.ToLower()}");
 
             return null;
         }
