@@ -101,10 +101,10 @@ namespace RALVEREL
                 if (GameConfig.SocialLogin.IsLoginResultUrl(e_.Url))
                 {
                     Dictionary<string, string> url_data = null;
-                    // Splits the query on '&' and '='. A repeated key makes ToDictionary throw,
+                    // Splits the query on '&' and each pair at its first '='. A repeated key makes ToDictionary throw,
                     // and a missing key fails the lookups below; both end in the catch block,
                     // which closes the popup.
-                    url_data = e_.Url.Substring(e_.Url.IndexOf("?")).Replace("?", "").Split('&').ToDictionary(pair_ => pair_.Split('=').First(), pair_ => pair_.Split('=').Last());
+                    url_data = e_.Url.Substring(e_.Url.IndexOf("?")).Replace("?", "").Split('&').ToDictionary(pair_ => pair_.Split('=').First(), pair_ => Uri.UnescapeDataString(pair_.Substring(pair_.IndexOf('=') + 1)));
 
                     var type = url_data["type"];
                     var email_id = url_data["id"];
