@@ -29,8 +29,8 @@ namespace RALVEREL
 		}
 
 		/// <summary>
-		/// Keeps at most maxLineCount lines; when it cuts, AppendLine re-adds the platform newline
-		/// after each kept line.
+		/// Keeps at most maxLineCount lines; when it cuts, the kept lines are joined by the platform
+		/// newline.
 		/// </summary>
 		public static string LimitLine(this string str, int maxLineCount)
 		{
@@ -58,14 +58,9 @@ namespace RALVEREL
 			}
 
 			var arrTemp	= tempStr.Split("\n");
-			var sb		= new System.Text.StringBuilder();
-			// Only maxLineCount - 1 lines are appended: with a limit of 3 and text "a\nb\nc\nd"
-			// the result is "a" and "b", each followed by a newline.
-			for (int i = 0; i < maxLineCount - 1; i++)
-			{
-				sb.AppendLine(arrTemp[i]);
-			}
-			return sb.ToString();
+			// Only maxLineCount lines are kept: with a limit of 3 and text "a\nb\nc\nd"
+			// the result is "a", "b" and "c", joined by the platform newline.
+			return string.Join(Environment.NewLine, arrTemp, 0, maxLineCount);
 		}
 
 		public static string LimitWhiteSpace(this string str)
