@@ -30,10 +30,12 @@ namespace RALVEREL
 		}
  
 		/// <summary>
-		/// Only drops the stored references; the subscriptions are not disposed here.
+		/// Disposes the subscriptions and drops the stored references.
 		/// </summary>
 		public void Clear()
 		{
+			foreach (var subscription in _subscriptions)
+				subscription.Dispose();
 			_subscriptions.Clear();
 		}
 	}
