@@ -176,11 +176,11 @@ namespace RALVEREL
 			 		if( _lists.Count < start_idx_ )
 			 		{
 		
-			 			// Pads the front with nulls so start_idx_ becomes a valid index.
+			 			// Pads the end with nulls so start_idx_ becomes a valid index.
 			 			int _add_format_cnt = start_idx_ + 1 - _lists.Count;
 			 			for( int i = 0; i < _add_format_cnt; ++ i )
 			 			{
-			 				_lists.Insert( 0, null );
+			 				_lists.Add( null );
 			 			}
 			 		}
 
