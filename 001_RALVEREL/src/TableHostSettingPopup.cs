@@ -221,7 +221,9 @@ namespace RALVEREL
 		{
 			base.OnClickConfirm();
 
-			// Assumes the option reply arrived; until then _pk is null.
+			// Nothing is sent until the option reply arrived; until then _pk is null.
+			if (null == _pk)
+				return;
 			bool auto_change = _pk.auto_extension_remain_cnt == GetAutoExtentionCnt() ? false : true;
 			byte auto_cnt = (byte)GetAutoExtentionCnt();
 			// Hours are sent as minutes, for example 3 gives 180.
