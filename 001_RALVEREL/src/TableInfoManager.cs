@@ -309,18 +309,20 @@ namespace RALVEREL
         public long RemoveTableInfo(int gc_index_)
         {
             long removedGCKey = -1;
+            bool removed = false;
 
             if (_dicTableInfo.ContainsKey(gc_index_))
             {
                 removedGCKey = _dicTableInfo[gc_index_].GetGCKey();
 
                 _dicTableInfo.Remove(gc_index_);
+                removed = true;
             }
 
             // Entries are rebuilt so the slots stay contiguous. Every index above the removed one
             // shifts down by one, e.g. with slots {0,1,2,3}, removing 1 gives old 2→1 and 3→2.
-            // This runs even when gc_index_ was absent, in which case nothing shifts wrongly
-            // because no index is above a gap unless one exists.
+            // This runs even when gc_index_ was absent, in which case no index shifts because
+            // nothing was removed.
             List<TableInfo> tableInfos = new List<TableInfo>();
             foreach (KeyValuePair<int, TableInfo> pair in _dicTableInfo)
             {
@@ -332,7 +334,7 @@ namespace RALVEREL
             {
                 // Callers holding a gc index past the removed slot must re-read it afterwards;
                 // GetGCIndex(long) looks it up by key for that reason.
-                int newGCIndex = gc_index_ < info.GetGCIndex() ? info.GetGCIndex() - 1 : info.GetGCIndex();
+                int newGCIndex = removed && gc_index_ < info.GetGCIndex() ? info.GetGCIndex() - 1 : info.GetGCIndex();
                 info.SetGCIndex(newGCIndex);
                 _dicTableInfo.Add(newGCIndex, info);
             }
