@@ -120,6 +120,10 @@ namespace RALVEREL
 
             // Kills every tween on the canvas group, including a pending fade-in, before deciding
             // whether a fade-out is needed.
+            if (_fadeTween != null && _fadeTween.IsActive())
+            {
+                _fadeTween.OnKill(null);
+            }
             _canvasGroup.DOKill();
             _fadeTween = null;
 
@@ -413,7 +417,7 @@ namespace RALVEREL
 
             NoticeType &= ~MessageNoticeType.BreakTime;
             // A standby that is still in the future is shown again after the break. An expired one
-            // is dropped without calling Show, so nothing new appears here.
+            // is dropped and the next pending notice is shown.
             if (_standByTime != DateTime.MinValue)
             {
                 if (_standByTime > DateTime.Now)
@@ -423,6 +427,7 @@ namespace RALVEREL
                 else
                 {
                     _standByTime = DateTime.MinValue;
+                    Show();
                 }
             }
             else
