@@ -313,6 +313,10 @@ namespace RALVEREL
                         LoadSprite(ClubIcon, _brandLogoImage);
                     }
                 }
+                else
+                {
+                    _brandLogoImage.gameObject.SetActive(false);
+                }
             }
             else
             {
