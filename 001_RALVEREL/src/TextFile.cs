@@ -99,7 +99,7 @@ namespace RALVEREL
                             {
                                 // A queued full write replaces the whole file, including lines
                                 // appended before it in the queue.
-                                File.WriteAllText(Path, memText.Text);
+                                File.WriteAllText(Path, memText.Text, Encoding);
                             } 
                             break;
                         }
@@ -186,7 +186,7 @@ namespace RALVEREL
             
             try
             {
-                Task task = File.WriteAllTextAsync(path, content);
+                Task task = File.WriteAllTextAsync(path, content, Encoding);
                 
                 await task;
                 
@@ -251,7 +251,7 @@ namespace RALVEREL
             
             try
             {
-                Task<string> task = File.ReadAllTextAsync(path);
+                Task<string> task = File.ReadAllTextAsync(path, Encoding);
                 
                 string content = await task;
                 
