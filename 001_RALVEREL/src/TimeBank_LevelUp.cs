@@ -53,8 +53,8 @@ namespace RALVEREL
                 if (_next_break_time_start <= now)
                 {
                     // During a break that ends before blind up, e.g. blind up 1000, break end 900,
-                    // now 850: the target is 950.
-                    return _blind_up_time - (_next_break_time_end - now);
+                    // now 850: the target is 950. Once the break is over the target is blind up.
+                    return _blind_up_time - Math.Max(0, _next_break_time_end - now);
                 }
                 return _blind_up_time - (_next_break_time_end - _next_break_time_start);
             }
