@@ -82,8 +82,7 @@ namespace RALVEREL
 		}
 
 		/// <summary>
-		/// Rebuilds rows by appending to _lists; callers must clear it first or rows from the
-		/// previous type stay in the list.
+		/// Rebuilds rows by clearing _lists and appending the rows for the current type.
 		/// </summary>
 		private void Show()
 		{
@@ -94,9 +93,9 @@ namespace RALVEREL
 			{
 				// Dates always start from the device's current day, not from _current_time;
 				// _current_time only picks which row is selected.
-				case _e_type.date:SetTime(DateTime.Now); break;
-				case _e_type.hour:SetHour(); break;
-				case _e_type.minute:SetMinute(); break;
+				case _e_type.date:_lists.Clear(); SetTime(DateTime.Now); break;
+				case _e_type.hour:_lists.Clear(); SetHour(); break;
+				case _e_type.minute:_lists.Clear(); SetMinute(); break;
 				case _e_type.none: return;
 				default: return;
 			}
