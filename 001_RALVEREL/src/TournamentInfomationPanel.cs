@@ -446,14 +446,14 @@ public class TournamentInfomationPanel : UIMonoBehaviour
         }
         if(tableInfo._tour_prize_info == null)
             return "0";
-        var stage = tableInfo.GetTourDataInfo().satellite_stage;
+        var stage = tableInfo.GetTourDataInfo()?.satellite_stage;
         if (stage is tour._e_satellite_stage.stage_1 or tour._e_satellite_stage.stage_2 or tour._e_satellite_stage.stage_3 or tour._e_satellite_stage.stage_4)
         {
             return GlobalFunction.DisplaySatellitePool(
                 tableInfo._tour_prize_info.total_prize_name,
                 tableInfo.GetClubNo(),
-                tableInfo._tour_player_info.itm_next_rank_prize_ty == _e_currency.auto_tour_register ? tableInfo._tour_prize_info.itm_rank :  tableInfo._tour_prize_info.itm_rank - 1,
-                tableInfo._tour_player_info.itm_next_rank_prize_ty == _e_currency.auto_tour_register ?  0L : tableInfo._tour_player_info.itm_next_rank_prize_amount);
+                tableInfo._tour_player_info?.itm_next_rank_prize_ty == _e_currency.auto_tour_register ? tableInfo._tour_prize_info.itm_rank :  tableInfo._tour_prize_info.itm_rank - 1,
+                tableInfo._tour_player_info?.itm_next_rank_prize_ty == _e_currency.auto_tour_register ?  0L : (tableInfo._tour_player_info?.itm_next_rank_prize_amount ?? 0L));
         }
         return GlobalFunction.DisplayCash(tableInfo.GetClubNo(), tableInfo._tour_prize_info.total_prize_amount);
     }
