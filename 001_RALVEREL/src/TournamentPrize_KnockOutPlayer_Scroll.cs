@@ -41,11 +41,11 @@ namespace RALVEREL
 					_lists.RemoveAt( _lists.Count - 1 );
 				if( _lists.Count < start_idx_ )
 				{
-					// Pads at the front when the page starts past the current end, so the page
+					// Pads at the end when the page starts past the current end, so the page
 					// lands at the right index.
-					int insert_cnt_ = ((start_idx_ + 1) - _lists.Count);
+					int insert_cnt_ = (start_idx_ - _lists.Count);
 					for( int i = 0; i < insert_cnt_; ++i )
-						_lists.Insert( 0, null );
+						_lists.Add( null );
 				}
 
 				int idx_ = start_idx_;
