@@ -16,6 +16,12 @@ namespace RALVEREL
 
 		public void SetDisp( P_TG_Knock_Out_User_Data user_data_ )
 		{
+			if( user_data_ == null )
+			{
+				UIUtil.SetTextWithEllipsis( this._knkck_out_player_name_text, "" );
+				return;
+			}
+
 			// A bracketed entry number is appended only above 2, so first and second entries show
 			// the bare nickname.
 			string entry_ = user_data_.entry_no > 2 ? string.Format( "[{0}]", user_data_.entry_no ) : "";
