@@ -1041,7 +1041,7 @@ namespace RALVEREL
                 _goSelectTabCheck[(int)before].SetActive(false);
                 _goUnSelectTabCheck[(int)before].SetActive(true);
 
-                _panel[(int)before].end_view();
+                _panel[(int)before]?.end_view();
             }
 
             _goSelectTabCheck[(int)_current_tab].SetActive(true);
@@ -1355,7 +1355,12 @@ namespace RALVEREL
 
         public void OnChangePanel(int idx_)
         {
-            // A removed panel at the target index makes this access throw.
+            // A removed panel at the target index is not selectable.
+            if (_goPanel[idx_] == null)
+            {
+                return;
+            }
+
             _scroll_controller.GoToPanel(_goPanel[idx_].transform.GetSiblingIndex());
 
             OnChangeTab(idx_);           
