@@ -144,6 +144,7 @@ namespace RALVEREL
         private void ConvertTab(_e_type type_, bool renewal_ = false)
         {
             bool flag = (type_ == _e_type.players) ? true : false;
+            _type = type_;
 
             // The chosen tab index (players 0, table 1) is recorded on the table info, when one
             // exists for the key.
@@ -192,8 +193,7 @@ namespace RALVEREL
         // 醴熱 幗ぷ -> 璋濠
         public void OnClickPlayers()
         {
-            // Clicks do not change _type, so renewal and start_view return to the tab given to
-            // Init.
+            // Clicks change _type, so renewal and start_view keep the chosen tab.
             ConvertTab(_e_type.players);
         }
 

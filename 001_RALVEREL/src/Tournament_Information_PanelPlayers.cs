@@ -160,6 +160,10 @@ namespace RALVEREL
 
         void RespPlayersChangeInfo(lcs_mtt.P_MTT_Players_Change_INFO pk_)
         {
+            // The big blind is stored before the visibility checks, and later goes to the
+            // tables body.
+            _bb = pk_.curr_blind_bb;
+
             if( !gameObject.activeSelf )
                 return;
             
@@ -167,10 +171,6 @@ namespace RALVEREL
                 return;
 
             _players_body.Draw_P_MTT_Players_Change_INFO( pk_ );
-
-            // The big blind is stored only after the players body draws, and later goes to the
-            // tables body.
-            _bb = pk_.curr_blind_bb;
         }
         
         private void RespStateChangeInfo(lcs_mtt.P_MTT_State_Change_INFO res)
@@ -188,6 +188,7 @@ namespace RALVEREL
             // 0 means the players tab, 1 the tables tab; the tab images below show the opposite
             // state for each button.
             var enable = (_e_type.players == type_) ? 0 : 1;
+            _type = type_;
             // Remembers the chosen tab on the table info so it can be restored for this table.
             TableInfo tableInfo = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gc_key);
             if (tableInfo != null)
