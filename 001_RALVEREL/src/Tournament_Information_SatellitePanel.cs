@@ -24,7 +24,7 @@ namespace RALVEREL
         private Text _noDataText;
 
         /// <summary>
-        /// _recvDataIdx is never changed here, so only a last visible index of at least 0 triggers
+        /// _recvDataIdx advances as pages arrive, so a last visible index at or past it triggers
         /// a request from it.
         /// </summary>
         private int _recvDataIdx = 0;
@@ -125,15 +125,22 @@ namespace RALVEREL
         private void RespStateChangeInfo(lcs_mtt.P_MTT_State_Change_INFO res)
         {
             // The state packet sets the mode; requests sent before it arrive use the multi-day
-            // path.
-            _isSatellite = res.satellite_stage != _e_satellite_stage.none;
+            // path, so a listing already started is closed and reloaded when the mode changes.
+            bool isSatellite = res.satellite_stage != _e_satellite_stage.none;
+            bool reload = isSatellite != _isSatellite && _sendDataIdx != -1;
+            if(reload)
+                end_view();
+            _isSatellite = isSatellite;
             _descText.text = _isSatellite ? LazySingleton<LocalizationService>.Instance.GetTextByKey("label_upcoming_mtt") : LazySingleton<LocalizationService>.Instance.GetTextByKey("label_day_1s_mtt");
             _noDataText.text = _isSatellite ? LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_no_sat_mtt") : LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_no_day_1s_mtt");
             _multiDayObj.SetActive(!_isSatellite);
+            if(reload)
+                ResetScroll();
         }
 
         private void ResList(P_Club_Satellite_Upcoming_Update_INFO res)
         {
+            _recvDataIdx = res.s_idx + res.datas.Count;
             var modelList = new List<Tournament_Information_SatelliteScroll.ModelData>();
             foreach(var data in res.datas)
             {
@@ -144,11 +151,12 @@ namespace RALVEREL
                 });
             }
 
-            _scroll.SetDisp(res.datas.Count, res.s_idx, modelList);
+            _scroll.SetDisp(res.total_cnt, res.s_idx, modelList);
         }
 
         private void ResList(P_Club_Multiday_Day1_Update_INFO res)
         {
+            _recvDataIdx = res.s_idx + res.datas.Count;
             var modelList = new List<Tournament_Information_SatelliteScroll.ModelData>();
             foreach(var data in res.datas)
             {
@@ -159,7 +167,7 @@ namespace RALVEREL
                 });
             }
 
-            _scroll.SetDisp(res.datas.Count, res.s_idx, modelList);
+            _scroll.SetDisp(res.total_cnt, res.s_idx, modelList);
         }
 
         /// <summary>
