@@ -59,7 +59,7 @@ namespace RALVEREL
                 display_value = display_money_ / (decimal)_exchange_vlaue;
             }
 
-            var str_value = display_value.ToString();
+            var str_value = display_value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             char[] char_value = str_value.ToCharArray();
             _viewerBuffer.Clear();
             foreach (var item in char_value)
