@@ -220,7 +220,7 @@ namespace RALVEREL
             {
                 _back_pad_button.SetDisable(true);
             }
-            else if ((_max_input_size - 1) == _input_buffer.Length)
+            if ((_max_input_size - 1) == _input_buffer.Length)
             {
                 // Going from full to one short, for example max 4 with "1234" becoming "123",
                 // disables enter and unlocks the digit keys again.
