@@ -229,12 +229,12 @@ namespace RALVEREL
 
         public void SetMaxValue()
         {
-            UpdateUI(ValueToString(max_value));
+            UpdateUI(ValueToString(max_value).Replace(CultureInfo.InvariantCulture.NumberFormat.NumberGroupSeparator, string.Empty));
         }
 
         public void UpdateUI(long value)
         {
-            UpdateUI(ValueToString(value));
+            UpdateUI(ValueToString(value).Replace(CultureInfo.InvariantCulture.NumberFormat.NumberGroupSeparator, string.Empty));
         }
 
         public void UseDot(bool isOn)
