@@ -66,7 +66,7 @@ namespace RALVEREL
 
         /// <summary>
         /// Coroutine that waits for the list, starting a load if none is running; if a load fails
-        /// it waits forever, since the loaded flag then stays false.
+        /// it ends once loading stops, with the loaded flag still false.
         /// </summary>
         public System.Collections.IEnumerator WaitForLoad()
         {
@@ -78,7 +78,7 @@ namespace RALVEREL
                 LoadAsync();
             }
 
-            yield return new WaitUntil(IsLoaded);
+            yield return new WaitUntil(() => IsLoaded() || false == _onLoading);
         }
 
         /// <summary>
