@@ -158,6 +158,10 @@ namespace WinAPI
                     return -1;
                 }
 
+                if (a.tour_no > b.tour_no) {
+                    return 1;
+                }
+
                 if (a.tour_no < b.tour_no) {
                     return -1;
                 }
