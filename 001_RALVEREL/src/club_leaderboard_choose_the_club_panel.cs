@@ -161,15 +161,16 @@ namespace RALVEREL
                 ClearScrollData();
             }
             _no_data_obj?.SetActive(total_cnt_ == 0);
+            int recv_cnt_ = lists_.Count;
             MakeScrollData(total_cnt_, start_idx_, lists_);
             
             // If the server returned fewer rows than asked while more remain, later requests use
             // that smaller size so they stay contiguous.
-            if(_sended_page_cnt > lists_.Count && total_cnt_ > start_idx_ + lists_.Count)
+            if(_sended_page_cnt > recv_cnt_ && total_cnt_ > start_idx_ + recv_cnt_)
             {
-                _sended_page_cnt = lists_.Count;
+                _sended_page_cnt = recv_cnt_;
             }
-            if (total_cnt_ > start_idx_ + lists_.Count)
+            if (total_cnt_ > start_idx_ + recv_cnt_)
             {
                 // Chains the next request right after each reply until all total_cnt_ rows have
                 // been asked for.
@@ -210,8 +211,10 @@ namespace RALVEREL
                 // the row is on screen.
                 if (!lists_[j].is_same(ref this._lists[list_idx]._data, false))
                 {
+                    bool was_empty_ = this._lists[list_idx]._data == null;
                     this._lists[list_idx]._data = lists_[j];
-                    bool is_selected_ = this._parrent.IsPrevSelected(this._lists[list_idx]._data.club_no);
+                    bool is_selected_ = (was_empty_ && this._lists[list_idx].selected_yn) || this._parrent.IsPrevSelected(this._lists[list_idx]._data.club_no);
+                    this._lists[list_idx].selected_yn = is_selected_;
                     OnClubSelectChanged(this._lists[list_idx]._data.club_no, _lists[list_idx]._data.club_name, is_selected_);
                     LeaderboardChooseTheClubs.BaseVH vh = base.GetItemViewsHolderIfVisible(list_idx);
                     if (vh != null)
