@@ -121,10 +121,10 @@ namespace RALVEREL
                 _select_all_clubs_checkbtn.SetCheck(false, true);
             }
 
-            // When the selected count reaches the number of loaded rows, "select all" turns itself
-            // on. That row count includes placeholders, so this fires only once every row is
-            // loaded.
-            if (false == _select_all_clubs_checkbtn.IsCheck() && _selected_clubs.Count == _list_scroll.GetItemCnt())
+            // With no name filter active, when the selected count reaches the number of loaded rows,
+            // "select all" turns itself on. That row count includes placeholders, so this fires only
+            // once every row is loaded.
+            if (false == _select_all_clubs_checkbtn.IsCheck() && string.IsNullOrEmpty(_sended_filter_key) && _selected_clubs.Count == _list_scroll.GetItemCnt())
             {
                 _select_all_clubs_checkbtn.SetCheck(true, true);
             }
