@@ -728,7 +728,7 @@ namespace RALVEREL
             {
                 _selected_all_clubs = true;
                 _selected_club_name = "";
-                _club_list.Clear();
+                _club_list = new List<int>();
             }
 
             SetUnionLeaderboard(is_on_);
