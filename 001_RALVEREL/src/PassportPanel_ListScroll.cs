@@ -86,7 +86,7 @@ namespace RALVEREL
 			}
 
 			// Scrolling back above a full first window does not re-request.
-			if (_view_index < next_index_ && _sended_page_cnt == _c_cl_page_count * 3)
+			if (_view_index < next_index_ && _sended_view_index == 0 && _sended_page_cnt == _c_cl_page_count * 3)
 			{
 				return;
 			}

@@ -153,9 +153,9 @@ namespace RALVEREL
             // small scrolls send nothing.
             if (_view_index < s_idx__ || _view_index > e_idx__)
             {
-                // While the full three-page window is held, scrolling up past its middle sends no
-                // new request.
-                if (_view_index < s_idx__ && _sended_page_cnt == _c_cl_page_count * 3)
+                // While the full three-page window is held from the first row, scrolling up past
+                // its middle sends no new request.
+                if (_view_index < s_idx__ && _sended_view_index == 0 && _sended_page_cnt == _c_cl_page_count * 3)
                     return;
 
                 _sended_view_index = view_index_;
