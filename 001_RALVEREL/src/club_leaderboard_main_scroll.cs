@@ -108,7 +108,7 @@ namespace RALVEREL
             if (_view_index < s_idx__ || _view_index > e_idx__)
             {
                 // While the full first window is held, moving up sends nothing.
-                if (_view_index < s_idx__ && _sended_page_cnt == _c_cl_page_count * 3)
+                if (_view_index < s_idx__ && _sended_view_index == 0 && _sended_page_cnt == _c_cl_page_count * 3)
                     return;
 
                 _sended_view_index = view_index_;

@@ -97,7 +97,7 @@ namespace RALVEREL
                     if( _view_index < t_s_idx)
                     {
                         // 위로 전송되어 보내주고 있을경우는 추가로 보내주지 않는다.
-                        if (_sended_page_cnt == (_c_cl_page_count * 3))
+                        if (_sended_view_index == 0 && _sended_page_cnt == (_c_cl_page_count * 3))
                             return;
                     }
 
