@@ -131,7 +131,7 @@ namespace RALVEREL
             {
                 // Scrolling above the first full three-page window sends nothing; that window
                 // already covers the top.
-                if (_view_index < from_idx && _sended_page_cnt == (_c_cl_page_count * 3))
+                if (_view_index < from_idx && 0 == _sended_view_index && _sended_page_cnt == (_c_cl_page_count * 3))
                 {
                     return;
                 }
