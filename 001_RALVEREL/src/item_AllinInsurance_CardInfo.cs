@@ -52,7 +52,7 @@ namespace RALVEREL
         {
             // Force-selected cards show only the lock marker and never the normal selection
             // marker.
-            _force_selected_obj.SetActive(select_);
+            _force_selected_obj.SetActive(_force_selected);
             _selected_obj.SetActive(_force_selected ? false : select_);
         }
 
