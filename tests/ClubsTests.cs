@@ -70,9 +70,12 @@ namespace Tests
             steps.AddRange(Keys("101001"));
             steps.AddRange(new[] { "click _search_club_btn", "wait 2", "screen" });
             steps.AddRange(Keys("101003"));
-            steps.AddRange(new[] { "click _keypad/_back_pad_button", "click Key2", "click _search_club_btn", "wait 2", "screen",
+            steps.AddRange(new[] { "click _keypad/_back_pad_button", "click Key2",
+                "click Referrer_ID_Field", "click Key1", "click _clear_referrer_id_obj", "screen", "click _search_club_btn", "wait 2", "screen",
                 "click buttonJoinObj", "wait 2", "screen" });
             var screen = StartRun.Run(server, StartRun.NewDataDir(), steps.ToArray());
+            // the optional referrer field cleared, the search of the complete club ID stays on
+            Assert.Contains("_search_club_btn [button]", screen.Split("\nRumManager")[2]);
             Assert.Contains("You are already a member of this club.", screen);
             Assert.Contains("_club_name_text \"Other Club\"", screen);
             Assert.Contains("_club_no_club_id_text \"101002\"", screen);
@@ -260,7 +263,8 @@ namespace Tests
                 "click _admin_button", "wait 2", "click _popupNoticeButton", "wait 2", "type _noticeTitleText Tonight",
                 "type _noticeContentText Final table at nine", "click _postBtn", "wait 2",
                 "click _timeZoneButton", "wait 2", "click _originItem(Clone)/_button#30", "click _buttonConfirm", "wait 1", "screen",
-                "click _popupNoticeButton", "wait 2", "screen"));
+                "click _popupNoticeButton", "wait 2", "screen",
+                "click _postBtn", "wait 2", "click _popupNoticeButton", "wait 2", "screen"));
             Assert.Contains("This club name is already in use.", screen);
             Assert.Contains("_club_name_text \"Ace Club\"", screen);
             Assert.Contains("Your changes have been saved.", screen);
@@ -270,6 +274,9 @@ namespace Tests
             // the popup notice opened again shows what was posted
             Assert.Contains("_noticeTitleText [input \"Tonight\"]", screen);
             Assert.Contains("_noticeContentText [input \"Final table at nine\"]", screen);
+            // posted again as it was loaded, the notice keeps its end date (not a day later)
+            var dates = System.Text.RegularExpressions.Regex.Matches(screen, "_noticeDateText \"[^\"]*\"");
+            Assert.Equal(dates[^2].Value, dates[^1].Value);
             // entering the club later, the popup notice opens
             screen = StartRun.Run(server, owner, "wait 10", "click Enter_Club_Button#2", "wait 5", "screen");
             Assert.Matches(@"popup_instantiate_layer_PopupNotice\(Clone\)\s+_titleText ""Tonight""\s+_contentText ""Final table at nine""", screen);

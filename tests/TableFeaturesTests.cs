@@ -86,6 +86,8 @@ namespace Tests
             var parts = screen.Split("RumManager");
             var offer = Section(parts[1], "popup_instantiate_layer_AllinInsurance(Clone)", "_textStageNo");
             Assert.Contains("_select_outs_text \"Selected outs <color=#89FF3A>7</color> / 7\"", offer);
+            // no out is forced (7 outs, the insurance not mandatory): no card shows the lock marker
+            Assert.DoesNotContain("_force_selected_obj", offer);
             Assert.Contains("_odds_text \"4\"", offer);
             Assert.Contains("_premium_text \"25\"", offer);
             Assert.Contains("_singleText \"15.91%\"", Section(parts[1], " Seat0\n", " Seat1\n"));

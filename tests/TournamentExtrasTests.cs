@@ -53,13 +53,15 @@ namespace Tests
             var player = StartRun.NewDataDir();
             StartRun.Run(server, player, KnockedOut());
             var screens = StartRun.Run(server, player, "wait 10", "click satellite_stage2", "wait 2", "click _normal", "wait 3",
-                "screen", "click _regist_btn", "wait 3", "screen", "click _reentry_confirm_btn", "wait 3", "click _complete_registration_btn",
+                "screen", "click _regist_btn", "wait 3", "screen", "click _reentry_confirm_btn", "wait 3", "screen", "click _complete_registration_btn",
                 "wait 8", "screen").Split("RumManager");
             // the detail gives the stacks at the tournament's table: the house holds all the chips
-            Assert.Matches("_lastest_stack_text \"[^\"]*\n20,000\"", screens[^3].Replace("\r", ""));
-            var reentry = screens[^2].Substring(screens[^2].IndexOf("popup_instantiate_layer_ReEntry_W(Clone)"));
+            Assert.Matches("_lastest_stack_text \"[^\"]*\n20,000\"", screens[^4].Replace("\r", ""));
+            var reentry = screens[^3].Substring(screens[^3].IndexOf("popup_instantiate_layer_ReEntry_W(Clone)"));
             Assert.Contains("_reentry_info_text \"<color=#08a555>1</color>/1\"", reentry);
             Assert.Contains("_my_tickets \"My Stage 2 Tickets: 1\"", reentry);
+            // the registration's completion shows its confirm button, which closes it
+            Assert.Matches("Tournament_Registration_W\\(Clone\\)\n *_confirmButton \\[button\\] \"Confirm\"", screens[^2].Replace("\r", ""));
             Assert.Matches(new Regex("_textName \"Player100001\"\n *_textChips \"[1-9]"), Table(screens[^1]).Replace("\r", ""));
         }
     }
