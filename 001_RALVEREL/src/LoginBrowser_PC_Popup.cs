@@ -2,6 +2,7 @@ using Cysharp.Threading.Tasks;
 using Localization;
 using System;
 using System.Collections;
+using System.Linq;
 using System.Security.Cryptography;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,23 +24,6 @@ namespace RALVEREL
 		private Coroutine _CheckSnsLoginResultCoroutine;
 		private Coroutine _CheckTimeoutCoroutine;
 		private bool _isCheckingResult = false;
-
-		private static string get_randomDigits(int length_)
-		{
-			byte[] bytes = new byte[length_];
-			using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
-			{
-				rng.GetBytes(bytes);
-			}
-
-			System.Text.StringBuilder sb = new System.Text.StringBuilder(length_);
-			for (int i = 0; i < length_; i++)
-			{
-				sb.Append((char)('0' + bytes[i] % 10));
-			}
-
-			return sb.ToString();
-		}
 
 		public LoginBrowser_PC_Popup() : base(PopupController.PopupType.LoginBrowserPopup)
 		{
@@ -117,7 +101,7 @@ namespace RALVEREL
 				default: { OnClickClose(); return; }
 			}
 
-			string ckInner = get_randomDigits(11) + "_" + GlobalFunction.GetDeviceCID();
+			string ckInner = string.Concat(Enumerable.Range(0, 11).Select(_ => RandomNumberGenerator.GetInt32(10))) + "_" + GlobalFunction.GetDeviceCID();
 
 			string uri = Api.Domains.ExternalWebUrl;
 			_req_url = $"{uri}/auth/{snsPath}?c_key={ckInner}";
