@@ -85,7 +85,8 @@ namespace Tests
         }
         // job 11.14: a player's club admin is the player panel: its joining date (today) and its own games by game type (none);
         // with a hand played at the club's table (--deal-seed 12: raised to 8.00, bet 6.00, lost at the showdown), the admin's
-        // hand history lists that game, and its row opens the hand as the table's hand history shows it
+        // hand history lists that game, as ended (the player left the table to the house alone, which ends its game), and its
+        // row opens the hand as the table's hand history shows it
         [Fact]
         public void PlayerSeesItsOwnFiguresInTheClubAdmin()
         {
@@ -100,6 +101,7 @@ namespace Tests
                 "click Lobby_Club_View(Clone)/_bottom_btn/_admin_button", "wait 2", "click _playerPanel/_holder/_handHistoryButton", "wait 3", "screen", "click Admin_Hand_History_Item(Clone)/_detailButton", "wait 4", "screen").Split("--\n");
             var screen = parts[0];
             Assert.Matches(@"Admin_Hand_History_Item\(Clone\)[\s\S]*_label ""NLH 1/2""[\s\S]*_gameHandText ""1 hands""[\s\S]*_gameWinningText ""<color=#E42A05>-14</color>""", parts[1]);
+            Assert.Matches(@"Admin_Hand_History_Item\(Clone\)[\s\S]*_gameState\s+_stateText ""Ended""", parts[1]);
             var hand = parts[2].Substring(parts[2].IndexOf("popup_instantiate_fullscreen_HandHistory(Clone)"));
             Assert.Contains("_stage_no_text \"#1\"", hand);
             Assert.Matches("_textName \"House\"\n *_textChips \"214\"", hand);

@@ -28,7 +28,10 @@ namespace Tests
                 "type _nickname_inputfield Ace_Two", "click _change_btn", "wait 2", "screen",
                 "type _nickname_inputfield KingQueen", "click _change_btn", "wait 2", "screen",
                 "click btn_change_avatar", "wait 2", "toggle type1", "wait 1", "click item2", "click _buttonSave", "wait 2", "screen",
-                "click btn_change_state", "wait 2", "click _item(Clone)#5", "wait 1", "screen"));
+                "click btn_change_state", "wait 2", "click _item(Clone)#5", "wait 1", "screen",
+                "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4", "click btn_ok", "wait 1", "click btn_ok", "wait 1",
+                "screen", "click table0/_leaveButton", "wait 3", "click me", "wait 2", "click btn_edit_profile", "wait 2", "screen",
+                "click btn_change_state", "wait 2", "click _item(Clone)#5", "wait 1", "click btn_ok", "wait 2", "screen"));
             var screens = screen.Split("\n--\n");
             var saved = screens[2];
             var last = screens[3];
@@ -36,6 +39,13 @@ namespace Tests
             Assert.DoesNotContain("popup_instantiate_layer_Choose_Avatar_W(Clone)", saved);
             Assert.Contains("_state_text \"California\"", last);
             Assert.DoesNotContain("W_State_Select_Popup(Clone)", last);
+            // with a table open the state is not sent: each OK shows the toast and leaves the popup open (a second OK did not
+            // close it as if sent); the popup closed with the table, the profile reopened shows the state that was last sent
+            Assert.Contains("_infoText \"This is already your nickname.\"", screens[4]);
+            Assert.Contains("popup_instantiate_fullscreen_W_Profile_Setting(Clone)", screens[4]);
+            Assert.Matches("\n *_state_text \"\"\n", screens[5]);
+            // with no table open the state picked is sent and changed
+            Assert.Contains("_infoText \"The change is complete.\"", screens[6]);
             Assert.Contains("A nickname cannot contain special characters.", screen);
             Assert.Contains("Your nickname has been changed.", screen);
             Assert.Contains("_user_nickname_text \"KingQueen\"", screen);

@@ -26,8 +26,7 @@ namespace RALVEREL
         public bool TryGetPanel<T>(TStep step, out T panel)
             where T : TPanel
         {
-            // A step with no setting returns true with a null panel, so callers must check the
-            // panel too.
+            // A step with no setting returns false with a null panel.
             panel = null;
 
             for (int i = 0, count = _settings.Length; i < count; ++i)
@@ -44,7 +43,7 @@ namespace RALVEREL
                 return panel.IsAssigned();
             }
 
-            return true;
+            return false;
         }
 
         public bool TryGetPanel(TStep step, out TPanel panel)
@@ -60,7 +59,7 @@ namespace RALVEREL
                 return panel.IsAssigned();
             }
 
-            return true;
+            return false;
         }
 
         public void MoveTo(TStep step)

@@ -107,10 +107,9 @@ namespace RALVEREL
                 if (gameTable == null)
                     return;
 
-                var gcKey = gameTable.GetTableInfo().GetGCKey();
-
                 if (gameTable.GetTableInfo() != null)
                 {
+                    var gcKey = gameTable.GetTableInfo().GetGCKey();
                     LazySingleton<SmartFocusManager>.Instance.OnActionEnd(gcKey);
                 }
             }

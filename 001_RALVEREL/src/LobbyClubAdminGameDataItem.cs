@@ -48,8 +48,8 @@ namespace RALVEREL
             _timeZoneMinute = modelData.timeZoneMinute;
             _game = modelData.game;
             _clubNo = modelData.clubNo;
-            _isBounty = ModuleGameType.IsTour(_game.si_no) && _game.bounty_chip > 0;
             if (_game == null) return;
+            _isBounty = ModuleGameType.IsTour(_game.si_no) && _game.bounty_chip > 0;
 
             // The label, state and multi-day marker are all set unconditionally, so a recycled row
             // carries nothing over from its previous game.

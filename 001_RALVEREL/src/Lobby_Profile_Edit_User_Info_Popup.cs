@@ -415,11 +415,11 @@ namespace RALVEREL
                 return;
             }
 
-            _state_str = FSMonoSingleton<AccountManager>.Instance.GetSelectCountrySubdivision();
             // The edit request is sent only when no game tables are open; otherwise the player
-            // sees a toast instead.
+            // sees a toast instead, and closing keeps the state that was last sent.
             if (LazySingleton<TableInfoManager>.Instance.GetTableCount() == 0)
             {
+                _state_str = FSMonoSingleton<AccountManager>.Instance.GetSelectCountrySubdivision();
                 // The state is sent as the label text, not as a code.
                 LazySingleton<SocketManager>.Instance.Sender.lcs_P_Profile_Avatar_Nick_Edit_REQ(FSMonoSingleton<AccountManager>.Instance.GetImageName(), _state_text.text, _refer_code_inputfield.text);
             }

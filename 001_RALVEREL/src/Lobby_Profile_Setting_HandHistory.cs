@@ -214,7 +214,7 @@ namespace RALVEREL
 
             _gameLabel.SetSiNo(game.si_no);
             _gameLabel.SetSatelliteStage(game.satellite_stage);
-            _gameState.SetDisp((_e_game_state)Random.Range(0, 2));
+            _gameState.SetDisp((_e_game_state)game.state);
 
             _multiDayObj.SetActive(game.multiday_step != 0);
             _multiDayText.text = game.multiday_step.ConvertString();

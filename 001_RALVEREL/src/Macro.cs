@@ -35,12 +35,12 @@ namespace RALVEREL {
 			return MAKEUINT( segment_, offset_ );
 		}
 
-		public static UInt16 Segment_OF( UInt16 pid_ ) {
-			return LOWORD( pid_ );
+		public static UInt16 Segment_OF( UInt32 pid_ ) {
+			return HIWORD( ( Int32 )pid_ );
 		}
 
-		public static UInt16 Offset_OF( UInt16 pid_ ) {
-			return HIWORD( pid_ );
+		public static UInt16 Offset_OF( UInt32 pid_ ) {
+			return LOWORD( ( Int32 )pid_ );
 		}
 	}
 

@@ -71,6 +71,7 @@ namespace RALVEREL
             _image.gameObject.SetActive(true);
             _image.enabled = true;
             _spriteCache = null;
+            WebImageManager.Instance.SetSprite(_imageUrl, this, _imageUrl);
         }
 
         public void Receive(bool result, string imageName, SpriteCache spriteCache)

@@ -56,7 +56,7 @@ namespace RALVEREL
                 _state_image.color = GlobalFunction.GetColor("#A5AAB1", "#000000FF");
 
                 _sng_info_text.color = GlobalFunction.GetColor("#35373A", "#000000FF");
-                _sng_info_text.text = string.Format("{0} <size=45><b><color=#6DCA1B>{1}</color></b></size>", LocalizationService.Instance.GetTextByKey("label_mtt_ended_at"), GlobalTimeManager.GetTimeString_monthDD_hhmmss(0L, true));
+                _sng_info_text.text = string.Format("{0} <size=45><b><color=#6DCA1B>{1}</color></b></size>", LocalizationService.Instance.GetTextByKey("label_mtt_ended_at"), GlobalTimeManager.GetTimeString_monthDD_hhmmss(_detailChangeInfo.end_time, true));
             }
             else
             {

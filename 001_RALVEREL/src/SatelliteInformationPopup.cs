@@ -47,8 +47,8 @@ namespace RALVEREL
         [SerializeField] private GameObject _buttonGroupObj;
         private GameObject[] _goPanels;
         /// <summary>
-        /// Unknown is never a valid tab, so the first ConvertSelectTable always counts as a change
-        /// and starts the chosen panel's view.
+        /// Unknown is never a valid tab; the first ConvertSelectTable only marks the chosen tab,
+        /// and InitialPanel starts its view.
         /// </summary>
         private E_PANEL_TYPE _current_tab = E_PANEL_TYPE.Unknown;
         private int _club_no;
@@ -790,8 +790,9 @@ namespace RALVEREL
             _scroll_controller.GoToPanel((int)_current_tab, false);
 
             // When the tab did not change, the views are not stopped and restarted. Only the check
-            // marks and scroll position are refreshed.
-            if (before_tab == _current_tab)
+            // marks and scroll position are refreshed. The first selection starts no view either:
+            // InitialPanel starts the chosen panel's view once the panels hold the tour.
+            if (before_tab == _current_tab || before_tab == E_PANEL_TYPE.Unknown)
             {
                 return true;
             }

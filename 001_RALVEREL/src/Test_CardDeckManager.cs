@@ -9,13 +9,19 @@ namespace RALVEREL
     {
         private List<Card> _cardDeckList = new List<Card>();
 
+        /// <summary>
+        /// Starts a new deck: the 52 cards, each put at a random place.
+        /// </summary>
         public void Clear()
         {
             _cardDeckList.Clear();
+            for (int suit = (int)CardDefine.Suit.Clover; suit <= (int)CardDefine.Suit.Spade; ++suit)
+                for (int number = (int)CardDefine.Number._A; number <= (int)CardDefine.Number._K; ++number)
+                    _cardDeckList.Insert(UnityEngine.Random.Range(0, _cardDeckList.Count + 1), new Card((CardDefine.Number)number, (CardDefine.Suit)suit));
         }
 
         /// <summary>
-        /// Throws if the deck is empty. Clear leaves it empty, and nothing here refills it.
+        /// Throws once all 52 cards of the deck are drawn; Clear starts a new deck.
         /// </summary>
         public Card GetCard()
         {

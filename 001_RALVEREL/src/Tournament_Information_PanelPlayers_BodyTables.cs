@@ -500,8 +500,11 @@ namespace RALVEREL
         var item = GetItem(itemIndex);
         // Jumps to the target amount so a stopped animation never leaves a row half sized.
         anim_.ForceFinish();
-        item.ExpandedAmount = anim_.CurrentExpandedAmount;
-        ResizeViewsHolderIfVisible(itemIndex);
+        if (null != item)
+        {
+          item.ExpandedAmount = anim_.CurrentExpandedAmount;
+          ResizeViewsHolderIfVisible(itemIndex);
+        }
 
         anim_ = null;
       }
