@@ -1,7 +1,7 @@
 using static RALVEREL.lcs_club;
 using RALVEREL.ls;
 using Lobby;
-using MPUIKit;
+using MPUIKIT;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,7 +1,7 @@
 using System;
 using hs_network;
 using static RALVEREL.lcs_club;
-using MPUIKit;
+using MPUIKIT;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using MPUIKit;
+using MPUIKIT;
 using System.Linq;
 using UnityEngine.UI;
 using DG.Tweening;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using LeanGUI;
+using Lean.Gui;
 using Lofelt.NiceVibrations;
 using UnityEngine.SceneManagement;
 using System.Threading.Tasks;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using LeanGUI;
+using Lean.Gui;
 using UnityEngine;
 
 namespace RALVEREL

@@ -34,6 +34,3 @@ namespace Lean.Gui
     {
     }
 }
-
-// The "LeanGUI" namespace is imported by ScreenOptions and SceneSystem, which use nothing from it.
-namespace LeanGUI { internal static class NamespaceMarker { } }
