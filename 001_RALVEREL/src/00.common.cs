@@ -46,7 +46,7 @@ namespace RALVEREL{
 			public P_SYS_WIDE_MSG_INFO( ){
 				// PUBLIC marks this as a push with no matching request, unlike the REQ/RES pairs
 				// further down.
-				_pk_type=hs_network._e_packet_type.PUBLIC;
+				_pk_type=hs_network._e_packet_type.info;
 				set(SYS_WIDE_MSG_INFO);
 				msg="";
 			}
@@ -111,7 +111,7 @@ namespace RALVEREL{
 		public class P_SYS_WIDE_MSG_CANCEL_INFO:hs_network.pk_encoder{
 			public int msg_no;
 			public P_SYS_WIDE_MSG_CANCEL_INFO( ){
-				_pk_type=hs_network._e_packet_type.PUBLIC;
+				_pk_type=hs_network._e_packet_type.info;
 				set(SYS_WIDE_MSG_CANCEL_INFO);
 			}
 			public override bool ReadContent(byte[] buf_,ref int idx_){
@@ -145,7 +145,7 @@ namespace RALVEREL{
 		/// </summary>
 		public class P_Banner_List_REQ:hs_network.pk_encoder{
 			public P_Banner_List_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(Banner_List_REQ);
 			}
 			public override bool ReadContent(byte[] buf_,ref int idx_){
@@ -165,7 +165,7 @@ namespace RALVEREL{
 			public RALVEREL.ls._e_err_t err_cd;
 			public System.Collections.Generic.List<lcs.P_Banner> list;
 			public P_Banner_List_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(Banner_List_RES);
 				list=new System.Collections.Generic.List<lcs.P_Banner>();
 			}
@@ -217,7 +217,7 @@ namespace RALVEREL{
 			public RALVEREL.tour._e_satellite_stage link_stage;
 			public string link_txt;
 			public P_Banner_Get_Tour_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(Banner_Get_Tour_REQ);
 				link_txt="";
 			}
@@ -284,7 +284,7 @@ namespace RALVEREL{
 			public RALVEREL.tour._e_satellite_stage link_stage;
 			public System.Collections.Generic.List<lcs_base._s_open_tour_base> find_tour;
 			public P_Banner_Get_Tour_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(Banner_Get_Tour_RES);
 				find_tour=new System.Collections.Generic.List<lcs_base._s_open_tour_base>();
 			}
@@ -360,7 +360,7 @@ namespace RALVEREL{
 			public long event_draw_dt;
 			public string prize;
 			public P_BRAVONOR_Draw_Event_CMD( ){
-				_pk_type=hs_network._e_packet_type.CMD;
+				_pk_type=hs_network._e_packet_type.cmd;
 				set(BRAVONOR_Draw_Event_CMD);
 				prize="";
 			}
@@ -422,7 +422,7 @@ namespace RALVEREL{
 		/// </summary>
 		public class P_BRAVONOR_Draw_Event_Apply_REQ:hs_network.pk_encoder{
 			public P_BRAVONOR_Draw_Event_Apply_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(BRAVONOR_Draw_Event_Apply_REQ);
 			}
 			public override bool ReadContent(byte[] buf_,ref int idx_){
@@ -438,7 +438,7 @@ namespace RALVEREL{
 		public class P_BRAVONOR_Draw_Event_Apply_RES:hs_network.pk_encoder{
 			public RALVEREL.ls._e_err_t err_cd;
 			public P_BRAVONOR_Draw_Event_Apply_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(BRAVONOR_Draw_Event_Apply_RES);
 			}
 			public override bool ReadContent(byte[] buf_,ref int idx_){
@@ -474,7 +474,7 @@ namespace RALVEREL{
 		public class P_Refer_Friend_Event_Get_REQ:hs_network.pk_encoder{
 			public byte nothing;
 			public P_Refer_Friend_Event_Get_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(Refer_Friend_Event_Get_REQ);
 			}
 			public override bool ReadContent(byte[] buf_,ref int idx_){
@@ -511,7 +511,7 @@ namespace RALVEREL{
 			public int invited_friend_cnt_of_purchased_membership;
 			public System.Collections.Generic.List<lcs.P_Refer_Friend_Event_Data> event_data_list;
 			public P_Refer_Friend_Event_Get_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(Refer_Friend_Event_Get_RES);
 				event_data_list=new System.Collections.Generic.List<lcs.P_Refer_Friend_Event_Data>();
 			}
@@ -572,7 +572,7 @@ namespace RALVEREL{
 			public int friend_cnt;
 			public string email;
 			public P_Refer_Friend_Event_Referrer_Reward_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(Refer_Friend_Event_Referrer_Reward_REQ);
 				email="";
 			}
@@ -615,7 +615,7 @@ namespace RALVEREL{
 			public int friend_cnt;
 			public string email;
 			public P_Refer_Friend_Event_Referrer_Reward_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(Refer_Friend_Event_Referrer_Reward_RES);
 				email="";
 			}
@@ -668,7 +668,7 @@ namespace RALVEREL{
 		public class P_Refer_Friend_Event_Referee_Reward_REQ:hs_network.pk_encoder{
 			public string email;
 			public P_Refer_Friend_Event_Referee_Reward_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(Refer_Friend_Event_Referee_Reward_REQ);
 				email="";
 			}
@@ -701,7 +701,7 @@ namespace RALVEREL{
 			public RALVEREL.ls._e_err_t err_cd;
 			public string email;
 			public P_Refer_Friend_Event_Referee_Reward_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(Refer_Friend_Event_Referee_Reward_RES);
 				email="";
 			}
@@ -745,7 +745,7 @@ namespace RALVEREL{
 		public class P_Refer_Friend_Event_Bahama_Get_REQ:hs_network.pk_encoder{
 			public byte nothing;
 			public P_Refer_Friend_Event_Bahama_Get_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(Refer_Friend_Event_Bahama_Get_REQ);
 			}
 			public override bool ReadContent(byte[] buf_,ref int idx_){
@@ -786,7 +786,7 @@ namespace RALVEREL{
 			public System.Collections.Generic.List<lcs_base._s_open_tour_base> tour_info;
 			public long auto_reg_end_time;
 			public P_Refer_Friend_Event_Bahama_Get_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(Refer_Friend_Event_Bahama_Get_RES);
 				tour_info=new System.Collections.Generic.List<lcs_base._s_open_tour_base>();
 			}
@@ -870,7 +870,7 @@ namespace RALVEREL{
 			public _e_banner banner_ty;
 			public string link_txt;
 			public P_Subscription_Trial_Event_Popup_INFO( ){
-				_pk_type=hs_network._e_packet_type.PUBLIC;
+				_pk_type=hs_network._e_packet_type.info;
 				set(Subscription_Trial_Event_Popup_INFO);
 				img="";
 				link_txt="";
@@ -951,7 +951,7 @@ namespace RALVEREL{
 		public class P_Force_Update_App_Version_Change_INFO:hs_network.pk_encoder{
 			public string app_version;
 			public P_Force_Update_App_Version_Change_INFO( ){
-				_pk_type=hs_network._e_packet_type.PUBLIC;
+				_pk_type=hs_network._e_packet_type.info;
 				set(Force_Update_App_Version_Change_INFO);
 				app_version="";
 			}
@@ -983,7 +983,7 @@ namespace RALVEREL{
 		public class P_User_Config_List_INFO:hs_network.pk_encoder{
 			public System.Collections.Generic.List<lcs_base.P_User_Config> datas;
 			public P_User_Config_List_INFO( ){
-				_pk_type=hs_network._e_packet_type.PUBLIC;
+				_pk_type=hs_network._e_packet_type.info;
 				set(User_Config_List_INFO);
 				datas=new System.Collections.Generic.List<lcs_base.P_User_Config>();
 			}
@@ -1021,7 +1021,7 @@ namespace RALVEREL{
 			public int club_no;
 			public lcs_base.P_User_Config user_conf;
 			public P_User_Config_Set_REQ( ){
-				_pk_type=hs_network._e_packet_type.REQ;
+				_pk_type=hs_network._e_packet_type.req;
 				set(User_Config_Set_REQ);
 				// user_conf is created here because ReadContent and is_same call into it without a
 				// null check; replacing it with null would make both throw.
@@ -1070,7 +1070,7 @@ namespace RALVEREL{
 			public RALVEREL.ls._e_err_t err_cd;
 			public lcs_base.P_User_Config user_conf;
 			public P_User_Config_Set_RES( ){
-				_pk_type=hs_network._e_packet_type.RES;
+				_pk_type=hs_network._e_packet_type.res;
 				set(User_Config_Set_RES);
 				user_conf=new lcs_base.P_User_Config();
 			}

@@ -23,7 +23,7 @@ namespace RALVEREL
             {
                 // Every type in this file sets the same packet type value, so the type alone does
                 // not tell these structures apart.
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 user_id = "";
                 nickname = "";
                 country_code = "";
@@ -100,7 +100,7 @@ namespace RALVEREL
             public string user_img_prev;
             public P_Other_User_Data()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 user_id = "";
                 nickname = "";
                 country_code = "";
@@ -162,7 +162,7 @@ namespace RALVEREL
             public string user_img_prev;
             public P_User_Data_A()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 user_id = "";
                 nickname = "";
                 country_code = "";
@@ -224,7 +224,7 @@ namespace RALVEREL
             public string user_img_prev;
             public P_CLUB_USER_DATA()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 user_id = "";
                 user_name = "";
                 role = "";
@@ -285,7 +285,7 @@ namespace RALVEREL
             public long claim_back;
             public _s_club_statistics()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -333,7 +333,7 @@ namespace RALVEREL
             public string user_img_prev;
             public P_CLUB_VIEW_USER_DATA()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 user_id = "";
                 user_name = "";
                 role = "";
@@ -387,7 +387,7 @@ namespace RALVEREL
             public long fee;
             public P_MTT_Buyin_Cost()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -420,7 +420,7 @@ namespace RALVEREL
             public _e_currency_symbol curr_symbol;
             public P_MTT_Multi_Pirze()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -454,7 +454,7 @@ namespace RALVEREL
             public string value;
             public P_User_Config()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 value = "";
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -494,7 +494,7 @@ namespace RALVEREL
             public double longitude;
             public P_Gps_info()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -543,7 +543,7 @@ namespace RALVEREL
             public bool private_yn;
             public _s_open_tour_base()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 name = "";
                 name_color = "";
                 buyin_txt = "";
@@ -614,7 +614,7 @@ namespace RALVEREL
             public string reward_txt;
             public P_Club_TLB_Reward()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 reward_txt = "";
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -658,7 +658,7 @@ namespace RALVEREL
             public _e_user_membership reward_grade;
             public P_Club_TLB_My_Rank()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 reward_txt = "";
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -715,7 +715,7 @@ namespace RALVEREL
             public _e_user_membership reward_grade;
             public P_Club_TLB_Rank()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 club_name = "";
                 nickname = "";
                 reward_txt = "";
@@ -771,7 +771,7 @@ namespace RALVEREL
             public string name;
             public P_Rank_Prize()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 name = "";
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -809,7 +809,7 @@ namespace RALVEREL
             public System.Collections.Generic.List<long> winnings_list;
             public _s_agent_statistics()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 this.hands_list = new System.Collections.Generic.List<long>();
                 this.rake_fee_list = new System.Collections.Generic.List<long>();
                 this.winnings_list = new System.Collections.Generic.List<long>();
@@ -857,7 +857,7 @@ namespace RALVEREL
             /// </summary>
             public P_Multiday_Day2_More()
             {
-                _pk_type = (hs_network._e_packet_type)5;
+                _pk_type = hs_network._e_packet_type.pk_struct;
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {

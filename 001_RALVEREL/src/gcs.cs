@@ -30,7 +30,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Split() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Split() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_ushort(ref sent_total_cnt, buf_, ref idx_)) { return false; }
@@ -86,7 +86,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_User_Base() { _pk_type = _e_packet_type.ePK_GAME; user_id = ""; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
+            public P_User_Base() { _pk_type = _e_packet_type.GAME; user_id = ""; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_long(ref user_no, buf_, ref idx_)) { return false; }
@@ -153,7 +153,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_User_Data() { _pk_type = _e_packet_type.ePK_GAME; user_id = ""; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
+            public P_User_Data() { _pk_type = _e_packet_type.GAME; user_id = ""; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_long(ref user_no, buf_, ref idx_)) { return false; }
@@ -217,7 +217,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_BCard() { _pk_type = _e_packet_type.ePK_GAME; cardValList = new List<ushort>(); }
+            public P_BCard() { _pk_type = _e_packet_type.GAME; cardValList = new List<ushort>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref handIdx, buf_, ref idx_)) { return false; }
@@ -257,7 +257,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_PCard() { _pk_type = _e_packet_type.ePK_GAME; cards = new List<ushort>(); }
+            public P_PCard() { _pk_type = _e_packet_type.GAME; cards = new List<ushort>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_ushorts(ref cards, buf_, ref idx_)) { return false; }
@@ -298,7 +298,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_TablePot() { _pk_type = _e_packet_type.ePK_GAME; curPotList = new List<long>(); playerBetChipList = new List<BET_CHIP>(); }
+            public P_TablePot() { _pk_type = _e_packet_type.GAME; curPotList = new List<long>(); playerBetChipList = new List<BET_CHIP>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_long(ref totalPot, buf_, ref idx_)) { return false; }
@@ -347,7 +347,7 @@ namespace RALVEREL
 
                 /////////////////////////////////////////////
                 // public member function
-                public BET_CHIP() { _pk_type = _e_packet_type.ePK_GAME; table_chip_list = new List<long>(); }
+                public BET_CHIP() { _pk_type = _e_packet_type.GAME; table_chip_list = new List<long>(); }
                 public override bool ReadContent(byte[] buf_, ref int idx_)
                 {
                     if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }
@@ -391,7 +391,7 @@ namespace RALVEREL
 		    public long deadChip;
             /////////////////////////////////////////////
             // public member function
-            public P_Blind() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Blind() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_uint(ref btnFlags, buf_, ref idx_)) { return false; }
@@ -443,7 +443,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Select() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Select() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_uint(ref btnFlags, buf_, ref idx_)) { return false; }
@@ -486,7 +486,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Show() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Show() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_uint(ref btnFlags, buf_, ref idx_)) { return false; }
@@ -524,7 +524,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Turn_Time_Data() { _pk_type = _e_packet_type.ePK_GAME; timer = new gcs_base._s_timer(); seat_list = new List<sbyte>(); }
+            public P_Turn_Time_Data() { _pk_type = _e_packet_type.GAME; timer = new gcs_base._s_timer(); seat_list = new List<sbyte>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref timeTy, buf_, ref idx_)) { return false; }
@@ -574,7 +574,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Turn_Time_Data2() { _pk_type = _e_packet_type.ePK_GAME; timer = new gcs_base._s_timer(); }
+            public P_Turn_Time_Data2() { _pk_type = _e_packet_type.GAME; timer = new gcs_base._s_timer(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }
@@ -613,7 +613,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Gps_info() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Gps_info() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref gpsTy, buf_, ref idx_)) { return false; }
@@ -658,7 +658,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Hnd_Hst_Data() { _pk_type = _e_packet_type.ePK_GAME; data_list = new List<_s_data>(); }
+            public P_Hnd_Hst_Data() { _pk_type = _e_packet_type.GAME; data_list = new List<_s_data>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_long(ref stage_no, buf_, ref idx_)) { return false; }
@@ -706,7 +706,7 @@ namespace RALVEREL
 
                 /////////////////////////////////////////////
                 // public member function
-                public _s_data() { _pk_type = _e_packet_type.ePK_GAME; str_1 = ""; str_2 = ""; str_3 = ""; str_4 = ""; str_5 = ""; }
+                public _s_data() { _pk_type = _e_packet_type.GAME; str_1 = ""; str_2 = ""; str_3 = ""; str_4 = ""; str_5 = ""; }
                 public override bool ReadContent(byte[] buf_, ref int idx_)
                 {
                     // The codes are read as ints into enum fields and written back with int casts,
@@ -768,7 +768,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_RealTime_Result_Hnd() { _pk_type = _e_packet_type.ePK_GAME; winners = new List<gcs_base.P_RealTime_Result_Winner>(); }
+            public P_RealTime_Result_Hnd() { _pk_type = _e_packet_type.GAME; winners = new List<gcs_base.P_RealTime_Result_Winner>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_long(ref stage_no, buf_, ref idx_)) { return false; }
@@ -832,7 +832,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_ResultSeatInfo() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_ResultSeatInfo() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }
@@ -891,7 +891,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Spectator() { _pk_type = _e_packet_type.ePK_GAME; user_id = ""; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
+            public P_Spectator() { _pk_type = _e_packet_type.GAME; user_id = ""; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_long(ref user_no, buf_, ref idx_)) { return false; }
@@ -951,7 +951,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Profile_Self_Statistics() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Profile_Self_Statistics() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_int(ref hand_cnt, buf_, ref idx_)) { return false; }
@@ -1011,7 +1011,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Profile_Player_Statistics() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Profile_Player_Statistics() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_int(ref hand_cnt, buf_, ref idx_)) { return false; }
@@ -1073,7 +1073,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_MTT_Final_Table_Entry() { _pk_type = _e_packet_type.ePK_GAME; user_nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
+            public P_MTT_Final_Table_Entry() { _pk_type = _e_packet_type.GAME; user_nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_string(ref user_nickname, buf_, ref idx_)) { return false; }
@@ -1133,7 +1133,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public RIT_ADD_BCARD() { _pk_type = _e_packet_type.ePK_GAME; }
+            public RIT_ADD_BCARD() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref posNum, buf_, ref idx_)) { return false; }
@@ -1171,7 +1171,7 @@ namespace RALVEREL
 
 		    /////////////////////////////////////////////
 		    // public member function
-		    public RIT_WinProb() { _pk_type = _e_packet_type.ePK_GAME; userWinProbList = new List<UserWinProb>(); }
+		    public RIT_WinProb() { _pk_type = _e_packet_type.GAME; userWinProbList = new List<UserWinProb>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref bcardCnt, buf_, ref idx_)) { return false; }
@@ -1210,7 +1210,7 @@ namespace RALVEREL
 
                 /////////////////////////////////////////////
                 // public member function
-                public UserWinProb() { _pk_type = _e_packet_type.ePK_GAME; }
+                public UserWinProb() { _pk_type = _e_packet_type.GAME; }
                 public override bool ReadContent(byte[] buf_, ref int idx_)
                 {
                     if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }
@@ -1250,7 +1250,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public RIT_Card_Hand() { _pk_type = _e_packet_type.ePK_GAME; user_list = new List<User_Card_Hand>(); }
+            public RIT_Card_Hand() { _pk_type = _e_packet_type.GAME; user_list = new List<User_Card_Hand>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref bcardCnt, buf_, ref idx_)) { return false; }
@@ -1287,7 +1287,7 @@ namespace RALVEREL
 
                 /////////////////////////////////////////////
                 // public member function
-                public User_Card_Hand() { _pk_type = _e_packet_type.ePK_GAME; card_hands = new List<gcs_base.P_CardHand>(); }
+                public User_Card_Hand() { _pk_type = _e_packet_type.GAME; card_hands = new List<gcs_base.P_CardHand>(); }
                 public override bool ReadContent(byte[] buf_, ref int idx_)
                 {
                     if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }
@@ -1328,7 +1328,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_TG_Result_Hand() { _pk_type = _e_packet_type.ePK_GAME; pcards = new List<ushort>(); }
+            public P_TG_Result_Hand() { _pk_type = _e_packet_type.GAME; pcards = new List<ushort>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref hand_ty, buf_, ref idx_)) { return false; }
@@ -1373,7 +1373,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_TG_Knock_Out_User_Data() { _pk_type = _e_packet_type.ePK_GAME; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
+            public P_TG_Knock_Out_User_Data() { _pk_type = _e_packet_type.GAME; nickname = ""; country_code = ""; user_img = ""; user_img_prev = ""; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_wstring(ref nickname, buf_, ref idx_)) { return false; }
@@ -1425,7 +1425,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public Win_Prob_Seat_Data() { _pk_type = _e_packet_type.ePK_GAME; }
+            public Win_Prob_Seat_Data() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref hand_idx, buf_, ref idx_)) { return false; }
@@ -1477,7 +1477,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public Tour_Level_Data() { _pk_type = _e_packet_type.ePK_GAME; }
+            public Tour_Level_Data() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_int(ref curr_level, buf_, ref idx_)) { return false; }
@@ -1544,7 +1544,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public RIT_RESULT_DATA() { _pk_type = _e_packet_type.ePK_GAME; returnChips = new List<RETURN_CHIP_INFO>(); }
+            public RIT_RESULT_DATA() { _pk_type = _e_packet_type.GAME; returnChips = new List<RETURN_CHIP_INFO>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }
@@ -1587,7 +1587,7 @@ namespace RALVEREL
                 /// rather than ePK_GAME. Code that branches on _pk_type will see this nested entry
                 /// as a different kind.
                 /// </summary>
-                public RETURN_CHIP_INFO() { _pk_type = _e_packet_type.g_RIL; }
+                public RETURN_CHIP_INFO() { _pk_type = _e_packet_type.GAME; }
                 public override bool ReadContent(byte[] buf_, ref int idx_)
                 {
                     if (!read_bool(ref is_high_card, buf_, ref idx_)) { return false; }
@@ -1630,7 +1630,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_ResultPotReturn() { _pk_type = _e_packet_type.ePK_GAME; returnChipList = new List<ReturnChip>(); }
+            public P_ResultPotReturn() { _pk_type = _e_packet_type.GAME; returnChipList = new List<ReturnChip>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_long(ref potChip, buf_, ref idx_)) { return false; }
@@ -1667,7 +1667,7 @@ namespace RALVEREL
 
                 /////////////////////////////////////////////
                 // public member function
-                public ReturnChip() { _pk_type = _e_packet_type.ePK_GAME; } 
+                public ReturnChip() { _pk_type = _e_packet_type.GAME; } 
                 public override bool ReadContent(byte[] buf_, ref int idx_)
                 {
                     if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }
@@ -1710,7 +1710,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Rank_Prize() { _pk_type = _e_packet_type.ePK_GAME; name = ""; }
+            public P_Rank_Prize() { _pk_type = _e_packet_type.GAME; name = ""; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref ty, buf_, ref idx_)) { return false; }
@@ -1751,7 +1751,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Bounty_Data() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Bounty_Data() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_sbyte(ref seat, buf_, ref idx_)) { return false; }
@@ -1790,7 +1790,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Bounty_Result_Data() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_Bounty_Result_Data() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_sbyte(ref seat, buf_, ref idx_)) { return false; }
@@ -1831,7 +1831,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_Round_Card_Hand() { _pk_type = _e_packet_type.ePK_GAME; cardHands = new List<gcs_base.P_CardHand>(); }
+            public P_Round_Card_Hand() { _pk_type = _e_packet_type.GAME; cardHands = new List<gcs_base.P_CardHand>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref handIdx, buf_, ref idx_)) { return false; }
@@ -1872,7 +1872,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_SeatCardHand() { _pk_type = _e_packet_type.ePK_GAME; cardHands = new List<gcs_base.P_CardHand>(); }
+            public P_SeatCardHand() { _pk_type = _e_packet_type.GAME; cardHands = new List<gcs_base.P_CardHand>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_sbyte(ref seat, buf_, ref idx_)) { return false; }
@@ -1912,7 +1912,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_RabbitCard() { _pk_type = _e_packet_type.ePK_GAME; cardList = new List<ushort>(); }
+            public P_RabbitCard() { _pk_type = _e_packet_type.GAME; cardList = new List<ushort>(); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_byte(ref handIdx, buf_, ref idx_)) { return false; }
@@ -1953,7 +1953,7 @@ namespace RALVEREL
 
             /////////////////////////////////////////////
             // public member function
-            public P_AnteSeatData() { _pk_type = _e_packet_type.ePK_GAME; }
+            public P_AnteSeatData() { _pk_type = _e_packet_type.GAME; }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 if (!read_sbyte(ref seatIdx, buf_, ref idx_)) { return false; }

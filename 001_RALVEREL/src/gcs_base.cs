@@ -24,7 +24,7 @@ namespace RALVEREL
 
 			public _s_timer()
 			{
-				_pk_type = _e_packet_type._et_compound;
+				_pk_type = _e_packet_type.pk_struct;
 			}
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -97,7 +97,7 @@ namespace RALVEREL
 
 			public P_MTT_Multi_Pirze()
 			{
-				_pk_type = _e_packet_type._et_compound;
+				_pk_type = _e_packet_type.pk_struct;
 			}
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -163,7 +163,7 @@ namespace RALVEREL
 
 			public P_CardHand()
 			{
-				_pk_type = _e_packet_type._et_compound;
+				_pk_type = _e_packet_type.pk_struct;
 
 				// CardPos is created here so that WriteContent and read_bytes never receive a null
 				// list on a new instance.
@@ -248,7 +248,7 @@ namespace RALVEREL
 
 			public P_RealTime_Result_Winner()
 			{
-				_pk_type = _e_packet_type._et_compound;
+				_pk_type = _e_packet_type.pk_struct;
 			}
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -334,7 +334,7 @@ namespace RALVEREL
 
 			public P_WIN_PROB()
 			{
-				_pk_type = _e_packet_type._et_compound;
+				_pk_type = _e_packet_type.pk_struct;
 			}
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -398,7 +398,7 @@ namespace RALVEREL
 
 			public _s_tour_base()
 			{
-				_pk_type = _e_packet_type._et_compound;
+				_pk_type = _e_packet_type.pk_struct;
 
 				// The strings start empty, not null, so WriteContent works on an instance that was
 				// never filled in.

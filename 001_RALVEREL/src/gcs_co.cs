@@ -129,7 +129,7 @@ namespace RALVEREL {
             /// </summary>
             public P_Option_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Option_INFO);
             }
 
@@ -239,7 +239,7 @@ namespace RALVEREL {
             /// </summary>
             public P_Table_Data_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Table_Data_INFO);
 
                 rTTD = new gcs.P_Turn_Time_Data();
@@ -355,7 +355,7 @@ namespace RALVEREL {
 
                 public SEAT_DATA()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
 
                     userData = new gcs.P_User_Data();
                     rPCard = new gcs.P_PCard();
@@ -424,7 +424,7 @@ namespace RALVEREL {
 
                 public SELF_SEAT_DATA()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
                 }
 
                 public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -459,7 +459,7 @@ namespace RALVEREL {
 
             public P_PCard_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.PCard_INFO);
 
                 seatPCardList = new List<SEAT_PCARD>();
@@ -498,7 +498,7 @@ namespace RALVEREL {
 
                 public SEAT_PCARD()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
 
                     rPCards = new gcs.P_PCard();
                 }
@@ -539,7 +539,7 @@ namespace RALVEREL {
 
             public P_BCard_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.BCard_INFO);
 
                 boardList = new List<gcs.P_BCard>();
@@ -583,7 +583,7 @@ namespace RALVEREL {
 
             public P_CardHand_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.CardHand_INFO);
 
                 roundCardHands = new List<gcs.P_Round_Card_Hand>();
@@ -624,7 +624,7 @@ namespace RALVEREL {
 
             public P_ChipTable_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.ChipTable_INFO);
 
                 rPot = new gcs.P_TablePot();
@@ -666,7 +666,7 @@ namespace RALVEREL {
 
                 public ReturnData()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
                 }
 
                 public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -718,7 +718,7 @@ namespace RALVEREL {
 
             public P_Blind_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.Blind_CMD);
 
                 rBlind = new gcs.P_Blind();
@@ -780,7 +780,7 @@ namespace RALVEREL {
 
             public P_Blind_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.Blind_REQ);
 
                 rBlind = new gcs.P_Blind();
@@ -823,7 +823,7 @@ namespace RALVEREL {
 
             public P_Blind_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Blind_RES);
             }
 
@@ -862,7 +862,7 @@ namespace RALVEREL {
 
             public P_Blind_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Blind_INFO);
 
                 rBlind = new gcs.P_Blind();
@@ -907,7 +907,7 @@ namespace RALVEREL {
 
             public P_Ante_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Ante_INFO);
 
                 seatDataList = new List<gcs.P_AnteSeatData>();
@@ -946,7 +946,7 @@ namespace RALVEREL {
             public bool wait_for_bb;/* BOOL */
             public P_Wait_for_BB_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Wait_for_BB_INFO);
             }
 
@@ -1009,7 +1009,7 @@ namespace RALVEREL {
 
             public P_Select_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.Select_CMD);
 
                 rSelect = new gcs.P_Select();
@@ -1095,7 +1095,7 @@ namespace RALVEREL {
 
             public P_Select_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.Select_REQ);
             }
 
@@ -1139,7 +1139,7 @@ namespace RALVEREL {
 
             public P_Select_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Select_RES);
             }
 
@@ -1182,7 +1182,7 @@ namespace RALVEREL {
 
             public P_Select_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Select_INFO);
 
                 table_chip_list = new List<long>();
@@ -1238,7 +1238,7 @@ namespace RALVEREL {
 
             public P_Select_Reserve_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Select_Reserve_INFO);
             }
 
@@ -1276,7 +1276,7 @@ namespace RALVEREL {
 
             public P_Select_Reserve_Save_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Select_Reserve_Save_INFO);
             }
 
@@ -1308,7 +1308,7 @@ namespace RALVEREL {
 
             public P_Show_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Show_INFO);
 
                 showDataList = new List<Show_Data>();
@@ -1347,7 +1347,7 @@ namespace RALVEREL {
 
                 public Show_Data()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
 
                     rPCard = new gcs.P_PCard();
                 }
@@ -1387,7 +1387,7 @@ namespace RALVEREL {
 
             public P_Show_PCard_Open_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.Show_PCard_Open_CMD);
 
                 rPCards = new gcs.P_PCard();
@@ -1424,7 +1424,7 @@ namespace RALVEREL {
 
             public P_Show_PCard_Open_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.Show_PCard_Open_REQ);
 
                 rPCards = new gcs.P_PCard();
@@ -1458,7 +1458,7 @@ namespace RALVEREL {
 
             public P_Show_PCard_Open_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Show_PCard_Open_RES);
             }
 
@@ -1494,7 +1494,7 @@ namespace RALVEREL {
 
             public P_Show_PCard_Open_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Show_PCard_Open_INFO);
 
                 rPCard = new gcs.P_PCard();
@@ -1537,7 +1537,7 @@ namespace RALVEREL {
 
             public P_Show_Rabbit_Card_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.Show_Rabbit_Card_CMD);
 
                 rabbitCardList = new List<gcs.P_RabbitCard>();
@@ -1573,7 +1573,7 @@ namespace RALVEREL {
 
             public P_Show_Rabbit_Card_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.Show_Rabbit_Card_REQ);
 
             }
@@ -1606,7 +1606,7 @@ namespace RALVEREL {
 
             public P_Show_Rabbit_Card_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Show_Rabbit_Card_RES);
             }
 
@@ -1643,7 +1643,7 @@ namespace RALVEREL {
 
             public P_Result_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Result_INFO);
 
                 resultList = new List<gcs.P_ResultSeatInfo>();
@@ -1696,7 +1696,7 @@ namespace RALVEREL {
 
                 public HAND_DATA()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
 
                     potReturnList = new List<gcs.P_ResultPotReturn>();
                     topCardHands = new List<gcs.P_SeatCardHand>();
@@ -1745,7 +1745,7 @@ namespace RALVEREL {
 
             public P_RIT_Result_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.RIT_Result_INFO);
 
                 userDataList = new List<UserData>();
@@ -1787,7 +1787,7 @@ namespace RALVEREL {
 
                 public UserData()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
                 }
                 public override bool ReadContent(byte[] buf_, ref int idx_)
                 {
@@ -1835,7 +1835,7 @@ namespace RALVEREL {
 
                 public HAND_DATA()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
 
                     resultList = new List<gcs.RIT_RESULT_DATA>();
                     bCardList = new List<gcs.RIT_ADD_BCARD>();
@@ -1887,7 +1887,7 @@ namespace RALVEREL {
 
             public P_Table_State_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Table_State_INFO);
             }
 
@@ -1919,7 +1919,7 @@ namespace RALVEREL {
 
             public P_Dealer_Seat_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Dealer_Seat_INFO);
             }
 
@@ -1954,7 +1954,7 @@ namespace RALVEREL {
 
             public P_Blind_Seat_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Blind_Seat_INFO);
             }
 
@@ -1997,7 +1997,7 @@ namespace RALVEREL {
             public sbyte seatIdx;/* BYTE */
             public P_DeadBlind_Seat_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.DeadBlind_Seat_INFO);
             }
 
@@ -2042,7 +2042,7 @@ namespace RALVEREL {
 
             public P_PCard_Show_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.PCard_Show_INFO);
 
                 rPCard = new gcs.P_PCard();
@@ -2090,7 +2090,7 @@ namespace RALVEREL {
 
             public P_Win_Prob_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Win_Prob_INFO);
 
                 seatDataList = new List<gcs.Win_Prob_Seat_Data>();
@@ -2142,7 +2142,7 @@ namespace RALVEREL {
 
             public P_RIT_PROPOSE_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.RIT_PROPOSE_CMD);
 
                 timer = new gcs_base._s_timer();
@@ -2195,7 +2195,7 @@ namespace RALVEREL {
 
             public P_RIT_PROPOSE_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.RIT_PROPOSE_REQ);
             }
 
@@ -2224,7 +2224,7 @@ namespace RALVEREL {
 
             public P_RIT_PROPOSE_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.RIT_PROPOSE_RES);
             }
 
@@ -2259,7 +2259,7 @@ namespace RALVEREL {
 
             public P_RIT_PROPOSE_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.RIT_PROPOSE_INFO);
             }
 
@@ -2305,7 +2305,7 @@ namespace RALVEREL {
 
             public P_RIT_CONFIRM_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.RIT_CONFIRM_CMD);
 
                 timer = new gcs_base._s_timer();
@@ -2354,7 +2354,7 @@ namespace RALVEREL {
 
             public P_RIT_CONFIRM_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.RIT_CONFIRM_REQ);
             }
 
@@ -2383,7 +2383,7 @@ namespace RALVEREL {
 
             public P_RIT_CONFIRM_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.RIT_CONFIRM_RES);
             }
 
@@ -2419,7 +2419,7 @@ namespace RALVEREL {
 
             public P_RIT_CONFIRM_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.RIT_CONFIRM_INFO);
             }
 
@@ -2460,7 +2460,7 @@ namespace RALVEREL {
 
             public P_RIT_Buy_Add_Time_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.RIT_Buy_Add_Time_REQ);
             }
 
@@ -2498,7 +2498,7 @@ namespace RALVEREL {
 
             public P_RIT_Buy_Add_Time_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.RIT_Buy_Add_Time_RES);
             }
 
@@ -2547,7 +2547,7 @@ namespace RALVEREL {
 
             public P_AII_Propose_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.AII_Propose_CMD);
 
                 insurDataList = new List<InsuranceData>();
@@ -2608,7 +2608,7 @@ namespace RALVEREL {
 
                 public InsuranceData()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
 
                     outsLoseCardValList = new List<ushort>();
                     outsChopCardValList = new List<ushort>();
@@ -2670,7 +2670,7 @@ namespace RALVEREL {
 
             public P_AII_Propose_CMD_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.AII_Propose_CMD_INFO);
 
                 selectingSeatList = new List<sbyte>();
@@ -2713,7 +2713,7 @@ namespace RALVEREL {
 
             public P_AII_Propose_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.AII_Propose_REQ);
 
                 excludeCardValList = new List<ushort>();
@@ -2763,7 +2763,7 @@ namespace RALVEREL {
 
             public P_AII_Propose_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.AII_Propose_RES);
             }
 
@@ -2811,7 +2811,7 @@ namespace RALVEREL {
 
             public P_AII_Propose_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.AII_Propose_INFO);
             }
 
@@ -2861,7 +2861,7 @@ namespace RALVEREL {
 
             public P_AII_Propose_Mandatory_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.AII_Propose_Mandatory_INFO);
 
                 outs_lose_cards = new List<ushort>();
@@ -2907,7 +2907,7 @@ namespace RALVEREL {
 
             public P_AII_Payout_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.AII_Payout_INFO);
 
                 payoutsDataList = new List<PayoutsData>();
@@ -2945,7 +2945,7 @@ namespace RALVEREL {
                 public long userChip;/* LONGLONG */
                 public PayoutsData()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
                 }
 
                 public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -2987,7 +2987,7 @@ namespace RALVEREL {
 
             public P_Call_Time_Start_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.Call_Time_Start_REQ);
             }
 
@@ -3021,7 +3021,7 @@ namespace RALVEREL {
 
             public P_Call_Time_Start_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Call_Time_Start_RES);
 
                 timer = new gcs_base._s_timer();
@@ -3056,7 +3056,7 @@ namespace RALVEREL {
 
             public P_Call_Time_Start_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Call_Time_Start_INFO);
  
                 timer = new gcs_base._s_timer();
@@ -3096,7 +3096,7 @@ namespace RALVEREL {
 
             public P_Call_Time_Data_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Call_Time_Data_INFO);
 
                 seatDataList = new List<SeatData>();
@@ -3139,7 +3139,7 @@ namespace RALVEREL {
 
                 public SeatData()
                 {
-                    _pk_type = _e_packet_type.E_PTYPE_SUB;
+                    _pk_type = _e_packet_type.pk_struct;
 
                     timer = new gcs_base._s_timer();
                 }
@@ -3175,7 +3175,7 @@ namespace RALVEREL {
         {
             public P_Time_Bank_Select_REQ()
             {
-                _pk_type = _e_packet_type.E_PTYPE_CLI;
+                _pk_type = _e_packet_type.req;
                 set(gcs_co.Time_Bank_Select_REQ);
             }
 
@@ -3206,7 +3206,7 @@ namespace RALVEREL {
 
             public P_Time_Bank_Select_RES()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SVR;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Time_Bank_Select_RES);
             }
 
@@ -3236,7 +3236,7 @@ namespace RALVEREL {
         {
             public P_Time_Bank_Start_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.Time_Bank_Start_CMD);
             }
 
@@ -3267,7 +3267,7 @@ namespace RALVEREL {
 
             public P_Time_Bank_Start_INFO()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SCO_RESULT;
+                _pk_type = _e_packet_type.res;
                 set(gcs_co.Time_Bank_Start_INFO);
 
                 timer = new gcs_base._s_timer();
@@ -3307,7 +3307,7 @@ namespace RALVEREL {
 
             public P_Card_Squeeze_Start_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.Card_Squeeze_Start_CMD);
  
                 timer = new gcs_base._s_timer();
@@ -3347,7 +3347,7 @@ namespace RALVEREL {
 
             public P_Card_Squeeze_End_CMD()
             {
-                _pk_type = _e_packet_type.E_PTYPE_SUB;
+                _pk_type = _e_packet_type.pk_struct;
                 set(gcs_co.Card_Squeeze_End_CMD);
             }
 

@@ -46,7 +46,7 @@ namespace RALVEREL
 
             public P_Connect_REQ()
             {
-                _pk_type = _e_packet_type._REQ;
+                _pk_type = _e_packet_type.req;
                 set(Connect_REQ);
 
                 // Starting with an empty string keeps write_string from being handed null when the
@@ -201,7 +201,7 @@ namespace RALVEREL
 
             public P_Connect_RES()
             {
-                _pk_type = _e_packet_type._RES;
+                _pk_type = _e_packet_type.res;
                 set(Connect_RES);
             }
 
@@ -256,7 +256,7 @@ namespace RALVEREL
 
             public P_Connect_Version_REQ()
             {
-                _pk_type = _e_packet_type._REQ;
+                _pk_type = _e_packet_type.req;
                 set(Connect_Version_REQ);
 
                 // Empty rather than null so write_string always receives a string.
@@ -312,7 +312,7 @@ namespace RALVEREL
 
             public P_Connect_Version_RES()
             {
-                _pk_type = _e_packet_type._RES;
+                _pk_type = _e_packet_type.res;
                 set(Connect_Version_RES);
             }
 
@@ -365,7 +365,7 @@ namespace RALVEREL
 
             public P_Login_INFO()
             {
-                _pk_type = _e_packet_type._INFO;
+                _pk_type = _e_packet_type.info;
                 set(Login_INFO);
             }
 
@@ -423,7 +423,7 @@ namespace RALVEREL
 
             public P_GCS_Error_INFO()
             {
-                _pk_type = _e_packet_type._INFO;
+                _pk_type = _e_packet_type.info;
                 set(GCS_Error_INFO);
             }
 
@@ -526,7 +526,7 @@ namespace RALVEREL
 
             public P_Close_REQ()
             {
-                _pk_type = _e_packet_type._REQ;
+                _pk_type = _e_packet_type.req;
                 set(Close_REQ);
             }
 
@@ -579,7 +579,7 @@ namespace RALVEREL
 
             public P_Close_RES()
             {
-                _pk_type = _e_packet_type._RES;
+                _pk_type = _e_packet_type.res;
                 set(Close_RES);
             }
 
@@ -633,7 +633,7 @@ namespace RALVEREL
 
             public P_App_Refresh_REQ()
             {
-                _pk_type = _e_packet_type._REQ;
+                _pk_type = _e_packet_type.req;
                 set(App_Refresh_REQ);
             }
 
@@ -686,7 +686,7 @@ namespace RALVEREL
 
             public P_App_Refresh_RES()
             {
-                _pk_type = _e_packet_type._RES;
+                _pk_type = _e_packet_type.res;
                 set(App_Refresh_RES);
             }
 
@@ -740,7 +740,7 @@ namespace RALVEREL
 
             public P_Turn_Ping_INFO()
             {
-                _pk_type = _e_packet_type._INFO;
+                _pk_type = _e_packet_type.info;
                 set(Turn_Ping_INFO);
             }
 
@@ -797,7 +797,7 @@ namespace RALVEREL
 
             public P_Transfer_Reconnect_CMD()
             {
-                _pk_type = _e_packet_type._CMD;
+                _pk_type = _e_packet_type.cmd;
                 set(Transfer_Reconnect_CMD);
 
                 // Empty rather than null so write_string is never given null for the target

@@ -157,7 +157,7 @@ namespace RALVEREL
 			
 			public		P_Table_Enter_Start_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Table_Enter_Start_INFO);
 				// Strings start as "" rather than null so that WriteContent works on a freshly
 				// constructed message.
@@ -243,7 +243,7 @@ namespace RALVEREL
 			
 			public		P_Table_Enter_Complete_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Table_Enter_Complete_INFO);
 			}
 			
@@ -282,7 +282,7 @@ namespace RALVEREL
 			
 			public		P_Table_Leave_Complete_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Table_Leave_Complete_INFO);
 			}
 			
@@ -320,7 +320,7 @@ namespace RALVEREL
 			
 			public		P_Play_Option_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Play_Option_INFO);
 			}
 			
@@ -488,7 +488,7 @@ namespace RALVEREL
 			
 			public		P_Seat_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Seat_INFO);
 				// userData is allocated up front for the same reason as other nested blocks: reads
 				// and writes go straight into it.
@@ -602,7 +602,7 @@ namespace RALVEREL
 			
 			public		P_Sitout_Time_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Sitout_Time_INFO);
 				this.timer	= new gcs_base._s_timer( );
 			}
@@ -820,7 +820,7 @@ namespace RALVEREL
 			
 			public		P_Buyin_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Buyin_INFO);
 			}
 			
@@ -869,7 +869,7 @@ namespace RALVEREL
 			
 			public		P_Time_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Time_INFO);
 				this.rTTD	= new gcs.P_Turn_Time_Data( );
 			}
@@ -908,7 +908,7 @@ namespace RALVEREL
 			
 			public		P_Time_List_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Time_List_INFO);
 				this.datas	= new System.Collections.Generic.List<gcs.P_Turn_Time_Data2>( );
 			}
@@ -1041,7 +1041,7 @@ namespace RALVEREL
 			
 			public		P_Stage_No_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Stage_No_INFO);
 			}
 			
@@ -1079,7 +1079,7 @@ namespace RALVEREL
 			
 			public		P_Sit_Play_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Sit_Play_INFO);
 			}
 			
@@ -1191,7 +1191,7 @@ namespace RALVEREL
 			
 			public		P_Enter_Player_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Enter_Player_INFO);
 				this.userData	= new gcs.P_User_Data( );
 				this.country_name	= "";
@@ -1361,7 +1361,7 @@ namespace RALVEREL
 			
 			public		P_Change_User_Option_Data_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Change_User_Option_Data_INFO);
 				this.optionDataList	= new System.Collections.Generic.List<OptionData>( );
 			}
@@ -1401,7 +1401,7 @@ namespace RALVEREL
 			
 			public		P_User_Currency_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.User_Currency_INFO);
 			}
 			
@@ -1796,7 +1796,7 @@ namespace RALVEREL
 			/// </summary>
 			public		P_Chat_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Chat_INFO);
 				this.nickname	= "";
 				this.user_img	= "";
@@ -1862,7 +1862,7 @@ namespace RALVEREL
 			
 			public		P_Chat_Enter_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Chat_Enter_INFO);
 				this.datas	= new System.Collections.Generic.List<P_Chat_INFO>( );
 			}
@@ -1976,7 +1976,7 @@ namespace RALVEREL
 			
 			public		P_Chat_Reco_Emoji_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Chat_Reco_Emoji_INFO);
 				this.datas	= new System.Collections.Generic.List<int>( );
 			}
@@ -2013,7 +2013,7 @@ namespace RALVEREL
 			
 			public		P_Win_Loss_Update_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Win_Loss_Update_INFO);
 			}
 			
@@ -2050,7 +2050,7 @@ namespace RALVEREL
 			
 			public		P_VPIP_Update_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.VPIP_Update_INFO);
 			}
 			
@@ -2089,7 +2089,7 @@ namespace RALVEREL
 			
 			public		P_Straddle_Bubble_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Straddle_Bubble_INFO);
 			}
 			
@@ -2135,7 +2135,7 @@ namespace RALVEREL
 			
 			public		P_NOTICE_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.NOTICE_INFO);
 			}
 			
@@ -2221,7 +2221,7 @@ namespace RALVEREL
 			
 			public		P_LEVEL_UP_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.LEVEL_UP_INFO);
 				this.data_list	= new System.Collections.Generic.List<LevelUpData>( );
 			}
@@ -2377,7 +2377,7 @@ namespace RALVEREL
 			
 			public		P_Hnd_Hst_Stage_End_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Hnd_Hst_Stage_End_INFO);
 			}
 			
@@ -2415,7 +2415,7 @@ namespace RALVEREL
 			
 			public		P_Hnd_Hst_Enter_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Hnd_Hst_Enter_INFO);
 			}
 			
@@ -2518,7 +2518,7 @@ namespace RALVEREL
 			
 			public		P_Realtime_Result_Player_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Realtime_Result_Player_INFO);
 			}
 			
@@ -2561,7 +2561,7 @@ namespace RALVEREL
 			
 			public		P_Realtime_Result_Hnd_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Realtime_Result_Hnd_INFO);
 				this.data_list	= new System.Collections.Generic.List<gcs.P_RealTime_Result_Hnd>( );
 			}
@@ -2598,7 +2598,7 @@ namespace RALVEREL
 			
 			public		P_Realtime_Result_Spc_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Realtime_Result_Spc_INFO);
 				this.users	= new System.Collections.Generic.List<gcs.P_Spectator>( );
 			}
@@ -2818,7 +2818,7 @@ namespace RALVEREL
 			
 			public		P_Wait_List_Update_Wait_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Wait_List_Update_Wait_INFO);
 			}
 			
@@ -2865,7 +2865,7 @@ namespace RALVEREL
 			
 			public		P_Splash_Ticket_Update_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Splash_Ticket_Update_INFO);
 			}
 			
@@ -3064,7 +3064,7 @@ namespace RALVEREL
 			
 			public		P_Splash_Item_Use_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Splash_Item_Use_INFO);
 				this.targ_seats	= new System.Collections.Generic.List<sbyte>( );
 			}
@@ -3179,7 +3179,7 @@ namespace RALVEREL
 			
 			public		P_Club_Game_Start_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Club_Game_Start_INFO);
 			}
 			
@@ -3224,7 +3224,7 @@ namespace RALVEREL
 			
 			public		P_Club_Game_Update_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Club_Game_Update_INFO);
 			}
 			
@@ -3312,7 +3312,7 @@ namespace RALVEREL
 			
 			public		P_Club_Game_Result_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Club_Game_Result_INFO);
 				this.resultList	= new System.Collections.Generic.List<PlayerResult>( );
 			}
@@ -3378,7 +3378,7 @@ namespace RALVEREL
 			public		ushort																bomb_pot_invoke_value;
 			public		P_Club_Data_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Club_Data_INFO);
 			}
 			
@@ -3694,7 +3694,7 @@ namespace RALVEREL
 			public		bool																pin_of_top;
 			public		P_Club_Option_Change_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Club_Option_Change_INFO);
 			}
 			
@@ -3743,7 +3743,7 @@ namespace RALVEREL
 			
 			public		P_Club_Auth_Buyin_Register_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Club_Auth_Buyin_Register_INFO);
 			}
 			
@@ -3976,7 +3976,7 @@ namespace RALVEREL
 			public		sbyte																reserve_seat;
 			public		P_Club_Auth_Buyin_Process_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.Club_Auth_Buyin_Process_INFO);
 			}
 			
@@ -4096,7 +4096,7 @@ namespace RALVEREL
 			
 			public		P_App_Background_INFO( ) 
 			{
-				_pk_type = hs_network._e_packet_type.control;
+				_pk_type = hs_network._e_packet_type.cmd;
 				this.set( gcs_play.App_Background_INFO);
 			}
 			

@@ -84,7 +84,7 @@ namespace RALVEREL
 			/// </summary>
 			public tour._e_state state = tour._e_state.none;
 
-			public P_TGM_State_Info() { _pk_type = hs_network._e_packet_type.custom; set(TGM_State_Info); }
+			public P_TGM_State_Info() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_State_Info); }
 
 			/// <summary>
 			/// Every ReadContent follows the same pattern. It reads each field in sequence, stops
@@ -137,7 +137,7 @@ namespace RALVEREL
 			public long time_start;
 			public long time_reg_start;
 
-			public P_TGM_GameStart_NOTI() { _pk_type = hs_network._e_packet_type.custom; set(TGM_GameStart_NOTI); }
+			public P_TGM_GameStart_NOTI() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_GameStart_NOTI); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -193,7 +193,7 @@ namespace RALVEREL
 			/// str1 starts as "" so that write_wstring never gets a null string on a freshly built
 			/// notice.
 			/// </summary>
-			public P_TGM_Notice_NOTI() { _pk_type = hs_network._e_packet_type.custom; set(TGM_Notice_NOTI); str1 = ""; }
+			public P_TGM_Notice_NOTI() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Notice_NOTI); str1 = ""; }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -267,7 +267,7 @@ namespace RALVEREL
 			public int stopTime;
 			public long curSVEnd;
 
-			public P_TGM_Level_NOTI() { _pk_type = hs_network._e_packet_type.custom; set(TGM_Level_NOTI); }
+			public P_TGM_Level_NOTI() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Level_NOTI); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -347,7 +347,7 @@ namespace RALVEREL
 				/// </summary>
 				public _s_break_time_info()
 				{
-					_pk_type = hs_network._e_packet_type.custom;
+					_pk_type = hs_network._e_packet_type.pk_struct;
 					timer = new gcs_base._s_timer();
 				}
 
@@ -384,7 +384,7 @@ namespace RALVEREL
 			/// <summary>
 			/// info is created up front because ReadContent and is_same both dereference it.
 			/// </summary>
-			public P_TGM_BreakTime_NOTI() { _pk_type = hs_network._e_packet_type.custom; set(TGM_BreakTime_NOTI); info = new _s_break_time_info(); }
+			public P_TGM_BreakTime_NOTI() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_BreakTime_NOTI); info = new _s_break_time_info(); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -436,7 +436,7 @@ namespace RALVEREL
 			{
 				// The _pk_type set here is separate from the packet id passed to set(). The two
 				// must agree with what the receiving dispatcher expects for this id.
-				_pk_type = hs_network._e_packet_type.param;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_Tour_Level_INFO);
 			}
 
@@ -565,7 +565,7 @@ namespace RALVEREL
 
 			public P_TGM_LR_INFO()
 			{
-				_pk_type = hs_network._e_packet_type.param;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_LR_INFO);
 			}
 
@@ -640,7 +640,7 @@ namespace RALVEREL
 			/// The prize name starts as "" so that write_wstring is not handed null when no
 			/// next-rank prize is set.
 			/// </summary>
-			public P_TGM_Player_Info() { _pk_type = hs_network._e_packet_type.custom; set(TGM_Player_Info);
+			public P_TGM_Player_Info() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Player_Info);
 				itm_next_rank_prize_name = "";
 			}
 
@@ -720,7 +720,7 @@ namespace RALVEREL
 			/// Every string field starts as "" because the writers serialize all four without null
 			/// checks.
 			/// </summary>
-			public P_TGM_Tour_Data_Info() { _pk_type = hs_network._e_packet_type.custom; set(TGM_Tour_Data_Info);
+			public P_TGM_Tour_Data_Info() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Tour_Data_Info);
 				name = "";
 				name_color = "";
 				buyin_txt = "";
@@ -845,7 +845,7 @@ namespace RALVEREL
 			public List<gcs.P_Rank_Prize> top_3_prizes;
 			public int itm_rank = 0;
 
-			public P_TGM_Prize_INFO() { _pk_type = hs_network._e_packet_type.param; set(TGM_Prize_INFO);
+			public P_TGM_Prize_INFO() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Prize_INFO);
 				total_prize_name = "";
 				multi_prize_list = new List<gcs_base.P_MTT_Multi_Pirze>();
 				top_3_prizes = new List<gcs.P_Rank_Prize>();
@@ -914,7 +914,7 @@ namespace RALVEREL
 			public long min;
 			public long max;
 
-			public P_TGM_Stack_INFO() { _pk_type = hs_network._e_packet_type.param; set(TGM_Stack_INFO); }
+			public P_TGM_Stack_INFO() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Stack_INFO); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -970,7 +970,7 @@ namespace RALVEREL
 			/// </summary>
 			public long sv_end_times;
 		
-			public P_TGM_Rebuy_CMD() { _pk_type = hs_network._e_packet_type.custom; set(TGM_Rebuy_CMD); }
+			public P_TGM_Rebuy_CMD() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Rebuy_CMD); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -1035,7 +1035,7 @@ namespace RALVEREL
 
 			public P_TGM_Rebuy_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.request;
+				_pk_type = hs_network._e_packet_type.req;
 				set(TGM_Rebuy_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -1078,7 +1078,7 @@ namespace RALVEREL
 			public long used_currency;
 			public int club_no;
 
-			public P_TGM_Rebuy_RES() { _pk_type = hs_network._e_packet_type.response; set(TGM_Rebuy_RES); }
+			public P_TGM_Rebuy_RES() { _pk_type = hs_network._e_packet_type.res; set(TGM_Rebuy_RES); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -1135,7 +1135,7 @@ namespace RALVEREL
 			public long change_chip;
 			public long user_chip;
 
-			public P_TGM_Rebuy_INFO() { _pk_type = hs_network._e_packet_type.param; set(TGM_Rebuy_INFO); }
+			public P_TGM_Rebuy_INFO() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Rebuy_INFO); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -1177,7 +1177,7 @@ namespace RALVEREL
 			public bool use;
 			public _e_mtt_addon_type type = _e_mtt_addon_type.none;
 
-			public P_TGM_Addon_CMD() { _pk_type = hs_network._e_packet_type.custom; set(TGM_Addon_CMD); }
+			public P_TGM_Addon_CMD() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Addon_CMD); }
 
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -1218,7 +1218,7 @@ namespace RALVEREL
 
 			public P_TGM_AddonCheck_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.request;
+				_pk_type = hs_network._e_packet_type.req;
 				set(TGM_AddonCheck_REQ);
 			}
 
@@ -1269,7 +1269,7 @@ namespace RALVEREL
 			public long avg_stacks;
 			public long sv_end_time;
 
-			public P_TGM_AddonCheck_RES() { _pk_type = hs_network._e_packet_type.response; set(TGM_AddonCheck_RES); }
+			public P_TGM_AddonCheck_RES() { _pk_type = hs_network._e_packet_type.res; set(TGM_AddonCheck_RES); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -1328,7 +1328,7 @@ namespace RALVEREL
 
 			public P_TGM_Addon_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.request;
+				_pk_type = hs_network._e_packet_type.req;
 				set(TGM_Addon_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -1375,7 +1375,7 @@ namespace RALVEREL
 			public long used_currency;
 			public int club_no;
 
-			public P_TGM_Addon_RES() { _pk_type = hs_network._e_packet_type.response; set(TGM_Addon_RES); }
+			public P_TGM_Addon_RES() { _pk_type = hs_network._e_packet_type.res; set(TGM_Addon_RES); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -1426,7 +1426,7 @@ namespace RALVEREL
 			public long change_chip;
 			public long user_chip;
 
-			public P_TGM_Addon_INFO() { _pk_type = hs_network._e_packet_type.param; set(TGM_Addon_INFO); }
+			public P_TGM_Addon_INFO() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Addon_INFO); }
 
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -1492,7 +1492,7 @@ namespace RALVEREL
 			/// split_data.ReadContent directly, and read_list expects a list to fill.
 			/// </summary>
 			public P_TGM_Reward_NOTI() {
-				_pk_type = hs_network._e_packet_type.custom;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_Reward_NOTI);
 				tournament_name = "";
 				prize_name = "";
@@ -1592,7 +1592,7 @@ namespace RALVEREL
 
 			public P_TGM_Reward_NOTI_SPLIT()
 			{
-				_pk_type = hs_network._e_packet_type.custom;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_Reward_NOTI_SPLIT);
 				split_data = new gcs.P_Split();
 				knock_out_list = new List<gcs.P_TG_Knock_Out_User_Data>();
@@ -1635,7 +1635,7 @@ namespace RALVEREL
 		public class P_TGM_Rank_INFO : hs_network.pk_encoder
 		{
 			public int rank;
-			public P_TGM_Rank_INFO() { _pk_type = hs_network._e_packet_type.param; set(TGM_Rank_INFO); }
+			public P_TGM_Rank_INFO() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_Rank_INFO); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -1669,7 +1669,7 @@ namespace RALVEREL
 			public int regist_cnt;
 			public int remain_cnt;
 
-			public P_TGM_CURRENT_INFO() { _pk_type = hs_network._e_packet_type.param; set(TGM_CURRENT_INFO); }
+			public P_TGM_CURRENT_INFO() { _pk_type = hs_network._e_packet_type.pk_struct; set(TGM_CURRENT_INFO); }
 
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -1721,7 +1721,7 @@ namespace RALVEREL
 			
 			public P_TGM_Enter_Final_Table_INFO()
 			{
-				_pk_type = hs_network._e_packet_type.param;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_Enter_Final_Table_INFO);
 				timer = new gcs_base._s_timer();
 				datas = new List<gcs.P_MTT_Final_Table_Entry>();
@@ -1787,7 +1787,7 @@ namespace RALVEREL
 
 			public P_TGM_Realtime_Result_Final_CMD()
 			{
-				_pk_type = hs_network._e_packet_type.custom;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_Realtime_Result_Final_CMD);
 				first_prize_name = "";
 			}
@@ -1855,7 +1855,7 @@ namespace RALVEREL
 
 			public P_TGM_Bounty_INFO()
 			{
-				_pk_type = hs_network._e_packet_type.param;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_Bounty_INFO);
 				datas = new List<gcs.P_Bounty_Data>();
 			}
@@ -1902,7 +1902,7 @@ namespace RALVEREL
 
 			public P_TGM_Bounty_Result_INFO()
 			{
-				_pk_type = hs_network._e_packet_type.param;
+				_pk_type = hs_network._e_packet_type.pk_struct;
 				set(TGM_Bounty_Result_INFO);
 				bust_out_list = new List<sbyte>();
 				datas = new List<gcs.P_Bounty_Result_Data>();

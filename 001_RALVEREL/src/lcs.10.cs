@@ -87,7 +87,7 @@ namespace RALVEREL
                 // Every message in this file marks itself as client_server in its constructor. The
                 // base encoder presumably routes on _pk_type, so a new message here needs the same
                 // line.
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
             }
             public bool is_same(ref _s_shop_gold_info rh_, bool eable_list_ = false)
             {
@@ -169,7 +169,7 @@ namespace RALVEREL
         {
             public _s_shop_rp_info()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
             }
             public bool is_same(ref _s_shop_rp_info rh_, bool eable_list_ = false)
             {
@@ -277,7 +277,7 @@ namespace RALVEREL
         {
             public _s_shop_jewel_info()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
             }
             public bool is_same(ref _s_shop_jewel_info rh_, bool eable_list_ = false)
             {
@@ -340,7 +340,7 @@ namespace RALVEREL
         {
             public _s_shop_rp_history()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
             }
             public bool is_same(ref _s_shop_rp_history rh_, bool eable_list_ = false)
             {
@@ -438,7 +438,7 @@ namespace RALVEREL
         {
             public P_Union_Member()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
                 // ud is also set at declaration, so the constructor replaces that instance. ud
                 // must be non-null before ReadContent, WriteContent or is_same, because each one
                 // dereferences it without a check.
@@ -586,7 +586,7 @@ namespace RALVEREL
         {
             public P_Union_Applicant_Club()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
                 club_id = "";
                 club_name = "";
                 club_img = "";
@@ -722,7 +722,7 @@ namespace RALVEREL
         {
             public P_Select_Box_Club()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
                 club_name = "";
             }
             public bool is_same(ref P_Select_Box_Club rh_, bool eable_list_ = false)
@@ -778,7 +778,7 @@ namespace RALVEREL
         {
             public _s_union_club_data()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
 
                 club_id = "";
                 club_name = "";
@@ -936,7 +936,7 @@ namespace RALVEREL
         {
             public _s_union_club_detail_data()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
                 // data is initialised both here and at declaration. It must never be null, because
                 // is_same, ReadContent and WriteContent use it directly.
                 data = new _s_union_club_data();
@@ -1047,7 +1047,7 @@ namespace RALVEREL
         {
             public _s_analysis_data()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
                 account_ty = "";
                 device_model = "";
                 device_os_ver = "";
@@ -1135,7 +1135,7 @@ namespace RALVEREL
         {
             public _s_currency_log()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
             }
             public bool is_same(ref _s_currency_log rh_, bool eable_list_ = false)
             {
@@ -1199,7 +1199,7 @@ namespace RALVEREL
             /// </summary>
             public _s_level()
             {
-                _pk_type = hs_network._e_packet_type.client_server;
+                _pk_type = hs_network._e_packet_type.lobby;
             }
 
             /// <summary>

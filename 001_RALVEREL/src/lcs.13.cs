@@ -32,7 +32,7 @@ namespace RALVEREL
             /// game_name starts as an empty string, so a record that is never read still compares
             /// and writes without a null name.
             /// </summary>
-            public P_Hnd_Hst_Game() { _pk_type = _e_packet_type._Game; game_name = ""; }
+            public P_Hnd_Hst_Game() { _pk_type = _e_packet_type.GAME; game_name = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -135,7 +135,7 @@ namespace RALVEREL
             /// All five strings start empty rather than null, so is_same and WriteContent work on a
             /// record that was never read.
             /// </summary>
-            public P_Hnd_Hst_Game_Data() { _pk_type = _e_packet_type._Game; str_1 = ""; str_2 = ""; str_3 = ""; str_4 = ""; str_5 = ""; }
+            public P_Hnd_Hst_Game_Data() { _pk_type = _e_packet_type.GAME; str_1 = ""; str_2 = ""; str_3 = ""; str_4 = ""; str_5 = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -209,7 +209,7 @@ namespace RALVEREL
             /// Every string field starts empty rather than null, so writing or comparing a fresh
             /// instance works.
             /// </summary>
-            public P_Union_Data() { _pk_type = _e_packet_type._Game; club_id = ""; club_name = ""; club_img = ""; club_img_prev =""; master_user_id = ""; master_nickname = ""; }
+            public P_Union_Data() { _pk_type = _e_packet_type.GAME; club_id = ""; club_name = ""; club_img = ""; club_img_prev =""; master_user_id = ""; master_nickname = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -283,7 +283,7 @@ namespace RALVEREL
             public long start_time; //시작시간
             public long end_time; //종료시간
 
-            public P_Maintenance_Data() { _pk_type = _e_packet_type._Game; }
+            public P_Maintenance_Data() { _pk_type = _e_packet_type.GAME; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -322,7 +322,7 @@ namespace RALVEREL
             public long club_chip; //클럽칩
             public long club_balance; // 레이티드칩
 
-            public P_Club_Balance() { _pk_type = _e_packet_type._Game; }
+            public P_Club_Balance() { _pk_type = _e_packet_type.GAME; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -363,7 +363,7 @@ namespace RALVEREL
             public int sb;
             public int bb;
 
-            public P_Ring_Blind() { _pk_type = _e_packet_type._Game; }
+            public P_Ring_Blind() { _pk_type = _e_packet_type.GAME; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -403,7 +403,7 @@ namespace RALVEREL
             public RALVEREL.tour._e_satellite_stage link_stage;
             public string img;
 
-            public P_Banner() { _pk_type = _e_packet_type._Game; link_txt = ""; img = ""; }
+            public P_Banner() { _pk_type = _e_packet_type.GAME; link_txt = ""; img = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -456,7 +456,7 @@ namespace RALVEREL
             public string ticket_img;
             public RALVEREL.tour._e_satellite_stage satl_stage;
 
-            public P_My_Ticket() { _pk_type = _e_packet_type._Game; name = ""; ticket_img = ""; }
+            public P_My_Ticket() { _pk_type = _e_packet_type.GAME; name = ""; ticket_img = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -516,7 +516,7 @@ namespace RALVEREL
             public _e_currency_symbol curr_symbol;
             public long passport_amount;
 
-            public P_My_Passport() { _pk_type = _e_packet_type._Game; passport_name = ""; img = ""; }
+            public P_My_Passport() { _pk_type = _e_packet_type.GAME; passport_name = ""; img = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -571,7 +571,7 @@ namespace RALVEREL
             public long reg_dt;
             public string link;
 
-            public P_Passport_Tour() { _pk_type = _e_packet_type._Game; live_tour_name = ""; start_time = ""; venue = ""; link = ""; }
+            public P_Passport_Tour() { _pk_type = _e_packet_type.GAME; live_tour_name = ""; start_time = ""; venue = ""; link = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -646,7 +646,7 @@ namespace RALVEREL
             /// name and venue start empty so that a record which fails partway through reading
             /// still holds non-null strings in the fields it never reached.
             /// </summary>
-            public P_Passport_History() { _pk_type = _e_packet_type._Game; name = ""; venue = ""; }
+            public P_Passport_History() { _pk_type = _e_packet_type.GAME; name = ""; venue = ""; }
 
             override public bool ReadContent(byte[] buf_, ref int idx_)
             {

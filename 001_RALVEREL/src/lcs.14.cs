@@ -82,7 +82,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_TLB_List_Data()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				title = "";
 
 				// The list is created empty. A message with no rank entries still writes a list,
@@ -191,7 +191,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_TLB_Data()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				title = "";
 				club_list = new List<int>();
 				game_list = new List<_e_si_no>();
@@ -300,7 +300,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_TLB_Data2()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				title = "";
 				sel_1_club_name = "";
 				game_list = new List<_e_si_no>();
@@ -393,7 +393,7 @@ namespace RALVEREL
 
 			public P_Club_TLB_SelectClub()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				club_name = "";
 				club_id = "";
 				club_img = "";
@@ -479,7 +479,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_TLB_End_Notify()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				title = "";
 				reward_txt = "";
 			}
@@ -559,7 +559,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Coupon_Reward()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				reward_txt = "";
 			}
 
@@ -614,7 +614,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Live_Ticket()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				brand_2 = ""; 
 			}
 
@@ -670,7 +670,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Live_Ticket_History()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				title_multi_lang_code = "";
 				content = "";
 			}
@@ -732,7 +732,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Purchase_Subscription()
 			{
-				_pk_type = _e_packet_type.pk_data;
+				_pk_type = _e_packet_type.pk_struct;
 				purchased_token = "";
 			}
 

@@ -49,7 +49,7 @@ namespace RALVEREL
 			public P_Menu_Permission()
 			{
 				// pk type
-				this._pk_type = hs_network._e_packet_type.lcs;
+				this._pk_type = hs_network._e_packet_type.lobby;
 
 				// init
 				menu_name = "";
@@ -112,7 +112,7 @@ namespace RALVEREL
 			public P_Club_RestrictGame()
 			{
 				// pk type
-				this._pk_type = hs_network._e_packet_type.lcs;
+				this._pk_type = hs_network._e_packet_type.lobby;
 			}
 			
 			// between buffer <-> packet
@@ -176,7 +176,7 @@ namespace RALVEREL
 			public P_SNS_Account()
 			{
 				// pk type
-				this._pk_type = hs_network._e_packet_type.lcs;
+				this._pk_type = hs_network._e_packet_type.lobby;
 
 				// init
 				email = "";
@@ -232,7 +232,7 @@ namespace RALVEREL
 			public P_Target_Tour_Info()
 			{
 				// pk type
-				this._pk_type = hs_network._e_packet_type.lcs;
+				this._pk_type = hs_network._e_packet_type.lobby;
 
 				// init
 				name = "";

@@ -105,7 +105,7 @@ namespace RALVEREL
             /// </summary>
             public P_SNG_Detail_Info()
             {
-                _pk_type = hs_network._e_packet_type.pkt_base;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 name = "";
             }
 
@@ -252,7 +252,7 @@ namespace RALVEREL
         	/// </summary>
         	public P_MTT_Lobby_Detail_Data()
             {
-                _pk_type = hs_network._e_packet_type.pkt_base;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 tournament_name		= "";		// 토너먼트이름
                 total_prize_name	= "";		// 총상금 이름
                 multi_prize_list	= new List<lcs_base.P_MTT_Multi_Pirze>();
@@ -460,7 +460,7 @@ namespace RALVEREL
             /// </summary>
             public P_MTT_InGame_Ranking_Change()
             {
-                _pk_type = hs_network._e_packet_type.pkt_base;
+                _pk_type = hs_network._e_packet_type.pk_struct;
                 rankChangeList = new List<lcs.P_MTT_InGame_Rank_Change>();
             }
 
@@ -527,7 +527,7 @@ namespace RALVEREL
 
             public _s_tour_and_table_no()
             {
-                _pk_type = hs_network._e_packet_type.pkt_base;
+                _pk_type = hs_network._e_packet_type.pk_struct;
             }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -637,7 +637,7 @@ namespace RALVEREL
 
             public P_Ring_Game_Option() 
             {
-                _pk_type = hs_network._e_packet_type.pkt_base;
+                _pk_type = hs_network._e_packet_type.pk_struct;
             }
 
             /// <summary>

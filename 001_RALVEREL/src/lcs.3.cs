@@ -50,7 +50,7 @@ namespace RALVEREL
 
             public P_Ring_Event_History_User ()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
                 // Empty strings rather than null keep WriteContent and is_same from meeting a null
                 // string on an instance that was never read.
                 nick = "";
@@ -131,7 +131,7 @@ namespace RALVEREL
 
             public P_CONN_LockList()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
                 club_id = "";
                 club_name = "";
                 club_img = "";
@@ -238,7 +238,7 @@ namespace RALVEREL
 
             public P_Blind ()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
             }
 
             public override bool ReadContent (byte [] buf_, ref int idx_)
@@ -281,7 +281,7 @@ namespace RALVEREL
 
             public P_Blind_Pair ()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
             }
 
             public override bool ReadContent (byte [] buf_, ref int idx_)
@@ -334,7 +334,7 @@ namespace RALVEREL
 
             public _s_table_view_user_data()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
                 name = "";
                 user_img = "";
                 user_img_prev = "";
@@ -405,7 +405,7 @@ namespace RALVEREL
 
             public _s_table_view_data()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
                 table_name = "";
             }
 
@@ -477,7 +477,7 @@ namespace RALVEREL
 
             public _s_group_view_table_ip_port ()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
                 ip = "";
             }
 
@@ -527,7 +527,7 @@ namespace RALVEREL
 
             public _s_p_group_view_data ()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
             }
 
             public override bool ReadContent (byte [] buf_, ref int idx_)
@@ -596,7 +596,7 @@ namespace RALVEREL
 
             public _s_prize_info ()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
                 prize_name = "";
             }
 
@@ -678,7 +678,7 @@ namespace RALVEREL
             /// </summary>
             public _s_open_tour_info()
             {
-                _pk_type = _e_packet_type.HS_PACKET_TYPE_DEFAULT;
+                _pk_type = _e_packet_type.none;
                 name = "";
                 name_color = "";
                 total_prize_name = "";

@@ -434,7 +434,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_game_data()
             {
-                this._pk_type = hs_network._e_packet_type.packet_lobby_tcp_inform;
+                this._pk_type = hs_network._e_packet_type.info;
                 this.name = "";
             }
             public int union_no;
@@ -1028,7 +1028,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_info()
             {
-                this._pk_type = hs_network._e_packet_type.packet_lobby_tcp_inform;
+                this._pk_type = hs_network._e_packet_type.info;
                 this.club_id = "";
                 this.club_name = "";
                 this.contry_code = "";
@@ -1292,7 +1292,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_user_info()
             {
-                this._pk_type = hs_network._e_packet_type.packet_lobby_tcp_inform;
+                this._pk_type = hs_network._e_packet_type.info;
                 this.role = "";
             }
             public string role;

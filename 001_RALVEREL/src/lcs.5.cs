@@ -76,7 +76,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_edit()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
                 club_name = "";
                 club_location = "";
                 club_notice = "";
@@ -163,7 +163,7 @@ namespace RALVEREL
 
             public _s_club_counter()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
                 role = "";
             }
 
@@ -230,7 +230,7 @@ namespace RALVEREL
 
             public _s_club_member()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
                 ud = new lcs_base.P_CLUB_USER_DATA();
 
                 alias = "";
@@ -297,7 +297,7 @@ namespace RALVEREL
 
             public _s_club_member_agent()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
                 ud = new lcs_base.P_CLUB_USER_DATA();
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -338,7 +338,7 @@ namespace RALVEREL
 
             public _s_club_member_sel()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
                 ud = new lcs_base.P_CLUB_USER_DATA();
             }
 
@@ -400,7 +400,7 @@ namespace RALVEREL
 
             public _s_club_lobby_data()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
 
                 club_id = "";
                 club_name = "";
@@ -512,7 +512,7 @@ namespace RALVEREL
 
             public _s_club_lobby_update_data()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -578,7 +578,7 @@ namespace RALVEREL
 
             public _s_club_lobby_ingame_data()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
 
                 club_id = "";
                 club_name = "";
@@ -742,7 +742,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_ringgame_option()
             {
-                _pk_type = _e_packet_type.TYPE_ANNOUNCE;
+                _pk_type = _e_packet_type.info;
 
                 // The password starts empty rather than null, so the option can be serialized
                 // before a password is set.

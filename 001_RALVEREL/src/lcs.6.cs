@@ -373,7 +373,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_blind()
             {
-                _pk_type = hs_network._e_packet_type.NORMAL;
+                _pk_type = hs_network._e_packet_type.none;
             }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -441,7 +441,7 @@ namespace RALVEREL
 
             public _s_club_prize()
             {
-                _pk_type = hs_network._e_packet_type.NORMAL;
+                _pk_type = hs_network._e_packet_type.none;
             }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -516,7 +516,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_sng_option()
             {
-                _pk_type = hs_network._e_packet_type.NORMAL;
+                _pk_type = hs_network._e_packet_type.none;
                 name = "";
                 buyin_cost = new P_MTT_Buyin_Cost();
                 private_pwd = "";
@@ -745,7 +745,7 @@ namespace RALVEREL
             /// </summary>
             public _s_club_mtt_option()
             {
-                _pk_type = hs_network._e_packet_type.NORMAL;
+                _pk_type = hs_network._e_packet_type.none;
                 name = "";
                 buyin_cost = new P_MTT_Buyin_Cost();
                 re_entry_cost_list = new List<P_MTT_Buyin_Cost>();

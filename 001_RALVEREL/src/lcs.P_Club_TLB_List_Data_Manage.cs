@@ -22,7 +22,7 @@ namespace RALVEREL
             public int total_prize_merchandise_cnt;
             public int joined_player_cnt;            // 참가 count
 
-            public P_Club_TLB_List_Data_Manage() { _pk_type = _e_packet_type.multi_cast_data; title = ""; }
+            public P_Club_TLB_List_Data_Manage() { _pk_type = _e_packet_type.info; title = ""; }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

@@ -32,7 +32,7 @@ namespace RALVEREL
             /// <summary>
             /// All lists are created here because the list readers fill them through ref.
             /// </summary>
-            public P_Club_TLB_Template() { _pk_type = _e_packet_type.multi_cast_data; title = ""; club_list = new List<int>(); sel_1_club_name = ""; game_list = new List<_e_si_no>(); reward_list = new List<lcs_base.P_Club_TLB_Reward>(); }
+            public P_Club_TLB_Template() { _pk_type = _e_packet_type.info; title = ""; club_list = new List<int>(); sel_1_club_name = ""; game_list = new List<_e_si_no>(); reward_list = new List<lcs_base.P_Club_TLB_Reward>(); }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

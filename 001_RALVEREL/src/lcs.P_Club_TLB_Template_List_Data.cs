@@ -28,7 +28,7 @@ namespace RALVEREL
             /// <summary>
             /// game_list is created here because read_ushorts fills it through the ref.
             /// </summary>
-            public P_Club_TLB_Template_List_Data() { _pk_type = _e_packet_type.multi_cast_data; title = ""; game_list = new List<_e_si_no>(); }
+            public P_Club_TLB_Template_List_Data() { _pk_type = _e_packet_type.info; title = ""; game_list = new List<_e_si_no>(); }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

@@ -23,7 +23,7 @@ namespace RALVEREL
             /// The two user records are created up front because ReadContent fills them in place
             /// and would fail on null.
             /// </summary>
-            public P_Gift_Membership_Log() { _pk_type = _e_packet_type.multi_cast_data; admin_ud = new lcs_base.P_CLUB_VIEW_USER_DATA(); member_ud = new lcs_base.P_CLUB_VIEW_USER_DATA(); }
+            public P_Gift_Membership_Log() { _pk_type = _e_packet_type.info; admin_ud = new lcs_base.P_CLUB_VIEW_USER_DATA(); member_ud = new lcs_base.P_CLUB_VIEW_USER_DATA(); }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

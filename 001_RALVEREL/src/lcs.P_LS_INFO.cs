@@ -16,7 +16,7 @@ namespace RALVEREL
             public string server_2nd;
             public int port;
 
-            public P_LS_INFO() { _pk_type = _e_packet_type.sig_data; server = ""; server_2nd = ""; }
+            public P_LS_INFO() { _pk_type = _e_packet_type.pk_struct; server = ""; server_2nd = ""; }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

@@ -18,7 +18,7 @@ namespace RALVEREL
             /// <summary>
             /// Both strings start empty so an unfilled object still serializes.
             /// </summary>
-            public P_Live_Brand() { _pk_type = _e_packet_type.multi_cast_data; brand = ""; brand_2 = ""; }
+            public P_Live_Brand() { _pk_type = _e_packet_type.info; brand = ""; brand_2 = ""; }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

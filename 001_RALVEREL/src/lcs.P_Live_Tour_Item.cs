@@ -27,7 +27,7 @@ namespace RALVEREL
             public string venue;
             public bool enable_register;
 
-            public P_Live_Tour_Item() { _pk_type = _e_packet_type.multi_cast_data; name = ""; brand_2 = ""; venue = ""; }
+            public P_Live_Tour_Item() { _pk_type = _e_packet_type.info; name = ""; brand_2 = ""; venue = ""; }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

@@ -28,7 +28,7 @@ namespace RALVEREL
             /// Strings start empty, not null, so a default object can be written and compared
             /// without null checks.
             /// </summary>
-            public P_Pub_Hnd_Hst_Game() { _pk_type = _e_packet_type.multi_cast_data; name = ""; my_prize = ""; brand = ""; }
+            public P_Pub_Hnd_Hst_Game() { _pk_type = _e_packet_type.info; name = ""; my_prize = ""; brand = ""; }
 
             #region override
             /// <summary>

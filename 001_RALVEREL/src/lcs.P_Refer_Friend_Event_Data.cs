@@ -16,7 +16,7 @@ namespace RALVEREL
             public _e_refer_friend_event_state event_state;
             public int reward_ticket_cnt;
 
-            public P_Refer_Friend_Event_Data() { _pk_type = _e_packet_type.multi_cast_data; }
+            public P_Refer_Friend_Event_Data() { _pk_type = _e_packet_type.info; }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

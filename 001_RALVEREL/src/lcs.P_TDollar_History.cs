@@ -21,7 +21,7 @@ namespace RALVEREL
             public string content;
             public Int64 tdollar_amount;
 
-            public P_TDollar_History() { _pk_type = _e_packet_type.multi_cast_data; title_multi_lang_code = ""; content = ""; }
+            public P_TDollar_History() { _pk_type = _e_packet_type.info; title_multi_lang_code = ""; content = ""; }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

@@ -17,7 +17,7 @@ namespace RALVEREL
             /// <summary>
             /// ticket_img starts empty so a default object serializes.
             /// </summary>
-            public P_Ticket() { _pk_type = _e_packet_type.multi_cast_data; ticket_img = ""; }
+            public P_Ticket() { _pk_type = _e_packet_type.info; ticket_img = ""; }
 
             #region override
             public override bool ReadContent( byte[] buf_, ref int idx_ )

@@ -92,7 +92,7 @@ namespace RALVEREL
 
             public P_Club_Game_List_End_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Game_List_End_RES);
             }
 
@@ -171,7 +171,7 @@ namespace RALVEREL
 
             public P_Club_Ring_Create_Game_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Ring_Create_Game_REQ);
                 // This is allocated here because ReadContent, WriteContent and is_same call into
                 // data without a null check. A message built with data set to null throws on first
@@ -236,7 +236,7 @@ namespace RALVEREL
 
             public P_Club_Ring_Create_Game_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Ring_Create_Game_RES);
             }
 
@@ -307,7 +307,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Ring_Templ_Create_Game_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Ring_Templ_Create_Game_REQ);
             }
 
@@ -405,7 +405,7 @@ namespace RALVEREL
 
             public P_Club_Ring_Templ_Create_Game_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Ring_Templ_Create_Game_RES);
 
                 // The list is created up front so that a message written before it is filled still
@@ -511,7 +511,7 @@ namespace RALVEREL
 
             public P_Club_Check_Password_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Check_Password_REQ);
                 // The password starts as an empty string rather than null. A fresh message then
                 // has a string to write and compare.
@@ -613,7 +613,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Check_Password_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Check_Password_RES);
                 // This starts empty for the same reason as in the request. A reply built locally
                 // never holds a null password.
@@ -711,7 +711,7 @@ namespace RALVEREL
 
             public P_Club_Create_Game_Before_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Create_Game_Before_REQ);
             }
 
@@ -785,7 +785,7 @@ namespace RALVEREL
 
             public P_Club_Create_Game_Before_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Create_Game_Before_RES);
             }
 
@@ -877,7 +877,7 @@ namespace RALVEREL
 
             public P_Club_Templ_List_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Templ_List_REQ);
             }
 
@@ -977,7 +977,7 @@ namespace RALVEREL
 
             public P_Club_Templ_List_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Templ_List_RES);
                 // The list is created here so that writing a reply before filling it encodes an
                 // empty list.
@@ -1091,7 +1091,7 @@ namespace RALVEREL
 
             public P_Club_Ring_Templ_Detail_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Ring_Templ_Detail_REQ);
             }
 
@@ -1163,7 +1163,7 @@ namespace RALVEREL
 
             public P_Club_Ring_Templ_Detail_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Ring_Templ_Detail_RES);
                 // This is allocated here because ReadContent, WriteContent and is_same use temp
                 // directly without a null check.
@@ -1270,7 +1270,7 @@ namespace RALVEREL
 
             public P_Club_Ring_Templ_Save_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Ring_Templ_Save_REQ);
                 // This is allocated here because the encode, decode and compare methods all call
                 // into temp without a null check.
@@ -1364,7 +1364,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Ring_Templ_Save_RES()
             {
-                this._pk_type = _e_packet_type.E_PACKET_SVR;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_club.Club_Ring_Templ_Save_RES);
             }
 
@@ -1447,7 +1447,7 @@ namespace RALVEREL
 
             public P_Club_Templ_Delete_REQ()
             {
-                this._pk_type = _e_packet_type.E_PACKET_CLI;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_club.Club_Templ_Delete_REQ);
             }
 

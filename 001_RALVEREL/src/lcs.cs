@@ -22,7 +22,7 @@ namespace RALVEREL
             {
                 // The packet type stays unknown here. These classes serve as embedded content, so
                 // the type has to be set by whoever wraps them.
-                _pk_type    = _e_packet_type.PACKET_UNKNOWN;
+                _pk_type    = _e_packet_type.none;
             }
             
             /// <summary>
@@ -104,7 +104,7 @@ namespace RALVEREL
             /// </summary>
             public P_User_Data()
             {
-                _pk_type    = _e_packet_type.PACKET_UNKNOWN;
+                _pk_type    = _e_packet_type.none;
 
                 user_id = "";
                 nickname = "";
@@ -220,7 +220,7 @@ namespace RALVEREL
 
             public P_Other_User_Data()
             {
-                _pk_type    = _e_packet_type.PACKET_UNKNOWN;
+                _pk_type    = _e_packet_type.none;
 
                 user_id = "";
                 nickname = "";
@@ -345,7 +345,7 @@ namespace RALVEREL
 
             public P_MTT_InGame_Rank_Change() //( MTT 인게임 랭킹 변경 )
             {
-                _pk_type		= _e_packet_type.PACKET_UNKNOWN;
+                _pk_type		= _e_packet_type.none;
 
                 nickname = "";
                 country_code = "";
@@ -498,7 +498,7 @@ namespace RALVEREL
 
             public P_Tour_User_Result()
             {
-                _pk_type		= _e_packet_type.PACKET_UNKNOWN;
+                _pk_type		= _e_packet_type.none;
 
                 nick_name = "";
                 img_name = "";
@@ -601,7 +601,7 @@ namespace RALVEREL
 
             public P_SNG_Rank_Change() //( SNG 랭킹 변경 )
             {
-                _pk_type		= _e_packet_type.PACKET_UNKNOWN;
+                _pk_type		= _e_packet_type.none;
 
                 user_name = "";
                 country_code = "";
@@ -688,7 +688,7 @@ namespace RALVEREL
 
             public P_MTT_Table_User_Change() //( MTT 테이블 유저 변경 )
             {
-                _pk_type		= _e_packet_type.PACKET_UNKNOWN;
+                _pk_type		= _e_packet_type.none;
 
                 user_name = "";
                 country_code = "";
@@ -800,7 +800,7 @@ namespace RALVEREL
 
             public P_MTT_Table_Change() //( MTT 테이블 변경 )
             {
-                _pk_type		= _e_packet_type.PACKET_UNKNOWN;
+                _pk_type		= _e_packet_type.none;
             }
             
             /// <summary>
@@ -927,7 +927,7 @@ namespace RALVEREL
 
             public P_MTT_Lobby_Detail_Update_Data() //( NewMTT 로비 대회 세부 정보 갱신 )
             {
-                _pk_type        = _e_packet_type.PACKET_UNKNOWN;
+                _pk_type        = _e_packet_type.none;
 
                 // The lists and next_rank_prize are created up front. WriteContent can then
                 // serialize a freshly built object without null checks, and ReadContent can decode

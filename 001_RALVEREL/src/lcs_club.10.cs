@@ -75,7 +75,7 @@ namespace RALVEREL
             
             public P_Club_Member_Agent_Upline_Link_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CS;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_Member_Agent_Upline_Link_REQ);
             }
 
@@ -127,7 +127,7 @@ namespace RALVEREL
             
             public P_Club_Member_Agent_Upline_Link_RES()
             {
-                _pk_type = hs_network._e_packet_type.SC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_Member_Agent_Upline_Link_RES);
                 // Set to an empty string so that writing a response that was never filled in does
                 // not pass null to write_string.
@@ -187,7 +187,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Member_Trace_Start_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CS;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_Member_Trace_Start_REQ);
             }
 
@@ -236,7 +236,7 @@ namespace RALVEREL
             
             public P_Club_Member_Trace_Start_RES()
             {
-                _pk_type = hs_network._e_packet_type.SC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_Member_Trace_Start_RES);
             }
 
@@ -286,7 +286,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Member_Trace_Update_INFO()
             {
-                _pk_type = hs_network._e_packet_type.NOTI;
+                _pk_type = hs_network._e_packet_type.info;
                 set(Club_Member_Trace_Update_INFO);
                 // Starts with an empty list so a notice that is written before any games are added
                 // still serializes as a count of zero.
@@ -332,7 +332,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Member_Trace_End_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CS;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_Member_Trace_End_REQ);
             }
 
@@ -365,7 +365,7 @@ namespace RALVEREL
             
             public P_Club_Member_Trace_End_RES()
             {
-                _pk_type = hs_network._e_packet_type.SC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_Member_Trace_End_RES);
             }
 
@@ -406,7 +406,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Member_Detail_ChatBlock_Set_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CS;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_Member_Detail_ChatBlock_Set_REQ);
             }
 
@@ -459,7 +459,7 @@ namespace RALVEREL
             
             public P_Club_Member_Detail_ChatBlock_Set_RES()
             {
-                _pk_type = hs_network._e_packet_type.SC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_Member_Detail_ChatBlock_Set_RES);
             }
 
@@ -528,7 +528,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Agent_Statistics_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CS;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_Agent_Statistics_REQ);
                 client_local_time = "";
             }
@@ -578,7 +578,7 @@ namespace RALVEREL
             
             public P_Club_Agent_Statistics_RES()
             {
-                _pk_type = hs_network._e_packet_type.SC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_Agent_Statistics_RES);
                 // The nested detail object is created here because ReadContent calls into it
                 // directly and needs an instance to fill.
@@ -639,7 +639,7 @@ namespace RALVEREL
             
             public P_Club_Agent_Statistics_Filter_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CS;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_Agent_Statistics_Filter_REQ);
                 client_local_time = "";
             }
@@ -693,7 +693,7 @@ namespace RALVEREL
             
             public P_Club_Agent_Statistics_Filter_RES()
             {
-                _pk_type = hs_network._e_packet_type.SC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_Agent_Statistics_Filter_RES);
                 // Created here because ReadContent fills the existing object in place.
                 statistics_data = new lcs_base._s_agent_statistics();
@@ -757,7 +757,7 @@ namespace RALVEREL
             
             public P_Club_Agent_Member_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CS;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_Agent_Member_REQ);
                 // Both strings start empty so the request can be written before they are set.
                 order_field = "";

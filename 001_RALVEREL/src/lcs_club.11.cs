@@ -41,7 +41,7 @@ public partial class lcs_club
 		/// </summary>
 		public P_Club_Agent_Member_RES()
 		{
-			_pk_type = hs_network._e_packet_type.RES;		set( Club_Agent_Member_RES);
+			_pk_type = hs_network._e_packet_type.res;		set( Club_Agent_Member_RES);
 			order_field = "";
 			agent_nickname = "";
 			datas = new System.Collections.Generic.List<lcs._s_club_agent_members>();
@@ -132,7 +132,7 @@ public partial class lcs_club
 		/// </summary>
 		public P_Club_Agent_Downline_Search_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.REQ;		set( Club_Agent_Downline_Search_REQ);
+			_pk_type = hs_network._e_packet_type.req;		set( Club_Agent_Downline_Search_REQ);
 			search = "";
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
@@ -188,7 +188,7 @@ public partial class lcs_club
 		public System.Collections.Generic.List<lcs._s_club_agent_downline_members> datas;
 		public P_Club_Agent_Downline_Search_RES()
 		{
-			_pk_type = hs_network._e_packet_type.RES;		set( Club_Agent_Downline_Search_RES);
+			_pk_type = hs_network._e_packet_type.res;		set( Club_Agent_Downline_Search_RES);
 			datas = new System.Collections.Generic.List<lcs._s_club_agent_downline_members>();
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
@@ -250,7 +250,7 @@ public partial class lcs_club
 		/// </summary>
 		public P_Club_Agent_Downline_Edit_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.REQ;		set( Club_Agent_Downline_Edit_REQ);
+			_pk_type = hs_network._e_packet_type.req;		set( Club_Agent_Downline_Edit_REQ);
 			agent_user_id = "";
 			edit_user_list = new System.Collections.Generic.List<lcs._s_club_agent_downline_select_user>();
 		}
@@ -300,7 +300,7 @@ public partial class lcs_club
 		public string agent_user_id;
 		public P_Club_Agent_Downline_Edit_RES()
 		{
-			_pk_type = hs_network._e_packet_type.RES;		set( Club_Agent_Downline_Edit_RES);
+			_pk_type = hs_network._e_packet_type.res;		set( Club_Agent_Downline_Edit_RES);
 			agent_user_id = "";
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
@@ -342,7 +342,7 @@ public partial class lcs_club
 		public long agent_user_no;
 		public P_Club_Agent_Get_Balance_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.REQ;		set( Club_Agent_Get_Balance_REQ);
+			_pk_type = hs_network._e_packet_type.req;		set( Club_Agent_Get_Balance_REQ);
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
 		{
@@ -379,7 +379,7 @@ public partial class lcs_club
 		public long agent_balance;
 		public P_Club_Agent_Get_Balance_RES()
 		{
-			_pk_type = hs_network._e_packet_type.RES;		set( Club_Agent_Get_Balance_RES);
+			_pk_type = hs_network._e_packet_type.res;		set( Club_Agent_Get_Balance_RES);
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
 		{
@@ -422,7 +422,7 @@ public partial class lcs_club
 		public int page_size;
 		public P_Club_Agent_Grant_Credit_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.REQ;		set( Club_Agent_Grant_Credit_REQ);
+			_pk_type = hs_network._e_packet_type.req;		set( Club_Agent_Grant_Credit_REQ);
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
 		{
@@ -476,7 +476,7 @@ public partial class lcs_club
 		public System.Collections.Generic.List<lcs._s_club_agent_grantcredit> data_list;
 		public P_Club_Agent_Grant_Credit_RES()
 		{
-			_pk_type = hs_network._e_packet_type.RES;		set( Club_Agent_Grant_Credit_RES);
+			_pk_type = hs_network._e_packet_type.res;		set( Club_Agent_Grant_Credit_RES);
 			data_list = new System.Collections.Generic.List<lcs._s_club_agent_grantcredit>();
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
@@ -543,7 +543,7 @@ public partial class lcs_club
 		public string menu_name;
 		public P_Club_Member_Detail_ChatBlock_Before_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.REQ;		set( Club_Member_Detail_ChatBlock_Before_REQ);
+			_pk_type = hs_network._e_packet_type.req;		set( Club_Member_Detail_ChatBlock_Before_REQ);
 			menu_name = "";
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
@@ -596,7 +596,7 @@ public partial class lcs_club
 		public short time_zone_minute;
 		public P_Club_Member_Detail_ChatBlock_Before_RES()
 		{
-			_pk_type = hs_network._e_packet_type.RES;		set( Club_Member_Detail_ChatBlock_Before_RES);
+			_pk_type = hs_network._e_packet_type.res;		set( Club_Member_Detail_ChatBlock_Before_RES);
 			menu_name = "";
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)
@@ -659,7 +659,7 @@ public partial class lcs_club
 		/// </summary>
 		public P_Club_Member_MenuPermission_Check_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.REQ;		set( Club_Member_MenuPermission_Check_REQ);
+			_pk_type = hs_network._e_packet_type.req;		set( Club_Member_MenuPermission_Check_REQ);
 			menu_name = "";
 		}
 		public override bool ReadContent( byte[] buf_, ref int idx_)

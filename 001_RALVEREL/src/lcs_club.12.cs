@@ -27,7 +27,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_Member_MenuPermission_Check_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Member_MenuPermission_Check_RES);
 				// menu_name starts as an empty string rather than null so that WriteContent has a
 				// value to write even if nothing was assigned.
@@ -74,7 +74,7 @@ namespace RALVEREL
 		{
 			public P_Club_Agent_Send_Out_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Agent_Send_Out_REQ);
 				// data is created here so that ReadContent and WriteContent can call into it
 				// without a null check.
@@ -111,7 +111,7 @@ namespace RALVEREL
 		{
 			public P_Club_Agent_Send_Out_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Agent_Send_Out_RES);
 			}
 
@@ -157,7 +157,7 @@ namespace RALVEREL
 		{
 			public P_Club_Agent_Claim_Back_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Agent_Claim_Back_REQ);
 				// Claim-back uses the same nested structure as send-out, so both requests have an
 				// identical layout and differ only in message id.
@@ -190,7 +190,7 @@ namespace RALVEREL
 		{
 			public P_Club_Agent_Claim_Back_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Agent_Claim_Back_RES);
 			}
 
@@ -236,7 +236,7 @@ namespace RALVEREL
 		{
 			public P_Club_Applicants_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Applicants_REQ);
 			}
 
@@ -278,7 +278,7 @@ namespace RALVEREL
 		{
 			public P_Club_Applicants_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Applicants_RES);
 				// The list is created up front so that read_list has a target and an empty page
 				// can be written without a null list.
@@ -343,7 +343,7 @@ namespace RALVEREL
 		{
 			public P_Club_Applicants_Approve_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Applicants_Approve_REQ);
 			}
 
@@ -387,7 +387,7 @@ namespace RALVEREL
 		{
 			public P_Club_Applicants_Approve_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Applicants_Approve_RES);
 			}
 
@@ -437,7 +437,7 @@ namespace RALVEREL
 		{
 			public P_Club_Set_Auto_Approve_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Set_Auto_Approve_REQ);
 			}
 
@@ -475,7 +475,7 @@ namespace RALVEREL
 		{
 			public P_Club_Set_Auto_Approve_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Set_Auto_Approve_RES);
 			}
 
@@ -513,7 +513,7 @@ namespace RALVEREL
 		{
 			public P_Club_Send_Out_Pretest_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Send_Out_Pretest_REQ);
 				// The user list is created here so that write_longs always receives a list; an
 				// empty list is sent when no users were added.
@@ -554,7 +554,7 @@ namespace RALVEREL
 		{
 			public P_Club_Send_Out_Pretest_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Send_Out_Pretest_RES);
 				// list is created up front so read_list has a target and a response with no
 				// members still encodes.
@@ -597,7 +597,7 @@ namespace RALVEREL
 		{
 			public P_Club_Send_Out_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Send_Out_REQ);
 				// Player send-out and claim-back use _s_club_sendout_claimback_data, a different
 				// structure from the agent requests, which use
@@ -631,7 +631,7 @@ namespace RALVEREL
 		{
 			public P_Club_Send_Out_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Send_Out_RES);
 			}
 
@@ -669,7 +669,7 @@ namespace RALVEREL
 		{
 			public P_Club_Claim_Back_Pretest_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Claim_Back_Pretest_REQ);
 				// Same layout as the send-out pretest: club_no followed by the user numbers.
 				user_no_list = new List<long>();
@@ -708,7 +708,7 @@ namespace RALVEREL
 		{
 			public P_Club_Claim_Back_Pretest_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Claim_Back_Pretest_RES);
 				list = new List<RALVEREL.lcs._s_club_member_sel>();
 			}
@@ -750,7 +750,7 @@ namespace RALVEREL
 		{
 			public P_Club_Claim_Back_REQ()
 			{
-				 _pk_type = hs_network._e_packet_type.request;
+				 _pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_club.Club_Claim_Back_REQ);
 				// Shares the nested structure with P_Club_Send_Out_REQ, so both requests are
 				// encoded the same way.
@@ -783,7 +783,7 @@ namespace RALVEREL
 		{
 			public P_Club_Claim_Back_RES()
 			{
-				 _pk_type = hs_network._e_packet_type.receive;
+				 _pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_club.Club_Claim_Back_RES);
 			}
 
@@ -822,7 +822,7 @@ namespace RALVEREL
 			{
 				 // Typed as a broadcast, so the server pushes this notice without a matching
 				 // request.
-				 _pk_type = hs_network._e_packet_type.broad_case;
+				 _pk_type = hs_network._e_packet_type.info;
 				base.set(RALVEREL.lcs_club.Club_SendOut_ClaimBack_INFO);
 			}
 

@@ -56,7 +56,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_SendOut_ClaimBack_Manage_INFO()
             {
-                _pk_type = _e_packet_type.t_2s;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_SendOut_ClaimBack_Manage_INFO);
             }
 
@@ -105,7 +105,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Trade_Record_REQ()
             {
-                _pk_type = _e_packet_type.t_1c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Trade_Record_REQ);
 				
 				// search starts as an empty string so that WriteContent and is_same never see a
@@ -182,7 +182,7 @@ namespace RALVEREL
         {
             public P_Club_Trade_Record_RES()
             {
-                _pk_type = _e_packet_type.t_2c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Trade_Record_RES);
 				
 				// Both search and data_list get defaults so that a reply can be written or
@@ -283,7 +283,7 @@ namespace RALVEREL
         {
             public P_Club_Chip_Request_List_REQ()
             {
-                _pk_type = _e_packet_type.t_1c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Chip_Request_List_REQ);
             }
 			
@@ -325,7 +325,7 @@ namespace RALVEREL
         {
             public P_Club_Chip_Request_List_RES()
             {
-                _pk_type = _e_packet_type.t_2c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Chip_Request_List_RES);
 				
 				// The list starts out empty so that read_list and write_list always have an
@@ -403,7 +403,7 @@ namespace RALVEREL
         {
             public P_Club_Chip_Request_REQ()
             {
-                _pk_type = _e_packet_type.t_1c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Chip_Request_REQ);
             }
 			
@@ -444,7 +444,7 @@ namespace RALVEREL
         {
             public P_Club_Chip_Request_RES()
             {
-                _pk_type = _e_packet_type.t_2c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Chip_Request_RES);
             }
 			
@@ -490,7 +490,7 @@ namespace RALVEREL
             public P_Club_Chip_Request_Noti_INFO()
             {
                 // This is an info packet, typed t_2s rather than t_2c like the replies.
-                _pk_type = _e_packet_type.t_2s;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Chip_Request_Noti_INFO);
             }
 			
@@ -526,7 +526,7 @@ namespace RALVEREL
         {
             public P_Club_Chip_Request_Approve_REQ()
             {
-                _pk_type = _e_packet_type.t_1c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Chip_Request_Approve_REQ);
             }
 			
@@ -572,7 +572,7 @@ namespace RALVEREL
         {
             public P_Club_Chip_Request_Approve_RES()
             {
-                _pk_type = _e_packet_type.t_2c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Chip_Request_Approve_RES);
             }
 			
@@ -622,7 +622,7 @@ namespace RALVEREL
             {
                 // The approve info carries req_ty and req_balance, which the approve request does
                 // not, followed by the outcome byte.
-                _pk_type = _e_packet_type.t_2s;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Chip_Request_Approve_INFO);
             }
 			
@@ -667,7 +667,7 @@ namespace RALVEREL
         {
             public P_Club_Data_List_REQ()
             {
-                _pk_type = _e_packet_type.t_1c;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Data_List_REQ);
 
                 // Both date strings default to empty, so an unfilled request still writes and

@@ -14,7 +14,7 @@ namespace RALVEREL
             {
                 // Marks this as a response. The id from set() selects this class when a frame
                 // arrives, so each message type needs its own distinct id.
-                _pk_type = hs_network._e_packet_type.type_res;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Data_List_RES);
                 // Starts as an empty list, not null, so the first use of data_list never needs a
                 // null check.
@@ -189,7 +189,7 @@ namespace RALVEREL
 
             public P_Club_Data_RG_Game_REQ()
             {
-                _pk_type = hs_network._e_packet_type.type_req;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Data_RG_Game_REQ);
                 // date starts empty, so write_string is not handed null on a message where no date
                 // was set.
@@ -297,7 +297,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Data_RG_Game_RES()
             {
-                _pk_type = hs_network._e_packet_type.type_res;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Data_RG_Game_RES);
                 this.creator_name = "";
                 this.creator_user_id = "";
@@ -590,7 +590,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Data_RG_Rank_REQ()
             {
-                _pk_type = hs_network._e_packet_type.type_req;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Data_RG_Rank_REQ);
                 this.order_field = "";
                 this.date = "";
@@ -718,7 +718,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Data_RG_Rank_RES()
             {
-                _pk_type = hs_network._e_packet_type.type_res;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Data_RG_Rank_RES);
                 this.order_field = "";
                 this.data_list = new System.Collections.Generic.List<lcs.P_Data_Game_RG_Rank>();
@@ -836,7 +836,7 @@ namespace RALVEREL
 
             public P_Club_Data_TG_Game_REQ()
             {
-                _pk_type = hs_network._e_packet_type.type_req;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Data_TG_Game_REQ);
             }
 
@@ -924,7 +924,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Data_TG_Game_RES()
             {
-                _pk_type = hs_network._e_packet_type.type_res;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Data_TG_Game_RES);
                 this.creator_name = "";
                 this.creator_user_id = "";
@@ -1196,7 +1196,7 @@ namespace RALVEREL
             public int page_size;
             public P_Club_Data_TG_Rank_REQ()
             {
-                _pk_type = hs_network._e_packet_type.type_req;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Data_TG_Rank_REQ);
                 this.order_field = "";
             }
@@ -1311,7 +1311,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Data_TG_Rank_RES()
             {
-                _pk_type = hs_network._e_packet_type.type_res;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Data_TG_Rank_RES);
                 this.order_field = "";
                 this.data_list = new System.Collections.Generic.List<lcs.P_Data_Game_TG_Rank>();
@@ -1450,7 +1450,7 @@ namespace RALVEREL
 
             public P_Club_Data_Export_EMail_REQ()
             {
-                _pk_type = hs_network._e_packet_type.type_req;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Data_Export_EMail_REQ);
             }
 
@@ -1506,7 +1506,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Data_Export_EMail_RES()
             {
-                _pk_type = hs_network._e_packet_type.type_res;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Data_Export_EMail_RES);
                 email = "";
             }

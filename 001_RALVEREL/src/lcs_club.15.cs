@@ -77,7 +77,7 @@ namespace RALVEREL
 
             public P_Club_Data_Export_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Data_Export_REQ);
 
                 // The strings start as "" rather than null, so a freshly built request can be
@@ -164,7 +164,7 @@ namespace RALVEREL
 
             public P_Club_Data_Export_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Data_Export_RES);
             }
 
@@ -199,7 +199,7 @@ namespace RALVEREL
 
             public P_Club_Data_Export_History_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Data_Export_History_REQ);
             }
 
@@ -237,7 +237,7 @@ namespace RALVEREL
 
             public P_Club_Data_Export_History_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Data_Export_History_RES);
                 // The list is created up front so that WriteContent never hands write_list a null
                 // list for a reply built with no entries.
@@ -291,7 +291,7 @@ namespace RALVEREL
 
             public P_Club_Data_Export_History_Resend_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Data_Export_History_Resend_REQ);
                 // email starts as "" so the request can be written before an address is set.
                 email = "";
@@ -333,7 +333,7 @@ namespace RALVEREL
 
             public P_Club_Data_Export_History_Resend_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Data_Export_History_Resend_RES);
             }
 
@@ -376,7 +376,7 @@ namespace RALVEREL
 
             public P_Club_Admin_Main_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Admin_Main_REQ);
             }
 
@@ -425,7 +425,7 @@ namespace RALVEREL
 
             public P_Club_Admin_Main_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Admin_Main_RES);
             }
 
@@ -494,7 +494,7 @@ namespace RALVEREL
 
             public P_Club_Admin_Main_Member_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Admin_Main_Member_REQ);
             }
 
@@ -533,7 +533,7 @@ namespace RALVEREL
 
             public P_Club_Admin_Main_Member_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Admin_Main_Member_RES);
                 // The list is created here so that an empty reply can still be written with
                 // write_list.
@@ -584,7 +584,7 @@ namespace RALVEREL
 
             public P_Club_Popup_Notice_Load_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Popup_Notice_Load_REQ);
             }
 
@@ -625,7 +625,7 @@ namespace RALVEREL
 
             public P_Club_Popup_Notice_Load_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Popup_Notice_Load_RES);
                 // title and body start as "" so a reply that is not filled in still writes empty
                 // text rather than null.
@@ -693,7 +693,7 @@ namespace RALVEREL
 
             public P_Club_Popup_Notice_Edit_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Popup_Notice_Edit_REQ);
                 // These defaults let a request with no text set be written without a null string.
                 title = "";
@@ -743,7 +743,7 @@ namespace RALVEREL
 
             public P_Club_Popup_Notice_Edit_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Popup_Notice_Edit_RES);
             }
 
@@ -780,7 +780,7 @@ namespace RALVEREL
 
             public P_Club_Popup_Notice_Get_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_Popup_Notice_Get_REQ);
             }
 
@@ -821,7 +821,7 @@ namespace RALVEREL
 
             public P_Club_Popup_Notice_Get_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_Popup_Notice_Get_RES);
                 // The text starts empty so that a reply with no notice carries "" rather than
                 // null.

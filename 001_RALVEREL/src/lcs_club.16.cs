@@ -132,7 +132,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_Disband_REQ()
 			{
-				this._pk_type = hs_network._e_packet_type.request;
+				this._pk_type = hs_network._e_packet_type.req;
 				this.@set(lcs_club.Club_Disband_REQ);
 				// club_id starts as an empty string rather than null, so WriteContent can encode a
 				// freshly built request without setting it first.
@@ -206,7 +206,7 @@ namespace RALVEREL
 
 			public P_Club_Disband_RES()
 			{
-				this._pk_type = hs_network._e_packet_type.response;
+				this._pk_type = hs_network._e_packet_type.res;
 				this.@set(lcs_club.Club_Disband_RES);
 			}
 
@@ -269,7 +269,7 @@ namespace RALVEREL
 			public string club_id = default(string);
 			public P_Club_Leave_Club_REQ()
 			{
-				this._pk_type = hs_network._e_packet_type.request;
+				this._pk_type = hs_network._e_packet_type.req;
 				this.@set(lcs_club.Club_Leave_Club_REQ);
 				// club_id starts empty for the same reason as in the disband request.
 				this.club_id = "";
@@ -334,7 +334,7 @@ namespace RALVEREL
 
 			public P_Club_Leave_Club_RES()
 			{
-				this._pk_type = hs_network._e_packet_type.response;
+				this._pk_type = hs_network._e_packet_type.res;
 				this.@set(lcs_club.Club_Leave_Club_RES);
 			}
 
@@ -397,7 +397,7 @@ namespace RALVEREL
 			public _e_currency_symbol curr_symbol = default(_e_currency_symbol);
 			public P_Club_Edit_Currency_Symbol_REQ()
 			{
-				this._pk_type = hs_network._e_packet_type.request;
+				this._pk_type = hs_network._e_packet_type.req;
 				this.@set(lcs_club.Club_Edit_Currency_Symbol_REQ);
 			}
 
@@ -478,7 +478,7 @@ namespace RALVEREL
 			public _e_currency_symbol curr_symbol = default(_e_currency_symbol);
 			public P_Club_Edit_Currency_Symbol_RES()
 			{
-				this._pk_type = hs_network._e_packet_type.response;
+				this._pk_type = hs_network._e_packet_type.res;
 				this.@set(lcs_club.Club_Edit_Currency_Symbol_RES);
 			}
 
@@ -631,7 +631,7 @@ namespace RALVEREL
 			public int page_size = default(int);
 			public P_Club_Admin_Game_History_REQ()
 			{
-				this._pk_type = hs_network._e_packet_type.request;
+				this._pk_type = hs_network._e_packet_type.req;
 				this.@set(lcs_club.Club_Admin_Game_History_REQ);
 			}
 
@@ -726,7 +726,7 @@ namespace RALVEREL
 			public List<lcs.P_Admin_Game_Info> datas;
 			public P_Club_Admin_Game_History_RES()
 			{
-				this._pk_type = hs_network._e_packet_type.response;
+				this._pk_type = hs_network._e_packet_type.res;
 				this.@set(lcs_club.Club_Admin_Game_History_RES);
 				// datas starts as an empty list so that read_list has a target and write_list
 				// never receives null on a new object.
@@ -863,7 +863,7 @@ namespace RALVEREL
 
 			public P_Club_Game_Result_Detail_RG_REQ()
 			{
-				this._pk_type = hs_network._e_packet_type.request;
+				this._pk_type = hs_network._e_packet_type.req;
 				this.@set(lcs_club.Club_Game_Result_Detail_RG_REQ);
 			}
 
@@ -952,7 +952,7 @@ namespace RALVEREL
 			public List<lcs.P_Game_Result_Ring> data_list;
 			public P_Club_Game_Result_Detail_RG_RES()
 			{
-				this._pk_type = hs_network._e_packet_type.response;
+				this._pk_type = hs_network._e_packet_type.res;
 				this.@set(lcs_club.Club_Game_Result_Detail_RG_RES);
 				// data_list starts empty for the same reason as datas in the history response.
 				this.data_list = new List<lcs.P_Game_Result_Ring>();
@@ -1072,7 +1072,7 @@ namespace RALVEREL
 
 			public P_Club_Game_Result_Detail_TG_REQ()
 			{
-				this._pk_type = hs_network._e_packet_type.request;
+				this._pk_type = hs_network._e_packet_type.req;
 				this.@set(lcs_club.Club_Game_Result_Detail_TG_REQ);
 			}
 
@@ -1161,7 +1161,7 @@ namespace RALVEREL
 			public List<lcs.P_Game_Result_Tour> data_list;
 			public P_Club_Game_Result_Detail_TG_RES()
 			{
-				this._pk_type = hs_network._e_packet_type.response;
+				this._pk_type = hs_network._e_packet_type.res;
 				this.@set(lcs_club.Club_Game_Result_Detail_TG_RES);
 				this.data_list = new List<lcs.P_Game_Result_Tour>();
 			}
@@ -1294,7 +1294,7 @@ namespace RALVEREL
 
 			public P_Club_Admin_Gift_Membership_Log_REQ()
 			{
-				this._pk_type = hs_network._e_packet_type.request;
+				this._pk_type = hs_network._e_packet_type.req;
 				this.@set(lcs_club.Club_Admin_Gift_Membership_Log_REQ);
 				// search starts empty so a request can be written with no filter set.
 				this.search = "";
@@ -1387,7 +1387,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_Admin_Gift_Membership_Log_RES()
 			{
-				this._pk_type = hs_network._e_packet_type.response;
+				this._pk_type = hs_network._e_packet_type.res;
 				this.@set(lcs_club.Club_Admin_Gift_Membership_Log_RES);
 				this.search = "";
 				this.datas = new List<lcs.P_Gift_Membership_Log>();

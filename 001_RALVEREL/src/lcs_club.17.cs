@@ -97,7 +97,7 @@ namespace RALVEREL
 			/// The packet kind and id are set once here. Every other member only reads or writes
 			/// the payload.
 			/// </summary>
-			public P_Club_Admin_Time_Zone_Edit_REQ() {_pk_type=_e_packet_type.ios_gw_req;set(Club_Admin_Time_Zone_Edit_REQ);}
+			public P_Club_Admin_Time_Zone_Edit_REQ() {_pk_type=_e_packet_type.req;set(Club_Admin_Time_Zone_Edit_REQ);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<int>(ref club_no,buf_,ref idx_) )
@@ -138,7 +138,7 @@ namespace RALVEREL
 			public int club_no;
 			public short time_zone_minute;
 
-			public P_Club_Admin_Time_Zone_Edit_RES() {_pk_type=_e_packet_type.ios_gw_res;set(Club_Admin_Time_Zone_Edit_RES);}
+			public P_Club_Admin_Time_Zone_Edit_RES() {_pk_type=_e_packet_type.res;set(Club_Admin_Time_Zone_Edit_RES);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<ls._e_err_t>(ref err_cd,buf_,ref idx_) )
@@ -186,7 +186,7 @@ namespace RALVEREL
 
 			public P_Club_Get_Balance_REQ()
 			{
-				_pk_type=_e_packet_type.ios_gw_req;set(Club_Get_Balance_REQ);
+				_pk_type=_e_packet_type.req;set(Club_Get_Balance_REQ);
 				// The list is created up front so WriteContent can encode an empty list without a
 				// null check when no clubs are added.
 				club_no_list = new List<int>();
@@ -235,7 +235,7 @@ namespace RALVEREL
 
 			public P_Club_Get_Balance_RES()
 			{
-				_pk_type=_e_packet_type.ios_gw_res;
+				_pk_type=_e_packet_type.res;
 				set(Club_Get_Balance_RES);
 				// datas starts empty so a reply that is built locally can be written before any
 				// balances are added.
@@ -288,7 +288,7 @@ namespace RALVEREL
 			public bool is_join;
 			public int club_no;
 
-			public P_Club_Lounge_Join_INFO() {_pk_type=_e_packet_type.ios_gw_tr;set(Club_Lounge_Join_INFO);}
+			public P_Club_Lounge_Join_INFO() {_pk_type=_e_packet_type.cmd;set(Club_Lounge_Join_INFO);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_bool(ref is_join,buf_,ref idx_) )
@@ -330,7 +330,7 @@ namespace RALVEREL
 			/// </summary>
 			public long membership_expire_time;
 
-			public P_Club_Membership_Update_INFO() {_pk_type=_e_packet_type.ios_gw_tr;set(Club_Membership_Update_INFO);}
+			public P_Club_Membership_Update_INFO() {_pk_type=_e_packet_type.cmd;set(Club_Membership_Update_INFO);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<int>(ref club_no,buf_,ref idx_) )
@@ -375,7 +375,7 @@ namespace RALVEREL
 			/// </summary>
 			public long buy_chips;
 
-			public P_Club_Test_Buy_Chip_REQ() {_pk_type=_e_packet_type.ios_gw_req;set(Club_Test_Buy_Chip_REQ);}
+			public P_Club_Test_Buy_Chip_REQ() {_pk_type=_e_packet_type.req;set(Club_Test_Buy_Chip_REQ);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<int>(ref club_no,buf_,ref idx_) )
@@ -411,7 +411,7 @@ namespace RALVEREL
 			public ls._e_err_t err_cd;
 			public int club_no;
 
-			public P_Club_Test_Buy_Chip_RES() {_pk_type=_e_packet_type.ios_gw_res;set(Club_Test_Buy_Chip_RES);}
+			public P_Club_Test_Buy_Chip_RES() {_pk_type=_e_packet_type.res;set(Club_Test_Buy_Chip_RES);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<ls._e_err_t>(ref err_cd,buf_,ref idx_) )
@@ -453,7 +453,7 @@ namespace RALVEREL
 
 			public P_Club_Sng_Create_Game_REQ() 
 			{
-				_pk_type=_e_packet_type.ios_gw_req;
+				_pk_type=_e_packet_type.req;
 				set(Club_Sng_Create_Game_REQ);
 				// data must not be null, because ReadContent, WriteContent and is_same all call
 				// into it without a check.
@@ -492,7 +492,7 @@ namespace RALVEREL
 			public ls._e_err_t err_cd;
 			public int club_no;
 
-			public P_Club_Sng_Create_Game_RES() {_pk_type=_e_packet_type.ios_gw_res;set(Club_Sng_Create_Game_RES);}
+			public P_Club_Sng_Create_Game_RES() {_pk_type=_e_packet_type.res;set(Club_Sng_Create_Game_RES);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<ls._e_err_t>(ref err_cd,buf_,ref idx_) )
@@ -534,7 +534,7 @@ namespace RALVEREL
 			public _e_si_no si_no;
 			public int template_no;
 
-			public P_Club_Sng_Templ_Create_Game_REQ() {_pk_type=_e_packet_type.ios_gw_req;set(Club_Sng_Templ_Create_Game_REQ);}
+			public P_Club_Sng_Templ_Create_Game_REQ() {_pk_type=_e_packet_type.req;set(Club_Sng_Templ_Create_Game_REQ);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<int>(ref club_no,buf_,ref idx_) )
@@ -579,7 +579,7 @@ namespace RALVEREL
 			public _e_si_no si_no;
 			public int template_no;
 
-			public P_Club_Sng_Templ_Create_Game_RES() {_pk_type=_e_packet_type.ios_gw_res;set(Club_Sng_Templ_Create_Game_RES);}
+			public P_Club_Sng_Templ_Create_Game_RES() {_pk_type=_e_packet_type.res;set(Club_Sng_Templ_Create_Game_RES);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<ls._e_err_t>(ref err_cd,buf_,ref idx_) )
@@ -625,7 +625,7 @@ namespace RALVEREL
 			public int club_no;
 			public int template_no;
 
-			public P_Club_Sng_Templ_Detail_REQ() {_pk_type=_e_packet_type.ios_gw_req;set(Club_Sng_Templ_Detail_REQ);}
+			public P_Club_Sng_Templ_Detail_REQ() {_pk_type=_e_packet_type.req;set(Club_Sng_Templ_Detail_REQ);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<int>(ref club_no,buf_,ref idx_) )
@@ -670,7 +670,7 @@ namespace RALVEREL
 
 			public P_Club_Sng_Templ_Detail_RES() 
 			{
-				_pk_type=_e_packet_type.ios_gw_res;
+				_pk_type=_e_packet_type.res;
 				set(Club_Sng_Templ_Detail_RES);
 				// temp is created here because ReadContent fills it in place instead of replacing
 				// it.
@@ -736,7 +736,7 @@ namespace RALVEREL
 
 			public P_Club_Sng_Templ_Save_REQ() 
 			{
-				_pk_type=_e_packet_type.ios_gw_req;
+				_pk_type=_e_packet_type.req;
 				set(Club_Sng_Templ_Save_REQ);
 				// temp must exist before decoding, because temp.ReadContent fills the existing
 				// object.
@@ -790,7 +790,7 @@ namespace RALVEREL
 			public _e_si_no si_no;
 			public bool is_create;
 
-			public P_Club_Sng_Templ_Save_RES() {_pk_type=_e_packet_type.ios_gw_res;set(Club_Sng_Templ_Save_RES);}
+			public P_Club_Sng_Templ_Save_RES() {_pk_type=_e_packet_type.res;set(Club_Sng_Templ_Save_RES);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<ls._e_err_t>(ref err_cd,buf_,ref idx_) )
@@ -835,7 +835,7 @@ namespace RALVEREL
 		{
 			public int club_no;
 
-			public P_Club_Union_Main_Before_REQ() {_pk_type=_e_packet_type.ios_gw_req;set(Club_Union_Main_Before_REQ);}
+			public P_Club_Union_Main_Before_REQ() {_pk_type=_e_packet_type.req;set(Club_Union_Main_Before_REQ);}
 			public override bool ReadContent(byte[] buf_,ref int idx_)
 			{
 				if( !read_int<int>(ref club_no,buf_,ref idx_) )
@@ -873,7 +873,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Main_Before_RES() 
 			{
-				_pk_type=_e_packet_type.ios_gw_res;
+				_pk_type=_e_packet_type.res;
 				set(Club_Union_Main_Before_RES);
 				// The strings start as empty strings, so a reply whose read fails partway leaves
 				// no null text in the fields that were not reached.

@@ -64,7 +64,7 @@ namespace RALVEREL
 			public P_Club_Union_Main_REQ() {
 				// The packet type and message id are fixed at construction, so every instance is
 				// framed as this request.
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_Union_Main_REQ );
 			}
 			
@@ -116,7 +116,7 @@ namespace RALVEREL
 			public P_Club_Union_Main_RES() {
 				// The packet type and message id are fixed at construction, so every instance is
 				// framed as this response.
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_Union_Main_RES );
 				
 				// Strings start as empty text so a freshly built message can be written without
@@ -202,7 +202,7 @@ namespace RALVEREL
 			public string	uinon_name;		// 클럽창설명	클럽창설명
 
 			public P_Club_Union_Create_REQ() {
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_Union_Create_REQ );
 				
 				// The name starts as an empty string so the wide-string writer never receives null
@@ -244,7 +244,7 @@ namespace RALVEREL
 			public string	uinon_name;		// 클럽창설명	
 			
 			public P_Club_Union_Create_RES() {
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_Union_Create_RES );
 				
 				// Starts empty so a response built locally can be written before a name is set.
@@ -286,7 +286,7 @@ namespace RALVEREL
 			public int	club_no;	// 신청자의 클럽번호
 
 			public P_Club_Union_Create_Cancel_REQ() {
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_Union_Create_Cancel_REQ );
 				
 			}
@@ -318,7 +318,7 @@ namespace RALVEREL
 			public int	club_no;	// 신청자의 클럽번호
 
 			public P_Club_Union_Create_Cancel_RES() {
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_Union_Create_Cancel_RES );
 				
 			}
@@ -356,7 +356,7 @@ namespace RALVEREL
 			public P_Club_Union_INFO() {
 				// This one is sent as a notification, not a request, so no paired response message
 				// is defined for it here.
-				_pk_type = hs_network._e_packet_type.NTY; 
+				_pk_type = hs_network._e_packet_type.info; 
 				set( lcs_club.Club_Union_INFO );
 				
 			}
@@ -394,7 +394,7 @@ namespace RALVEREL
 			public string uinon_id;		// 클럽창설 운영클럽 ID
 
 			public P_Club_Union_Join_Before_REQ() {
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_Union_Join_Before_REQ );
 				
 				// Starts empty so an unset lookup id is written as an empty narrow string.
@@ -440,7 +440,7 @@ namespace RALVEREL
 			public string union_master_nickname;	// 클럽창설 클럽장 닉네임 
 
 			public P_Club_Union_Join_Before_RES() {
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_Union_Join_Before_RES );
 				
 				uinon_id = "";
@@ -502,7 +502,7 @@ namespace RALVEREL
 			public int	uinon_no;	// 클럽창설에 대한 입출력서 번호 
 
 			public P_Club_Union_Join_REQ() {
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_Union_Join_REQ );
 				
 			}
@@ -537,7 +537,7 @@ namespace RALVEREL
 			public int	union_no;	// 클럽창설에 대한 입출력서 번호 
 
 			public P_Club_Union_Join_RES() {
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_Union_Join_RES );
 				
 			}
@@ -576,7 +576,7 @@ namespace RALVEREL
 			public int	club_no;	// 신청자의 클럽번호
 
 			public P_Club_Union_Join_Cancel_REQ() {
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_Union_Join_Cancel_REQ );
 				
 			}
@@ -608,7 +608,7 @@ namespace RALVEREL
 			public int	club_no;	// 신청자의 클럽번호
 
 			public P_Club_Union_Join_Cancel_RES() {
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_Union_Join_Cancel_RES );
 				
 			}
@@ -655,7 +655,7 @@ namespace RALVEREL
 			public int search_club_no;
 
 			public P_Club_Union_Member_List_REQ() {
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_Union_Member_List_REQ );
 				
 				// All three text filters start empty rather than null.
@@ -727,7 +727,7 @@ namespace RALVEREL
 			public List<lcs.P_Union_Member> datas;
 
 			public P_Club_Union_Member_List_RES() {
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_Union_Member_List_RES );
 				
 				order_field = "";
@@ -795,7 +795,7 @@ namespace RALVEREL
 			public int	table_no;	// 테이블 번호
 
 			public P_Club_RG_Detail_Start_REQ() {
-				_pk_type = hs_network._e_packet_type.REQ; 
+				_pk_type = hs_network._e_packet_type.req; 
 				set( lcs_club.Club_RG_Detail_Start_REQ );
 				
 			}
@@ -840,7 +840,7 @@ namespace RALVEREL
 			public bool	private_yn;		// 비밀번호 유무
 
 			public P_Club_RG_Detail_Start_RES() {
-				_pk_type = hs_network._e_packet_type.RES; 
+				_pk_type = hs_network._e_packet_type.res; 
 				set( lcs_club.Club_RG_Detail_Start_RES );
 				
 			}

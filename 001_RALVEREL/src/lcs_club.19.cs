@@ -67,7 +67,7 @@ namespace RALVEREL
 			/// request. The list is created again here even though the field initializer already
 			/// made one, so a fresh instance never holds a null list.
 			/// </summary>
-			public P_Club_RG_Detail_Update_INFO() { _pk_type = hs_network._e_packet_type.BROADCAST; this.set(lcs_club.Club_RG_Detail_Update_INFO);list = new System.Collections.Generic.List<lcs._s_table_view_user_data>(); }
+			public P_Club_RG_Detail_Update_INFO() { _pk_type = hs_network._e_packet_type.info; this.set(lcs_club.Club_RG_Detail_Update_INFO);list = new System.Collections.Generic.List<lcs._s_table_view_user_data>(); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref table_no,buf_,ref  idx_) == false) return false;
@@ -120,7 +120,7 @@ namespace RALVEREL
 		}
 		public class P_Club_RG_Detail_End_REQ : hs_network.pk_encoder
 		{
-			public P_Club_RG_Detail_End_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_RG_Detail_End_REQ); }
+			public P_Club_RG_Detail_End_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_RG_Detail_End_REQ); }
 			/// <summary>
 			/// Empty message: reading consumes nothing and always succeeds, and idx_ is left
 			/// untouched.
@@ -142,7 +142,7 @@ namespace RALVEREL
 		public class P_Club_RG_Detail_End_RES : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public P_Club_RG_Detail_End_RES() { _pk_type = hs_network._e_packet_type.RESPONSE; this.set(lcs_club.Club_RG_Detail_End_RES); }
+			public P_Club_RG_Detail_End_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_RG_Detail_End_RES); }
 			/// <summary>
 			/// A response that carries only the result code.
 			/// </summary>
@@ -165,7 +165,7 @@ namespace RALVEREL
 		{
 			public int table_no = (int)0;
 			public int club_no = (int)0;
-			public P_Club_RG_Detail_Wait_List_Add_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_RG_Detail_Wait_List_Add_REQ); }
+			public P_Club_RG_Detail_Wait_List_Add_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_RG_Detail_Wait_List_Add_REQ); }
 			/// <summary>
 			/// The request order is table_no then club_no, the reverse of the response, which
 			/// starts with err_cd and then table_no, club_no. Swapping these would silently
@@ -202,7 +202,7 @@ namespace RALVEREL
 			public int reg_order_num = (int)0;
 			public long balance = (long)0;
 			public long min_buyin = (long)0;
-			public P_Club_RG_Detail_Wait_List_Add_RES() { _pk_type = hs_network._e_packet_type.RESPONSE; this.set(lcs_club.Club_RG_Detail_Wait_List_Add_RES); }
+			public P_Club_RG_Detail_Wait_List_Add_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_RG_Detail_Wait_List_Add_RES); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref table_no,buf_,ref  idx_) == false) return false;
@@ -238,7 +238,7 @@ namespace RALVEREL
 		public class P_Club_RG_Detail_Wait_List_Cancel_REQ : hs_network.pk_encoder
 		{
 			public int table_no = (int)0;
-			public P_Club_RG_Detail_Wait_List_Cancel_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_RG_Detail_Wait_List_Cancel_REQ); }
+			public P_Club_RG_Detail_Wait_List_Cancel_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_RG_Detail_Wait_List_Cancel_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref table_no,buf_,ref  idx_) == false) return false;
 				if(buf_.Length >= idx_) return true;
@@ -264,7 +264,7 @@ namespace RALVEREL
 			public int table_no = (int)0;
 			public bool wait_list_on = (bool)false;
 			public int wait_user_cnt = (int)0;
-			public P_Club_RG_Detail_Wait_List_Cancel_RES() { _pk_type = hs_network._e_packet_type.RESPONSE; this.set(lcs_club.Club_RG_Detail_Wait_List_Cancel_RES); }
+			public P_Club_RG_Detail_Wait_List_Cancel_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_RG_Detail_Wait_List_Cancel_RES); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref table_no,buf_,ref  idx_) == false) return false;
@@ -298,7 +298,7 @@ namespace RALVEREL
 			public int club_no = (int)0;
 			public int s_idx = (int)0;
 			public int page_size = (int)0;
-			public P_Club_Union_Applicant_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_Union_Applicant_REQ); }
+			public P_Club_Union_Applicant_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Applicant_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref s_idx,buf_,ref  idx_) == false) return false;
@@ -333,7 +333,7 @@ namespace RALVEREL
 			public int page_size = (int)0;
 			public int total_cnt = (int)0;
 			public System.Collections.Generic.List<lcs.P_Union_Applicant_Club> datas = new System.Collections.Generic.List<lcs.P_Union_Applicant_Club>();
-			public P_Club_Union_Applicant_RES() { _pk_type = hs_network._e_packet_type.RESPONSE; this.set(lcs_club.Club_Union_Applicant_RES);datas = new System.Collections.Generic.List<lcs.P_Union_Applicant_Club>(); }
+			public P_Club_Union_Applicant_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Applicant_RES);datas = new System.Collections.Generic.List<lcs.P_Union_Applicant_Club>(); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -375,7 +375,7 @@ namespace RALVEREL
 			public int club_no = (int)0;
 			public int target_club_no = (int)0;
 			public bool is_approve = (bool)false;
-			public P_Club_Union_Applicant_Approve_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_Union_Applicant_Approve_REQ); }
+			public P_Club_Union_Applicant_Approve_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Applicant_Approve_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref target_club_no,buf_,ref  idx_) == false) return false;
@@ -407,7 +407,7 @@ namespace RALVEREL
 			public int club_no = (int)0;
 			public int target_club_no = (int)0;
 			public bool is_approve = (bool)false;
-			public P_Club_Union_Applicant_Approve_RES() { _pk_type = hs_network._e_packet_type.RESPONSE; this.set(lcs_club.Club_Union_Applicant_Approve_RES); }
+			public P_Club_Union_Applicant_Approve_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Applicant_Approve_RES); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -439,7 +439,7 @@ namespace RALVEREL
 		{
 			public int club_no = (int)0;
 			public bool include_my_club = (bool)false;
-			public P_Club_Union_Select_Box_Club_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_Union_Select_Box_Club_REQ); }
+			public P_Club_Union_Select_Box_Club_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Select_Box_Club_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
 				if(read_bool(ref include_my_club,buf_,ref  idx_) == false) return false;
@@ -466,7 +466,7 @@ namespace RALVEREL
 			public RALVEREL.ls._e_err_t err_cd;
 			public int club_no = (int)0;
 			public System.Collections.Generic.List<lcs.P_Select_Box_Club> datas = new System.Collections.Generic.List<lcs.P_Select_Box_Club>();
-			public P_Club_Union_Select_Box_Club_RES() { _pk_type = hs_network._e_packet_type.RESPONSE; this.set(lcs_club.Club_Union_Select_Box_Club_RES);datas = new System.Collections.Generic.List<lcs.P_Select_Box_Club>(); }
+			public P_Club_Union_Select_Box_Club_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Select_Box_Club_RES);datas = new System.Collections.Generic.List<lcs.P_Select_Box_Club>(); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -495,7 +495,7 @@ namespace RALVEREL
 			public int club_no = (int)0;
 			public int s_idx = (int)0;
 			public int page_size = (int)0;
-			public P_Club_Union_Club_List_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_Union_Club_List_REQ); }
+			public P_Club_Union_Club_List_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Club_List_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref s_idx,buf_,ref  idx_) == false) return false;
@@ -530,7 +530,7 @@ namespace RALVEREL
 			public int total_cnt = (int)0;
 			public bool is_master_club = (bool)false;
 			public System.Collections.Generic.List<lcs._s_union_club_data> datas = new System.Collections.Generic.List<lcs._s_union_club_data>();
-			public P_Club_Union_Club_List_RES() { _pk_type = hs_network._e_packet_type.RESPONSE; this.set(lcs_club.Club_Union_Club_List_RES);datas = new System.Collections.Generic.List<lcs._s_union_club_data>(); }
+			public P_Club_Union_Club_List_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Club_List_RES);datas = new System.Collections.Generic.List<lcs._s_union_club_data>(); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -574,7 +574,7 @@ namespace RALVEREL
 		public class P_Club_Union_Club_List_All_REQ : hs_network.pk_encoder
 		{
 			public int club_no = (int)0;
-			public P_Club_Union_Club_List_All_REQ() { _pk_type = hs_network._e_packet_type.REQUEST; this.set(lcs_club.Club_Union_Club_List_All_REQ); }
+			public P_Club_Union_Club_List_All_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Club_List_All_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
 				if(buf_.Length >= idx_) return true;

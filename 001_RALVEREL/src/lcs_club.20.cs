@@ -21,7 +21,7 @@ namespace RALVEREL
 			public P_Club_Union_Club_List_All_RES () : base()
 			{
 				// DIRECT marks this as a reply. The paired messages below use REQUEST.
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Club_List_All_RES);
 				// Starts as an empty list, so a reply with no clubs still has a list to read into
 				// and write from.
@@ -85,7 +85,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_Detail_REQ () : base()
 			{
-				_pk_type = _e_packet_type.REQUEST;
+				_pk_type = _e_packet_type.req;
 				set(Club_Union_Club_Detail_REQ);
 			}
 
@@ -132,7 +132,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_Detail_RES () : base()
 			{
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Club_Detail_RES);
 				// Created up front because ReadContent calls into it directly, with no null check.
 				data = new _s_union_club_detail_data();
@@ -192,7 +192,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_RestrictGame_Get_REQ () : base()
 			{
-				_pk_type = _e_packet_type.REQUEST;
+				_pk_type = _e_packet_type.req;
 				set(Club_Union_Club_RestrictGame_Get_REQ);
 			}
 
@@ -242,7 +242,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_RestrictGame_Get_RES () : base()
 			{
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Club_RestrictGame_Get_RES);
 				datas = new List<P_Club_RestrictGame>();
 			}
@@ -313,7 +313,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_RestrictGame_Set_REQ () : base()
 			{
-				_pk_type = _e_packet_type.REQUEST;
+				_pk_type = _e_packet_type.req;
 				set(Club_Union_Club_RestrictGame_Set_REQ);
 				// Empty by default, so an unfilled request serializes as an empty list.
 				datas = new List<P_Club_RestrictGame>();
@@ -367,7 +367,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_RestrictGame_Set_RES () : base()
 			{
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Club_RestrictGame_Set_RES);
 			}
 
@@ -417,7 +417,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Auth_CreateTable_REQ () : base()
 			{
-				_pk_type = _e_packet_type.REQUEST;
+				_pk_type = _e_packet_type.req;
 				set(Club_Union_Auth_CreateTable_REQ);
 			}
 
@@ -468,7 +468,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Auth_CreateTable_RES () : base()
 			{
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Auth_CreateTable_RES);
 			}
 
@@ -522,7 +522,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_Suspend_REQ () : base()
 			{
-				_pk_type = _e_packet_type.REQUEST;
+				_pk_type = _e_packet_type.req;
 				set(Club_Union_Club_Suspend_REQ);
 			}
 
@@ -572,7 +572,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Club_Suspend_RES () : base()
 			{
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Club_Suspend_RES);
 			}
 
@@ -629,7 +629,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Data_REQ () : base()
 			{
-				_pk_type = _e_packet_type.REQUEST;
+				_pk_type = _e_packet_type.req;
 				set(Club_Union_Data_REQ);
 				// The date strings default to empty rather than null, so WriteContent always has a
 				// string to encode.
@@ -706,7 +706,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Data_RES () : base()
 			{
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Data_RES);
 				// Empty defaults for the same reason as in the request.
 				from_date = "";
@@ -786,7 +786,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Credit_Main_REQ () : base()
 			{
-				_pk_type = _e_packet_type.REQUEST;
+				_pk_type = _e_packet_type.req;
 				set(Club_Union_Credit_Main_REQ);
 			}
 
@@ -844,7 +844,7 @@ namespace RALVEREL
 
 			public P_Club_Union_Credit_Main_RES () : base()
 			{
-				_pk_type = _e_packet_type.DIRECT;
+				_pk_type = _e_packet_type.cmd;
 				set(Club_Union_Credit_Main_RES);
 				datas = new List<P_Union_Credit_Mebmer>();
 			}

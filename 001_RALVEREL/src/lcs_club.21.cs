@@ -76,7 +76,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_Union_Credit_Check_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_Union_Credit_Check_REQ);
 				this.club_list = new List<int>();
 			}
@@ -118,7 +118,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Credit_Check_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_Union_Credit_Check_RES);
 				// An empty list keeps WriteContent valid on an instance whose datas was never
 				// filled.
@@ -180,7 +180,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Send_Out_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_Union_Send_Out_REQ);
 				this.club_list = new List<int>();
 			}
@@ -233,7 +233,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Send_Out_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_Union_Send_Out_RES);
 			}
 
@@ -278,7 +278,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Claim_Back_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_Union_Claim_Back_REQ);
 				this.club_list = new List<int>();
 			}
@@ -328,7 +328,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Claim_Back_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_Union_Claim_Back_RES);
 			}
 
@@ -373,7 +373,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Grant_Credit_INFO()
 			{
-				this._pk_type = _e_packet_type.INFO;
+				this._pk_type = _e_packet_type.info;
 				this.@set(Club_Union_Grant_Credit_INFO);
 			}
 
@@ -420,7 +420,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Trade_Record_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_Union_Trade_Record_REQ);
 			}
 
@@ -470,7 +470,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Trade_Record_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_Union_Trade_Record_RES);
 				// The row list starts empty so an error reply can be written without rows.
 				this.datas = new List<lcs.P_Union_Trade_Data>();
@@ -579,7 +579,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Remove_Club_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_Union_Remove_Club_REQ);
 				// Starts as an empty string so that write_string is not handed null on a fresh
 				// instance.
@@ -636,7 +636,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Remove_Club_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_Union_Remove_Club_RES);
 			}
 
@@ -686,7 +686,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Leave_Union_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_Union_Leave_Union_REQ);
 				// Keeps union_id non-null for writing when the caller sets only club_no.
 				this.union_id = "";
@@ -733,7 +733,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Leave_Union_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_Union_Leave_Union_RES);
 			}
 
@@ -778,7 +778,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Disband_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_Union_Disband_REQ);
 				this.union_id = "";
 			}
@@ -823,7 +823,7 @@ namespace RALVEREL
 		{
 			public P_Club_Union_Disband_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_Union_Disband_RES);
 			}
 
@@ -868,7 +868,7 @@ namespace RALVEREL
 		{
 			public P_Club_TLB_Template_List_REQ()
 			{
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.@set(Club_TLB_Template_List_REQ);
 			}
 
@@ -923,7 +923,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_TLB_Template_List_RES()
 			{
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.@set(Club_TLB_Template_List_RES);
 				this.datas = new List<lcs.P_Club_TLB_Template_List_Data>();
 			}

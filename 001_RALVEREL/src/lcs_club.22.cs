@@ -48,7 +48,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_Edit_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CsR;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_TLB_Template_Edit_REQ);
                 templ = new lcs.P_Club_TLB_Template();
             }
@@ -90,7 +90,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_Edit_RES()
             {
-                _pk_type = hs_network._e_packet_type.SrC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Template_Edit_RES);
                 templ = new lcs.P_Club_TLB_Template();
             }
@@ -133,7 +133,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_View_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CsR;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_TLB_Template_View_REQ);
             }
 
@@ -171,7 +171,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_View_RES()
             {
-                _pk_type = hs_network._e_packet_type.SrC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Template_View_RES);
                 templ = new lcs.P_Club_TLB_Template();
             }
@@ -214,7 +214,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_Del_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CsR;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_TLB_Template_Del_REQ);
             }
 
@@ -251,7 +251,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_Del_RES()
             {
-                _pk_type = hs_network._e_packet_type.SrC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Template_Del_RES);
             }
 
@@ -292,7 +292,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_Select_Clubs_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CsR;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_TLB_Template_Select_Clubs_REQ);
                 search = "";
             }
@@ -340,7 +340,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Template_Select_Clubs_RES()
             {
-                _pk_type = hs_network._e_packet_type.SrC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Template_Select_Clubs_RES);
                 search = "";
                 datas = new System.Collections.Generic.List<lcs.P_Club_TLB_SelectClub>();
@@ -399,7 +399,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_List_Start_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CsR;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_TLB_Manage_List_Start_REQ);
             }
 
@@ -452,7 +452,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_List_Start_RES()
             {
-                _pk_type = hs_network._e_packet_type.SrC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Manage_List_Start_RES);
             }
 
@@ -510,7 +510,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_List_Update_INFO()
             {
-                _pk_type = hs_network._e_packet_type.SAC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Manage_List_Update_INFO);
                 datas = new System.Collections.Generic.List<lcs.P_Club_TLB_List_Data_Manage>();
             }
@@ -568,7 +568,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_List_End_INFO()
             {
-                _pk_type = hs_network._e_packet_type.SAC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Manage_List_End_INFO);
             }
 
@@ -609,7 +609,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_View_Detail_Start_REQ()
             {
-                _pk_type = hs_network._e_packet_type.CsR;
+                _pk_type = hs_network._e_packet_type.req;
                 set(Club_TLB_Manage_View_Detail_Start_REQ);
             }
 
@@ -654,7 +654,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_View_Detail_Start_RES()
             {
-                _pk_type = hs_network._e_packet_type.SrC;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Club_TLB_Manage_View_Detail_Start_RES);
             }
 

@@ -22,7 +22,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_View_Detail_Update_INFO()
             {
-                _pk_type = _e_packet_type.C2S_INFO;
+                _pk_type = _e_packet_type.info;
                 set(Club_TLB_Manage_View_Detail_Update_INFO);       // 멤버 초기화
                 
                 lb_data = new P_Club_TLB_Data2();
@@ -109,7 +109,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_View_Detail_End_INFO()
             {
-                _pk_type = _e_packet_type.C2S_INFO;
+                _pk_type = _e_packet_type.info;
                 set(Club_TLB_Manage_View_Detail_End_INFO);       // 멤버 초기화
             }
 
@@ -158,7 +158,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_View_Ranking_Start_REQ()
             {
-                _pk_type = _e_packet_type.C2S_REQ;
+                _pk_type = _e_packet_type.req;
                 set(Club_TLB_Manage_View_Ranking_Start_REQ);       // 멤버 초기화
                 
             }
@@ -234,7 +234,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_View_Ranking_Start_RES()
             {
-                _pk_type = _e_packet_type.S2C_ANS;
+                _pk_type = _e_packet_type.res;
                 set(Club_TLB_Manage_View_Ranking_Start_RES);       // 멤버 초기화
                 
             }
@@ -320,7 +320,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_View_Ranking_Update_INFO()
             {
-                _pk_type = _e_packet_type.C2S_INFO;
+                _pk_type = _e_packet_type.info;
                 set(Club_TLB_Manage_View_Ranking_Update_INFO);       // 멤버 초기화
 
                 datas = new List<P_Club_TLB_Rank>();
@@ -417,7 +417,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_View_Ranking_End_INFO()
             {
-                _pk_type = _e_packet_type.C2S_INFO;
+                _pk_type = _e_packet_type.info;
                 set(Club_TLB_Manage_View_Ranking_End_INFO);       // 멤버 초기화
             }
 
@@ -464,7 +464,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_View_REQ()
             {
-                _pk_type = _e_packet_type.C2S_REQ;
+                _pk_type = _e_packet_type.req;
                 set(Club_TLB_Manage_View_REQ);       // 멤버 초기화
             }
 
@@ -532,7 +532,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_TLB_Manage_View_RES()
             {
-                _pk_type = _e_packet_type.S2C_ANS;
+                _pk_type = _e_packet_type.res;
                 set(Club_TLB_Manage_View_RES);         // 멤버 초기화
 
                 title = "";
@@ -693,7 +693,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_Edit_REQ()
             {
-                _pk_type = _e_packet_type.C2S_REQ;
+                _pk_type = _e_packet_type.req;
                 set(Club_TLB_Manage_Edit_REQ);       // 멤버 초기화
                 
                 lb_data = new P_Club_TLB_Data();
@@ -768,7 +768,7 @@ namespace RALVEREL
 
             public P_Club_TLB_Manage_Edit_RES()
             {
-                _pk_type = _e_packet_type.S2C_ANS;
+                _pk_type = _e_packet_type.res;
                 set(Club_TLB_Manage_Edit_RES);       // 멤버 초기화
                 
                 lb_data = new P_Club_TLB_Data();
@@ -840,7 +840,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_Del_REQ()
             {
-                _pk_type = _e_packet_type.C2S_REQ;
+                _pk_type = _e_packet_type.req;
                 set(Club_TLB_Manage_Del_REQ);       // 멤버 초기화
             }
 
@@ -889,7 +889,7 @@ namespace RALVEREL
             
             public P_Club_TLB_Manage_Del_RES()
             {
-                _pk_type = _e_packet_type.S2C_ANS;
+                _pk_type = _e_packet_type.res;
                 set(Club_TLB_Manage_Del_RES);       // 멤버 초기화
             }
 
@@ -945,7 +945,7 @@ namespace RALVEREL
             
             public P_Club_TLB_List_Start_REQ()
             {
-                _pk_type = _e_packet_type.C2S_REQ;
+                _pk_type = _e_packet_type.req;
                 set(Club_TLB_List_Start_REQ);       // 멤버 초기화
                 
             }
@@ -1025,7 +1025,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_TLB_List_Start_RES()
             {
-                _pk_type = _e_packet_type.S2C_ANS;
+                _pk_type = _e_packet_type.res;
                 set(Club_TLB_List_Start_RES);       // 멤버 초기화
             }
 

@@ -124,7 +124,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_TLB_List_Update_INFO()
             {
-                _pk_type = _e_packet_type._info;
+                _pk_type = _e_packet_type.info;
                 set(lcs_club.Club_TLB_List_Update_INFO);
 
                 datas = new List<lcs.P_Club_TLB_List_Data>();
@@ -244,7 +244,7 @@ namespace RALVEREL
 
             public P_Club_TLB_List_End_INFO()
             {
-                _pk_type = _e_packet_type._info;
+                _pk_type = _e_packet_type.info;
                 set(lcs_club.Club_TLB_List_End_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -296,7 +296,7 @@ namespace RALVEREL
 
             public P_Club_TLB_View_Detail_Start_REQ()
             {
-                _pk_type = _e_packet_type._req;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_TLB_View_Detail_Start_REQ);
             }
 
@@ -364,7 +364,7 @@ namespace RALVEREL
 
             public P_Club_TLB_View_Detail_Start_RES()
             {
-                _pk_type = _e_packet_type._res;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_TLB_View_Detail_Start_RES);
             }
 
@@ -450,7 +450,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_TLB_View_Detail_Update_INFO()
             {
-                _pk_type = _e_packet_type._info;
+                _pk_type = _e_packet_type.info;
                 set(lcs_club.Club_TLB_View_Detail_Update_INFO);
 
                 lb_data = new lcs.P_Club_TLB_Data2();
@@ -586,7 +586,7 @@ namespace RALVEREL
 
             public P_Club_TLB_View_Detail_End_INFO()
             {
-                _pk_type = _e_packet_type._info;
+                _pk_type = _e_packet_type.info;
                 set(lcs_club.Club_TLB_View_Detail_End_INFO);
             }
 
@@ -634,7 +634,7 @@ namespace RALVEREL
 
             public P_Club_TLB_View_Ranking_Start_REQ()
             {
-                _pk_type = _e_packet_type._req;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_TLB_View_Ranking_Start_REQ);
             }
 
@@ -719,7 +719,7 @@ namespace RALVEREL
 
             public P_Club_TLB_View_Ranking_Start_RES()
             {
-                _pk_type = _e_packet_type._res;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_TLB_View_Ranking_Start_RES);
             }
 
@@ -816,7 +816,7 @@ namespace RALVEREL
 
             public P_Club_TLB_View_Ranking_Update_INFO()
             {
-                _pk_type = _e_packet_type._info;
+                _pk_type = _e_packet_type.info;
                 set(lcs_club.Club_TLB_View_Ranking_Update_INFO);
 
                 datas = new List<lcs_base.P_Club_TLB_Rank>();
@@ -927,7 +927,7 @@ namespace RALVEREL
 
             public P_Club_TLB_View_Ranking_End_INFO()
             {
-                _pk_type = _e_packet_type._info;
+                _pk_type = _e_packet_type.info;
                 set(lcs_club.Club_TLB_View_Ranking_End_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -978,7 +978,7 @@ namespace RALVEREL
 
             public P_Club_TLB_End_Notify_Close_REQ()
             {
-                _pk_type = _e_packet_type._req;
+                _pk_type = _e_packet_type.req;
                 set(lcs_club.Club_TLB_End_Notify_Close_REQ);
             }
 
@@ -1032,7 +1032,7 @@ namespace RALVEREL
 
             public P_Club_TLB_End_Notify_Close_RES()
             {
-                _pk_type = _e_packet_type._res;
+                _pk_type = _e_packet_type.res;
                 set(lcs_club.Club_TLB_End_Notify_Close_RES);
             }
 
@@ -1111,7 +1111,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_TLB_End_Notify_INFO()
             {
-                _pk_type = _e_packet_type._info;
+                _pk_type = _e_packet_type.info;
                 set(lcs_club.Club_TLB_End_Notify_INFO);
 
                 end_notify = new lcs.P_Club_TLB_End_Notify();

@@ -5,7 +5,7 @@ namespace RALVEREL
 		// PK_QC_NO(1)_Club_Main_Lobby_InGame_REQ(Send) 
 		public class P_Club_Main_Lobby_InGame_REQ : hs_network.pk_encoder
 		{
-			public P_Club_Main_Lobby_InGame_REQ() { _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Main_Lobby_InGame_REQ ); }
+			public P_Club_Main_Lobby_InGame_REQ() { _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Main_Lobby_InGame_REQ ); }
 			/// <summary>
 			/// This request has an empty body: nothing is read or written, and both methods succeed
 			/// on any buffer.
@@ -35,7 +35,7 @@ namespace RALVEREL
 		{
 			public P_Club_Main_Lobby_InGame_RES()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Main_Lobby_InGame_RES ); 
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Main_Lobby_InGame_RES ); 
 				// The list is allocated up front so the field is never null on a new instance.
 				list = new System.Collections.Generic.List<lcs._s_club_lobby_ingame_data>();
 			}
@@ -79,7 +79,7 @@ namespace RALVEREL
 		// PK_QC_NO(1)_Club_Main_Lobby_Start_REQ(Send) 
 		public class P_Club_Main_Lobby_Start_REQ : hs_network.pk_encoder
 		{
-			public P_Club_Main_Lobby_Start_REQ() { _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Main_Lobby_Start_REQ ); }
+			public P_Club_Main_Lobby_Start_REQ() { _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Main_Lobby_Start_REQ ); }
 			public int center_club_no;
 			public int center_union_no;
 			public bool is_requset_club_list;
@@ -119,7 +119,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Club_Main_Lobby_Start_RES()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Main_Lobby_Start_RES ); 
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Main_Lobby_Start_RES ); 
 				list = new System.Collections.Generic.List<lcs._s_club_lobby_data>();
 			}
 
@@ -169,7 +169,7 @@ namespace RALVEREL
 		{
 			public P_Club_Main_Lobby_Update_INFO()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_NOFITY_NO; set( lcs_club.Club_Main_Lobby_Update_INFO ); 
+				_pk_type = hs_network._e_packet_type.info; set( lcs_club.Club_Main_Lobby_Update_INFO ); 
 				// Allocated here for the same reason, before any read.
 				list = new System.Collections.Generic.List<lcs._s_club_lobby_update_data>();
 			}
@@ -208,7 +208,7 @@ namespace RALVEREL
 			/// Entering and leaving the in-game lobby use bodiless requests; only the responses
 			/// carry an error code.
 			/// </summary>
-			public P_Club_Main_Lobby_End_REQ() { _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Main_Lobby_End_REQ ); }
+			public P_Club_Main_Lobby_End_REQ() { _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Main_Lobby_End_REQ ); }
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
 				
@@ -230,7 +230,7 @@ namespace RALVEREL
 		{
 			public P_Club_Main_Lobby_End_RES()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Main_Lobby_End_RES ); 
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Main_Lobby_End_RES ); 
 			}
 
 			public RALVEREL.ls._e_err_t err_cd;
@@ -260,7 +260,7 @@ namespace RALVEREL
 			/// <summary>
 			/// Every string starts as "", so a new request never holds null in these fields.
 			/// </summary>
-			public P_Club_Create_REQ()	{ _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Create_REQ ); club_name = ""; club_notice = ""; club_img = ""; club_cover_img = "";  }
+			public P_Club_Create_REQ()	{ _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Create_REQ ); club_name = ""; club_notice = ""; club_img = ""; club_cover_img = "";  }
 
 			public string club_name;
 			public string club_notice;
@@ -308,7 +308,7 @@ namespace RALVEREL
 		{
 			public P_Club_Create_RES()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Create_RES ); 
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Create_RES ); 
 				club_info = new lcs._s_club_info();
 			}
 
@@ -347,7 +347,7 @@ namespace RALVEREL
 			/// This is the first of the two creation steps. The body is a single byte with no other
 			/// content.
 			/// </summary>
-			public P_Club_Create_Before_REQ() { _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Create_Before_REQ ); }
+			public P_Club_Create_Before_REQ() { _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Create_Before_REQ ); }
 			public byte nothing;
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -377,7 +377,7 @@ namespace RALVEREL
 		{
 			public P_Club_Create_Before_RES()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Create_Before_RES ); 
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Create_Before_RES ); 
 			}
 
 			public RALVEREL.ls._e_err_t err_cd;
@@ -422,7 +422,7 @@ namespace RALVEREL
 			/// This has the same fields and encoding as P_Club_Create_REQ, in the same order, so a
 			/// change to one layout needs the same change in the other.
 			/// </summary>
-			public P_Club_Create_Step2_REQ()	{ _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Create_Step2_REQ ); club_name = ""; club_notice = ""; club_img = ""; club_cover_img = "";  }
+			public P_Club_Create_Step2_REQ()	{ _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Create_Step2_REQ ); club_name = ""; club_notice = ""; club_img = ""; club_cover_img = "";  }
 
 			public string club_name;
 			public string club_notice;
@@ -463,7 +463,7 @@ namespace RALVEREL
 		{
 			public P_Club_Create_Step2_RES()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Create_Step2_RES ); 
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Create_Step2_RES ); 
 				club_info = new lcs._s_club_info();
 			}
 
@@ -509,7 +509,7 @@ namespace RALVEREL
 			/// One free-text field carries either a club name or an id, so it uses the wide-string
 			/// encoding; the referrer id uses the narrow one.
 			/// </summary>
-			public P_Club_Join_Search_REQ()	{ _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Join_Search_REQ ); club_name_or_id = ""; referrer_user_id = "";  }
+			public P_Club_Join_Search_REQ()	{ _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Join_Search_REQ ); club_name_or_id = ""; referrer_user_id = "";  }
 
 			public string club_name_or_id;
 			public string referrer_user_id;
@@ -544,7 +544,7 @@ namespace RALVEREL
 			{ 
 				// All eight string fields start as "", so an instance built here but never read
 				// has no null strings.
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Join_Search_RES ); referrer_user_id = ""; club_id = ""; club_name = ""; union_name = ""; country_code = ""; club_img = ""; club_img_prev = ""; master_name = "";
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Join_Search_RES ); referrer_user_id = ""; club_id = ""; club_name = ""; union_name = ""; country_code = ""; club_img = ""; club_img_prev = ""; master_name = "";
 			}
 
 			public RALVEREL.ls._e_err_t err_cd;
@@ -631,7 +631,7 @@ namespace RALVEREL
 			/// The memo is a wide string and the referrer id a narrow one, matching the encodings
 			/// used in Club_Join_Search.
 			/// </summary>
-			public P_Club_Join_REQ()	{ _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Join_REQ ); club_Apply_memo = ""; referrer_user_id = "";  }
+			public P_Club_Join_REQ()	{ _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Join_REQ ); club_Apply_memo = ""; referrer_user_id = "";  }
 
 			public int club_no;
 			public string club_Apply_memo;
@@ -669,7 +669,7 @@ namespace RALVEREL
 		{
 			public P_Club_Join_RES()	
 			{ 
-				_pk_type = hs_network._e_packet_type.PK_QC_ACK_NO; set( lcs_club.Club_Join_RES ); 
+				_pk_type = hs_network._e_packet_type.res; set( lcs_club.Club_Join_RES ); 
 			}
 
 			public RALVEREL.ls._e_err_t err_cd;
@@ -708,7 +708,7 @@ namespace RALVEREL
 			/// This is a server notification, not a reply, so it has no error code. It carries only
 			/// the club and the approval result.
 			/// </summary>
-			public P_Club_Join_Approve_INFO() { _pk_type = hs_network._e_packet_type.PK_QC_NOFITY_NO; set( lcs_club.Club_Join_Approve_INFO ); }
+			public P_Club_Join_Approve_INFO() { _pk_type = hs_network._e_packet_type.info; set( lcs_club.Club_Join_Approve_INFO ); }
 			public int club_no;
 			public bool is_approve;
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -741,7 +741,7 @@ namespace RALVEREL
 			/// <summary>
 			/// This notification carries just the club number as one int.
 			/// </summary>
-			public P_Club_Join_INFO() { _pk_type = hs_network._e_packet_type.PK_QC_NOFITY_NO; set( lcs_club.Club_Join_INFO ); }
+			public P_Club_Join_INFO() { _pk_type = hs_network._e_packet_type.info; set( lcs_club.Club_Join_INFO ); }
 			public int club_no;
 			public override bool ReadContent(byte[] buf_, ref int idx_)
 			{
@@ -771,7 +771,7 @@ namespace RALVEREL
 			/// The class is partial, so its other members are declared elsewhere. The notice starts
 			/// as "" so the field is never null on a new instance.
 			/// </summary>
-			public P_Club_Notice_Edit_REQ()	{ _pk_type = hs_network._e_packet_type.PK_QC_NO; set( lcs_club.Club_Notice_Edit_REQ ); club_notice = "";  }
+			public P_Club_Notice_Edit_REQ()	{ _pk_type = hs_network._e_packet_type.req; set( lcs_club.Club_Notice_Edit_REQ ); club_notice = "";  }
 
 			public int club_no;
 			public string club_notice;

@@ -48,7 +48,7 @@ namespace RALVEREL
 
 			public P_Club_Notice_Edit_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(Club_Notice_Edit_RES);
 				// Strings start empty rather than null so a message written before the caller
 				// fills them still serializes.
@@ -102,7 +102,7 @@ namespace RALVEREL
 
 			public P_Club_Name_Edit_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(Club_Name_Edit_REQ);
 				club_name = "";
 				club_img = "";
@@ -159,7 +159,7 @@ namespace RALVEREL
 
 			public P_Club_Name_Edit_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(Club_Name_Edit_RES);
 				club_name = "";
 				club_img = "";
@@ -220,7 +220,7 @@ namespace RALVEREL
 
 			public P_Club_Logo_Edit_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(Club_Logo_Edit_REQ);
 				img = "";
 				cover_img = "";
@@ -274,7 +274,7 @@ namespace RALVEREL
 
 			public P_Club_Logo_Edit_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(Club_Logo_Edit_RES);
 				img = "";
 				cover_img = "";
@@ -339,7 +339,7 @@ namespace RALVEREL
 
 			public P_Club_Lobby_View_Start_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(Club_Lobby_View_Start_REQ);
 			}
 
@@ -382,7 +382,7 @@ namespace RALVEREL
 
 			public P_Club_Lobby_View_Start_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(Club_Lobby_View_Start_RES);
 				club_data = new T_._s_club_info();
 				user_data = new T_._s_club_user_info();
@@ -453,7 +453,7 @@ namespace RALVEREL
 
 			public P_Club_Lobby_View_Update_INFO()
 			{
-				_pk_type = _e_packet_type.INFO;
+				_pk_type = _e_packet_type.info;
 				set(Club_Lobby_View_Update_INFO);
 			}
 
@@ -498,7 +498,7 @@ namespace RALVEREL
 		{
 			public P_Club_Lobby_View_End_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(Club_Lobby_View_End_REQ);
 			}
 
@@ -531,7 +531,7 @@ namespace RALVEREL
 
 			public P_Club_Lobby_View_End_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(Club_Lobby_View_End_RES);
 			}
 
@@ -595,7 +595,7 @@ namespace RALVEREL
 
 			public P_Club_Game_List_Start_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(Club_Game_List_Start_REQ);
 				rg_stake_bb_list = new List<int>();
 			}
@@ -701,7 +701,7 @@ namespace RALVEREL
 
 			public P_Club_Game_List_Start_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(Club_Game_List_Start_RES);
 				rg_blind_list = new List<lcs.P_Ring_Blind>();
 			}
@@ -789,7 +789,7 @@ namespace RALVEREL
 
 			public P_Club_Game_List_Update_INFO()
 			{
-				_pk_type = _e_packet_type.INFO;
+				_pk_type = _e_packet_type.info;
 				set(Club_Game_List_Update_INFO);
 				datas = new List<T_._s_club_game_data>();
 			}
@@ -857,7 +857,7 @@ namespace RALVEREL
 
 			public P_Club_Game_List_End_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(Club_Game_List_End_REQ);
 			}
 		}

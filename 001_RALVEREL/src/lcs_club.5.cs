@@ -10,7 +10,7 @@ namespace RALVEREL
 		{
 			public P_Club_Templ_Delete_RES()
 			{
-				_pk_type = _e_packet_type.PT_S_TO_C;
+				_pk_type = _e_packet_type.res;
 				// base.set registers the message id this class answers to. The field order in
 				// ReadContent and WriteContent below is the wire layout for that id.
 				base.set(Club_Templ_Delete_RES);
@@ -106,7 +106,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Create_Game_REQ()
 			{
-				_pk_type = _e_packet_type.PT_C_TO_S;
+				_pk_type = _e_packet_type.req;
 				base.set(Club_Mtt_Create_Game_REQ);
 				// The option block is created up front, so ReadContent can fill it in place and
 				// is_same never dereferences null on a fresh instance.
@@ -159,7 +159,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Create_Game_RES()
 			{
-				_pk_type = _e_packet_type.PT_S_TO_C;
+				_pk_type = _e_packet_type.res;
 				base.set(Club_Mtt_Create_Game_RES);
 			}
 
@@ -237,7 +237,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Templ_Create_Game_REQ()
 			{
-				_pk_type = _e_packet_type.PT_C_TO_S;
+				_pk_type = _e_packet_type.req;
 				base.set(Club_Mtt_Templ_Create_Game_REQ);
 			}
 
@@ -346,7 +346,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Templ_Create_Game_RES()
 			{
-				_pk_type = _e_packet_type.PT_S_TO_C;
+				_pk_type = _e_packet_type.res;
 				base.set(Club_Mtt_Templ_Create_Game_RES);
 			}
 
@@ -466,7 +466,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Templ_Detail_REQ()
 			{
-				_pk_type = _e_packet_type.PT_C_TO_S;
+				_pk_type = _e_packet_type.req;
 				base.set(Club_Mtt_Templ_Detail_REQ);
 			}
 
@@ -532,7 +532,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Templ_Detail_RES()
 			{
-				_pk_type = _e_packet_type.PT_S_TO_C;
+				_pk_type = _e_packet_type.res;
 				base.set(Club_Mtt_Templ_Detail_RES);
 				temp = new lcs._s_club_mtt_templ();
 			}
@@ -635,7 +635,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Templ_Save_REQ()
 			{
-				_pk_type = _e_packet_type.PT_C_TO_S;
+				_pk_type = _e_packet_type.req;
 				base.set(Club_Mtt_Templ_Save_REQ);
 				temp = new lcs._s_club_mtt_templ();
 			}
@@ -726,7 +726,7 @@ namespace RALVEREL
 
 			public P_Club_Mtt_Templ_Save_RES()
 			{
-				_pk_type = _e_packet_type.PT_S_TO_C;
+				_pk_type = _e_packet_type.res;
 				base.set(Club_Mtt_Templ_Save_RES);
 			}
 
@@ -816,7 +816,7 @@ namespace RALVEREL
 
 			public P_Club_Satellite_Candidate_Start_REQ()
 			{
-				_pk_type = _e_packet_type.PT_C_TO_S;
+				_pk_type = _e_packet_type.req;
 				base.set(Club_Satellite_Candidate_Start_REQ);
 			}
 
@@ -920,7 +920,7 @@ namespace RALVEREL
 
 			public P_Club_Satellite_Candidate_Start_RES()
 			{
-				_pk_type = _e_packet_type.PT_S_TO_C;
+				_pk_type = _e_packet_type.res;
 				base.set(Club_Satellite_Candidate_Start_RES);
 			}
 
@@ -1042,7 +1042,7 @@ namespace RALVEREL
 			{
 				// PT_INFO marks this as a push rather than a reply, unlike the PT_S_TO_C start
 				// responses.
-				_pk_type = _e_packet_type.PT_INFO;
+				_pk_type = _e_packet_type.info;
 				base.set(Club_Satellite_Candidate_Update_INFO);
 				datas = new List<lcs._s_club_game_data>();
 			}
@@ -1172,7 +1172,7 @@ namespace RALVEREL
 
 			public P_Club_Satellite_Candidate_End_INFO()
 			{
-				_pk_type = _e_packet_type.PT_INFO;
+				_pk_type = _e_packet_type.info;
 				base.set(Club_Satellite_Candidate_End_INFO);
 			}
 
@@ -1228,7 +1228,7 @@ namespace RALVEREL
 
 			public P_Club_Satellite_Upcoming_Start_REQ()
 			{
-				_pk_type = _e_packet_type.PT_C_TO_S;
+				_pk_type = _e_packet_type.req;
 				base.set(Club_Satellite_Upcoming_Start_REQ);
 			}
 
@@ -1346,7 +1346,7 @@ namespace RALVEREL
 
 			public P_Club_Satellite_Upcoming_Start_RES()
 			{
-				_pk_type = _e_packet_type.PT_S_TO_C;
+				_pk_type = _e_packet_type.res;
 				base.set(Club_Satellite_Upcoming_Start_RES);
 			}
 

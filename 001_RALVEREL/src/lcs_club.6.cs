@@ -66,7 +66,7 @@ namespace RALVEREL
             {
                 // Marks this as an INFO packet, a server-pushed notice and not a reply, which is
                 // how the dispatcher tells it apart from a RES with the same fields.
-                _pk_type = hs_network._e_packet_type.PT_INFO;
+                _pk_type = hs_network._e_packet_type.info;
                 set(lcs_club.Club_Satellite_Upcoming_Update_INFO);
 
                 // Starts with an empty list so that WriteContent and read_list never see a null
@@ -138,7 +138,7 @@ namespace RALVEREL
 
             public P_Club_Satellite_Upcoming_End_INFO()
             {
-                _pk_type = hs_network._e_packet_type.PT_INFO;
+                _pk_type = hs_network._e_packet_type.info;
                 set(lcs_club.Club_Satellite_Upcoming_End_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -183,7 +183,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Multiday_Day1_Start_REQ()
             {
-                _pk_type = hs_network._e_packet_type.PT_REQ;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Multiday_Day1_Start_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -241,7 +241,7 @@ namespace RALVEREL
 
             public P_Club_Multiday_Day1_Start_RES()
             {
-                _pk_type = hs_network._e_packet_type.PT_RES;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Multiday_Day1_Start_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -303,7 +303,7 @@ namespace RALVEREL
 
             public P_Club_Multiday_Day1_Update_INFO()
             {
-                _pk_type = hs_network._e_packet_type.PT_INFO;
+                _pk_type = hs_network._e_packet_type.info;
                 set(lcs_club.Club_Multiday_Day1_Update_INFO);
 
                 datas = new List<lcs._s_club_game_data>();
@@ -369,7 +369,7 @@ namespace RALVEREL
 
             public P_Club_Multiday_Day1_End_INFO()
             {
-                _pk_type = hs_network._e_packet_type.PT_INFO;
+                _pk_type = hs_network._e_packet_type.info;
                 set(lcs_club.Club_Multiday_Day1_End_INFO);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -409,7 +409,7 @@ namespace RALVEREL
 
             public P_Club_Set_StartTime_REQ()
             {
-                _pk_type = hs_network._e_packet_type.PT_REQ;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Set_StartTime_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -465,7 +465,7 @@ namespace RALVEREL
 
             public P_Club_Set_StartTime_RES()
             {
-                _pk_type = hs_network._e_packet_type.PT_RES;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Set_StartTime_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -518,7 +518,7 @@ namespace RALVEREL
 
             public P_Club_PinOfTop_Edit_REQ()
             {
-                _pk_type = hs_network._e_packet_type.PT_REQ;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_PinOfTop_Edit_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -561,7 +561,7 @@ namespace RALVEREL
 
             public P_Club_PinOfTop_Edit_RES()
             {
-                _pk_type = hs_network._e_packet_type.PT_RES;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_PinOfTop_Edit_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -606,7 +606,7 @@ namespace RALVEREL
 
             public P_Club_Stop_MTT_REQ()
             {
-                _pk_type = hs_network._e_packet_type.PT_REQ;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Stop_MTT_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -650,7 +650,7 @@ namespace RALVEREL
 
             public P_Club_Stop_MTT_RES()
             {
-                _pk_type = hs_network._e_packet_type.PT_RES;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Stop_MTT_RES);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -695,7 +695,7 @@ namespace RALVEREL
 
             public P_Club_Blind_Struct_REQ()
             {
-                _pk_type = hs_network._e_packet_type.PT_REQ;
+                _pk_type = hs_network._e_packet_type.req;
                 set(lcs_club.Club_Blind_Struct_REQ);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -745,7 +745,7 @@ namespace RALVEREL
 
             public P_Club_Blind_Struct_RES()
             {
-                _pk_type = hs_network._e_packet_type.PT_RES;
+                _pk_type = hs_network._e_packet_type.res;
                 set(lcs_club.Club_Blind_Struct_RES);
 
                 // The list starts out non-null, so read_list gets a list to fill even before

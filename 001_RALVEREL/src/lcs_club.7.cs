@@ -75,7 +75,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Prize_Pool_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(Club_Prize_Pool_REQ);
             }
             /// <summary>
@@ -144,7 +144,7 @@ namespace RALVEREL
 
             public P_Club_Prize_Pool_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(Club_Prize_Pool_RES);
                 // Sets the list to an empty one so WriteContent and read_list get a list object
                 // rather than null on a freshly built packet.
@@ -211,7 +211,7 @@ namespace RALVEREL
 
             public P_Club_Autho_Buyin_Register_INFO()
             {
-                _pk_type = _e_packet_type.INFO;
+                _pk_type = _e_packet_type.info;
 
                 this.set(Club_Autho_Buyin_Register_INFO);
             }
@@ -259,7 +259,7 @@ namespace RALVEREL
 
             public P_Club_Autho_Buyin_Approve_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
 
                 this.set(Club_Autho_Buyin_Approve_REQ);
             }
@@ -318,7 +318,7 @@ namespace RALVEREL
 
             public P_Club_Autho_Buyin_Approve_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
 
                 this.set(Club_Autho_Buyin_Approve_RES);
             }
@@ -388,7 +388,7 @@ namespace RALVEREL
             public sbyte max_seat;                        // 테이블 최대 인원
             public P_Club_Autho_Buyin_Approve_INFO()
             {
-                _pk_type = _e_packet_type.INFO;
+                _pk_type = _e_packet_type.info;
 
                 this.set(Club_Autho_Buyin_Approve_INFO);
                 // game_name starts as an empty string rather than null, so writing a packet that
@@ -464,7 +464,7 @@ namespace RALVEREL
 
             public P_Club_Autho_Buyin_Edit_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
 
                 this.set(Club_Autho_Buyin_Edit_REQ);
             }
@@ -507,7 +507,7 @@ namespace RALVEREL
 
             public P_Club_Autho_Buyin_Edit_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
 
                 this.set(Club_Autho_Buyin_Edit_RES);
             }
@@ -552,7 +552,7 @@ namespace RALVEREL
 
             public P_Club_Autho_Buyin_Edit_INFO()
             {
-                _pk_type = _e_packet_type.INFO;
+                _pk_type = _e_packet_type.info;
 
                 this.set(Club_Autho_Buyin_Edit_INFO);
             }
@@ -597,7 +597,7 @@ namespace RALVEREL
 
             public P_Club_Sng_Auto_Create_Edit_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
 
                 this.set(Club_Sng_Auto_Create_Edit_REQ);
             }
@@ -642,7 +642,7 @@ namespace RALVEREL
 
             public P_Club_Sng_Auto_Create_Edit_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
 
                 this.set(Club_Sng_Auto_Create_Edit_RES);
             }
@@ -698,7 +698,7 @@ namespace RALVEREL
 
             public P_Club_Autho_Ask_List_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
 
                 set(Club_Autho_Ask_List_REQ);
             }
@@ -770,7 +770,7 @@ namespace RALVEREL
             /// </summary>
             public P_Club_Autho_Ask_List_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
 
                 set(Club_Autho_Ask_List_RES);
 
@@ -832,7 +832,7 @@ namespace RALVEREL
 
             public P_Club_Autho_List_Update_Icon_CMD()
             {
-                _pk_type = _e_packet_type.CMD;
+                _pk_type = _e_packet_type.cmd;
                 set(Club_Autho_List_Update_Icon_CMD);
             }
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -868,7 +868,7 @@ namespace RALVEREL
             public int club_no = 0;             // 클럽 번호
             public P_Club_Autho_List_Update_Icon_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(Club_Autho_List_Update_Icon_REQ);
 
             }

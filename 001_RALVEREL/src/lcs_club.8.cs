@@ -61,7 +61,7 @@ namespace RALVEREL
 			{
 				// Replies are tagged notitypechange and requests notification. Keep this pairing
 				// when adding a new REQ/RES pair.
-				_pk_type = _e_packet_type.notitypechange;
+				_pk_type = _e_packet_type.info;
 				set( Club_Autho_List_Update_Icon_RES );
 			}
 
@@ -112,7 +112,7 @@ namespace RALVEREL
 			{
 				// Requests use the notification packet type, and the set call binds this class to
 				// its packet id.
-				_pk_type = _e_packet_type.notification;
+				_pk_type = _e_packet_type.info;
 				set( Club_Autho_Buyin_Cancel_REQ );
 			}
 
@@ -156,7 +156,7 @@ namespace RALVEREL
 
 			public P_Club_Autho_Buyin_Cancel_RES()
 			{
-				_pk_type = _e_packet_type.notitypechange;
+				_pk_type = _e_packet_type.info;
 				set( Club_Autho_Buyin_Cancel_RES );
 			}
 
@@ -211,7 +211,7 @@ namespace RALVEREL
 
 			public P_Club_Counter_Main_REQ()
 			{
-				_pk_type = _e_packet_type.notification;
+				_pk_type = _e_packet_type.info;
 				set( Club_Counter_Main_REQ );
 				// The strings are reset to empty, not null, so WriteContent and the != comparisons
 				// in is_same never see a null field by default.
@@ -289,7 +289,7 @@ namespace RALVEREL
 
 			public P_Club_Counter_Main_RES()
 			{
-				_pk_type = _e_packet_type.notitypechange;
+				_pk_type = _e_packet_type.info;
 				set( Club_Counter_Main_RES );
 				orderfield = "";
 				// The nested objects are created before any ReadContent runs, which lets the
@@ -371,7 +371,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_REQ()
 			{
-				_pk_type = _e_packet_type.notification;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_REQ );
 			}
 
@@ -415,7 +415,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_RES()
 			{
-				_pk_type = _e_packet_type.notitypechange;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_RES );
 				// data must exist before ReadContent, because data.ReadContent is called on it
 				// directly.
@@ -474,7 +474,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_Statistics_REQ()
 			{
-				_pk_type = _e_packet_type.notification;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_Statistics_REQ );
 				from_date = "";
 				to_date = "";
@@ -534,7 +534,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_Statistics_RES()
 			{
-				_pk_type = _e_packet_type.notitypechange;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_Statistics_RES );
 				from_date = "";
 				to_date = "";
@@ -603,7 +603,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_Send_Membership_REQ()
 			{
-				_pk_type = _e_packet_type.notification;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_Send_Membership_REQ );
 			}
 
@@ -659,7 +659,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_Send_Membership_RES()
 			{
-				_pk_type = _e_packet_type.notitypechange;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_Send_Membership_RES );
 			}
 
@@ -716,7 +716,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_MenuPermission_Get_REQ()
 			{
-				_pk_type = _e_packet_type.notification;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_MenuPermission_Get_REQ );
 			}
 
@@ -756,7 +756,7 @@ namespace RALVEREL
 
 			public P_Club_Member_Detail_MenuPermission_Get_RES()
 			{
-				_pk_type = _e_packet_type.notitypechange;
+				_pk_type = _e_packet_type.info;
 				set( Club_Member_Detail_MenuPermission_Get_RES );
 				// datas starts empty, so a reply whose list reads no items leaves an empty list
 				// rather than null.

@@ -56,7 +56,7 @@ public partial class lcs_club
 		{
 			// The packet type and message id are set in the constructor, so every new instance is
 			// ready to send without further setup.
-			_pk_type = hs_network._e_packet_type.PT_REQ;
+			_pk_type = hs_network._e_packet_type.req;
 			set( lcs_club.Club_Member_Detail_MenuPermission_Set_REQ );
 			datas = new List<lcs.P_Menu_Permission>();
 		}
@@ -102,7 +102,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Detail_MenuPermission_Set_RES()
 		{
-			_pk_type = hs_network._e_packet_type.PT_RES;
+			_pk_type = hs_network._e_packet_type.res;
 			set( lcs_club.Club_Member_Detail_MenuPermission_Set_RES );
 		}
 
@@ -143,7 +143,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Role_Edit_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.PT_REQ;
+			_pk_type = hs_network._e_packet_type.req;
 			set( lcs_club.Club_Member_Role_Edit_REQ );
 			// role starts as an empty string so that writing or comparing a freshly built request
 			// never meets a null.
@@ -193,7 +193,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Role_Edit_RES()
 		{
-			_pk_type = hs_network._e_packet_type.PT_RES;
+			_pk_type = hs_network._e_packet_type.res;
 			set( lcs_club.Club_Member_Role_Edit_RES );
 			role = "";
 		}
@@ -243,7 +243,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Role_Change_INFO()
 		{
-			_pk_type = hs_network._e_packet_type.PT_INFO;
+			_pk_type = hs_network._e_packet_type.info;
 			set( lcs_club.Club_Member_Role_Change_INFO );
 			role = "";
 		}
@@ -289,7 +289,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Alias_Note_Edit_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.PT_REQ;
+			_pk_type = hs_network._e_packet_type.req;
 			set( lcs_club.Club_Member_Alias_Note_Edit_REQ );
 			alias = "";
 			note = "";
@@ -343,7 +343,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Alias_Note_Edit_RES()
 		{
-			_pk_type = hs_network._e_packet_type.PT_RES;
+			_pk_type = hs_network._e_packet_type.res;
 			set( lcs_club.Club_Member_Alias_Note_Edit_RES );
 			alias = "";
 			note = "";
@@ -393,7 +393,7 @@ public partial class lcs_club
 
 		public P_Club_Member_AccessGame_Get_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.PT_REQ;
+			_pk_type = hs_network._e_packet_type.req;
 			set( lcs_club.Club_Member_AccessGame_Get_REQ );
 		}
 
@@ -439,7 +439,7 @@ public partial class lcs_club
 		public List<lcs.P_Club_RestrictGame> datas; //금지레서 목록
 		public P_Club_Member_AccessGame_Get_RES()
 		{
-			_pk_type = hs_network._e_packet_type.PT_RES;
+			_pk_type = hs_network._e_packet_type.res;
 			set( lcs_club.Club_Member_AccessGame_Get_RES );
 			datas = new List<lcs.P_Club_RestrictGame>();
 		}
@@ -497,7 +497,7 @@ public partial class lcs_club
 
 		public P_Club_Member_AccessGame_Set_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.PT_REQ;
+			_pk_type = hs_network._e_packet_type.req;
 			set( lcs_club.Club_Member_AccessGame_Set_REQ );
 			datas = new List<lcs.P_Club_RestrictGame>();
 		}
@@ -544,7 +544,7 @@ public partial class lcs_club
 
 		public P_Club_Member_AccessGame_Set_RES()
 		{
-			_pk_type = hs_network._e_packet_type.PT_RES;
+			_pk_type = hs_network._e_packet_type.res;
 			set( lcs_club.Club_Member_AccessGame_Set_RES );
 		}
 
@@ -585,7 +585,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Del_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.PT_REQ;
+			_pk_type = hs_network._e_packet_type.req;
 			set( lcs_club.Club_Member_Del_REQ );
 		}
 
@@ -621,7 +621,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Del_RES()
 		{
-			_pk_type = hs_network._e_packet_type.PT_RES;
+			_pk_type = hs_network._e_packet_type.res;
 			set( lcs_club.Club_Member_Del_RES );
 		}
 
@@ -658,7 +658,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Del_INFO()
 		{
-			_pk_type = hs_network._e_packet_type.PT_INFO;
+			_pk_type = hs_network._e_packet_type.info;
 			set( lcs_club.Club_Member_Del_INFO );
 		}
 
@@ -699,7 +699,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Agent_List_REQ()
 		{
-			_pk_type = hs_network._e_packet_type.PT_REQ;
+			_pk_type = hs_network._e_packet_type.req;
 			set( lcs_club.Club_Member_Agent_List_REQ );
 			search = "";
 		}
@@ -759,7 +759,7 @@ public partial class lcs_club
 
 		public P_Club_Member_Agent_List_RES()
 		{
-			_pk_type = hs_network._e_packet_type.PT_RES;
+			_pk_type = hs_network._e_packet_type.res;
 			set( lcs_club.Club_Member_Agent_List_RES );
 			data_list = new List<lcs._s_club_member_agent>();
 		}

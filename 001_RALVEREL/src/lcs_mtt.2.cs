@@ -50,7 +50,7 @@ namespace RALVEREL
 
             public P_MTT_Registration_Cancel_REQ()
             {
-                this._pk_type = _e_packet_type.REG;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_mtt.MTT_Registration_Cancel_REQ);
             }
 
@@ -112,7 +112,7 @@ namespace RALVEREL
 
             public P_MTT_Registration_Cancel_RES()
             {
-                this._pk_type = _e_packet_type.ANS;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_mtt.MTT_Registration_Cancel_RES);
             }
 
@@ -181,7 +181,7 @@ namespace RALVEREL
 
             public P_MTT_Registration_Before_REQ()
             {
-                this._pk_type = _e_packet_type.REG;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_mtt.MTT_Registration_Before_REQ);
 
                 // The gps member is created here because ReadContent, WriteContent and is_same all
@@ -278,7 +278,7 @@ namespace RALVEREL
 
             public P_MTT_Registration_Before_RES()
             {
-                this._pk_type = _e_packet_type.ANS;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_mtt.MTT_Registration_Before_RES);
 
                 // The strings start empty rather than null so that writing or comparing a message
@@ -432,7 +432,7 @@ namespace RALVEREL
 
             public P_MTT_Autho_Buyin_Registration_REQ()
             {
-                this._pk_type = _e_packet_type.REG;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_mtt.MTT_Autho_Buyin_Registration_REQ);
             }
 
@@ -484,7 +484,7 @@ namespace RALVEREL
 
             public P_MTT_Autho_Buyin_Registration_RES()
             {
-                this._pk_type = _e_packet_type.ANS;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_mtt.MTT_Autho_Buyin_Registration_RES);
             }
 
@@ -542,7 +542,7 @@ namespace RALVEREL
             public P_MTT_Registration_INFO()
             {
 
-                this._pk_type = _e_packet_type.INFO;
+                this._pk_type = _e_packet_type.info;
                 this.set(MTT_Registration_INFO);
 
                 // data is created here because every method calls into it without a null check.
@@ -593,7 +593,7 @@ namespace RALVEREL
             public System.Int32 view_uid;
             public P_MTT_Detail_Info_Start_REQ()
             {
-                this._pk_type = _e_packet_type.REG;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_mtt.MTT_Detail_Info_Start_REQ);
             }
 
@@ -665,7 +665,7 @@ namespace RALVEREL
 
             public P_MTT_Detail_Info_Start_RES()
             {
-                this._pk_type = _e_packet_type.ANS;
+                this._pk_type = _e_packet_type.res;
                 this.set(lcs_mtt.MTT_Detail_Info_Start_RES);
 
                 // Both nested blocks are created here so ReadContent can fill them and is_same can
@@ -748,7 +748,7 @@ namespace RALVEREL
 
             public P_MTT_Detail_Change_INFO()
             {
-                this._pk_type = _e_packet_type.INFO;
+                this._pk_type = _e_packet_type.info;
                 this.set(lcs_mtt.MTT_Detail_Change_INFO);
 
                 this.detailChange = new P_MTT_Lobby_Detail_Update_Data();
@@ -806,7 +806,7 @@ namespace RALVEREL
             public System.Int32 view_uid;
             public P_MTT_Detail_Info_End_REQ()
             {
-                this._pk_type = _e_packet_type.REG;
+                this._pk_type = _e_packet_type.req;
                 this.set(lcs_mtt.MTT_Detail_Info_End_REQ);
             }
 

@@ -61,7 +61,7 @@ namespace RALVEREL
 			{
 				// Marks this as a notify packet, whereas the REQ messages in this file use the
 				// request type and the CHANGE_INFO messages use the info type.
-				_pk_type = _e_packet_type.notify;
+				_pk_type = _e_packet_type.info;
 				
 				this.set( MTT_Detail_Info_End_RES ) ;
 			}
@@ -131,7 +131,7 @@ namespace RALVEREL
 			{
 				// Sets the packet type before set() so the message is tagged as a request as soon
 				// as it is built.
-				_pk_type = _e_packet_type.request;
+				_pk_type = _e_packet_type.req;
 				
 				this.set( MTT_State_Start_REQ ) ;
 			}
@@ -234,7 +234,7 @@ namespace RALVEREL
 		
 			public P_MTT_State_Start_RES ()
 			{
-				_pk_type = _e_packet_type.notify;
+				_pk_type = _e_packet_type.info;
 				
 				this.set( MTT_State_Start_RES ) ;
 			}
@@ -442,7 +442,7 @@ namespace RALVEREL
 		
 			public P_MTT_State_End_REQ ()
 			{
-				_pk_type = _e_packet_type.request;
+				_pk_type = _e_packet_type.req;
 				
 				this.set( MTT_State_End_REQ ) ;
 			}
@@ -491,7 +491,7 @@ namespace RALVEREL
 		
 			public P_MTT_State_End_RES ()
 			{
-				_pk_type = _e_packet_type.notify;
+				_pk_type = _e_packet_type.info;
 				
 				this.set( MTT_State_End_RES ) ;
 			}
@@ -554,7 +554,7 @@ namespace RALVEREL
 		
 			public P_MTT_Players_Start_REQ ()
 			{
-				_pk_type = _e_packet_type.request;
+				_pk_type = _e_packet_type.req;
 				
 				this.set( MTT_Players_Start_REQ ) ;
 			}
@@ -651,7 +651,7 @@ namespace RALVEREL
 		
 			public P_MTT_Players_Start_RES ()
 			{
-				_pk_type = _e_packet_type.notify;
+				_pk_type = _e_packet_type.info;
 				
 				this.set( MTT_Players_Start_RES ) ;
 			}

@@ -154,7 +154,7 @@ namespace RALVEREL
 
             public P_MTT_Players_End_REQ()
             {
-                _pk_type = _e_packet_type.request;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.MTT_Players_End_REQ);
             }
 
@@ -231,7 +231,7 @@ namespace RALVEREL
 
             public P_MTT_Players_End_RES()
             {
-                _pk_type = _e_packet_type.response;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.MTT_Players_End_RES);
             }
             /// <summary>
@@ -323,7 +323,7 @@ namespace RALVEREL
 
             public P_MTT_Tables_Start_REQ()
             {
-                _pk_type = _e_packet_type.request;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.MTT_Tables_Start_REQ);
             }
             /// <summary>
@@ -479,7 +479,7 @@ namespace RALVEREL
 
             public P_MTT_Tables_Start_RES()
             {
-                _pk_type = _e_packet_type.response;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.MTT_Tables_Start_RES);
             }
             
@@ -668,7 +668,7 @@ namespace RALVEREL
             public P_MTT_Tables_Change_INFO()
             {
                 // Marked as response_send, unlike the plain request and response messages.
-                _pk_type = _e_packet_type.response_send;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.MTT_Tables_Change_INFO);
                 // Created empty so ReadContent and WriteContent never see a null list. An empty
                 // page serializes as an empty list.
@@ -801,7 +801,7 @@ namespace RALVEREL
 
             public P_MTT_Tables_End_REQ()
             {
-                _pk_type = _e_packet_type.request;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.MTT_Tables_End_REQ);
             }
             /// <summary>
@@ -860,7 +860,7 @@ namespace RALVEREL
 
             public P_MTT_Tables_End_RES()
             {
-                _pk_type = _e_packet_type.response;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.MTT_Tables_End_RES);
             }
             /// <summary>
@@ -932,7 +932,7 @@ namespace RALVEREL
 
             public P_Tour_Blinds_Info_REQ()
             {
-                _pk_type = _e_packet_type.request;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Tour_Blinds_Info_REQ);
             }
             /// <summary>
@@ -1026,7 +1026,7 @@ namespace RALVEREL
 
             public P_Tour_Blinds_Info_RES()
             {
-                _pk_type = _e_packet_type.response;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Tour_Blinds_Info_RES);
             }
             /// <summary>
@@ -1177,7 +1177,7 @@ namespace RALVEREL
 
             public P_Tour_Blinds_Detail_Info_REQ()
             {
-                _pk_type = _e_packet_type.request;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Tour_Blinds_Detail_Info_REQ);
             }
             /// <summary>
@@ -1289,7 +1289,7 @@ namespace RALVEREL
             public List<P_Blind> datas;                         // 블라인드 데이타 리스트
             public P_Tour_Blinds_Detail_Info_RES()
             {
-                _pk_type = _e_packet_type.response;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Tour_Blinds_Detail_Info_RES);
                 // Created empty so reads and writes never hit a null list.
                 datas = new List<P_Blind>();
@@ -1473,7 +1473,7 @@ namespace RALVEREL
             
             public P_Tour_Blinds_Latest_REQ()
             {
-                _pk_type = _e_packet_type.request;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Tour_Blinds_Latest_REQ);
             }
             /// <summary>
@@ -1533,7 +1533,7 @@ namespace RALVEREL
            
             public P_Tour_Blinds_Latest_RES()
             {
-                _pk_type = _e_packet_type.response;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Tour_Blinds_Latest_RES);
                 // Created empty so the list is never null before it is filled.
                 data_list = new List<P_Blind_Pair>();

@@ -13,7 +13,7 @@ namespace RALVEREL
 
             public P_Tour_Auto_Payout_Latest_REQ()
             {
-                _pk_type = hs_network._e_packet_type.client_to_server;
+                _pk_type = hs_network._e_packet_type.req;
 
                 base.set(lcs_mtt.Tour_Auto_Payout_Latest_REQ);
             }
@@ -90,7 +90,7 @@ namespace RALVEREL
 
             public P_Tour_Auto_Payout_Latest_RES()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client;
+                _pk_type = hs_network._e_packet_type.res;
 
                 base.set(lcs_mtt.Tour_Auto_Payout_Latest_RES);
 
@@ -188,7 +188,7 @@ namespace RALVEREL
 
             public P_Tour_Auto_Payout_Detail_REQ()
             {
-                _pk_type = hs_network._e_packet_type.client_to_server;
+                _pk_type = hs_network._e_packet_type.req;
 
                 base.set(lcs_mtt.Tour_Auto_Payout_Detail_REQ);
             }
@@ -239,7 +239,7 @@ namespace RALVEREL
 
             public P_Tour_Auto_Payout_Detail_RES()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client;
+                _pk_type = hs_network._e_packet_type.res;
 
                 base.set(lcs_mtt.Tour_Auto_Payout_Detail_RES);
 
@@ -321,7 +321,7 @@ namespace RALVEREL
 
             public P_Tour_Auto_Payout_Detail_Step2_REQ()
             {
-                _pk_type = hs_network._e_packet_type.client_to_server;
+                _pk_type = hs_network._e_packet_type.req;
 
                 base.set(lcs_mtt.Tour_Auto_Payout_Detail_Step2_REQ);
             }
@@ -390,7 +390,7 @@ namespace RALVEREL
 
             public P_Tour_Auto_Payout_Detail_Step2_RES()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client;
+                _pk_type = hs_network._e_packet_type.res;
 
                 base.set(lcs_mtt.Tour_Auto_Payout_Detail_Step2_RES);
 
@@ -486,7 +486,7 @@ namespace RALVEREL
 
             public P_Tour_Apply_INFO()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client_push;
+                _pk_type = hs_network._e_packet_type.info;
 
                 base.set(lcs_mtt.Tour_Apply_INFO);
             }
@@ -564,7 +564,7 @@ namespace RALVEREL
 
             public P_Tour_Stop_INFO()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client_push;
+                _pk_type = hs_network._e_packet_type.info;
 
                 base.set(lcs_mtt.Tour_Stop_INFO);
             }
@@ -627,7 +627,7 @@ namespace RALVEREL
 
             public P_Result_Rank_INFO_REQ()
             {
-                _pk_type = hs_network._e_packet_type.client_to_server;
+                _pk_type = hs_network._e_packet_type.req;
 
                 base.set(lcs_mtt.Result_Rank_INFO_REQ);
             }
@@ -705,7 +705,7 @@ namespace RALVEREL
 
             public P_Result_Rank_INFO_RES()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client;
+                _pk_type = hs_network._e_packet_type.res;
 
                 base.set(lcs_mtt.Result_Rank_INFO_RES);
 
@@ -991,7 +991,7 @@ namespace RALVEREL
 
             public P_Result_Rank_REQ()
             {
-                _pk_type = hs_network._e_packet_type.client_to_server;
+                _pk_type = hs_network._e_packet_type.req;
 
                 base.set(lcs_mtt.Result_Rank_REQ);
             }
@@ -1085,7 +1085,7 @@ namespace RALVEREL
 
             public P_Result_Rank_RES()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client;
+                _pk_type = hs_network._e_packet_type.res;
 
                 base.set(lcs_mtt.Result_Rank_RES);
 
@@ -1221,7 +1221,7 @@ namespace RALVEREL
 
             public P_MTT_Tables_Detail_REQ()
             {
-                _pk_type = hs_network._e_packet_type.client_to_server;
+                _pk_type = hs_network._e_packet_type.req;
 
                 base.set(lcs_mtt.MTT_Tables_Detail_REQ);
             }
@@ -1299,7 +1299,7 @@ namespace RALVEREL
 
             public P_MTT_Tables_Detail_RES()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client;
+                _pk_type = hs_network._e_packet_type.res;
 
                 base.set(lcs_mtt.MTT_Tables_Detail_RES);
             }
@@ -1387,7 +1387,7 @@ namespace RALVEREL
 
             public P_MTT_Tables_Detail_Change_INFO()
             {
-                _pk_type = hs_network._e_packet_type.server_to_client_push;
+                _pk_type = hs_network._e_packet_type.info;
 
                 base.set(lcs_mtt.MTT_Tables_Detail_Change_INFO);
 

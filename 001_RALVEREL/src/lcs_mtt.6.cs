@@ -42,7 +42,7 @@ namespace RALVEREL
             {
                 // The packet type and ID are set in the constructor, so every new instance is
                 // ready to write without further setup.
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.MTT_Tables_Detail_End_REQ);
             }
         
@@ -99,7 +99,7 @@ namespace RALVEREL
             public P_MTT_Tables_Detail_End_RES()
             {
                 // Marked as a response and bound to its ID before any field is filled.
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.MTT_Tables_Detail_End_RES);
             }
         
@@ -151,7 +151,7 @@ namespace RALVEREL
             public long tdollar_amount;
             public P_Live_Tour_Redeem_Amazon_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Live_Tour_Redeem_Amazon_REQ);
                 // Starts as an empty string so a freshly built request has a non-null value for
                 // write_string.
@@ -203,7 +203,7 @@ namespace RALVEREL
             public long tdollar;
             public P_Live_Tour_Redeem_Amazon_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Live_Tour_Redeem_Amazon_RES);
                 this.email = "";              
             }
@@ -255,7 +255,7 @@ namespace RALVEREL
             public long tdollar_amount;
             public P_Live_Tour_Redeem_Luxonpay_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Live_Tour_Redeem_Luxonpay_REQ);                
             }
            
@@ -298,7 +298,7 @@ namespace RALVEREL
             public string email;
             public P_Live_Tour_Redeem_Luxonpay_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Live_Tour_Redeem_Luxonpay_RES);
                 // email is read even though the matching request carries no email. The initial
                 // empty string only holds until ReadContent overwrites it.
@@ -350,7 +350,7 @@ namespace RALVEREL
             public byte nothing;
             public P_Live_Tour_Luxonpay_Autho_INFO()
             {
-                _pk_type = _e_packet_type.INFO;
+                _pk_type = _e_packet_type.info;
                 set(lcs_mtt.Live_Tour_Luxonpay_Autho_INFO);              
             }
         
@@ -395,7 +395,7 @@ namespace RALVEREL
             public bool buyin_ticket;
             public P_Live_Tour_Register_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Live_Tour_Register_REQ);
             }
         
@@ -448,7 +448,7 @@ namespace RALVEREL
             public bool enable_cancel;
             public P_Live_Tour_Register_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Live_Tour_Register_RES);
                 // name, brand and email start empty so WriteContent has non-null strings even
                 // before a response has been read.
@@ -523,7 +523,7 @@ namespace RALVEREL
             public int live_tour_no;
             public P_Live_Tour_Cancel_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Live_Tour_Cancel_REQ);
             }
         
@@ -565,7 +565,7 @@ namespace RALVEREL
             public long tdollar;
             public P_Live_Tour_Cancel_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Live_Tour_Cancel_RES);
                 this.name = "";
                 this.brand = "";
@@ -622,7 +622,7 @@ namespace RALVEREL
             public long tdollar_amount;
             public P_Live_Tour_Register_RALVEREL_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Live_Tour_Register_RALVEREL_REQ);
                 this.ralverel_nickname = "";                
             }
@@ -670,7 +670,7 @@ namespace RALVEREL
 
             public P_Live_Tour_Register_RALVEREL_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Live_Tour_Register_RALVEREL_RES);                
                 this.ralverel_nickname = "";
                 this.email = "";
@@ -729,7 +729,7 @@ namespace RALVEREL
             public int page_size;
             public P_My_Ticket_List_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.My_Ticket_List_REQ);
             }
         
@@ -779,7 +779,7 @@ namespace RALVEREL
             public List<lcs.P_My_Ticket> tickets;
             public P_My_Ticket_List_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.My_Ticket_List_RES);
 
                 // The list is created up front so read_list receives a non-null list by reference,
@@ -858,7 +858,7 @@ namespace RALVEREL
 
             public P_Live_Tour_List_Start_REQ()
             {
-                _pk_type = _e_packet_type.REQ;
+                _pk_type = _e_packet_type.req;
                 set(lcs_mtt.Live_Tour_List_Start_REQ);
                 // brand_2 starts empty so write_string has a non-null value when no brand is set.
                 this.brand_2 = "";               
@@ -958,7 +958,7 @@ namespace RALVEREL
 
             public P_Live_Tour_List_Start_RES()
             {
-                _pk_type = _e_packet_type.RES;
+                _pk_type = _e_packet_type.res;
                 set(lcs_mtt.Live_Tour_List_Start_RES);
                 this.brand_2 = "";
 

@@ -14,7 +14,7 @@ public partial class lcs_mtt
     {
         public ls._e_err_t err_cd;
         public int view_uid;
-        public P_Satellite_Upcoming_List_End_RES() { _pk_type = _e_packet_type.RESPONSE; set(Satellite_Upcoming_List_End_RES); }
+        public P_Satellite_Upcoming_List_End_RES() { _pk_type = _e_packet_type.res; set(Satellite_Upcoming_List_End_RES); }
 
         public override bool ReadContent(byte[] buf_, ref int idx_)
         {
@@ -47,7 +47,7 @@ public partial class lcs_mtt
     public class P_Ended_Tour_Load_REQ : pk_encoder
     {
         public int tour_no;
-        public P_Ended_Tour_Load_REQ() { _pk_type = _e_packet_type.REQUEST; set(Ended_Tour_Load_REQ); }
+        public P_Ended_Tour_Load_REQ() { _pk_type = _e_packet_type.req; set(Ended_Tour_Load_REQ); }
 
         public override bool ReadContent(byte[] buf_, ref int idx_)
         {
@@ -77,7 +77,7 @@ public partial class lcs_mtt
 
         public P_Ended_Tour_Load_RES() 
         { 
-            _pk_type = _e_packet_type.RESPONSE; 
+            _pk_type = _e_packet_type.res; 
             set(Ended_Tour_Load_RES);
             // Starts empty rather than null so write_list has a list to serialize when no tours
             // were added.

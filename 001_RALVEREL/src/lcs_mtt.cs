@@ -210,7 +210,7 @@ public partial class lcs_mtt
 		/// </summary>
 		public P_MTT_Lists_Start_REQ()
 		{
-			_pk_type = _e_packet_type.type_request;
+			_pk_type = _e_packet_type.req;
 			set(MTT_Lists_Start_REQ);
 
 			// gps is created up front because ReadContent, WriteContent and is_same all call into
@@ -333,7 +333,7 @@ public partial class lcs_mtt
 
 		public P_MTT_Lists_Start_RES()
 		{
-			_pk_type = _e_packet_type.type_response;
+			_pk_type = _e_packet_type.res;
 			set(MTT_Lists_Start_RES);
 		}
 		public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -475,7 +475,7 @@ public partial class lcs_mtt
 
 		public P_MTT_Lists_Update_INFO()
 		{
-			_pk_type = _e_packet_type.type_event;
+			_pk_type = _e_packet_type.info;
 			set(MTT_Lists_Update_INFO);
 
 			// brand and datas start non-null so WriteContent can encode an empty string and an
@@ -634,7 +634,7 @@ public partial class lcs_mtt
 
 		public P_MTT_Lists_End_REQ()
 		{
-			_pk_type = _e_packet_type.type_request;
+			_pk_type = _e_packet_type.req;
 			set(MTT_Lists_End_REQ);
 		}
 
@@ -679,7 +679,7 @@ public partial class lcs_mtt
 
 		public P_MTT_Lists_End_RES()
 		{
-			_pk_type = _e_packet_type.type_response;
+			_pk_type = _e_packet_type.res;
 			set(MTT_Lists_End_RES);
 		}
 
@@ -740,7 +740,7 @@ public partial class lcs_mtt
 
 		public P_MTT_Registration_REQ()
 		{
-			_pk_type = _e_packet_type.type_request;
+			_pk_type = _e_packet_type.req;
 			set(MTT_Registration_REQ);
 
 			// As in the list request, gps must exist before encoding, because WriteContent writes
@@ -852,7 +852,7 @@ public partial class lcs_mtt
 
 		public P_MTT_Registration_RES()
 		{
-			_pk_type = _e_packet_type.type_response;
+			_pk_type = _e_packet_type.res;
 			set(MTT_Registration_RES);
 
 			// tour_name starts empty so write_wstring never receives null for a freshly built

@@ -132,7 +132,7 @@ namespace RALVEREL
             public P_Live_Tour_List_Update_INFO() : base()
             {
                 // PLAIN marks this as a pushed notice rather than a request or a response.
-                _pk_type = hs_network._e_packet_type.PLAIN;
+                _pk_type = hs_network._e_packet_type.none;
 
                 base.set(RALVEREL.lcs_mtt.Live_Tour_List_Update_INFO);
                 // brand_2 starts as an empty string so WriteContent has a string to encode even if
@@ -237,7 +237,7 @@ namespace RALVEREL
 
             public P_Live_Tour_List_End_INFO() : base()
             {
-                _pk_type = hs_network._e_packet_type.PLAIN;
+                _pk_type = hs_network._e_packet_type.none;
 
                 base.set(RALVEREL.lcs_mtt.Live_Tour_List_End_INFO);
             }
@@ -280,7 +280,7 @@ namespace RALVEREL
             {
                 // REQ pairs this request with Live_Tour_List_Detail_RES, which echoes
                 // live_tour_no.
-                _pk_type = hs_network._e_packet_type.REQ;
+                _pk_type = hs_network._e_packet_type.req;
                 base.set(RALVEREL.lcs_mtt.Live_Tour_List_Detail_REQ);
             }
 
@@ -348,7 +348,7 @@ namespace RALVEREL
 
             public P_Live_Tour_List_Detail_RES() : base()
             {
-                _pk_type = hs_network._e_packet_type.RES;
+                _pk_type = hs_network._e_packet_type.res;
                 base.set(RALVEREL.lcs_mtt.Live_Tour_List_Detail_RES);
                 // Every string field starts as an empty string so that a response that is only
                 // partly filled before WriteContent still encodes each field.
@@ -508,7 +508,7 @@ namespace RALVEREL
 
             public P_Live_Tour_Redeem_Before_REQ() : base()
             {
-                _pk_type = hs_network._e_packet_type.REQ;
+                _pk_type = hs_network._e_packet_type.req;
                 base.set(RALVEREL.lcs_mtt.Live_Tour_Redeem_Before_REQ);
             }
 
@@ -555,7 +555,7 @@ namespace RALVEREL
 
             public P_Live_Tour_Redeem_Before_RES() : base()
             {
-                _pk_type = hs_network._e_packet_type.RES;
+                _pk_type = hs_network._e_packet_type.res;
                 base.set(RALVEREL.lcs_mtt.Live_Tour_Redeem_Before_RES);
             }
 
@@ -625,7 +625,7 @@ namespace RALVEREL
 
             public P_MTT_Tour_Bust_Out_INFO() : base()
             {
-                _pk_type = hs_network._e_packet_type.PLAIN;
+                _pk_type = hs_network._e_packet_type.none;
                 base.set(RALVEREL.lcs_mtt.MTT_Tour_Bust_Out_INFO);
             }
 
@@ -681,7 +681,7 @@ namespace RALVEREL
             public int relay_gc_index; ///< relay gc 권한으로 호출될 경우 값이 넘어온다. 
             public P_Satellite_Upcoming_List_Start_REQ() : base()
 			{
-				_pk_type = hs_network._e_packet_type.REQ;
+				_pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_mtt.Satellite_Upcoming_List_Start_REQ);
 			}
 
@@ -765,7 +765,7 @@ namespace RALVEREL
 
             public P_Satellite_Upcoming_List_Start_RES() : base()
 			{
-				_pk_type = hs_network._e_packet_type.RES;
+				_pk_type = hs_network._e_packet_type.res;
 				base.set(RALVEREL.lcs_mtt.Satellite_Upcoming_List_Start_RES);
 				// This list starts empty so that WriteContent never passes null to write_list when
 				// no target tours were set.
@@ -871,7 +871,7 @@ namespace RALVEREL
 
 			public P_Satellite_Upcoming_List_Update_INFO() : base()
 			{
-				_pk_type = hs_network._e_packet_type.PLAIN;
+				_pk_type = hs_network._e_packet_type.none;
 				base.set(RALVEREL.lcs_mtt.Satellite_Upcoming_List_Update_INFO);
 				// datas starts empty so that a notice with no rows still serializes as an empty
 				// list.
@@ -956,7 +956,7 @@ namespace RALVEREL
 
             public P_Satellite_Upcoming_List_End_REQ() : base()
 			{
-				_pk_type = hs_network._e_packet_type.REQ;
+				_pk_type = hs_network._e_packet_type.req;
 				base.set(RALVEREL.lcs_mtt.Satellite_Upcoming_List_End_REQ);
 			}
 

@@ -57,7 +57,7 @@ namespace RALVEREL
 
 			public P_Game_Option_List_INFO()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_list;
+				_pk_type = _e_packet_type.pk_struct;
 				set(Game_Option_List_INFO);
 				// Built empty so that a new instance writes an empty list instead of passing null
 				// to write_list.
@@ -103,7 +103,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_Info_Start_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Table_Info_Start_REQ);
 			}
 
@@ -157,7 +157,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_Info_Start_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Table_Info_Start_RES);
 			}
 
@@ -197,7 +197,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_Change_INFO()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_list;
+				_pk_type = _e_packet_type.pk_struct;
 				set(RingGame_Table_Change_INFO);
 				// Built empty so that a new instance writes an empty list instead of null.
 				this.add_list = new List<lcs._s_table_view_data>();
@@ -243,7 +243,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_Info_End_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Table_Info_End_REQ);
 			}
 
@@ -274,7 +274,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_Info_End_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Table_Info_End_RES);
 			}
 
@@ -308,7 +308,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_detail_Info_Start_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Table_detail_Info_Start_REQ);
 			}
 
@@ -344,7 +344,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_detail_Info_Start_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Table_detail_Info_Start_RES);
 			}
 
@@ -383,7 +383,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_detail_Change_INFO()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_list;
+				_pk_type = _e_packet_type.pk_struct;
 				set(RingGame_Table_detail_Change_INFO);
 				// Built empty so that a new instance writes an empty list instead of null.
 				this.list = new List<lcs._s_table_view_user_data>();
@@ -424,7 +424,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_detail_Info_End_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Table_detail_Info_End_REQ);
 			}
 
@@ -455,7 +455,7 @@ namespace RALVEREL
 
 			public P_RingGame_Table_detail_Info_End_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Table_detail_Info_End_RES);
 			}
 
@@ -489,7 +489,7 @@ namespace RALVEREL
 
 			public P_RingGame_Group_Info_Start_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Group_Info_Start_REQ);
 			}
 
@@ -526,7 +526,7 @@ namespace RALVEREL
 
 			public P_RingGame_Group_Info_Start_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Group_Info_Start_RES);
 				// Built empty so that a new instance writes an empty list instead of null.
 				this.add_list = new List<lcs._s_p_group_view_data>();
@@ -569,7 +569,7 @@ namespace RALVEREL
 		{
 			public P_RingGame_Group_Update_CMD()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_command;
+				_pk_type = _e_packet_type.cmd;
 				set(RingGame_Group_Update_CMD);
 			}
 
@@ -598,7 +598,7 @@ namespace RALVEREL
 
 			public P_RingGame_Group_Change_INFO()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_list;
+				_pk_type = _e_packet_type.pk_struct;
 				set(RingGame_Group_Change_INFO);
 				// Built empty so that a new instance writes an empty list instead of null.
 				this.add_list = new List<lcs._s_p_group_view_data>();
@@ -634,7 +634,7 @@ namespace RALVEREL
 		{
 			public P_RingGame_Group_Info_End_CMD()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_command;
+				_pk_type = _e_packet_type.cmd;
 				set(RingGame_Group_Info_End_CMD);
 			}
 
@@ -663,7 +663,7 @@ namespace RALVEREL
 
 			public P_RingGame_Group_Info_End_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Group_Info_End_REQ);
 			}
 
@@ -694,7 +694,7 @@ namespace RALVEREL
 
 			public P_RingGame_Group_Info_End_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Group_Info_End_RES);
 			}
 
@@ -730,7 +730,7 @@ namespace RALVEREL
 
 			public P_RingGame_GS_Info_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_GS_Info_REQ);
 			}
 
@@ -771,7 +771,7 @@ namespace RALVEREL
 
 			public P_RingGame_GS_Info_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_GS_Info_RES);
 				// Starts as an empty string so that writing an instance that was never filled does
 				// not hand null to write_string.
@@ -825,7 +825,7 @@ namespace RALVEREL
 
 			public P_RingGame_Create_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Create_REQ);
 				// Starts as an empty string so that an instance whose title was never set still
 				// writes with write_wstring.
@@ -882,7 +882,7 @@ namespace RALVEREL
 
 			public P_RingGame_Create_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Create_RES);
 			}
 
@@ -924,7 +924,7 @@ namespace RALVEREL
 
 			public P_RingGame_Create_INFO()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_list;
+				_pk_type = _e_packet_type.pk_struct;
 				set(RingGame_Create_INFO);
 			}
 
@@ -974,7 +974,7 @@ namespace RALVEREL
 
 			public P_RingGame_Event_History_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Event_History_REQ);
 			}
 
@@ -1023,7 +1023,7 @@ namespace RALVEREL
 
 			public P_RingGame_Event_History_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Event_History_RES);
 			}
 
@@ -1091,7 +1091,7 @@ namespace RALVEREL
 
 			public P_RingGame_Event_History_Change_INFO()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_list;
+				_pk_type = _e_packet_type.pk_struct;
 				set(RingGame_Event_History_Change_INFO);
 				this.top3 = new List<lcs.P_Ring_Event_History_User>();
 				this.users = new List<lcs.P_Ring_Event_History_User>();
@@ -1155,7 +1155,7 @@ namespace RALVEREL
 		{
 			public P_RingGame_Event_History_End_REQ()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_request;
+				_pk_type = _e_packet_type.req;
 				set(RingGame_Event_History_End_REQ);
 			}
 
@@ -1184,7 +1184,7 @@ namespace RALVEREL
 
 			public P_RingGame_Event_History_End_RES()
 			{
-				_pk_type = _e_packet_type.macro_net_packet_type_result;
+				_pk_type = _e_packet_type.res;
 				set(RingGame_Event_History_End_RES);
 			}
 

@@ -49,7 +49,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 		/// </summary>
 		public P_Purchase_Subscription_Before_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Purchase_Subscription_Before_REQ);
 		}
 
@@ -101,7 +101,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 		/// </summary>
 		public P_Purchase_Subscription_Before_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Purchase_Subscription_Before_RES);
 			this.product_id = "";
 			this.sbsc_purchased_token = "";
@@ -197,7 +197,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_Subscription_Step1_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Purchase_Subscription_Step1_REQ);
 			this.product_id = "";
 		}
@@ -247,7 +247,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_Subscription_Step1_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Purchase_Subscription_Step1_RES);
 			this.product_id = "";
 			this.sbsc_purchase_key = "";
@@ -299,7 +299,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_Subscription_StepReset_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Purchase_Subscription_StepReset_REQ);
 		}
 
@@ -334,7 +334,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_Subscription_StepReset_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Purchase_Subscription_StepReset_RES);
 		}
 
@@ -372,7 +372,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_Before_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Purchase_Before_REQ);
 		}
 
@@ -407,7 +407,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_Before_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Purchase_Before_RES);
 		}
 
@@ -449,7 +449,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_AOS_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Purchase_AOS_REQ);
 			this.transaction_id = "";
 			this.product_id = "";
@@ -497,7 +497,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Purchase_AOS_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Purchase_AOS_RES);
 			this.product_id = "";
 		}
@@ -548,7 +548,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_AOS_Purchase_Subscription_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.AOS_Purchase_Subscription_REQ);
 			this.product_id = "";
 			this.purchase_token = "";
@@ -623,7 +623,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_AOS_Purchase_Subscription_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.AOS_Purchase_Subscription_RES);
 			this.product_id = "";
 			this.curr_product_id = "";
@@ -689,7 +689,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_IOS_Purchase_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.IOS_Purchase_REQ);
 			this.transaction_id = "";
 			this.product_id = "";
@@ -744,7 +744,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_IOS_Purchase_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.IOS_Purchase_RES);
 			this.product_id = "";
 		}
@@ -798,7 +798,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_IOS_Purchase_Subscription_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.IOS_Purchase_Subscription_REQ);
 			this.transaction_id = "";
 			this.product_id = "";
@@ -875,7 +875,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_IOS_Purchase_Subscription_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.IOS_Purchase_Subscription_RES);
 			this.product_id = "";
 			this.curr_product_id = "";
@@ -932,7 +932,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_IOS_Subscription_Renew_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.IOS_Subscription_Renew_REQ);
 			this.transaction_id = "";
 			this.product_id = "";
@@ -995,7 +995,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_IOS_Subscription_Renew_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.IOS_Subscription_Renew_RES);
 			this.product_id = "";
 			this.curr_product_id = "";
@@ -1052,7 +1052,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 		{
 			// eNOC is the packet kind here, not eREQ or eRES, so no response type is paired with
 			// it.
-			this._pk_type = hs_network._e_packet_type.eNOC;
+			this._pk_type = hs_network._e_packet_type.info;
 			base.set(lcs_shop.Xsolla_Purchase_INFO);
 			this.product_id = "";
 		}
@@ -1100,7 +1100,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Club_Membership_Info_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Club_Membership_Info_REQ);
 		}
 
@@ -1141,7 +1141,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Club_Membership_Info_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Club_Membership_Info_RES);
 		}
 
@@ -1201,7 +1201,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Club_Membership_Purchase_Step1_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Club_Membership_Purchase_Step1_REQ);
 		}
 
@@ -1267,7 +1267,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Club_Membership_Purchase_Step1_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Club_Membership_Purchase_Step1_RES);
 		}
 
@@ -1339,7 +1339,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Club_Membership_Purchase_REQ()
 		{
-			this._pk_type = hs_network._e_packet_type.eREQ;
+			this._pk_type = hs_network._e_packet_type.req;
 			base.set(lcs_shop.Club_Membership_Purchase_REQ);
 		}
 
@@ -1387,7 +1387,7 @@ public class lcs_shop{	// proto:Lcs_Shop
 
 		public P_Club_Membership_Purchase_RES()
 		{
-			this._pk_type = hs_network._e_packet_type.eRES;
+			this._pk_type = hs_network._e_packet_type.res;
 			base.set(lcs_shop.Club_Membership_Purchase_RES);
 		}
 

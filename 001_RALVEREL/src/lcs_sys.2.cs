@@ -59,7 +59,7 @@ namespace RALVEREL
 	        {
 		        // The packet kind and id must be set before the message is sent, since they choose
 		        // how the receiver routes it.
-		        _pk_type = hs_network._e_packet_type.e_noti; set(lcs_sys.CONN_Login_Lock_INFO);
+		        _pk_type = hs_network._e_packet_type.info; set(lcs_sys.CONN_Login_Lock_INFO);
 
 		        datas = new System.Collections.Generic.List<lcs.P_CONN_LockList>();
 	        }
@@ -108,7 +108,7 @@ namespace RALVEREL
 
 	        public P_CONN_Logout_REQ()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_req; set(lcs_sys.CONN_Logout_REQ);
+		        _pk_type = hs_network._e_packet_type.req; set(lcs_sys.CONN_Logout_REQ);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -149,7 +149,7 @@ namespace RALVEREL
 
 	        public P_CONN_Logout_RES()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_res; set(lcs_sys.CONN_Logout_RES);
+		        _pk_type = hs_network._e_packet_type.res; set(lcs_sys.CONN_Logout_RES);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -194,7 +194,7 @@ namespace RALVEREL
 
             public P_CONN_TourList_INFO()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_noti; set(CONN_TourList_INFO);
+		        _pk_type = hs_network._e_packet_type.info; set(CONN_TourList_INFO);
 
 		        lists = new System.Collections.Generic.List<lcs._s_tour_and_table_no>();
 	        }
@@ -256,7 +256,7 @@ namespace RALVEREL
             /// </summary>
             public P_CONN_Register_REQ()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_req; set(lcs_sys.CONN_Register_REQ);
+		        _pk_type = hs_network._e_packet_type.req; set(lcs_sys.CONN_Register_REQ);
 		        id = "";
 		        pw = "";
 		        device_id = "";
@@ -393,7 +393,7 @@ namespace RALVEREL
 
 	        public P_CONN_Register_RES()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_res; set(lcs_sys.CONN_Register_RES);
+		        _pk_type = hs_network._e_packet_type.res; set(lcs_sys.CONN_Register_RES);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -440,7 +440,7 @@ namespace RALVEREL
 
 	        public P_CONN_Login_Update_REQ()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_req; set(CONN_Login_Update_REQ);
+		        _pk_type = hs_network._e_packet_type.req; set(CONN_Login_Update_REQ);
 		        onesignal_playerId = "";
 	        }
 
@@ -479,7 +479,7 @@ namespace RALVEREL
 
 	        public P_CONN_Login_Update_RES()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_res; set(lcs_sys.CONN_Login_Update_RES);
+		        _pk_type = hs_network._e_packet_type.res; set(lcs_sys.CONN_Login_Update_RES);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -522,7 +522,7 @@ namespace RALVEREL
 
 	        public P_Messenger_New_Chat_INFO()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_noti; set(Messenger_New_Chat_INFO);
+		        _pk_type = hs_network._e_packet_type.info; set(Messenger_New_Chat_INFO);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -573,7 +573,7 @@ namespace RALVEREL
 
 	        public P_Error_INFO()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_noti; set(lcs_sys.Error_INFO);
+		        _pk_type = hs_network._e_packet_type.info; set(lcs_sys.Error_INFO);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -638,7 +638,7 @@ namespace RALVEREL
 
 	        public P_Server_Error_INFO()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_noti; set(lcs_sys.Server_Error_INFO);
+		        _pk_type = hs_network._e_packet_type.info; set(lcs_sys.Server_Error_INFO);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -698,7 +698,7 @@ namespace RALVEREL
 
 	        public P_Notice_Msg_INFO()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_noti; set(Notice_Msg_INFO);
+		        _pk_type = hs_network._e_packet_type.info; set(Notice_Msg_INFO);
 		        msg = "";
 	        }
 
@@ -747,7 +747,7 @@ namespace RALVEREL
 
             public P_User_Membership_Change_INFO()
 	        {
-                _pk_type = hs_network._e_packet_type.e_noti; set(User_Membership_Change_INFO);
+                _pk_type = hs_network._e_packet_type.info; set(User_Membership_Change_INFO);
                 // pur_sbsc must exist before ReadContent, which reads into it in place.
                 pur_sbsc = new lcs.P_Purchase_Subscription();
                 product_id = "";
@@ -836,7 +836,7 @@ namespace RALVEREL
 
 	        public P_Version_Certify_REQ()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_req; set(lcs_sys.Version_Certify_REQ);
+		        _pk_type = hs_network._e_packet_type.req; set(lcs_sys.Version_Certify_REQ);
 		        cl_version = "";
 	        }
 
@@ -897,7 +897,7 @@ namespace RALVEREL
 
 	        public P_Version_Certify_RES()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_res; set(lcs_sys.Version_Certify_RES);
+		        _pk_type = hs_network._e_packet_type.res; set(lcs_sys.Version_Certify_RES);
 				updateUrl = "";
 		        new_ls_data = new System.Collections.Generic.List<lcs.P_LS_INFO>();
 	        }
@@ -977,7 +977,7 @@ namespace RALVEREL
 
 			public P_User_Membership_Expire_Check_REQ()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_req; set(lcs_sys.User_Membership_Expire_Check_REQ);
+		        _pk_type = hs_network._e_packet_type.req; set(lcs_sys.User_Membership_Expire_Check_REQ);
 	        }
 
 	        public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -1027,7 +1027,7 @@ namespace RALVEREL
 	        /// </summary>
 	        public P_User_Membership_Expire_Check_RES()
 	        {
-		        _pk_type = hs_network._e_packet_type.e_res; set(lcs_sys.User_Membership_Expire_Check_RES);
+		        _pk_type = hs_network._e_packet_type.res; set(lcs_sys.User_Membership_Expire_Check_RES);
 				membership_product_id = "";
 				sbsc_purchased_token = "";
 				user_img = "";

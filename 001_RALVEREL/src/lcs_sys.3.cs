@@ -50,7 +50,7 @@ namespace RALVEREL
 			public long relay_gc_key;
 
 			public P_Server_Time_REQ() : base() {
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.set(lcs_sys.Server_Time_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -97,7 +97,7 @@ namespace RALVEREL
 			public long relay_gc_key;
 
 			public P_Server_Time_RES() : base() {
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.set(lcs_sys.Server_Time_RES);
 			}
 			/// <summary>
@@ -158,7 +158,7 @@ namespace RALVEREL
 			public long param_1;
 
 			public P_View_Redraw_INFO() : base() {
-				this._pk_type = _e_packet_type.INFO;
+				this._pk_type = _e_packet_type.info;
 				this.set(lcs_sys.View_Redraw_INFO);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -209,7 +209,7 @@ namespace RALVEREL
 			public int table_no;
 
 			public P_GS_Info_REQ() : base() {
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.set(lcs_sys.GS_Info_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -275,7 +275,7 @@ namespace RALVEREL
 			public tour._e_bounty bounty_ty;
 
 			public P_GS_Info_RES() : base() {
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.set(lcs_sys.GS_Info_RES);
 				// Strings start as empty rather than null, so writing a freshly built response
 				// does not pass null to the string writers.
@@ -367,7 +367,7 @@ namespace RALVEREL
 			public int table_no;
 
 			public P_GS_Info_Before_REQ() : base() {
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.set(lcs_sys.GS_Info_Before_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -415,7 +415,7 @@ namespace RALVEREL
 			public bool private_yn;
 
 			public P_GS_Info_Before_RES() : base() {
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.set(lcs_sys.GS_Info_Before_RES);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -466,7 +466,7 @@ namespace RALVEREL
 			public _e_currency_bit req_currency_bits;
 
 			public P_Get_Balance_REQ() : base() {
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.set(lcs_sys.Get_Balance_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -507,7 +507,7 @@ namespace RALVEREL
 			public List<lcs._s_balance> datas;
 
 			public P_Get_Balance_RES() : base() {
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.set(lcs_sys.Get_Balance_RES);
 				this.datas = new List<lcs._s_balance>();
 			}
@@ -554,7 +554,7 @@ namespace RALVEREL
 			public lcs._s_balance data;
 
 			public P_Get_Balance_INFO() : base() {
-				this._pk_type = _e_packet_type.INFO;
+				this._pk_type = _e_packet_type.info;
 				this.set(lcs_sys.Get_Balance_INFO);
 				// The nested record is created up front because ReadContent and WriteContent call
 				// straight into it.
@@ -601,7 +601,7 @@ namespace RALVEREL
 			public int club_no;
 
 			public P_Balance_Update_Event_INFO() : base() {
-				this._pk_type = _e_packet_type.INFO;
+				this._pk_type = _e_packet_type.info;
 				this.set(lcs_sys.Balance_Update_Event_INFO);
 				this.updateCurrencyList = new List<_e_currency>();
 			}
@@ -645,7 +645,7 @@ namespace RALVEREL
 			public _e_language lang;
 
 			public P_Inbox_System_List_REQ() : base() {
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.set(lcs_sys.Inbox_System_List_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -683,7 +683,7 @@ namespace RALVEREL
 			public List<lcs.P_Inbox_Sys_Info> datas;
 
 			public P_Inbox_System_List_RES() : base() {
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.set(lcs_sys.Inbox_System_List_RES);
 				this.datas = new List<lcs.P_Inbox_Sys_Info>();
 			}
@@ -734,7 +734,7 @@ namespace RALVEREL
 			public _e_language lang;
 
 			public P_Inbox_System_Detail_REQ() : base() {
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.set(lcs_sys.Inbox_System_Detail_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -776,7 +776,7 @@ namespace RALVEREL
 			public string body;
 
 			public P_Inbox_System_Detail_RES() : base() {
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.set(lcs_sys.Inbox_System_Detail_RES);
 				this.title = "";
 				this.body = "";
@@ -835,7 +835,7 @@ namespace RALVEREL
 			public int page_size;
 
 			public P_Inbox_Club_List_REQ() : base() {
-				this._pk_type = _e_packet_type.REQ;
+				this._pk_type = _e_packet_type.req;
 				this.set(lcs_sys.Inbox_Club_List_REQ);
 			}
 			public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -885,7 +885,7 @@ namespace RALVEREL
 			public List<lcs.P_Inbox_Club_info> datas;
 
 			public P_Inbox_Club_List_RES() : base() {
-				this._pk_type = _e_packet_type.RES;
+				this._pk_type = _e_packet_type.res;
 				this.set(lcs_sys.Inbox_Club_List_RES);
 				// The list starts empty so a response with no entries is still valid to read into.
 				this.datas = new List<lcs.P_Inbox_Club_info>();

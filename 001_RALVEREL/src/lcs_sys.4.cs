@@ -89,7 +89,7 @@ namespace RALVEREL
 
 			public P_Notification_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Notification_REQ);
 			}
 
@@ -148,7 +148,7 @@ namespace RALVEREL
 
 			public P_Notification_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(lcs_sys.Notification_RES);
 			}
 
@@ -216,7 +216,7 @@ namespace RALVEREL
 
 			public P_Notification_INFO()
 			{
-				_pk_type = _e_packet_type.INF;
+				_pk_type = _e_packet_type.info;
 				set(lcs_sys.Notification_INFO);
 			}
 
@@ -262,7 +262,7 @@ namespace RALVEREL
 
 			public P_Setting_Change_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Setting_Change_REQ);
 				// Starts as an empty string so a default-built request can be written without a
 				// null string.
@@ -322,7 +322,7 @@ namespace RALVEREL
 
 			public P_Setting_Change_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(lcs_sys.Setting_Change_RES);
 				// Starts as an empty string so a default-built response can be written without a
 				// null string.
@@ -377,7 +377,7 @@ namespace RALVEREL
 			/// </summary>
 			public P_Setting_Get_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Setting_Get_REQ);
 			}
 
@@ -414,7 +414,7 @@ namespace RALVEREL
 
 			public P_Setting_Get_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(lcs_sys.Setting_Get_RES);
 				// Starts as an empty string so a default-built response can be written without a
 				// null string.
@@ -465,7 +465,7 @@ namespace RALVEREL
 
 			public P_Currency_log_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Currency_log_REQ);
 			}
 
@@ -520,7 +520,7 @@ namespace RALVEREL
 
 			public P_Currency_log_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(lcs_sys.Currency_log_RES);
 
 				lists = new List<lcs._s_currency_log>();
@@ -596,7 +596,7 @@ namespace RALVEREL
 
 			public P_Statistics_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Statistics_REQ);
 			}
 
@@ -661,7 +661,7 @@ namespace RALVEREL
 
 			public P_Statistics_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(lcs_sys.Statistics_RES);
 			}
 
@@ -738,7 +738,7 @@ namespace RALVEREL
 
 			public P_Delete_Account_Check_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Delete_Account_Check_REQ);
 				// Starts as an empty string so a default-built request can be written without a
 				// null string.
@@ -786,7 +786,7 @@ namespace RALVEREL
 
 			public P_Delete_Account_Check_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(lcs_sys.Delete_Account_Check_RES);
 				login_pw = "";
 			}
@@ -835,7 +835,7 @@ namespace RALVEREL
 
 			public P_Delete_Account_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Delete_Account_REQ);
 			}
 
@@ -879,7 +879,7 @@ namespace RALVEREL
 
 			public P_Delete_Account_RES()
 			{
-				_pk_type = _e_packet_type.RES;
+				_pk_type = _e_packet_type.res;
 				set(lcs_sys.Delete_Account_RES);
 			}
 
@@ -929,7 +929,7 @@ namespace RALVEREL
 
 			public P_SYS_Release_Lock_INFO()
 			{
-				_pk_type = _e_packet_type.INF;
+				_pk_type = _e_packet_type.info;
 				set(lcs_sys.SYS_Release_Lock_INFO);
 			}
 
@@ -988,7 +988,7 @@ namespace RALVEREL
 
 			public P_SYS_Block_INFO()
 			{
-				_pk_type = _e_packet_type.INF;
+				_pk_type = _e_packet_type.info;
 				set(lcs_sys.SYS_Block_INFO);
 			}
 
@@ -1030,7 +1030,7 @@ namespace RALVEREL
 
 			public P_Password_Change_REQ()
 			{
-				_pk_type = _e_packet_type.REQ;
+				_pk_type = _e_packet_type.req;
 				set(lcs_sys.Password_Change_REQ);
 				// Both passwords start as empty strings so a default-built request can be written
 				// without a null string.

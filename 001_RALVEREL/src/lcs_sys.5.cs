@@ -17,7 +17,7 @@ namespace RALVEREL
 
             public P_Password_Change_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Password_Change_RES);
 				
 			}
@@ -72,7 +72,7 @@ namespace RALVEREL
             /// </summary>
             public P_Password_Set_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Password_Set_REQ);
 				
 				email_relay = "";
@@ -131,7 +131,7 @@ namespace RALVEREL
 
             public P_Password_Set_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Password_Set_RES);
 				
 				email_relay = "";
@@ -178,7 +178,7 @@ namespace RALVEREL
 
             public P_Bind_Email_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Bind_Email_REQ);
 				
 				email = "";
@@ -230,7 +230,7 @@ namespace RALVEREL
 
             public P_Bind_Email_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Bind_Email_RES);
 				
 				email = "";
@@ -288,7 +288,7 @@ namespace RALVEREL
 
             public P_Profile_Change_Before_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Profile_Change_Before_REQ);
 				
 			}
@@ -341,7 +341,7 @@ namespace RALVEREL
 
             public P_Profile_Change_Before_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Profile_Change_Before_RES);
 				
 				nft_wallet_address = "";
@@ -411,7 +411,7 @@ namespace RALVEREL
 
             public P_Profile_KYC_Get_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Profile_KYC_Get_REQ);
 				
 			}
@@ -456,7 +456,7 @@ namespace RALVEREL
 
             public P_Profile_KYC_Get_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Profile_KYC_Get_RES);
 				
 				real_name = "";
@@ -518,7 +518,7 @@ namespace RALVEREL
 
             public P_Profile_KYC_Reject_Info_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Profile_KYC_Reject_Info_REQ);
 				
 			}
@@ -559,7 +559,7 @@ namespace RALVEREL
 
             public P_Profile_KYC_Reject_Info_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Profile_KYC_Reject_Info_RES);
 				
 				reject_reason = "";
@@ -615,7 +615,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nick_Edit_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Profile_Avatar_Nick_Edit_REQ);
 				
 				new_user_img = "";
@@ -669,7 +669,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nick_Edit_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Profile_Avatar_Nick_Edit_RES);
 				
 				new_user_img = "";
@@ -728,7 +728,7 @@ namespace RALVEREL
 
             public P_Profile_Nickname_Change_Before_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Profile_Nickname_Change_Before_REQ);
 				
 			}
@@ -769,7 +769,7 @@ namespace RALVEREL
 
             public P_Profile_Nickname_Change_Before_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Profile_Nickname_Change_Before_RES);
 				
 			}
@@ -816,7 +816,7 @@ namespace RALVEREL
 
             public P_Profile_Nickname_Change_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Profile_Nickname_Change_REQ);
 				
 				new_nickname = "";
@@ -859,7 +859,7 @@ namespace RALVEREL
 
             public P_Profile_Nickname_Change_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Profile_Nickname_Change_RES);
 				
 				new_nickname = "";
@@ -905,7 +905,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Change_REQ() 
 			{
-				_pk_type	= _e_packet_type.request;
+				_pk_type	= _e_packet_type.req;
 				set(lcs_sys.Profile_Avatar_Change_REQ);
 				
 				new_user_img = "";
@@ -956,7 +956,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Change_RES() 
 			{
-				_pk_type	= _e_packet_type.response;
+				_pk_type	= _e_packet_type.res;
 				set(lcs_sys.Profile_Avatar_Change_RES);
 				
 				new_user_img = "";

@@ -93,7 +93,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Change_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Profile_Avatar_Change_INFO );
 
                 new_user_img = "";
@@ -203,7 +203,7 @@ namespace RALVEREL
             /// </summary>
             public P_Profile_Avatar_Nft_Connect_REQ() {
 
-                this._pk_type = _e_packet_type.Request;
+                this._pk_type = _e_packet_type.req;
                 this.set( lcs_sys.Profile_Avatar_Nft_Connect_REQ );
 
                 wallet_address = "";
@@ -282,7 +282,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nft_Connect_RES() {
 
-                this._pk_type = _e_packet_type.Response;
+                this._pk_type = _e_packet_type.res;
                 this.set( lcs_sys.Profile_Avatar_Nft_Connect_RES );
 
                 wallet_address = "";
@@ -379,7 +379,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nft_Connect_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Profile_Avatar_Nft_Connect_INFO );
 
                 wallet_address = "";
@@ -455,7 +455,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nft_Disconnect_REQ() {
 
-                this._pk_type = _e_packet_type.Request;
+                this._pk_type = _e_packet_type.req;
                 this.set( lcs_sys.Profile_Avatar_Nft_Disconnect_REQ );
 
                 
@@ -529,7 +529,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nft_Disconnect_RES() {
 
-                this._pk_type = _e_packet_type.Response;
+                this._pk_type = _e_packet_type.res;
                 this.set( lcs_sys.Profile_Avatar_Nft_Disconnect_RES );
 
                 user_img = "";
@@ -650,7 +650,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nft_Search_REQ() {
 
-                this._pk_type = _e_packet_type.Request;
+                this._pk_type = _e_packet_type.req;
                 this.set( lcs_sys.Profile_Avatar_Nft_Search_REQ );
 
                 wallet_address = "";
@@ -775,7 +775,7 @@ namespace RALVEREL
 
             public P_Profile_Avatar_Nft_Search_RES() {
 
-                this._pk_type = _e_packet_type.Response;
+                this._pk_type = _e_packet_type.res;
                 this.set( lcs_sys.Profile_Avatar_Nft_Search_RES );
 
                 wallet_address = "";
@@ -941,7 +941,7 @@ namespace RALVEREL
 
             public P_Maintenance_Reserve_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Maintenance_Reserve_INFO );
 
                 // The nested object is created up front because ReadContent and WriteContent call
@@ -1062,7 +1062,7 @@ namespace RALVEREL
 
             public P_Reload_API_Config_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Reload_API_Config_INFO );
 
                 
@@ -1141,7 +1141,7 @@ namespace RALVEREL
             /// </summary>
             public P_Change_LS_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Change_LS_INFO );
 
                 server = "";
@@ -1306,7 +1306,7 @@ namespace RALVEREL
 
             public P_Maintenance_Start_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Maintenance_Start_INFO );
 
                 
@@ -1377,7 +1377,7 @@ namespace RALVEREL
 
             public P_Bundle_Update_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Bundle_Update_INFO );
 
                 
@@ -1446,7 +1446,7 @@ namespace RALVEREL
 
             public P_Profile_Load_Labels_REQ() {
 
-                this._pk_type = _e_packet_type.Request;
+                this._pk_type = _e_packet_type.req;
                 this.set( lcs_sys.Profile_Load_Labels_REQ );
 
                 
@@ -1487,7 +1487,7 @@ namespace RALVEREL
 
             public P_Profile_Load_Labels_RES() {
 
-                this._pk_type = _e_packet_type.Response;
+                this._pk_type = _e_packet_type.res;
                 this.set( lcs_sys.Profile_Load_Labels_RES );
 
                 // The list starts empty rather than null, so writing an unfilled response emits an
@@ -1577,7 +1577,7 @@ namespace RALVEREL
 
             public P_Profile_Save_Labels_REQ() {
 
-                this._pk_type = _e_packet_type.Request;
+                this._pk_type = _e_packet_type.req;
                 this.set( lcs_sys.Profile_Save_Labels_REQ );
 
                 data_list = new List<RALVEREL.lcs.P_Profile_Label  >( );
@@ -1668,7 +1668,7 @@ namespace RALVEREL
 
             public P_Profile_Save_Labels_RES() {
 
-                this._pk_type = _e_packet_type.Response;
+                this._pk_type = _e_packet_type.res;
                 this.set( lcs_sys.Profile_Save_Labels_RES );
 
                 lists = new List<RALVEREL.lcs.P_Profile_Label  >( );
@@ -1779,7 +1779,7 @@ namespace RALVEREL
 
             public P_Profile_Player_Label_REQ() {
 
-                this._pk_type = _e_packet_type.Request;
+                this._pk_type = _e_packet_type.req;
                 this.set( lcs_sys.Profile_Player_Label_REQ );
 
                 // Starts empty so write_longs always has a list to serialize.
@@ -1868,7 +1868,7 @@ namespace RALVEREL
 
             public P_Profile_Player_Label_RES() {
 
-                this._pk_type = _e_packet_type.Response;
+                this._pk_type = _e_packet_type.res;
                 this.set( lcs_sys.Profile_Player_Label_RES );
 
                 data_list = new List<RALVEREL.lcs.P_Profile_Player_Label  >( );
@@ -1978,7 +1978,7 @@ namespace RALVEREL
 
             public P_Profile_Update_CountryCode_INFO() {
 
-                this._pk_type = _e_packet_type.Base_Info;
+                this._pk_type = _e_packet_type.pk_struct;
                 this.set( lcs_sys.Profile_Update_CountryCode_INFO );
 
                 country_code = "";
@@ -2055,7 +2055,7 @@ namespace RALVEREL
 
             public P_Profile_Game_Player_Label_Edit_REQ() {
 
-                this._pk_type = _e_packet_type.Request;
+                this._pk_type = _e_packet_type.req;
                 this.set( lcs_sys.Profile_Game_Player_Label_Edit_REQ );
 
                 
@@ -2175,7 +2175,7 @@ namespace RALVEREL
             /// </summary>
             public P_Profile_Game_Player_Label_Edit_RES() {
 
-                this._pk_type = _e_packet_type.Response;
+                this._pk_type = _e_packet_type.res;
                 this.set( lcs_sys.Profile_Game_Player_Label_Edit_RES );
 
                 

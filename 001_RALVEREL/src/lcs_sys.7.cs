@@ -59,7 +59,7 @@ namespace RALVEREL
             public P_Profile_Game_Player_Note_Edit_REQ()
             {
                 // This marks the packet as a request before set() assigns its message id.
-                base._pk_type = hs_network._e_packet_type.E_REQ;
+                base._pk_type = hs_network._e_packet_type.req;
                 set(lcs_sys.Profile_Game_Player_Note_Edit_REQ);
                 // note starts as an empty string so that WriteContent has a non-null value to
                 // write when the caller never sets it.
@@ -112,7 +112,7 @@ namespace RALVEREL
             public P_Profile_Game_Player_Note_Edit_RES()
             {
                 // This marks the packet as a response before set() assigns its message id.
-                base._pk_type = hs_network._e_packet_type.E_RES;
+                base._pk_type = hs_network._e_packet_type.res;
                 set(lcs_sys.Profile_Game_Player_Note_Edit_RES);
             }
 
@@ -157,7 +157,7 @@ namespace RALVEREL
             public string coupon_code;
             public P_ME_Coupon_Reward_REQ()
             {
-                base._pk_type = hs_network._e_packet_type.E_REQ;
+                base._pk_type = hs_network._e_packet_type.req;
                 set(lcs_sys.ME_Coupon_Reward_REQ);
                 // coupon_code defaults to an empty string so that an unset request still
                 // serializes as a zero-length string rather than a null.
@@ -193,7 +193,7 @@ namespace RALVEREL
 
             public P_ME_Coupon_Reward_RES()
             {
-                base._pk_type = hs_network._e_packet_type.E_RES;
+                base._pk_type = hs_network._e_packet_type.res;
                 set(lcs_sys.ME_Coupon_Reward_RES);
 
                 coupon_code = "";
@@ -253,7 +253,7 @@ namespace RALVEREL
 
             public P_ME_TDollar_History_REQ()
             {
-                base._pk_type = hs_network._e_packet_type.E_REQ;
+                base._pk_type = hs_network._e_packet_type.req;
                 set(lcs_sys.ME_TDollar_History_REQ);
             }
 
@@ -317,7 +317,7 @@ namespace RALVEREL
 
             public P_ME_TDollar_History_RES()
             {
-                base._pk_type = hs_network._e_packet_type.E_RES;
+                base._pk_type = hs_network._e_packet_type.res;
                 set(lcs_sys.ME_TDollar_History_RES);
 
                 // datas is allocated up front so that read_list has a target and WriteContent
@@ -390,7 +390,7 @@ namespace RALVEREL
 
             public P_ME_TDollar_Redeem_REQ()
             {
-                base._pk_type = hs_network._e_packet_type.E_REQ;
+                base._pk_type = hs_network._e_packet_type.req;
                 set(lcs_sys.ME_TDollar_Redeem_REQ);
             }
 
@@ -426,7 +426,7 @@ namespace RALVEREL
 
             public P_ME_TDollar_Redeem_RES()
             {
-                base._pk_type = hs_network._e_packet_type.E_RES;
+                base._pk_type = hs_network._e_packet_type.res;
                 set(lcs_sys.ME_TDollar_Redeem_RES);
 
                 // email starts empty so that WriteContent can write it even when the server
@@ -485,7 +485,7 @@ namespace RALVEREL
 
             public P_ME_Ticket_History_REQ()
             {
-                base._pk_type = hs_network._e_packet_type.E_REQ;
+                base._pk_type = hs_network._e_packet_type.req;
                 set(lcs_sys.ME_Ticket_History_REQ);
             }
 
@@ -561,7 +561,7 @@ namespace RALVEREL
 
             public P_ME_Ticket_History_RES()
             {
-                base._pk_type = hs_network._e_packet_type.E_RES;
+                base._pk_type = hs_network._e_packet_type.res;
                 set(lcs_sys.ME_Ticket_History_RES);
 
                 // Both lists are created here so that read_list can fill them by reference. They
@@ -655,7 +655,7 @@ namespace RALVEREL
 
             public P_ME_Live_Ticket_History_REQ()
             {
-                base._pk_type = hs_network._e_packet_type.E_REQ;
+                base._pk_type = hs_network._e_packet_type.req;
                 set(lcs_sys.ME_Live_Ticket_History_REQ);
             }
 
@@ -733,7 +733,7 @@ namespace RALVEREL
 
             public P_ME_Live_Ticket_History_RES()
             {
-                base._pk_type = hs_network._e_packet_type.E_RES;
+                base._pk_type = hs_network._e_packet_type.res;
                 set(lcs_sys.ME_Live_Ticket_History_RES);
 
                 // Both live-pass lists are pre-allocated so that read_list has an instance to

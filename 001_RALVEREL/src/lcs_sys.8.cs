@@ -90,7 +90,7 @@ namespace RALVEREL
 
 			public P_Hnd_Hst_Main_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.pt_request;
+				_pk_type = hs_network._e_packet_type.req;
 				this.set(Hnd_Hst_Main_REQ);
 			}
 
@@ -167,7 +167,7 @@ namespace RALVEREL
 
 			public P_Hnd_Hst_Main_RES()
 			{
-				_pk_type = hs_network._e_packet_type.pt_response;
+				_pk_type = hs_network._e_packet_type.res;
 				this.set(Hnd_Hst_Main_RES);
 
 				// The list is created up front so that read_list and write_list always get a
@@ -264,7 +264,7 @@ namespace RALVEREL
 
 			public P_Hnd_Hst_Detail_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.pt_request;
+				_pk_type = hs_network._e_packet_type.req;
 				this.set(Hnd_Hst_Detail_REQ);
 			}
 
@@ -363,7 +363,7 @@ namespace RALVEREL
 
 			public P_Hnd_Hst_Detail_RES()
 			{
-				_pk_type = hs_network._e_packet_type.pt_response;
+				_pk_type = hs_network._e_packet_type.res;
 				this.set(Hnd_Hst_Detail_RES);
 
 				// All three members are created here because ReadContent reads into them directly.
@@ -476,7 +476,7 @@ namespace RALVEREL
 		{
 			public P_Pub_Hnd_Hst_Main_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.pt_request;
+				_pk_type = hs_network._e_packet_type.req;
 				this.set(Pub_Hnd_Hst_Main_REQ);
 			}
 
@@ -512,7 +512,7 @@ namespace RALVEREL
 
 			public P_Pub_Hnd_Hst_Main_RES()
 			{
-				_pk_type = hs_network._e_packet_type.pt_response;
+				_pk_type = hs_network._e_packet_type.res;
 				this.set(Pub_Hnd_Hst_Main_RES);
 			}
 
@@ -612,7 +612,7 @@ namespace RALVEREL
 
 			public P_Pub_Hnd_Hst_List_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.pt_request;
+				_pk_type = hs_network._e_packet_type.req;
 				this.set(Pub_Hnd_Hst_List_REQ);
 			}
 
@@ -673,7 +673,7 @@ namespace RALVEREL
 
 			public P_Pub_Hnd_Hst_List_RES()
 			{
-				_pk_type = hs_network._e_packet_type.pt_response;
+				_pk_type = hs_network._e_packet_type.res;
 				this.set(Pub_Hnd_Hst_List_RES);
 
 				this.datas = new List<lcs.P_Pub_Hnd_Hst_Game>();
@@ -748,7 +748,7 @@ namespace RALVEREL
 		{
 			public P_Career_Select_Box_Club_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.pt_request;
+				_pk_type = hs_network._e_packet_type.req;
 				this.set(Career_Select_Box_Club_REQ);
 			}
 
@@ -776,7 +776,7 @@ namespace RALVEREL
 
 			public P_Career_Select_Box_Club_RES()
 			{
-				_pk_type = hs_network._e_packet_type.pt_response;
+				_pk_type = hs_network._e_packet_type.res;
 				this.set(Career_Select_Box_Club_RES);
 
 				// Created up front so that an empty reply still reads and writes a list.
@@ -828,7 +828,7 @@ namespace RALVEREL
 
 			public P_Career_Main_REQ()
 			{
-				_pk_type = hs_network._e_packet_type.pt_request;
+				_pk_type = hs_network._e_packet_type.req;
 				this.set(Career_Main_REQ);
 			}
 
@@ -887,7 +887,7 @@ namespace RALVEREL
 
 			public P_Career_Main_RES()
 			{
-				_pk_type = hs_network._e_packet_type.pt_response;
+				_pk_type = hs_network._e_packet_type.res;
 				this.set(Career_Main_RES);
 			}
 

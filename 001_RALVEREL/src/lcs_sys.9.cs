@@ -131,7 +131,7 @@ namespace RALVEREL {
             public short time_zone_minute;
             public List<lcs.P_Career_Game> datas;
             public P_Career_Game_History_RES() {
-                _pk_type = hs_network._e_packet_type.RES;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Career_Game_History_RES);
                 // datas starts as an empty list, so a reply with no games writes an empty list
                 // instead of failing on null.
@@ -199,7 +199,7 @@ namespace RALVEREL {
             public int club_no;
             public _e_seat_cmd seat_cmd_ty;
             public P_Ring_Enter_CMD() {
-                _pk_type = hs_network._e_packet_type.CMD;
+                _pk_type = hs_network._e_packet_type.cmd;
                 set(Ring_Enter_CMD);
                 // Starts name as an empty string so a command sent without setting it writes an
                 // empty name instead of passing null to write_wstring.
@@ -291,7 +291,7 @@ namespace RALVEREL {
             public ls._e_err_t err_cd;
             public string msg;
             public P_Chat_RES() {
-                _pk_type = hs_network._e_packet_type.RES;
+                _pk_type = hs_network._e_packet_type.res;
                 set(Chat_RES);
                 // Defaults msg to empty so a reply carrying only an error code still encodes.
                 msg = "";
@@ -326,7 +326,7 @@ namespace RALVEREL {
         /// </summary>
         public class P_Encoder : hs_network.pk_encoder {
             public P_Encoder() {
-                _pk_type = hs_network._e_packet_type.CMD;
+                _pk_type = hs_network._e_packet_type.cmd;
             }
 
             public override bool ReadContent(byte[] buf_, ref int idx_) {
@@ -349,7 +349,7 @@ namespace RALVEREL {
             public byte entry_no;
             public bool enter_yn;
             public P_Tour_Reg_Info() {
-                _pk_type = hs_network._e_packet_type.CMD;
+                _pk_type = hs_network._e_packet_type.cmd;
             }
             public override bool ReadContent(byte[] buf_, ref int idx_) {
                 if (!read_int<int>(ref club_no, buf_, ref idx_)) { return false; }

@@ -225,7 +225,7 @@ namespace RALVEREL
             {
                 // The packet kind and the type ID are set before any field, so an encoder created
                 // this way is already tagged as CONN_Login_REQ.
-                _pk_type = hs_network._e_packet_type.REQUEST;
+                _pk_type = hs_network._e_packet_type.req;
                 set(CONN_Login_REQ);
 
                 // Every string field starts as "" so a new request never holds null strings, even
@@ -391,7 +391,7 @@ namespace RALVEREL
             /// </summary>
             public P_CONN_Login_RES()
             {
-                _pk_type = hs_network._e_packet_type.RESPONSE;
+                _pk_type = hs_network._e_packet_type.res;
                 this.set(CONN_Login_RES);
 
                 // String fields start as "" so a response built locally never holds null strings.
@@ -561,7 +561,7 @@ namespace RALVEREL
             public P_CONN_Login_Complete_INFO()
             {
                 // Tags the packet as INFORM with the CONN_Login_Complete_INFO type ID.
-                _pk_type = hs_network._e_packet_type.INFORM;
+                _pk_type = hs_network._e_packet_type.info;
                 set(CONN_Login_Complete_INFO);
             }
         }

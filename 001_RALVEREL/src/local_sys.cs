@@ -57,7 +57,7 @@ namespace RALVEREL
         /// </summary>
         public class P_Create_Channel_INFO : pk_encoder
         {
-            public P_Create_Channel_INFO() { _pk_type = _e_packet_type.DEMAND_CMD; set(Create_Channel_INFO); }
+            public P_Create_Channel_INFO() { _pk_type = _e_packet_type.req; set(Create_Channel_INFO); }
 
             public long gc_key;
             public int no_use_gc_index;
@@ -97,7 +97,7 @@ namespace RALVEREL
             /// Strings and the nested tour record are preset so that a write on a fresh instance
             /// never hands null to write_string or calls through a null field.
             /// </summary>
-            public P_MGC_PRE_DATA_INFO() { _pk_type = _e_packet_type.DEMAND_CMD; set(MGC_PRE_DATA_INFO); session_key = ""; otp_session_key = ""; tour_reg_info = new local.P_Tour_Reg_Info(); subs_product_id = ""; subs_purchase_token = ""; }
+            public P_MGC_PRE_DATA_INFO() { _pk_type = _e_packet_type.req; set(MGC_PRE_DATA_INFO); session_key = ""; otp_session_key = ""; tour_reg_info = new local.P_Tour_Reg_Info(); subs_product_id = ""; subs_purchase_token = ""; }
 
             public long user_no;
             public string session_key;
@@ -186,7 +186,7 @@ namespace RALVEREL
         /// </summary>
         public class P_Reload_GameSetting_Req : pk_encoder
         {
-            public P_Reload_GameSetting_Req() { _pk_type = _e_packet_type.CMD; set(Reload_GameSetting_Req); }
+            public P_Reload_GameSetting_Req() { _pk_type = _e_packet_type.cmd; set(Reload_GameSetting_Req); }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -200,7 +200,7 @@ namespace RALVEREL
         
         public class P_Reload_GameSetting_Info : pk_encoder
         {
-            public P_Reload_GameSetting_Info() { _pk_type = _e_packet_type.CMD; set(Reload_GameSetting_Info); }
+            public P_Reload_GameSetting_Info() { _pk_type = _e_packet_type.cmd; set(Reload_GameSetting_Info); }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -222,7 +222,7 @@ namespace RALVEREL
             /// The three display strings are preset to empty so an unfilled instance can still be
             /// written.
             /// </summary>
-            public P_Show_Lobby() { _pk_type = _e_packet_type.CMD; set(Show_Lobby); name = ""; name_color = ""; buyin_txt = ""; }
+            public P_Show_Lobby() { _pk_type = _e_packet_type.cmd; set(Show_Lobby); name = ""; name_color = ""; buyin_txt = ""; }
 
             public long gc_key;
             public int union_no;
@@ -272,7 +272,7 @@ namespace RALVEREL
         
         public class P_Show_Counter : pk_encoder
         {
-            public P_Show_Counter() { _pk_type = _e_packet_type.CMD; set(Show_Counter); }
+            public P_Show_Counter() { _pk_type = _e_packet_type.cmd; set(Show_Counter); }
 
             public int club_no;
             public int union_no;
@@ -295,7 +295,7 @@ namespace RALVEREL
         /// </summary>
         public class P_MyProfile_Update : pk_encoder
         {
-            public P_MyProfile_Update() { _pk_type = _e_packet_type.CMD; set(MyProfile_Update); nickname = ""; avatarImageName = ""; }
+            public P_MyProfile_Update() { _pk_type = _e_packet_type.cmd; set(MyProfile_Update); nickname = ""; avatarImageName = ""; }
 
             public string nickname;
             public string avatarImageName;
@@ -319,7 +319,7 @@ namespace RALVEREL
         /// </summary>
         public class P_My_Subscription_Update : pk_encoder
         {
-            public P_My_Subscription_Update() { _pk_type = _e_packet_type.CMD; set(My_Subscription_Update); product_id = ""; purchase_token = ""; }
+            public P_My_Subscription_Update() { _pk_type = _e_packet_type.cmd; set(My_Subscription_Update); product_id = ""; purchase_token = ""; }
 
             public _e_membership membership_ty;
             public _e_user_membership membership;
@@ -356,7 +356,7 @@ namespace RALVEREL
 
         public class P_Get_Membership : pk_encoder
         {
-            public P_Get_Membership() { _pk_type = _e_packet_type.CMD; set(Get_Membership); }
+            public P_Get_Membership() { _pk_type = _e_packet_type.cmd; set(Get_Membership); }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -374,7 +374,7 @@ namespace RALVEREL
         /// </summary>
         public class P_Reload_Block_Avata : pk_encoder
         {
-            public P_Reload_Block_Avata() { _pk_type = _e_packet_type.CMD; set(Reload_Block_Avata); }
+            public P_Reload_Block_Avata() { _pk_type = _e_packet_type.cmd; set(Reload_Block_Avata); }
 
             public long user_no;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -391,7 +391,7 @@ namespace RALVEREL
         
         public class P_Change_Table_No : pk_encoder
         {
-            public P_Change_Table_No() { _pk_type = _e_packet_type.CMD; set(Change_Table_No); }
+            public P_Change_Table_No() { _pk_type = _e_packet_type.cmd; set(Change_Table_No); }
 
             public int table_no;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -408,7 +408,7 @@ namespace RALVEREL
         
         public class P_Set_Login_Manager_State : pk_encoder
         {
-            public P_Set_Login_Manager_State() { _pk_type = _e_packet_type.CMD; set(Set_Login_Manager_State); }
+            public P_Set_Login_Manager_State() { _pk_type = _e_packet_type.cmd; set(Set_Login_Manager_State); }
 
             public int state;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -429,7 +429,7 @@ namespace RALVEREL
         /// </summary>
         public class P_Set_Select_Time : pk_encoder
         {
-            public P_Set_Select_Time() { _pk_type = _e_packet_type.CMD; set(Set_Select_Time); }
+            public P_Set_Select_Time() { _pk_type = _e_packet_type.cmd; set(Set_Select_Time); }
 
             public int type;
             public ushort total_secs;
@@ -457,7 +457,7 @@ namespace RALVEREL
         
         public class P_Set_No_TopMost : pk_encoder
         {
-            public P_Set_No_TopMost() { _pk_type = _e_packet_type.CMD; set(Set_No_TopMost); }
+            public P_Set_No_TopMost() { _pk_type = _e_packet_type.cmd; set(Set_No_TopMost); }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -474,7 +474,7 @@ namespace RALVEREL
         /// </summary>
         public class P_Smart_Focus : pk_encoder
         {
-            public P_Smart_Focus() { _pk_type = _e_packet_type.CMD; set(Smart_Focus); }
+            public P_Smart_Focus() { _pk_type = _e_packet_type.cmd; set(Smart_Focus); }
 
             public int process_id;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -490,7 +490,7 @@ namespace RALVEREL
         }
         public class P_Smart_Focus_GC : pk_encoder
         {
-            public P_Smart_Focus_GC() { _pk_type = _e_packet_type.CMD; set(Smart_Focus_GC); }
+            public P_Smart_Focus_GC() { _pk_type = _e_packet_type.cmd; set(Smart_Focus_GC); }
 
             public long gc_key;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -507,7 +507,7 @@ namespace RALVEREL
 
         public class P_MGC_Relay_Connect_Req : pk_encoder
         {
-            public P_MGC_Relay_Connect_Req() { _pk_type = _e_packet_type.CMD; set(MGC_Relay_Connect_Req); }
+            public P_MGC_Relay_Connect_Req() { _pk_type = _e_packet_type.cmd; set(MGC_Relay_Connect_Req); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 return true;
@@ -520,7 +520,7 @@ namespace RALVEREL
 
         public class P_MGC_Relay_Connected : pk_encoder
         {
-            public P_MGC_Relay_Connected() { _pk_type = _e_packet_type.CMD; set(MGC_Relay_Connected); }
+            public P_MGC_Relay_Connected() { _pk_type = _e_packet_type.cmd; set(MGC_Relay_Connected); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 return true;
@@ -533,7 +533,7 @@ namespace RALVEREL
         
         public class P_MGC_Relay_ReConnect : pk_encoder
         {
-            public P_MGC_Relay_ReConnect() { _pk_type = _e_packet_type.CMD; set(MGC_Relay_ReConnect); }
+            public P_MGC_Relay_ReConnect() { _pk_type = _e_packet_type.cmd; set(MGC_Relay_ReConnect); }
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
                 return true;
@@ -549,7 +549,7 @@ namespace RALVEREL
         /// </summary>
         public class P_MGC_Relay_DisConnect : pk_encoder
         {
-            public P_MGC_Relay_DisConnect() { _pk_type = _e_packet_type.CMD; set(MGC_Relay_DisConnect); ip = ""; }
+            public P_MGC_Relay_DisConnect() { _pk_type = _e_packet_type.cmd; set(MGC_Relay_DisConnect); ip = ""; }
 
             public string ip;
             public int port;
@@ -569,7 +569,7 @@ namespace RALVEREL
         
         public class P_MGC_Relay_DisConnected : pk_encoder
         {
-            public P_MGC_Relay_DisConnected() { _pk_type = _e_packet_type.CMD; set(MGC_Relay_DisConnected); }
+            public P_MGC_Relay_DisConnected() { _pk_type = _e_packet_type.cmd; set(MGC_Relay_DisConnected); }
 
             /// <summary>
             /// Tells the receiver whether the socket itself was closed along with the link.
@@ -589,7 +589,7 @@ namespace RALVEREL
         
         public class P_GMC_Change_LayOut : pk_encoder
         {
-            public P_GMC_Change_LayOut() { _pk_type = _e_packet_type.CMD; set(GMC_Change_LayOut); }
+            public P_GMC_Change_LayOut() { _pk_type = _e_packet_type.cmd; set(GMC_Change_LayOut); }
 
             public int type;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -606,7 +606,7 @@ namespace RALVEREL
         
         public class P_GMC_Game_Setting : pk_encoder
         {
-            public P_GMC_Game_Setting() { _pk_type = _e_packet_type.CMD; set(GMC_Game_Setting); }
+            public P_GMC_Game_Setting() { _pk_type = _e_packet_type.cmd; set(GMC_Game_Setting); }
 
             public override bool ReadContent(byte[] buf_, ref int idx_)
             {
@@ -620,7 +620,7 @@ namespace RALVEREL
         
         public class P_GMC_Notice : pk_encoder
         {
-            public P_GMC_Notice() { _pk_type = _e_packet_type.CMD; set(GMC_Notice); }
+            public P_GMC_Notice() { _pk_type = _e_packet_type.cmd; set(GMC_Notice); }
 
             public int type;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -640,7 +640,7 @@ namespace RALVEREL
         /// </summary>
         public class P_GMC_Reconnect : pk_encoder
         {
-            public P_GMC_Reconnect() { _pk_type = _e_packet_type.CMD; set(GMC_Reconnect); otp_session_key = ""; }
+            public P_GMC_Reconnect() { _pk_type = _e_packet_type.cmd; set(GMC_Reconnect); otp_session_key = ""; }
 
             public string otp_session_key;
             public override bool ReadContent(byte[] buf_, ref int idx_)
@@ -661,7 +661,7 @@ namespace RALVEREL
         /// </summary>
         public class P_GMC_Close_Req : pk_encoder
         {
-            public P_GMC_Close_Req() { _pk_type = _e_packet_type.CMD; set(GMC_Close_Req); }
+            public P_GMC_Close_Req() { _pk_type = _e_packet_type.cmd; set(GMC_Close_Req); }
 
             public int process_id;
             public override bool ReadContent(byte[] buf_, ref int idx_)

@@ -29,7 +29,7 @@ namespace hs_network
     {
         public HSD_AlivePing()
         {
-            _pk_type = _e_packet_type.control;
+            _pk_type = _e_packet_type.cmd;
             set(control_ptype.Make(control_ptype.AlivePing));
         }
     }
@@ -39,7 +39,7 @@ namespace hs_network
     {
         public MPCS_SecretNumReq()
         {
-            _pk_type = _e_packet_type.control;
+            _pk_type = _e_packet_type.cmd;
             set(control_ptype.Make(control_ptype.SecretNumReq));
         }
     }
@@ -56,7 +56,7 @@ namespace hs_network
 
         public MPSC_SecretNumRes()
         {
-            _pk_type = _e_packet_type.control;
+            _pk_type = _e_packet_type.cmd;
             set(control_ptype.Make(control_ptype.SecretNumRes));
         }
 
@@ -89,7 +89,7 @@ namespace hs_network
     {
         public MPCS_SecretCLRPT()
         {
-            _pk_type = _e_packet_type.control;
+            _pk_type = _e_packet_type.cmd;
             set(control_ptype.Make(control_ptype.SecretCLRPT));
         }
     }
@@ -101,7 +101,7 @@ namespace hs_network
 
         public HSD_APP_BACKGROUND_REQ()
         {
-            _pk_type = _e_packet_type.control;
+            _pk_type = _e_packet_type.cmd;
             set(control_ptype.Make(control_ptype.AppBackgroundReq));
         }
 

@@ -3,60 +3,32 @@ using System;
 namespace hs_network
 {
     /// <summary>
-    /// Kind of a packet class. Nothing on the wire carries it; every packet constructor stamps one
-    /// of these names, and the packet files use many spellings of the same few kinds, so each
-    /// spelling is an alias of request (1), response (2), command (3), info/notify (4) or of one
-    /// of the other kinds below. The first four values match _e_pk_type.
+    /// Kind of a packet class. Nothing on the wire carries it; every packet constructor stamps one:
+    /// request (1), response (2), command (3), info/notify (4), or one of the other kinds below.
+    /// The first four values match _e_pk_type.
     /// </summary>
     public enum _e_packet_type
     {
         none = 0,
-        PACKET_UNKNOWN = none,
-        HS_PACKET_TYPE_DEFAULT = none,
-        PLAIN = none,
-        NORMAL = none,
 
         // request: client to server, answered by a response
         req = 1,
-        REQ = req, request = req, REQUEST = req, Request = req, eREQ = req, E_REQ = req, e_req = req,
-        PT_REQ = req, pt_request = req, type_req = req, type_request = req, _REQ = req, _req = req,
-        C2S_REQ = req, ios_gw_req = req, macro_net_packet_type_request = req, client_to_server = req,
-        PT_C_TO_S = req, E_PTYPE_CLI = req, E_PACKET_CLI = req, CS = req, CsR = req, t_1c = req,
-        t_2c = req, PK_QC_NO = req, DEMAND_CMD = req, REG = req,
 
         // response: server answer to a request
         res = 2,
-        RES = res, response = res, RESPONSE = res, Response = res, eRES = res, E_RES = res, e_res = res,
-        PT_RES = res, pt_response = res, type_res = res, type_response = res, _RES = res, _res = res,
-        S2C_ANS = res, ANS = res, ios_gw_res = res, macro_net_packet_type_result = res,
-        server_to_client = res, PT_S_TO_C = res, E_PTYPE_SVR = res, E_PACKET_SVR = res, SC = res,
-        SrC = res, SAC = res, t_2s = res, PK_QC_ACK_NO = res, receive = res, response_send = res,
-        E_PTYPE_SCO_RESULT = res,
 
         // command: server asks the client to act
         cmd = 3,
-        CMD = cmd, _CMD = cmd, control = cmd, macro_net_packet_type_command = cmd, DIRECT = cmd,
-        ios_gw_tr = cmd,
 
         // info: one-way notice
         info = 4,
-        INFO = info, _INFO = info, _info = info, PT_INFO = info, INF = info, INFORM = info,
-        NOTI = info, NTY = info, notify = info, notification = info, e_noti = info, eNOC = info,
-        TYPE_ANNOUNCE = info, PK_QC_NOFITY_NO = info, C2S_INFO = info, server_to_client_push = info,
-        packet_lobby_tcp_inform = info, notitypechange = info, type_event = info, BROADCAST = info,
-        broad_case = info, multi_cast_data = info, PUBLIC = info,
 
         // embedded structures and data blocks (never sent on their own)
         pk_struct = 5,
-        pk_data = pk_struct, pkt_base = pk_struct, Base_Info = pk_struct, param = pk_struct,
-        sig_data = pk_struct, _et_compound = pk_struct, macro_net_packet_type_list = pk_struct,
-        custom = pk_struct, E_PTYPE_SUB = pk_struct,
 
         // game / lobby traffic groups
         GAME = 6,
-        ePK_GAME = GAME, _Game = GAME, g_RIL = GAME,
         lobby = 7,
-        lcs = lobby, client_server = lobby,
         P2P = 8,
 
         _max = 9,
