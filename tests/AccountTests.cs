@@ -4,7 +4,7 @@ namespace Tests
 {
     public class AccountTests
     {
-        // job 6: a guest binds an e-mail (the passwords typed twice must match), logs out and logs in with that e-mail
+        // a guest binds an e-mail (the passwords typed twice must match), logs out and logs in with that e-mail
         [Fact]
         public void GuestBindsAnEmailAndLogsInWithIt()
         {
@@ -30,7 +30,7 @@ namespace Tests
             Assert.Contains("This e-mail address is already in use.", taken);
         }
 
-        // job 7: change the password of an e-mail account (a wrong current password is refused; each typed password can be
+        // change the password of an e-mail account (a wrong current password is refused; each typed password can be
         // shown and hidden again), then log in with the new one; the account's deletion asks for it (shown and hidden too)
         [Fact]
         public void EmailAccountChangesItsPassword()
@@ -68,7 +68,7 @@ namespace Tests
             Assert.Contains("_password_inputField [input \"secret456\"]\n        Text \"*********\"", screens[5]);
         }
 
-        // job 8: a guest deletes the account (the agreement box must be ticked) and is back on the login screen; it can't log in again
+        // a guest deletes the account (the agreement box must be ticked) and is back on the login screen; it can't log in again
         [Fact]
         public void GuestDeletesTheAccount()
         {
@@ -88,7 +88,7 @@ namespace Tests
             Assert.Contains("This account has been deleted or blocked", last);
         }
 
-        // job 3: web log-in (the web view shows the server's /login page; its form leads to /login_res); later an e-mail
+        // web log-in (the web view shows the server's /login page; its form leads to /login_res); later an e-mail
         // log-in with the e-mail that came with that account is sent to the account linkage popup, which logs in through
         // the web again and then sets the e-mail's password
         [Fact]
@@ -122,7 +122,7 @@ namespace Tests
             Assert.Contains("MePanel(Clone)", last);
         }
 
-        // job 9: the server cuts the lobby link; the client logs in again with its session (relogin) and the server's next
+        // the server cuts the lobby link; the client logs in again with its session (relogin) and the server's next
         // notice arrives; the player then sits at a table. The same device, started again while that table is in progress,
         // logs in and is taken back to the table (CONN_Login_Lock_INFO), and so is a start after both have ended.
         [Fact]
@@ -146,7 +146,7 @@ namespace Tests
             Assert.Contains("_textName \"Player100001\"", third.Substring(third.IndexOf("NHPLOGameTable(Clone)")));
         }
 
-        // job 9, more than four tables in progress (#38 item 5): the log-in lists them (the club's row, then a row a table) to
+        // more than four tables in progress: the log-in lists them (the club's row, then a row a table) to
         // pick up to four; the three picked open, the fourth slot stays free
         [Fact]
         public void ALogInWithFiveTablesInProgressListsThemAndThePickedOnesOpen()
@@ -166,7 +166,7 @@ namespace Tests
             Assert.Contains("table3\n      _goEmpty", parts[1]);
         }
 
-        // job 9: the lobby server is down past the reconnect window: the connection-failed popup shows to both players; one
+        // the lobby server is down past the reconnect window: the connection-failed popup shows to both players; one
         // exits to the start, the other, once the server is back, reconnects from it (the club lists its tables again)
         [Fact]
         public async System.Threading.Tasks.Task LobbyServerDownShowsTheConnectionFailedPopup()
@@ -185,7 +185,7 @@ namespace Tests
             Assert.Contains("_guest_login_button", start.Substring(start.LastIndexOf("LifeCycleSystem")));
         }
 
-        // job 10: server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message (its
+        // server notices after log-in: a notice, a system notice (its text from conf p=5), a wide message (its
         // banner) and its cancel, an older forced version (ignored), the maintenance reserve, then the block that sends
         // the player back to the login screen
         [Fact]
@@ -208,7 +208,7 @@ namespace Tests
             Assert.Contains("_guest_login_button", last);
         }
 
-        // job 10: the server's maintenance start: the OK of its box quits the game
+        // the server's maintenance start: the OK of its box quits the game
         [Fact]
         public void MaintenanceStartOkQuitsTheGame()
         {
@@ -219,7 +219,7 @@ namespace Tests
             Assert.Equal(2, parts.Length);
         }
 
-        // job 11: with rum_yn on, the lobby's network checks (API, then socket look-up, connect and ping; the check pair
+        // with rum_yn on, the lobby's network checks (API, then socket look-up, connect and ping; the check pair
         // too) reach the server stand-in
         [Fact]
         public void NetworkChecksRunAgainstTheServer()

@@ -18,7 +18,7 @@ namespace Tests
             return new[] { master, "wait 10", "click Enter_Club_Button#2", "wait 3", "click _member_button", "wait 3" }.Concat(more).ToArray();
         }
 
-        // job 11.12: the master makes Player100002 an agent; the agent's downline edit offers Player100003 (not the master),
+        // the master makes Player100002 an agent; the agent's downline edit offers Player100003 (not the master),
         // ticked and saved it is the agent's one downline player; the agent's statistics count it and the chips of both;
         // Player100003's detail shows its upline agent; unlinked, the detail offers a link, and linking it to the agent
         // chosen from the club's agent list shows the upline again; the agent's club admin is the agent panel, from its joining; the master sends out to all three at once
@@ -60,7 +60,7 @@ namespace Tests
             Assert.Equal(4, counter.Split("Counter_SendOut(Clone)")[1].Split("_goItem(Clone)").Length);
             Assert.Contains("_selectCountText \"3\"", counter);
         }
-        // job 11.14: the master exports its club's data of today with the trade record to an address: the export is sent
+        // the master exports its club's data of today with the trade record to an address: the export is sent
         // and listed in the export history with its period, contents and address; resent to another address it must wait
         // before the next resend; the export form then offers the address last used
         [Fact]
@@ -83,7 +83,7 @@ namespace Tests
             Assert.Matches(@"_resendButton \[button off\]\s+_resendText ""(30:00|29:[0-5]\d)""", parts[2]);
             Assert.Contains("_eMailInput [input \"other@club.example\"]", parts[3]);
         }
-        // job 11.14: a player's club admin is the player panel: its joining date (today) and its own games by game type (none);
+        // a player's club admin is the player panel: its joining date (today) and its own games by game type (none);
         // with a hand played at the club's table (--deal-seed 12: raised to 8.00, bet 6.00, lost at the showdown), the admin's
         // hand history lists that game, as ended (the player left the table to the house alone, which ends its game), and its
         // row opens the hand as the table's hand history shows it
@@ -119,7 +119,7 @@ namespace Tests
             "click _num0", "click _num5", "click _num0", "click _num" + last, "click _ok_button", "wait 2", "click _join_button", "wait 2",
         };
 
-        // job 11.13: "MyClub" leaves its application to the house union and creates the union "Pokers" (0502, approved at
+        // "MyClub" leaves its application to the house union and creates the union "Pokers" (0502, approved at
         // once), which "OtherClub" applies to and the master approves; the master's union credit grant lists OtherClub
         // with no credit; 50 sent out to it shows as its credit and the union's; 20 claimed back leaves 30; the record tab
         // lists both trades, newest first, and its filter's claim-back type the claim alone; OtherClub's trade record lists both from its side

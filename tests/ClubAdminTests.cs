@@ -23,7 +23,7 @@ namespace Tests
             return new[] { master }.Concat(steps).ToArray();
         }
 
-        // job 11: the master makes a member an agent (the role menu's third choice, then confirm): the detail turns to the
+        // the master makes a member an agent (the role menu's third choice, then confirm): the detail turns to the
         // agent's panel; it bans the agent from the club's chat for 7 days, and the ban menu then offers to lift it; it
         // turns the agent's chat-ban menu off, which the agent's permissions then show (the detail, asked again, shows the ban's end);
         // the restrict-access guide opens
@@ -50,7 +50,7 @@ namespace Tests
             Assert.Matches(@"popup_instantiate_layer_RestrictAccess_Guide\(Clone\)\s+_titleText ""Restrict Access""\s+_contentText ""Restricted members cannot join tables or tournaments.""", parts[4]);
         }
 
-        // job 12: the master makes a member an agent and grants it credit: 40 sent out; claiming back 99 (more than it
+        // the master makes a member an agent and grants it credit: 40 sent out; claiming back 99 (more than it
         // holds) is refused; 15 claimed back leaves 25, and both grants are listed, newest first
         [Fact]
         public void MasterGrantsCreditToAnAgentAndClaimsSomeBack()
@@ -70,7 +70,7 @@ namespace Tests
             Assert.Matches(@"_recordChipsText ""\+ 15""[\s\S]*_recordChipsText ""- 40""", parts[1]);
         }
 
-        // job 13: the club counter lists the members with their chips; send out with nothing chosen does nothing;
+        // the club counter lists the members with their chips; send out with nothing chosen does nothing;
         // the master sends 50 chips out to itself and claims 20 back (each after its pretest), the record tab lists both
         // trades; a chip request of 30 lights the counter badge of the club's bottom menu and, approved on the request tab, adds to the
         // member's chips and puts the badge out; the record's filter picks claims back
@@ -100,9 +100,9 @@ namespace Tests
             Assert.Contains("_recordChipsText \"<color=#E42A05>20</color>\"", parts[5]);
             Assert.DoesNotContain("+50</color>", parts[5]);
         }
-        // job 14: the bottom menu's inbox opens the club's inbox; the club data of a new club: the server's list of its games (none yet) in the club's time zone, and the
+        // the bottom menu's inbox opens the club's inbox; the club data of a new club: the server's list of its games (none yet) in the club's time zone, and the
         // range picked in its date picker; the club admin of a master shows the master panel: the club's creation date (today) and its all-games figures;
-        // with a PLO table made from the templates, its NLH tab counts no game and its PLO tab one (#61 item 3)
+        // with a PLO table made from the templates, its NLH tab counts no game and its PLO tab one
         [Fact]
         public void ClubDataAndTheMastersAdminPanelShowTheClubFigures()
         {
@@ -136,7 +136,7 @@ namespace Tests
             Assert.Matches(@"_gameDataText ""0""\s+_handDataText[\s\S]*_gameTitleText ""NLH""", parts[3]);
             Assert.Matches(@"_gameDataText ""1""\s+_handDataText[\s\S]*_gameTitleText ""PLO""", parts[4]);
         }
-        // job 15: the master joins a union from the club admin: an ID no union has is refused; the house club's union
+        // the master joins a union from the club admin: an ID no union has is refused; the house club's union
         // (ID 0501) is found by its ID and shown, and joining it sends the application
         [Fact]
         public void MasterAppliesToJoinAUnionByItsId()
@@ -155,7 +155,7 @@ namespace Tests
             Assert.Contains("_union_id_text \"ID: 0501\"", parts[1]);
             Assert.Contains("_msg_text \"Your application to join the union has been sent.\"", parts[2]);
         }
-        // job 15: the union button of a club that applied to the house union opens the pending application, which the
+        // the union button of a club that applied to the house union opens the pending application, which the
         // master cancels; the club, now in no union, creates one: the house union's name is refused, "Pokers" is sent and
         // then shows as pending; cancelling its creation leaves the club in no union again (the union description)
         [Fact]
@@ -178,7 +178,7 @@ namespace Tests
             Assert.Contains("popup_instantiate_fullscreen_Union_Description(Clone)", parts[3]);
             Assert.DoesNotContain("Create_Pending_Union", parts[3]);
         }
-        // job 16: the master's club leaderboards (the club's time zone information and the period's help open on the way): a
+        // the master's club leaderboards (the club's time zone information and the period's help open on the way): a
         // leaderboard made from the form (a title, a period picked a day and two days on, MTT, NLH and PLO, a 500-chip reward and
         // a membership for rank 2) shows in the manage list as announced with that period; its detail shows the form as picked
         // and the rewards of ranks 1 and 2; renamed in its edit form it

@@ -6,7 +6,7 @@ namespace Tests
 {
     public class ClubCoverTests
     {
-        // #11.6: the owner picks a picture for the club in the club edit popup; it is cropped, uploaded (/image p=2) and
+        // the owner picks a picture for the club in the club edit popup; it is cropped, uploaded (/image p=2) and
         // sent with Club_Logo_Edit. A later log-in of the same account on a device without the picture (a new data folder
         // with the same device id) gets the club's picture from the server: the popup offers it in the gallery slot, and the
         // club image loader downloads the picture from the CDN (club/<name>.jpg) and keeps it in the device's club images.
@@ -42,7 +42,7 @@ namespace Tests
             Assert.Single(Directory.GetFiles(Path.Combine(again, "club_image"), "100001_2_*.jpg"));
         }
 
-        // #11.7: a member is online on the home list while the owner disbands the club (by its ID): the server tells the
+        // a member is online on the home list while the owner disbands the club (by its ID): the server tells the
         // member (Club_Member_Del_INFO) and the member's home list no longer has the club
         [Fact]
         public async System.Threading.Tasks.Task AMembersHomeListLosesTheClubTheOwnerDisbands()
@@ -67,7 +67,7 @@ namespace Tests
 
         // the owner of a club MTT (made after a sit-and-go) opens its host settings from the tournament information and pins it
         // to the top: the switch shows on once the server took it (Club_PinOfTop_Edit), and the club's game list behind shows
-        // the MTT pinned, first; closed and opened again from the list, the host settings show the pin on (#35 item 2)
+        // the MTT pinned, first; closed and opened again from the list, the host settings show the pin on
         [Fact]
         public void TheOwnerPinsAClubMttToTheTop()
         {

@@ -17,7 +17,7 @@ namespace Tests
             "click popup_instantiate_layer_InGameMessageBoxPopup(Clone)/_confirmButton", "wait 4",
         ];
 
-        // job 14 (issue 11): the dealer keeps the game the master played; the admin's game history lists it as ended, its
+        // the dealer keeps the game the master played; the admin's game history lists it as ended, its
         // result shows the player's buy-in and the 2.00 lost; the club data lists it and its detail shows the game's
         // buy-in limits and one player, whom the ranks list with the loss
         [Fact]
@@ -43,7 +43,7 @@ namespace Tests
             Assert.Matches(@"ClubData_Detail_Item\(Clone\)[\s\S]*_nickNameText ""Player100001""[\s\S]*_winningsText ""<color=#E42A05>-2</color>""", detail);
         }
 
-        // job 14 (issue 11.12): a member of the master's club plays a hand at its ring game (folds its big blind) and is
+        // a member of the master's club plays a hand at its ring game (folds its big blind) and is
         // made a super agent; its statistics count that hand for all games; filtered to PLO they show none, to NLH the
         // hand and the 2.00 lost; the super agent's own club admin is the super agent panel with the hand and the club's
         // 2.00 revenue
@@ -76,14 +76,14 @@ namespace Tests
             Assert.DoesNotContain("_masterPanel", panel);
         }
 
-        // job 14 (issue 11): a guest makes a club, creates a sit-and-go in it (buy-in 90, a new table made when it fills) and
+        // a guest makes a club, creates a sit-and-go in it (buy-in 90, a new table made when it fills) and
         // plays it against the house player to its end (the shuffle is seeded: it wins the all-in). In the next run the club's
-        // games list only the new sit-and-go, registering, whose host settings show the new table on (#35 items 2-4); the
-        // master's admin panel counts the ended one's fee and the hand played (#57 item 4), its game history lists it as ended
+        // games list only the new sit-and-go, registering, whose host settings show the new table on; the
+        // master's admin panel counts the ended one's fee and the hand played, its game history lists it as ended
         // with its buy-in; its result lists the winner's 90 prize (the pool:
-        // one buy-in, #42 item 1) and the house player's none; the club data lists it (its fee total the fee paid, #52 item 3),
-        // and its detail gives the total buy-in and fee the member paid (not the house player's seat, #47 item 4) and ranks both
-        // players with their prizes; sorted by hands, the member's row reads the hand it played (the house player's none, #60 item 3)
+        // one buy-in) and the house player's none; the club data lists it (its fee total the fee paid),
+        // and its detail gives the total buy-in and fee the member paid (not the house player's seat) and ranks both
+        // players with their prizes; sorted by hands, the member's row reads the hand it played (the house player's none)
         [Fact]
         public void TheMasterSeesAnEndedSitAndGoInTheHistoryItsResultAndTheDataRanks()
         {

@@ -19,7 +19,7 @@ namespace Tests
             return new[] { master }.Concat(steps).ToArray();
         }
 
-        // job #11.11: on a member's detail the master traces the member (in none of the club's games now); restricts the
+        // on a member's detail the master traces the member (in none of the club's games now); restricts the
         // member's ring games (restrict all, confirm): the limits are kept and shown again, the tournaments' left open;
         // gifts the member a platinum membership for 600 of its 1,000 diamonds (the completion shows), and a second one,
         // with 400 left, is refused for want of diamonds; the club admin's gift log lists the gift, giver and receiver
@@ -47,7 +47,7 @@ namespace Tests
             Assert.Matches(@"_goItem\(Clone\)\s+_send_membership_date_text ""[^""]+""\s+_send_membership_days_text ""Platinum Membership 30 days""[\s\S]*_send_user_nickname_text ""Player100001""[\s\S]*_receive_user_nickname_text ""Player100002""", log);
         }
 
-        // jobs #11.6 and #11.11: a master whose club leads a union (made while the server approves unions at once) sets the
+        // a master whose club leads a union (made while the server approves unions at once) sets the
         // union's chip display (none at first) to USD, and restricts the tournaments of a union club (its own, from the
         // union's club list): the club's limits are kept (ring games left open); the club's amounts, its counter's chips
         // among them, then show the dollar sign
@@ -78,7 +78,7 @@ namespace Tests
             Assert.Contains("_textChip \"$100\"", parts[2]);
         }
 
-        // job #11.9: the master of a club opens the information of a sit-and-go it made, which offers it the host settings;
+        // the master of a club opens the information of a sit-and-go it made, which offers it the host settings;
         // there it turns on buy-in approval and the automatic new table (each switch shows on once the server took it), and
         // stops the running tournament (after its confirm), which closes the settings and the information
         [Fact]

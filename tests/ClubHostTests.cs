@@ -5,14 +5,14 @@ namespace Tests
 {
     public class ClubHostTests
     {
-        // #11.9: the owner of a club MTT opens its host settings, picks a new start time on the time picker's wheels (a drag of
+        // the owner of a club MTT opens its host settings, picks a new start time on the time picker's wheels (a drag of
         // the minute wheel one step on) and confirms: Club_Set_StartTime is sent, the server stores the time and the club's
         // list shows it. A start the owner drags into the past (today, hours back, or 00:00 where the wheel stops; the minutes to
         // :00, so that it has passed at any time of day) is refused by the picker.
-        // #42.4: the MTT is a PKO bounty tournament, half of its buy-in the bounty: the list row marks it PKO and the
+        // the MTT is a PKO bounty tournament, half of its buy-in the bounty: the list row marks it PKO and the
         // information splits the buy-in into the prize pool's part, the bounty and the fee, and names the bounty; the owner
         // registers for it from the information before opening its host settings. Its re-entry line charges the whole entry
-        // (the prize pool's part, the bounty and the fee) without counting the bounty twice (#52 item 1, #57 item 1).
+        // (the prize pool's part, the bounty and the fee) without counting the bounty twice.
         [Fact]
         public void TheOwnerChangesAClubMttsStartTimeAndAStartInThePastIsRefused()
         {
@@ -30,7 +30,7 @@ namespace Tests
             Assert.Matches("_label \"Big MTT\"(.|\n)*?_bountyObj\n *_pkoBountyObj\n *_enter_button", parts[1]);
             Assert.Matches("_itemBuyIn\n *_valueText \"45\\+45\\+10\"\n *_itemBounty\n *_valueText \"Progressive knockout: [^\"]*<color=\\\"#FFB637\\\">45</color>", parts[1]);
             Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 100\"", parts[1]);
-            // #47.5, 6: the row's buy-in is the whole entry, fee and bounty in it, its players the MTT's most; the owner's entry
+            // the row's buy-in is the whole entry, fee and bounty in it, its players the MTT's most; the owner's entry
             // (paid from the club chips) reaches the open list: its prize pool's part of the buy-in
             Assert.Matches("_label \"Big MTT\"(.|\n)*?_go_tour_players\n *_tour_player_count \"1,000\"(.|\n)*?_tour_buy_in_text \"100\"\n *_tour_prize_text \"0\"", parts[1]);
             Assert.Matches("_label \"Big MTT\"(.|\n)*?_tour_prize_text \"45\"", parts[2]);

@@ -4,7 +4,7 @@ namespace Tests
 {
     public class ClubLeaderboardTests
     {
-        // job 11.16: the house club runs "Weekly" (500.00 chips to its first) and "Daily" has ended. Entering the club, a guest
+        // the house club runs "Weekly" (500.00 chips to its first) and "Daily" has ended. Entering the club, a guest
         // gets Daily's result (not placed) and closes it; the club's header shows the leaderboard button. The guest folds a hand
         // at NLH 1/2 (2.00 lost) and opens the leaderboards (and their help, the player's guide): Weekly runs with the guest first
         // on -2 points for the 500 prize, one player; its detail shows the same place and the ranking row; the ended tab lists
@@ -54,7 +54,7 @@ namespace Tests
             Assert.DoesNotContain("popup_instantiate_layer_Leaderboard_Result(Clone)", parts[1]);
         }
 
-        // job 11.11: a guest's own club has "Big MTT" (made from the MTT form, starting tomorrow); in a new MTT form the satellite switch opens
+        // a guest's own club has "Big MTT" (made from the MTT form, starting tomorrow); in a new MTT form the satellite switch opens
         // the picker of the MTTs a satellite may feed, which lists Big MTT; picking it turns satellite on with Big MTT as the
         // target (the first form closed once its MTT was made). The satellite "Sat One" (a lower buy-in, starting today) is
         // made: the list marks it "Stage 1" and Big MTT "Final", and Big MTT's information opens a fifth tab listing Sat One

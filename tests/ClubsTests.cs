@@ -327,7 +327,7 @@ namespace Tests
             var parts = screen.Split("\n--\n");
             Assert.Equal(10, parts.Length);
             Assert.Contains("The name must be 2 to 40 characters long.", parts[0]);
-            // the payout guide: the second scheme pays two places of the 2 to 10 entries, the third three, each in its place (#42 item 6)
+            // the payout guide: the second scheme pays two places of the 2 to 10 entries, the third three, each in its place
             Assert.Matches(@"popup_instantiate_layout_SNG_PayOuts\(Clone\)[\s\S]*?_range ""2 ~ 10""\s+_1st ""65%""\s+_2nd ""35%""", parts[1]);
             Assert.Matches(@"popup_instantiate_layout_SNG_PayOuts\(Clone\)[\s\S]*?_range ""2 ~ 10""\s+_1st ""40%""\s+_2nd ""30%""\s+_3rd ""30%""", parts[2]);
             // its three schemes are one group: picking the second turns the first off
@@ -356,7 +356,7 @@ namespace Tests
             Assert.Contains("_valueText \"64 + 6\"", parts[6]);
             Assert.Contains("_prize_text \"200\"", parts[6]);
             Assert.Contains("_valueText \"Late registration is open for 40 minutes after the start.\"", parts[6]);
-            // and the template's least players (the form's 5; #52 item 4)
+            // and the template's least players (the form's 5)
             Assert.Matches(@"_itemMinMax\s+_valueText ""5 ~ ", parts[6]);
         }
 
@@ -392,7 +392,7 @@ namespace Tests
             Assert.Matches(@"_payout\s+_0 \[toggle off\]\s+_1 \[toggle on\]\s+_2 \[toggle off\]", parts[1]);
             // the blind structure picked (the fourth: hyper turbo) is the form's
             Assert.Contains("_blind_structure_text \"Hyper turbo\"", parts[1]);
-            // the information gives them back; its prize tab lists the guarantee as the first place's prize (#42 item 1) and
+            // the information gives them back; its prize tab lists the guarantee as the first place's prize and
             // its payout button opens the payouts of the scheme picked
             Assert.Contains("_prize_text \"1,000\"", parts[5]);
             Assert.Matches(@"_rank_text ""1""\s+_prize_text ""1,000""", parts[6]);
@@ -400,7 +400,7 @@ namespace Tests
             Assert.Contains("_valueText \"Up to 3 re-entries: 1,000 chips for 30\"", parts[5]);
             Assert.Matches(@"_itemMinMax\s+_valueText ""5 ~ 1,000""", parts[5]);
             Assert.Contains("_valueText \"Late registration is open for 50 minutes after the start.\"", parts[5]);
-            // until the registration start picked (tomorrow) it is announced, and its row counts down to it (#52 item 5)
+            // until the registration start picked (tomorrow) it is announced, and its row counts down to it
             Assert.Matches(@"_state_text ""Announced""[\s\S]*?_time_head_text ""Registration opens in""", parts[5]);
             Assert.Contains("_regist_btn [button off]", parts[5]);
             Assert.Matches(@"_tour_state_text ""Announced""[\s\S]*?_tour_state_time_text ""Registration opens in \d+:\d\d:\d\d""", parts[4]);
@@ -414,14 +414,14 @@ namespace Tests
             var start = System.Text.RegularExpressions.Regex.Match(parts[1], "_start_time_text \"([^\"]+)\"").Groups[1].Value;
             Assert.NotEqual("Select a time", start);
             Assert.Contains("_tour_start_text \"" + start + "\"", parts[2]);
-            // the club's games list its prize: the guarantee (#42 item 1); its buy-in with the fee, its players the form's most (#47 item 5)
+            // the club's games list its prize: the guarantee; its buy-in with the fee, its players the form's most
             Assert.Contains("_tour_prize_text \"1,000\"", parts[2]);
             Assert.Contains("_tour_buy_in_text \"50\"", parts[2]);
             Assert.Contains("_tour_player_count \"1,000\"", parts[2]);
             Assert.DoesNotContain("_mtt_panel", parts[2]);
         }
 
-        // #35.6: the MTT form's multi-day switch shows day 1 and the final day; a start is picked for each (the final day a
+        // the MTT form's multi-day switch shows day 1 and the final day; a start is picked for each (the final day a
         // day on) and the event is made: the club's list shows its Day 1A flight and its Final Day, and the final
         // day's information opens a fifth tab, "Day 1 Flights", listing the Day 1A flight
         [Fact]

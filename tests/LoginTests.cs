@@ -11,7 +11,7 @@ namespace Tests
             "type _passwordInputField annpass123", "type _confirmPasswordInputField annpass123", "click _registerButton", "wait 4", "screen",
         };
 
-        // job 4: sign up with e-mail (/register p=3 and p=4, CONN_Register, then log-in) brings up the lobby
+        // sign up with e-mail (/register p=3 and p=4, CONN_Register, then log-in) brings up the lobby
         [Fact]
         public void SignUpWithEmailBringsUpTheLobby()
         {
@@ -27,7 +27,7 @@ namespace Tests
             Assert.Contains("LobbyScene", parts[2]);
         }
 
-        // job 2: an empty password and a wrong one show the game's message; the right one opens the lobby; the next start logs in by itself
+        // an empty password and a wrong one show the game's message; the right one opens the lobby; the next start logs in by itself
         [Fact]
         public void LogInWithEmailAndPasswordThenAutoLoginOnTheNextStart()
         {
@@ -47,7 +47,7 @@ namespace Tests
             Assert.DoesNotContain("_login_button", next);
         }
 
-        // job 5: forgot password (/forgotpw p=4 and p=5), then log in with the new password
+        // forgot password (/forgotpw p=4 and p=5), then log in with the new password
         [Fact]
         public void ForgotPasswordThenLogInWithTheNewOne()
         {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 10: an NFT set as the avatar and the identity check (KYC), run from the start as a user does.</summary>
+    /// <summary>An NFT set as the avatar and the identity check (KYC), run from the start as a user does.</summary>
     public class ProfileExtrasTests
     {
         // a guest who becomes a member by the coupon's gift, on the profile popup
@@ -37,9 +37,9 @@ namespace Tests
             return dir;
         }
 
-        // job 14: the linked wallet's NFT, searched by contract and token, is downloaded from the server, cropped to the
+        // the linked wallet's NFT, searched by contract and token, is downloaded from the server, cropped to the
         // avatar size (440 px of the 512 px image), uploaded and set as the avatar; seated at a table, the player's own
-        // profile's avatar opens that NFT's details (#37 item 3)
+        // profile's avatar opens that NFT's details
         [Fact]
         public void NftIsSetAsTheAvatar()
         {
@@ -64,8 +64,8 @@ namespace Tests
             Assert.Equal(440, (saved[20] << 24) | (saved[21] << 16) | (saved[22] << 8) | saved[23]);
         }
 
-        // job 13: a member picks a picture of its own (the file dialog's PNG) as the avatar: it is uploaded (/image p=4), kept
-        // under the server's file name and set; the popup closes. (Job 13's test in ProfileTests runs as a guest, who may not.)
+        // a member picks a picture of its own (the file dialog's PNG) as the avatar: it is uploaded (/image p=4), kept
+        // under the server's file name and set; the popup closes. (The avatar change in ProfileTests runs as a guest, who may not.)
         [Fact]
         public void OwnPictureIsSetAsTheAvatar()
         {
@@ -78,7 +78,7 @@ namespace Tests
             Assert.Single(Directory.GetFiles(Path.Combine(dataDir, "persistent"), "*_4_*.png"));
         }
 
-        // job 15: each step refuses to go on without its part; the country is picked from the list (the 40th row, Canada);
+        // each step refuses to go on without its part; the country is picked from the list (the 40th row, Canada);
         // sent, the documents are under review on the profile
         [Fact]
         public void IdentityCheckIsSentForReview()
@@ -101,7 +101,7 @@ namespace Tests
             Assert.Contains("_kyc_btn [button off]", screens[4]);
         }
 
-        // job 15: the review turns the documents down; the profile's check button shows the reason and leads to a new check
+        // the review turns the documents down; the profile's check button shows the reason and leads to a new check
         [Fact]
         public void RejectedIdentityCheckShowsTheReason()
         {
@@ -114,7 +114,7 @@ namespace Tests
             Assert.Contains("_title_text \"Verify your identity (1/3)\"", screens[3]);
         }
 
-        // job 47: while a brand's invite-and-earn event runs, its home banner opens the event page with the player's
+        // while a brand's invite-and-earn event runs, its home banner opens the event page with the player's
         // invited friends and the starting chips they earn in the house club's tournament
         [Fact]
         public void InviteAndEarnBannerOpensTheEventPage()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 10: profile, settings and the lobby's own screens, run from the start as a user does.</summary>
+    /// <summary>Profile, settings and the lobby's own screens, run from the start as a user does.</summary>
     public class ProfileTests
     {
         private static readonly string[] GuestLogin = { "wait 8", "click _guest_login_button", "wait 5" };
@@ -79,7 +79,7 @@ namespace Tests
             Assert.DoesNotContain("_me_inbox_alert", screens[1]);
         }
 
-        // job 23/24: a player asks to join a club and reads the inbox; the owner approves while the player is in the lobby,
+        // a player asks to join a club and reads the inbox; the owner approves while the player is in the lobby,
         // makes it an agent and bans its chat for 7 days: the inbox badge comes on at once and the club tab holds the club's
         // messages, with the role and the period as the game names them; the club view's bottom inbox lists them on its club tab
         [Fact]
@@ -149,7 +149,7 @@ namespace Tests
             Assert.Single(Directory.GetFiles(Path.Combine(cdn, "image"), "*_3_*.png"));
         }
 
-        // job 21: the swipe guide opens as the table starts and closes on its button; the straddle guide lists its lines
+        // the swipe guide opens as the table starts and closes on its button; the straddle guide lists its lines
         [Fact]
         public void TableGuidesOpenAndClose()
         {
@@ -203,7 +203,7 @@ namespace Tests
             Assert.Matches("_currency_dollar_text( \\[button\\])?\n              _text \"0\"", screens[1]);
         }
 
-        // job 2: a member (a coupon's gift) whose wallet the NFT web page linked sees it on the avatar popup's NFT tab; the
+        // a member (a coupon's gift) whose wallet the NFT web page linked sees it on the avatar popup's NFT tab; the
         // search waits for both fields, an NFT the wallet lacks is not found; disconnecting goes back to the explorer
         [Fact]
         public void NftWalletIsSearchedAndDisconnected()
@@ -221,7 +221,7 @@ namespace Tests
             Assert.Contains("_buttonConnectWallet [button]", screens[2]);
         }
 
-        // job 4: one player sits at the club's table; another, watching it, opens that player's profile, writes a note, names
+        // one player sits at the club's table; another, watching it, opens that player's profile, writes a note, names
         // label 1 "Shark" and gives it to the player; reopened, the profile shows both from the server. Opened before the
         // flop, the watcher's table shows the pot as the blinds called (4.00), not with the bets counted twice
         [Fact]

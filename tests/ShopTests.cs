@@ -31,7 +31,7 @@ namespace Tests
         // The membership buy as the Android player: a tab tapped twice stays on and only the "none" status objects show;
         // standard and platinum each run Step1 and the store, which takes no payment: the game's purchase-failed box;
         // restore answers as the store does (nothing to restore). The benefits button opens the loyalty bonus's levels, which
-        // close again (#38 item 6). A server that refuses memberships: the buy shows the not-available notice, whose confirm
+        // close again. A server that refuses memberships: the buy shows the not-available notice, whose confirm
         // closes it.
         [Fact]
         public void MembershipBuyAsTheAndroidPlayerIsRefused()

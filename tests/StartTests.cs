@@ -15,7 +15,7 @@ namespace Tests
             Assert.Contains("_login_button", screen);
         }
 
-        // job 1: a recommended update may be declined, the newer language sheet and the CDN's bundles are downloaded, then the login screen
+        // a recommended update may be declined, the newer language sheet and the CDN's bundles are downloaded, then the login screen
         [Fact]
         public void RecommendedUpdateDeclinedThenTheNewerSheetIsUsedOnTheLoginScreen()
         {

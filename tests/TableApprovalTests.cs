@@ -30,7 +30,7 @@ namespace Tests
                 "click Key1", "click Key0", "click Key1", "click Key0", "click Key0", "click Key2", "click _search_club_btn", "wait 2",
                 "click buttonJoinObj", "wait 3", "click Enter_Club_Button#2", "wait 4", "click _enter_button", "wait 4" }.Concat(more).ToArray();
 
-        // job 51, host approval: at the Approval table the member's sit-down is held and the request popup shows; the host's
+        // host approval: at the Approval table the member's sit-down is held and the request popup shows; the host's
         // tab marks a request, the host's list shows the member and the host rejects it (the member's popup closes); asked
         // again, the host approves and the member's table takes the seat and opens the buy-in, and the member buys in
         [Fact]
@@ -70,7 +70,7 @@ namespace Tests
             Assert.Contains("_textName \"Player100002\"\n                            _textChips", parts[4]);
         }
 
-        // #35 item 1, a club MTT made with buy-in approval on (the creation form's switch): a member's registration is held (the
+        // a club MTT made with buy-in approval on (the creation form's switch): a member's registration is held (the
         // approval's cancel shows) and the member withdraws it; asked again, the host's information marks the request, its list
         // names the member and the host rejects it: the member's registration is gone; asked a third time, the host approves and
         // the member is registered (one entry, its unregister shows) and the member's club view reads its club chips less the
@@ -118,7 +118,7 @@ namespace Tests
             return screen.Substring(from, screen.IndexOf("Seat3\n", from) - from);
         }
 
-        // job 54, kick-out: the member sits and buys in; the host taps the member's seat, kicks the member out from the profile
+        // kick-out: the member sits and buys in; the host taps the member's seat, kicks the member out from the profile
         // and confirms; the member is told and, confirming, leaves the table for the club's lobby; the host sees the seat free
         [Fact]
         public async Task TheHostKicksASeatedMemberOutWhoIsToldAndLeavesTheTable()

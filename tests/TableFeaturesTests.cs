@@ -36,7 +36,7 @@ namespace Tests
             return int.Parse(m.Groups[1].Value);
         }
 
-        // #14.2: the table says it runs it multiple times and insures all-ins; all-in before the flop, the player is asked to
+        // the table says it runs it multiple times and insures all-ins; all-in before the flop, the player is asked to
         // run it more than once and proposes twice; the house agrees, and the rest of the board is dealt twice, a row each.
         // Without a membership the throwable items stay shut. Once the run ends (--deal-seed 1: the player wins both runs),
         // the next hand is dealt and shows its main pot again. The hand history shows both boards and a win row for each.
@@ -71,9 +71,9 @@ namespace Tests
             Assert.Matches("_boardIndexText \"Board 1\"\n *_winTypeText \"Wins 100\"[\\s\\S]*_boardIndexText \"Board 2\"\n *_winTypeText \"Wins 100\"", history);
         }
 
-        // #14.3: the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards
+        // the player declines to run it twice; on the turn the player ahead is offered insurance against the river cards
         // that beat or tie the hand (with these cards, --deal-seed 1, the player: seven outs); the all-in's cards are up and each
-        // seat shows its chance on the turn (#41 item 1: the house's 7 outs of 44 cards, 15.91%); the popup lists them and the
+        // seat shows its chance on the turn (the house's 7 outs of 44 cards, 15.91%); the popup lists them and the
         // premium (an out tapped is dropped from it), the player buys it and the seat says so. The river misses the outs: the payout (none) plays and the hand
         // ends, the player winning the pot less the premium (175.00, less the next hand's small blind once it is dealt). The hand
         // history shows the insurance bought on the turn, its payout (none) on the river and the pot of 200.00 won.
@@ -104,7 +104,7 @@ namespace Tests
             Assert.Contains("_winTypeText \"Wins 200\"", river);
         }
 
-        // #14.4: the player declines to run it twice and the insurance (--deal-seed 1: the player leads and wins); before the
+        // the player declines to run it twice and the insurance (--deal-seed 1: the player leads and wins); before the
         // river the player squeezes it: the card's view with its open button, the board's river face down beside it. The
         // open button turns the card up and the view closes; the river turned on the board, the pot goes to the player
         // (200.00, less the next hand's small blind once it is dealt).
@@ -124,7 +124,7 @@ namespace Tests
             Assert.Contains(Chips(parts[3], "Player100001"), new[] { 199, 200 });
         }
 
-        // #14.4, the squeeze's time runs out: the game server deals the river, and its state (the last betting round) turns
+        // the squeeze's time runs out: the game server deals the river, and its state (the last betting round) turns
         // the squeezed card up by itself; the views close and the pot is paid. With these cards (--deal-seed 6) every river
         // splits the pot: no one leads, so no insurance is offered, and the pot is split (100.00 back to the player, less the
         // next hand's small blind once it is dealt).
@@ -140,9 +140,9 @@ namespace Tests
             Assert.Contains(Chips(parts[2], "Player100001"), new[] { 99, 100 });
         }
 
-        // #14.6: a membership the MEMBER30 coupon gives opens the throwable items at the table; an egg is picked and thrown at
+        // a membership the MEMBER30 coupon gives opens the throwable items at the table; an egg is picked and thrown at
         // the house, which spends the ticket: the items close. Before the throw, the launcher's information button opens the
-        // throwables' information, whose more-info button opens the game's page (#37 item 4).
+        // throwables' information, whose more-info button opens the game's page.
         [Fact]
         public void AMemberThrowsAnEggAndTheTicketIsSpent()
         {
@@ -164,7 +164,7 @@ namespace Tests
             Assert.DoesNotContain("splashLauncher", parts[4]);
         }
 
-        // #14.5: seated, the player opens the chat from the table's bottom menu (the portrait entry), types a line and sends it:
+        // seated, the player opens the chat from the table's bottom menu (the portrait entry), types a line and sends it:
         // it shows in a bubble on the player's seat and in the chat's list as the player's own; an emoji sent the same way shows
         // there instead, and in the list as the player's own too. Another player sitting at the table sees both in its chat's
         // list, under the sender's nickname.

@@ -6,7 +6,7 @@ namespace Tests
 {
     public class TableHostTests
     {
-        // #14.9, the club host's table options: the host of "Ring Club" sits at its NLH 1/2 table; a member sits too and
+        // the club host's table options: the host of "Ring Club" sits at its NLH 1/2 table; a member sits too and
         // the table starts itself (its four hours run). The host opens the host settings from the table's menu: buy-in approval
         // turns on (the approval button shows), the table is extended by 3 hours (the table's information shows the later
         // end), a disband asked and cancelled leaves the settings open, and a disband confirmed closes them; the hand being
@@ -56,7 +56,7 @@ namespace Tests
             Assert.DoesNotContain("_textName \"Player", parts[7]);
         }
 
-        // #41.8, a club table's end (the server's game length shortened to 20 s): the host of "Ring Club" sits at its NLH 1/2
+        // a club table's end (the server's game length shortened to 20 s): the host of "Ring Club" sits at its NLH 1/2
         // table, which starts itself with the house player, and leaves one of the three auto-extensions in the host settings.
         // At its end the table is extended by its game length (the table's information shows the new end; the settings none
         // left); at the next end the hand being played ends (the host folds on each turn) and with it the table: its result
@@ -86,7 +86,7 @@ namespace Tests
             Assert.DoesNotContain("_textName \"Player", parts[3]);
         }
 
-        // #14.9, the club host's start-game: "Ring Club" makes a table from the operator's "NLH 1/2 Manual" template (it does
+        // the club host's start-game: "Ring Club" makes a table from the operator's "NLH 1/2 Manual" template (it does
         // not start itself). The host sits and sees the start button; a member sits and no hand is dealt. The host taps
         // start: a hand is dealt (the house player joined the host) and the button is gone. The member, the big blind, leaves the
         // table while the host acts; the host folds, the member's seat folds on its turn and the house player takes the pot

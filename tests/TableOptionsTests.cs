@@ -14,7 +14,7 @@ namespace Tests
 
         private static string[] Then(params string[] more) => Seated.Concat(more).ToArray();
 
-        // job 13.5, at the heads-up table (the 4th row): one guest sits out from the multi-table tab's menu (ignored while it
+        // at the heads-up table (the 4th row): one guest sits out from the multi-table tab's menu (ignored while it
         // only watches; asked while buying in, no hand is dealt: the tab says sitting out, the bottom menu offers to come back,
         // the comeback panel counts down the sit-out time), comes back from the table's comeback panel waiting for the big blind
         // (checked from the table while it sits out; the next hand deals it in as the big blind, and the choice is gone), sits
@@ -87,7 +87,7 @@ namespace Tests
         private static int ComebackSecs(string screen) =>
             int.Parse(System.Text.RegularExpressions.Regex.Match(screen, "_ctrlComeback \\[button\\]\n *_goTimeString\n *_textTime \"00:(\\d\\d)\"").Groups[1].Value);
 
-        // job 10.6: the dealer records the hand the player folded as the big blind; back in the club (leaving the table),
+        // the dealer records the hand the player folded as the big blind; back in the club (leaving the table),
         // the career (club admin) shows one game of one hand: the table, its blinds and the 2.00 lost; the PLO tab has none
         [Fact]
         public void CareerShowsTheGamePlayedAtTheTableWithItsHandsAndResult()
@@ -112,7 +112,7 @@ namespace Tests
             Assert.DoesNotContain("_itemPrefab(Clone)", parts[1]);
         }
 
-        // job 13.6: from the table, the multi-table bar's free slot opens the club's game list in the table (its system games tab
+        // from the table, the multi-table bar's free slot opens the club's game list in the table (its system games tab
         // shows the tournaments' panel instead, its club games tab the list again, whose club row's arrows step to the player's
         // other club, "Heron Quay", and back); entering its
         // NLH 5/10 row opens a second table (nine seats) beside the first and the next slot offers a third; the first table's

@@ -19,7 +19,7 @@ namespace Tests
 
         private static string From(string screen, string part) => screen.Substring(screen.IndexOf(part));
 
-        // job 13.2, at NLH 1/2: the guest buys in at the 40.00 minimum (38 after the big blind); the top-up's slider moved to
+        // at NLH 1/2: the guest buys in at the 40.00 minimum (38 after the big blind); the top-up's slider moved to
         // 10 big blinds adds 20.00 of the 60.00 left; the table settings' auto top-up, turned on to fall under 50 BB and top
         // up to 50 BB, takes the last 40.00 of the balance once the hand is checked down, before the next one
         [Fact]
@@ -51,7 +51,7 @@ namespace Tests
             Assert.True(stack == 100 || balance == 0, stack + " with " + balance + " left");
         }
 
-        // job 13.4, at the straddle table (--seats-table, the 5th row): two house players sit with the guest; the guest turns
+        // at the straddle table (--seats-table, the 5th row): two house players sit with the guest; the guest turns
         // the bottom menu's straddle on while buying in, and as the first to act is asked to straddle 2 big blinds: it does
         // (its seat shows the straddle, the house players call it); the hand checked down, the second hand is a bomb pot.
         // A second guest watching the table sees the straddle mark on the first guest's seat, and again once it opens the
@@ -93,7 +93,7 @@ namespace Tests
             }
         }
 
-        // #29.6, at the VPIP table (--vpip-table, the 5th row, the only one marked VPIP in the club's list): a seat tapped shows
+        // at the VPIP table (--vpip-table, the 5th row, the only one marked VPIP in the club's list): a seat tapped shows
         // the VPIP notice (20%, 10 hands); confirmed, the seat is asked for and refused, as the new player has no VPIP
         // recorded: the toast says so and no buy-in opens
         [Fact]

@@ -155,9 +155,9 @@ namespace Tests
             return screen.Substring(i, screen.IndexOf("ChatEmoji", i) - i);
         }
 
-        // #37.1, at PLO Hi-Lo 1/2 (--plo-sho-tables, the 4th row; --deal-seed 18 deals the house Kc Td 2c Kd and the player
+        // at PLO Hi-Lo 1/2 (--plo-sho-tables, the 4th row; --deal-seed 18 deals the house Kc Td 2c Kd and the player
         // Ac 5d 6d As, the board 6h 9c 8d 9d 3d): each seat holds four cards; on the flop the player's hand is named under the
-        // seat (a pair of aces, no low; #41 item 2); checked down, the house's king-high flush takes the high half of the pot of
+        // seat (a pair of aces, no low); checked down, the house's king-high flush takes the high half of the pot of
         // 4.00 and the player's 8-6-5-3-A the low half: the high winner's seat lights up, then the low's;
         // the hand history and the real-time results name the house the high winner and the player the low
         [Fact]
@@ -192,12 +192,12 @@ namespace Tests
             Assert.Matches("_nickname_text \"Player100001\"\n.*\n *_winLow\n", results);
         }
 
-        // #46.3, at PLO Hi-Lo 1/2 (--deal-seed 20 deals the house Qh Jd Jc 6c and the player 7d 3h 2h Qc, the board Ts Ah 8s Ac 4h):
+        // at PLO Hi-Lo 1/2 (--deal-seed 20 deals the house Qh Jd Jc 6c and the player 7d 3h 2h Qc, the board Ts Ah 8s Ac 4h):
         // bought in at the least, the player raises, bets and goes all-in on the turn; the house calls and the cards turn up. The
         // house wins every high, 10 of the 40 rivers give the player a low: each seat's chance counts the low half of each board,
         // 75% / 25% on the turn, 50% / 50% on the river (the house's high and the player's 8-4-3-2-A split the pot). The table is
-        // reached through the lobby's filters: the all tab's 1/2 keeps 6+ 1/2 (#61 item 1), the PLO tab's PLO5 drops the PLO4
-        // hi-lo table and PLO4 Hi-Lo brings it back, alone (#61 item 2)
+        // reached through the lobby's filters: the all tab's 1/2 keeps 6+ 1/2, the PLO tab's PLO5 drops the PLO4
+        // hi-lo table and PLO4 Hi-Lo brings it back, alone
         [Fact]
         public void AHiLoAllInsChancesCountTheLowHalfOfEachBoard()
         {
@@ -228,7 +228,7 @@ namespace Tests
                 // the big blind's turn runs 15 seconds; the player does nothing. On the flop the time bank button shows halfway
                 // through the turn; tapped (before the screen, whose printing takes time), the bank starts when the clock runs out
                 "wait 23", "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goPlayState/_timeBankBtn", "screen", "wait 9", "screen",
-                // leaving in the middle of the hand asks first (#41 item 3: the seat plays in the hand)
+                // leaving in the middle of the hand asks first (the seat plays in the hand)
                 "click table0/_leaveButton", "wait 1", "screen"));
             var parts = screen.Split("RumManager");
             // timed out, the player checked: the blinds stay as they were and the flop comes to the player (check or bet)

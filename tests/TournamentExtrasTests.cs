@@ -22,7 +22,7 @@ namespace Tests
 
         private static string Table(string screen) => screen.Substring(screen.LastIndexOf("NHPLOGameTable(Clone)"));
 
-        // #12.3: the player goes all-in and is knocked out; the tournament allows one re-entry, so the prize popup offers it,
+        // the player goes all-in and is knocked out; the tournament allows one re-entry, so the prize popup offers it,
         // the re-entry popup gives the entries used and the ticket left, and its confirm buys the re-entry with that ticket
         // and seats the player at the table again, with the start chips, against the house that kept its stack.
         [Fact]
@@ -43,7 +43,7 @@ namespace Tests
             Assert.Matches(new Regex("_textName \"House\"\n *_textChips \"1[0-9],"), table);
         }
 
-        // #12.3 from the lobby: the knocked-out player starts the game again; the log-in's tournament list says the player is
+        // from the lobby: the knocked-out player starts the game again; the log-in's tournament list says the player is
         // out, so the satellite's information (its detail with the table's stacks) offers to register again, which opens the satellite re-entry popup; its confirm
         // buys the re-entry with the ticket left, and the registration's "enter" seats the player at the table again.
         [Fact]

@@ -35,7 +35,7 @@ namespace Tests
             return all.ToArray();
         }
 
-        // Job 4: entering a running tournament seats the player at its table with the start chips, against the house
+        // Entering a running tournament seats the player at its table with the start chips, against the house
         // player, and the first hand is dealt at the level's blinds (the player's hole cards, a Hold'em game's): the player's turn.
         // The tournament's detail, opened from the table, reads the table: the two players (their equal stacks share the
         // rank, as at the table), its level's blinds and the next ones, its first prize; its players tab lists the house
@@ -75,7 +75,7 @@ namespace Tests
             Assert.Contains("popup_instantiate_fullscreen_W_OnlineSatellite_Information(Clone)", screens[^2]);
         }
 
-        // Job 10: the tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next
+        // The tournament's pushes drawn at the table (level and the next one, players left, rank, prize, the next
         // break); then the player bets the pot on every street, the house calls, and the all-in knocks the house out (the
         // dealer's shuffle is seeded, so the pot is never split): the prize popup gives the player's place among the two, the
         // ticket won by its name and the player knocked out, the header the place; the me tab's tournaments list the place and
@@ -113,12 +113,12 @@ namespace Tests
             Assert.Contains("_textName \"Player100001\"", mine.Substring(mine.LastIndexOf("HandHistory(Clone)")));
         }
 
-        // #14.9: a club sit-and-go starts at its table (the notice of its start shows first) and, its only table, is the final
+        // a club sit-and-go starts at its table (the notice of its start shows first) and, its only table, is the final
         // table: the final table's popup lists the two players and their stacks. The player bets the pot on every street
         // and (the shuffle is seeded) wins the all-in: the tournament is over, and the result popup lists the places, the
-        // winner paid the pool the lobby lists: the one buy-in taken (90; the house player's seat is none) (#42 item 1).
-        // The result closed, the me tab's tournaments list the prize as the result reads it (#60 item 1) and open the hand in
-        // the hand history's nine seats (the sit-and-go's table size, #56 item 2).
+        // winner paid the pool the lobby lists: the one buy-in taken (90; the house player's seat is none).
+        // The result closed, the me tab's tournaments list the prize as the result reads it and open the hand in
+        // the hand history's nine seats (the sit-and-go's table size).
         [Fact]
         public void AClubSitAndGoPlaysItsFinalTableToItsResult()
         {
@@ -145,7 +145,7 @@ namespace Tests
             Assert.Contains("_winTypeText \"Wins 2,000\"", hand);
         }
 
-        // #42 item 5: a club sit-and-go lost to the house player (the shuffle is seeded: the house wins the all-in) ends, as
+        // a club sit-and-go lost to the house player (the shuffle is seeded: the house wins the all-in) ends, as
         // a sit-and-go has no re-entry: the result popup lists the house first with the pool; the club's games no longer
         // list it.
         [Fact]
@@ -162,7 +162,7 @@ namespace Tests
             Assert.DoesNotContain("_label \"Friday SNG\"", list);
         }
 
-        // #14.10: the information's prize pool is the buy-ins taken (none before the registration). The player folds the first
+        // the information's prize pool is the buy-ins taken (none before the registration). The player folds the first
         // hand after the first level's time: the table breaks (with its count-down). The host stops its running sit-and-go
         // from the table's host settings: the stopped popup gives the prize pool shared out, and the result that follows
         // lists the players left by their stacks.

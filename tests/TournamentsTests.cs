@@ -16,7 +16,7 @@ namespace Tests
             return dir;
         }
 
-        // Job 1: the online satellites of stage 1, listed from the server's tournaments (two of them, both free).
+        // The online satellites of stage 1, listed from the server's tournaments (two of them, both free).
         [Fact]
         public void SatelliteTabListsTheStageTournaments()
         {
@@ -27,10 +27,10 @@ namespace Tests
             Assert.Contains("_tour_eligible_text \"Free\"", screen);
         }
 
-        // Job 2: a tap on a listed satellite opens its information with the tournament's tabs: the detail gives its state and
+        // A tap on a listed satellite opens its information with the tournament's tabs: the detail gives its state and
         // time, the prizes tab its prize by name, the satellites tab the event its ticket enters (a tap opens its information)
         // and the satellites that lead to it; the closes take the popups away. The final's prizes tab (its row the third, after
-        // stage 1's two) lists the T-dollars its winner is paid, as its prize reads (#42 item 1).
+        // stage 1's two) lists the T-dollars its winner is paid, as its prize reads.
         [Fact]
         public void TappingASatelliteOpensItsInformation()
         {
@@ -58,7 +58,7 @@ namespace Tests
             Assert.DoesNotContain("OnlineSatellite_Information(Clone)", screens[^1]);
         }
 
-        // Job 5: the passport tab lists the live events from the server (three, and the list's last row shows nothing); a tap
+        // The passport tab lists the live events from the server (three, and the list's last row shows nothing); a tap
         // opens the event's detail. A member (by a coupon) with no T-dollars who asks to register is told the buy-in is short
         // (the register button stays off); with T-dollars from another coupon the registration first stops at the identity
         // check, which the player then sends from its prompt (the review verifies it); reopened, the event registers (the
@@ -135,7 +135,7 @@ namespace Tests
 
         private const string Keypad = "popup_instantiate_layer_bottom_ralverel_redeem_keypad(Clone)";
 
-        // Job 3: a free satellite is registered for from its information (the registration popup confirms it, the players tab,
+        // A free satellite is registered for from its information (the registration popup confirms it, the players tab,
         // opened once while it was empty, lists the player with the start chips, the blinds tab lists the levels on its first
         // view and when opened again, and the information offers to unregister), and the unregistration is confirmed and done.
         [Fact]
@@ -156,7 +156,7 @@ namespace Tests
             Assert.Contains("_regist_btn [button]", screen);
         }
 
-        // Job 7: the server's lucky draw is offered at log-in and entered; a coupon typed on the me tab: an unknown code is
+        // The server's lucky draw is offered at log-in and entered; a coupon typed on the me tab: an unknown code is
         // refused under the field, the server's welcome code gives its ticket in the reward popup. A friend who joins with
         // the player's user ID as referral code (after one naming no player, refused) opens the first refer-a-friend step (of
         // three, the last a gift card), which the player then claims; with two more friends the gift card is claimed too, to
@@ -207,7 +207,7 @@ namespace Tests
             Assert.Matches("_currency_stage_2_tickets_text \\[button\\]\r?\n *_text \"3\"", screen.Substring(screen.LastIndexOf("RumManager")));
         }
 
-        // Job 6: the satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave;
+        // The satellite tab's "my tickets" lists the tickets the account holds (here the stage 2 ticket a coupon gave;
         // the T-dollar coupon's reward reads as its sum); on the me tab a tap on the stage 2 tickets lists the stage tickets and
         // that ticket's history, one on the T-dollars their history; a member redeems T$1,000 of them (the keypad first asks
         // for at least T$100; the redeem first stops at the identity check, which the player sends from its prompt and the
@@ -267,7 +267,7 @@ namespace Tests
             Assert.Matches("_filter\n *_button \\[button\\]\n *_text \"Redeemed\"", redeems);
         }
 
-        // Job 8: after registering for a satellite, the me tab's hand history (my tournaments) counts it as played and lists
+        // After registering for a satellite, the me tab's hand history (my tournaments) counts it as played and lists
         // it in progress; the in-the-money switch then leaves the list empty, as no tournament has paid yet.
         [Fact]
         public void MyTournamentsListTheEnteredTournament()

@@ -41,7 +41,7 @@ namespace Tests
 
         private static string[] With(string[] first, params string[] more) => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(first, more));
 
-        // job 15: the union button of the club that created an approved union opens the union's main screen (its name,
+        // the union button of the club that created an approved union opens the union's main screen (its name,
         // ID and counts, the master club's menus with disband, not leave); its club list holds the club, whose detail
         // shows its ID and master
         [Fact]
@@ -58,7 +58,7 @@ namespace Tests
             Assert.Matches(@"Club_List_Detail_Union\(Clone\)[\s\S]*_clubNameText ""MyClub""\s+_clubIDText ""ID: 101002""[\s\S]*_clubMasterNameText ""Player100001 ", parts[2]);
         }
 
-        // job 15: the master club's member search lists the members of the union's clubs (the master, in "MyClub"); a search
+        // the master club's member search lists the members of the union's clubs (the master, in "MyClub"); a search
         // that matches no one empties it; the union data lists the union's clubs with their figures, and its club filter
         // offers all clubs and each club by name (choosing "MyClub" shows it in the filter)
         [Fact]
@@ -78,7 +78,7 @@ namespace Tests
             Assert.Contains("_filterText \"MyClub\"", parts[3]);
         }
 
-        // job 15: the master approves the club that applied (the union then counts two clubs and lists both); on that
+        // the master approves the club that applied (the union then counts two clubs and lists both); on that
         // club's detail it suspends the club (the toggle turns on, the list marks it), lets it create union tables, and
         // removes it by typing its ID (a wrong ID is refused with its message): the list then holds only the master's club
         [Fact]
@@ -105,7 +105,7 @@ namespace Tests
             Assert.DoesNotContain("Club_List_Detail_Union", parts[5]);
         }
 
-        // jobs 15 and 16: once the applicant is approved, the master's new leaderboard can be the union's: its clubs are
+        // once the applicant is approved, the master's new leaderboard can be the union's: its clubs are
         // chosen from the union's clubs (all chosen at first); choosing only "OtherClub" shows it on the form. Then a member
         // club's master sees the union's main screen without the master club's menus, with leave; leaving with an ID that
         // is not its union's is refused, with the union's ID it leaves; the union's master then sees one club and
