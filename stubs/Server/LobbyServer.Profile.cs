@@ -1,4 +1,4 @@
-// Stand-in for the game's lobby server: the profile, settings, career, inbox and notification requests (issue 10).
+// Stand-in for the game's lobby server: the profile, settings, career, inbox and notification requests.
 using System;
 using System.Collections.Generic;
 using System.Linq;

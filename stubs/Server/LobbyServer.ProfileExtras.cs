@@ -1,4 +1,4 @@
-// Stand-in for the game's lobby server: the invite-and-earn event (issue 12, job 47). With --invite-earn BRAND a brand's
+// Stand-in for the game's lobby server: the invite-and-earn event. With --invite-earn BRAND a brand's
 // event runs until the house club's tournament starts: a home banner opens its page, and the starting chips a player takes
 // into that tournament grow with each invited friend who holds a membership.
 using System;
