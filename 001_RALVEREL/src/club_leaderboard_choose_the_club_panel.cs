@@ -194,8 +194,7 @@ namespace RALVEREL
                         lists_.RemoveAt(i);
                     }
                 }
-                int num = idx + 1;
-                idx = num;
+                idx++;
             }
             // This takes away every duplicate dropped since the last reset, not only those from
             // this page.
@@ -227,12 +226,12 @@ namespace RALVEREL
             // appended at the end.
             if (total_cnt_ > this._lists.Count)
             {
-                int num2 = total_cnt_ - this._lists.Count;
-                int num3 = this._lists.Count;
-                LeaderboardChooseTheClubs.ExpandableModel[] localModels = new LeaderboardChooseTheClubs.ExpandableModel[num2];
-                for (int k = 0; k < num2; k++)
+                int add_cnt = total_cnt_ - this._lists.Count;
+                int first_idx = this._lists.Count;
+                LeaderboardChooseTheClubs.ExpandableModel[] localModels = new LeaderboardChooseTheClubs.ExpandableModel[add_cnt];
+                for (int k = 0; k < add_cnt; k++)
                 {
-                    localModels[k] = this.CreateModelFromPk(num3 + k, start_idx_, ref lists_);
+                    localModels[k] = this.CreateModelFromPk(first_idx + k, start_idx_, ref lists_);
                 }
                 this._lists.InsertRange(this._lists.Count, localModels);
                 if (base.InsertAtIndexSupported)
@@ -247,11 +246,11 @@ namespace RALVEREL
             }
             else if (total_cnt_ < this._lists.Count)
             {
-                int num4 = this._lists.Count - total_cnt_;
-                this._lists.RemoveRange(this._lists.Count - num4, num4);
+                int remove_cnt = this._lists.Count - total_cnt_;
+                this._lists.RemoveRange(this._lists.Count - remove_cnt, remove_cnt);
                 if (base.RemoveFromIndexSupported)
                 {
-                    base.RemoveItems(base.GetItemsCount() - num4, num4, false, true);
+                    base.RemoveItems(base.GetItemsCount() - remove_cnt, remove_cnt, false, true);
                     return;
                 }
                 base.ResetItems(this._lists.Count);
