@@ -191,7 +191,7 @@ namespace RALVEREL
         protected override BaseItemViewsHolder CreateViewsHolder(int itemIndex)
         {
             var instance = new BaseItemViewsHolder();
-            instance.Init(_Params.ItemPrefab, _Params.Content, itemIndex, allowReinitOnRecycleIfAlreadyUsed: true);
+            instance.Init(_Params.ItemPrefab, _Params.Content, itemIndex, activateRootGameObject: true);
 
             return instance;
         }

@@ -705,7 +705,7 @@ namespace RALVEREL
 		protected override BaseItemViewsHolder CreateViewsHolder(int itemIndex)
 		{
 			var instance = new BaseItemViewsHolder();
-			instance.Init(_Params.ItemPrefab, _Params.Content, itemIndex, active: true, collectViewReferences: true);
+			instance.Init(_Params.ItemPrefab, _Params.Content, itemIndex, activateRootGameObject: true, callCollectViews: true);
 			return instance;
 		}
 

@@ -308,7 +308,7 @@ namespace RALVEREL
         {
             var temp_model = GetModel(itemIndex);
             RALVEREL.LeaderboardPlayerMain.BaseVH instance = new RALVEREL.LeaderboardPlayerMain.BaseVH();
-            instance.Init(_Params.ItemPrefab, _Params.Content, itemIndex, createImmediately: true, collectSupportedParamNames: true);
+            instance.Init(_Params.ItemPrefab, _Params.Content, itemIndex, activateRootGameObject: true, callCollectViews: true);
             instance._parent = this;
             return instance;
         }

@@ -24,12 +24,9 @@ namespace Com.TheFallenGames.OSA.Core
             if (callCollectViews) CollectViews();
         }
 
-        // The game names these options in several ways (active/collectViewReferences, createImmediately,
-        // collectSupportedParamNames, allowReinitOnRecycleIfAlreadyUsed): one method takes all the names.
-        public virtual void Init(RectTransform rootPrefab, RectTransform parent, int itemIndex = -1, bool activateRootGameObject = true, bool callCollectViews = true,
-            bool active = true, bool collectViewReferences = true, bool createImmediately = true, bool collectSupportedParamNames = true, bool allowReinitOnRecycleIfAlreadyUsed = false)
+        public virtual void Init(RectTransform rootPrefab, RectTransform parent, int itemIndex = -1, bool activateRootGameObject = true, bool callCollectViews = true)
         {
-            Init(rootPrefab.gameObject, parent, itemIndex, activateRootGameObject && active, callCollectViews && collectViewReferences);
+            Init(rootPrefab.gameObject, parent, itemIndex, activateRootGameObject, callCollectViews);
         }
 
         public virtual void CollectViews() { }
