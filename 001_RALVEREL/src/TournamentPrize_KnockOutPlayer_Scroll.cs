@@ -90,7 +90,7 @@ namespace RALVEREL
 				}
 			}
 			if( old_cnt_ != _lists.Count )
-				ResetItems( _lists.Count, refreshVisibleItems: false, contentPanelEndEdgeStationary: false );
+				ResetItems( _lists.Count, keepVelocity: false, contentPanelEndEdgeStationary: false );
 		}
 
 		private void UpdateListItem( BaseItemViewsHolder item_, int idx_ )

@@ -60,7 +60,7 @@ namespace RALVEREL
             // Restores the three-page window, e.g. 10 rows per page gives 30.
             _sended_page_cnt = _c_cl_page_count * 3;
             _lists.Clear();
-            ResetItems(0, keepPosition: false, contentPanelEndEdgeStationary: true);
+            ResetItems(0, keepVelocity: false, contentPanelEndEdgeStationary: true);
         }
 
         public void SendUpdate(bool init_yn_)

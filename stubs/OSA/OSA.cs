@@ -20,7 +20,7 @@ namespace Com.TheFallenGames.OSA.Core
         double GetItemRealInsetFromParentStart(RectTransform withRoot);
         int GetItemsCount();
         double GetNormalizedPosition();
-        void ResetItems(int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false, bool keepPosition = false, bool refreshVisibleItems = true);
+        void ResetItems(int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false);
         void InsertItems(int index, int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false);
         void RemoveItems(int index, int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false);
     }
@@ -102,8 +102,7 @@ namespace Com.TheFallenGames.OSA.Core
         // ---- counts
         public int GetItemsCount() => _itemsCount;
 
-        // keepPosition and refreshVisibleItems are names some callers give; every item is remade either way
-        public virtual void ResetItems(int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false, bool keepPosition = false, bool refreshVisibleItems = true)
+        public virtual void ResetItems(int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false)
             => ChangeItemsCount(ItemCountChangeMode.RESET, itemsCount, -1, contentPanelEndEdgeStationary, keepVelocity);
 
         public virtual void InsertItems(int index, int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false)
