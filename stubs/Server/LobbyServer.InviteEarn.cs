@@ -16,9 +16,9 @@ namespace Server
         /// <summary>Starting chips each invited friend with a membership adds.</summary>
         public const int InviteEarnChipsPerFriend = 1000;
 
-        partial void RegisterProfileExtras();
+        partial void RegisterInviteEarn();
 
-        partial void RegisterProfileExtras()
+        partial void RegisterInviteEarn()
         {
             On(lcs_msg.Refer_Friend_Event_Bahama_Get_REQ, InviteEarnGet);
             lock (_state)

@@ -54,7 +54,7 @@ namespace Server
             RegisterAgents();
             RegisterTourExtras();
             RegisterClubGames();
-            RegisterProfileExtras();
+            RegisterInviteEarn();
             RegisterRing();
             RegisterLeaderboards();
             RegisterClubData();
