@@ -89,13 +89,13 @@ namespace RALVEREL
         /// <summary>Basis points as a percentage: 1234 gives "12.34%".</summary>
         public static string DisplayPercent(ushort bps_)
         {
-            return ((decimal)bps_ / 100m).ToString("0.##", _inv) + "%";
+            return (bps_ / 100m).ToString("0.##", _inv) + "%";
         }
 
         /// <summary>Thousandths of a percent: 12345 gives "12.345%".</summary>
         public static string Display5DigitPercent(long percent_)
         {
-            return ((decimal)percent_ / 1000m).ToString("0.###", _inv) + "%";
+            return (percent_ / 1000m).ToString("0.###", _inv) + "%";
         }
 
         /// <summary>A whole amount as the plain digits a keypad's input holds, without separators: 1234 gives "1234".</summary>
@@ -219,7 +219,7 @@ namespace RALVEREL
             clean = clean.Trim();
             if (clean.Length == 0) return 0;
             if (!decimal.TryParse(clean, NumberStyles.Float, _inv, out decimal v)) return 0;
-            return (long)decimal.Truncate(v * (decimal)GetExchangeValue(currency_, symbol_));
+            return (long)decimal.Truncate(v * GetExchangeValue(currency_, symbol_));
         }
 
         /// <summary>Chips of a table: tournament chips as whole numbers, ring chips as club money.</summary>

@@ -793,7 +793,7 @@ namespace Server
             _e_err_t err = TourErr(s_, t);
             s_.Link.Send(new lcs_club.P_Club_Multiday_Day1_Start_RES { err_cd = err, club_no = req.club_no, union_no = req.union_no, tour_no = req.tour_no, s_idx = req.s_idx, page_size = req.page_size, view_uid = req.view_uid }, req.request_uid);
             if (err != _e_err_t.no_error) return;
-            List<lcs._s_club_game_data> rows = GameListInfo(t.ClubNo, 0, 0, 0, true).datas.Where(g => t.MultidayNo != 0 && g.table_no == 0 && g.multiday_no == t.MultidayNo && ((Tour._e_multiday_step)g.mutiday_step).GetDay() == 1).ToList();
+            List<lcs._s_club_game_data> rows = GameListInfo(t.ClubNo, 0, 0, 0, true).datas.Where(g => t.MultidayNo != 0 && g.table_no == 0 && g.multiday_no == t.MultidayNo && g.mutiday_step.GetDay() == 1).ToList();
             s_.Link.Send(new lcs_club.P_Club_Multiday_Day1_Update_INFO { err_cd = _e_err_t.no_error, club_no = req.club_no, union_no = req.union_no, tour_no = req.tour_no, s_idx = req.s_idx, page_size = req.page_size, view_uid = req.view_uid,
                 total_cnt = rows.Count, datas = rows.Skip(Math.Max(0, req.s_idx)).Take(req.page_size > 0 ? req.page_size : rows.Count).ToList() });
         }
