@@ -1371,8 +1371,8 @@ namespace Server
             {
                 hands = games.Sum(g => g.Hands),
                 winnings = games.Sum(g => g.Winnings),
-                send_out = trades.Where(x => x.Type == 1).Sum(x => x.Amount),
-                claim_back = trades.Where(x => x.Type == 2).Sum(x => x.Amount),
+                send_out = trades.Where(x => x.Type == (byte)_e_trade.send_out).Sum(x => x.Amount),
+                claim_back = trades.Where(x => x.Type == (byte)_e_trade.claim_back).Sum(x => x.Amount),
             };
         }
 
