@@ -216,8 +216,7 @@ namespace hs_network
             relay_session s = new relay_session(this, gc_key_);
             s._handler.init(s, s, _is_mobile, _check_alive);
             // The game server's address comes as text from GS_Info_RES; a host name is looked up.
-            System.Net.IPAddress literal;
-            s._handler.set_sv_info(ip_, port_, !System.Net.IPAddress.TryParse(ip_, out literal));
+            s._handler.set_sv_info(ip_, port_, !System.Net.IPAddress.TryParse(ip_, out _));
             lock (_sessions)
             {
                 _sessions[gc_key_] = s;

@@ -180,10 +180,9 @@ namespace Server
             if (!Read(req, po_)) return;
             int grant;
             Account a;
-            TableConf conf;
             bool ok = _state.GcKeys.TryGetValue((c_.GcKey, req.userNo), out grant) && (grant == req.tableNo || req.tour_no != 0)
                 && _state.Accounts.TryGetValue(req.userNo, out a) && a.OtpSessionKey == req.otp_login_session_key
-                && (req.tour_no != 0 ? _state.Tournaments.ContainsKey(req.tour_no) : _state.Tables.TryGetValue(req.tableNo, out conf));
+                && (req.tour_no != 0 ? _state.Tournaments.ContainsKey(req.tour_no) : _state.Tables.TryGetValue(req.tableNo, out _));
             Send(c_, new gcs_conn.P_Connect_RES { err_cd = ok ? _e_err_t.no_error : _e_err_t.not_login }, req.request_uid);
             if (!ok) return;
 
@@ -625,8 +624,7 @@ namespace Server
 
         private void TimeOut(Table t_, Seat s_)
         {
-            long call;
-            uint f = Buttons(t_, s_, out call);
+            uint f = Buttons(t_, s_, out _);
             Act(t_, s_, (f & (uint)_e_select_flag.CO_BTN_CHECK) != 0 ? (uint)_e_select_flag.CO_BTN_CHECK : (uint)_e_select_flag.CO_BTN_FOLD, 0);
         }
 

@@ -380,7 +380,7 @@ namespace Server
         {
             var req = new lcs_club.P_Club_Send_Out_Pretest_REQ();
             if (!Read(req, po_)) return;
-            var list = TradeTargets(s_, req.club_no, req.user_no_list, out Club c, out _e_err_t err);
+            var list = TradeTargets(s_, req.club_no, req.user_no_list, out _, out _e_err_t err);
             s_.Link.Send(new lcs_club.P_Club_Send_Out_Pretest_RES { err_cd = err, club_no = req.club_no, list = list ?? new List<lcs._s_club_member_sel>() }, req.request_uid);
         }
 
@@ -388,7 +388,7 @@ namespace Server
         {
             var req = new lcs_club.P_Club_Claim_Back_Pretest_REQ();
             if (!Read(req, po_)) return;
-            var list = TradeTargets(s_, req.club_no, req.user_no_list, out Club c, out _e_err_t err);
+            var list = TradeTargets(s_, req.club_no, req.user_no_list, out _, out _e_err_t err);
             s_.Link.Send(new lcs_club.P_Club_Claim_Back_Pretest_RES { err_cd = err, club_no = req.club_no, list = list ?? new List<lcs._s_club_member_sel>() }, req.request_uid);
         }
 

@@ -534,8 +534,7 @@ namespace Server
         {
             var req = new lcs_club.P_Club_Lounge_Join_INFO();
             if (!Read(req, po_)) return;
-            _e_err_t err;
-            if (req.is_join && MemberClub(s_, req.club_no, out err) != null) _lounge[s_] = req.club_no;
+            if (req.is_join && MemberClub(s_, req.club_no, out _) != null) _lounge[s_] = req.club_no;
             else if (!req.is_join && _lounge.TryGetValue(s_, out int n) && n == req.club_no) _lounge.Remove(s_);
         }
         #endregion

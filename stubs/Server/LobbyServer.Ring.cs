@@ -35,7 +35,7 @@ namespace Server
         {
             var req = new lcs_club.P_Club_Templ_List_REQ();
             if (!Read(req, po_)) return;
-            Club c = MasterClub(s_, req.club_no, out _e_err_t err);
+            Club c = MasterClub(s_, req.club_no, out _);
             if (c != null && _operatorTemplatesGiven.Add(c.ClubNo))
                 foreach ((_e_si_no si, lcs._s_club_rg_templ r) in OperatorRingTemplates())
                     SaveTemplate(c, true, 0, new ClubTemplate { SiNo = (ushort)si, Ring = r });
