@@ -306,8 +306,7 @@ namespace RALVEREL
         /// <summary>Signed result with a colour: green for a win, red for a loss.</summary>
         public static string DisplayWinLoseGame(bool is_tour_, int club_no_, long amount_)
         {
-            string str = DisplayGameChip(is_tour_, club_no_, amount_);
-            return WinLoseColor(amount_, str);
+            return WinLoseColor(amount_, DisplayGameChip(is_tour_, club_no_, amount_));
         }
 
         public static string DisplayWinLoseCash(int club_no_, long amount_)

@@ -72,8 +72,7 @@ namespace Server
                     int used;
                     while (0 < (used = _recv.EndReadWaiting()))
                     {
-                        byte[] p = (byte[])_recv.recvPacketData.ToArray(typeof(byte));
-                        Dispatch(p);
+                        Dispatch((byte[])_recv.recvPacketData.ToArray(typeof(byte)));
                     }
                     if (used < 0)
                     {
