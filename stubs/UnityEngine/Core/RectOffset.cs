@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.RectOffset (needed by uGUI's LayoutGroup.padding; written by the "ui" helper for core to fold in).
+// Stand-in for UnityEngine.RectOffset (needed by uGUI's LayoutGroup.padding).
 using System;
 
 namespace UnityEngine
