@@ -64,7 +64,7 @@ namespace RALVEREL
             return DateTime.SpecifyKind(_epoch.AddSeconds(secs).AddMinutes(timezone_minute_), DateTimeKind.Unspecified);
         }
 
-        /// <summary>Server "now" in local clock time.</summary>
+        /// <summary>The local clock's now, against which server times turned to local time (ToLocalTime) are measured.</summary>
         static DateTime Now => DateTime.Now;
 
         public static short GetLocalTimeZoneMinute()

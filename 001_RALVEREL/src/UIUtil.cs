@@ -295,7 +295,7 @@ namespace RALVEREL
                 SetSizeDeltaY(item_.GetComponent<RectTransform>(), h);
         }
 
-        /// <summary>Sets the text; a text longer than <paramref name="max_length_"/> characters loses best fit limits and wraps.</summary>
+        /// <summary>A text longer than <paramref name="max_length_"/> characters wraps and its rect takes the text's height; a shorter one stays on one line.</summary>
         public static void ResizeTextByStringLength(Text text_, int max_length_)
         {
             if (text_ == null) return;
