@@ -70,7 +70,7 @@ namespace RALVEREL
 			{
 				// Clear expand prepare.
 				var resetToDefault = false;
-				RequestChangeItemSizeAndUpdateLayout(_expand_item_idx, Params.DefaultItemSize, resetToDefault);
+				RequestChangeItemSizeAndUpdateLayout(_expand_item_idx, Parameters.DefaultItemSize, resetToDefault);
 				_expand_item_idx = -1;
 			}
 
@@ -120,7 +120,7 @@ namespace RALVEREL
 			{
 				// Clear expand prepare.
 				var resetToDefault = false;
-				RequestChangeItemSizeAndUpdateLayout(_expand_item_idx, Params.DefaultItemSize, resetToDefault);
+				RequestChangeItemSizeAndUpdateLayout(_expand_item_idx, Parameters.DefaultItemSize, resetToDefault);
 				_expand_item_idx = -1;
 			}
 
@@ -490,7 +490,7 @@ namespace RALVEREL
 		float GetModelCurrentSize(ClientModel model)
 		{
 			float toSize = GetModelExpandedSize();
-			return Mathf.Lerp(Params.DefaultItemSize, toSize, model.ExpandedAmount);
+			return Mathf.Lerp(Parameters.DefaultItemSize, toSize, model.ExpandedAmount);
 		}
 
 		/// <summary>
@@ -563,7 +563,7 @@ namespace RALVEREL
 				ForceStopAnimation(ref _ContractCollapseAnimation);
 			}
 
-			ExpandCollapseAnimationState state = new ExpandCollapseAnimationState(Params.UseUnscaledTime, AnimationFunctionType.EaseInOutCubic);
+			ExpandCollapseAnimationState state = new ExpandCollapseAnimationState(Parameters.UseUnscaledTime, AnimationFunctionType.EaseInOutCubic);
 			state.initialExpandedAmount = model_.ExpandedAmount;
 			state.duration = EXPAND_COLLAPSE_ANIM_DURATION;
 			state.itemIndex = item_idx_;
@@ -583,7 +583,7 @@ namespace RALVEREL
 				ForceStopAnimation(ref _ExpandCollapseAnimation);
 			}
 
-			ExpandCollapseAnimationState state = new ExpandCollapseAnimationState(Params.UseUnscaledTime, AnimationFunctionType.EaseInOutCubic);
+			ExpandCollapseAnimationState state = new ExpandCollapseAnimationState(Parameters.UseUnscaledTime, AnimationFunctionType.EaseInOutCubic);
 			state.initialExpandedAmount = model_.ExpandedAmount;
 			state.duration = EXPAND_COLLAPSE_ANIM_DURATION;
 			state.itemIndex = item_idx_;
@@ -614,7 +614,7 @@ namespace RALVEREL
 			{
 				// Clear expand prepare.
 				bool resetToDefault = false;
-				RequestChangeItemSizeAndUpdateLayout(item_idx_, Params.DefaultItemSize, resetToDefault);
+				RequestChangeItemSizeAndUpdateLayout(item_idx_, Parameters.DefaultItemSize, resetToDefault);
 			}
 		}
 
@@ -673,7 +673,7 @@ namespace RALVEREL
 		protected override void Start()
 		{
 			// Set before base.Start so OSA starts with the gallery effect turned off.
-			Params.effects.Gallery.OverallAmount = 0;
+			Parameters.effects.Gallery.OverallAmount = 0;
 			base.Start();
 		}
 

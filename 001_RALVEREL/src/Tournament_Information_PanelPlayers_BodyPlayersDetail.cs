@@ -134,7 +134,7 @@ namespace RALVEREL
 
     protected override void Start()
     {
-      Params.effects.Gallery.OverallAmount = 0.0f;
+      Parameters.effects.Gallery.OverallAmount = 0.0f;
 
       base.Start();
     }

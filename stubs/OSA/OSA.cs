@@ -32,7 +32,6 @@ namespace Com.TheFallenGames.OSA.Core
         [SerializeField] protected TParams _Params;
 
         public TParams Parameters => _Params;
-        protected TParams Params => _Params;
         public BaseParams BaseParameters => _Params;
         public RectTransform Content => _Params?.Content;
 
