@@ -67,7 +67,7 @@ namespace RALVEREL {
 
 			// Lame sorting
 			header_AVH.root.SetAsLastSibling ();
-			header_AVH.name = "Header" + i;
+			header_AVH.root.name = "Header" + i;
 
 			// Put it in position. I say in position because it's not the actual place the item will have, since it will depend on the
 			// current pos/rotation of its direct parent (transform.SetParent doesn't work instantly)

@@ -8,12 +8,6 @@ namespace Com.TheFallenGames.OSA.Core
         public RectTransform root;
         public int ItemIndex { get; set; }
 
-        public string name
-        {
-            get => root != null ? root.name : null;
-            set { if (root != null) root.name = value; }
-        }
-
         // Makes the root by copying the prefab under parent, then collects the views.
         public virtual void Init(GameObject rootPrefabGO, RectTransform parent, int itemIndex = -1, bool activateRootGameObject = true, bool callCollectViews = true)
         {
