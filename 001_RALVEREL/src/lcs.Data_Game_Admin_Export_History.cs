@@ -8,7 +8,7 @@ namespace RALVEREL
             {
                 // Every record in this file sets the same packet type. The value comes from the
                 // shared encoder enum and is set in the constructor so it exists before any write.
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
                 // Strings start as empty rather than null. is_same and the writers therefore see a
                 // value even when a field was never assigned.
                 date = "";
@@ -126,7 +126,7 @@ namespace RALVEREL
         {
             public P_Data_Game_RG_Rank()
             {
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
                 // ud is created up front because ReadContent, WriteContent and is_same all call
                 // into it directly. If it were null, those calls would throw instead of returning
                 // false.
@@ -183,7 +183,7 @@ namespace RALVEREL
         {
             public P_Data_Game_TG_Rank()
             {
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
                 ud = new lcs_base.P_User_Data_A();
 
                 // auto_register_tour_name starts empty so the wide-string write always gets a
@@ -241,7 +241,7 @@ namespace RALVEREL
         {
             public P_Export_History()
             {
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
                 request_user_id = "";
                 request_nickname = "";
                 email = "";
@@ -348,7 +348,7 @@ namespace RALVEREL
             {
                 // There are no reference fields, so nothing else needs setting up. Unset counts
                 // read and write as zero.
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
             }
 
             public _e_club_game_type2 game_type;
@@ -390,7 +390,7 @@ namespace RALVEREL
         {
             public P_Admin_Game_Info()
             {
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
                 name = "";
                 // Both strings start empty so the wide-string writes always have a value.
                 satellite_top_name = "";
@@ -494,7 +494,7 @@ namespace RALVEREL
         {
             public P_Union_Credit_Mebmer()
             {
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
                 // All six strings start empty so a record written before it is filled still
                 // carries each field.
                 club_name = "";
@@ -577,7 +577,7 @@ namespace RALVEREL
         {
             public P_Career_Game()
             {
-                this._pk_type = (hs_network._e_packet_type)5;
+                this._pk_type = hs_network._e_packet_type.pk_struct;
                 club_name = "";
                 game_name = "";
             }
