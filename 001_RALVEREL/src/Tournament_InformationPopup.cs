@@ -1005,7 +1005,7 @@ namespace RALVEREL
                 return false;
             }
 
-            if ((E_PANEL_TYPE)0 > data_ || E_PANEL_TYPE.MAX <= data_)
+            if (E_PANEL_TYPE.Detail > data_ || E_PANEL_TYPE.MAX <= data_)
             {
                 return false;
             }

@@ -201,7 +201,7 @@ namespace RALVEREL
 			/// <summary>
 			/// A zero cast of the error enum is the starting value until ReadContent overwrites it.
 			/// </summary>
-			public RALVEREL.ls._e_err_t err_cd = (RALVEREL.ls._e_err_t)0;
+			public RALVEREL.ls._e_err_t err_cd = RALVEREL.ls._e_err_t.no_error;
 			public int club_no = default(int);
 
 			public P_Club_Disband_RES()
@@ -329,7 +329,7 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Leave_Club_RES : global::hs_network.pk_encoder
 		{
-			public RALVEREL.ls._e_err_t err_cd = (RALVEREL.ls._e_err_t)0;
+			public RALVEREL.ls._e_err_t err_cd = RALVEREL.ls._e_err_t.no_error;
 			public int club_no = default(int);
 
 			public P_Club_Leave_Club_RES()
@@ -472,7 +472,7 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Edit_Currency_Symbol_RES : global::hs_network.pk_encoder
 		{
-			public RALVEREL.ls._e_err_t err_cd = (RALVEREL.ls._e_err_t)0;
+			public RALVEREL.ls._e_err_t err_cd = RALVEREL.ls._e_err_t.no_error;
 			public int club_no = default(int);
 			public _e_currency_symbol relay_prev_symbol = default(_e_currency_symbol);
 			public _e_currency_symbol curr_symbol = default(_e_currency_symbol);
@@ -712,7 +712,7 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Admin_Game_History_RES : global::hs_network.pk_encoder
 		{
-			public RALVEREL.ls._e_err_t err_cd = (RALVEREL.ls._e_err_t)0;
+			public RALVEREL.ls._e_err_t err_cd = RALVEREL.ls._e_err_t.no_error;
 			public int club_no = default(int);
 			public _e_gametype game_ty = default(_e_gametype);
 			public int s_idx = default(int);
@@ -943,7 +943,7 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Game_Result_Detail_RG_RES : global::hs_network.pk_encoder
 		{
-			public RALVEREL.ls._e_err_t err_cd = (RALVEREL.ls._e_err_t)0;
+			public RALVEREL.ls._e_err_t err_cd = RALVEREL.ls._e_err_t.no_error;
 			public long gc_key = default(long);
 			public int game_option_no = default(int);
 			public int s_idx = default(int);
@@ -1151,7 +1151,7 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Game_Result_Detail_TG_RES : global::hs_network.pk_encoder
 		{
-			public RALVEREL.ls._e_err_t err_cd = (RALVEREL.ls._e_err_t)0;
+			public RALVEREL.ls._e_err_t err_cd = RALVEREL.ls._e_err_t.no_error;
 			public long gc_key = default(long);
 			public int tour_no = default(int);
 			public int s_idx = default(int);
@@ -1373,7 +1373,7 @@ namespace RALVEREL
 		}	// end of P_Club_Admin_Gift_Membership_Log_REQ
 		public partial class P_Club_Admin_Gift_Membership_Log_RES : global::hs_network.pk_encoder
 		{
-			public RALVEREL.ls._e_err_t err_cd = (RALVEREL.ls._e_err_t)0;
+			public RALVEREL.ls._e_err_t err_cd = RALVEREL.ls._e_err_t.no_error;
 			public int club_no = default(int);
 			public string search = default(string);
 			public int s_idx = default(int);
