@@ -1356,7 +1356,7 @@ namespace RALVEREL
 				{
 					foreach(ushort cardVal in _data.cardList)
 					{
-						tableInfo.AddCommunityCard(_data.handIdx, (ushort)cardVal);
+						tableInfo.AddCommunityCard(_data.handIdx, cardVal);
 					}
 				}
 				

@@ -2154,9 +2154,9 @@ namespace RALVEREL
         // table info reset.
         tableInfo.ResetData();
         tableInfo.SetSINo(_pk.si_no);
-        tableInfo.SetTourType((tour._e_tour_type)_pk.tour_type);
-        tableInfo.SetGameType((_e_game_limit)_pk.gameLimitTy);
-        tableInfo.SetGameOptionType((_e_game_option)_pk.gameOptionTy);
+        tableInfo.SetTourType(_pk.tour_type);
+        tableInfo.SetGameType(_pk.gameLimitTy);
+        tableInfo.SetGameOptionType(_pk.gameOptionTy);
         tableInfo.SetBlindOptionNo(_pk.blind_option_no);
         tableInfo.SetName(_pk.table_name);
         tableInfo.Public_game_yn = !_pk.is_club_game;
@@ -2278,7 +2278,7 @@ namespace RALVEREL
         }
 
         // A game value of zero skips the redraw even though seat timers were already set above.
-        if ((byte)tableInfo.GetGame() != 0)
+        if (tableInfo.GetGame() != 0)
         {
           if (null != table)
           {
@@ -2336,7 +2336,7 @@ namespace RALVEREL
             break;
         }
 
-        if ((byte)tableInfo.GetGame() != 0)
+        if (tableInfo.GetGame() != 0)
         {
           if (null != table)
           {

@@ -10,7 +10,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo _info = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (_info == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         // Each handler drops its packet while the app is paused but still returns true, so a
         // paused app counts the packet as handled and not as an error.
         if (_info.IsAppPause()) return true;
@@ -28,7 +28,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo _info = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (_info == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (_info.IsAppPause()) return true;
         SeatInfo _seat_info = _info.GetSeatInfoByRealSeatIndex(_pk.seatIdx);
         if (_seat_info != null) {
@@ -55,7 +55,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         // Nothing is applied for this response. Only the table lookup can make it fail.
         tableInfoByGcKey.IsAppPause();
         return true;
@@ -66,7 +66,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey.SetBreakTime(true);
         tableInfoByGcKey.SetBreakEndTime(_pk.info.timer);
@@ -87,7 +87,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._tour_level_info = _pk;
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -96,7 +96,7 @@ namespace RALVEREL {
           (gameTable as NHPLOGameTable).DisplayInfo(false);
         // Level info is also pushed to any open Tournament_Infomation popup for this game key, so
         // an open info window refreshes without asking again.
-        FSMonoSingleton<PopupManager>.Instance.Publish<gcs_tco.P_TGM_Tour_Level_INFO>((BasePopupMonoBehaviour popup, gcs_tco.P_TGM_Tour_Level_INFO pk) => popup.ResDataInfo((hs_network.pk_encoder) pk, _gcKey), _pk, _gcKey, new PopupController.PopupType[1] {
+        FSMonoSingleton<PopupManager>.Instance.Publish<gcs_tco.P_TGM_Tour_Level_INFO>((BasePopupMonoBehaviour popup, gcs_tco.P_TGM_Tour_Level_INFO pk) => popup.ResDataInfo(pk, _gcKey), _pk, _gcKey, new PopupController.PopupType[1] {
           PopupController.PopupType.Tournament_Infomation
         });
         return true;
@@ -107,7 +107,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         // Only the late-registration fields of the stored tour data are updated in place.
         // GetTourDataInfo is not null-checked here, so TGM_Tour_Data_Info must have arrived first.
@@ -126,7 +126,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._tour_player_info = _pk;
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -141,7 +141,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._final_table_yn = _pk.is_final_table;
         // Whether this is the public final stage comes only from the satellite stage, and is
@@ -165,7 +165,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._tour_prize_info = _pk;
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -180,7 +180,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._tour_stack_info = _pk;
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -195,7 +195,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey.SetTourCurrentInfo(_pk);
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -210,7 +210,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._final_table_yn = true;
         tableInfoByGcKey._final_table_info = _pk;
@@ -230,7 +230,7 @@ namespace RALVEREL {
     public class TGM_Realtime_Result_Final_CMD : GsCommand<gcs_tco.P_TGM_Realtime_Result_Final_CMD> {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
-        if (tableInfoByGcKey == null) return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object) _gcKey);
+        if (tableInfoByGcKey == null) return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey.set_tg_Realtime_Result_Final_CMD(_pk);
         // The session is marked unused and the relay is disconnected before any popup is shown, so
@@ -250,12 +250,12 @@ namespace RALVEREL {
             tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_cancel_before_start").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (OnCloseMessageBox)((returnCode, callback_data_) => {
               if (returnCode == E_BUTTON_TYPE.Yes)
                 LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
-            }), (object) null, E_MESSAGEBOX_Size.Small);
+            }), null, E_MESSAGEBOX_Size.Small);
           else
             tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_min_player_cancel").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (OnCloseMessageBox)((returnCode, callback_data_) => {
               if (returnCode == E_BUTTON_TYPE.Yes)
                 LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
-            }), (object) null, E_MESSAGEBOX_Size.Small);
+            }), null, E_MESSAGEBOX_Size.Small);
         } else {
           // A stop by the host chooses its notice by game kind. A club game on day 1 of a multiday
           // event gets a plain notice with no close callback. Later days show the stopped popup
@@ -264,14 +264,14 @@ namespace RALVEREL {
           if (_pk.is_stop_by_host) {
             if (_pk.is_club_game) {
               if (tableInfoByGcKey.GetTourDataInfo().multiday_step.GetDay() == 1)
-                tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_mtt_stop"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_stop_day1s_player").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (OnCloseMessageBox) null, (object) null, E_MESSAGEBOX_Size.Small);
+                tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_mtt_stop"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_stop_day1s_player").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", null, null, E_MESSAGEBOX_Size.Small);
               else
                 tableInfoByGcKey.AddPopup_TournamentStopped(GlobalFunction.DisplayCash(tableInfoByGcKey.GetClubNo(), _pk.icm_prize_pool));
             } else if (tableInfoByGcKey.Public_game_yn)
               tableInfoByGcKey.AddPopup_PublicTournamentStopped(LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_sat_stop_complete_player").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), (OnCloseMessageBox)((returnCode, callback_data_) => {
                 if (returnCode == E_BUTTON_TYPE.Yes)
                   LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
-              }), (object) null);
+              }), null);
           }
           // The result sequence is shown only for non-public games, and only once tour data has
           // arrived. A public game that ends without a host stop gets no popup here and is not
@@ -291,7 +291,7 @@ namespace RALVEREL {
               // The end time is read back from the packet stored by
               // set_tg_Realtime_Result_Final_CMD above, so that call must stay before this one.
               long endTime = tableInfoByGcKey.get_tg_Realtime_Result_Final_CMD_end_time();
-              short svrTimeZone = (short)GlobalTimeManager.GetLocalTimeZoneMinute();
+              short svrTimeZone = GlobalTimeManager.GetLocalTimeZoneMinute();
               _e_si_no SINo = tableInfoByGcKey.GetSINo();
               string tourName = tableInfoByGcKey.GetTourDataInfo().name;
               tour._e_satellite_stage stageType = tableInfoByGcKey.GetTourDataInfo().satellite_stage;
@@ -341,7 +341,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._tour_gamestart_noti = _pk;
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -364,7 +364,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey.SetCurrentLevel(_pk.curLevel);
         tableInfoByGcKey.SetCurrentBlindsTime(_pk.curSVEnd);
@@ -391,7 +391,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         switch (_pk.code) {
           case tour.e_notice_type.LR_end:
@@ -402,7 +402,7 @@ namespace RALVEREL {
           case tour.e_notice_type.final_table_game_start:
             // At the start of final table play the stored entry info is dropped, since it only
             // applies while players are entering.
-            tableInfoByGcKey._final_table_info = (gcs_tco.P_TGM_Enter_Final_Table_INFO) null;
+            tableInfoByGcKey._final_table_info = null;
             break;
         }
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -417,7 +417,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         tableInfoByGcKey._tour_rank_info = _pk;
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
@@ -432,7 +432,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         // Only the rebuy state is stored here. No view is redrawn until a later packet does so.
         tableInfoByGcKey.SetUseRebuy(_pk.use);
@@ -444,7 +444,7 @@ namespace RALVEREL {
     public class TGM_Rebuy_INFO : GsCommand<gcs_tco.P_TGM_Rebuy_INFO> {
       protected override bool RunCommand() {
         TableInfo tableInfo = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
-        if (tableInfo == null) return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object) _gcKey);
+        if (tableInfo == null) return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfo.IsAppPause()) return true;
         tableInfo.GetGCIndex();
         GameTable gameTable = tableInfo.GetGameTable();
@@ -479,7 +479,7 @@ namespace RALVEREL {
     public class TGM_Reward_NOTI : GsCommand<gcs_tco.P_TGM_Reward_NOTI> {
       protected override bool RunCommand() {
         TableInfo tableInfo = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
-        if (tableInfo == null) return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object) _gcKey);
+        if (tableInfo == null) return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfo.IsAppPause()) return true;
         tableInfo.SetTournamentMyPlayEnd(true);
         GameTable gameTable = tableInfo.GetGameTable();
@@ -495,19 +495,19 @@ namespace RALVEREL {
             // tour number and inside this table's popup controller. All four are closed so that no
             // stale information stays over the prize popup.
             Tournament_InformationPopup tournamentPopup = Tournament_InformationPopup.GetSystemPopup(tableInfo.get_tour_no());
-            if (null != (UnityEngine.Object) tournamentPopup)
+            if (null != tournamentPopup)
               tournamentPopup.ClosePopup(false);
-            if (null != (UnityEngine.Object) popupController) {
+            if (null != popupController) {
               tournamentPopup = (Tournament_InformationPopup) popupController.GetPopup(PopupController.PopupType.Tournament_Infomation);
-              if (null != (UnityEngine.Object) tournamentPopup)
+              if (null != tournamentPopup)
                 tournamentPopup.ClosePopup(false);
             }
             SatelliteInformationPopup satellitePopup = SatelliteInformationPopup.GetSystemPopup(tableInfo.get_tour_no());
-            if (null != (UnityEngine.Object) satellitePopup)
+            if (null != satellitePopup)
               satellitePopup.ClosePopup(false);
-            if (null != (UnityEngine.Object) popupController) {
+            if (null != popupController) {
               satellitePopup = (SatelliteInformationPopup) popupController.GetPopup(PopupController.PopupType.Satellite_Information_Popup);
-              if (null != (UnityEngine.Object) satellitePopup)
+              if (null != satellitePopup)
                 satellitePopup.ClosePopup(false);
             }
             // _tour_player_info is dereferenced without a null check, so this assumes
@@ -523,7 +523,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object)_gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         GameTable gameTable = tableInfoByGcKey.GetGameTable();
         // Split reward data goes only to open TournamentPrize popups. Nothing is stored on the
@@ -531,7 +531,7 @@ namespace RALVEREL {
         if (gameTable != null && gameTable is NHPLOGameTable) {
           TablePopupController popupController = gameTable.GetTablePopupController();
           if (Util.UnityObjectExtensions.IsAssigned(popupController))
-            popupController.Publish<gcs_tco.P_TGM_Reward_NOTI_SPLIT>((BasePopupMonoBehaviour popup, gcs_tco.P_TGM_Reward_NOTI_SPLIT pk) => popup.ResDataInfo((hs_network.pk_encoder) pk, tableInfoByGcKey.GetGCKey()), _pk, new PopupController.PopupType[1] {
+            popupController.Publish<gcs_tco.P_TGM_Reward_NOTI_SPLIT>((BasePopupMonoBehaviour popup, gcs_tco.P_TGM_Reward_NOTI_SPLIT pk) => popup.ResDataInfo(pk, tableInfoByGcKey.GetGCKey()), _pk, new PopupController.PopupType[1] {
               PopupController.PopupType.TournamentPrize
             });
         }
@@ -543,7 +543,7 @@ namespace RALVEREL {
       protected override bool RunCommand() {
         TableInfo tableInfoByGcKey = LazySingleton<TableInfoManager>.Instance.GetTableInfoByGCKey(_gcKey);
         if (tableInfoByGcKey == null)
-          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", (object) _gcKey);
+          return HSDebug.ErrLog(GetType().Name, "table info is null(gckey:{0})", _gcKey);
         if (tableInfoByGcKey.IsAppPause()) return true;
         // The state is only stored, and no redraw is done here.
         tableInfoByGcKey.SetTourState(_pk.state);

@@ -2358,7 +2358,7 @@ namespace RALVEREL
 
                     // The registration popup and any message box close along with the tournament
                     // popups, so no dialog for the stopped tour stays open.
-                    BasePopupMonoBehaviour BaseTournamentRegistrationPopup = (BasePopupMonoBehaviour)FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Satellite_Registration_Popup);
+                    BasePopupMonoBehaviour BaseTournamentRegistrationPopup = FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Satellite_Registration_Popup);
                     if (null != BaseTournamentRegistrationPopup)
                     {
                         BaseTournamentRegistrationPopup.ClosePopup(false);
@@ -2414,7 +2414,7 @@ namespace RALVEREL
                     return;
                 }
 
-                BasePopupMonoBehaviour BaseTournamentRegistrationPopup = (BasePopupMonoBehaviour)FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Satellite_Registration_Popup);
+                BasePopupMonoBehaviour BaseTournamentRegistrationPopup = FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Satellite_Registration_Popup);
                 if (null != BaseTournamentRegistrationPopup)
                 {
                     BaseTournamentRegistrationPopup.ClosePopup(false);

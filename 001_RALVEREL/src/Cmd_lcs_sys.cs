@@ -1189,7 +1189,7 @@ namespace RALVEREL
                 if (null != popup)
                     popup.MovePanel(NftAvatarViewType.Linked);
 
-                BasePopupMonoBehaviour UserNftPopup = (BasePopupMonoBehaviour)
+                BasePopupMonoBehaviour UserNftPopup =
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.User_Nft_Coinbase_WebView);
                 if (null != UserNftPopup)
                     UserNftPopup.OnClickClose();
@@ -1526,7 +1526,7 @@ namespace RALVEREL
                     LazySingleton<SocketManager>.Instance.Sender.lcs_P_Get_Balance_REQ(_e_currency_bit.tdollar);
                 }
 
-                BasePopupMonoBehaviour popup = (BasePopupMonoBehaviour)
+                BasePopupMonoBehaviour popup =
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.TDollarHistoryRedeemPopup);
 
                 if (null != popup)
@@ -1582,7 +1582,7 @@ namespace RALVEREL
             {
                 if (ls._e_err_t.no_error == _pk.err_cd)
                 {
-                    BasePopupMonoBehaviour popup = (BasePopupMonoBehaviour)
+                    BasePopupMonoBehaviour popup =
                     FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Profile_Hand_History);
 
                     if (null != popup)
@@ -1651,7 +1651,7 @@ namespace RALVEREL
             {
                 if (ls._e_err_t.no_error == _pk.err_cd)
                 {
-                    BasePopupMonoBehaviour popup = (BasePopupMonoBehaviour)
+                    BasePopupMonoBehaviour popup =
                         FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Profile_Career);
 
                     if (null != popup)
@@ -1673,7 +1673,7 @@ namespace RALVEREL
             {
                 if (ls._e_err_t.no_error == _pk.err_cd)
                 {
-                    BasePopupMonoBehaviour popup = (BasePopupMonoBehaviour)
+                    BasePopupMonoBehaviour popup =
                         FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey(PopupController.PopupType.Profile_Career);
 
                     if (null != popup)

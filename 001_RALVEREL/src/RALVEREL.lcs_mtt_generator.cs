@@ -45,7 +45,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_mtt.P_Tour_Blinds_Latest_RES rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.si_no != rh_.si_no ) return false;
 				return true;
@@ -103,7 +103,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_mtt.P_MTT_Tour_Enter_REQ rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.club_no != rh_.club_no ) return false;
 				if( this.tour_no != rh_.tour_no ) return false;
 				if( this.relay_table_no != rh_.relay_table_no ) return false;
@@ -191,7 +191,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_mtt.P_MTT_Tour_Enter_RES rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.club_no != rh_.club_no ) return false;
 				if( this.tour_no != rh_.tour_no ) return false;
@@ -284,7 +284,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_mtt.P_MTT_Tour_Enter_CMD rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.tour_type != rh_.tour_type ) return false;
 				if( this.tour_no != rh_.tour_no ) return false;
 				if( this.table_no != rh_.table_no ) return false;
@@ -351,7 +351,7 @@ namespace RALVEREL
 		
 			public bool is_same(ref lcs_mtt.P_MTT_Prize_Start_REQ rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.tour_no != rh_.tour_no ) return false;
 				if( this.club_no != rh_.club_no ) return false;
 				if( this.relay_gc_key != rh_.relay_gc_key ) return false;
@@ -423,7 +423,7 @@ namespace RALVEREL
 		
 			public bool is_same(ref lcs_mtt.P_MTT_Prize_Start_RES rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.tour_no != rh_.tour_no ) return false;
 				if( this.club_no != rh_.club_no ) return false;
@@ -528,7 +528,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_mtt.P_MTT_Prize_Change_INFO rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.tour_no != rh_.tour_no ) return false;
 				if( this.club_no != rh_.club_no ) return false;
@@ -582,7 +582,7 @@ namespace RALVEREL
 		
 			public bool is_same(ref lcs_mtt.P_MTT_Prize_End_REQ rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.relay_gc_key != rh_.relay_gc_key ) return false;
 				if( this.view_uid != rh_.view_uid ) return false;
 				return true;
@@ -628,7 +628,7 @@ namespace RALVEREL
 		
 			public bool is_same(ref lcs_mtt.P_MTT_Prize_End_RES rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.relay_gc_key != rh_.relay_gc_key ) return false;
 				if( this.view_uid != rh_.view_uid ) return false;
@@ -700,7 +700,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_mtt.P_MTT_Tour_Create_REQ rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.name != rh_.name ) return false;
 				if( this.sv_time != rh_.sv_time ) return false;
 				if( this.si_no != rh_.si_no ) return false;
@@ -749,7 +749,7 @@ namespace RALVEREL
 		
 			public bool is_same(ref lcs_mtt.P_MTT_Tour_Create_RES rh_, bool eable_list_ = false)
 			{
-				if( ((object)rh_ == null) ) return false;
+				if( (rh_ == null) ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				return true;
 			}

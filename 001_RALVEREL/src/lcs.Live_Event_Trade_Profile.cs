@@ -633,7 +633,7 @@ namespace RALVEREL
 
                 // The cast is a no-op because plus_or_minus is already a byte. The write matches
                 // read_byte in ReadContent.
-                if (write_byte(buffer, (byte)plus_or_minus) == false)
+                if (write_byte(buffer, plus_or_minus) == false)
                 {
                     return false;
                 }

@@ -137,7 +137,7 @@ namespace RALVEREL
             {
                 // The cast to object makes this a reference check that any == overload on the type
                 // cannot affect.
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -246,7 +246,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_RG_Game_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -487,7 +487,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_RG_Game_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -669,7 +669,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_RG_Rank_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -798,7 +798,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_RG_Rank_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -878,7 +878,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_TG_Game_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1103,7 +1103,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_TG_Game_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1264,7 +1264,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_TG_Rank_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1405,7 +1405,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_TG_Rank_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1484,7 +1484,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Club_Data_Export_EMail_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }

@@ -49,18 +49,18 @@ namespace RALVEREL
 		public class P_Club_RG_Detail_Update_INFO : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public int table_no = (int)0;
+			public int table_no = 0;
 			/// <summary>
 			/// Seats are carried as a single signed byte each, so any seat value must fit in -128
 			/// to 127 to survive a round trip.
 			/// </summary>
-			public sbyte dealer_seat = (sbyte)0;
-			public sbyte sb_seat = (sbyte)0;
-			public sbyte bb_seat = (sbyte)0;
-			public bool wait_list_on = (bool)false;
-			public int wait_user_cnt = (int)0;
-			public bool is_reg = (bool)false;
-			public int reg_order_num = (int)0;
+			public sbyte dealer_seat = 0;
+			public sbyte sb_seat = 0;
+			public sbyte bb_seat = 0;
+			public bool wait_list_on = false;
+			public int wait_user_cnt = 0;
+			public bool is_reg = false;
+			public int reg_order_num = 0;
 			public System.Collections.Generic.List<lcs._s_table_view_user_data> list = new System.Collections.Generic.List<lcs._s_table_view_user_data>();
 			/// <summary>
 			/// Marked BROADCAST rather than RESPONSE, so this message arrives without a matching
@@ -163,8 +163,8 @@ namespace RALVEREL
 		}
 		public class P_Club_RG_Detail_Wait_List_Add_REQ : hs_network.pk_encoder
 		{
-			public int table_no = (int)0;
-			public int club_no = (int)0;
+			public int table_no = 0;
+			public int club_no = 0;
 			public P_Club_RG_Detail_Wait_List_Add_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_RG_Detail_Wait_List_Add_REQ); }
 			/// <summary>
 			/// The request order is table_no then club_no, the reverse of the response, which
@@ -197,11 +197,11 @@ namespace RALVEREL
 		public class P_Club_RG_Detail_Wait_List_Add_RES : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public int table_no = (int)0;
-			public int club_no = (int)0;
-			public int reg_order_num = (int)0;
-			public long balance = (long)0;
-			public long min_buyin = (long)0;
+			public int table_no = 0;
+			public int club_no = 0;
+			public int reg_order_num = 0;
+			public long balance = 0;
+			public long min_buyin = 0;
 			public P_Club_RG_Detail_Wait_List_Add_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_RG_Detail_Wait_List_Add_RES); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
@@ -237,7 +237,7 @@ namespace RALVEREL
 		}
 		public class P_Club_RG_Detail_Wait_List_Cancel_REQ : hs_network.pk_encoder
 		{
-			public int table_no = (int)0;
+			public int table_no = 0;
 			public P_Club_RG_Detail_Wait_List_Cancel_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_RG_Detail_Wait_List_Cancel_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref table_no,buf_,ref  idx_) == false) return false;
@@ -261,9 +261,9 @@ namespace RALVEREL
 		public class P_Club_RG_Detail_Wait_List_Cancel_RES : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public int table_no = (int)0;
-			public bool wait_list_on = (bool)false;
-			public int wait_user_cnt = (int)0;
+			public int table_no = 0;
+			public bool wait_list_on = false;
+			public int wait_user_cnt = 0;
 			public P_Club_RG_Detail_Wait_List_Cancel_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_RG_Detail_Wait_List_Cancel_RES); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
@@ -295,9 +295,9 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Union_Applicant_REQ : hs_network.pk_encoder
 		{
-			public int club_no = (int)0;
-			public int s_idx = (int)0;
-			public int page_size = (int)0;
+			public int club_no = 0;
+			public int s_idx = 0;
+			public int page_size = 0;
 			public P_Club_Union_Applicant_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Applicant_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -328,10 +328,10 @@ namespace RALVEREL
 		public class P_Club_Union_Applicant_RES : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public int club_no = (int)0;
-			public int s_idx = (int)0;
-			public int page_size = (int)0;
-			public int total_cnt = (int)0;
+			public int club_no = 0;
+			public int s_idx = 0;
+			public int page_size = 0;
+			public int total_cnt = 0;
 			public System.Collections.Generic.List<lcs.P_Union_Applicant_Club> datas = new System.Collections.Generic.List<lcs.P_Union_Applicant_Club>();
 			public P_Club_Union_Applicant_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Applicant_RES);datas = new System.Collections.Generic.List<lcs.P_Union_Applicant_Club>(); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
@@ -372,9 +372,9 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Union_Applicant_Approve_REQ : hs_network.pk_encoder
 		{
-			public int club_no = (int)0;
-			public int target_club_no = (int)0;
-			public bool is_approve = (bool)false;
+			public int club_no = 0;
+			public int target_club_no = 0;
+			public bool is_approve = false;
 			public P_Club_Union_Applicant_Approve_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Applicant_Approve_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -404,9 +404,9 @@ namespace RALVEREL
 		public class P_Club_Union_Applicant_Approve_RES : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public int club_no = (int)0;
-			public int target_club_no = (int)0;
-			public bool is_approve = (bool)false;
+			public int club_no = 0;
+			public int target_club_no = 0;
+			public bool is_approve = false;
 			public P_Club_Union_Applicant_Approve_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Applicant_Approve_RES); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<RALVEREL.ls._e_err_t>(ref err_cd,buf_,ref  idx_) == false) return false;
@@ -437,8 +437,8 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Union_Select_Box_Club_REQ : hs_network.pk_encoder
 		{
-			public int club_no = (int)0;
-			public bool include_my_club = (bool)false;
+			public int club_no = 0;
+			public bool include_my_club = false;
 			public P_Club_Union_Select_Box_Club_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Select_Box_Club_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -464,7 +464,7 @@ namespace RALVEREL
 		public class P_Club_Union_Select_Box_Club_RES : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public int club_no = (int)0;
+			public int club_no = 0;
 			public System.Collections.Generic.List<lcs.P_Select_Box_Club> datas = new System.Collections.Generic.List<lcs.P_Select_Box_Club>();
 			public P_Club_Union_Select_Box_Club_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Select_Box_Club_RES);datas = new System.Collections.Generic.List<lcs.P_Select_Box_Club>(); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
@@ -492,9 +492,9 @@ namespace RALVEREL
 		}
 		public class P_Club_Union_Club_List_REQ : hs_network.pk_encoder
 		{
-			public int club_no = (int)0;
-			public int s_idx = (int)0;
-			public int page_size = (int)0;
+			public int club_no = 0;
+			public int s_idx = 0;
+			public int page_size = 0;
 			public P_Club_Union_Club_List_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Club_List_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;
@@ -524,11 +524,11 @@ namespace RALVEREL
 		public class P_Club_Union_Club_List_RES : hs_network.pk_encoder
 		{
 			public RALVEREL.ls._e_err_t err_cd;
-			public int club_no = (int)0;
-			public int s_idx = (int)0;
-			public int page_size = (int)0;
-			public int total_cnt = (int)0;
-			public bool is_master_club = (bool)false;
+			public int club_no = 0;
+			public int s_idx = 0;
+			public int page_size = 0;
+			public int total_cnt = 0;
+			public bool is_master_club = false;
 			public System.Collections.Generic.List<lcs._s_union_club_data> datas = new System.Collections.Generic.List<lcs._s_union_club_data>();
 			public P_Club_Union_Club_List_RES() { _pk_type = hs_network._e_packet_type.res; this.set(lcs_club.Club_Union_Club_List_RES);datas = new System.Collections.Generic.List<lcs._s_union_club_data>(); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
@@ -573,7 +573,7 @@ namespace RALVEREL
 		/// </summary>
 		public class P_Club_Union_Club_List_All_REQ : hs_network.pk_encoder
 		{
-			public int club_no = (int)0;
+			public int club_no = 0;
 			public P_Club_Union_Club_List_All_REQ() { _pk_type = hs_network._e_packet_type.req; this.set(lcs_club.Club_Union_Club_List_All_REQ); }
 			public override bool ReadContent(byte[] buf_,ref  int idx_) {
 				if(read_int<int>(ref club_no,buf_,ref  idx_) == false) return false;

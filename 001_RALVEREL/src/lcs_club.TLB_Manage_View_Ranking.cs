@@ -77,7 +77,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same( ref P_Club_TLB_Manage_View_Detail_Update_INFO rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (err_cd != rh_.err_cd)
                     return false;
@@ -134,7 +134,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_View_Detail_End_INFO rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (view_uid != rh_.view_uid)
                     return false;
@@ -200,7 +200,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_View_Ranking_Start_REQ rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (view_uid != rh_.view_uid)
                     return false;
@@ -276,7 +276,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_View_Ranking_Start_RES rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (err_cd != rh_.err_cd)
                     return false;
@@ -379,7 +379,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same( ref P_Club_TLB_Manage_View_Ranking_Update_INFO rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (err_cd != rh_.err_cd)
                     return false;
@@ -442,7 +442,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_View_Ranking_End_INFO rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (view_uid != rh_.view_uid)
                     return false;
@@ -489,7 +489,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_View_REQ rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (club_no != rh_.club_no)
                     return false;
@@ -638,7 +638,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same( ref P_Club_TLB_Manage_View_RES rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (err_cd != rh_.err_cd)
                     return false;
@@ -736,7 +736,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same( ref P_Club_TLB_Manage_Edit_REQ rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (club_no != rh_.club_no)
                     return false;
@@ -808,7 +808,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_Edit_RES rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (err_cd != rh_.err_cd)
                     return false;
@@ -865,7 +865,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_Del_REQ rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (club_no != rh_.club_no)
                     return false;
@@ -918,7 +918,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_Manage_Del_RES rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (err_cd != rh_.err_cd)
                     return false;
@@ -987,7 +987,7 @@ namespace RALVEREL
             
             public bool is_same( ref P_Club_TLB_List_Start_REQ rh_, bool eable_list_=false )
             {
-            	if ((object)rh_ == null)
+            	if (rh_ == null)
             		return false;
                 if (view_uid != rh_.view_uid)
                     return false;

@@ -25,10 +25,10 @@ namespace RALVEREL
 			override public bool WriteContent( ArrayList buffer )
 			{
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				// state is narrowed to a single byte on the wire, so values outside 0 to 255
 				// cannot survive the round trip.
-				if ( false == write_byte(buffer, (byte)state) ) return false;
+				if ( false == write_byte(buffer, state) ) return false;
 				// Display names and nicknames go out as wide strings while ids go out as narrow
 				// strings; swapping an encoding changes the byte layout the server expects.
 				if ( false == write_wstring(buffer, union_name) ) return false;
@@ -79,7 +79,7 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				return true;
 			} 
 			
@@ -158,16 +158,16 @@ namespace RALVEREL
 			override public bool WriteContent( ArrayList buffer )
 			{
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
-				if ( false == write_int(buffer, (int32)union_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
+				if ( false == write_int(buffer, union_no) ) return false;
 				if ( false == write_wstring(buffer, union_name) ) return false;
 				if ( false == write_string(buffer, union_id) ) return false;
-				if ( false == write_int(buffer, (int32)club_cnt) ) return false;
-				if ( false == write_int(buffer, (int32)member_cnt) ) return false;
-				if ( false == write_int(buffer, (int32)game_cnt) ) return false;
-				if ( false == write_bool(buffer, (bool)is_union_master_club) ) return false;
-				if ( false == write_bool(buffer, (bool)is_applicant_noti) ) return false;
-				if ( false == write_short(buffer, (short)time_zone_minute) ) return false;
+				if ( false == write_int(buffer, club_cnt) ) return false;
+				if ( false == write_int(buffer, member_cnt) ) return false;
+				if ( false == write_int(buffer, game_cnt) ) return false;
+				if ( false == write_bool(buffer, is_union_master_club) ) return false;
+				if ( false == write_bool(buffer, is_applicant_noti) ) return false;
+				if ( false == write_short(buffer, time_zone_minute) ) return false;
 				return true;
 			} 
 			
@@ -222,7 +222,7 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				if ( false == write_wstring(buffer, uinon_name) ) return false;
 				return true;
 			} 
@@ -266,7 +266,7 @@ namespace RALVEREL
 			override public bool WriteContent( ArrayList buffer )
 			{
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				if ( false == write_wstring(buffer, uinon_name) ) return false;
 				return true;
 			} 
@@ -300,7 +300,7 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				return true;
 			} 
 			
@@ -335,7 +335,7 @@ namespace RALVEREL
 			{
 				// err_cd is cast to int32, so the error enum values must fit in 32 bits.
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				return true;
 			} 
 			
@@ -372,7 +372,7 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				// The enum is cast to int32 before writing; the reading side maps it back to the
 				// same enum type.
 				if ( false == write_int(buffer, (int32)type) ) return false;
@@ -412,7 +412,7 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				if ( false == write_string(buffer, uinon_id) ) return false;
 				return true;
 			} 
@@ -469,8 +469,8 @@ namespace RALVEREL
 			override public bool WriteContent( ArrayList buffer )
 			{
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
-				if ( false == write_int(buffer, (int32)union_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
+				if ( false == write_int(buffer, union_no) ) return false;
 				if ( false == write_string(buffer, uinon_id) ) return false;
 				if ( false == write_wstring(buffer, union_name) ) return false;
 				if ( false == write_string(buffer, union_master_user_id) ) return false;
@@ -516,8 +516,8 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
-				if ( false == write_int(buffer, (int32)uinon_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
+				if ( false == write_int(buffer, uinon_no) ) return false;
 				return true;
 			} 
 			
@@ -556,8 +556,8 @@ namespace RALVEREL
 			override public bool WriteContent( ArrayList buffer )
 			{
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
-				if ( false == write_int(buffer, (int32)union_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
+				if ( false == write_int(buffer, union_no) ) return false;
 				return true;
 			} 
 			
@@ -590,7 +590,7 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				return true;
 			} 
 			
@@ -626,7 +626,7 @@ namespace RALVEREL
 				// Error code first, then club number, the same layout as the other cancel
 				// response.
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				return true;
 			} 
 			
@@ -685,14 +685,14 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				if ( false == write_string(buffer, search_role) ) return false;
 				if ( false == write_string(buffer, order_field) ) return false;
-				if ( false == write_byte(buffer, (byte)order) ) return false;
-				if ( false == write_int(buffer, (int32)s_idx) ) return false;
-				if ( false == write_int(buffer, (int32)page_size) ) return false;
+				if ( false == write_byte(buffer, order) ) return false;
+				if ( false == write_int(buffer, s_idx) ) return false;
+				if ( false == write_int(buffer, page_size) ) return false;
 				if ( false == write_wstring(buffer, search) ) return false;
-				if ( false == write_int(buffer, (int32)search_club_no) ) return false;
+				if ( false == write_int(buffer, search_club_no) ) return false;
 				return true;
 			} 
 			
@@ -761,12 +761,12 @@ namespace RALVEREL
 			override public bool WriteContent( ArrayList buffer )
 			{
 				if ( false == write_int(buffer, (int32)err_cd) ) return false;
-				if ( false == write_int(buffer, (int32)union_no) ) return false;
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
+				if ( false == write_int(buffer, union_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
 				if ( false == write_string(buffer, order_field) ) return false;
-				if ( false == write_int(buffer, (int32)s_idx) ) return false;
-				if ( false == write_int(buffer, (int32)page_size) ) return false;
-				if ( false == write_int(buffer, (int32)total_cnt) ) return false;
+				if ( false == write_int(buffer, s_idx) ) return false;
+				if ( false == write_int(buffer, page_size) ) return false;
+				if ( false == write_int(buffer, total_cnt) ) return false;
 				if ( false == write_list(buffer, datas) ) return false;
 				return true;
 			} 
@@ -811,8 +811,8 @@ namespace RALVEREL
 			}
 			override public bool WriteContent( ArrayList buffer )
 			{
-				if ( false == write_int(buffer, (int32)club_no) ) return false;
-				if ( false == write_int(buffer, (int32)table_no) ) return false;
+				if ( false == write_int(buffer, club_no) ) return false;
+				if ( false == write_int(buffer, table_no) ) return false;
 				return true;
 			} 
 			

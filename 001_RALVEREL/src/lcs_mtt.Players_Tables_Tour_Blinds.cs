@@ -92,7 +92,7 @@ namespace RALVEREL
             {
                 // Casting to object forces a reference null check, so any overloaded equality
                 // operator cannot affect it.
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -203,7 +203,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Players_End_REQ rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -286,7 +286,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Players_End_RES rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -420,7 +420,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Tables_Start_REQ rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -591,7 +591,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Tables_Start_RES rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -759,7 +759,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Tables_Change_INFO rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -838,7 +838,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Tables_End_REQ rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -904,7 +904,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Tables_End_RES rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -986,7 +986,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Tour_Blinds_Info_REQ rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1123,7 +1123,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Tour_Blinds_Info_RES rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1239,7 +1239,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Tour_Blinds_Detail_Info_REQ rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1415,7 +1415,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Tour_Blinds_Detail_Info_RES rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1510,7 +1510,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_Tour_Blinds_Latest_REQ rh_, bool eable_list_ = false)
             {
-                if ((object) rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }

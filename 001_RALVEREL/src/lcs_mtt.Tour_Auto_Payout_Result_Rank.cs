@@ -60,7 +60,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref lcs_mtt.P_Tour_Auto_Payout_Latest_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -158,7 +158,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref lcs_mtt.P_Tour_Auto_Payout_Latest_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -214,7 +214,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_Tour_Auto_Payout_Detail_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -293,7 +293,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref lcs_mtt.P_Tour_Auto_Payout_Detail_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -360,7 +360,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_Tour_Auto_Payout_Detail_Step2_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -453,7 +453,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref lcs_mtt.P_Tour_Auto_Payout_Detail_Step2_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -532,7 +532,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_Tour_Apply_INFO rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -599,7 +599,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_Tour_Stop_INFO rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -662,7 +662,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_Result_Rank_INFO_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -899,7 +899,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref lcs_mtt.P_Result_Rank_INFO_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1044,7 +1044,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_Result_Rank_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1176,7 +1176,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref lcs_mtt.P_Result_Rank_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1265,7 +1265,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_MTT_Tables_Detail_REQ rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }
@@ -1352,7 +1352,7 @@ namespace RALVEREL
 
             public bool is_same(ref lcs_mtt.P_MTT_Tables_Detail_RES rh_, bool eable_list_ = false)
             {
-                if ((object)rh_ == null)
+                if (rh_ == null)
                 {
                     return false;
                 }

@@ -83,7 +83,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_ring.P_Game_Option_List_INFO rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				return true;
 			}
 		}
@@ -137,7 +137,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_Info_Start_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.si_no != rh_.si_no ) return false;
 				if( this.s_idx != rh_.s_idx ) return false;
 				if( this.page_size != rh_.page_size ) return false;
@@ -178,7 +178,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_Info_Start_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				return true;
 			}
@@ -226,7 +226,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_ring.P_RingGame_Table_Change_INFO rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.s_idx != rh_.s_idx ) return false;
 				if( this.total_cnt != rh_.total_cnt ) return false;
 				return true;
@@ -262,7 +262,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_Info_End_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.nothing != rh_.nothing ) return false;
 				return true;
 			}
@@ -293,7 +293,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_Info_End_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				return true;
 			}
@@ -327,7 +327,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_detail_Info_Start_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.table_no != rh_.table_no ) return false;
 				return true;
 			}
@@ -365,7 +365,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_detail_Info_Start_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.errorCode != rh_.errorCode ) return false;
 				if( this.table_no != rh_.table_no ) return false;
 				return true;
@@ -409,7 +409,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_ring.P_RingGame_Table_detail_Change_INFO rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.table_no != rh_.table_no ) return false;
 				return true;
 			}
@@ -443,7 +443,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_detail_Info_End_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.nothing != rh_.nothing ) return false;
 				return true;
 			}
@@ -474,7 +474,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Table_detail_Info_End_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				return true;
 			}
@@ -508,7 +508,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Group_Info_Start_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.si_no != rh_.si_no ) return false;
 				return true;
 			}
@@ -554,7 +554,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_ring.P_RingGame_Group_Info_Start_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.si_no != rh_.si_no ) return false;
 				return true;
@@ -622,7 +622,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_ring.P_RingGame_Group_Change_INFO rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				return true;
 			}
 		}
@@ -682,7 +682,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Group_Info_End_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.nothing != rh_.nothing ) return false;
 				return true;
 			}
@@ -713,7 +713,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Group_Info_End_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				return true;
 			}
@@ -751,7 +751,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_GS_Info_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.si_no != rh_.si_no ) return false;
 				if( this.gameOptinNo != rh_.gameOptinNo ) return false;
 				return true;
@@ -799,7 +799,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_GS_Info_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.gameOptinNo != rh_.gameOptinNo ) return false;
 				if( this.ip != rh_.ip ) return false;
@@ -863,7 +863,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Create_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.si_no != rh_.si_no ) return false;
 				if( this.title != rh_.title ) return false;
 				if( this.sb != rh_.sb ) return false;
@@ -901,7 +901,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Create_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				return true;
 			}
@@ -952,7 +952,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Create_INFO rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.si_no != rh_.si_no ) return false;
 				if( this.gs_no != rh_.gs_no ) return false;
@@ -997,7 +997,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Event_History_REQ rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.event_no != rh_.event_no ) return false;
 				if( this.blind_option_no != rh_.blind_option_no ) return false;
 				if( this.s_idx != rh_.s_idx ) return false;
@@ -1060,7 +1060,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Event_History_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.event_no != rh_.event_no ) return false;
 				if( this.blind_option_no != rh_.blind_option_no ) return false;
@@ -1136,7 +1136,7 @@ namespace RALVEREL
 			/// </summary>
 			public bool is_same(ref lcs_ring.P_RingGame_Event_History_Change_INFO rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				if( this.event_no != rh_.event_no ) return false;
 				if( this.s_idx != rh_.s_idx ) return false;
@@ -1203,7 +1203,7 @@ namespace RALVEREL
 
 			public bool is_same(ref lcs_ring.P_RingGame_Event_History_End_RES rh_, bool eable_list_ = false)
 			{
-				if( (object)rh_ == null ) return false;
+				if( rh_ == null ) return false;
 				if( this.err_cd != rh_.err_cd ) return false;
 				return true;
 			}

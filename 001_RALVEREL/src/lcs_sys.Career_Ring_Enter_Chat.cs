@@ -14,39 +14,39 @@ namespace RALVEREL {
                 if (!write_int(buffer, (int)this.err_cd)) {
                     return false;
                 }
-                if (!write_int(buffer, (int)this.search_club_no)) {
+                if (!write_int(buffer, this.search_club_no)) {
                     return false;
                 }
                 if (!write_int(buffer, (int)this.game_ty)) {
                     return false;
                 }
-                if (!write_int(buffer, (int)this.total_game_cnt)) {
+                if (!write_int(buffer, this.total_game_cnt)) {
                     return false;
                 }
-                if (!write_int(buffer, (int)this.total_hand_cnt)) {
+                if (!write_int(buffer, this.total_hand_cnt)) {
                     return false;
                 }
                 // The seven percentage fields are cut to ushort on the wire, so any value above
                 // 65535 or below zero wraps rather than failing the write.
-                if (!write_ushort(buffer, (ushort)this.win_per)) {
+                if (!write_ushort(buffer, this.win_per)) {
                     return false;
                 }
-                if (!write_ushort(buffer, (ushort)this.vpip_per)) {
+                if (!write_ushort(buffer, this.vpip_per)) {
                     return false;
                 }
-                if (!write_ushort(buffer, (ushort)this.per_per)) {
+                if (!write_ushort(buffer, this.per_per)) {
                     return false;
                 }
-                if (!write_ushort(buffer, (ushort)this.cbet_per)) {
+                if (!write_ushort(buffer, this.cbet_per)) {
                     return false;
                 }
-                if (!write_ushort(buffer, (ushort)this.n3bet_per)) {
+                if (!write_ushort(buffer, this.n3bet_per)) {
                     return false;
                 }
-                if (!write_ushort(buffer, (ushort)this.wtsd_per)) {
+                if (!write_ushort(buffer, this.wtsd_per)) {
                     return false;
                 }
-                if (!write_ushort(buffer, (ushort)this.wssd_per)) {
+                if (!write_ushort(buffer, this.wssd_per)) {
                     return false;
                 }
                 return true;
