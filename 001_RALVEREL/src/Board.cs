@@ -66,7 +66,7 @@ namespace RALVEREL
                 {
                     // cardPoses count the hole cards first, so a board card at i matches pos i +
                     // holdCardCount. For example, with 4 hole cards, board card 0 matches pos 4.
-                    if (pos == (int)i + holdCardCount)
+                    if (pos == i + holdCardCount)
                     {
                         isHilight = true;
                     }
@@ -106,7 +106,7 @@ namespace RALVEREL
         {
             foreach (var card in _cards)
             {
-                Component card_comp = (Component)card;
+                Component card_comp = card;
                 card_comp.transform.DOKill(false);
                 card_comp.transform.localEulerAngles = Vector3.zero;
             }

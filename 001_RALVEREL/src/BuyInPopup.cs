@@ -395,7 +395,7 @@ namespace RALVEREL
         public void SetSliderByBuyInAmount(long amount_)
         {
             // Maps the amount onto 0 to 1 against _maximum only, ignoring _minimum.
-            _sliderBuyIn.value = ((float)amount_ / (float)_maximum);
+            _sliderBuyIn.value = ((float)amount_ / _maximum);
             _sendAmount = amount_;
         }
 
@@ -406,7 +406,7 @@ namespace RALVEREL
             if (_remainSecs != remainSecs)
             {
                 _remainSecs = remainSecs;
-                DisplayLeftTime((int)remainSecs);
+                DisplayLeftTime(remainSecs);
             }
 
             // At zero the popup closes by itself, which goes through ClosePopup and sends a cancel

@@ -401,7 +401,7 @@ namespace RALVEREL
 		public void OnClickAddImage()
         {
             // Non-members are sent to the membership popup and this popup closes.
-            if ( (byte)FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)_e_user_membership.none )
+            if ( FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)_e_user_membership.none )
 			{
 				FSMonoSingleton<PopupManager>.Instance.ShowNoMembershipPopup(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey("title_notice"));
 				OnClickClose();

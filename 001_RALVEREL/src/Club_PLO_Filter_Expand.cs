@@ -45,7 +45,7 @@ namespace RALVEREL {
 			_club_plo_filter.ButtonUpdate();
 			// This is ceiling division. 9 blinds give 9/4 = 2 plus 1 for the remainder, so 3 pages
 			// holding 4, 4 and 1. An empty list gives 0 pages.
-			int total_page = (int)_club_plo_filter.GetBlindFilterList().Count / 4;
+			int total_page = _club_plo_filter.GetBlindFilterList().Count / 4;
 			if (_club_plo_filter.GetBlindFilterList().Count % 4 > 0) total_page++;
 			List<List<P_Ring_Blind>> lists = new List<List<P_Ring_Blind>>();
 			for(int i=0; i<total_page; i++) {				

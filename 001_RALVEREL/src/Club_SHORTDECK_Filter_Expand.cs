@@ -32,7 +32,7 @@ namespace RALVEREL
 			_club_nlh_filter.ButtonUpdate();
 			// This is ceiling division. 4 blinds give 1 page and 5 give 2, the second holding one
 			// blind.
-			int total_page = (int)_club_nlh_filter.GetBlindFilterList().Count / 4;
+			int total_page = _club_nlh_filter.GetBlindFilterList().Count / 4;
 			if (_club_nlh_filter.GetBlindFilterList().Count % 4 > 0) total_page++;
 			List<List<P_Ring_Blind>> lists = new List<List<P_Ring_Blind>>();
 			for(int i=0; i<total_page; i++) {				

@@ -108,7 +108,7 @@ namespace RALVEREL
 
             _e_user_membership membership_grade = _e_user_membership.none;
 
-            if (null != (object)_rewards)
+            if (null != _rewards)
             {
                 for (int i = 0; i < _rewards.Count; i++)
                 {

@@ -106,7 +106,7 @@ namespace RALVEREL
 			}
 
 			// Only user_avatar uses an oval selection.
-			ImageCropper.Instance.Show((Texture)tex2d_, (bool result, Texture originalImage, Texture2D croppedImage) =>
+			ImageCropper.Instance.Show(tex2d_, (bool result, Texture originalImage, Texture2D croppedImage) =>
 			{
 				if(result)
 				{

@@ -276,7 +276,7 @@ namespace RALVEREL
                 {
                     tableInfo_.AddMessageBox(
                     E_MESSAGEBOX_TYPE.YESNO, title, content.ParceNewLine(),
-                    ok, cancel, (OnCloseMessageBox)OnConfirmCloseGPSSettings,
+                    ok, cancel, OnConfirmCloseGPSSettings,
                     null, E_MESSAGEBOX_Size.Small);
                 }
             }
@@ -286,7 +286,7 @@ namespace RALVEREL
                     title,
                     content.ParceNewLine(),
                     ok, cancel,
-                    (OnCloseMessageBox)OnConfirmCloseGPSSettings,
+                    OnConfirmCloseGPSSettings,
                     null, E_MESSAGEBOX_Size.Small);
             }
 
@@ -345,7 +345,7 @@ namespace RALVEREL
             }
             if (showLoadingYn_)
             {
-                FSMonoSingleton<PopupManager>.Instance.ShowLoading(true, true, (string)MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
+                FSMonoSingleton<PopupManager>.Instance.ShowLoading(true, true, MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
             }
 
             // Only one GPS start runs at a time; a new request cancels the old one, whose callback
@@ -368,7 +368,7 @@ namespace RALVEREL
 
                 if (showLoadingYn_)
                 {
-                    FSMonoSingleton<PopupManager>.Instance.ShowLoading(false, true, (string)MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
+                    FSMonoSingleton<PopupManager>.Instance.ShowLoading(false, true, MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
                 }
 
                 yield break;
@@ -413,7 +413,7 @@ namespace RALVEREL
 
             if (showLoadingYn_)
             {
-                FSMonoSingleton<PopupManager>.Instance.ShowLoading(false, true, (string)MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
+                FSMonoSingleton<PopupManager>.Instance.ShowLoading(false, true, MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
             }
         } //end of doGPSStartMobile()
         #endregion GPS
@@ -421,7 +421,7 @@ namespace RALVEREL
 
         void ShowLodingIndicator(bool is_active)
         {
-            FSMonoSingleton<PopupManager>.Instance.ShowLoading(is_active, true, (string)MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
+            FSMonoSingleton<PopupManager>.Instance.ShowLoading(is_active, true, MethodBase.GetCurrentMethod().ReflectedType.Name + "." + MethodBase.GetCurrentMethod().Name, true, 11f);
         }
 
     }

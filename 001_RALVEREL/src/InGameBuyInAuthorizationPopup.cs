@@ -142,7 +142,7 @@ namespace RALVEREL
         private void ResBuyInApprove( P_Club_Auth_Buyin_Process_RES res )
         {
             // Failed requests never close the popup.
-            if ( ( int ) res.err_cd != 0 )
+            if ( res.err_cd != 0 )
             {
                 return;
             }
@@ -227,7 +227,7 @@ namespace RALVEREL
         }
         private void ResEditInfo( P_Club_Autho_Buyin_Edit_RES res ) 
         {
-            if ( ( int ) res.err_cd != 0 )
+            if ( res.err_cd != 0 )
             {
                 return;
             }
@@ -261,7 +261,7 @@ namespace RALVEREL
 
         private void ResListUpdateIcon( P_Club_Autho_List_Update_Icon_RES res)
         {
-            if (( int ) res.err_cd != 0)
+            if (res.err_cd != 0)
             {
                 return;
             }

@@ -67,7 +67,7 @@ namespace RALVEREL
         {
             // On an error the failed applicant's row is removed locally instead of refetching the
             // list.
-            if ((int)res.err_cd != 0)
+            if (res.err_cd != 0)
             {
                 for (int i = 0; i < this._scroll.Data.Count; ++i)
                 {

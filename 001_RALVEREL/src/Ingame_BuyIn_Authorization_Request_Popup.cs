@@ -16,7 +16,7 @@ public class InGame_BuyIn_Authorization_Request_Popup : BasePopupMonoBehaviour
     /// </summary>
     public override long onGetGCKey()
     {
-        return (int)0;
+        return 0;
     }
     public override bool ShowPopup()
     {

@@ -100,7 +100,7 @@ namespace RALVEREL
                 {
                     // In BB display mode the typed value is scaled by the big blind and the club
                     // chip to USD exchange value, then rounded to the nearest whole amount.
-                    value_ = (long)Math.Round((double)_bb * ((double)value_ / GlobalFunction.GetExchangeValue(_e_currency.club_chip, _e_currency_symbol.USD)));
+                    value_ = (long)Math.Round(_bb * ((double)value_ / GlobalFunction.GetExchangeValue(_e_currency.club_chip, _e_currency_symbol.USD)));
                 }
 
                 LazySingleton<SocketManager>.Instance.Sender.game_P_Select_REQ(_gcKey, (uint)tableInfo.GetCmdState(), _e_bet_action.Normal, (uint)_flag, value_, tableInfo.GetUsedTimeBankSecs());

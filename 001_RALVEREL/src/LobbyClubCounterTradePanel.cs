@@ -174,7 +174,7 @@ namespace RALVEREL
             {
                 // The popup opens only on success and only for a pretest this panel started; the
                 // marker is cleared either way.
-                if (0 == (int)claimBackRes.err_cd && _pretestMarker.Marked)
+                if (0 == claimBackRes.err_cd && _pretestMarker.Marked)
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowClubCounterClaimBack(_clubNo, _clubBalance, pk);
                 }
@@ -182,7 +182,7 @@ namespace RALVEREL
             }
             else if (pk is P_Club_Send_Out_Pretest_RES sendOutRes)
             {
-                if (0 == (int)sendOutRes.err_cd && _pretestMarker.Marked)
+                if (0 == sendOutRes.err_cd && _pretestMarker.Marked)
                 {
                     FSMonoSingleton<PopupManager>.Instance.ShowClubCounterSendOut(_clubNo, _clubBalance, pk);
                 }
@@ -240,7 +240,7 @@ namespace RALVEREL
 
         private void ResBalance(P_Club_Get_Balance_RES res)
         {
-            if (0 != (int)res.err_cd)
+            if (0 != res.err_cd)
                 return;
 
             foreach (var data in res.datas)

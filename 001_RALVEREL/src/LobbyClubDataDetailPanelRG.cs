@@ -204,7 +204,7 @@ namespace RALVEREL
 
             // The server's total count sizes the scroll and this page is written from s_idx
             // onward.
-            _scroll.SetDisp((int)pkRank.total_cnt, pkRank.s_idx, modelDataList);
+            _scroll.SetDisp(pkRank.total_cnt, pkRank.s_idx, modelDataList);
         }
     }
 }

@@ -162,7 +162,7 @@ namespace RALVEREL
                 });
             }
 
-            _scroll.SetDisp((int)pkRank.total_cnt, pkRank.s_idx, modelDataList);
+            _scroll.SetDisp(pkRank.total_cnt, pkRank.s_idx, modelDataList);
         }
     }
 }

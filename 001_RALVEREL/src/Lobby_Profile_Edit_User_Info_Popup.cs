@@ -237,7 +237,7 @@ namespace RALVEREL
                 case lcs_sys.P_Profile_Change_Before_RES vfResult:
                 {
                     // Any nonzero error code closes the popup instead of showing partial data.
-                    if ((int)vfResult.err_cd != 0)
+                    if (vfResult.err_cd != 0)
                     {
                         OnClickClose();
                         return;
@@ -252,7 +252,7 @@ namespace RALVEREL
                 {
                     // After an email is bound, the profile request is sent again so the email row
                     // shows the new address.
-                    if ((int)vfResult.err_cd == 0)
+                    if (vfResult.err_cd == 0)
                         LazySingleton<SocketManager>.Instance.Sender.lcs_P_Profile_Change_Before_REQ();
                     break;
                 }
@@ -264,7 +264,7 @@ namespace RALVEREL
             ClearKycStates();
             // _kyc_state_texts is indexed by the byte value of the state, so it needs one entry
             // per state in enum order; a value outside that range throws.
-            _kyc_state_texts[(int)(byte)pk_.kyc_state].gameObject.SetActive(true);
+            _kyc_state_texts[(byte)pk_.kyc_state].gameObject.SetActive(true);
             _kyc_state = pk_.kyc_state;
 
             switch (pk_.kyc_state)
@@ -280,7 +280,7 @@ namespace RALVEREL
                 case _e_kyc_state.verify:
                     // For a verified account, the localized label gets the update time formatted
                     // into it.
-                    _kyc_state_texts[(int)(byte)pk_.kyc_state].text = string.Format(LazySingleton<LocalizationService>.Instance.GetTextByKey("label_kyc_status_verified"), GlobalTimeManager.GetTimeString_monthDD_hhmmss(pk_.update_dt, true));
+                    _kyc_state_texts[(byte)pk_.kyc_state].text = string.Format(LazySingleton<LocalizationService>.Instance.GetTextByKey("label_kyc_status_verified"), GlobalTimeManager.GetTimeString_monthDD_hhmmss(pk_.update_dt, true));
                     _kyc_btn.interactable = true;
                     break;
                 case _e_kyc_state.reject:

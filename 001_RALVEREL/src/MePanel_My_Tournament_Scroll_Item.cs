@@ -94,7 +94,7 @@ namespace RALVEREL
                 0, 
                 _pk.hand_cnt,
                 _pk.si_no, 
-                (int)_pk.max_seat, 
+                _pk.max_seat, 
                 _pk.tour_no, 
                 0, 
                 0, 

@@ -74,7 +74,7 @@ namespace RALVEREL
 
         public override long onGetGCKey()
         {
-            return (long)0;
+            return 0;
         }
 
         public override bool ShowPopup()

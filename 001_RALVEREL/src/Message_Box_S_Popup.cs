@@ -86,7 +86,7 @@ namespace RALVEREL
 
 			_title_text.text = _vParam.GetString("title");
 
-			var msg = (string)_vParam.GetString("message");
+			var msg = _vParam.GetString("message");
 
 			var size = (E_MESSAGEBOX_Size)_vParam.GetInt("size");
 			// Small gives a height of 912, anything else 1249; the content area is 100 shorter

@@ -11,7 +11,7 @@ public static class MobileUtilities {
     /// <returns>A value between 0 and 1 representing the keyboard height ratio.</returns>
     public static float GetKeyboardHeightRatio(bool includeInput) {
          // Normalises by the system display height; Clamp01 keeps the result between 0 and 1.
-         return Mathf.Clamp01( (float)GetKeyboardHeight(includeInput) / (float)Display.main.systemHeight );
+         return Mathf.Clamp01( (float)GetKeyboardHeight(includeInput) / Display.main.systemHeight );
     }
 
     // Returns the current height of the native keyboard in pixels.

@@ -1139,7 +1139,7 @@ namespace RALVEREL
 
             GetTablePopupController().ClosePopup(PopupController.PopupType.RunItMultiTime);
 
-            if ((byte)pk_.ritTy != 0)
+            if (pk_.ritTy != 0)
             {
                 if (proposeSeat.IsMySeat())
                 {
@@ -1172,7 +1172,7 @@ namespace RALVEREL
 
         public void Draw_P_RIT_CONFIRM_CMD(gcs_co.P_RIT_CONFIRM_CMD pk_)
         {
-            if ((byte)pk_.ritTy == 0)
+            if (pk_.ritTy == 0)
             {
                 return;
             }
@@ -1238,7 +1238,7 @@ namespace RALVEREL
 
             GetTablePopupController().ClosePopup(PopupController.PopupType.RunItMultiTime);
 
-            if ((byte)pk_.ritTy != 0)
+            if (pk_.ritTy != 0)
             {
                 if (proposeSeat.IsMySeat())
                 {
@@ -2744,7 +2744,7 @@ namespace RALVEREL
                 return;
             }
 
-            if (0 != (byte)pk_.reco_emoji_ty)
+            if (0 != pk_.reco_emoji_ty)
             {
                 if (15 > (byte)pk_.reco_emoji_ty)
                 {

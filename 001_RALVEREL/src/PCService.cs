@@ -410,7 +410,7 @@ namespace RALVEREL
                         // coordinates, so monitors to the left of or above the primary one give
                         // negative numbers. The comparisons below use window rectangles that are
                         // also in screen coordinates.
-                        Vector2 c = new Vector2((float)Macro.LOINT16((int)lParam), (float)Macro.HIINT16((int)lParam));
+                        Vector2 c = new Vector2(Macro.LOINT16((int)lParam), Macro.HIINT16((int)lParam));
 
                         if ((int)hit == Win32.HTCLIENT)
                         {
@@ -425,39 +425,39 @@ namespace RALVEREL
                                 new Vector2(compund_rect.Left, compund_rect.Top + 20),
                                 new Vector2(c.x, c.y)))
                             {
-                                hit = (IntPtr)WinAPI.Win32.HTTOPLEFT;
+                                hit = WinAPI.Win32.HTTOPLEFT;
                             }
                             else if (IsInTriangle(new Vector2(compund_rect.Right, compund_rect.Top),
                                 new Vector2(compund_rect.Right - 20, compund_rect.Top),
                                 new Vector2(compund_rect.Right, compund_rect.Top + 20),
                                 new Vector2(c.x, c.y)))
                             {
-                                hit = (IntPtr)WinAPI.Win32.HTTOPRIGHT;
+                                hit = WinAPI.Win32.HTTOPRIGHT;
                             }
                             else if (IsInTriangle(new Vector2(compund_rect.Left, compund_rect.Bottom),
                                 new Vector2(compund_rect.Left + 20, compund_rect.Bottom),
                                 new Vector2(compund_rect.Left, compund_rect.Bottom - 20),
                                 new Vector2(c.x, c.y)))
                             {
-                                hit = (IntPtr)Win32.HTBOTTOMLEFT;
+                                hit = Win32.HTBOTTOMLEFT;
                             }
                             else if (IsInTriangle(new Vector2(compund_rect.Right, compund_rect.Bottom),
                                 new Vector2(compund_rect.Right - 20, compund_rect.Bottom),
                                 new Vector2(compund_rect.Right, compund_rect.Bottom - 20),
                                 new Vector2(c.x, c.y)))
                             {
-                                hit = (IntPtr)Win32.HTBOTTOMRIGHT;
+                                hit = Win32.HTBOTTOMRIGHT;
                             }
                             else if (compund_rect.Left <= c.x && c.x <= compund_rect.Left + 3)
-                                hit = (IntPtr)(Win32.HTLEFT);
+                                hit = (Win32.HTLEFT);
                             else if (compund_rect.Right - 3 <= c.x && c.x <= compund_rect.Right)
-                                hit = (IntPtr)(Win32.HTRIGHT);
+                                hit = (Win32.HTRIGHT);
                             else
                             if (compund_rect.Top <= c.y && c.y <= compund_rect.Top + 3)
-                                hit = (IntPtr)(Win32.HTTOP);
+                                hit = (Win32.HTTOP);
                             else
                             if (compund_rect.Bottom - 3 <= c.y && c.y <= compund_rect.Bottom)
-                                hit = (IntPtr)(Win32.HTBOTTOM);
+                                hit = (Win32.HTBOTTOM);
 
 
                             else if (compund_rect.Top <= c.y && c.y <= compund_rect.Top + 31)
@@ -469,7 +469,7 @@ namespace RALVEREL
                                     maxButtonAreaWidth = compund_rect.Width - 95;
 
                                 if (compund_rect.Left <= c.x && c.x <= compund_rect.Left + maxButtonAreaWidth)
-                                    hit = (IntPtr)(Win32.HTCAPTION);        // Move Sign
+                                    hit = (Win32.HTCAPTION);        // Move Sign
                             }
                         }
 
@@ -481,7 +481,7 @@ namespace RALVEREL
                         // removes the native frame. The value returned is 1024 (0x400,
                         // WVR_VALIDRECTS).
                         if (0 != wParam.ToInt32())
-                            return (IntPtr)1024;
+                            return 1024;
                         break;
                     }
                 case WM.NCLBUTTONDBLCLK:
@@ -553,7 +553,7 @@ namespace RALVEREL
                             if (rcvData.high == (ushort)_e_lcs_seg.MTT && rcvData.low == (ushort)lcs_mtt.MTT_Registration_REQ)
                             {
                                 lcs_mtt.P_MTT_Registration_REQ packet = new lcs_mtt.P_MTT_Registration_REQ();
-                                if (packet.read((PacketObject)rcvData.pko) == false)
+                                if (packet.read(rcvData.pko) == false)
                                     return false;
                             }
 
@@ -578,11 +578,11 @@ namespace RALVEREL
                             if (rcvData.high == (ushort)_e_lcs_seg.MTT && rcvData.low == (ushort)lcs_mtt.MTT_Registration_REQ)
                             {
                                 lcs_mtt.P_MTT_Registration_REQ packet = new lcs_mtt.P_MTT_Registration_REQ();
-                                if (packet.read((PacketObject)rcvData.pko) == false)
+                                if (packet.read(rcvData.pko) == false)
                                     return false;
                             }
 
-                            LazySingleton<SocketManager>.Instance.ls_send_from_PKObjTransfer((PacketObject)rcvData.pko);
+                            LazySingleton<SocketManager>.Instance.ls_send_from_PKObjTransfer(rcvData.pko);
                         }
                         else
                             LazySingleton<SocketManager>.Instance.OnRecved(rcvData.high, rcvData.low, rcvData.pko);
@@ -626,7 +626,7 @@ namespace RALVEREL
                             local_pk.write_encoder_8Bytes(real_low_, buffer_);
                             rcvData.pko.ConvertBytes((byte[])buffer_.ToArray(typeof(byte)), 0, buffer_.Count);
 
-                            LazySingleton<SocketManager>.Instance.session_send_from_PKObjTransfer(rcvData.pko._gc_key, (PacketObject)rcvData.pko);
+                            LazySingleton<SocketManager>.Instance.session_send_from_PKObjTransfer(rcvData.pko._gc_key, rcvData.pko);
                         }
                         return true;
                     }
@@ -784,7 +784,7 @@ namespace RALVEREL
                 case (ushort)_e_gmc_pc2_pc.RELOAD_GAME_SETTING:
                     {
                         LazySingleton<SystemManager>.Instance.Setting.ReloadGameSetting();
-                        SendAll((pk_encoder)new local_sys.P_Reload_GameSetting_Info());
+                        SendAll(new local_sys.P_Reload_GameSetting_Info());
                     }
                     break;
                 case (ushort)_e_gmc_pc2_pc.RELOAD_GAME_SETTING_LOAD:
@@ -1391,7 +1391,7 @@ namespace RALVEREL
                     break;
             }
 
-            return _transfer.send_wm_copydata(gcKey, (PacketObject)data, hv, lv, (ushort)_e_lcs_seg.LOCAL, false, _e_packet_type.none);
+            return _transfer.send_wm_copydata(gcKey, data, hv, lv, (ushort)_e_lcs_seg.LOCAL, false, _e_packet_type.none);
         }
 
         /// <summary>
@@ -1404,7 +1404,7 @@ namespace RALVEREL
             {
                 _s_process info = _model.GetProcessInfo(i);
                 if (IntPtr.Zero != info.handle)
-                    _transfer.send_wm_copydata(info.gc_key, (PacketObject)data_, hv_, lv_, (ushort)_e_lcs_seg.LOCAL, false, _e_packet_type.none);
+                    _transfer.send_wm_copydata(info.gc_key, data_, hv_, lv_, (ushort)_e_lcs_seg.LOCAL, false, _e_packet_type.none);
             }
         }
 

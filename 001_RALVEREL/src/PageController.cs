@@ -237,7 +237,7 @@ namespace RALVEREL
             }
             // The tournament's registration is marked as entered so the lobby knows the player is
             // seated.
-            var tournamentNo = (int)tour_no_;
+            var tournamentNo = tour_no_;
             var regInfo = LazySingleton<TournamentManager>.Instance.GetRegistInfo(tournamentNo);
             if (regInfo != null)
                 regInfo.enter_yn = true;
@@ -509,7 +509,7 @@ namespace RALVEREL
             var messageNo = _noticeNoArr[0];
             _noticeNoArr.RemoveAt(0);
 
-            var responseData = await SystemNoticeDetail.PostAsync((int)messageNo, (byte)LazySingleton<Localization.LocalizationService>.Instance.GetLanguageId());
+            var responseData = await SystemNoticeDetail.PostAsync(messageNo, (byte)LazySingleton<Localization.LocalizationService>.Instance.GetLanguageId());
             // If the request fails or the result is an error, the notice is dropped; it has
             // already been removed from the queue.
             if (responseData.IsDone == false || responseData.Resp.result != (int)WebApiError.Success) return;
@@ -523,11 +523,11 @@ namespace RALVEREL
             if (string.IsNullOrEmpty(imgname))
             {
                 FSMonoSingleton<PopupManager>.Instance.OpeningPopupAddNotice(
-                    (int)messageNo, title, notice, imgHeight, "");
+                    messageNo, title, notice, imgHeight, "");
                 return;
             }
        
-            await OpeningPopupAddNoticeAsync(imgname, (int)messageNo, title, notice, imgHeight);
+            await OpeningPopupAddNoticeAsync(imgname, messageNo, title, notice, imgHeight);
         }
         
         /// <summary>

@@ -88,7 +88,7 @@ namespace RALVEREL
 
             // Membership is checked before identity verification, so a non-member sees only the
             // membership popup.
-            if ((byte)FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)_e_user_membership.none )
+            if (FSMonoSingleton<AccountManager>.Instance.get_membership() == (byte)_e_user_membership.none )
             {
 
                 FSMonoSingleton<PopupManager>.Instance.ShowNoMembershipPopup(

@@ -160,7 +160,7 @@ namespace RALVEREL
             double res = 0;
             // The percentage of the pot: pot_ 1300 at 33 gives 429. Float math can lose precision
             // on very large pots.
-            float _percentage = ((float)pot_ * (float)_presetMultiPot[idx_] * 1000) / (100 * 1000);
+            float _percentage = ((float)pot_ * _presetMultiPot[idx_] * 1000) / (100 * 1000);
             // Rounding rule: no saved setting truncates, 0 rounds up, any other value rounds to
             // the nearest.
             if (PlayerPrefs.HasKey("custom_bet_nearest_blind"))
@@ -197,7 +197,7 @@ namespace RALVEREL
                     else if (_presetMultiBB[idx_] == (int)_e_precise.all_in)
                         return new InGameChipDispDataFixed(isPLO ? "Pot" : "All-In");
                     else
-                        return new InGameChipDispDataFixedBB(((float)_presetMultiBB[idx_] / 10.0f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        return new InGameChipDispDataFixedBB((_presetMultiBB[idx_] / 10.0f).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else
                 {
@@ -215,7 +215,7 @@ namespace RALVEREL
                     else if (_presetMultiBB[idx_] == (int)_e_precise.all_in)
                         return new InGameChipDispDataFixed(isPLO ? "Pot" : "All-In");
                     else
-                        return new InGameChipDispDataFixedBB(((float)_presetMultiBB[idx_] / 10.0f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        return new InGameChipDispDataFixedBB((_presetMultiBB[idx_] / 10.0f).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else
                 {

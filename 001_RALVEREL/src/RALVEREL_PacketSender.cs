@@ -67,7 +67,7 @@ namespace RALVEREL {
 			pk.firebase_value = FSMonoSingleton<DataManager>.Instance.dlink.value;
 			// The local UTC offset in minutes, cast to short. Any real offset (for example +540 or
 			// -300) fits easily.
-			pk.time_zone_minute = (short)GlobalTimeManager.GetLocalTimeZoneMinute();
+			pk.time_zone_minute = GlobalTimeManager.GetLocalTimeZoneMinute();
 			// The client clock converted to server time, so the server can compare it with its own
 			// clock.
 			pk.client_time = GlobalTimeManager.ToSVTime(System.DateTime.Now);
@@ -2054,7 +2054,7 @@ namespace RALVEREL {
 			// sends its own club number.
 			pk.agent_club_no = (club_no_ == agent_club_no_) ? 0 : agent_club_no_;
 			pk.client_local_time = client_time_;
-			pk.time_zone_minute = (short)GlobalTimeManager.GetLocalTimeZoneMinute();
+			pk.time_zone_minute = GlobalTimeManager.GetLocalTimeZoneMinute();
 			ls_send.Invoke(pk);
 		}
 		public void lcs_club_P_Club_Agent_Statistics_Filter_REQ(int club_no_, long agent_user_no_, int agent_club_no_, RALVEREL._e_gametype game_ty_, string client_time_) {
@@ -2064,7 +2064,7 @@ namespace RALVEREL {
 			pk.agent_club_no = agent_club_no_;
 			pk.game_ty = game_ty_;
 			pk.client_local_time = client_time_;
-			pk.time_zone_minute = (short)GlobalTimeManager.GetLocalTimeZoneMinute();
+			pk.time_zone_minute = GlobalTimeManager.GetLocalTimeZoneMinute();
 			ls_send.Invoke(pk);
 		}
 		public void lcs_club_P_Club_Agent_Member_REQ(int club_no_, long agent_user_no_, string order_field_, byte order_, int s_idx_, int page_size_, string search_) {

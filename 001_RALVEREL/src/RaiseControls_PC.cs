@@ -116,7 +116,7 @@ namespace RALVEREL
         void SetSliderValue(long amount_, bool withoutNotify_ = true)
         {
             // For example, with a maximum of 2000, an amount of 500 gives 0.25.
-            float betAmountPercent = (float)amount_ / (float)_maxRaiseChip;
+            float betAmountPercent = (float)amount_ / _maxRaiseChip;
             if (withoutNotify_)
             {
                 _sliderBetting.SetValueWithoutNotify(betAmountPercent);

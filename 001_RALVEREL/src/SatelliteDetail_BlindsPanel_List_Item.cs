@@ -59,7 +59,7 @@ namespace RALVEREL
 			if (0 == secs_)
 				return GlobalFunction.DisplayNumerical((long)(secs_ / 60));
 
-			var minute = (int)(secs_ / 60);
+			var minute = (secs_ / 60);
 			return string.Format("{0}", minute.ToString("D2"));
 		}
 	}

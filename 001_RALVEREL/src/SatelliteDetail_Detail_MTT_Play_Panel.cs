@@ -235,7 +235,7 @@ namespace RALVEREL
             // The timer is not started before the first SetDisplay or when no blind-up time has
             // been sent.
             if (_type != _e_type.none && _detailChangeInfo.blind_up_time != 0)
-                _timer.PlayTimeBank_LevelUp((int)_detailChangeInfo.blind_interval, _detailChangeInfo.blind_up_time, _detailChangeInfo.next_break_time_start, _detailChangeInfo.next_break_time_end, (_detailChangeInfo.lr_state == tour._e_lr_state.standby ? _detailChangeInfo.curr_blind_stop_time : 0));
+                _timer.PlayTimeBank_LevelUp(_detailChangeInfo.blind_interval, _detailChangeInfo.blind_up_time, _detailChangeInfo.next_break_time_start, _detailChangeInfo.next_break_time_end, (_detailChangeInfo.lr_state == tour._e_lr_state.standby ? _detailChangeInfo.curr_blind_stop_time : 0));
 
             _small_stack_text.text = $"<size=24px><color=#555B63>{LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_smallest_stack")}</color></size>\n{GlobalFunction.DisplayNumerical(_detailChangeInfo.smallest)}";
             _average_stack_text.text = $"<size=24px><color=#555B63>{LazySingleton<LocalizationService>.Instance.GetTextByKey("label_mtt_info_average_stack")}</color></size>\n{GlobalFunction.DisplayNumerical(_detailChangeInfo.avgerage)}";
@@ -260,7 +260,7 @@ namespace RALVEREL
                 long temp_curr_blind_time = _detailChangeInfo.blind_up_time + _detailChangeInfo.blind_interval;
                 if (DateTime.Now < GlobalTimeManager.ToLocalTime(temp_curr_blind_time) && _type != _e_type.none)
                 {
-                    _timer.PlayTimeBank_LevelUp((int)_detailChangeInfo.blind_interval, temp_curr_blind_time, _detailChangeInfo.next_break_time_start, _detailChangeInfo.next_break_time_end, (_detailChangeInfo.lr_state == tour._e_lr_state.standby ? _detailChangeInfo.curr_blind_stop_time : 0));
+                    _timer.PlayTimeBank_LevelUp(_detailChangeInfo.blind_interval, temp_curr_blind_time, _detailChangeInfo.next_break_time_start, _detailChangeInfo.next_break_time_end, (_detailChangeInfo.lr_state == tour._e_lr_state.standby ? _detailChangeInfo.curr_blind_stop_time : 0));
                 }
             }
         }
@@ -279,7 +279,7 @@ namespace RALVEREL
             // time and has not ended yet.
             if (_detailInfo.break_time_yn && _detailChangeInfo.next_break_time_end < _detailChangeInfo.blind_up_time && _detailChangeInfo.next_break_time_end > svTime)
             {
-                temp_remain_time = (long)GlobalTimeManager.GetSVRemainSecs(serverTime, GlobalTimeManager.ToLocalTime(_detailChangeInfo.blind_up_time));
+                temp_remain_time = GlobalTimeManager.GetSVRemainSecs(serverTime, GlobalTimeManager.ToLocalTime(_detailChangeInfo.blind_up_time));
                 if (_detailChangeInfo.next_break_time_start > svTime)
                 {
                     // Before the break starts, the whole break length is taken out of the time
@@ -307,7 +307,7 @@ namespace RALVEREL
             if (newType != _type)
             {
                 _type = newType;
-                _timer.PlayTimeBank_LevelUp((int)_detailChangeInfo.blind_interval, _detailChangeInfo.blind_up_time, _detailChangeInfo.next_break_time_start, _detailChangeInfo.next_break_time_end, (_detailChangeInfo.lr_state == tour._e_lr_state.standby ? _detailChangeInfo.curr_blind_stop_time : 0));
+                _timer.PlayTimeBank_LevelUp(_detailChangeInfo.blind_interval, _detailChangeInfo.blind_up_time, _detailChangeInfo.next_break_time_start, _detailChangeInfo.next_break_time_end, (_detailChangeInfo.lr_state == tour._e_lr_state.standby ? _detailChangeInfo.curr_blind_stop_time : 0));
             }
 
             // Break Time

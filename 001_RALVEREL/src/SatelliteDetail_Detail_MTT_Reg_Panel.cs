@@ -123,7 +123,7 @@ namespace RALVEREL
         public void StateStepCheck()
         {
             // Group 0 means no stage stamp, so the whole stamp group is hidden.
-            if (0 == (byte)_detailInfo.satellite_group)
+            if (0 == _detailInfo.satellite_group)
             {
                 _stage_group_obj.SetActive(false);
                 return;

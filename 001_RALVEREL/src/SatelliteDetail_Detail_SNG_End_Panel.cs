@@ -159,7 +159,7 @@ namespace RALVEREL
         /// </summary>
         public void StateStepCheck()
         {
-            if(0 == (byte)_detailInfo.satellite_group)
+            if(0 == _detailInfo.satellite_group)
             {
                 _stage_group_obj.SetActive(false);
                 return;

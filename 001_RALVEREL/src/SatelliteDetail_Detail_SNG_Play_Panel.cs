@@ -129,13 +129,13 @@ namespace RALVEREL {
             // A none group hides the stage graphic; otherwise a child named group, "Stage", stage,
             // "Act" (e.g. group 1, stage 2 gives "1Stage2Act") is turned on. Children turned on
             // before are not turned off here.
-            if ((tour._e_satellite_group)_detailInfo.satellite_group == tour._e_satellite_group.none) {
+            if (_detailInfo.satellite_group == tour._e_satellite_group.none) {
                 _stage_group_obj.SetActive(false);
                 return;
             }
             _stage_group_obj.SetActive(true);
 
-            _stage_group_obj.transform.Find(string.Format("{0}Stage{1}Act",(int)(tour._e_satellite_group)_detailInfo.satellite_group, (int)(tour._e_satellite_stage)_detailInfo.satellite_stage)).gameObject.SetActive(true);
+            _stage_group_obj.transform.Find(string.Format("{0}Stage{1}Act",(int)_detailInfo.satellite_group, (int)_detailInfo.satellite_stage)).gameObject.SetActive(true);
         }
         //------------------------------------------------------------------------------
         public void TotalPrize () {
@@ -262,7 +262,7 @@ namespace RALVEREL {
             }
 
             // The remaining time is capped at one blind interval.
-            remain_time = System.Math.Min(remain_time, (long)_detailChangeInfo.blind_interval);
+            remain_time = System.Math.Min(remain_time, _detailChangeInfo.blind_interval);
 
             if (check_type != _type) {
                 _type = check_type;

@@ -115,7 +115,7 @@ namespace RALVEREL
         public void StateStepCheck()
         {
             // Group 0 means no stage marker, so the whole group is hidden.
-            if (0 == (byte)_detailInfo.satellite_group)
+            if (0 == _detailInfo.satellite_group)
             {
                 _stage_group_obj.SetActive(false);
                 return;

@@ -53,7 +53,7 @@ namespace RALVEREL
             
             // The multi-currency award type uses the per-currency list; every other type shows a
             // single currency.
-            if ((tour._e_award_type)pk_.award_ty == tour._e_award_type.pub_multiple_currency)
+            if (pk_.award_ty == tour._e_award_type.pub_multiple_currency)
             {
                 _multi_currency.SetMultiPrize(pk_.multi_prize_list, pk_.total_prize_amount, pk_.total_prize_name, pk_.total_prize_is_same_all);
             }

@@ -236,7 +236,7 @@ namespace RALVEREL
                 // process can still see the type change.
                 pkt.total_secs = this._timer == null ? (ushort)0 : this._timer.total_secs;
                 pkt.remain_secs = this._timer == null ? (ushort)0 : this._timer.remain_secs;
-                pkt.sv_time_end = this._timer == null ? (Int64)0 : this._timer.sv_time_end;
+                pkt.sv_time_end = this._timer == null ? 0 : this._timer.sv_time_end;
                 MultiProcessHelper.WriteAndSend(App.GcKey, pkt, false);
             }
         }

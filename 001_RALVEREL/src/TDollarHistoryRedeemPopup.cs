@@ -116,7 +116,7 @@ namespace RALVEREL
       private void ResRedeem( lcs_sys.P_ME_TDollar_Redeem_RES res )
       {
          // Both listed codes stay on the current step; every other code is treated as success.
-         switch ( (RALVEREL.ls._e_err_t)res.err_cd )
+         switch ( res.err_cd )
          {
             case RALVEREL.ls._e_err_t.no_error_value_1:
                PopupManager.Instance.ShowMessageBox( E_MESSAGEBOX_TYPE.YESNO, 

@@ -67,7 +67,7 @@ namespace RALVEREL
 			GameUIManager.Instance.GetMultiTableBtn().OnChangeTimer(tableInfo.GetGCIndex());
 
 			// A timer type of 0 means no timer, so the widget is stopped and hidden.
-			if (seatInfo == null || (byte)seatInfo.GetTimerType() == 0)
+			if (seatInfo == null || seatInfo.GetTimerType() == 0)
 			{
 				Stop();
 				return;

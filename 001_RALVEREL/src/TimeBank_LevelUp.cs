@@ -130,7 +130,7 @@ namespace RALVEREL
         private void UpdateGauge(int secs_)
         {
             // A zero interval gives NaN or infinity; RotateEdgeBall skips NaN.
-            var percent = (float)secs_ / (float)_blind_interval;
+            var percent = (float)secs_ / _blind_interval;
 
             _imageRadialSlider.fillAmount = percent;
         }

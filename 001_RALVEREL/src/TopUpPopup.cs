@@ -108,7 +108,7 @@ namespace RALVEREL
 
             lcs_club.P_Club_Get_Balance_RES res = (lcs_club.P_Club_Get_Balance_RES)vParam.GetObject("data");
             // Any error code leaves the popup without a balance, so the slider stays as it was.
-            if ((int) res.err_cd != 0)
+            if (res.err_cd != 0)
             {
                 return;
             }

@@ -74,7 +74,7 @@ namespace RALVEREL
 			// "Type" is required; without it the popup reports failure and shows nothing.
 			_type = (E_MESSAGEBOX_TYPE)_vParam.GetObject("Type");
 			UIUtil.SetTextWithEllipsis(_title_text, _vParam.GetString("title"));
-			var msg = (string)_vParam.GetString("message");
+			var msg = _vParam.GetString("message");
 
 			if (E_MESSAGEBOX_TYPE.OK == _type)
 			{

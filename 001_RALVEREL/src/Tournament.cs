@@ -516,7 +516,7 @@ namespace RALVEREL
             {
                 // Step-2 data is keyed by enroll_start cast to int. Ranges already cached are
                 // redrawn right away, and only the missing ones are requested.
-                if (payoutDataCache.Step2Reses.TryGetValue((int)item.enroll_start, out var step2Pk))
+                if (payoutDataCache.Step2Reses.TryGetValue(item.enroll_start, out var step2Pk))
                 {
                     this.Draw_P_Tour_Auto_Payout_Detail_Step2_RES(step2Pk);
                 }
@@ -538,7 +538,7 @@ namespace RALVEREL
 
             // Stored before the selection check, so replies for a set the user just left still
             // fill that set's cache for later.
-            payoutDataCache.Step2Reses.AddOrUpdate((int)pk_.enroll_start, pk_);
+            payoutDataCache.Step2Reses.AddOrUpdate(pk_.enroll_start, pk_);
 
             if (this.GetAwardSetNo() != pk_.award_set_no)
             {

@@ -94,7 +94,7 @@ namespace RALVEREL
 					this._noPrizeObj.SetActive( false );
 
 					string prizeAmount = GlobalTourManager.IngamePrizeString( data.prize_currency_ty, data.club_no, data.prize_name, data.prize_amount );
-					string iconColor = (int)GlobalTourManager.GetCurrencyType( data.prize_currency_ty ) == 0 ? "#FFFFFF" : "#D7AA3E";
+					string iconColor = GlobalTourManager.GetCurrencyType( data.prize_currency_ty ) == 0 ? "#FFFFFF" : "#D7AA3E";
 					this._prize.SetNormalCurrency( data.prize_currency_ty, prizeAmount ).ColorOverride( new GGMultiCurrency3.ColorOverride { Text = "#FFF043", Icon = iconColor } );
 				}
 				else
@@ -123,7 +123,7 @@ namespace RALVEREL
 					// With bounty the headline amount is prize plus bounty, e.g. 1,000 prize and
 					// 250 bounty show 1,250, with the two parts broken out below.
 					string prizeAmount = GlobalTourManager.IngamePrizeString( data.prize_currency_ty, data.club_no, data.prize_name, data.prize_amount + data.bounty_prize );
-					string iconColor = (int)GlobalTourManager.GetCurrencyType( data.prize_currency_ty ) == 0 ? "#FFFFFF" : "#D7AA3E";
+					string iconColor = GlobalTourManager.GetCurrencyType( data.prize_currency_ty ) == 0 ? "#FFFFFF" : "#D7AA3E";
 					this._prize.SetNormalCurrency( data.prize_currency_ty, prizeAmount ).ColorOverride( new GGMultiCurrency3.ColorOverride { Text = "#FFF043", Icon = iconColor } );
 
 					if( data.prize_currency_ty != _e_currency.auto_tour_register )
@@ -151,7 +151,7 @@ namespace RALVEREL
 
 						// With no regular prize only the bounty is formatted, as club chips.
 						string prizeAmount = GlobalTourManager.IngamePrizeString( _e_currency.club_chip, data.club_no, data.prize_name, data.bounty_prize );
-						string iconColor = (int)GlobalTourManager.GetCurrencyType( data.prize_currency_ty ) == 0 ? "#FFFFFF" : "#D7AA3E";
+						string iconColor = GlobalTourManager.GetCurrencyType( data.prize_currency_ty ) == 0 ? "#FFFFFF" : "#D7AA3E";
 						this._prize.SetNormalCurrency( data.prize_currency_ty, prizeAmount ).ColorOverride( new GGMultiCurrency3.ColorOverride { Text = "#FFF043", Icon = iconColor } );
 
 						this._bountyRegularText.text = "-";

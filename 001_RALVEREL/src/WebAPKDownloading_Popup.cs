@@ -71,7 +71,7 @@ namespace RALVEREL
 		/// </summary>
 		public void SetDispLoading(int percent_)
 		{
-			_download_slider.value = (float)percent_;
+			_download_slider.value = percent_;
 			_download_per_text.text = string.Format("{0}%", percent_);
 		}
 	}

@@ -21,7 +21,7 @@ namespace RALVEREL
             _info = data_;
             // The sub-view for the current item type is switched on and the other two off, then
             // that one is filled.
-            _sub_objs[0].gameObject.SetActive((int)_parent.item_type == 0);
+            _sub_objs[0].gameObject.SetActive(_parent.item_type == 0);
             _sub_objs[1].gameObject.SetActive(LeaderboardMainDetail._e_type.inprogress_club == _parent.item_type);
             _sub_objs[2].gameObject.SetActive(LeaderboardMainDetail._e_type.upcomming == _parent.item_type);
             // Index uses the _e_type value, so _sub_objs must be in the same order as the enum.

@@ -84,7 +84,7 @@ namespace RALVEREL
             if (null == _info)
                 return;
             // Rebuilt every second so the countdown text follows the clock.
-            string __msg = GlobalFunction.Leaderboard_GetTimeMsg((_e_leaderboard_state)_info.lb_data.lb_state, _info.lb_data.start_dt, _info.lb_data.end_dt);
+            string __msg = GlobalFunction.Leaderboard_GetTimeMsg(_info.lb_data.lb_state, _info.lb_data.start_dt, _info.lb_data.end_dt);
             UIUtil.ResizeTextByStringLengthN(_state_msg_text, __msg, 0, 0);
         }
 
@@ -120,7 +120,7 @@ namespace RALVEREL
             // its layout, even if the state changes.
             if (false == _list_scroll.init_yn)
             {
-                _list_scroll.InitPanel(pk_.lb_data.is_union, (_e_leaderboard_state)pk_.lb_data.lb_state);
+                _list_scroll.InitPanel(pk_.lb_data.is_union, pk_.lb_data.lb_state);
             }
             SetDisp(pk_);
         }
@@ -130,7 +130,7 @@ namespace RALVEREL
             // table in SetDisp.
             if (null == _info || (_e_leaderboard_state.announced == _info.lb_data.lb_state))
                 return;
-            _list_scroll.Draw_P_Club_TLB_View_Ranking_Update_INFO(pk_, (_e_leaderboard_state)_info.lb_data.lb_state);
+            _list_scroll.Draw_P_Club_TLB_View_Ranking_Update_INFO(pk_, _info.lb_data.lb_state);
         }
 
         private void SetDisp(lcs_club.P_Club_TLB_View_Detail_Update_INFO pk_)
@@ -142,7 +142,7 @@ namespace RALVEREL
             _tourtype_text.text = ModuleGameType.ToTourTypeString(pk_.lb_data.tour_ty);
             _gametype_text.text = ModuleGameType.GetLeaderboardGameStrings(pk_.lb_data.game_list);
 
-            switch ((_e_leaderboard_state)pk_.lb_data.lb_state)
+            switch (pk_.lb_data.lb_state)
             {
                 case _e_leaderboard_state.announced:
                     _state_img.SetColor("#737068", "#9c988d");
@@ -170,8 +170,8 @@ namespace RALVEREL
                     _state_msg_text.color = GlobalFunction.GetColor("#959EA4");
                     break;
             }
-            _state_title_text.text = GlobalFunction.Leaderboard_GetTimeTitle((_e_leaderboard_state)pk_.lb_data.lb_state, pk_.lb_data.start_dt, pk_.lb_data.end_dt);
-            UIUtil.ResizeTextByStringLengthN(_state_msg_text, GlobalFunction.Leaderboard_GetTimeMsg((_e_leaderboard_state)pk_.lb_data.lb_state, pk_.lb_data.start_dt, pk_.lb_data.end_dt), 0, 0);
+            _state_title_text.text = GlobalFunction.Leaderboard_GetTimeTitle(pk_.lb_data.lb_state, pk_.lb_data.start_dt, pk_.lb_data.end_dt);
+            UIUtil.ResizeTextByStringLengthN(_state_msg_text, GlobalFunction.Leaderboard_GetTimeMsg(pk_.lb_data.lb_state, pk_.lb_data.start_dt, pk_.lb_data.end_dt), 0, 0);
 
             // An empty my_rank means the user has no rank, so rank, points and reward show as
             // placeholders.
@@ -222,7 +222,7 @@ namespace RALVEREL
                 }
                 // View uid 0 is passed as given, so the list resets when the panel's key differs;
                 // counting_yn is false, so an empty table reads as no players.
-                _list_scroll.SetScroll(0, datas.Count, 0, ref datas, (_e_leaderboard_state)pk_.lb_data.lb_state, false);
+                _list_scroll.SetScroll(0, datas.Count, 0, ref datas, pk_.lb_data.lb_state, false);
             }
         }
 

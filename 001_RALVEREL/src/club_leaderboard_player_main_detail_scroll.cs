@@ -220,7 +220,7 @@ namespace RALVEREL
                 {
                     _lists[idx_]._data = lists_[i];
 
-                    var view_ = GetItemViewsHolderIfVisible(idx_) as BaseVH;
+                    var view_ = GetItemViewsHolderIfVisible(idx_);
                     view_?.UpdateViews(_lists[idx_]);
                 }
             }

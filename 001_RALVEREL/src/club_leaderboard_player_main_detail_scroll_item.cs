@@ -19,7 +19,7 @@ namespace RALVEREL
 
             // The index checks assume the sub-view order matches the values of
             // LeaderboardPlayerMainDetail._e_type.
-            _sub_objs[0].gameObject.SetActive(0 == (int)_parent.item_type);
+            _sub_objs[0].gameObject.SetActive(0 == _parent.item_type);
 
             _sub_objs[1].gameObject.SetActive(LeaderboardPlayerMainDetail._e_type.inprogress_club == _parent.item_type);
             _sub_objs[2].gameObject.SetActive(LeaderboardPlayerMainDetail._e_type.upcomming == _parent.item_type);

@@ -32,7 +32,7 @@ namespace RALVEREL
         /// <summary>
         /// The cap is 100000000 in internal units, which is 1000000 as typed.
         /// </summary>
-        long _max_redeem_td = (long)100000000; // 1백만
+        long _max_redeem_td = 100000000; // 1백만
         public gallevan_redeem_keypad_popup()
             : base(PopupController.PopupType.RALVERELRedeemKeypadPopup)
         {
@@ -73,7 +73,7 @@ namespace RALVEREL
 
             // The minimum is 10000 units, which is 100 as typed. The checks run in order, so the
             // minimum message hides the balance and cap messages.
-            if (n_input < (long)10000)
+            if (n_input < 10000)
             {
                 _error_msg_text.text = LocalizationService.Instance.GetTextByKey("guide_redeem_notice_1");
                 _error_msg_text.color = GlobalFunction.GetColor("#5E5F63");

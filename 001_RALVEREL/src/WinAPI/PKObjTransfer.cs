@@ -63,7 +63,7 @@ namespace WinAPI
                 Marshal.Copy(block, 0, buffer, block.Length);
 
                 COPYDATASTRUCT cds = new COPYDATASTRUCT();
-                cds.dwData = (IntPtr)seg_;
+                cds.dwData = seg_;
                 cds.cbData = block.Length;
                 cds.lpData = buffer;
 
@@ -126,7 +126,7 @@ namespace WinAPI
             pko._gc_key = gcKey;
 
             if (recv_func(high, low, pko))
-                ret_ = (IntPtr)1;
+                ret_ = 1;
         }
     }
 }

@@ -32,7 +32,7 @@ namespace WinAPI {
 
             // Finds the first top-level window owned by this process. If none exists, nothing is
             // subclassed and activeSelf stays false.
-            IntPtr hWnd = GetHandleByProcessId((int)Win32.GetCurrentProcessId());
+            IntPtr hWnd = GetHandleByProcessId(Win32.GetCurrentProcessId());
             if (hWnd == IntPtr.Zero) {
                 return;
             }
@@ -93,7 +93,7 @@ namespace WinAPI {
         /// fails, it falls back to the system work area, and to an empty Rect if that also fails.
         /// </summary>
         public Rect GetNearestMonitorArea(IntPtr handle_) {
-            var monitor = Win32.MonitorFromWindow(handle_, ((uint)2));
+            var monitor = Win32.MonitorFromWindow(handle_, (2));
             var info = new MONITORINFO();
             info.cbSize = Marshal.SizeOf(info);
             if (!Win32.GetMonitorInfo(monitor, info)) {
@@ -645,7 +645,7 @@ namespace WinAPI {
 
             // EnumWindows returns false when the callback stopped it, which here means a match was
             // found.
-            if (Win32.EnumWindows(new Win32.EnumWindowsProc(cbfEnumWindowsProc), (IntPtr)dwProcId) == false) {
+            if (Win32.EnumWindows(new Win32.EnumWindowsProc(cbfEnumWindowsProc), dwProcId) == false) {
                 if (shWndCurWnd != IntPtr.Zero) {
                     return shWndCurWnd;
                 }
