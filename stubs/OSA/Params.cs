@@ -125,7 +125,7 @@ namespace Com.TheFallenGames.OSA.Core
                 if (f.FieldType == typeof(RectTransform) || f.FieldType == typeof(GameObject))
                 {
                     GameObject template = OSAUtil.MakeBlankTemplate(f.Name, adapter.transform);
-                    f.SetValue(this, f.FieldType == typeof(GameObject) ? (object)template : template.transform);
+                    f.SetValue(this, f.FieldType == typeof(GameObject) ? template : template.transform);
                 }
             }
         }

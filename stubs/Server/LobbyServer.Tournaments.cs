@@ -1353,7 +1353,7 @@ namespace Server
             var req = new lcs_sys.P_ME_TDollar_History_REQ();
             if (!Read(req, po_)) return;
             var all = BalanceLogsOf(s_.Account, (byte)_e_currency.tdollar, req.ft_history_ty == _e_filter_tdollar_history.redeemed ? true
-                : req.ft_history_ty == _e_filter_tdollar_history.awarded ? false : (bool?)null);
+                : req.ft_history_ty == _e_filter_tdollar_history.awarded ? false : null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_TDollar_History_RES
             {
@@ -1500,7 +1500,7 @@ namespace Server
             var req = new lcs_sys.P_ME_Ticket_History_REQ();
             if (!Read(req, po_)) return;
             var all = !TicketKinds.Any(k => k.currency == req.ticket_no) ? new List<BalanceLog>() : BalanceLogsOf(s_.Account, (byte)req.ticket_no,
-                req.ft_history_ty == _e_filter_ticket_history.used ? true : req.ft_history_ty == _e_filter_ticket_history.earned ? false : (bool?)null);
+                req.ft_history_ty == _e_filter_ticket_history.used ? true : req.ft_history_ty == _e_filter_ticket_history.earned ? false : null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_Ticket_History_RES
             {
@@ -1532,7 +1532,7 @@ namespace Server
             if (!Read(req, po_)) return;
             byte lt = (byte)_e_currency.live_ticket;
             var all = BalanceLogsOf(s_.Account, lt,
-                req.ft_history_ty == _e_filter_live_ticket_history.used ? true : req.ft_history_ty == _e_filter_live_ticket_history.earned ? false : (bool?)null);
+                req.ft_history_ty == _e_filter_live_ticket_history.used ? true : req.ft_history_ty == _e_filter_live_ticket_history.earned ? false : null);
             int from = Math.Max(0, req.s_idx);
             s_.Link.Send(new lcs_sys.P_ME_Live_Ticket_History_RES
             {
