@@ -31,7 +31,7 @@ namespace RALVEREL
 				
 				// Any non-zero err_cd is reported and the handler stops, but the buy-in popup
 				// above was already refreshed, so it also sees failed replies.
-				if( (_pk.err_cd) != 0 )
+				if( _pk.err_cd != 0 )
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no, -1);
 					return true;
@@ -133,7 +133,7 @@ namespace RALVEREL
 			{
 				// On failure the handler returns what the error helper returns, and no toast or
 				// popup refresh happens.
-				if( (_pk.err_cd) != 0 )
+				if( _pk.err_cd != 0 )
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no, -1);
 				}
@@ -185,7 +185,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if( (_pk.err_cd) != 0 )
+				if( _pk.err_cd != 0 )
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no, -1);
 				}
@@ -235,7 +235,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if( (_pk.err_cd) != 0 )
+				if( _pk.err_cd != 0 )
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no, -1);
 				}
@@ -258,7 +258,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if( (_pk.err_cd) != 0 )
+				if( _pk.err_cd != 0 )
 				{
 					return ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no, -1);
 				}
@@ -299,7 +299,7 @@ namespace RALVEREL
 			{
 				// On success both the member popup and the buy-in count popup get the same packet;
 				// each is updated only if it is open.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					//클럽멤버
 					{
@@ -341,7 +341,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// Errors are reported here, but the detail popup is left as it was.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					var popup = FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey( PopupController.PopupType.ClubMemberDetail );
 					if( null != popup )
@@ -366,7 +366,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// A failed statistics reply leaves the detail popup untouched.
-				if( (_pk.err_cd) != 0 )
+				if( _pk.err_cd != 0 )
 				{
 					ErrorCodeHelper.HandleLocalize(_pk.err_cd, System.Reflection.MethodBase.GetCurrentMethod().Name, _pk.club_no, -1);
 					return true;
@@ -395,7 +395,7 @@ namespace RALVEREL
 				
 				// On failure the diamond count and popups are left unchanged, and no error message
 				// is shown.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					//보유 다이아갯수 설정
 					FSMonoSingleton<AccountManager>.Instance.SetDiamond( _pk.diamond_cnt );
@@ -417,7 +417,7 @@ namespace RALVEREL
 				// The loading indicator is cleared whatever the result.
 				FSMonoSingleton<PopupManager>.Instance.HideLoadingUI_NetworkWait();
 				
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.Publish<lcs_club.P_Club_Member_Detail_MenuPermission_Get_RES>((popup, pk) => popup.ResDataInfo(pk), _pk, PopupController.PopupType.ClubMemberPermission);
 				}
@@ -441,7 +441,7 @@ namespace RALVEREL
 				
 				// The success toast appears only when err_cd is zero, but the permission popups
 				// below are refreshed in every case.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey( "msg_permission_changed" ) );
 				}
@@ -466,7 +466,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// The member lists get the reply only on success.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey( "msg_member_change_completed" ) );
 					
@@ -522,7 +522,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// A failure is ignored silently here: no error message and no refresh.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.Publish<lcs_club.P_Club_Member_Alias_Note_Edit_RES>((popup, pk) => popup.ResDataInfo(pk), _pk, PopupController.PopupType.ClubMember);
 				}
@@ -538,7 +538,7 @@ namespace RALVEREL
 		{
 			protected override bool RunCommand()
 			{
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.Publish<lcs_club.P_Club_Member_AccessGame_Get_RES>((popup, pk) => popup.ResDataInfo(pk), _pk, PopupController.PopupType.ClubMemberRestrictAccess);
 				}
@@ -560,7 +560,7 @@ namespace RALVEREL
 			{
 				// The save toast appears only on success, but the popups below are refreshed
 				// either way.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey( "msg_changes_saved" ) );
 				}
@@ -583,7 +583,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// The member lists are refreshed only when the removal succeeded.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.ShowToastMessage(LazySingleton<Localization.LocalizationService>.Instance.GetTextByKey( "msg_removal_complete" ) );
 					
@@ -629,7 +629,7 @@ namespace RALVEREL
 			protected override bool RunCommand()
 			{
 				// Only an open agent link popup receives the list.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					var popup = FSMonoSingleton<PopupManager>.Instance.GetPopupByGCKey( PopupController.PopupType.ClubMemberDetailAgentLink );
 					if( null != popup )
@@ -655,7 +655,7 @@ namespace RALVEREL
 			{
 				// On success every popup that shows agent links or member details is refreshed; on
 				// failure only the error is shown.
-				if( (_pk.err_cd) == 0 )
+				if( _pk.err_cd == 0 )
 				{
 					FSMonoSingleton<PopupManager>.Instance.Publish<lcs_club.P_Club_Member_Agent_Upline_Link_RES>((popup, pk) => popup.ResDataInfo(pk), _pk, PopupController.PopupType.ClubMemberDetailAgentLink, PopupController.PopupType.ClubMemberDetailAgentUnLink, PopupController.PopupType.ClubMemberDetail, PopupController.PopupType.ClubMember, PopupController.PopupType.Union_Member_Search);
 				}

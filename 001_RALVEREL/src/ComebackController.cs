@@ -60,7 +60,7 @@ namespace RALVEREL
                 remainSecs = (remainSecs > _totalSecs) ? _totalSecs : remainSecs;
 
                 // Example: total 30, remaining 12 gives elapsed 18/30 = 0.6, fill 0.4.
-                float amountSec = (float)(_totalSecs - remainSecs) / (_totalSecs);
+                float amountSec = (float)(_totalSecs - remainSecs) / _totalSecs;
                 _sliderTime.fillAmount = 1 - amountSec;
             }
         }

@@ -144,7 +144,7 @@ public class CustomSlider : MonoBehaviour
 
     public void SetValue(int value_)
     {
-        _slider.value = (value_);
+        _slider.value = value_;
     }
 
     public int GetValue()

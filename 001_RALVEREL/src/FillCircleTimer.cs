@@ -66,7 +66,7 @@ public class FillCircleTimer : MonoBehaviour
 
     private void UpdateGauge()
 	{
-		float fTime = (get_remain_secs());
+		float fTime = get_remain_secs();
 		
 		// A total of 0 makes this division give a non-finite fill amount.
 		float rate	= fTime / _total_secs;

@@ -265,7 +265,7 @@ namespace RALVEREL
         /// </summary>
         void OnClickResend(long idx)
         {
-            var data = _scroll.Data.FirstOrDefault(x => (x).modelData.info.send_idx == idx);
+            var data = _scroll.Data.FirstOrDefault(x => x.modelData.info.send_idx == idx);
             if (data == null || data.modelData == null || data.modelData.info == null)
                 return;
 
@@ -291,7 +291,7 @@ namespace RALVEREL
         /// </summary>
         void OnClickDelete(long idx)
         {
-            var data = _scroll.Data.FirstOrDefault(x => (x).modelData.info.send_idx == idx);
+            var data = _scroll.Data.FirstOrDefault(x => x.modelData.info.send_idx == idx);
             if (data == null || data.modelData == null || data.modelData.info == null)
                 return;
 

@@ -51,7 +51,7 @@ namespace RALVEREL
 			_textTitle.DOKill();
 			_textTitle.transform.DOScale(style.TitleFontScale, _animDuration);
 			_arrowObj.SetActive(style.ArrowVisible);
-			(_mpImage).DOColor(style.BgColor, _animDuration);
+			_mpImage.DOColor(style.BgColor, _animDuration);
 			// Only the height is animated and the current width is kept.
 			rectTransform.DOSizeDelta(new Vector2(rectTransform.sizeDelta.x, style.SizeDeltaY), _animDuration);
 		}

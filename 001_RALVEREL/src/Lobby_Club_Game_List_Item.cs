@@ -290,7 +290,7 @@ namespace RALVEREL
 
             _game_player_text.text = GlobalFunction.DisplayNumerical(min) + "/" + GlobalFunction.DisplayNumerical(max);
             // The seat gauge is the fraction seated over max. For example, 3 of 9 gives 0.333.
-            _game_player_slider.UpdateDisp((float)(this._club_game_list_pk.min) / (this._club_game_list_pk.max));
+            _game_player_slider.UpdateDisp((float)(this._club_game_list_pk.min) / this._club_game_list_pk.max);
             
             DispMyPosition(siNo_);
 

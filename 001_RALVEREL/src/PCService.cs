@@ -449,15 +449,15 @@ namespace RALVEREL
                                 hit = Win32.HTBOTTOMRIGHT;
                             }
                             else if (compund_rect.Left <= c.x && c.x <= compund_rect.Left + 3)
-                                hit = (Win32.HTLEFT);
+                                hit = Win32.HTLEFT;
                             else if (compund_rect.Right - 3 <= c.x && c.x <= compund_rect.Right)
-                                hit = (Win32.HTRIGHT);
+                                hit = Win32.HTRIGHT;
                             else
                             if (compund_rect.Top <= c.y && c.y <= compund_rect.Top + 3)
-                                hit = (Win32.HTTOP);
+                                hit = Win32.HTTOP;
                             else
                             if (compund_rect.Bottom - 3 <= c.y && c.y <= compund_rect.Bottom)
-                                hit = (Win32.HTBOTTOM);
+                                hit = Win32.HTBOTTOM;
 
 
                             else if (compund_rect.Top <= c.y && c.y <= compund_rect.Top + 31)
@@ -469,7 +469,7 @@ namespace RALVEREL
                                     maxButtonAreaWidth = compund_rect.Width - 95;
 
                                 if (compund_rect.Left <= c.x && c.x <= compund_rect.Left + maxButtonAreaWidth)
-                                    hit = (Win32.HTCAPTION);        // Move Sign
+                                    hit = Win32.HTCAPTION;        // Move Sign
                             }
                         }
 

@@ -36,7 +36,7 @@ namespace RALVEREL
 
         public override bool ShowPopup()
         {
-            RectTransform rt = (this.transform).GetComponent<RectTransform>();
+            RectTransform rt = this.transform.GetComponent<RectTransform>();
             if (rt != null)
             {
                 UIUtil.SetOffsets(rt, 0, 0, 0, 0);

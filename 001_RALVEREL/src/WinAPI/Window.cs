@@ -93,7 +93,7 @@ namespace WinAPI {
         /// fails, it falls back to the system work area, and to an empty Rect if that also fails.
         /// </summary>
         public Rect GetNearestMonitorArea(IntPtr handle_) {
-            var monitor = Win32.MonitorFromWindow(handle_, (2));
+            var monitor = Win32.MonitorFromWindow(handle_, 2);
             var info = new MONITORINFO();
             info.cbSize = Marshal.SizeOf(info);
             if (!Win32.GetMonitorInfo(monitor, info)) {
