@@ -247,15 +247,15 @@ namespace RALVEREL {
         // other way leaves the table open.
         if (!_pk.process_stage_yn) {
           if (!_pk.is_cancel_by_min_regist)
-            tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_cancel_before_start").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (OnCloseMessageBox)((returnCode, callback_data_) => {
+            tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_cancel_before_start").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (returnCode, callback_data_) => {
               if (returnCode == E_BUTTON_TYPE.Yes)
                 LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
-            }), null, E_MESSAGEBOX_Size.Small);
+            }, null, E_MESSAGEBOX_Size.Small);
           else
-            tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_min_player_cancel").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (OnCloseMessageBox)((returnCode, callback_data_) => {
+            tableInfoByGcKey.AddMessageBox(E_MESSAGEBOX_TYPE.OK, LazySingleton<LocalizationService>.Instance.GetTextByKey("title_tournament_cancellation"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_mtt_min_player_cancel").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), "", (returnCode, callback_data_) => {
               if (returnCode == E_BUTTON_TYPE.Yes)
                 LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
-            }), null, E_MESSAGEBOX_Size.Small);
+            }, null, E_MESSAGEBOX_Size.Small);
         } else {
           // A stop by the host chooses its notice by game kind. A club game on day 1 of a multiday
           // event gets a plain notice with no close callback. Later days show the stopped popup
@@ -268,10 +268,10 @@ namespace RALVEREL {
               else
                 tableInfoByGcKey.AddPopup_TournamentStopped(GlobalFunction.DisplayCash(tableInfoByGcKey.GetClubNo(), _pk.icm_prize_pool));
             } else if (tableInfoByGcKey.Public_game_yn)
-              tableInfoByGcKey.AddPopup_PublicTournamentStopped(LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_sat_stop_complete_player").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), (OnCloseMessageBox)((returnCode, callback_data_) => {
+              tableInfoByGcKey.AddPopup_PublicTournamentStopped(LazySingleton<LocalizationService>.Instance.GetTextByKey("title_notice"), LazySingleton<LocalizationService>.Instance.GetTextByKey("msg_sat_stop_complete_player").ParceNewLine(), LazySingleton<LocalizationService>.Instance.GetTextByKey("btn_confirm"), (returnCode, callback_data_) => {
                 if (returnCode == E_BUTTON_TYPE.Yes)
                   LazySingleton<TableInfoManager>.Instance.CloseTable(_gcKey);
-              }), null);
+              }, null);
           }
           // The result sequence is shown only for non-public games, and only once tour data has
           // arrived. A public game that ends without a host stop gets no popup here and is not

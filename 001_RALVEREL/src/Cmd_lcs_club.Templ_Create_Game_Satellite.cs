@@ -226,7 +226,7 @@ namespace RALVEREL
         }
         // After a failure the new-table popup, still open, receives the result, for example to
         // re-enable its inputs.
-        FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+        FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
             PopupController.PopupType.ClubCreateGameNewTable);
         return true;
       }
@@ -300,7 +300,7 @@ namespace RALVEREL
         {
           // Start and update replies go only to the satellite target popup of the member detail
           // screen and only on success.
-          FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+          FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
               PopupController.PopupType.ClubMemberDetailSatelliteTarget);
         }
         else
@@ -314,7 +314,7 @@ namespace RALVEREL
       {
         if (_pk.err_cd == ls._e_err_t.no_error)
         {
-          FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+          FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
               PopupController.PopupType.ClubMemberDetailSatelliteTarget);
         }
         else
@@ -328,7 +328,7 @@ namespace RALVEREL
       {
         // End notices publish without checking err_cd, so the satellite target view always learns
         // that the phase ended.
-        FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+        FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
             PopupController.PopupType.ClubMemberDetailSatelliteTarget);
         return true;
       }
@@ -341,7 +341,7 @@ namespace RALVEREL
         {
           // Upcoming satellite updates go to the tournament information popup, not the member
           // detail view.
-          FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+          FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
               PopupController.PopupType.Tournament_Infomation);
         }
         else
@@ -354,7 +354,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         // Like the other End notices, this one is published whatever the error code.
-        FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+        FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
             PopupController.PopupType.Tournament_Infomation);
         return true;
       }
@@ -365,7 +365,7 @@ namespace RALVEREL
       {
         if (_pk.err_cd == ls._e_err_t.no_error)
         {
-          FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+          FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
               PopupController.PopupType.Tournament_Infomation);
         }
         else
@@ -378,7 +378,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         if (_pk.err_cd == ls._e_err_t.no_error)
-          FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+          FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
               PopupController.PopupType.Tournament_Infomation);
         else
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
@@ -391,7 +391,7 @@ namespace RALVEREL
       {
         // The Day 1 end notice is published unconditionally, while the start and update replies
         // are gated on success.
-        FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+        FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
             PopupController.PopupType.Tournament_Infomation);
         return true;
       }
@@ -401,7 +401,7 @@ namespace RALVEREL
       protected override bool RunCommand()
       {
         if (_pk.err_cd == ls._e_err_t.no_error)
-          FSMonoSingleton<PopupManager>.Instance.Publish((Action<BasePopupMonoBehaviour>)(popup => popup.ResDataInfo(_pk)),
+          FSMonoSingleton<PopupManager>.Instance.Publish(popup => popup.ResDataInfo(_pk),
               PopupController.PopupType.Tournament_Infomation);
         else
           ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
@@ -427,8 +427,8 @@ namespace RALVEREL
           // The packet and relay_gc_index go to the tournament info, time and date-time pickers
           // alike; each popup's ResDataInfo decides whether the index concerns it.
           FSMonoSingleton<PopupManager>.Instance.Publish(
-              (Action<BasePopupMonoBehaviour, lcs_club.P_Club_Set_StartTime_RES>)((popup, pk) =>
-                  popup.ResDataInfo(pk, pk.relay_gc_index)), _pk, _pk.relay_gc_index,
+              (popup, pk) =>
+                  popup.ResDataInfo(pk, pk.relay_gc_index), _pk, _pk.relay_gc_index,
               PopupController.PopupType.Tournament_Infomation, PopupController.PopupType.TimeSelect,
               PopupController.PopupType.DateTimeSelect);
           // A positive relay index in a single-process run targets the satellite popup opened for
@@ -479,7 +479,7 @@ namespace RALVEREL
             return ErrorCodeHelper.HandleLocalize(_pk.err_cd, MethodBase.GetCurrentMethod().Name, _pk.club_no);
         }
         FSMonoSingleton<PopupManager>.Instance.Publish(
-            (Action<BasePopupMonoBehaviour, lcs_club.P_Club_PinOfTop_Edit_RES>)((popup, pk) => popup.ResDataInfo(pk)), _pk,
+            (popup, pk) => popup.ResDataInfo(pk), _pk,
             PopupController.PopupType.HostSettingPopup_MTT);
         // A system-level info popup takes priority; when one exists for this tour_no, the regular
         // popups are not searched.
@@ -518,7 +518,7 @@ namespace RALVEREL
           // Buy-in approval and both host setting popups receive the result, so the stopped
           // tournament disappears from all of them.
           FSMonoSingleton<PopupManager>.Instance.Publish(
-              (Action<BasePopupMonoBehaviour, lcs_club.P_Club_Stop_MTT_RES>)((popup, pk) => popup.ResDataInfo(pk)), _pk,
+              (popup, pk) => popup.ResDataInfo(pk), _pk,
               PopupController.PopupType.AuthoBuyIn_Popup, PopupController.PopupType.HostSettingPopup_MTT,
               PopupController.PopupType.HostSettingPopup_SNG);
         }
@@ -542,8 +542,8 @@ namespace RALVEREL
         // The approval popup is published to before the information popup is looked up, so it
         // updates even when no info popup is open.
         FSMonoSingleton<PopupManager>.Instance.Publish(
-            (Action<BasePopupMonoBehaviour, lcs_club.P_Club_Autho_Buyin_Register_INFO>)((popup, pk) =>
-                popup.ResDataInfo(pk)), _pk, PopupController.PopupType.AuthoBuyIn_Popup);
+            (popup, pk) =>
+                popup.ResDataInfo(pk), _pk, PopupController.PopupType.AuthoBuyIn_Popup);
         // The system popup is preferred; otherwise the first open info popup whose TourNo matches
         // is redrawn.
         Tournament_InformationPopup systemPopup = Tournament_InformationPopup.GetSystemPopup(_pk.tour_no);
@@ -567,7 +567,7 @@ namespace RALVEREL
         // Edits follow the same order as registrations: the approval popup first, then one
         // matching information popup.
         FSMonoSingleton<PopupManager>.Instance.Publish(
-            (Action<BasePopupMonoBehaviour, lcs_club.P_Club_Autho_Buyin_Edit_INFO>)((popup, pk) => popup.ResDataInfo(pk)), _pk,
+            (popup, pk) => popup.ResDataInfo(pk), _pk,
             PopupController.PopupType.AuthoBuyIn_Popup);
         Tournament_InformationPopup systemPopup = Tournament_InformationPopup.GetSystemPopup(_pk.tour_no);
         if (null != systemPopup)
