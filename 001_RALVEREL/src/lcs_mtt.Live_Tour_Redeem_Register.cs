@@ -19,7 +19,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Tables_Detail_Change_INFO rh_, bool eable_list_ = false)
             {
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.tourNo != rh_.tourNo) return false;
                 if (this.table_no != rh_.table_no) return false;
@@ -78,7 +78,7 @@ namespace RALVEREL
             /// </summary>
             public bool is_same(ref P_MTT_Tables_Detail_End_REQ rh_, bool eable_list_ = false)
             {
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.tour_no != rh_.tour_no) return false;
                 if (this.table_no != rh_.table_no) return false;
                 return true;
@@ -127,7 +127,7 @@ namespace RALVEREL
             }
             public bool is_same(ref P_MTT_Tables_Detail_End_RES rh_, bool eable_list_ = false)
             {
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.tour_no != rh_.tour_no) return false;
                 if (this.table_no != rh_.table_no) return false;
@@ -181,7 +181,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Redeem_Amazon_REQ rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.email != rh_.email) return false;
                 if (this.tdollar_amount != rh_.tdollar_amount) return false;                
                 return true;
@@ -236,7 +236,7 @@ namespace RALVEREL
             {
                 // Strings are compared by value with !=, so two equal emails held in different
                 // instances still match.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.email != rh_.email) return false;
                 if (this.tdollar_amount != rh_.tdollar_amount) return false;
@@ -278,7 +278,7 @@ namespace RALVEREL
             }
             public bool is_same(ref P_Live_Tour_Redeem_Luxonpay_REQ rh_, bool eable_list_ = false)
             {
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.tdollar_amount != rh_.tdollar_amount) return false;
                 return true;
             }
@@ -333,7 +333,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Redeem_Luxonpay_RES rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.tdollar_amount != rh_.tdollar_amount) return false;
                 if (this.tdollar != rh_.tdollar) return false;
@@ -377,7 +377,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Luxonpay_Autho_INFO rh_, bool eable_list_ = false)
             {
                 // The single byte is the only thing compared.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.nothing != rh_.nothing) return false;
                 return true;
             }
@@ -422,7 +422,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Register_REQ rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.live_tour_no != rh_.live_tour_no) return false;
                 if (this.buyin_ticket != rh_.buyin_ticket) return false;
                 return true;
@@ -498,7 +498,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Register_RES rh_, bool eable_list_ = false)
             {
                 // All nine fields must match. reg_dt is compared as a raw long.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.live_tour_no != rh_.live_tour_no) return false;
                 if (this.buyin_ticket != rh_.buyin_ticket) return false;
@@ -544,7 +544,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Cancel_REQ rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.live_tour_no != rh_.live_tour_no) return false;
                 return true;
             }
@@ -600,7 +600,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Cancel_RES rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.live_tour_no != rh_.live_tour_no) return false;
                 if (this.name != rh_.name) return false;
@@ -650,7 +650,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Register_RALVEREL_REQ rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.ralverel_nickname != rh_.ralverel_nickname) return false;
                 if (this.tdollar_amount != rh_.tdollar_amount) return false;                
                 return true;
@@ -706,7 +706,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_Register_RALVEREL_RES rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.ralverel_nickname != rh_.ralverel_nickname) return false;
                 if (this.tdollar_amount != rh_.tdollar_amount) return false;
@@ -756,7 +756,7 @@ namespace RALVEREL
             public bool is_same(ref P_My_Ticket_List_REQ rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.s_idx != rh_.s_idx) return false;
                 if (this.page_size != rh_.page_size) return false;
                 return true;
@@ -824,7 +824,7 @@ namespace RALVEREL
             public bool is_same(ref P_My_Ticket_List_RES rh_, bool eable_list_ = false)
             {
                 // A null argument gives false.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.err_cd != rh_.err_cd) return false;
                 if (this.s_idx != rh_.s_idx) return false;
                 if (this.page_size != rh_.page_size) return false;
@@ -908,7 +908,7 @@ namespace RALVEREL
             public bool is_same(ref P_Live_Tour_List_Start_REQ rh_, bool eable_list_ = false)
             {
                 // All eight request fields must be equal for a match.
-                if (((object)(rh_)) == null) return false;
+                if (rh_ == null) return false;
                 if (this.view_uid != rh_.view_uid) return false;
                 if (this.s_idx != rh_.s_idx) return false;
                 if (this.page_size != rh_.page_size) return false;
