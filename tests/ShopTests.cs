@@ -83,14 +83,15 @@ namespace Tests
 
         // The operator's short gift membership and the card-payment notice: the notice's "try it" opens the membership
         // check (a gift has no shop); once the gift runs out the game asks the server (User_Membership_Expire_Check),
-        // which has no membership left, so the same button then opens the membership shop.
+        // which has no membership left, so the same button then opens the membership shop. The bind-email notice may open
+        // before or after the check, so the check's own close button is named.
         [Fact]
         public void BraintreeNoticeAndGiftMembershipExpiry()
         {
             using var server = new ServerStandIn("--push gift-membership:15", "--push braintree");
             var screens = StartRun.Run(server, StartRun.NewDataDir(), "wait 8", "click _guest_login_button", "wait 7",
                 "click btn_ok", "wait 1", "screen", "click _try_button", "wait 2", "screen",
-                "click _closeButton", "wait 28", "click _membership_button", "wait 3", "screen").Split("\n--\n");
+                "click popup_instantiate_fullscreen_GetMemberShipCheck_W(Clone)/_closeButton", "wait 28", "click _membership_button", "wait 3", "screen").Split("\n--\n");
             Assert.Contains("popup_instantiate_layer_Braintree_Notice_W(Clone)\n      _try_button [button]", screens[0]);
             Assert.Contains("popup_instantiate_fullscreen_GetMemberShipCheck_W(Clone)", screens[1]);
             Assert.DoesNotContain("Braintree_Notice_W(Clone)", screens[1]);

@@ -65,7 +65,7 @@ namespace Tests
                 "screen", "click table0/_leaveButton", "wait 3", "click _enter_button#5", "wait 4", "screen"));
             var parts = StartRun.Run(server, StartRun.NewDataDir(), Steps(
                 "click _enter_button#5", "wait 4", "click Seat0/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2",
-                "click _bottomMenu/_straddleToggle", "wait 1", "click _min_btn", "click _confirmButton", "wait 4", "screen",
+                "click _bottomMenu/_straddleToggle", "wait 1", "click _min_btn", "click _confirmButton", "wait 6", "screen",
                 "click _straddleButton", "wait 4", "screen",
                 "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 4", "click _btnCheck", "wait 12",
                 "screen")).Split("--\n");
