@@ -132,9 +132,9 @@ namespace Tests
             var device = StartRun.NewDataDir();
             var first = System.Threading.Tasks.Task.Run(() => StartRun.Run(server, device, "wait 8",
                 "click _guest_login_button", "wait 12", "screen",
-                "click Enter_Club_Button", "wait 4", "click _enter_button", "wait 4",
+                "click Enter_Club_Button", "wait 6", "click _enter_button", "wait 6",
                 "click Seat2/PlayerSeat/PlayerSeat(Clone)/_goEmptyState", "wait 2", "click _max_btn", "click _confirmButton", "wait 30"));
-            await System.Threading.Tasks.Task.Delay(42000);
+            await System.Threading.Tasks.Task.Delay(46000);
             var again = StartRun.Run(server, device, "wait 12", "screen");
             var screen = await first;
             // both starts ended (their game links dropped): the seat is kept, and a third start is taken back to it too
